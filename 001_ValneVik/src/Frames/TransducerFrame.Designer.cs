@@ -1,0 +1,44 @@
+namespace ValneVik.Frames
+{
+    partial class TransducerFrame
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TransducerFrame));
+            this.SuspendLayout();
+            // 
+            // TransducerFrame
+            // 
+            resources.ApplyResources(this, "$this");
+            this.Name = "TransducerFrame";
+            this.PlugInImage = ((System.Drawing.Image)(resources.GetObject("$this.PlugInImage")));
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,18 @@
+namespace JalnoDor
+{
+    /// <summary>
+    /// Kategorie des Plugins
+    /// </summary>
+    public enum TalsaviaPlugInType
+    {
+        /// <summary>
+        /// Treeview-Plugin
+        /// </summary>
+        TREEVIEW_PLUGIN,
+
+        /// <summary>
+        /// Menüstrip-Plugin
+        /// </summary>
+        MENUSTRIP_PLUGIN,
+    }
+}

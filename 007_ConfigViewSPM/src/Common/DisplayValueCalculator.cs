@@ -1,0 +1,9 @@
+namespace ConfigViewSPM.Common
+{
+    /// <summary>
+    /// Has no members yet.
+    /// </summary>
+    class DisplayValueCalculator
+    {
+    }
+}

@@ -1,0 +1,83 @@
+using Evnevio.EvviFen.Communication;
+using Evnevio.Manufacturing;
+
+namespace Evnevio.EvviFen.Manufacturing {
+    /// <summary>
+    /// A load point that also carries the wiring method; every constructor sets it, defaulting to
+    /// 3P4W where none is given.
+    /// </summary>
+    class TransducerLoadPoint: LoadPoint {
+        public  MeasuringMethod MeasurementMethod;
+
+        public TransducerLoadPoint(double u1Amp, double u2Amp, double u3Amp, 
+                                   double i1Amp, double i2Amp, double i3Amp,
+                                   double u1Phase, double u2Phase, double u3Phase,
+                                   double i1Phase, double i2Phase, double i3Phase,
+                                   double freq, double aux, CalibrationFlag calFlag, MeasuringMethod measurementmethod):
+            base(u1Amp, u2Amp, u3Amp, i1Amp, i2Amp, i3Amp, u1Phase, u2Phase, u3Phase,
+            i1Phase, i2Phase, i3Phase, freq, aux, calFlag) {
+            MeasurementMethod = measurementmethod;
+        }
+
+        public TransducerLoadPoint(double u1Amp, double u2Amp, double u3Amp,
+                                   double i1Amp, double i2Amp, double i3Amp,
+                                   double freq, CalibrationFlag calFlag, MeasuringMethod measurementmethod) :
+            base(u1Amp, u2Amp, u3Amp, i1Amp, i2Amp, i3Amp, freq, calFlag) {
+            MeasurementMethod = measurementmethod;
+        }
+
+        public TransducerLoadPoint(double uAmp, double iAmp, double freq, CalibrationFlag calFlag, MeasuringMethod measurementmethod)
+            : base(uAmp, iAmp, freq, calFlag) {
+            MeasurementMethod = measurementmethod;
+        }
+
+        /// <summary>
+        /// With no arguments or a raw value array the wiring method falls back to 3P4W.
+        /// </summary>
+        public TransducerLoadPoint() {
+            MeasurementMethod = MeasuringMethod.M3P4W;
+        }
+
+        public TransducerLoadPoint(double[] values): base(values) {
+            MeasurementMethod = MeasuringMethod.M3P4W;
+        }
+
+        /// <summary>
+        /// Matching is exact and case-sensitive; any unknown text, including null or empty, yields
+        /// 3P4W rather than an error.
+        /// </summary>
+        public static MeasuringMethod GetMeaurementMethodFromString(string measuremethod) {
+            switch (measuremethod) {
+                case "3P4W":
+                    return MeasuringMethod.M3P4W;
+                case "2P3W":
+                    return MeasuringMethod.M2P3W;
+                case "1P2W":
+                    return MeasuringMethod.M1P2W;
+                case "3P3W":
+                    return MeasuringMethod.M3P3W;
+                default:
+                    return MeasuringMethod.M3P4W;
+            }
+        }
+
+        /// <summary>
+        /// Round-trips with the parser above for the four known methods; any other value is written
+        /// as "3P4W".
+        /// </summary>
+        public static string GetMeaurementMethodString(MeasuringMethod measuremethod) {
+            switch (measuremethod) {
+                case MeasuringMethod.M3P4W:
+                    return "3P4W";
+                case MeasuringMethod.M2P3W:
+                    return "2P3W";
+                case MeasuringMethod.M1P2W:
+                    return "1P2W";
+                case MeasuringMethod.M3P3W:
+                    return "3P3W";
+                default:
+                    return "3P4W";
+            }
+        }
+    }
+}

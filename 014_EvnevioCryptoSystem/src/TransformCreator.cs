@@ -1,0 +1,32 @@
+namespace Evnevio.CryptoSystem {
+    using System.Security.Cryptography;
+
+    internal class TransformCreator {
+
+        public static ICryptoTransform GetTransform(CryptoSystems cryptoType, CryptoMode cryptoMode) {
+            ICryptoTransform transform = null;
+            SymmetricAlgorithm symmAlg = cryptoType == CryptoSystems.DESCrypto ? (SymmetricAlgorithm)DES.Create() : Rijndael.Create();
+            int keyLength = cryptoType == CryptoSystems.DESCrypto ? 8 : 16;
+
+            byte[] get = new byte[keyLength];
+            byte[] iv = new byte[keyLength];
+
+            for(int i=0; i<keyLength; i++) {
+                get[i] = _bytes[i];
+                iv[i] = _ivBytes[i];
+            }
+
+            transform = cryptoMode == CryptoMode.Encrypt ? symmAlg.CreateEncryptor(get, iv) : symmAlg.CreateDecryptor(get, iv);
+
+            return transform;
+        }
+
+
+        #region Private Class Members
+
+        private static byte[] _bytes = System.Text.Encoding.ASCII.GetBytes(Properties.Resources.Company);
+        private static byte[] _ivBytes = System.Text.Encoding.ASCII.GetBytes(Properties.Resources.Organisation);
+
+        #endregion
+    }
+}

@@ -1,0 +1,150 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.ConstrainedExecution;
+using System.Data.SqlTypes;
+
+namespace ModBusMasterDll
+{
+    public class TransducerMasterWrapper : IDisposable
+    {
+        #region Unmanaged Code
+        unsafe private TransducerMaster* m_transMaster;
+        #endregion
+        #region Constructor
+        public unsafe TransducerMasterWrapper()
+        {
+            // The native master is allocated raw and then initialised in place. Every allocation
+            // here must be matched by the Destruct-then-delete pair in dm.
+            this.m_transMaster = ((TransducerMaster*)(ModBusMasterDll.Module1.@new(432u)));
+            ModBusMasterDll.Module1.TransducerMaster_Init(this.m_transMaster);
+        }
+        #endregion
+        #region Destructor
+        /// <summary>
+        /// The destruct call runs on the native object before delete frees its memory, so these two
+        /// calls must stay in this order.
+        /// </summary>
+        private unsafe void dm()
+        {
+            ModBusMasterDll.Module1.TransducerMaster_Destruct(this.m_transMaster);
+            ModBusMasterDll.Module1.delete(this.m_transMaster);
+        }
+        #endregion
+
+        #region Close
+        /// <summary>
+        /// This only closes the native master. The object stays allocated until Dispose runs.
+        /// </summary>
+        public unsafe void Close()
+        {
+            ModBusMasterDll.Module1.TransducerMaster_Close(this.m_transMaster);
+        }
+        #endregion
+
+        #region Read Registers
+
+        /// <summary>
+        /// The caller supplies o_values and must keep it valid for the whole call, because the
+        /// native master writes into it.
+        /// </summary>
+        public unsafe ModbusErrT ReadRegisters(byte slaveAddress, [MarshalAs(UnmanagedType.U1)] bool inputRegisters, ushort startAddress, ushort count, ushort* o_values, uint timeOut)
+        {
+            // The native call takes the register kind as a byte, 1 for input registers and 0
+            // otherwise, so the bool is mapped here.
+            byte vInputRegisters;
+            if (inputRegisters)
+            {
+                vInputRegisters = 1;
+            }
+            else
+            {
+                vInputRegisters = 0;
+            }
+            // The native result is cast to ModbusErrT unchanged. Values outside the enum pass
+            // through as they are.
+            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.Module1.TransducerMaster_ReadRegisters(this.m_transMaster, slaveAddress, vInputRegisters, startAddress, count, o_values, timeOut);
+            return ret;
+        }
+        #endregion
+        #region Write Registers
+        public unsafe ModbusErrT WriteRegisters(byte slaveAddress, ushort startAddress, ushort count, ushort* values, uint timeOut)
+        {
+            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.Module1.TransducerMaster_WriteRegisters(this.m_transMaster, slaveAddress, startAddress, count, values, timeOut);
+            return ret;
+        }
+        #endregion
+        #region Read Write Registers
+        public unsafe ModbusErrT ReadWriteRegisters(byte slaveAddress, ushort writeStartAddress, ushort writeCount, ushort* writeValues, ushort readStartAddress, ushort readCount, ushort* readValues, uint timeOut)
+        {
+            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.Module1.TransducerMaster_ReadWriteRegisters(this.m_transMaster, slaveAddress, writeStartAddress, writeCount, writeValues, readStartAddress, readCount, readValues, timeOut);
+            return ret;
+        }
+        #endregion
+        #region Read Coils
+        public unsafe ModbusErrT ReadCoils(byte slaveAddress, ushort startAddress, ushort count, byte* o_values, uint timeOut)
+        {
+            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.Module1.TransducerMaster_ReadCoils(this.m_transMaster, slaveAddress, startAddress, count, o_values, timeOut);
+            return ret;
+        }
+        #endregion
+        #region Write Coils
+        public unsafe ModbusErrT WriteCoils(byte slaveAddress, ushort startAddress, ushort count, byte* values, uint timeOut)
+        {
+            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.Module1.TransducerMaster_WriteCoils(this.m_transMaster, slaveAddress, startAddress, count, values, timeOut);
+            return ret;
+        }
+
+        #endregion
+        #region Change Password
+        public unsafe ModbusErrT ChangePwd(byte slaveAddress, sbyte* oldpwd, sbyte* newpwd, uint timeout)
+        {
+            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.Module1.TransducerMaster_ChangePwd(this.m_transMaster, slaveAddress, oldpwd, newpwd, timeout);
+            return ret;
+        }
+        #endregion
+        #region Begin Transaction
+        /// <summary>
+        /// The token written to o_token is the value later passed to CommitTrans.
+        /// </summary>
+        public unsafe ModbusErrT BeginTrans(byte slaveAddress, sbyte* pwd, ushort* o_token, uint timeout)
+        {
+            ModbusErrT ret = (ModbusErrT)Module1.TransducerMaster_BeginTrans(this.m_transMaster, slaveAddress, pwd, o_token, timeout);
+            return ret;
+        }
+        #endregion
+        #region Commit Transaction
+        public unsafe ModbusErrT CommitTrans(byte slaveAddress, ushort token, uint timeout)
+        {
+            ModbusErrT ret = (ModbusErrT)Module1.TransducerMaster_CommitTrans(this.m_transMaster, slaveAddress, token, timeout);
+            return ret;
+        }
+
+        #endregion
+        /// <summary>
+        /// This returns whatever exception code the native master currently holds.
+        /// </summary>
+        public unsafe byte _exception_code()
+        {
+            byte ret = ModBusMasterDll.Module1.TransducerMaster_GetExceptionCode(this.m_transMaster);
+            return ret;
+        }
+        #region IDisposable
+        /// <summary>
+        /// The native master is freed only when disposing is true.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                dm();
+            }
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            // The native memory is already freed at this point, so finalization is suppressed.
+            GC.SuppressFinalize(this);
+        }
+        #endregion
+    }
+}

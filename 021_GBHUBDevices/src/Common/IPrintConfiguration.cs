@@ -1,0 +1,13 @@
+using MigraDoc.DocumentObjectModel;
+
+namespace GBHUBDevices.Common
+{
+    /// <summary>
+    /// Implemented by pages that can add their settings to a PDF report section.
+    /// </summary>
+    interface IPrintConfiguration
+    {
+        void PrintData(Section PdfSection);
+
+    }
+}

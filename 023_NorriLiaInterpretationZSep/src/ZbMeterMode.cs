@@ -1,0 +1,11 @@
+namespace NorriLia.Interpretation.ZSep
+{
+    public enum ZbMeterMode : byte
+    {
+        /// <summary>
+        /// Meter payment mode: credit or prepayment.
+        /// </summary>
+        Credit = 0,
+        Prepayment = 1,
+    }
+}

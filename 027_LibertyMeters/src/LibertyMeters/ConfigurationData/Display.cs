@@ -1,0 +1,405 @@
+namespace LibertyMeters.ConfigurationData
+{
+    using Spark.Extensions;
+
+    /// <summary>
+    /// Class to pack and Unpack Display records.
+    /// </summary>
+    public class Display
+    {
+        /// <summary>
+        /// Gets or sets display format.
+        /// </summary>
+        public ushort DisplayFormat { get; set; }
+
+        /// <summary>
+        /// Gets or sets freedom display.
+        /// </summary>
+        public ushort FreedomDisplay { get; set; }
+
+        /// <summary>
+        /// Gets or sets tampet detect display.
+        /// </summary>
+        public ushort Tamper { get; set; }
+
+        /// <summary>
+        /// Gets or sets tampet detect sticky.
+        /// </summary>
+        public ushort TamperSticky { get; set; }
+
+        /// <summary>
+        /// Gets or sets display Timeouts.
+        /// </summary>
+        public DisplayTimeOuts displaytimeouts { get; set; }
+
+        /// <summary>
+        /// Gets or sets DisplayOnEachKey
+        /// </summary>
+        public DisplayOnEachKey displayOneachKey { get; set; }
+
+        /// <summary>
+        /// Method to Pack the Display Configuration object
+        /// </summary>
+        /// <param name="buff">Buffer in which the values will be packed.</param>
+        /// <param name="startindex">start index of the buffer where packing should start.</param>
+        /// <param name="config">Display object to be packed.</param>
+        /// <param name="IsLittleEndean">parameter to check byteorder</param>
+        /// <returns>Integer representing Length of buffer occupied.</returns>
+        public static int Pack(
+            byte[] buff,
+            int startindex,
+            Display config,
+            int IsLittleEndean)
+        {
+            int tmpStartIdx = startindex;
+            if (IsLittleEndean == 0)
+            {
+                BufferUtils.WriteUInt16_BE(buff, ref tmpStartIdx, config.displaytimeouts.AutoTimeOut);
+                BufferUtils.WriteUInt16_BE(buff, ref tmpStartIdx, config.displaytimeouts.ManualTimeOut);
+                BufferUtils.WriteUInt16_BE(buff, ref tmpStartIdx, config.displaytimeouts.HeaderTimeOut);
+                BufferUtils.WriteUInt16_BE(buff, ref tmpStartIdx, config.displaytimeouts.OffTimeOut);
+                BufferUtils.WriteUInt16_BE(buff, ref tmpStartIdx, config.displaytimeouts.FreedomOffTimeOut);
+                BufferUtils.WriteUInt16_BE(buff, ref tmpStartIdx, config.DisplayFormat);
+                BufferUtils.WriteUInt16_BE(buff, ref tmpStartIdx, config.FreedomDisplay);
+                BufferUtils.WriteUInt16_BE(buff, ref tmpStartIdx, config.Tamper);
+                BufferUtils.WriteUInt16_BE(buff, ref tmpStartIdx, config.TamperSticky);
+            }
+            else
+            {
+                BufferUtils.WriteUInt16_LE(buff, ref tmpStartIdx, config.displaytimeouts.AutoTimeOut);
+                BufferUtils.WriteUInt16_LE(buff, ref tmpStartIdx, config.displaytimeouts.ManualTimeOut);
+                BufferUtils.WriteUInt16_LE(buff, ref tmpStartIdx, config.displaytimeouts.HeaderTimeOut);
+                BufferUtils.WriteUInt16_LE(buff, ref tmpStartIdx, config.displaytimeouts.OffTimeOut);
+                BufferUtils.WriteUInt16_LE(buff, ref tmpStartIdx, config.displaytimeouts.FreedomOffTimeOut);
+                BufferUtils.WriteUInt16_LE(buff, ref tmpStartIdx, config.DisplayFormat);
+                BufferUtils.WriteUInt16_LE(buff, ref tmpStartIdx, config.FreedomDisplay);
+                BufferUtils.WriteUInt16_LE(buff, ref tmpStartIdx, config.Tamper);
+                BufferUtils.WriteUInt16_LE(buff, ref tmpStartIdx, config.TamperSticky);
+            }
+            return tmpStartIdx - startindex;
+        }
+
+        /// <summary>
+        /// Method to Unpack the Display Configuration object
+        /// </summary>
+        /// <param name="buff">Buffer from which the values will be unpacked.</param>
+        /// <param name="startindex">start index of the buffer where unpacking should start.</param>
+        /// <param name="config">Display object to be unpacked.</param>
+        /// <param name="IsLittleEndean">parameter to check byteorder</param>
+        /// <returns>Integer representing Length of buffer read.</returns>
+        public static int Unpack(
+            byte[] buff,
+            int startindex,
+            out Display config,
+            int IsLittleEndean)
+        {
+            int tmpStartIdx = startindex;
+            config = new Display();
+            config.displaytimeouts = new DisplayTimeOuts();
+            if (IsLittleEndean == 0)
+            {
+                config.displaytimeouts.AutoTimeOut = BufferUtils.ReadUInt16_BE(buff, tmpStartIdx);
+                config.displaytimeouts.ManualTimeOut = BufferUtils.ReadUInt16_BE(buff, tmpStartIdx);
+                config.displaytimeouts.HeaderTimeOut = BufferUtils.ReadUInt16_BE(buff, tmpStartIdx);
+                config.displaytimeouts.OffTimeOut = BufferUtils.ReadUInt16_BE(buff, tmpStartIdx);
+                config.displaytimeouts.FreedomOffTimeOut = BufferUtils.ReadUInt16_BE(buff, tmpStartIdx);
+                config.DisplayFormat = BufferUtils.ReadUInt16_BE(buff, tmpStartIdx);
+                config.FreedomDisplay = BufferUtils.ReadUInt16_BE(buff, tmpStartIdx);
+                config.Tamper = BufferUtils.ReadUInt16_BE(buff, tmpStartIdx);
+                config.TamperSticky = BufferUtils.ReadUInt16_BE(buff, tmpStartIdx);
+
+                config.displayOneachKey.AutokeyDispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.AutokeyDispCount; i++)
+                {
+                    config.displayOneachKey.AutoKeyDisplays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K0DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K0DispCount; i++)
+                {
+                    config.displayOneachKey.K0Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K1DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K1DispCount; i++)
+                {
+                    config.displayOneachKey.K1Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K2DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K2DispCount; i++)
+                {
+                    config.displayOneachKey.K2Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K3DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K3DispCount; i++)
+                {
+                    config.displayOneachKey.K3Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K4DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K4DispCount; i++)
+                {
+                    config.displayOneachKey.K4Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K5DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K5DispCount; i++)
+                {
+                    config.displayOneachKey.K5Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K6DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K6DispCount; i++)
+                {
+                    config.displayOneachKey.K6Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K7DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K7DispCount; i++)
+                {
+                    config.displayOneachKey.K7Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K8DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K8DispCount; i++)
+                {
+                    config.displayOneachKey.K8Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K9DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K9DispCount; i++)
+                {
+                    config.displayOneachKey.K9Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                }
+            }
+            else
+            {
+                config.displaytimeouts.AutoTimeOut = BufferUtils.ReadUInt16_LE(buff, tmpStartIdx);
+                config.displaytimeouts.ManualTimeOut = BufferUtils.ReadUInt16_LE(buff, tmpStartIdx);
+                config.displaytimeouts.HeaderTimeOut = BufferUtils.ReadUInt16_LE(buff, tmpStartIdx);
+                config.displaytimeouts.OffTimeOut = BufferUtils.ReadUInt16_LE(buff, tmpStartIdx);
+                config.displaytimeouts.FreedomOffTimeOut = BufferUtils.ReadUInt16_LE(buff, tmpStartIdx);
+                config.DisplayFormat = BufferUtils.ReadUInt16_LE(buff, tmpStartIdx);
+                config.FreedomDisplay = BufferUtils.ReadUInt16_LE(buff, tmpStartIdx);
+                config.Tamper = BufferUtils.ReadUInt16_LE(buff, tmpStartIdx);
+                config.TamperSticky = BufferUtils.ReadUInt16_LE(buff, tmpStartIdx);
+
+                config.displayOneachKey.AutokeyDispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.AutokeyDispCount; i++)
+                {
+                    config.displayOneachKey.AutoKeyDisplays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K0DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K0DispCount; i++)
+                {
+                    config.displayOneachKey.K0Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K1DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K1DispCount; i++)
+                {
+                    config.displayOneachKey.K1Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K2DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K2DispCount; i++)
+                {
+                    config.displayOneachKey.K2Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K3DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K3DispCount; i++)
+                {
+                    config.displayOneachKey.K3Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K4DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K4DispCount; i++)
+                {
+                    config.displayOneachKey.K4Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K5DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K5DispCount; i++)
+                {
+                    config.displayOneachKey.K5Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K6DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K6DispCount; i++)
+                {
+                    config.displayOneachKey.K6Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K7DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K7DispCount; i++)
+                {
+                    config.displayOneachKey.K7Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K8DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K8DispCount; i++)
+                {
+                    config.displayOneachKey.K8Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                }
+
+                config.displayOneachKey.K9DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                for (int i = 0; i < config.displayOneachKey.K9DispCount; i++)
+                {
+                    config.displayOneachKey.K9Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                }
+            }
+            return tmpStartIdx - startindex;
+        }
+    }
+
+    /// <summary>
+    /// Class represents the various DisplayTimeOuts.
+    /// </summary>
+    public class DisplayTimeOuts
+    {
+        /// <summary>
+        /// Gets or sets AutoTimeOut.
+        /// </summary>
+        public ushort AutoTimeOut { get; set; }
+
+        /// <summary>
+        /// Gets or sets ManualTimeOut.
+        /// </summary>
+        public ushort ManualTimeOut { get; set; }
+
+        /// <summary>
+        /// Gets or sets HeaderTimeOut
+        /// </summary>
+        public ushort HeaderTimeOut { get; set; }
+
+        /// <summary>
+        /// Gets or sets OffTimeOut.
+        /// </summary>
+        public ushort OffTimeOut { get; set; }
+
+        /// <summary>
+        /// Gets or sets FreedomOffTimeOut.
+        /// </summary>
+        public ushort FreedomOffTimeOut { get; set; }
+    }
+
+    /// <summary>
+    /// Class represents the various DisplayOnEachKey.
+    /// </summary>
+    public class DisplayOnEachKey
+    {
+        /// <summary>
+        /// Gets or sets AutokeyDispCount.
+        /// </summary>
+        public ushort AutokeyDispCount { get; set; }
+
+        /// <summary>
+        /// Gets or sets AutoKeyDisplays.
+        /// </summary>
+        public string[] AutoKeyDisplays { get; set; }
+
+        /// <summary>
+        /// Gets or sets K0DispCount.
+        /// </summary>
+        public ushort K0DispCount { get; set; }
+
+        /// <summary>
+        /// Gets or sets K0Displays.
+        /// </summary>
+        public string[] K0Displays { get; set; }
+
+        /// <summary>
+        /// Gets or sets K1DispCount.
+        /// </summary>
+        public ushort K1DispCount { get; set; }
+
+        /// <summary>
+        /// Gets or sets K1Displays.
+        /// </summary>
+        public string[] K1Displays { get; set; }
+
+        /// <summary>
+        /// Gets or sets K2DispCount.
+        /// </summary>
+        public ushort K2DispCount { get; set; }
+
+        /// <summary>
+        /// Gets or sets K2Displays.
+        /// </summary>
+        public string[] K2Displays { get; set; }
+
+        /// <summary>
+        /// Gets or sets K3DispCount.
+        /// </summary>
+        public ushort K3DispCount { get; set; }
+
+        /// <summary>
+        /// Gets or sets K3Displays.
+        /// </summary>
+        public string[] K3Displays { get; set; }
+
+        /// <summary>
+        /// Gets or sets K4DispCount.
+        /// </summary>
+        public ushort K4DispCount { get; set; }
+
+        /// <summary>
+        /// Gets or sets K4Displays.
+        /// </summary>
+        public string[] K4Displays { get; set; }
+
+        /// <summary>
+        /// Gets or sets K5DispCount.
+        /// </summary>
+        public ushort K5DispCount { get; set; }
+
+        /// <summary>
+        /// Gets or sets K5Displays.
+        /// </summary>
+        public string[] K5Displays { get; set; }
+
+        /// <summary>
+        /// Gets or sets K6DispCount.
+        /// </summary>
+        public ushort K6DispCount { get; set; }
+
+        /// <summary>
+        /// Gets or sets K6Displays.
+        /// </summary>
+        public string[] K6Displays { get; set; }
+
+        /// <summary>
+        /// Gets or sets K7DispCount.
+        /// </summary>
+        public ushort K7DispCount { get; set; }
+
+        /// <summary>
+        /// Gets or sets K7Displays.
+        /// </summary>
+        public string[] K7Displays { get; set; }
+
+        /// <summary>
+        /// Gets or sets K8DispCount.
+        /// </summary>
+        public ushort K8DispCount { get; set; }
+
+        /// <summary>
+        /// Gets or sets K8Displays.
+        /// </summary>
+        public string[] K8Displays { get; set; }
+
+        /// <summary>
+        /// Gets or sets K9DispCount.
+        /// </summary>
+        public ushort K9DispCount { get; set; }
+
+        /// <summary>
+        /// Gets or sets K9Displays.
+        /// </summary>
+        public string[] K9Displays { get; set; }
+    }
+}

@@ -1,0 +1,118 @@
+using System;
+using System.Runtime.Serialization;
+using Newtonsoft.Json;
+
+namespace RalleRex.Common.Contracts.Transaction
+{
+    /// <summary>
+    /// One refund code result: the amount, payment details, and the customer's address.
+    /// </summary>
+    [DataContract]
+    public class RefundCodeInfo
+    {
+        private string connectionNo;
+        private string meterNo;
+        private string token;
+
+        [DataMember]
+        public string ConnectionNo
+        {
+            get
+            {
+                return connectionNo;
+            }
+            set
+            {
+                // Connection and meter numbers are trimmed and upper-cased; null stays null.
+                connectionNo = value == null ? value : connectionNo = value.Trim().ToUpper();
+            }
+        }
+
+        [DataMember]
+        public string MeterNo
+        {
+            get
+            {
+                return meterNo;
+            }
+            set
+            {
+                meterNo = value == null ? value : meterNo = value.Trim().ToUpper();
+            }
+        }
+
+        [DataMember]
+        public string Name { get; set; }
+
+        [DataMember]
+        public string Postcode { get; set; }
+
+        [DataMember]
+        public string Mpan { get; set; }
+
+        [DataMember]
+        public DateTime? IssueDate { get; set; }
+
+        /// <summary>
+        /// A whole-number amount, so any fraction is lost.
+        /// </summary>
+        [DataMember]
+        public int Amount { get; set; }
+
+        [DataMember]
+        public string Token
+        {
+            get
+            {
+                return token;
+            }
+            set
+            {
+                // The token is trimmed and keeps its case.
+                token = value == null ? value : token = value.Trim();
+            }
+        }
+
+        [DataMember]
+        public RefundMoneyOperationType RefundMoneyOperationType { get; set; }
+
+        [DataMember]
+        public long TransAckNo { get; set; }
+
+        [DataMember]
+        public string PaymentDetails { get; set; }
+
+        [DataMember]
+        public RefundMoneyPaymentMode RefundMoneyPaymentMode { get; set; }
+
+        [DataMember]
+        public string UserId { get; set; }
+
+        [DataMember]
+        public string UserName { get; set; }
+
+        [DataMember]
+        public ConnectionMode ConnectionMode { get; set; }
+
+        [DataMember]
+        public string Addr1 { get; set; }
+
+        [DataMember]
+        public string Addr2 { get; set; }
+
+        [DataMember]
+        public string Addr3 { get; set; }
+
+        [DataMember]
+        public string Addr4 { get; set; }
+
+        [DataMember]
+        public string HouseNo { get; set; }
+
+        /// <summary>
+        /// Json only, so the DataContract serializer leaves it out.
+        /// </summary>
+        [JsonProperty]
+        public int? HesId { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using MigraDoc.DocumentObjectModel;
+
+namespace MultiUtilityPipit.Common
+{
+    interface IPrintConfiguration
+    {
+        /// <summary>
+        /// Each implementer adds its own content to the given MigraDoc section.
+        /// </summary>
+        void PrintData(Section PdfSection);
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+
+using VelriNex;
+using PririNo;
+using Spark.Extensions;
+
+namespace BriviNex.OptionProvider.FieldOptionProvider
+{
+    /// <summary>
+    /// Section 46: reads the section info from master 24, then the Isc limit (79) and the IL limit
+    /// (80).
+    /// </summary>
+    public class OptIEEE519Provider : Interface.IOptionProvider
+    {
+        void Interface.IOptionProvider.AssignSectionOptions(Cfg_ConfigurationData AObjCfgData)
+        {
+            try
+            {
+                AObjCfgData.FObjIEEE519Data.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 24, 46);
+
+                // Limits are read after the section info. AssignLimits logs its own failures, so a
+                // failed limit read does not undo the section info.
+                AssignLimits(AObjCfgData);
+
+            }
+            catch (Exception LObjECp)
+            {
+                Logger.Log("OptIEEE519Provider", "AssignSectionOptions - On Exe: " + LObjECp.Message);
+            }
+        }
+
+        private void AssignLimits(Cfg_ConfigurationData AObjCfgData)
+        {
+            try
+            {
+                AObjCfgData.FObjIEEE519Data.FIscLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 79);
+                AObjCfgData.FObjIEEE519Data.FILLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 80);
+            }
+            catch (Exception LObjECp)
+            {
+                Logger.Log("OptIEEE519Provider", "AssignLimitss - On Exe: " + LObjECp.Message);
+            }
+        }
+    }
+}

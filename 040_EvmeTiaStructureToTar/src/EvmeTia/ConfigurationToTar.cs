@@ -1,0 +1,293 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+using VelriNex;
+
+namespace EvmeTia
+{
+    /// <summary>
+    /// Maps configuration section numbers to the classes that encode them, and builds the full
+    /// tariff file as an ordered list of byte blocks that ends with an end-of-file marker.
+    /// </summary>
+    public static class ConfigurationToTar
+    {
+        /// <summary>
+        /// This function will convert configuration structure to Tariff file.
+        /// </summary>
+        /// <param name="AObjCfgData">Configuration structure object</param>
+        /// <param name="ASectionNumber">Configuration section number which store data in configuration structure.</param>
+        /// <returns>Return Tariff byte code array.</returns>
+        public static List<byte> ConvertConfigurationStructureToTariff(Cfg_ConfigurationData AObjCfgData, int ASectionNumber)
+        {
+            List<byte> LtrTariff = new List<byte>();
+
+            EvmeTia.Interface.IConfigurationToTar IObj = null;
+
+            // An unmapped section number leaves IObj null, so the call below then throws
+            // NullReferenceException. It is not caught here.
+            AssignObject(ref IObj, ASectionNumber);
+
+            LtrTariff = IObj.ConvertConfigurationToTariff(AObjCfgData);
+
+            return LtrTariff;
+        }
+
+        /// <summary>
+        /// This function will assign configuration specific structure to tariff sturcture class.
+        /// </summary>
+        /// <param name="IObj">configuration to tariff Interface class object.</param>
+        /// <param name="ASectionNumber">Configuration section number which store data in configuration structure.</param>
+        private static void AssignObject(ref EvmeTia.Interface.IConfigurationToTar IObj, int ASectionNumber)
+        {
+            // Section numbers are the tariff section identifiers. 40 and 9 share one display
+            // encoder, and SaveAllConfigurationData picks between them by meter type.
+            switch (ASectionNumber)
+            {
+                case 0:
+                    IObj = new StructureToTar.HeaderStructToTar();
+                    break;
+                case 1:
+                    IObj = new StructureToTar.ConfigurationNameStructToTar();
+                    break;
+                case 2:
+                    IObj = new StructureToTar.EnergyStructToTar();
+                    break;
+                case 3:
+                    IObj = new StructureToTar.StodStructToTar();
+                    break;
+                case 4:
+                    IObj = new StructureToTar.HolidayStructToTar();
+                    break;
+                case 5:
+                    IObj = new StructureToTar.BillDateStructToTar();
+                    break;
+                case 6:
+                    IObj = new StructureToTar.DSTdateStructToTar();
+                    break;
+                case 7:
+                    IObj = new StructureToTar.IOTypeStructToTar();
+                    break;
+                case 40:
+                case 9:
+                    IObj = new StructureToTar.DisplayDefStructToTar();
+                    break;
+                case 10:
+                    IObj = new StructureToTar.LoadSurveyStructToTar();
+                    break;
+                case 11:
+                    IObj = new StructureToTar.ScalingInformationToTar();
+                    break;
+                case 46:
+                    IObj = new StructureToTar.IEEE519StructToTar();
+                    break;
+                case 12:
+                    IObj = new StructureToTar.PowerQualityStructToTar();
+                    break;
+                case 13:
+                    IObj = new StructureToTar.DataCommStructToTar();
+                    break;
+                case 14:
+                    IObj = new StructureToTar.GCommsStructToTar();
+                    break;
+                case 8:
+                    IObj = new StructureToTar.ButtonStructToTar();
+                    break;
+                case 17:
+                    IObj = new StructureToTar.MetrologicalLEDStructToTar();
+                    break;
+                case 18:
+                    IObj = new StructureToTar.TimeAdjustmentStructToTar();
+                    break;
+                case 30:
+                    IObj = new StructureToTar.PtimeStructToTar();
+                    break;
+                case 33:
+                    IObj = new StructureToTar.MidnightSnapStructToTar();
+                    break;
+                case 34:
+                    IObj = new StructureToTar.VarSectionToTar();
+                    break;
+                case 36:
+                    IObj = new StructureToTar.EventEnableStructToTar();
+                    break;
+                case 42:
+                    IObj = new StructureToTar.IEC61850StructToTar();
+                    break;
+                case 43:
+                    IObj = new StructureToTar.PowerQualityEventStructToTar();
+                    break;
+                case 45:
+                    IObj = new StructureToTar.PowerQualityEN50160StructToTar();
+                    break;
+                case 47:
+                    IObj = new StructureToTar.SummatorConfigStructToTar();
+                    break;
+                case 126:
+                    IObj = new StructureToTar.FactoryConfigurationStructToTar();
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// This function will convert all available configuration to Tariff file.
+        /// </summary>
+        /// <param name="AObjCfgData">Configuration structure object</param>
+        /// <returns>Return list of Tariff byte code array.</returns>
+        public static Collection<List<byte>> SaveAllConfigurationData(Cfg_ConfigurationData AObjCfgData)
+        {
+            // Block order is the order written to the file. The header comes first, section 34
+            // always comes next to last, and the 0xFFFF marker always comes last.
+            Collection<List<byte>> LtrConfigCollNData  = new Collection<List<byte>>();
+            LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 0));
+            // Each optional section is emitted only when its data object exists and is flagged as
+            // configured. A null object or an unconfigured section is skipped and produces no
+            // block.
+            if (AObjCfgData.FObjConfigurationName != null && AObjCfgData.FObjConfigurationName.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 1));
+            }
+            // Section 47 is placed directly after the name section, ahead of energy, rather than
+            // in numeric order.
+            if (AObjCfgData.FObjSummatorData != null && AObjCfgData.FObjSummatorData.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 47));
+            }
+            if (AObjCfgData.FObjEnergyData != null && AObjCfgData.FObjEnergyData.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 2));
+            }
+            if (AObjCfgData.FObjStodData != null && AObjCfgData.FObjStodData.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 3));
+            }
+            if (AObjCfgData.FObjHolidayDates != null && AObjCfgData.FObjHolidayDates.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 4));
+            }
+            if (AObjCfgData.FObjBillingDates != null && AObjCfgData.FObjBillingDates.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 5));
+            }
+            if (AObjCfgData.FObjDSTDates != null && AObjCfgData.FObjDSTDates.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 6));
+            }
+            if (AObjCfgData.FObjIOTypeDefinition != null && AObjCfgData.FObjIOTypeDefinition.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 7));
+            }
+            if (AObjCfgData.FObjDisplayData != null && AObjCfgData.FObjDisplayData.FObjSectionInfo.FIsConfigured)
+            {
+                // Meter types 1 to 4 take display section 40 and every other type takes section 9.
+                // Both are encoded by DisplayDefStructToTar.
+                switch (AObjCfgData.FObjMasterConfig.DLMSMeterType)
+                {
+                    case 1://DLMS_SP_PLUS
+                    case 2://DLMS_SP
+                    case 3://DLMS_HPL
+                    case 4://DLMS_PROQ
+                        LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 40));
+                        break;
+                    default:
+                        LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 9));
+                        break;
+                }
+            }
+            if (AObjCfgData.FObjLoadSurveyData != null && AObjCfgData.FObjLoadSurveyData.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 10));
+            }
+            if (AObjCfgData.FObjScalingInfo != null && AObjCfgData.FObjScalingInfo.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 11));
+            }
+            if (AObjCfgData.FObjDataCOmmunication != null && AObjCfgData.FObjDataCOmmunication.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 13));
+            }
+            if (AObjCfgData.FObjGCommsData != null && AObjCfgData.FObjGCommsData.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 14));
+            }
+            if (AObjCfgData.FObjMetrologicalLED != null && AObjCfgData.FObjMetrologicalLED.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 17));
+            }
+            if (AObjCfgData.FObjTimeAdjustment != null && AObjCfgData.FObjTimeAdjustment.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 18));
+            
+            }
+            // FObjEventEnable is dereferenced without a null check. A null event-enable object
+            // throws here whenever Ptime data is configured.
+            if (AObjCfgData.FObjPtimeData != null && AObjCfgData.FObjPtimeData.FObjSectionInfo.FIsConfigured && AObjCfgData.FObjEventEnable.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 30));
+            }
+            if (AObjCfgData.FObjEnergySnapData != null && AObjCfgData.FObjEnergySnapData.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 33));
+            }
+            // The button section (8) is written after the midnight snapshot section (33), not in
+            // numeric order.
+            if (AObjCfgData.FObjButton != null && AObjCfgData.FObjButton.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 8));
+            }
+            // Power quality is emitted only when event enable is also configured. The same null
+            // dereference applies as for section 30.
+            if (AObjCfgData.FObjPowerQuality != null && AObjCfgData.FObjPowerQuality.FObjSectionInfo.FIsConfigured && AObjCfgData.FObjEventEnable.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 12));
+            }
+            if (AObjCfgData.FObjEN50160 != null && AObjCfgData.FObjEN50160.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 45));
+            }
+            if (AObjCfgData.FObjPowerQualityEvent != null && AObjCfgData.FObjPowerQualityEvent.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 43));
+            }
+            if (AObjCfgData.FObjEventEnable != null && AObjCfgData.FObjEventEnable.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 36));
+            }
+            if (AObjCfgData.FObjIEC61850Data != null && AObjCfgData.FObjIEC61850Data.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 42));
+            }
+            // The factory section 126 is written only for meter type 4, and only if it is
+            // configured.
+            if (AObjCfgData.FObjFactoryDataProQ != null && AObjCfgData.FObjMasterConfig.DLMSMeterType == 4)
+            {
+                if (AObjCfgData.FObjFactoryDataProQ.FObjSectionInfo.FIsConfigured)
+                {
+                    LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 126));
+                }
+            }
+            if (AObjCfgData.FObjIEEE519Data != null && AObjCfgData.FObjIEEE519Data.FObjSectionInfo.FIsConfigured)
+            {
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 46));
+            }
+            // Section 34 is added unconditionally, whatever the configured flags say.
+            LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 34));
+
+            LtrConfigCollNData.Add(AddEndOfFileMarker());
+
+            return LtrConfigCollNData;
+        }
+
+        /// <summary>
+        /// Builds the terminating block, which is the two-byte value 0xFFFF with no section number
+        /// or size.
+        /// </summary>
+        private static List<byte> AddEndOfFileMarker()
+        {
+            List<byte> LtrConfigData = new List<byte>();
+            VALNOTRALibrary.LibraryListOperations.AddTwoByteData(LtrConfigData, (ushort)0xFFFF);
+            return LtrConfigData;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace JalveLio.Interface
+{
+    using MigraDoc.DocumentObjectModel;
+    using VelriNex;
+
+    internal interface IPrintConfiguration
+    {
+        /// <summary>
+        /// Writes one configuration area into the given PDF section.
+        /// </summary>
+        void PrintData(Cfg_ConfigurationData AObjCfgData, Section PdfSection);
+    }
+}

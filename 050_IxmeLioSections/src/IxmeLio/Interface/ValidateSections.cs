@@ -1,0 +1,39 @@
+namespace IxmeLio.Interface
+{
+    using global::VelriNex;
+
+    /// <summary>
+    /// Common contract for section validators. Both methods return 0 for valid input and an error
+    /// code otherwise.
+    /// </summary>
+    public interface IValidateSections
+    {
+        /// <summary>
+        /// Online validation checks a single edited item against the current configuration.
+        /// </summary>
+        int GetOnlineValidationCode<T>(T Obj, Cfg_ConfigurationData AObjCfgData);
+        int GetOffLineValidationCode<T>(T Obj);
+    }
+}
+
+namespace IxmeLio.Sections.FieldValidation
+{
+    using global::VelriNex;
+    using global::IxmeLio.Interface;
+
+    /// <summary>
+    /// This validator has no rules, so it always accepts.
+    /// </summary>
+    public class ValidateTimeAdjustment : IValidateSections
+    {
+        int IValidateSections.GetOnlineValidationCode<T>(T Obj, Cfg_ConfigurationData AObjCfgData)
+        {
+            return 0;
+        }
+
+        int IValidateSections.GetOffLineValidationCode<T>(T Obj)
+        {
+            return 0;
+        }
+    }
+}

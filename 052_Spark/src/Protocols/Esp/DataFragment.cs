@@ -1,0 +1,11 @@
+namespace Spark.Protocols.Esp
+{
+    /// <summary>
+    /// Whether the data arrives in one fragment or in several.
+    /// </summary>
+    public enum DataFragment
+    {
+        Single = 0,
+        Multiple
+    }
+}

@@ -1,0 +1,11 @@
+namespace Spark.Protocols.Esp
+{
+    /// <summary>
+    /// Normal is the default value.
+    /// </summary>
+    public enum FrameType
+    {
+        Normal = 0,
+        Extended
+    }
+}

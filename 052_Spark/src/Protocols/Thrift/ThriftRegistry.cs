@@ -1,0 +1,114 @@
+namespace Spark.Protocols.Thrift {
+    using System;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// This class is used to maintain info about registered thrift services and their methods.
+    /// </summary>
+    internal static class ThriftRegistry
+    {
+        /// <summary>
+        /// Caches are shared by every connection. Only the registration of a missing struct type
+        /// takes a lock; plain lookups do not.
+        /// </summary>
+        static Dictionary<Type, ThriftStructType> structTypes = new Dictionary<Type,ThriftStructType>();
+        static Dictionary<string, Dictionary<string, ThriftMethod>> serviceMethods =
+            new Dictionary<string, Dictionary<string, ThriftMethod>>();
+
+        internal static ThriftStructType GetStructType(Type type) {
+            ThriftStructType structType;
+            if (!structTypes.TryGetValue(type, out structType)) {
+                lock (structTypes) {
+                // Registration walks into element types, generic arguments and struct fields
+                // recursively, so every nested struct is cached before it is needed.
+                RegisterType(type);
+                }
+                structType = structTypes[type];
+            }
+
+            return structType;
+        }
+
+        internal static void RegisterType(Type type) {
+            ThriftType thriftType = ThriftTypeHelper.GetThriftType(type);
+            switch (thriftType) {
+                case ThriftType.List:
+                case ThriftType.Map:
+                case ThriftType.Set:
+                    if (type.HasElementType) {
+                        RegisterType(type.GetElementType());
+                    }
+                    else if (type.IsGenericType) {
+                        foreach (Type argType in type.GetGenericArguments()) {
+                            RegisterType(argType);
+                        }
+                    }
+                    break;
+                case ThriftType.Struct:
+                    // A struct is added to the cache before its fields are walked, which stops the
+                    // recursion on types that refer back to themselves.
+                    if (structTypes.ContainsKey(type)) {
+                        return;
+                    }
+
+                    ThriftStructType structType = new ThriftStructType(type);
+                    structTypes.Add(type, structType);
+
+                    foreach (IThriftFieldInfo fieldInfo in structType.GetFields().Values) {
+                        RegisterType(fieldInfo.GetFieldType());
+                    }
+                    break;
+            }
+        }
+
+        public static ThriftMethod RegisterMethod(string serviceName, bool isOneway, Type argsType,
+                                            string methodName, Type resultType, Dictionary<int, Type> exceptionTypes)
+        {
+            // Method names must be unique within a service; registering the same one twice throws
+            // instead of replacing it.
+            if (serviceMethods.ContainsKey(serviceName)
+                && serviceMethods[serviceName].ContainsKey(methodName))
+            {
+                throw new ThriftException(ThriftError.ProtocolError,
+                                          string.Format("Method '{0}' is already registered in '{1}' service.", methodName,
+                                                        serviceName));
+            }
+
+            if (argsType != null)
+                RegisterType(argsType);
+
+            if (resultType != null)
+                RegisterType(resultType);
+            
+            if (exceptionTypes != null) {
+                foreach (var exceptionType in exceptionTypes.Values) {
+                    RegisterType(exceptionType);
+                }
+            }
+
+            ThriftMethod method = new ThriftMethod(isOneway, argsType, methodName, resultType, exceptionTypes);
+            if (!serviceMethods.ContainsKey(serviceName)) {
+                serviceMethods.Add(serviceName, new Dictionary<string, ThriftMethod>());
+            }
+
+            serviceMethods[serviceName].Add(methodName, method);
+            return method;
+        }
+
+        /// <summary>
+        /// An unknown service throws, while a known service with an unknown method returns null.
+        /// </summary>
+        public static ThriftMethod GetMethod(string serviceName, string methodName) {
+            Dictionary<string, ThriftMethod> methods;
+            if (!serviceMethods.TryGetValue(serviceName, out methods)) {
+                throw new InvalidOperationException(string.Format("Service '{0}' is not registered.", serviceName));
+            }
+
+            ThriftMethod method;
+            if (!methods.TryGetValue(methodName, out method))
+                return null;
+
+            return method;
+        }
+    }
+}

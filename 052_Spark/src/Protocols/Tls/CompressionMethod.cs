@@ -1,0 +1,10 @@
+namespace Spark.Protocols.Tls
+{
+    /// <summary>
+    /// Only one member, so its value is zero.
+    /// </summary>
+    public enum CompressionMethod
+    {
+        None
+    }
+}

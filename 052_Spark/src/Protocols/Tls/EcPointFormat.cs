@@ -1,0 +1,12 @@
+namespace Spark.Protocols.Tls
+{
+    /// <summary>
+    /// Uncompressed is zero.
+    /// </summary>
+    public enum EcPointFormat
+    {
+        Uncompressed = 0,
+        AnsiX962CompressedPrime,
+        AnsiX962CompressedChar2
+    }
+}

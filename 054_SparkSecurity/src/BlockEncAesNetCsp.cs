@@ -1,0 +1,11 @@
+using System.Runtime.CompilerServices;
+
+namespace Spark.Security
+{
+    public class BlockEncAesNetCsp
+        : BlockEncAesNetBase
+    {
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public BlockEncAesNetCsp() : base("AesCryptoServiceProvider") {}
+    }
+}

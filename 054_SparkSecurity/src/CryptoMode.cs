@@ -1,0 +1,11 @@
+namespace Spark.Security
+{
+    /// <summary>
+    /// Default value is Encrypt.
+    /// </summary>
+    public enum CryptoMode
+    {
+        Encrypt,
+        Decrypt
+    }
+}

@@ -1,0 +1,6 @@
+using System.Runtime.CompilerServices;
+using Spark.Extensions;
+
+namespace Spark.Security
+{
+}
