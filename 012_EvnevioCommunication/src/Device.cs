@@ -78,10 +78,10 @@ namespace Evnevio.Communication
 
 		public Device(DeviceTypeEnum deviceType)
 		{
-			// The check relies on Lock and Console being the lowest and highest DeviceTypeEnum
+			// The check relies on METER and TRANSDUCER being the lowest and highest DeviceTypeEnum
 			// values. Undefined integers between them also pass.
-			if ((int)deviceType < (int)DeviceTypeEnum.Lock ||
-				(int)deviceType > (int)DeviceTypeEnum.Console)
+			if ((int)deviceType < (int)DeviceTypeEnum.METER ||
+				(int)deviceType > (int)DeviceTypeEnum.TRANSDUCER)
 				throw new ArgumentOutOfRangeException(deviceType.ToString(),
 					"Argument not in valid range for DeviceTypeEnum.");
 

@@ -95,11 +95,11 @@ namespace Evnevio.Communication.Connections
 
 		public BaseConnection(ConnectionType connectionType)
 		{
-			// The check relies on the declared order of ConnectionType, with DataStream lowest and
-			// Tcp highest. A new member outside that span is rejected until these bounds change.
+			// The check relies on the declared order of ConnectionType, with USB lowest and
+			// TCP highest. A new member outside that span is rejected until these bounds change.
 			// Any integer inside the span passes, even one with no named member.
-			if ((int)connectionType < (int)ConnectionType.DataStream ||
-				(int)connectionType > (int)ConnectionType.Tcp)
+			if ((int)connectionType < (int)ConnectionType.USB ||
+				(int)connectionType > (int)ConnectionType.TCP)
 				throw new ArgumentOutOfRangeException(connectionType.ToString(),
 					"Argument not in valid range for ConnectionTypeEnum.");
 

@@ -36,10 +36,10 @@ namespace Evnevio.Communication.Protocols
 
 		public Protocol(ProtocolType protocolType)
 		{
-			// The check relies on BaseProtocol and Essence bounding ProtocolType. A type added
-			// past Essence is rejected until this changes.
-			if ((int)protocolType < (int)ProtocolType.BaseProtocol ||
-				(int)protocolType > (int)ProtocolType.Essence)
+			// The check relies on IEC1107 and MODBUS bounding ProtocolType. A type added
+			// past MODBUS is rejected until this changes.
+			if ((int)protocolType < (int)ProtocolType.IEC1107 ||
+				(int)protocolType > (int)ProtocolType.MODBUS)
 				throw new ArgumentOutOfRangeException(protocolType.ToString(),
 					"Argument not in valid range for ProtocolTypeEnum.");
 
