@@ -31,6 +31,19 @@ namespace ModBusMasterDll
         }
         #endregion
 
+        #region Open
+        /// <summary>
+        /// Opens the port with eight data bits: a serial port name, or host:port for RTU frames over
+        /// TCP. Returns false when the port cannot be opened. extraTimeout is added to the timeout
+        /// of every request.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool Open(string port, BaudRateT baudRate, StopBitsT stopBits, ParityT parity, [MarshalAs(UnmanagedType.U1)] bool rs485, uint rtsOffDelay, uint extraTimeout)
+        {
+            return ModBusMasterDll.Module1.TransducerMaster_Open(this.m_transMaster, port, baudRate, stopBits, parity, rs485, rtsOffDelay, extraTimeout);
+        }
+        #endregion
+
         #region Close
         /// <summary>
         /// This only closes the native master. The object stays allocated until Dispose runs.
