@@ -8,5 +8,5 @@ namespace JalnoDor
     /// <param name="add">Falls true, dann Nodes hinzufügen, falls nicht, dann Nodes entfernen</param>
     /// <param name="plugIn">Instanz des Plugins</param>
     /// <param name="treeNode">der Knoten</param>
-    public delegate void AddRemovePluginDelegate(bool add, TalsaviaMCPlugIn plugIn, TreeNode treeNode);
+    public delegate void AddRemovePluginDelegate(bool add, CeweMCPlugIn plugIn, TreeNode treeNode);
 }

@@ -214,6 +214,7 @@ namespace JalnoDor
       this.Controls.Add(this.bottomPanel);
       this.Name = "BaseConfigFrame";
       this.PlugInImage = (Image)resources.GetObject("$this.PlugInImage");
+      this.VisibleChanged += new EventHandler(this.BaseConfigFrame_VisibleChanged);
       this.Controls.SetChildIndex(this.contentPanel, 0);
       this.Controls.SetChildIndex(this.noConnectionPnl, 0);
       this.Controls.SetChildIndex(this.bottomPanel, 0);

@@ -3,7 +3,7 @@ namespace JalnoDor
     /// <summary>
     /// Kategorie des Plugins
     /// </summary>
-    public enum TalsaviaPlugInType
+    public enum CewePlugInType
     {
         /// <summary>
         /// Treeview-Plugin

@@ -15,14 +15,14 @@ using System.Collections.Generic;
 namespace JalnoDor
 {
 	/// <summary>
-	/// Summary description for TalsaviaMCPlugIn.
+	/// Summary description for CeweMCPlugIn.
 	/// </summary>
 	[Serializable()]
 	[XmlRoot()]
-	public class TalsaviaMCPlugIn : System.Windows.Forms.UserControl, JalnoDor.ITalsaviaMCPlugIn
+	public class CeweMCPlugIn : System.Windows.Forms.UserControl, JalnoDor.ITalsaviaMCPlugIn
 	{
 		// constructors and destructors
-		public TalsaviaMCPlugIn()
+		public CeweMCPlugIn()
 		{
 			InitializeComponent();
 
@@ -54,6 +54,21 @@ namespace JalnoDor
 
     protected string _caption = "PlugIn";
     private string _clingyErrorMessage = string.Empty;
+
+    /// <summary>
+    /// Help topic of the frame on show; the host opens it from its help menu, an empty id opens the contents.
+    /// </summary>
+    public static string HelpContextID = string.Empty;
+
+    // Product and launch details the host sets at start (written as BaseListboxFrame.*, read by every kind of frame).
+    public static int BaseProductCode;
+    public static string BaseProductName = string.Empty;
+    // Read with ToUpper(), so it is never null.
+    public static string LaunchedProductName = string.Empty;
+    public static string BaseConnectionProperty = string.Empty;
+    public static string BaseAccessLevelDetail = string.Empty;
+    public static bool FreeLicenseProductKey;
+
     public event ClickDelegate Clicked;
     public event AddRemovePluginDelegate AddRemovePlugin;
     public event UpdateMeterStatusDetailDelegate UpdateMeterStatusDetail;
@@ -76,7 +91,7 @@ namespace JalnoDor
     private TreeNode _treeNode = null;								// TreeNode to display the Plugin
 		private int _imageIndex = 0;									// ImageIndex
 		private Image _image = null;									// Image
-		private TalsaviaPlugInType _plugInType = TalsaviaPlugInType.Standard;	// PlugIn Type
+		private CewePlugInType _plugInType = CewePlugInType.TREEVIEW_PLUGIN;	// PlugIn Type
 
 		/// <summary>
 		/// Required designer variable.
@@ -154,7 +169,7 @@ namespace JalnoDor
 		/// <summary>
 		/// Type of the Plugin
 		/// </summary>
-		public TalsaviaPlugInType PlugInType
+		public CewePlugInType PlugInType
 		{
 			get
 			{
@@ -264,7 +279,7 @@ namespace JalnoDor
         Thread.CurrentThread.CurrentUICulture = cultureInfo;
                 
         // apply to childs
-        foreach (TalsaviaMCPlugIn plugIn in _childPlugIns)
+        foreach (CeweMCPlugIn plugIn in _childPlugIns)
         {
           plugIn.SetLanguage(cultureInfo);
         }
@@ -286,7 +301,7 @@ namespace JalnoDor
       /// <summary>
       ///     Add a child PlugIn
       /// </summary>
-      protected virtual void AddChildPlugIn(TalsaviaMCPlugIn plugIn)
+      protected virtual void AddChildPlugIn(CeweMCPlugIn plugIn)
       {
         lock (_childPlugIns)
         {
@@ -297,7 +312,7 @@ namespace JalnoDor
       /// <summary>
       /// Add a Dynamic Child plugin
       /// </summary>
-      protected virtual void AddDynamicChildPlugIn(TalsaviaMCPlugIn plugIn, TreeNode treeNode)
+      protected virtual void AddDynamicChildPlugIn(CeweMCPlugIn plugIn, TreeNode treeNode)
       {
         lock (_childPlugIns)
         {
@@ -311,7 +326,7 @@ namespace JalnoDor
 		/// <summary>
 		/// Remove a Dynamic child plugin
 		/// </summary>
-		protected virtual void RemoveDynamicChildPlugIn(TalsaviaMCPlugIn plugIn, TreeNode treeNode)
+		protected virtual void RemoveDynamicChildPlugIn(CeweMCPlugIn plugIn, TreeNode treeNode)
 		{
 			// The host is told before the child leaves the list, so the child is still listed
 			// while the host removes it.
@@ -326,10 +341,10 @@ namespace JalnoDor
 		 /// <summary>
 		 /// Retrieve the child plugins
 		 /// </summary>
-		 public virtual TalsaviaMCPlugIn[] GetChildPlugIns()
+		 public virtual CeweMCPlugIn[] GetChildPlugIns()
 		 {
 			 // Returns a copy, so callers cannot add to or remove from the internal list.
-			 TalsaviaMCPlugIn[] plugIns = new TalsaviaMCPlugIn[_childPlugIns.Count];
+			 CeweMCPlugIn[] plugIns = new CeweMCPlugIn[_childPlugIns.Count];
 			 for (int i = 0; i < _childPlugIns.Count; i++)
 			 {
 				 plugIns[i] = _childPlugIns[i];
@@ -371,9 +386,9 @@ namespace JalnoDor
             ToolStripMenuItem toolStripMenu = (ToolStripMenuItem)sender;
             // The menu item's Tag carries the plugin it targets. Items without a plugin in the Tag
             // are ignored.
-            if (toolStripMenu.Tag != null && toolStripMenu.Tag is TalsaviaMCPlugIn)
+            if (toolStripMenu.Tag != null && toolStripMenu.Tag is CeweMCPlugIn)
             {
-               ((TalsaviaMCPlugIn)toolStripMenu.Tag).DoClick(e);
+               ((CeweMCPlugIn)toolStripMenu.Tag).DoClick(e);
             }
          }
         }
@@ -414,7 +429,7 @@ namespace JalnoDor
         {
         }
 
-        private void TalsaviaMCPlugIn_VisibleChanged(object sender, EventArgs e)
+        private void CeweMCPlugIn_VisibleChanged(object sender, EventArgs e)
         {
         }
 
@@ -508,15 +523,15 @@ namespace JalnoDor
          this.contentPanel.Size = new System.Drawing.Size(592, 408);
          this.contentPanel.TabIndex = 2;
          // 
-         // TalsaviaMCPlugIn
+         // CeweMCPlugIn
          // 
          this.AutoScroll = true;
          this.Controls.Add(this.contentPanel);
          this.Controls.Add(this._topPanel);
          this.DoubleBuffered = true;
-         this.Name = "TalsaviaMCPlugIn";
+         this.Name = "CeweMCPlugIn";
          this.Size = new System.Drawing.Size(592, 432);
-         this.VisibleChanged += new System.EventHandler(this.TalsaviaMCPlugIn_VisibleChanged);
+         this.VisibleChanged += new System.EventHandler(this.CeweMCPlugIn_VisibleChanged);
          this._topPanel.ResumeLayout(false);
          this.ResumeLayout(false);
 
@@ -806,7 +821,7 @@ namespace JalnoDor
 
        #endregion
 
-       private List<TalsaviaMCPlugIn> _childPlugIns = new List<TalsaviaMCPlugIn>();
+       private List<CeweMCPlugIn> _childPlugIns = new List<CeweMCPlugIn>();
 
     }
 }
