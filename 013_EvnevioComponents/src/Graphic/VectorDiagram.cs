@@ -263,7 +263,7 @@ namespace Evnevio.Components.Graphic
 			canvas.DrawLine(p, computedCenter.X - radius, computedCenter.Y, computedCenter.X + radius, computedCenter.Y);
 			canvas.DrawLine(p, computedCenter.X, computedCenter.Y - radius, computedCenter.X, computedCenter.Y + radius);
 
-			if(_quadrant != Quadrant.QOff)
+			if(_quadrant != Quadrant.None)
 				DrawQuadrantIndicator(canvas, computedCenter, radius);
 			if(ShowQuadrantMarking)
 				DrawQuadrantMarkings(canvas, computedCenter);
