@@ -78,7 +78,16 @@ namespace ZalviLin
             COP5_Level2 = 2,
             COP5_Level3 = 3, 
             COP5_MOP = 4,
-            COP5_Level5 = 5
+            COP5_Level5 = 5,
+            /// <summary>
+            /// Key-based levels named by the DLMS back end. They sit in 2 to 5, where a key level
+            /// lands (index plus 2), and keep the values of the twin names in
+            /// DLMSClassConstants.CoP5PasswordLevel, because levels move between the two enums as
+            /// plain ints. Which of 2 to 5 each one takes is a guess; Manufacturer is the highest.
+            /// </summary>
+            Public = 2,
+            Accuracy = 4,
+            Manufacturer = 5
         }
 
         /// <summary>
@@ -153,7 +162,22 @@ namespace ZalviLin
         {
             None = 0,
             Single = 1,
-            Dual = 2
+            Dual = 2,
+            /// <summary>
+            /// States set by the configuration model, the validators and the save screen. No
+            /// stored data gives their numbers, so each has its own; Invalid is the cleared state.
+            /// </summary>
+            Invalid = -1,
+            FullyConfigured = 3,
+            RelationShipStatus_Clustered = 4,
+            ChildMerged = 5,
+            SecMerged = 6,
+            Pass1 = 7,
+            Pass2 = 8,
+            WithRelationShip = 9,
+            WithOutRelationShip = 10,
+            MDI_SELECTED = 11,
+            MDI_NOT_SELECTED = 12
         }
         /// <summary>
         /// Header length as a count, used with the condition file header codes in this region.
@@ -955,7 +979,37 @@ namespace ZalviLin
             FTP_FIRMWARE_UPGRADE_PASSWORD,
             FTP_DIAGNOSTICS_LOG_PASSWORD,
             FTP_SSH_PASSWORD,
-            MeterType_DataID
+            MeterType_DataID,
+            /// <summary>
+            /// Names the DLMS connection controller reads. Where the controller method shows which
+            /// object is read (GetMeterSerialNumber, GetLogicalDeviceName, GetDLMSProtocolVersion,
+            /// GetAvailableBillingHistoryCount, GetLicenseTypeValue, GetMeterType,
+            /// GetLoggerProfile_SIPInterval), the name takes that object's data id. The four
+            /// FTP users take the FTP_* ids in the order of FTPUser.
+            /// </summary>
+            DLMS_DEVICEID = SERIAL_NO_DATA_ID,
+            DLMS_DEVICE_MANUFACTURER = LOGICAL_DEVICE_NAME,
+            DLMS_DEVICE_TYPE = DLMS_PROTOCOL_VERSION,
+            DLMS_DATE_OF_MANUFACTURE = BILLING_HISTORY_COUNT,
+            DLMS_LICENSE_TYPE = FREE_LICENSE_BIT,
+            LTorHT = MeterType_DataID,
+            LoadSurveyLogger1 = Logger1_SIP_Interval,
+            LoadSurveyLogger2 = Logger2_SIP_Interval,
+            CELLO_TIMEOUT = FTP_61850_TIMEOUT,
+            DATA_FLASHER_TIMEOUT = FTP_FIRMWARE_UPGRADE_TIMEOUT,
+            VISION_TIMEOUT = FTP_DIAGNOSTICS_LOG_TIMEOUT,
+            GO2SEE_TIMEOUT = FTP_SSH_TIMEOUT,
+            CELLO_PASSWORD = FTP_61850_PASSWORD,
+            DATA_FLASHER_PASSWORD = FTP_FIRMWARE_UPGRADE_PASSWORD,
+            VISION_PASSWORD = FTP_DIAGNOSTICS_LOG_PASSWORD,
+            GO2SEE_PASSWORD = FTP_SSH_PASSWORD,
+            /// <summary>
+            /// Objects with no counterpart above take the next free data ids, 23 to 26.
+            /// </summary>
+            DLMS_HandShake = 23,
+            DLMS_CONFIGURATION_PACKING_WITH_HEADER = 24,
+            DLMS_BILLING_ORDER = 25,
+            DLMS_BILLING_ORDER_HEX = 26
         }
         /// <summary>
         /// Implicit values: idle 0, get 1, set 2.
@@ -967,9 +1021,10 @@ namespace ZalviLin
             RC_SETMODE
         }
         /// <summary>
-        /// No explicit values; each operation is its position from 0. Adding a member anywhere but
-        /// the end renumbers the rest, which matters wherever these are stored or compared as
-        /// integers.
+        /// The operations carry no explicit values; each is its position from 0. Adding a member
+        /// anywhere but the end renumbers the rest, which matters wherever these are stored or
+        /// compared as integers. The two names after the last operation are second names of the
+        /// I/O definition operations.
         /// </summary>
         public enum OperationType
         {
@@ -1048,8 +1103,13 @@ namespace ZalviLin
             RC_SET_IEEE519_CONFIGURATION,
             RC_ACTION_FWRECUSTOMIZATION,
             RC_ACTION_METER_UNLOCK,
-            RC_ACTION_FWRECUSTOMIZATION_VALIDATING
-
+            RC_ACTION_FWRECUSTOMIZATION_VALIDATING,
+            /// <summary>
+            /// The digital I/O screen reads and writes its section under these names and under
+            /// the numbers 18 and 17, so they are the I/O definition operations.
+            /// </summary>
+            ReadConfiguration = RC_GET_IODEFINITION_CONFIGURATION,
+            WriteConfiguration = RC_SET_IODEFINITION_CONFIGURATION
         }
         #endregion
 
@@ -1272,7 +1332,27 @@ namespace ZalviLin
             FTP61850 = 0,
             FTPFirmwareChange = 1,
             FTPDiagnosticsLog = 2,
-            FTPSSH = 3
+            FTPSSH = 3,
+            /// <summary>
+            /// The meter has these four FTP users only; the connection controller answers for the
+            /// four names below and no others, so every name a screen passes is one of them. The
+            /// order follows the FTP_* data ids (a guess); the screens' names follow the time-outs
+            /// they set (60 for IEC 61850, 100 for firmware, 60 for diagnostics, SSH otherwise).
+            /// </summary>
+            Cello = FTP61850,
+            Data_Flasher = FTPFirmwareChange,
+            Vision = FTPDiagnosticsLog,
+            Go2SEE = FTPSSH,
+            FTP2 = FTP61850,
+            ProMControl = FTPFirmwareChange,
+            FTP_USER_ET = FTPDiagnosticsLog,
+            SSHUser = FTPSSH,
+            FTP_USER_FA = FTPSSH,
+            AdminUser = FTPSSH,
+            /// <summary>
+            /// The ordinary user, which needs a different key level; none of the four above.
+            /// </summary>
+            Normal = 4
         }
 
         public enum IEC61850Actions
@@ -1298,12 +1378,19 @@ namespace ZalviLin
         }
 
         /// <summary>
-        /// Only 2 and 4 are defined; other protocol numbers have no member.
+        /// The value is the last digit of the meter's protocol version string (parsed with
+        /// Enum.Parse), so several names can stand for one digit.
         /// </summary>
         public enum DLMSProtocolVersion
         {
             BIS_DLMS = 2,
-            IEC_DLMS = 4
+            IEC_DLMS = 4,
+            Cop_1_v0 = 0,
+            /// <summary>The last digit of "V3.1" (a guess).</summary>
+            DLMS_V3_1_2014 = 1,
+            Cop_1_v2 = 2,
+            COSEM2 = 2,
+            COSEM3 = 3
         }
 
         /// <summary>
@@ -1320,7 +1407,212 @@ namespace ZalviLin
             None = 0,
             DigitalIO = 1,
             Events = 2,
-            PowerQualityEvent = 3
+            PowerQualityEvent = 3,
+            /// <summary>
+            /// Further sections named by the model, the save screen and the controller; each has
+            /// its own number. CurrentSectionInvalid is the cleared state.
+            /// </summary>
+            CurrentSectionInvalid = -1,
+            Configuration = 4,
+            CurrSec_Base = 5,
+            CurrSec_Extended = 6,
+            CurrSec_Instantaneous_Measurement = 7,
+            LoadSurveySec = 8,
+            InstSec = 9
+        }
+
+        #endregion
+
+        #region DLMS configuration screens
+
+        /// <summary>
+        /// 0 means success for the meter operations the screens start; the controller returns 0
+        /// when nothing went wrong.
+        /// </summary>
+        public const int SUCCESS = 0;
+        public const int onSuccess = 0;
+
+        /// <summary>
+        /// Access levels asked of the controller before a write. Writing a section needs level 3
+        /// (the general communication screen asks for 3, or 4 with hardware security unlocked).
+        /// </summary>
+        public enum AccessLevels
+        {
+            AccessLevel2 = 2,
+            Write = 3
+        }
+
+        public const int ApplyIOsAccessLevel = (int)AccessLevels.Write;
+
+        public enum MeterAccessLevel
+        {
+            LEVEL_1_GEN_CONFIG = 1
+        }
+
+        /// <summary>
+        /// CfgEventAlarmsParameters is the section the event screen reads and writes; like the
+        /// other screens it passes the logical section order number. The other members are the
+        /// per-section statuses the write reports back, one number each.
+        /// </summary>
+        public enum ConfigurationSection
+        {
+            CfgEventAlarmsParameters = (int)LogicalSectionOrder.EVENTS,
+            CfgLogicalDeviceName = 1001,
+            CfgLimRecWindowSize = 1002,
+            CfgOccurrenceLimitRecord = 1003,
+            CfgRestorationLimitRecord = 1004,
+            CfgFixedDigitalIOPins = 1005,
+            CfgHarmonicThresholdDefinition = 1006,
+            CfgThdHarmonicThresholdDefinition = 1007
+        }
+
+        /// <summary>
+        /// The digital I/O screen reads and writes the I/O definition section (logical section 9,
+        /// the number the I/O definition screen passes).
+        /// </summary>
+        public enum ConfigurationSectionBlock
+        {
+            IOs = (int)LogicalSectionOrder.IODEFINITION
+        }
+
+        /// <summary>
+        /// Status codes shown through StatusMessageDescription. Success is 0; the port, access and
+        /// write failures take the codes of the matching StatusMessages; the per-section write
+        /// failures have no text there and take numbers of their own.
+        /// </summary>
+        public enum ErrorCodes
+        {
+            ResultOk = 0,
+            MessageDialogSetSuccess = 0,
+            MessageDialogPreSetFailed = (int)StatusMessages.FAIL_SETCONFIGURATION_CMD,
+            MessageComPortBusy = (int)StatusMessages.FAIL_PORT_ACCESS_DENIED,
+            MessageAccessLevelStatus = (int)StatusMessages.FAIL_TRANSACTION_DENIED_INSUFFICIENT_ACCESS,
+            MessageSemNameStatus = 1001,
+            MessageLimRecordWindow = 1002,
+            MessageOccMoreQue = 1003,
+            MessageOccMoreOneQue = 1004,
+            MessageRestMoreQue = 1005,
+            MessageRestMoreOneQue = 1006,
+            MessageFixedIOStatus = 1007,
+            MessageVoltageHarmonicStatus = 1008,
+            MessageVoltageTHDStatus = 1009,
+            MessageProblemInLoggingAlarm = 1010
+        }
+
+        /// <summary>
+        /// Event code bits compared with the event list the database gives; the numbers are
+        /// guesses and distinct within each enum.
+        /// </summary>
+        public enum DiagEventCode
+        {
+            FailureAvyling = 1,
+            RestorationAvyling = 2,
+            NeutralPhaseWiringMismatch = 3
+        }
+
+        public enum EventAlarmMajorCode
+        {
+            GeneralPhaseRMSLess = 1,
+            GeneralVoltageRMSLess = 2
+        }
+
+        public enum GenericPrimeProfileBitNoInDiag
+        {
+            AmAvailability = 1
+        }
+
+        /// <summary>
+        /// Returned from int methods, so plain int constants.
+        /// </summary>
+        public static class FUpdateSuccess_ErrCode
+        {
+            public const int SUCCESS = 0;
+        }
+
+        /// <summary>
+        /// Results of the meter unlock steps; they are shown through StatusMessageDescription, so
+        /// each takes the code of the matching StatusMessages text.
+        /// </summary>
+        public static class FactoryResetError_AppCode
+        {
+            public const int Success = 0;
+            public const int Error = (int)StatusMessages.FAIL_ACTION;
+            public const int InvalidSSHPassword = (int)StatusMessages.FAIL_UnlockMeter_Pass_reterival;
+            public const int InvalidSONo = (int)StatusMessages.FAIL_MeterUnlock_SO_MANDATE;
+            public const int InvalidLineNo = (int)StatusMessages.FAIL_MeterUnlock_LINENO_MANDATE;
+        }
+
+        /// <summary>
+        /// Operation codes of the action screens, passed to OperationTypeDescription.
+        /// </summary>
+        public enum MeterOperationType
+        {
+            ETFTPLogFile = (int)OperationType.RC_ACTION_FTPDIAGNOSTICS_LOG,
+            SSHPASSWORD = (int)OperationType.RC_ACTION_FTPSSHPSW
+        }
+
+        public enum OperationTypeDesc
+        {
+            SetProfileCapObject = (int)OperationType.RC_SET_EVTENABLE_CONFIGURATION,
+            GetProfileCapObject = (int)OperationType.RC_GET_EVTENABLE_CONFIGURATION
+        }
+
+        /// <summary>
+        /// Passed both boxed and as an int argument, so a plain int constant.
+        /// </summary>
+        public static class OptTypes
+        {
+            public const int MeterUnlock = (int)OperationType.RC_ACTION_METER_UNLOCK;
+        }
+
+        /// <summary>
+        /// Meter type ids (compared with the configuration's DLMS meter type). No data gives them;
+        /// they are distinct from each other and from the other meter type ids of this assembly.
+        /// </summary>
+        public enum MeterTypeNames
+        {
+            Apex = 601,
+            Enactor500 = 602,
+            Prime = 603,
+            ProQ = 604,
+            Summation = 605
+        }
+
+        public enum NumberDefine
+        {
+            ValidationZero = 0,
+            ValidationOne = 1
+        }
+
+        /// <summary>
+        /// Status codes of the meter operations on the event and digital I/O screens.
+        /// GOOD_READ is the controller's success (0); the others take the code of the matching
+        /// StatusMessages text where there is one, else numbers of their own.
+        /// </summary>
+        public enum ResultCode
+        {
+            GOOD_READ = 0,
+            COMMS_FAILURE = (int)StatusMessages.FAIL_CONNECTION_TO_METER,
+            RESULTCODE_CONFIG_ACCESSRIGHTS = (int)StatusMessages.FAIL_TRANSACTION_DENIED_INSUFFICIENT_ACCESS,
+            RESULTCODE_NOIOCONFIGURATION = (int)StatusMessages.FAIL_DIGITALIO_REQUIRED,
+            RESULTCODE_NOEVENTCONFIGURATION = (int)StatusMessages.FAIL_EVENT_REQUIRED,
+            RESULTCODE_NODISPLAYCONFIGURATION = 1001,
+            RESULTCODE_NODISPLAYCONFIGURATIONALARM = 1002,
+            RESULTCODE_NOEVENTDISPLAYCONFIGURATION = 1003,
+            RESULTCODE_NOEVENTDISPLAYCONFIGURATIONALARM = 1004,
+            RESULTCODE_TARIFFFULLCONFIG = 1005,
+            RESULTCODE_TARIFFTABLECONFIG = 1006,
+            RESULTCODE_VALUE_ECEPTION = 1007,
+            RESULTCODE_CONFIG_SECTION_NOT_VISITED = 1008
+        }
+
+        /// <summary>
+        /// Reading session id of the load survey. The reading screens use 1 for energy, 2 for
+        /// billing and 4 for events; 3, the one between, is a guess.
+        /// </summary>
+        public enum UsageType
+        {
+            LoadSurveySession = 3
         }
 
         #endregion

@@ -14,6 +14,16 @@ namespace ZalviLin
             pReactive
         }
 
+        /// <summary>
+        /// Meter type ids (compared with the configuration's DLMS meter type); no data gives them,
+        /// so they are distinct from the other meter type ids of this assembly.
+        /// </summary>
+        public enum DlmsMeterType
+        {
+            BCR = 701,
+            BLR = 702
+        }
+
         public const String _CEWEManufacturerName = "CEWE";
         public const String _EVNEVIOManufacturerNameValue = "EVNEVIO";
 

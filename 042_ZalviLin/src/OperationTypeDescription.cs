@@ -15,6 +15,27 @@ namespace ZalviLin
     public static class OperationTypeDescription
     {
         /// <summary>
+        /// The energy definition screen's read and write operations.
+        /// </summary>
+        public enum OperationType
+        {
+            GetConfiguration = OperationTypeConstants.RC_GET_ENERGY_CONFIGURATION,
+            SetConfiguration = OperationTypeConstants.RC_SET_ENERGY_CONFIGURATION
+        }
+
+        public enum OperationTypes
+        {
+            READ_INSTANT_PARAMETERS = OperationTypeConstants.RC_READ_INSTANTANEOUSPROFILE
+        }
+
+        /// <summary>
+        /// The load survey reading screen reads the profile and, before it, the logger's SIP
+        /// interval; both report as the load survey profile read.
+        /// </summary>
+        public const int GetRl_LoadSurveyData = OperationTypeConstants.RC_READ_LOADSURVEYPROFILE;
+        public const int GetRl_LoadSurveySIPInterval = OperationTypeConstants.RC_READ_LOADSURVEYPROFILE;
+
+        /// <summary>
         /// Sets the in-progress texts for aOpnModeCode. Because the parameters are ref, the
         /// caller's variables must be definitely assigned before the call, or the code does not
         /// compile. Every case writes all three strings, so after a matched code none of the

@@ -10,6 +10,43 @@ namespace ZalviLin
     public static class StatusMessageDescription
     {
         /// <summary>
+        /// Port busy: the code the screens show when another operation holds the meter port
+        /// (they pass 17 for the same case).
+        /// </summary>
+        public const int COMM_PORT_INUSE = (int)ConstantDeclaration.StatusMessages.FAIL_PORT_ACCESS_DENIED;
+
+        public enum StatusMessageEnum
+        {
+            COMMS_BUSY = COMM_PORT_INUSE
+        }
+
+        /// <summary>
+        /// COMMUNICATION_BUSY is the port-busy code; METER_TIME_NOT_REACHABLE reports that the
+        /// meter could not be reached, with the meter connection failure text.
+        /// </summary>
+        public enum LeafAccessStatusCode
+        {
+            COMMUNICATION_BUSY = COMM_PORT_INUSE,
+            METER_TIME_NOT_REACHABLE = (int)ConstantDeclaration.StatusMessages.FAIL_CONNECTION_TO_METER
+        }
+
+        /// <summary>
+        /// Failure codes of a meter transaction that the time set screen turns into
+        /// METER_TIME_NOT_REACHABLE. No code in this assembly gives them; they have numbers of their
+        /// own, distinct from each other and from the status codes above.
+        /// </summary>
+        public enum GeneralConfigureCode
+        {
+            DISCONNECTION_ERROR = 1001,
+            DLMS_CONFIGURE_FAILED = 1002
+        }
+
+        public enum NetworkConnectionStatusCode
+        {
+            RETRY_EXCEEDED = 1003
+        }
+
+        /// <summary>
         /// Codes absent from the switch (5, 6, 26, 27, 45, 79, 86, 98, 101, negative values and
         /// anything above 121) fall through and return an empty string, never null, so callers that
         /// test for an empty message treat them as "no text".
