@@ -38,6 +38,8 @@ namespace Spark.Connections
         AuthFailed = 0x1A,
         InvalidRequest = 0x1B,
         AppError = 0x1C,
-        InvalidArguments = 0x1D
+        InvalidArguments = 0x1D,
+        InternalError = 0x1E,
+        SerializationError = 0x1F
     }
 }

@@ -170,7 +170,7 @@ namespace Spark.Connections
                 AsyncResult result = (e.SocketError == SocketError.Success) ? AsyncResult.Success() :
                     AsyncResult.Failure(AsyncError.ConnectionError, string.Format("Socket Error: {0}", e.SocketError));
 
-                if (result.Error != AsyncError.NoAsyncError && Log != null)
+                if (result.Error != AsyncError.None && Log != null)
                     Log(null, LogItemType.Error, result.Message);
 
                 switch (e.LastOperation)

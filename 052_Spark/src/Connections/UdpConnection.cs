@@ -441,7 +441,7 @@ namespace Spark.Connections
                 AsyncResult result = (e.SocketError == SocketError.Success) ? AsyncResult.Success() :
                     AsyncResult.Failure(AsyncError.ConnectionError, string.Format("Socket Error: {0}", e.SocketError));
 
-                if (result.Error != AsyncError.NoAsyncError)
+                if (result.Error != AsyncError.None)
                     if (Log != null)
                         Log(this, LogItemType.Error, result.Message);
 

@@ -207,7 +207,7 @@ namespace Spark.Connections
         public void ReadAsync(UdpAsyncHandle asyncHandle, byte[] buffer, int offset, int count, UdpServerCallBack readCallBack)
         {
             // Store callback on handle
-            asyncHandle.SetCallBack(readCallBack);
+            asyncHandle.UserToken = readCallBack;
 
             // Set buffer
             asyncHandle.SetBuffer(buffer, offset, count);
@@ -259,10 +259,10 @@ namespace Spark.Connections
             }
 
             // Invoke client callback
-            UdpServerCallBack readCallBack = asyncHandle.GetCallBack();
+            UdpServerCallBack readCallBack = asyncHandle.UserToken;
 
             // Reset callback
-            asyncHandle.SetCallBack(null);
+            asyncHandle.UserToken = null;
 
             // Invoke callback
             if (readCallBack != null)
@@ -299,7 +299,7 @@ namespace Spark.Connections
         public void SendAsync(UdpAsyncHandle asyncHandle, byte[] buffer, int offset, int count, UdpServerCallBack sendCallBack)
         {
             // Store callback on handle
-            asyncHandle.SetCallBack(sendCallBack);
+            asyncHandle.UserToken = sendCallBack;
 
             // Log
             if (_logHandler != null)
@@ -346,10 +346,10 @@ namespace Spark.Connections
             }
 
             // Invoke client callback
-            UdpServerCallBack sendCallBack = asyncHandle.GetCallBack();
+            UdpServerCallBack sendCallBack = asyncHandle.UserToken;
 
             // Reset callback
-            asyncHandle.SetCallBack(null);
+            asyncHandle.UserToken = null;
 
             // Invoke callback
             if (sendCallBack != null)
@@ -528,9 +528,9 @@ namespace Spark.Connections
             AsyncResult asyncResult = GetAsyncStatus(asyncHandle);
 
             // Fetch and reset callback
-            UdpServerCallBack readCallBack = asyncHandle.GetCallBack();
+            UdpServerCallBack readCallBack = asyncHandle.UserToken;
             // Cleared before invoking, for the same reason as in HandleAsyncReadOperation.
-            asyncHandle.SetCallBack(null);
+            asyncHandle.UserToken = null;
 
             // Invoke callback
             if (readCallBack != null)
@@ -553,9 +553,9 @@ namespace Spark.Connections
             AsyncResult asyncResult = GetAsyncStatus(asyncHandle);
 
             // Fetch and reset callback
-            UdpServerCallBack sendCallBack = asyncHandle.GetCallBack();
+            UdpServerCallBack sendCallBack = asyncHandle.UserToken;
             // Cleared before invoking so the callback may start another send on this handle.
-            asyncHandle.SetCallBack(null);
+            asyncHandle.UserToken = null;
 
             // Invoke callback
             if (sendCallBack != null)

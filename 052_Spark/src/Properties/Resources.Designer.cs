@@ -74,7 +74,7 @@ namespace Spark.Properties {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à Disconnected from serial port &apos;{0}&apos; (Baud: {1}).
+        ///   Recherche une chaîne localisée semblable à Connected to serial port &apos;{0}&apos; (Baud: {1}).
         /// </summary>
         internal static string SerialMessageConnected {
             get {
@@ -83,7 +83,7 @@ namespace Spark.Properties {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à Connected to serial port &apos;{0}&apos; (Baud: {1}).
+        ///   Recherche une chaîne localisée semblable à Disconnected from serial port &apos;{0}&apos; (Baud: {1}).
         /// </summary>
         internal static string SerialMessageDisconnected {
             get {
@@ -92,7 +92,7 @@ namespace Spark.Properties {
         }
         
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à Hight.
+        ///   Recherche une chaîne localisée semblable à High.
         /// </summary>
         internal static string SerialPinHigh {
             get {

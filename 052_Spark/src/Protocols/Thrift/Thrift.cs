@@ -140,26 +140,26 @@ namespace  Spark.Protocols.Thrift
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				private void SerializeStruct (object structPayload, byte[] buffer, ref int index)
 				{
-						TypeReflector typeReflector = 
-		global::Spark.Protocols.Thrift.ThriftTypeReflector.ReflectType (structPayload.GetType ());
+						ThriftContractSchema typeReflector = 
+		global::Spark.Protocols.Thrift.ThriftRegistry.GetStructType (structPayload.GetType ());
 						// The previous field id is passed to WriteFieldBegin so that an encoding
 						// that writes field ids relative to the last one can emit a delta; it only
 						// advances for fields actually written.
 						short lastFid = 0;
-						foreach (TypeMember member in typeReflector.Members.Values) {
-								Func<object,object> getValue = member.Getter;
+						foreach (ThriftMemberSchema member in typeReflector.Members.Values) {
+								var getValue = member.GetValue;
 								var memberValue = getValue (structPayload);
 								// A null required member aborts the write with a ProtocolError,
 								// which can leave a partly written struct in the buffer.
 								if (memberValue == null) {
 										if (member.IsRequired) {
 												throw new global::Spark.Protocols.Thrift.ThriftException (global::Spark.Protocols.Thrift.ThriftError.ProtocolError, 
-		string.Format ("Member '{0}' is required but its value is null.", member.Name));
+		string.Format ("Member '{0}' is required but its value is null.", member.MemberName));
 										}
 								} else {
-										messageSerializer.WriteFieldBegin (buffer, ref index, member.MType, member.Id, lastFid);
+										messageSerializer.WriteFieldBegin (buffer, ref index, member.ThriftType, member.MemberId, lastFid);
 										SerializeObject (memberValue, buffer, ref index);
-										lastFid = member.Id;
+										lastFid = member.MemberId;
 								}
 						}
 						messageSerializer.WriteStop (buffer, ref index);
@@ -191,9 +191,10 @@ namespace  Spark.Protocols.Thrift
 								return messageSerializer.ReadI16 (buffer, ref index);
 						case Spark.Protocols.Thrift.ThriftType.I32:
 								// Enums share the I32 wire type and are rebuilt from the integer
-								// with Enum.ToObject.
-								if (type.IsEnum) {
-										return Enum.ToObject (type, messageSerializer.ReadI32 (buffer, ref index));
+								// with Enum.ToObject; a nullable enum is rebuilt as its enum.
+								Type enumType = Nullable.GetUnderlyingType (type) ?? type;
+								if (enumType.IsEnum) {
+										return Enum.ToObject (enumType, messageSerializer.ReadI32 (buffer, ref index));
 								}
 								return messageSerializer.ReadI32 (buffer, ref index);
 						case Spark.Protocols.Thrift.ThriftType.Double:
@@ -282,12 +283,12 @@ namespace  Spark.Protocols.Thrift
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				private object DeserializeStruct (Type type, byte[] buffer, ref int index)
 				{
-						var typeReflector = global::Spark.Protocols.Thrift.ThriftTypeReflector.ReflectType (type);
-						object structure = typeReflector.Creator ();
+						var typeReflector = global::Spark.Protocols.Thrift.ThriftRegistry.GetStructType (type);
+						object structure = typeReflector.CreateInstance ();
 						short fid = 0;
 						short lastFid = 0;
 						ThriftType typeId;
-						TypeMember member;
+						ThriftMemberSchema member;
 						int requiredMemberReceived = 0;
 						global::System.Collections.Generic.HashSet<int> receivedFieldIds = new global::System.Collections.Generic.HashSet<int> ();
 						while (index < buffer.Length) {
@@ -305,8 +306,8 @@ namespace  Spark.Protocols.Thrift
 										throw new ThriftException (ThriftError.ProtocolError, string.Format 
 		("Received field id '{0}' is not defined by thrift contract '{1}'.", fid, type));
 								}
-								var value = DeserializeObject (member.Type, buffer, ref index);
-								member.Setter (structure, value);
+								var value = DeserializeObject (member.MemberType, buffer, ref index);
+								member.SetValue (structure, value);
 								if (member.IsRequired) {
 										requiredMemberReceived++;
 								}
@@ -314,7 +315,7 @@ namespace  Spark.Protocols.Thrift
 						}
 						// The check is done by counting, so it holds only because duplicate ids
 						// were already rejected above.
-						if (requiredMemberReceived != typeReflector.RequiredMemberCount) {
+						if (requiredMemberReceived != typeReflector.RequiredCount) {
 								throw new ThriftException (ThriftError.ProtocolError, string.Format ("All required members of type '{0}' were not received.", 
 		type));
 						}
@@ -338,7 +339,7 @@ namespace  Spark.Protocols.Thrift
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				public static ThriftMethod Register (string serviceName, bool isOneway, Type returnType, string methodName, Type argType, Dictionary<int,Type> exceptionTypes)
 				{
-						return ThriftTypeReflector.RegisterMethod (serviceName, isOneway, returnType, methodName, argType, exceptionTypes);
+						return ThriftRegistry.RegisterMethod (serviceName, isOneway, returnType, methodName, argType, exceptionTypes);
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				public int SerializeCommand (string serviceName, ThriftMessage msg, byte[] buffer, int index)
@@ -407,7 +408,7 @@ namespace  Spark.Protocols.Thrift
 										valueSet = !msg.Method.IsVoid && msg.Payload.GetType () == msg.Method.ReturnType;
 								}
 								if (!valueSet && msg.Payload != null) {
-										exceptionId = msg.Method.GetExceptionId (msg.Payload.GetType ());
+										exceptionId = msg.Method.GetExceptionIdFromType (msg.Payload.GetType ());
 										valueSet = exceptionId.HasValue;
 								}
 								if (!valueSet) {
@@ -481,7 +482,7 @@ namespace  Spark.Protocols.Thrift
 						// previous call does not keep its old value.
 						msg.Payload = null;
 						msg.SeqNo = seqNo;
-						msg.Method = ThriftTypeReflector.GetMethod (serviceName, methodName);
+						msg.Method = ThriftRegistry.GetMethod (serviceName, methodName);
 						// An unknown method gets a placeholder ThriftMethod, and its body is not
 						// read, so the returned length covers only the message header.
 						if (msg.Method == null) {
@@ -517,7 +518,7 @@ namespace  Spark.Protocols.Thrift
 										if (statusFid == 0) {
 												msg.Payload = DeserializeObject (msg.Method.ReturnType, buffer, ref index);
 										} else {
-												var exceptionType = msg.Method.GetExceptionType (statusFid);
+												var exceptionType = msg.Method.GetExceptionTypeFromId (statusFid);
 												if (exceptionType == null) {
 														throw new ThriftException (global::Spark.Protocols.Thrift.ThriftError.MissingResult, 
 		 string.Format ("Method '{0}' doesn't define any exception response with id" + 

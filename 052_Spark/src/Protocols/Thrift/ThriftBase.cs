@@ -87,7 +87,7 @@ namespace Spark.Protocols.Thrift
             thriftProtocol = new Thrift(encodingProtocol);
             // UDP datagrams carry their own boundaries, so only stream connections get the 4-byte
             // big-endian length prefix.
-            transportMode = (connection is UdpConnection) ? TransportMode.Socket : TransportMode.Framed;
+            transportMode = (connection is UdpConnection) ? TransportMode.Normal : TransportMode.Framed;
 
             sendLock = readLock = 0;
             this.serviceName = serviceName;
@@ -271,7 +271,7 @@ namespace Spark.Protocols.Thrift
         {
             OnFeedWatchdog();
 
-            if (result.Error != AsyncError.Success)
+            if (result.Error != AsyncError.None)
             {
                 OnMsgReadDone(result);
                 return;
@@ -320,7 +320,7 @@ namespace Spark.Protocols.Thrift
         {
             OnFeedWatchdog();
 
-            if (result.Error != AsyncError.Success)
+            if (result.Error != AsyncError.None)
             {
                 OnMsgReadDone(result);
                 return;

@@ -127,7 +127,7 @@ namespace Spark.Protocols.Thrift
         private void OnExecuteSendDone(ThriftBase p, AsyncResult result, ThriftMessage msg)
         {
             // A send failure or a oneway method ends the exchange here without any read.
-            if (result.Error == AsyncError.Success && !sendMessage.Method.IsOneway) {
+            if (result.Error == AsyncError.None && !sendMessage.Method.IsOneway) {
                 ReadResponseAsync(readMessage, OnExecuteReadDone);
                 return;
             }
@@ -137,7 +137,7 @@ namespace Spark.Protocols.Thrift
 
         private void OnExecuteReadDone(ThriftBase p, AsyncResult result, ThriftMessage msg)
         {
-            if (result.Error == AsyncError.Success) {
+            if (result.Error == AsyncError.None) {
                 if (readMessage.SeqNo != sendMessage.SeqNo)
                 {
                     result = AsyncResult.Failure(AsyncError.ProtocolViolation,

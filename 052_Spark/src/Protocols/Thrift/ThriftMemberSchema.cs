@@ -87,8 +87,8 @@ namespace Spark.Protocols.Thrift
 
             // The protocol type group and wire type are derived from the declared member type, so
             // changing a member's type changes its encoding.
-            this.TypeGroup = ThriftSchema.GetTypeGroup(this.MemberType);
-            this.ThriftType = ThriftSchema.GetThriftType(this.MemberType);
+            this.TypeGroup = ThriftTypeExtensions.GetTypeGroup(this.MemberType);
+            this.ThriftType = ThriftTypeExtensions.GetThriftType(this.MemberType);
         }
     }
 }

@@ -11,12 +11,12 @@ namespace Spark.Protocols.Thrift {
         /// Caches are shared by every connection. Only the registration of a missing struct type
         /// takes a lock; plain lookups do not.
         /// </summary>
-        static Dictionary<Type, ThriftStructType> structTypes = new Dictionary<Type,ThriftStructType>();
+        static Dictionary<Type, ThriftContractSchema> structTypes = new Dictionary<Type,ThriftContractSchema>();
         static Dictionary<string, Dictionary<string, ThriftMethod>> serviceMethods =
             new Dictionary<string, Dictionary<string, ThriftMethod>>();
 
-        internal static ThriftStructType GetStructType(Type type) {
-            ThriftStructType structType;
+        internal static ThriftContractSchema GetStructType(Type type) {
+            ThriftContractSchema structType;
             if (!structTypes.TryGetValue(type, out structType)) {
                 lock (structTypes) {
                 // Registration walks into element types, generic arguments and struct fields
@@ -30,7 +30,7 @@ namespace Spark.Protocols.Thrift {
         }
 
         internal static void RegisterType(Type type) {
-            ThriftType thriftType = ThriftTypeHelper.GetThriftType(type);
+            ThriftType thriftType = ThriftTypeExtensions.GetThriftType(type);
             switch (thriftType) {
                 case ThriftType.List:
                 case ThriftType.Map:
@@ -51,11 +51,11 @@ namespace Spark.Protocols.Thrift {
                         return;
                     }
 
-                    ThriftStructType structType = new ThriftStructType(type);
+                    ThriftContractSchema structType = new ThriftContractSchema(type);
                     structTypes.Add(type, structType);
 
-                    foreach (IThriftFieldInfo fieldInfo in structType.GetFields().Values) {
-                        RegisterType(fieldInfo.GetFieldType());
+                    foreach (ThriftMemberSchema member in structType.Members.Values) {
+                        RegisterType(member.MemberType);
                     }
                     break;
             }

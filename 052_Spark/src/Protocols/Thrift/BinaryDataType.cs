@@ -1,0 +1,22 @@
+namespace Spark.Protocols.Thrift
+{
+    /// <summary>
+    /// Type bytes of the Thrift binary encoding, as they go on the wire.
+    /// </summary>
+    internal enum BinaryDataType : byte
+    {
+        Stop = 0,
+        Void = 1,
+        Bool = 2,
+        Byte = 3,
+        Double = 4,
+        I16 = 6,
+        I32 = 8,
+        I64 = 10,
+        String = 11,
+        Struct = 12,
+        Map = 13,
+        Set = 14,
+        List = 15
+    }
+}

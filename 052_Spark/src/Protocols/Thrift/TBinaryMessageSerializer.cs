@@ -1,0 +1,42 @@
+namespace Spark.Protocols.Thrift
+{
+    /// <summary>
+    /// Writes and reads with the binary encoding (BinaryProtocol).
+    /// </summary>
+    internal class TBinaryMessageSerializer : TMessageSerializer
+    {
+        private readonly Protocol protocol = new BinaryProtocol();
+
+        public override void WriteMessageBegin(byte[] buffer, ref int index, ThriftMessageType messageType, string name, int seqNo) { protocol.WriteMessageBegin(buffer, ref index, messageType, name, seqNo); }
+        public override void WriteFieldBegin(byte[] buffer, ref int index, ThriftType fieldType, short fieldId, short lastFieldId) { protocol.WriteStructStart(buffer, ref index, fieldType, fieldId, lastFieldId); }
+        public override void WriteStop(byte[] buffer, ref int index) { protocol.WriteStop(buffer, ref index); }
+        public override void WriteVoid(byte[] buffer, ref int index) { protocol.WriteVoid(buffer, ref index); }
+        public override void WriteBool(bool value, byte[] buffer, ref int index) { protocol.WriteBool(value, buffer, ref index); }
+        public override void WriteByte(sbyte value, byte[] buffer, ref int index) { protocol.WriteSByte(value, buffer, ref index); }
+        public override void WriteI16(short value, byte[] buffer, ref int index) { protocol.WriteInt16(value, buffer, ref index); }
+        public override void WriteI32(int value, byte[] buffer, ref int index) { protocol.WriteInt32(value, buffer, ref index); }
+        public override void WriteI64(long value, byte[] buffer, ref int index) { protocol.WriteInt64(value, buffer, ref index); }
+        public override void WriteDouble(double value, byte[] buffer, ref int index) { protocol.WriteDouble(value, buffer, ref index); }
+        public override void WriteString(string value, byte[] buffer, ref int index) { protocol.WriteString(value, buffer, ref index); }
+        public override void WriteBinary(byte[] value, byte[] buffer, ref int index) { protocol.WriteBinary(value, buffer, ref index); }
+        public override void WriteListBegin(byte[] buffer, ref int index, ThriftType elementType, int count) { protocol.WriteListBegin(buffer, ref index, elementType, count); }
+        public override void WriteMapBegin(byte[] buffer, ref int index, ThriftType keyType, ThriftType valueType, int count) { protocol.WriteMapBegin(buffer, ref index, keyType, valueType, count); }
+
+        public override void ReadMessageBegin(byte[] buffer, ref int index, out ThriftMessageType messageType, out string name, out int seqNo) { protocol.ReadMessageBegin(buffer, ref index, out messageType, out name, out seqNo); }
+        public override void ReadFieldBegin(byte[] buffer, ref int index, short lastFieldId, out ThriftType fieldType, out short fieldId) { protocol.ReadStructStart(buffer, ref index, lastFieldId, out fieldType, out fieldId); }
+        /// <summary>
+        /// Void is the single byte WriteVoid wrote.
+        /// </summary>
+        public override void ReadVoid(byte[] buffer, ref int index) { protocol.ReadByte(buffer, ref index); }
+        public override bool ReadBool(byte[] buffer, ref int index) { return protocol.ReadBool(buffer, ref index); }
+        public override sbyte ReadByte(byte[] buffer, ref int index) { return protocol.ReadSByte(buffer, ref index); }
+        public override short ReadI16(byte[] buffer, ref int index) { return protocol.ReadInt16(buffer, ref index); }
+        public override int ReadI32(byte[] buffer, ref int index) { return protocol.ReadInt32(buffer, ref index); }
+        public override long ReadI64(byte[] buffer, ref int index) { return protocol.ReadInt64(buffer, ref index); }
+        public override double ReadDouble(byte[] buffer, ref int index) { return protocol.ReadDouble(buffer, ref index); }
+        public override string ReadString(byte[] buffer, ref int index) { return protocol.ReadString(buffer, ref index); }
+        public override byte[] ReadBinary(byte[] buffer, ref int index) { return protocol.ReadBinary(buffer, ref index); }
+        public override void ReadListBegin(byte[] buffer, ref int index, out ThriftType elementType, out int count) { protocol.ReadListBegin(buffer, ref index, out elementType, out count); }
+        public override void ReadMapBegin(byte[] buffer, ref int index, out ThriftType keyType, out ThriftType valueType, out int count) { protocol.ReadMapBegin(buffer, ref index, out keyType, out valueType, out count); }
+    }
+}
