@@ -11,7 +11,7 @@ namespace ObteVan
             /// <summary>
             /// Each element keeps only its low byte, so 0x1FF becomes 0xFF.
             /// </summary>
-            public static byte[] UInt64CollectionToByteArray(Collection<UInt64> _Col)
+            public static byte[] UInt64CollectionToByteArray(this Collection<UInt64> _Col)
             {
                 byte[] ABytes = new byte[_Col.Count];
 

@@ -11,7 +11,7 @@ namespace ObteVan
     public static class LibraryListOperations
     {
         #region X00: Supporting functions, to convert data types
-        public static void AddOneByteData(List<byte> ATemp, byte A8bitValue)
+        public static void AddOneByteData(this List<byte> ATemp, byte A8bitValue)
         {
             ATemp.Add(A8bitValue);
         }
@@ -64,7 +64,7 @@ namespace ObteVan
             AddOneByteData(ATemp, (byte)(A32BitValue & 0x0000FF));
         }
 
-        public static void AddFourByteData(List<byte> ATemp, UInt32 A32BitValue)
+        public static void AddFourByteData(this List<byte> ATemp, UInt32 A32BitValue)
         {
             AddTwoByteData(ATemp, (ushort)((A32BitValue & 0xFFFF0000) >> 16));
             AddTwoByteData(ATemp, (ushort)(A32BitValue & 0x0000FFFF));
@@ -79,7 +79,7 @@ namespace ObteVan
             AddOneByteData(ATemp, (byte)(A64BitValue & 0xFF));
         }
 
-        public static void AddFourByteData(List<byte> ATemp, float A32BitValue)
+        public static void AddFourByteData(this List<byte> ATemp, float A32BitValue)
         {
             byte[] temp;
             // BitConverter uses the machine's byte order, so these bytes are not guaranteed to be
@@ -127,13 +127,13 @@ namespace ObteVan
         /// Inserts the two size bytes in front of the existing content, so the list must already
         /// hold the whole section.
         /// </summary>
-        public static void AddSectionSize(List<byte> ATemp, UInt16 A16BitValue)
+        public static void AddSectionSize(this List<byte> ATemp, UInt16 A16BitValue)
         {
             ATemp.Insert(0, (byte)((A16BitValue & 0xFF00) >> 8));
             ATemp.Insert(1, (byte)(A16BitValue & 0x00FF));
         }
 
-        public static void AddSubSectionSize(List<byte> ATemp, byte Abyte)
+        public static void AddSubSectionSize(this List<byte> ATemp, byte Abyte)
         {
             ATemp.Insert(0, Abyte);
         }
@@ -145,7 +145,7 @@ namespace ObteVan
             return ((long)temp[Pos] << 24) + ((long)temp[Pos + 1] << 16) + (temp[Pos + 2] << 8) + temp[Pos + 3];
         }
 
-        public static int ReadWordDataType(byte[] temp, int Pos)
+        public static int ReadWordDataType(this byte[] temp, int Pos)
         {
             return (temp[Pos] << 8) + temp[Pos + 1];
         }

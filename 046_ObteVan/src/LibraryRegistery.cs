@@ -16,7 +16,7 @@ namespace ObteVan
         
         private const string regKeyPath = "SOFTWARE\\Entity Solutions\\Common Settings";
         private const string regKeyIdentifier = "Data Folder";
-        private const string commonMCubedFileName = "Settings\\CommonMCubed.ini";
+        internal const string commonMCubedFileName = "Settings\\CommonMCubed.ini";
         private const string iniSectionName = "Locations";
         public static string LocalConfigMasterPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Config Master\Temp";
 
@@ -28,10 +28,9 @@ namespace ObteVan
         /// <returns></returns>
         public static string GetDatabasePath(string DatabaseName, string IniIdentifier)
         {
-            // The registry key and value are read from the local machine hive; if either is
-            // missing, the call fails instead of returning an empty path.
-            string regKeyPath = ObteVan.LibraryRegistery.regKeyPath;
-            string registryValue = (string)Registry.LocalMachine.OpenSubKey(regKeyPath).GetValue(regKeyIdentifier);
+            // The data folder is read from the local machine hive; without the key or value the
+            // program folder is the data folder.
+            string registryValue = ReadDataFolder();
 
             // An empty data folder skips the ini lookup and returns the empty string unchanged.
             if (registryValue != "")
@@ -72,9 +71,19 @@ namespace ObteVan
         /// <returns>Returns the configured root data folder</returns>
         public static string GetDataFolderPath()
         {
-            string regKeyPath = ObteVan.LibraryRegistery.regKeyPath;
             // This returns the raw registry value without adding a trailing separator.
-            return (string)Registry.LocalMachine.OpenSubKey(regKeyPath).GetValue(regKeyIdentifier);
+            return ReadDataFolder();
+        }
+
+        /// <summary>
+        /// Reads the "Data Folder" value. Where the key or the value is missing (Mono keeps its own, empty
+        /// registry) the program folder, where Settings\CommonMCubed.ini ships, is the data folder.
+        /// </summary>
+        private static string ReadDataFolder()
+        {
+            RegistryKey settingsKey = Registry.LocalMachine.OpenSubKey(regKeyPath);
+            string registryValue = settingsKey == null ? null : (string)settingsKey.GetValue(regKeyIdentifier);
+            return registryValue ?? AppDomain.CurrentDomain.BaseDirectory;
         }
 
 
@@ -88,8 +97,7 @@ namespace ObteVan
         /// <returns>Returns Complete Database Path</returns>
         public static string GetDatabasePath(string aDatabaseName,string aIniSectionName, string aIniIdentifier, string aConfigurationFileName)
         {
-            string regKeyPath = ObteVan.LibraryRegistery.regKeyPath;
-            string registryValue = (string)Registry.LocalMachine.OpenSubKey(regKeyPath).GetValue(regKeyIdentifier);
+            string registryValue = ReadDataFolder();
 
             if (registryValue != "")
             {

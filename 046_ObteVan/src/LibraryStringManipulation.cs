@@ -8,7 +8,7 @@ namespace ObteVan
 
     public static class  LibraryStringManipulation
     {
-        public static Collection<UInt64> HexStringFormatToArray(Collection<string> AColOfString )
+        public static Collection<UInt64> HexStringFormatToArray(this Collection<string> AColOfString )
         {
             Collection<UInt64> lValues = new Collection<UInt64>();
             UInt64 lVal;
@@ -25,7 +25,7 @@ namespace ObteVan
         }
 
 
-        public static byte[] StringToByteArray(string hex)
+        public static byte[] StringToByteArray(this string hex)
         {
             int NumberChars = hex.Length;
             byte[] bytes = new byte[NumberChars / 2];

@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
+using ObteVan;
+using Xunit;
+
+namespace ObteVan.Tests
+{
+    public class CommonLibraryTests
+    {
+        private static string TempFile(string extension)
+        {
+            return Path.Combine(Path.GetTempPath(), "obtevan-" + Guid.NewGuid().ToString("N") + extension);
+        }
+
+        [Fact]
+        public void ClemVariableIsReadAsHexFromItsLine()
+        {
+            string clemFile = TempFile(".vde");
+            File.WriteAllLines(clemFile, new[]
+            {
+                "; CLEM variable file",
+                "0000A0F2 fcaVariantInfo",
+                "00001234 CnVEvtReso",
+                "00000001 CnVEndean"
+            });
+            try
+            {
+                Assert.Equal(0x1234UL, CommonLibrary.ExtractVarValueFromClemFile("CnVEvtReso", clemFile));
+                Assert.Equal(0xA0F2UL, CommonLibrary.ExtractVarValueFromClemFile("fcaVariantInfo", clemFile));
+                Assert.Equal(0UL, CommonLibrary.ExtractVarValueFromClemFile("CnVMissing", clemFile));
+            }
+            finally
+            {
+                File.Delete(clemFile);
+            }
+        }
+
+        [Fact]
+        public void TariffFileWrittenInEightByteLinesLoadsBackTheSameBytes()
+        {
+            string tariffFile = TempFile(".tar");
+            var tariff = new List<byte>();
+            for (int i = 0; i < 20; i++)
+                tariff.Add((byte)(i * 13));
+            CommonLibrary.PadBytesToMakeEightBytePacket(tariff);
+            Collection<List<byte>> blocks = null;
+            CommonLibrary.ConvertListToEightByteBlocks(tariff, ref blocks);
+            try
+            {
+                CommonLibrary.WriteTariffToFile(tariffFile, blocks);
+
+                Assert.Equal(24 + 3 * 2, new FileInfo(tariffFile).Length);
+                Assert.Equal(tariff, CommonLibrary.LoadTariffFromFile(tariffFile));
+                Assert.True(CommonLibrary.CompareTariffFiles(tariffFile, tariffFile));
+            }
+            finally
+            {
+                File.Delete(tariffFile);
+            }
+        }
+
+        [Fact]
+        public void CrcAppendedToATextFileChecksAndFailsOnceTheTextChanges()
+        {
+            string textFile = TempFile(".txt");
+            File.WriteAllLines(textFile, new[] { "[SectionConfigured]", "Miscellaneous=True" });
+            try
+            {
+                CommonLibrary.AppendCRCToFile(textFile);
+                Assert.Contains(";CRC=", File.ReadAllText(textFile));
+                Assert.True(CommonLibrary.CheckCRC(textFile));
+
+                File.WriteAllText(textFile, File.ReadAllText(textFile).Replace("True", "False"));
+                Assert.False(CommonLibrary.CheckCRC(textFile));
+            }
+            finally
+            {
+                File.Delete(textFile);
+            }
+        }
+
+        [Fact]
+        public void SignedXmlTariffVerifiesLoadsAndIsRefusedOnceTampered()
+        {
+            string xmlFile = TempFile(".xml");
+            // 27 header bytes, then the A-XDR length 0x81 0x08 and eight tariff bytes. WriteTariffToXMLFile
+            // needs the host's entry assembly for its version, so the test writes the same script itself
+            // and signs it as that method does.
+            string fullTariff = new string('0', 54) + "8108" + "0102030405060708";
+            File.WriteAllText(xmlFile,
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" +
+                "<DeviceScript xmlns=\"urn:com:ssn:pc:program:schema:v2.0:SSN_COSEM_Program.xsd\" ScriptFormat=\"SSNCosemProgramScript\">\n" +
+                "  <ProgramScript><DLMSCOSEM><DlmsDeviceOperations Length=\"4\"><COSEMPDU>\n" +
+                "    <Set-Request-Normal ClassId=\"9\" LogicalName=\"0.0.10.1.132.255\" Attribute=\"2\"><Value format=\"raw\">" + fullTariff + "</Value></Set-Request-Normal>\n" +
+                "  </COSEMPDU></DlmsDeviceOperations></DLMSCOSEM></ProgramScript>\n" +
+                "</DeviceScript>\n");
+            try
+            {
+                XMLDSIGNLibrary.XMLDSIGN.WriteDigitalSignature(xmlFile);
+
+                Assert.True(CommonLibrary.ValidateConfigurationFile(xmlFile));
+                Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, CommonLibrary.LoadTariffFromXMLFile(xmlFile));
+
+                File.WriteAllText(xmlFile, File.ReadAllText(xmlFile).Replace("0102030405060708", "0102030405060709"));
+                Assert.False(CommonLibrary.ValidateConfigurationFile(xmlFile));
+            }
+            finally
+            {
+                File.Delete(xmlFile);
+            }
+        }
+    }
+}
