@@ -1,7 +1,6 @@
 namespace NorriLia.Interpretation.ZSep
 {
     using Spark.Extensions;
-    using Spark.Types.Enums;
 
     /// <summary>
     /// Account details as read from a response; this class only unpacks and has no Pack.

@@ -3,7 +3,6 @@ namespace NorriLia.Interpretation.ZSep
     using System;
     using Spark;
     using Spark.Extensions;
-    using Spark.Types.Enums;
     
     /// <summary>
     /// The ChangeDebt Request message. Used to modify debt configuration information
@@ -34,14 +33,14 @@ namespace NorriLia.Interpretation.ZSep
 
             // The amount block is written only for ChangeDebtAmount or Both; for other action
             // types AmountInfo is never read and may be null.
-            if (debtInfo.ActionType == ZbDebtActionType.ChangeDebtAmount || debtInfo.ActionType == ZbDebtActionType.Both)
+            if (debtInfo.ActionType == ZbDebtActionType.ChangeDebtAmount || debtInfo.ActionType == ZbDebtActionType.ChangeDebtAmountAndRecoveryMethod)
             {
                 offset += debtInfo.AmountInfo.Pack(buffer, offset);
             }
 
             // The recovery block always follows the amount block when both are present, so a
             // reader must expect them in this order.
-            if (debtInfo.ActionType == ZbDebtActionType.ChangeRecoveryMethod || debtInfo.ActionType == ZbDebtActionType.Both)
+            if (debtInfo.ActionType == ZbDebtActionType.ChangeRecoveryMethod || debtInfo.ActionType == ZbDebtActionType.ChangeDebtAmountAndRecoveryMethod)
             {
                 offset += debtInfo.RecoveryInfo.Pack(buffer, offset);
             }

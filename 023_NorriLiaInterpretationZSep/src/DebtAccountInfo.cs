@@ -1,7 +1,6 @@
 namespace NorriLia.Interpretation.ZSep
 {
     using Spark.Extensions;
-    using Spark.Types.Enums;
 
     /// <summary>
     /// One debt account: type byte, 4 byte outstanding amount, then a variable length recovery

@@ -1,6 +1,5 @@
 namespace NorriLia.Interpretation.ZSep
 {
-    using Spark.Types.Enums;
     using Spark.Extensions;
 
     /// <summary>

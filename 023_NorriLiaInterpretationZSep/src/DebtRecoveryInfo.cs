@@ -1,7 +1,6 @@
 namespace NorriLia.Interpretation.ZSep
 {
     using Spark.Extensions;
-    using Spark.Types.Enums;
 
     /// <summary>
     /// Debt recovery information

@@ -31,7 +31,7 @@ namespace NorriLia.Interpretation.ZSep
 
             // On any failure status the body is not read and accDetails stays null, so callers
             // must check status before using it.
-            if (status != ZbRequestStatus.RequestSucceded)
+            if (status != ZbRequestStatus.Success)
             {
                 return offset - startOffset;
             }

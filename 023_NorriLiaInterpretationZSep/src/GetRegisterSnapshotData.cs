@@ -79,7 +79,7 @@ namespace NorriLia.Interpretation.ZSep
             // A non-OK status ends the reply after the six header bytes (status, type and a
             // four-byte id). The encoding byte and the sections are only present on success, so
             // the method returns 6 in that case.
-            if (registerSnapshot.Status != ZbRegisterSnapshotStatus.OK)
+            if (registerSnapshot.Status != ZbRegisterSnapshotStatus.Success)
             {
                 return offset - originalOffset;
             }

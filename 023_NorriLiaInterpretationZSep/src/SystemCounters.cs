@@ -3,7 +3,6 @@ namespace NorriLia.Interpretation.ZSep
     using System;
     using Spark;
     using Spark.Extensions;
-    using Spark.Types.Enums;
 
     /// <summary>
     // @Response :System counter Response  

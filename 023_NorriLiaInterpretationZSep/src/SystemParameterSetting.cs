@@ -2,7 +2,6 @@ namespace NorriLia.Interpretation.ZSep
 {
     using System;
     using Spark.Extensions;
-    using Spark.Types.Enums;
 
     /// <summary>
     /// System parameter setting configuration

@@ -48,7 +48,7 @@ namespace NorriLia.Interpretation.ZSep
             var utrnStatus = (ZbUtrnStatus)buffer[offset++];
             var utrnType = (ZbUtrnType)buffer[offset++];
 
-            if (utrnStatus != ZbUtrnStatus.Success)
+            if (utrnStatus != ZbUtrnStatus.Accepted)
             {
                 utrnResponse = new UtrnResponse
                 {

@@ -4,7 +4,6 @@ namespace NorriLia.Interpretation.ZSep
     using Spark;
 
     using Spark.Extensions;
-    using Spark.Types.Enums;
 
     /// <summary>
     // @Response :Service point number configuration  

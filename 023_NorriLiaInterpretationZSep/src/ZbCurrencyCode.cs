@@ -10,5 +10,6 @@ namespace NorriLia.Interpretation.ZSep
         Euro = 978,  //Euro 
         AUD = 36,  //AUD
         OMR = 512,  //OMR
+        ZAR = 710,  //ZAR
     }
 }

@@ -7,5 +7,9 @@ namespace NorriLia.Interpretation.ZSep
         /// </summary>
         Credit = 0,
         Prepayment = 1,
+        /// <summary>
+        /// No mode set; 0xFF like ZbChargingSchemeType.None.
+        /// </summary>
+        None = 0xFF,
     }
 }

@@ -96,6 +96,10 @@ namespace NorriLia.Interpretation.ZSep
 	{
 		DisconnectionAllowed               = 0x00,
 		DisconnectionNotAllowed            = 0x01,
+		/// <summary>
+		/// No supply control set; 0xFF like ZbChargingSchemeType.None.
+		/// </summary>
+		None                               = 0xFF,
 	}
 	public enum ZbSupplyState : byte
 	{
@@ -234,6 +238,10 @@ namespace NorriLia.Interpretation.ZSep
 		Import                     = 0x00, 
 		Export                     = 0x01, 
 		ImportExport               = 0x02,
+		/// <summary>
+		/// No tariff type set; 0xFF like ZbChargingSchemeType.None.
+		/// </summary>
+		None                       = 0xFF,
 	}
 	/// <summary>
 	/// Codes run without gaps from 0x00 to 0x0F. Only Success (0x00) reports a processed task, and

@@ -35,12 +35,12 @@ namespace NorriLia.Interpretation.ZSep
         public SupplierInformation SupplierInformation { get; set; } //Value 0
 
         internal SupplierSection()
-            : base(ZbMeterconfigSectionType.Supplier)
+            : base(ZbMeterconfigSectionType.SupplierSection)
         {
         }
 
         public SupplierSection(DateTime activationTime, UInt32 issuerId)
-            : base(ZbMeterconfigSectionType.Supplier, activationTime, issuerId)
+            : base(ZbMeterconfigSectionType.SupplierSection, activationTime, issuerId)
         {
         }
 

@@ -123,13 +123,13 @@ namespace NorriLiaMeters.Common.ConfigurationData
                 // Size of profcol configuration
                 int lsize = 3;
                 lsize = lsize + profileConfig.ProfileTypes[k].ParameterCount;
-                lsize = (profileConfig.ProfileTypes[k].ProfileType == ZbProfileType.StandardProfile) ? lsize * 2 : lsize * 4;
+                lsize = (profileConfig.ProfileTypes[k].ProfileType == ZbProfileType.Standard) ? lsize * 2 : lsize * 4;
                 BufferUtils.WriteUInt16(buffer, ref offset, (UInt16)profileConfig.ProfileTypes[k].ProfileType);
                 BufferUtils.WriteUInt16(buffer, ref offset, (UInt16)lsize);
 
                 // StandardProfile uses 16-bit fields, matching Pack and Unpack; other types use
                 // 32-bit fields, matching UnpackDiagnostic.
-                if (profileConfig.ProfileTypes[k].ProfileType == ZbProfileType.StandardProfile)
+                if (profileConfig.ProfileTypes[k].ProfileType == ZbProfileType.Standard)
                 {
                     // ProfileType
                     BufferUtils.WriteUInt16(buffer, ref offset, (UInt16)profileConfig.ProfileTypes[k].ProfileType);

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using Spark.Extensions;
-using GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 
 namespace NorriLiaMeters.Common.DataOperation
 {

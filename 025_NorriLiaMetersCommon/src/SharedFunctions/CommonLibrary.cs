@@ -6,15 +6,11 @@ using System.Security.Cryptography.X509Certificates;
 using System.IO;
 using System.Windows.Forms;
 using System.Data;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using Spark.Extensions;
 using NorriLia.Interpretation;
-using NorriLia.Interpretation.Zmbus;
-using NorriLia.Interpretation.Display;
-using NorriLia.Interpretation.Zmbus.Extension;
 using NorriLia.Interpretation.ZSep;
-using NorriLia.Interpretation.ZSep.Extension;
 
 namespace NorriLiaMeters.Common.SharedFunctions
 {
@@ -173,7 +169,7 @@ namespace NorriLiaMeters.Common.SharedFunctions
                             // The CRC covers the lines joined by CRLF and then a final "\r".
                             // Example: lines "A" and "B" feed "A", "\r\nB", then "\r". CheckCRC
                             // has to feed exactly the same bytes.
-                            strRead = Environment.NewLine + strRead;
+                            strRead = "\r\n" + strRead;
                         }
                         else
                         {
@@ -261,7 +257,7 @@ namespace NorriLiaMeters.Common.SharedFunctions
                         //To calulate CRC,concatenate the \n from second line 
                         if (!isCaluculateCRC)
                         {
-                            strRead = Environment.NewLine + strRead;
+                            strRead = "\r\n" + strRead;
                         }
                         else
                         {
@@ -365,7 +361,7 @@ namespace NorriLiaMeters.Common.SharedFunctions
         /// </summary>
         /// <param name="result"></param>
         /// <returns></returns>
-        public static string  GetTariffTypeString(ZbTariffType result)
+        public static string  GetTariffTypeString(this ZbTariffType result)
         {
 
             switch (result)
@@ -382,12 +378,12 @@ namespace NorriLiaMeters.Common.SharedFunctions
         /// </summary>
         /// <param name="result"></param>
         /// <returns></returns>
-        public static string GetTariffResolutionString(ZbTariffResolutionPeriod result)
+        public static string GetTariffResolutionString(this ZbTariffResolutionPeriod result)
         {
             switch (result)
             {
                 case ZbTariffResolutionPeriod.BillingPeriod: return "Billing Period";
-                case ZbTariffResolutionPeriod.SlabPeriod: return "Resolve Using Slab Period";
+                case ZbTariffResolutionPeriod.NotDefined: return "Resolve Using Slab Period";
                 case ZbTariffResolutionPeriod.OneDay: return "One Day";
                 default: return "";
             }
@@ -398,7 +394,7 @@ namespace NorriLiaMeters.Common.SharedFunctions
         /// </summary>
         /// <param name="result"></param>
         /// <returns></returns>
-        public static string GetTimeReferenceString(ZbTimeReference result)
+        public static string GetTimeReferenceString(this ZbTimeReference result)
         {
             switch (result)
             {
@@ -413,14 +409,13 @@ namespace NorriLiaMeters.Common.SharedFunctions
         /// </summary>
         /// <param name="result"></param>
         /// <returns></returns>
-        public static string GetCO2UnitString(ZbCO2Unit result)
+        public static string GetCO2UnitString(this ZbCO2Unit result)
         {
             switch (result)
             {
-                case ZbCO2Unit.Gallons_of_Gasoline: return "Gallons of Gasoline";
-                // The member name says mg but the text says Kg. The text is left as it stands.
-                case ZbCO2Unit.mg_kWh: return "Kg/kWh";
-                case ZbCO2Unit.Therms_of_Natural_Gas: return "Therms of Natural Gas";
+                case ZbCO2Unit.GallonsofGasoline: return "Gallons of Gasoline";
+                case ZbCO2Unit.KGperkWh: return "Kg/kWh";
+                case ZbCO2Unit.ThermsofNaturalGas: return "Therms of Natural Gas";
                 default: return "";
             }
         }
@@ -430,7 +425,7 @@ namespace NorriLiaMeters.Common.SharedFunctions
         /// </summary>
         /// <param name="result"></param>
         /// <returns></returns>
-        public static string GetSupplyConnControlString(ZbSupplyDisconnectionControl result)
+        public static string GetSupplyConnControlString(this ZbSupplyDisconnectionControl result)
         {
             switch (result)
             {
@@ -445,13 +440,13 @@ namespace NorriLiaMeters.Common.SharedFunctions
         /// </summary>
         /// <param name="result"></param>
         /// <returns></returns>
-        public static string GetCalorificValueUnitString(ZbCalorificValueUnit result)
+        public static string GetCalorificValueUnitString(this ZbCalorificValueUnit result)
         {
             switch (result)
             {
-                case ZbCalorificValueUnit.Mj_ft3: return "MJ/ft³";
-                case ZbCalorificValueUnit.Mj_kg: return "MJ/Kg";
-                case ZbCalorificValueUnit.Mj_m3: return "MJ/m³";
+                case ZbCalorificValueUnit.MJPerFt3: return "MJ/ft³";
+                case ZbCalorificValueUnit.MJPerKG: return "MJ/Kg";
+                case ZbCalorificValueUnit.MJPerM3: return "MJ/m³";
                 default: return "";
             }
         }
@@ -467,137 +462,137 @@ namespace NorriLiaMeters.Common.SharedFunctions
             // entries, so any matching on these strings has to use them exactly.
             switch (result)
             {
-                case ZbParameterCode.ACTIVE_CURRENT_PHASE_1:
+                case ZbParameterCode.ActiveCurrentPhase1Element1:
                     return "Active Current – Phase 1 / Element 1";
-                case ZbParameterCode.ACTIVE_CURRENT_PHASE_2:
+                case ZbParameterCode.ActiveCurrentPhase2Element2:
                     return "Active Current – Phase 2 / Element 2";
-                case ZbParameterCode.ACTIVE_CURRENT_PHASE_3:
+                case ZbParameterCode.ActiveCurrentPhase3Element3:
                     return "Active Current – Phase 3 / Element 3";
-                case ZbParameterCode.ACTIVE_ENERGY_EXPORT:
+                case ZbParameterCode.ActiveEnergyExport:
                     return "Active Energy Export";
-                case ZbParameterCode.ACTIVE_ENERGY_EXPORT_PHASE_1:
+                case ZbParameterCode.ActiveEnergyExportElement1:
                     return "Active Energy Export – Phase 1 / Element 1";
-                case ZbParameterCode.ACTIVE_ENERGY_EXPORT_PHASE_2:
+                case ZbParameterCode.ActiveEnergyExportElement2:
                     return "Active Energy Export – Phase 2 / Element 2";
-                case ZbParameterCode.ACTIVE_ENERGY_EXPORT_PHASE_3:
+                case ZbParameterCode.ActiveEnergyExportElement3:
                     return "Active Energy Export – Phase 3 / Element 3";
-                case ZbParameterCode.ACTIVE_ENERGY_IMPORT:
+                case ZbParameterCode.ActiveEnergyImport:
                      return "Active Energy Import";
-                case ZbParameterCode.ACTIVE_ENERGY_IMPORT_PHASE_1:
+                case ZbParameterCode.ActiveEnergyImportElement1:
                     return "Active Energy Import – Phase 1 / Element 1";
-                case ZbParameterCode.ACTIVE_ENERGY_IMPORT_PHASE_2:
+                case ZbParameterCode.ActiveEnergyImportElement2:
                     return "Active Energy Import – Phase 2 / Element 2";
-                case ZbParameterCode.ACTIVE_ENERGY_IMPORT_PHASE_3:
+                case ZbParameterCode.ActiveEnergyImportElement3:
                     return "Active Energy Import – Phase 3 / Element 3";
-                case ZbParameterCode.ACTIVE_POWER:
+                case ZbParameterCode.ActivePower:
                     return "Active Power";
-                case ZbParameterCode.ACTIVE_POWER_PHASE_1:
+                case ZbParameterCode.ActivePowerPhase1:
                     return "Active Power – Phase 1 / Element 1";
-                case ZbParameterCode.ACTIVE_POWER_PHASE_2:
+                case ZbParameterCode.ActivePowerPhase2Element2:
                     return "Active Power - Phase 2 / Element 2";
-                case ZbParameterCode.ACTIVE_POWER_PHASE_3:
+                case ZbParameterCode.ActivePowerPhase3Element3:
                     return "Active Power - Phase 3 / Element 3";
-                case ZbParameterCode.ANGLE_BETWEEN_VOLTAGE_TO_LINE_CURRENT_PHASE_1:
+                case ZbParameterCode.AnglebetweenVoltagetoLineCurrentPhase1:
                     return "Angle between Voltage to Line Current Phase 1";
-                case ZbParameterCode.ANGLE_BETWEEN_VOLTAGE_TO_LINE_CURRENT_PHASE_2:
+                case ZbParameterCode.AnglebetweenVoltagetoLineCurrentPhase2:
                     return "Angle between Voltage to Line Current Phase 2";
-                case ZbParameterCode.ANGLE_BETWEEN_VOLTAGE_TO_LINE_CURRENT_PHASE_3:
+                case ZbParameterCode.AnglebetweenVoltagetoLineCurrentPhase3:
                             return "Angle between Voltage to Line Current Phase 3";
-                case ZbParameterCode.FLOW_METER_CUBED_PER_HOUR:
+                case ZbParameterCode.FlowMeterCubedPerHour:
                                 return "Flow Meter Cubed Per Hour";
-                case ZbParameterCode.INLET_TEMPERATURE_DEGREE_CELSIUS:
+                case ZbParameterCode.InletTemperatureDegreeCelsius:
                                     return "Inlet Temperature Degree Celsius";
-                case ZbParameterCode.LINE_CURRENT_PHASE_1:
+                case ZbParameterCode.LineCurrentPhase1Element1:
                                         return "Line Current – Phase 1 / Element 1";
-                case ZbParameterCode.LINE_CURRENT_PHASE_2:
+                case ZbParameterCode.LineCurrentPhase2Element2:
                                             return "Line Current – Phase 2 / Element 2";
-                case ZbParameterCode.LINE_CURRENT_PHASE_3:
+                case ZbParameterCode.LineCurrentPhase3Element3:
                                                 return "Line Current – Phase 3 / Element 3";
-                case ZbParameterCode.MAX_CURRENT_1:
+                case ZbParameterCode.MaximumCurrentPhase1Element1:
                                                     return "Maximum Current – Phase 1 / Element 1";
-                case ZbParameterCode.MAX_CURRENT_2:
+                case ZbParameterCode.MaximumCurrentPhase2Element2:
                                                         return "Maximum Current – Phase 2 / Element 2";
-                case ZbParameterCode.MAX_CURRENT_3:
+                case ZbParameterCode.MaximumCurrentPhase3Element3:
                                                             return "Maximum Current – Phase 3 / Element 3";
-                case ZbParameterCode.MAX_VOLTAGE_1:
+                case ZbParameterCode.MaximumVoltagePhase1Element1:
                                                                 return "Maximum Voltage – Phase 1 / Element 1";
-                case ZbParameterCode.MAX_VOLTAGE_2:
+                case ZbParameterCode.MaximumVoltagePhase2Element2:
                                                                     return "Maximum Voltage – Phase 2 / Element 2";
-                case ZbParameterCode.MAX_VOLTAGE_3:
+                case ZbParameterCode.MaximumVoltagePhase3Element3:
                                                                         return "Maximum Voltage – Phase 3 / Element 3";
-                case ZbParameterCode.MIN_CURRENT_1:
+                case ZbParameterCode.MinimumCurrentPhase1Element1:
                                                                             return "Minimum Current – Phase 1 / Element 1";
-                case ZbParameterCode.MIN_CURRENT_2:
+                case ZbParameterCode.MinimumCurrentPhase2Element2:
                                                                                 return "Minimum Current – Phase 2 / Element 2";
-                case ZbParameterCode.MIN_CURRENT_3:
+                case ZbParameterCode.MinimumCurrentPhase3Element3:
                                                                                     return "Minimum Current – Phase 3 / Element 3";
-                case ZbParameterCode.MIN_VOLTAGE_1:
+                case ZbParameterCode.MinimumVoltagePhase1Element1:
                                                                                         return "Minimum Voltage – Phase 1 / Element 1";
-                case ZbParameterCode.MIN_VOLTAGE_2:
+                case ZbParameterCode.MinimumVoltagePhase2Element2:
                                                                                             return "Minimum Voltage – Phase 2 / Element 2";
-                case ZbParameterCode.MIN_VOLTAGE_3:
+                case ZbParameterCode.MinimumVoltagePhase3Element3:
                                                                                                 return "Minimum Voltage – Phase 3 / Element 3";
-                case ZbParameterCode.OUTLET_TEMPERATURE_DEGREE_CELSIUS:
+                case ZbParameterCode.OutletTemperatureDegreeCelsius:
                                                                                                     return "Outlet Temperature Degree Celsius";
-                case ZbParameterCode.POWER_FACTOR:
+                case ZbParameterCode.PowerFactor:
                                                                                                         return "Power Factor";
-                case ZbParameterCode.POWER_FACTOR_1:
+                case ZbParameterCode.PowerFactorPhase1:
                                                                                                             return "Power Factor - Phase1";
-                case ZbParameterCode.POWER_FACTOR_2:
+                case ZbParameterCode.PowerFactorPhase2Element2:
                                                                                                                 return "Power Factor - Phase2/Element2";
-                case ZbParameterCode.POWER_FACTOR_3:
+                case ZbParameterCode.PowerFactorPhase3Element3:
                                                                                                                     return "Power Factor - Phase3/Element3";
-                case ZbParameterCode.PROCESSOR_TEMPERATURE_DEGREE_CELSIUS:
+                case ZbParameterCode.ProcessorTemperatureDegreeCelsius:
                                                                                                                         return "Processor Temperature Degree Celsius";
-                case ZbParameterCode.REACTIVE_ENERGY_EXPORT:
+                case ZbParameterCode.ReactiveEnergyExport:
                                                                                                                             return "Reactive Energy Export";
-                case ZbParameterCode.REACTIVE_ENERGY_EXPORT_PHASE_1:
+                case ZbParameterCode.ReactiveEnergyExportElement1:
                                                                                                                                 return "Reactive Energy Export – Phase 1 / Element 1";
-                case ZbParameterCode.REACTIVE_ENERGY_EXPORT_PHASE_2:
+                case ZbParameterCode.ReactiveEnergyExportElement2:
                                                                                                                                     return "Reactive Energy Export – Phase 2 / Element 2";
-                case ZbParameterCode.REACTIVE_ENERGY_EXPORT_PHASE_3:
+                case ZbParameterCode.ReactiveEnergyExportElement3:
                                                                                                                                         return "Reactive Energy Export – Phase 3 / Element 3";
-                case ZbParameterCode.REACTIVE_ENERGY_IMPORT:
+                case ZbParameterCode.ReactiveEnergyImport:
                                                                                                                                             return "Reactive Energy Import";
-                case ZbParameterCode.REACTIVE_ENERGY_IMPORT_PHASE_1:
+                case ZbParameterCode.ReactiveEnergyImportElement1:
                                                                                                                                                 return "Reactive Energy Import – Phase 1 / Element 1";
-                case ZbParameterCode.REACTIVE_ENERGY_IMPORT_PHASE_2:
+                case ZbParameterCode.ReactiveEnergyImportElement2:
                                                                                                                                                     return "Reactive Energy Import – Phase 2 / Element 2";
-                case ZbParameterCode.REACTIVE_ENERGY_IMPORT_PHASE_3:
+                case ZbParameterCode.ReactiveEnergyImportElement3:
                                                                                                                                                         return "Reactive Energy Import – Phase 3 / Element 3";
-                case ZbParameterCode.REACTIVE_POWER:
+                case ZbParameterCode.ReactivePower:
                                                                                                                                                             return "Reactive Power";
-                case ZbParameterCode.REACTIVE_POWER_PHASE_1:
+                case ZbParameterCode.ReactivePowerPhase1:
                                                                                                                                                                 return "Reactive Power – Phase 1 / Element 1";
-                case ZbParameterCode.REACTIVE_POWER_PHASE_2:
+                case ZbParameterCode.ReactivePowerPhase2Element2:
                                                                                                                                                                     return "Reactive Power - Phase 2 / Element 2";
-                case ZbParameterCode.REACTIVE_POWER_PHASE_3:
+                case ZbParameterCode.ReactivePowerPhase3Element3:
                                                                                                                                                                         return "Reactive Power - Phase 3 / Element 3";
-                case ZbParameterCode.SUPPLY_FREQUENCY:
+                case ZbParameterCode.SupplyFrequency:
                                                                                                                                                                             return "Supply Frequency";
-                case ZbParameterCode.VOLTAGE_PHASE_1:
+                case ZbParameterCode.VoltagePhase1:
                                                                                                                                                                                 return "Voltage - Phase1";
-                case ZbParameterCode.VOLTAGE_PHASE_2:
+                case ZbParameterCode.VoltagePhase2:
                                                                                                                                                                                     return "Voltage - Phase2";
-                case ZbParameterCode.VOLTAGE_PHASE_3:
+                case ZbParameterCode.VoltagePhase3:
                                                                                                                                                                                         return "Voltage - Phase3";
-                case ZbParameterCode.VOLUME_METER_CUBED:
+                case ZbParameterCode.VolumeMeterCubed:
                                                                                                                                                                                             return "Volume Meter Cubed";
-                case ZbParameterCode.STATUS_FLAGS:
+                case ZbParameterCode.StatusFlags:
                                                                                                                                                                                                 return "Status Flags";
-                case ZbParameterCode.NETACTIVEENERGYIMPORTGRID_ELE_1:
+                case ZbParameterCode.NetActiveEnergyImportfromgridElement1:
                                                                                                                                                                                                     return "Net Active Energy Import from grid Element1";           
-                case ZbParameterCode.NETACTIVEENERGYIMPORTGRID_ELE_2:
+                case ZbParameterCode.NetActiveEnergyImportfromgridElement2:
                                                                                                                                                                                                         return "Net Active Energy Import from grid Element2";
-                case ZbParameterCode.NETACTIVEENERGYIMPORTGRID_ELE_3:
+                case ZbParameterCode.NetActiveEnergyImportfromgridElement3:
                                                                                                                                                                                                             return "Net Active Energy Import from grid Element3";
-                case ZbParameterCode.NETACTIVEENERGYIMPORT:
+                case ZbParameterCode.NetActiveEnergyImport:
                                                                                                                                                                                                                 return "Net Active Energy Import";
-                case ZbParameterCode.NETACTIVEENERGYEXPORT:
+                case ZbParameterCode.NetActiveEnergyExport:
                                                                                                                                                                                                                     return "Net Active Energy Export";
-                case ZbParameterCode.NETREACTIVEENERGYIMPORT:
+                case ZbParameterCode.NetReActiveEnergyImport:
                                                                                                                                                                                                                         return "Net ReActive Energy Import";
-                case ZbParameterCode.NETREACTIVEENERGYEXPORT:
+                case ZbParameterCode.NetReActiveEnergyExport:
                                                                                                                                                                                                                             return "Net ReActive Energy Export";
                 default:
                                                                                                                                                                                                                                 return "Unknown";
@@ -693,49 +688,49 @@ namespace NorriLiaMeters.Common.SharedFunctions
             string sIntervalPeriod = "";
             switch (intervalPeriod)
             {
-                case ZbProfileIntervalPeriod.DailyLoadProfile:
+                case ZbProfileIntervalPeriod.Daily:
                     sIntervalPeriod = "Daily";
                     break;
-                case ZbProfileIntervalPeriod._60Mins:
+                case ZbProfileIntervalPeriod.Minutes_60:
                     sIntervalPeriod = "60 Minutes";
                     break;
-                case ZbProfileIntervalPeriod._30Mins:
+                case ZbProfileIntervalPeriod.Minutes_30:
                     sIntervalPeriod = "30 Minutes";
                     break;
-                case ZbProfileIntervalPeriod._20Mins:
+                case ZbProfileIntervalPeriod.Minutes_20:
                     sIntervalPeriod = "20 Minutes";
                     break;
-                case ZbProfileIntervalPeriod._15Mins:
+                case ZbProfileIntervalPeriod.Minutes_15:
                     sIntervalPeriod = "15 Minutes";
                     break;
-                case ZbProfileIntervalPeriod._12Mins:
+                case ZbProfileIntervalPeriod.Minutes_12:
                     sIntervalPeriod = "12 Minutes";
                     break;
-                case ZbProfileIntervalPeriod._10Mins:
+                case ZbProfileIntervalPeriod.Minutes_10:
                     sIntervalPeriod = "10 Minutes";
                     break;
-                case ZbProfileIntervalPeriod._7Mins30Secs:
+                case ZbProfileIntervalPeriod.Minutes_7_Second_30:
                     sIntervalPeriod = "7 Minutes 30 Seconds";
                     break;
-                case ZbProfileIntervalPeriod._6Mins:
+                case ZbProfileIntervalPeriod.Minutes_6:
                     sIntervalPeriod = "6 Minutes";
                     break;
-                case ZbProfileIntervalPeriod._5Mins:
+                case ZbProfileIntervalPeriod.Minutes_5:
                     sIntervalPeriod = "5 Minutes";
                     break;
-                case ZbProfileIntervalPeriod._4Mins:
+                case ZbProfileIntervalPeriod.Minutes_4:
                     sIntervalPeriod = "4 Minutes";
                     break;
-                case ZbProfileIntervalPeriod._3Mins:
+                case ZbProfileIntervalPeriod.Minutes_3:
                     sIntervalPeriod = "3 Minutes";
                     break;
-                case ZbProfileIntervalPeriod._2Mins30Secs:
+                case ZbProfileIntervalPeriod.Minutes_2_Second_30:
                     sIntervalPeriod = "2 Minutes 30 Seconds";
                     break;
-                case ZbProfileIntervalPeriod._2Mins:
+                case ZbProfileIntervalPeriod.Minutes_2:
                     sIntervalPeriod = "2 Minutes";
                     break;
-                case ZbProfileIntervalPeriod._1Mins:
+                case ZbProfileIntervalPeriod.Minutes_1:
                     sIntervalPeriod = "1 Minute";
                     break;
                 default:

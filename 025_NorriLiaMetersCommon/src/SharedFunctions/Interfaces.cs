@@ -1,6 +1,6 @@
 using NorriLia.Interpretation.ZSep;
 using NorriLiaMeters.Common.ConfigurationData;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 using System;
 
 namespace NorriLiaMeters.Common.SharedFunctions
