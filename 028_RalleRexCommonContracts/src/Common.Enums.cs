@@ -231,7 +231,8 @@ namespace RalleRex.Common.Contracts
     {
         Flat = 0,
         Consumption = 1,
-        Demand = 2
+        Demand = 2,
+        ByPowerSlabs = 3
     }
 
     public enum FixedChargeUnit : int
@@ -239,7 +240,11 @@ namespace RalleRex.Common.Contracts
         HigherCurrencyPerMonth = 0,
         HigherCurrencyPerDemandPerMonth = 1,
         HigherCurrencyPerSlabResetPeriod = 2,
-        HigherCurrencyPerDemandPerSlabResetPeriod = 3
+        HigherCurrencyPerDemandPerSlabResetPeriod = 3,
+        Energy = 4,
+        Power = 5,
+        Time = 6,
+        Duration = 7
     }
 
     public enum FCOrDCGovtSubsidyType
