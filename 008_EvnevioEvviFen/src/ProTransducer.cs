@@ -7,10 +7,8 @@ using System.Threading;
 using System.Xml;
 using System.Xml.Serialization;
 using Evnevio.Communication.Connections;
-using Evnevio.Communication.SerialPorts;
 using Evnevio.EvviFen.Common;
 using Evnevio.EvviFen.Communication;
-using Evnevio.EvviFen.Commands;
 using Evnevio.EvviFen.Configuration;
 using Evnevio.EvviFen.Properties;
 using Evnevio.EvviFen.Readers;
@@ -172,17 +170,17 @@ namespace Evnevio.EvviFen
 		{
 			get
 			{
-				// Only the exact enum names USB and SerialPortRS485 are recognised; anything else
-				// reads as UnknownType.
-				ConnectionType portType = ConnectionType.UnknownType;
+				// Only the exact enum names USB and SERIAL (the RS485 port) are recognised; anything
+				// else reads as NOT_SPECIFIED.
+				ConnectionType portType = ConnectionType.NOT_SPECIFIED;
 				String connectionType = GetValue(TransducerValue.PortType);
 				if (connectionType.Equals(ConnectionType.USB.ToString()))
 				{
 					portType = ConnectionType.USB;
 				}
-				else if (connectionType.Equals(ConnectionType.SerialPortRS485.ToString()))
+				else if (connectionType.Equals(ConnectionType.SERIAL.ToString()))
 				{
-					portType = ConnectionType.SerialPortRS485;
+					portType = ConnectionType.SERIAL;
 				}
 
 				return portType;
@@ -481,8 +479,8 @@ namespace Evnevio.EvviFen
             get
             {
                 // Compares the stored string directly, so it agrees with PortType ==
-                // SerialPortRS485.
-                return GetValue(TransducerValue.PortType).Equals(ConnectionType.SerialPortRS485.ToString());
+                // SERIAL.
+                return GetValue(TransducerValue.PortType).Equals(ConnectionType.SERIAL.ToString());
             }
         }
 
@@ -875,7 +873,7 @@ namespace Evnevio.EvviFen
             // ignored.
             bool result = false;
             ushort[] parameters = new ushort[1];
-            if (ReadValues(ModBusHoldingRegister.ModbusAddress, parameters).Success())
+            if (ReadValues(ModBusHoldingRegister.RS422SlaveAddress, parameters).Success())
             {
                 result = true;
             }
@@ -892,14 +890,14 @@ namespace Evnevio.EvviFen
             // On RS485 the RTS line is raised only while this frame is sent. It is dropped
             // RTSOffDelay milliseconds after WriteLine. If that setting is not numeric,
             // Int32.Parse throws here.
-            if (PortType == ConnectionType.SerialPortRS485)
+            if (PortType == ConnectionType.SERIAL)
             {
                 serialPort.RtsEnable = true;
             }
             Thread.Sleep(5);
             serialPort.WriteLine(sendString);
 
-            if (PortType == ConnectionType.SerialPortRS485)
+            if (PortType == ConnectionType.SERIAL)
             {
                 // Reset stores "20" here, so the default hold time is 20 ms.
                 Thread.Sleep(Int32.Parse(GetValue(TransducerValue.RTSOffDelay)));
@@ -1426,7 +1424,7 @@ namespace Evnevio.EvviFen
             // NoAction writes without a transaction. TestSXCommand then disconnects and probes for
             // the bootloader, and Connect detects the mode again. The returned result covers only
             // the write and the SX probe.
-            transmitResult = WriteValues(ModBusHoldingRegister.EnterBootLoader, password.ToArray(), TransactionOperation.NoAction);
+            transmitResult = WriteValues(ModBusHoldingRegister.BootLoader, password.ToArray(), TransactionOperation.NoAction);
             if (!TestSXCommand())
             {
                 transmitResult.Add(TransmitResults.trError);
@@ -1449,7 +1447,7 @@ namespace Evnevio.EvviFen
             // NoAction writes without a transaction, because the device is expected to restart.
             // The 500 ms pause comes before reconnecting, and the returned result covers only this
             // write.
-            transmitResult = WriteValues(ModBusHoldingRegister.PerformReset, password.ToArray(), TransactionOperation.NoAction);
+            transmitResult = WriteValues(ModBusHoldingRegister.Reset, password.ToArray(), TransactionOperation.NoAction);
             DisConnect();
             Thread.Sleep(500);
             Connect();
@@ -1468,7 +1466,7 @@ namespace Evnevio.EvviFen
             //Password
             password.Add(0xAA55);
             // BeginAndCommitTransaction is used, so this needs a password the device accepts.
-            transmitResult = WriteValues(ModBusHoldingRegister.ZeroEventLog, password.ToArray());
+            transmitResult = WriteValues(ModBusHoldingRegister.ResetEventLog, password.ToArray());
             return transmitResult;
         }
         /// <summary>
@@ -1483,7 +1481,7 @@ namespace Evnevio.EvviFen
             //Password
             password.Add(0xAA55);
             // BeginAndCommitTransaction is used, so this needs a password the device accepts.
-            transmitResult = WriteValues(ModBusHoldingRegister.ResetMaxMinPhaseTimeAvgValues, password.ToArray());
+            transmitResult = WriteValues(ModBusHoldingRegister.ResetMD, password.ToArray());
             return transmitResult;
         }
 
@@ -1496,7 +1494,7 @@ namespace Evnevio.EvviFen
 			TransmitResult transmitResult = new TransmitResult();
             ushort[] values = new ushort[1];
 
-            if (ReadValues(ModBusHoldingRegister.SanityCheck, values).Success())
+            if (ReadValues(ModBusHoldingRegister.Health, values).Success())
             {
                 // Bit 0 set means not calibrated and bit 1 set means the hardware configuration is
                 // missing. For example, 0x0003 clears both flags and 0x0000 sets both true. If the

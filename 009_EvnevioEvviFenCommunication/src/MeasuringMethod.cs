@@ -15,5 +15,9 @@ namespace Evnevio.EvviFen.Communication
         TwoElementBalancedSystemLoadU23 = 0x07,
         TwoElementBalancedSystemLoadU31 = 0x08,
         Independent = 0x09,
+        /// <summary>
+        /// Two phases and neutral (010's calibration load points). guess: no device to check.
+        /// </summary>
+        M2P3W = 0x0A,
     }
 }

@@ -218,6 +218,11 @@ namespace Evnevio.EvviFen.Communication
         LockUnlock_Register = 0x02e9,
         Authenticator1 = 0x02ea,
         Authenticator2 = 0x02ec,
+        /// <summary>
+        /// guess: no device to check. The pre-defined working mode 008's InternalsReader reads
+        /// after the product type; it takes the free register after Authenticator2.
+        /// </summary>
+        PreDefWorkingPoint = 0x02ee,
 
         MiscellaneousParameters = 0x0270,
         TransactionToken = 0x0270,

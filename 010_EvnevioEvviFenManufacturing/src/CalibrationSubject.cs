@@ -125,7 +125,7 @@ namespace Evnevio.EvviFen.Manufacturing
                 this.Transducer.InputConfig.CurrentPrimary[i] = 1;
                 this.Transducer.InputConfig.CurrentSecondary[i] = this.Transducer.InputConfig.CurrentPrimary[i];
             }
-            this.Transducer.InputConfig.MeasuringMethod = MeasuringMethod.ThreePhase_3I3U_3r;
+            this.Transducer.InputConfig.MeasuringMethod = MeasuringMethod.ThreeElementAsymetricalY;
             this.Transducer.InputConfig.Write();
         }
 
@@ -135,18 +135,18 @@ namespace Evnevio.EvviFen.Manufacturing
             // voltage phases and three current phases. LoadPoint and the index arithmetic with +6
             // depend on this order, and ReadLoadPoint requires exactly 12 entries.
             ModBusInputRegister[] modbusMap = new ModBusInputRegister[12]; 
-            modbusMap[0] = ModBusInputRegister.Misc_U1Simul;
-            modbusMap[1] = ModBusInputRegister.Misc_U2Simul;
-            modbusMap[2] = ModBusInputRegister.Misc_U3Simul;
-            modbusMap[3] = ModBusInputRegister.Misc_I1Simul;
-            modbusMap[4] = ModBusInputRegister.Misc_I2Simul;
-            modbusMap[5] = ModBusInputRegister.Misc_I3Simul;
-            modbusMap[6] = ModBusInputRegister.U1RmsAmpl120H;
-            modbusMap[7] = ModBusInputRegister.U2RmsAmpl120H;
-            modbusMap[8] = ModBusInputRegister.U3RmsAmpl120H;
-            modbusMap[9] = ModBusInputRegister.I1RmsAmpl120H;
-            modbusMap[10] = ModBusInputRegister.I2RmsAmpl120H;
-            modbusMap[11] = ModBusInputRegister.I3RmsAmpl120H;
+            modbusMap[0] = ModBusInputRegister.VoltageL1N;
+            modbusMap[1] = ModBusInputRegister.VoltageL2N;
+            modbusMap[2] = ModBusInputRegister.VoltageL3N;
+            modbusMap[3] = ModBusInputRegister.CurrentL1;
+            modbusMap[4] = ModBusInputRegister.CurrentL2;
+            modbusMap[5] = ModBusInputRegister.CurrentL3;
+            modbusMap[6] = ModBusInputRegister.PhaseAngleVoltageL1;
+            modbusMap[7] = ModBusInputRegister.PhaseAngleVoltageL2;
+            modbusMap[8] = ModBusInputRegister.PhaseAngleVoltageL3;
+            modbusMap[9] = ModBusInputRegister.PhaseAngleCurrentL1;
+            modbusMap[10] = ModBusInputRegister.PhaseAngleCurrentL2;
+            modbusMap[11] = ModBusInputRegister.PhaseAngleCurrentL3;
             Transducer.VirtualModbusConfig.VirtualModbusMap.Clear(); // Allow repeated calls to this method.
             Transducer.VirtualModbusConfig.VirtualModbusMap.AddRange(modbusMap);
             if (!Transducer.VirtualModbusConfig.Write().Success())
@@ -511,10 +511,10 @@ namespace Evnevio.EvviFen.Manufacturing
                     // 1000, so a 20 mA channel gives 0.02.
                     _maxOutput[ix] /= 1000.0;
                 }
-                // Dummy channels are flagged absent and their results are reset.
-                // ConfigureForOutputCalibration then sets them to Dummy instead of
-                // InstantAbsolute.
-                if (_analogueHWConfig.AnalogueChannels[ix].HardwareType == AnalogueHardwareType.Dummy)
+                // Channels without hardware are flagged absent and their results are reset.
+                // ConfigureForOutputCalibration then sets them to Inactive instead of
+                // RemoteControl.
+                if (_analogueHWConfig.AnalogueChannels[ix].HardwareType == AnalogueHardwareType.NoHardware)
                 {
                     _outputMeasurementResultsOffset[ix] = 100.0;
                     _outputMeasurementResults[ix].Clear();
@@ -548,35 +548,35 @@ namespace Evnevio.EvviFen.Manufacturing
             AnalogueOutputConfig config = Transducer.AnalogueOutputConfig;
             if (_analogOutput[0])
             {
-                config.AnalogueOutput[0].Quantity = AnalogueOutputQuantity.InstantAbsolute;
+                config.AnalogueOutput[0].Quantity = AnalogueOutputQuantity.RemoteControl;
             }
             else
             {
-                config.AnalogueOutput[0].Quantity = AnalogueOutputQuantity.Dummy;
+                config.AnalogueOutput[0].Quantity = AnalogueOutputQuantity.Inactive;
             }
             if (_analogOutput[1])
             {
-                config.AnalogueOutput[1].Quantity = AnalogueOutputQuantity.InstantAbsolute;
+                config.AnalogueOutput[1].Quantity = AnalogueOutputQuantity.RemoteControl;
             }
             else
             {
-                config.AnalogueOutput[1].Quantity = AnalogueOutputQuantity.Dummy;
+                config.AnalogueOutput[1].Quantity = AnalogueOutputQuantity.Inactive;
             }
             if (_analogOutput[2])
             {
-                config.AnalogueOutput[2].Quantity = AnalogueOutputQuantity.InstantAbsolute;
+                config.AnalogueOutput[2].Quantity = AnalogueOutputQuantity.RemoteControl;
             }
             else
             {
-                config.AnalogueOutput[2].Quantity = AnalogueOutputQuantity.Dummy;
+                config.AnalogueOutput[2].Quantity = AnalogueOutputQuantity.Inactive;
             }
             if (_analogOutput[3])
             {
-                config.AnalogueOutput[3].Quantity = AnalogueOutputQuantity.InstantAbsolute;
+                config.AnalogueOutput[3].Quantity = AnalogueOutputQuantity.RemoteControl;
             }
             else
             {
-                config.AnalogueOutput[3].Quantity = AnalogueOutputQuantity.Dummy;
+                config.AnalogueOutput[3].Quantity = AnalogueOutputQuantity.Inactive;
             }
             config.Write(null);
         }
@@ -680,12 +680,12 @@ namespace Evnevio.EvviFen.Manufacturing
         private void EnableCalibrationWrite()
         {
             ushort[] writeData = { 34727 };
-            Transducer.WriteValues(ModBusHoldingRegister.Global_SetEmbeddedSoftwareLock, writeData);
+            Transducer.WriteValues(ModBusHoldingRegister.LockUnlock_Register, writeData);
         }
         private void DisableCalibrationWrite()
         {
             ushort[] writeData = { 0 };
-            Transducer.WriteValues(ModBusHoldingRegister.Global_SetEmbeddedSoftwareLock, writeData);
+            Transducer.WriteValues(ModBusHoldingRegister.LockUnlock_Register, writeData);
         }
 
         private bool IsVoltage(SignalIndex si)
@@ -804,7 +804,7 @@ namespace Evnevio.EvviFen.Manufacturing
             Transducer.InstantValuesReader.SetCalcCounterIndex(-1);
             // A negative index is passed to SetCalcCounterIndex before each read, as in
             // ReadLoadPoint.
-            Transducer.InstantValuesReader.ReadContinuousData(null, ModBusInputRegister.VirtualModbus_MapStart, len);
+            Transducer.InstantValuesReader.ReadContinuousData(null, ModBusInputRegister.VirtualInputRegisters, len);
             for (int ix = 0; ix < len; ix++)
             {
                 values[ix] = Transducer.InstantValuesReader.Values[ix];
@@ -821,7 +821,7 @@ namespace Evnevio.EvviFen.Manufacturing
                 throw new Exception("Error in VirtualModbusConfig");
             double[] values = new double[len];
             Transducer.InstantValuesReader.SetCalcCounterIndex(-1);
-            if (!Transducer.InstantValuesReader.ReadContinuousData(null, ModBusInputRegister.VirtualModbus_MapStart, len).Success())
+            if (!Transducer.InstantValuesReader.ReadContinuousData(null, ModBusInputRegister.VirtualInputRegisters, len).Success())
             {
                 throw new Exception("Communication Error");
             }

@@ -818,12 +818,12 @@ namespace Evnevio.EvviFen.Manufacturing
         {
             Signals signals = new Signals();
             signals.frequency = lp.Frequency;
-            signals.SetSignal(Signals.TSignalIx.u1, lp.U1Amp, lp.U1Phase);
-            signals.SetSignal(Signals.TSignalIx.u2, lp.U2Amp, lp.U2Phase);
-            signals.SetSignal(Signals.TSignalIx.u3, lp.U3Amp, lp.U3Phase);
-            signals.SetSignal(Signals.TSignalIx.i1, lp.I1Amp, lp.I1Phase);
-            signals.SetSignal(Signals.TSignalIx.i2, lp.I2Amp, lp.I2Phase);
-            signals.SetSignal(Signals.TSignalIx.i3, lp.I3Amp, lp.I3Phase);
+            signals.SetSignal(Signals.TSignalIx.SIGNAL_U1, lp.U1Amp, lp.U1Phase);
+            signals.SetSignal(Signals.TSignalIx.SIGNAL_U2, lp.U2Amp, lp.U2Phase);
+            signals.SetSignal(Signals.TSignalIx.SIGNAL_U3, lp.U3Amp, lp.U3Phase);
+            signals.SetSignal(Signals.TSignalIx.SIGNAL_I1, lp.I1Amp, lp.I1Phase);
+            signals.SetSignal(Signals.TSignalIx.SIGNAL_I2, lp.I2Amp, lp.I2Phase);
+            signals.SetSignal(Signals.TSignalIx.SIGNAL_I3, lp.I3Amp, lp.I3Phase);
             SignalGenerator.SetSignals(signals);
         }
 
@@ -985,7 +985,7 @@ namespace Evnevio.EvviFen.Manufacturing
                 {
                     // Anything not reported as voltage hardware is measured as current.
                     InputType it = InputType.Current;
-                    if (calibrationSubject.AnalogueChannels[i].HardwareType == AnalogueHardwareType.Voltage)
+                    if (calibrationSubject.AnalogueChannels[i].HardwareType == AnalogueHardwareType.Volt)
                     {
                         it = InputType.Voltage;
                     }

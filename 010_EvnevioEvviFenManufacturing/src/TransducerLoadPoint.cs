@@ -35,11 +35,11 @@ namespace Evnevio.EvviFen.Manufacturing {
         /// With no arguments or a raw value array the wiring method falls back to 3P4W.
         /// </summary>
         public TransducerLoadPoint() {
-            MeasurementMethod = MeasuringMethod.M3P4W;
+            MeasurementMethod = MeasuringMethod.ThreeElementAsymetricalY;
         }
 
         public TransducerLoadPoint(double[] values): base(values) {
-            MeasurementMethod = MeasuringMethod.M3P4W;
+            MeasurementMethod = MeasuringMethod.ThreeElementAsymetricalY;
         }
 
         /// <summary>
@@ -49,15 +49,15 @@ namespace Evnevio.EvviFen.Manufacturing {
         public static MeasuringMethod GetMeaurementMethodFromString(string measuremethod) {
             switch (measuremethod) {
                 case "3P4W":
-                    return MeasuringMethod.M3P4W;
+                    return MeasuringMethod.ThreeElementAsymetricalY;
                 case "2P3W":
                     return MeasuringMethod.M2P3W;
                 case "1P2W":
-                    return MeasuringMethod.M1P2W;
+                    return MeasuringMethod.SinglePhase;
                 case "3P3W":
-                    return MeasuringMethod.M3P3W;
+                    return MeasuringMethod.TwoElementAsymetricalD;
                 default:
-                    return MeasuringMethod.M3P4W;
+                    return MeasuringMethod.ThreeElementAsymetricalY;
             }
         }
 
@@ -67,13 +67,13 @@ namespace Evnevio.EvviFen.Manufacturing {
         /// </summary>
         public static string GetMeaurementMethodString(MeasuringMethod measuremethod) {
             switch (measuremethod) {
-                case MeasuringMethod.M3P4W:
+                case MeasuringMethod.ThreeElementAsymetricalY:
                     return "3P4W";
                 case MeasuringMethod.M2P3W:
                     return "2P3W";
-                case MeasuringMethod.M1P2W:
+                case MeasuringMethod.SinglePhase:
                     return "1P2W";
-                case MeasuringMethod.M3P3W:
+                case MeasuringMethod.TwoElementAsymetricalD:
                     return "3P3W";
                 default:
                     return "3P4W";

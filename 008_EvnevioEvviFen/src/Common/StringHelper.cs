@@ -22,6 +22,8 @@ namespace Evnevio.EvviFen.Common
             {
                 tempArrayList.Add((SByte)value);
             }
+            // The master reads the password through a pointer up to a zero byte.
+            tempArrayList.Add(0);
             return tempArrayList.ToArray();
         }
         internal static String ToString(Byte[] bytes)

@@ -80,8 +80,8 @@ namespace Evnevio.EvviFen.Common
         /// <param name="transmitResult">The result to add</param>
         public void Add(TransmitResults transmitResult)
         {
-            // Records ModbusSuccess as the error, so the error list is never empty after any Add.
-            Add(transmitResult, ModbusErrT.ModbusSuccess);
+            // Records MBE_NOERROR as the error, so the error list is never empty after any Add.
+            Add(transmitResult, ModbusErrT.MBE_NOERROR);
         }
         /// <summary>
         /// Adds a transmission result and an error to the result list

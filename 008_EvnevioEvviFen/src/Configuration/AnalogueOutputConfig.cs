@@ -79,7 +79,7 @@ namespace Evnevio.EvviFen.Configuration
 
             // Layout: one quantity register per output, then one QValueX register per output. Read
             // expects the same layout.
-            TransducerMessage transducerMessage = new TransducerMessage(ModBusHoldingRegister.h0002_AnalogOutChannelEnables, TransactionOperation.BeginTransaction);
+            TransducerMessage transducerMessage = new TransducerMessage(ModBusHoldingRegister.AnalogueOutputQuantities, TransactionOperation.BeginTransaction);
 
             for (int i = 0; i < NumberOfOutputs; i++)
                 transducerMessage.Parameters.Add((ushort)_analogueOutput[i].Quantity);
@@ -169,7 +169,7 @@ namespace Evnevio.EvviFen.Configuration
 
             // Each output has two extra points, max then min, each written as an X and Y pair. The
             // degree-to-radian step for X matches the one used for breakpoints.
-            if (Transducer.Capabilities.VirtualBreakpoints)
+            if (Capabilities.VirtualBreakpoints)
             {
                 for (int i = 0; i < NumberOfOutputs; i++)
                 {
@@ -212,7 +212,7 @@ namespace Evnevio.EvviFen.Configuration
 
             // Commits the transaction. Each response time is a 32-bit value split into two
             // registers, high word first.
-            transducerMessage = new TransducerMessage(ModBusHoldingRegister.h0118_AnalogueResponse, TransactionOperation.CommitTransaction);
+            transducerMessage = new TransducerMessage(ModBusHoldingRegister.AnalogueOutputResponseTimes, TransactionOperation.CommitTransaction);
 
             for (int i = 0; i < NumberOfOutputs; i++)
             {
@@ -237,11 +237,11 @@ namespace Evnevio.EvviFen.Configuration
         {
             switch (analogueOutput)
             {
-                case 1: return ModBusHoldingRegister.h0010_AOut1BP;
-                case 2: return ModBusHoldingRegister.h0022_AOut2BP;
-                case 3: return ModBusHoldingRegister.h0034_AOut3BP;
-                case 4: return ModBusHoldingRegister.h0046_AOut4BP;
-                default: return ModBusHoldingRegister.h0010_AOut1BP;
+                case 1: return ModBusHoldingRegister.BreakPointsOutput1;
+                case 2: return ModBusHoldingRegister.BreakPointsOutput2;
+                case 3: return ModBusHoldingRegister.BreakPointsOutput3;
+                case 4: return ModBusHoldingRegister.BreakPointsOutput4;
+                default: return ModBusHoldingRegister.BreakPointsOutput1;
             }
         }
 
@@ -253,11 +253,11 @@ namespace Evnevio.EvviFen.Configuration
         {
             switch (analogueOutput)
             {
-                case 1: return ModBusHoldingRegister.h006C_AOut1VBP;
-                case 2: return ModBusHoldingRegister.h0070_AOut2VBP;
-                case 3: return ModBusHoldingRegister.h0074_AOut3VBP;
-                case 4: return ModBusHoldingRegister.h0078_AOut4VBP;
-                default: return ModBusHoldingRegister.h006C_AOut1VBP;
+                case 1: return ModBusHoldingRegister.VirtBreakPointMaxXOutput1;
+                case 2: return ModBusHoldingRegister.VirtBreakPointMaxXOutput2;
+                case 3: return ModBusHoldingRegister.VirtBreakPointMaxXOutput3;
+                case 4: return ModBusHoldingRegister.VirtBreakPointMaxXOutput4;
+                default: return ModBusHoldingRegister.VirtBreakPointMaxXOutput1;
             }
         }
 
@@ -282,7 +282,7 @@ namespace Evnevio.EvviFen.Configuration
             else
                 return Error;
 
-            TransducerReadMessage transducerReadMessage = new TransducerReadMessage(ModBusHoldingRegister.h0002_AnalogOutChannelEnables, (ushort)(NumberOfOutputs * 2));
+            TransducerReadMessage transducerReadMessage = new TransducerReadMessage(ModBusHoldingRegister.AnalogueOutputQuantities, (ushort)(NumberOfOutputs * 2));
 
             // Breakpoint X values are decoded with the QValueX read from the device, not the
             // locally held one. Y values use the local QValueY.
@@ -308,7 +308,7 @@ namespace Evnevio.EvviFen.Configuration
                 // with no breakpoints.
                 _analogueOutput[i].BreakPointList.Clear();
 
-                if (_analogueOutput[i].Quantity != AnalogueOutputQuantity.AnalogueOutputNotUsed)
+                if (_analogueOutput[i].Quantity != AnalogueOutputQuantity.Inactive)
                 {
                     transducerReadMessage = new TransducerReadMessage(GetBreakPointRegister(i + 1), (ushort)(9 * 2));
 
@@ -409,7 +409,7 @@ namespace Evnevio.EvviFen.Configuration
                 }
             }
 
-            transducerReadMessage = new TransducerReadMessage(ModBusHoldingRegister.h0118_AnalogueResponse, (ushort)(NumberOfOutputs * 2));
+            transducerReadMessage = new TransducerReadMessage(ModBusHoldingRegister.AnalogueOutputResponseTimes, (ushort)(NumberOfOutputs * 2));
 
             Error.Add(persist.Read(ref transducerReadMessage));
 

@@ -110,7 +110,7 @@ namespace Evnevio.EvviFen.Configuration
         /// </summary>
         [XmlElement("OutputNumber")]
         public int _outputNumber;
-        private AnalogueOutputQuantity _quantity = AnalogueOutputQuantity.None;
+        private AnalogueOutputQuantity _quantity = AnalogueOutputQuantity.Inactive;
         private short _qValueX = 0;
         private float underRange = 0;
         private float overRange = 0;
@@ -345,7 +345,7 @@ namespace Evnevio.EvviFen.Configuration
             // The transducer must be assigned before ReadInitialization, which reads the hardware
             // through it.
             Transducer = transducer;
-            _quantity = AnalogueOutputQuantity.None;
+            _quantity = AnalogueOutputQuantity.Inactive;
             // Clears the list in place, so an instance that shares this list through the copying
             // constructor loses its breakpoints too.
             _breakPointList.Clear();
@@ -410,7 +410,7 @@ namespace Evnevio.EvviFen.Configuration
         {
             // The single-phase table takes no phase. Every other measuring method uses the
             // three-phase table.
-            if (Transducer.InputConfig.MeasuringMethod == MeasuringMethod.Single_Phase)
+            if (Transducer.InputConfig.MeasuringMethod == MeasuringMethod.SinglePhase)
                 return GetDefaultBreakpointsForSinglePhase(quantity);
 
             return GetDefaultBreakpointsFor3or4Wire(quantity, phase);
@@ -420,12 +420,12 @@ namespace Evnevio.EvviFen.Configuration
         /// This methods setups the break points of the chosen analogue measuring quantity with its default values.
         /// </summary>
         /// <param name="quantity">The Quantity selected for this output, this is a param for readability purpose, we could have used the Quantity property.</param>
-        /// <param name="phase">This parameter is ignored unless the MeasuringMethod is Three_Phase_3_wire.</param>
+        /// <param name="phase">This parameter is ignored unless the MeasuringMethod is TwoElementAsymetricalD (three-phase 3-wire).</param>
         public float[] GetDefaultBreakpointsFor3or4Wire(AnalogueOutputQuantity quantity, int phase)
         {
             // Only three-phase 3-wire reads per-phase primaries and ratios. Every other method
             // reads index 0, whatever phase the caller passed.
-            if (Transducer.InputConfig.MeasuringMethod != MeasuringMethod.Three_Phase_3_wire)
+            if (Transducer.InputConfig.MeasuringMethod != MeasuringMethod.TwoElementAsymetricalD)
                 phase = 0;
 
             // The result always holds four values in this order: lower X, upper X, lower Y, upper
@@ -441,7 +441,7 @@ namespace Evnevio.EvviFen.Configuration
             switch (quantity)
             {
                 case AnalogueOutputQuantity.ActivePower:
-                case AnalogueOutputQuantity.QReactivePower:
+                case AnalogueOutputQuantity.ReactivePower:
                 case AnalogueOutputQuantity.ApparentPower:
                 case AnalogueOutputQuantity.FundamentalActivePower:
                 case AnalogueOutputQuantity.FundamentalApparentPower:
@@ -473,15 +473,15 @@ namespace Evnevio.EvviFen.Configuration
                         ret.Add(-limitY);
                     ret.Add(limitY);
                     break;
-                case AnalogueOutputQuantity.ActivePower_A:
-                case AnalogueOutputQuantity.ActivePower_B:
-                case AnalogueOutputQuantity.ActivePower_C:
-                case AnalogueOutputQuantity.QReactivePower_A:
-                case AnalogueOutputQuantity.QReactivePower_B:
-                case AnalogueOutputQuantity.QReactivePower_C:
-                case AnalogueOutputQuantity.ApparentPower_A:
-                case AnalogueOutputQuantity.ApparentPower_B:
-                case AnalogueOutputQuantity.ApparentPower_C:
+                case AnalogueOutputQuantity.ActivePowerL1:
+                case AnalogueOutputQuantity.ActivePowerL2:
+                case AnalogueOutputQuantity.ActivePowerL3:
+                case AnalogueOutputQuantity.ReactivePowerL1:
+                case AnalogueOutputQuantity.ReactivePowerL2:
+                case AnalogueOutputQuantity.ReactivePowerL3:
+                case AnalogueOutputQuantity.ApparentPowerL1:
+                case AnalogueOutputQuantity.ApparentPowerL2:
+                case AnalogueOutputQuantity.ApparentPowerL3:
                 case AnalogueOutputQuantity.FundamentalActivePower_A:
                 case AnalogueOutputQuantity.FundamentalActivePower_B:
                 case AnalogueOutputQuantity.FundamentalActivePower_C:
@@ -518,7 +518,7 @@ namespace Evnevio.EvviFen.Configuration
                         quantity == AnalogueOutputQuantity.CapacitivePower_A || quantity == AnalogueOutputQuantity.CapacitivePower_B || quantity == AnalogueOutputQuantity.CapacitivePower_C ||
                         quantity == AnalogueOutputQuantity.FundamentalInductivePower_A || quantity == AnalogueOutputQuantity.FundamentalInductivePower_B || quantity == AnalogueOutputQuantity.FundamentalInductivePower_C ||
                         quantity == AnalogueOutputQuantity.InductivePower_A || quantity == AnalogueOutputQuantity.InductivePower_B || quantity == AnalogueOutputQuantity.InductivePower_C ||
-                        quantity == AnalogueOutputQuantity.ApparentPower_A || quantity == AnalogueOutputQuantity.ApparentPower_B || quantity == AnalogueOutputQuantity.ApparentPower_C)
+                        quantity == AnalogueOutputQuantity.ApparentPowerL1 || quantity == AnalogueOutputQuantity.ApparentPowerL2 || quantity == AnalogueOutputQuantity.ApparentPowerL3)
                         ret.Add(0);
                     else
                         ret.Add(-limitX);
@@ -529,65 +529,65 @@ namespace Evnevio.EvviFen.Configuration
                         quantity == AnalogueOutputQuantity.CapacitivePower_A || quantity == AnalogueOutputQuantity.CapacitivePower_B || quantity == AnalogueOutputQuantity.CapacitivePower_C ||
                         quantity == AnalogueOutputQuantity.FundamentalInductivePower_A || quantity == AnalogueOutputQuantity.FundamentalInductivePower_B || quantity == AnalogueOutputQuantity.FundamentalInductivePower_C ||
                         quantity == AnalogueOutputQuantity.InductivePower_A || quantity == AnalogueOutputQuantity.InductivePower_B || quantity == AnalogueOutputQuantity.InductivePower_C ||
-                        quantity == AnalogueOutputQuantity.ApparentPower_A || quantity == AnalogueOutputQuantity.ApparentPower_B || quantity == AnalogueOutputQuantity.ApparentPower_C)
+                        quantity == AnalogueOutputQuantity.ApparentPowerL1 || quantity == AnalogueOutputQuantity.ApparentPowerL2 || quantity == AnalogueOutputQuantity.ApparentPowerL3)
                         ret.Add(0);
                     else
                         ret.Add(-limitY);
                     ret.Add(limitY);
                     break;
-                case AnalogueOutputQuantity.SystemCurrent:
-                case AnalogueOutputQuantity.Current_A:
-                case AnalogueOutputQuantity.Current_B:
-                case AnalogueOutputQuantity.Current_C:
-                case AnalogueOutputQuantity.SystemActiveCurrent:
-                case AnalogueOutputQuantity.ActiveCurrent_A:
-                case AnalogueOutputQuantity.ActiveCurrent_B:
-                case AnalogueOutputQuantity.ActiveCurrent_C:
+                case AnalogueOutputQuantity.Current:
+                case AnalogueOutputQuantity.CurrentL1:
+                case AnalogueOutputQuantity.CurrentL2:
+                case AnalogueOutputQuantity.CurrentL3:
+                case AnalogueOutputQuantity.CurrentSign:
+                case AnalogueOutputQuantity.CurrentSignL1:
+                case AnalogueOutputQuantity.CurrentSignL2:
+                case AnalogueOutputQuantity.CurrentSignL3:
                     limitX = Transducer.InputConfig.CurrentPrimary[phase];
                     limitY = maxCurrent * CurrentRatio;
                     // Current magnitudes start at zero. Active current can be negative, so its
                     // range is mirrored.
-                    if (quantity == AnalogueOutputQuantity.SystemCurrent || quantity == AnalogueOutputQuantity.Current_A ||
-                        quantity == AnalogueOutputQuantity.Current_B || quantity == AnalogueOutputQuantity.Current_C)
+                    if (quantity == AnalogueOutputQuantity.Current || quantity == AnalogueOutputQuantity.CurrentL1 ||
+                        quantity == AnalogueOutputQuantity.CurrentL2 || quantity == AnalogueOutputQuantity.CurrentL3)
                         ret.Add(0);
                     else
                         ret.Add(-limitX);
                     ret.Add(limitX);
-                    if (quantity == AnalogueOutputQuantity.SystemCurrent || quantity == AnalogueOutputQuantity.Current_A ||
-                        quantity == AnalogueOutputQuantity.Current_B || quantity == AnalogueOutputQuantity.Current_C)
+                    if (quantity == AnalogueOutputQuantity.Current || quantity == AnalogueOutputQuantity.CurrentL1 ||
+                        quantity == AnalogueOutputQuantity.CurrentL2 || quantity == AnalogueOutputQuantity.CurrentL3)
                         ret.Add(0);
                     else
                         ret.Add(-limitY);
                     ret.Add(limitY);
                     break;
-                case AnalogueOutputQuantity.SystemVoltage:
-                case AnalogueOutputQuantity.Voltage_A_N:
-                case AnalogueOutputQuantity.Voltage_B_N:
-                case AnalogueOutputQuantity.Voltage_C_N:
-                case AnalogueOutputQuantity.Voltage_A_B:
-                case AnalogueOutputQuantity.Voltage_B_C:
-                case AnalogueOutputQuantity.Voltage_C_A:
+                case AnalogueOutputQuantity.Voltage:
+                case AnalogueOutputQuantity.VoltageL1N:
+                case AnalogueOutputQuantity.VoltageL2N:
+                case AnalogueOutputQuantity.VoltageL3N:
+                case AnalogueOutputQuantity.VoltageL1L2:
+                case AnalogueOutputQuantity.VoltageL2L3:
+                case AnalogueOutputQuantity.VoltageL3L1:
                     limitX = Transducer.InputConfig.VoltagePrimary[phase];
                     limitY = maxVoltage * VoltageRatio;
-                    // Voltage X always starts at zero. Line-to-neutral quantities, SystemVoltage
+                    // Voltage X always starts at zero. Line-to-neutral quantities, Voltage
                     // included, divide the primary by sqrt(3), so 400 V gives about 230.9 V.
                     // Line-to-line quantities keep the full primary.
                     ret.Add(0);
-                    if (quantity == AnalogueOutputQuantity.SystemVoltage || quantity == AnalogueOutputQuantity.Voltage_A_N ||
-                        quantity == AnalogueOutputQuantity.Voltage_B_N || quantity == AnalogueOutputQuantity.Voltage_C_N)
+                    if (quantity == AnalogueOutputQuantity.Voltage || quantity == AnalogueOutputQuantity.VoltageL1N ||
+                        quantity == AnalogueOutputQuantity.VoltageL2N || quantity == AnalogueOutputQuantity.VoltageL3N)
                         ret.Add(limitX / (float)Math.Sqrt(3));
                     else
                         ret.Add(limitX);
                     // The lower Y bound is 0 for line-to-neutral quantities and -limitY for
                     // line-to-line ones. The upper Y bound is divided by sqrt(3) only for
                     // line-to-neutral quantities.
-                    if (quantity == AnalogueOutputQuantity.SystemVoltage || quantity == AnalogueOutputQuantity.Voltage_A_N ||
-                        quantity == AnalogueOutputQuantity.Voltage_B_N || quantity == AnalogueOutputQuantity.Voltage_C_N)
+                    if (quantity == AnalogueOutputQuantity.Voltage || quantity == AnalogueOutputQuantity.VoltageL1N ||
+                        quantity == AnalogueOutputQuantity.VoltageL2N || quantity == AnalogueOutputQuantity.VoltageL3N)
                         ret.Add(0);
                     else
                         ret.Add(-limitY);
-                    if (quantity == AnalogueOutputQuantity.SystemVoltage || quantity == AnalogueOutputQuantity.Voltage_A_N ||
-                        quantity == AnalogueOutputQuantity.Voltage_B_N || quantity == AnalogueOutputQuantity.Voltage_C_N)
+                    if (quantity == AnalogueOutputQuantity.Voltage || quantity == AnalogueOutputQuantity.VoltageL1N ||
+                        quantity == AnalogueOutputQuantity.VoltageL2N || quantity == AnalogueOutputQuantity.VoltageL3N)
                         ret.Add(limitY / (float)Math.Sqrt(3));
                     else
                         ret.Add(limitY);
@@ -600,10 +600,10 @@ namespace Evnevio.EvviFen.Configuration
                     ret.Add(AnalogueOutputControlConfig.FrequencyLowerLimit);
                     ret.Add(65);
                     break;
-                case AnalogueOutputQuantity.PowerFactor:
-                case AnalogueOutputQuantity.PowerFactor_A:
-                case AnalogueOutputQuantity.PowerFactor_B:
-                case AnalogueOutputQuantity.PowerFactor_C:
+                case AnalogueOutputQuantity.ActivePowerFactor:
+                case AnalogueOutputQuantity.ActivePowerFactorL1:
+                case AnalogueOutputQuantity.ActivePowerFactorL2:
+                case AnalogueOutputQuantity.ActivePowerFactorL3:
                 case AnalogueOutputQuantity.RealCos:
                 case AnalogueOutputQuantity.RealCos_A:
                 case AnalogueOutputQuantity.RealCos_B:
@@ -628,19 +628,19 @@ namespace Evnevio.EvviFen.Configuration
                     ret.Add(-PowerFactorUpperLimit);
                     ret.Add(PowerFactorUpperLimit);
                     break;
-                case AnalogueOutputQuantity.FundamentalPhaseAngleDifference:
-                case AnalogueOutputQuantity.FundamentalPhaseAngleVIA:
-                case AnalogueOutputQuantity.FundamentalPhaseAngleVIB:
-                case AnalogueOutputQuantity.FundamentalPhaseAngleVIC:
-                case AnalogueOutputQuantity.FundamentalPhaseAngleIA:
-                case AnalogueOutputQuantity.FundamentalPhaseAngleIB:
-                case AnalogueOutputQuantity.FundamentalPhaseAngleIC:
-                case AnalogueOutputQuantity.FundamentalPhaseAngleVA:
-                case AnalogueOutputQuantity.FundamentalPhaseAngleVB:
-                case AnalogueOutputQuantity.FundamentalPhaseAngleVC:
-                case AnalogueOutputQuantity.FundamentalPhaseAngleVAB:
-                case AnalogueOutputQuantity.FundamentalPhaseAngleVBC:
-                case AnalogueOutputQuantity.FundamentalPhaseAngleVCA:
+                case AnalogueOutputQuantity.PhaseAngleVoltageCurrent:
+                case AnalogueOutputQuantity.PhaseAngleVoltageCurrentL1:
+                case AnalogueOutputQuantity.PhaseAngleVoltageCurrentL2:
+                case AnalogueOutputQuantity.PhaseAngleVoltageCurrentL3:
+                case AnalogueOutputQuantity.PhaseAngleCurrentL1:
+                case AnalogueOutputQuantity.PhaseAngleCurrentL2:
+                case AnalogueOutputQuantity.PhaseAngleCurrentL3:
+                case AnalogueOutputQuantity.PhaseAngleVoltageL1:
+                case AnalogueOutputQuantity.PhaseAngleVoltageL2:
+                case AnalogueOutputQuantity.PhaseAngleVoltageL3:
+                case AnalogueOutputQuantity.PhaseAngleVoltageL1L2:
+                case AnalogueOutputQuantity.PhaseAngleVoltageL2L3:
+                case AnalogueOutputQuantity.PhaseAngleVoltageL3L1:
                     // X spans half a turn either side of zero, and Y spans a full turn either
                     // side.
                     ret.Add(-180);
@@ -648,15 +648,15 @@ namespace Evnevio.EvviFen.Configuration
                     ret.Add(-360);
                     ret.Add(360);
                     break;
-                case AnalogueOutputQuantity.VoltageDistortion_A:
-                case AnalogueOutputQuantity.VoltageDistortion_B:
-                case AnalogueOutputQuantity.VoltageDistortion_C:
-                case AnalogueOutputQuantity.CurrentDistortion_A:
-                case AnalogueOutputQuantity.CurrentDistortion_B:
-                case AnalogueOutputQuantity.CurrentDistortion_C:
-                case AnalogueOutputQuantity.VoltageDistortion_A_B:
-                case AnalogueOutputQuantity.VoltageDistortion_B_C:
-                case AnalogueOutputQuantity.VoltageDistortion_C_A:
+                case AnalogueOutputQuantity.THDVoltageL1N:
+                case AnalogueOutputQuantity.THDVoltageL2N:
+                case AnalogueOutputQuantity.THDVoltageL3N:
+                case AnalogueOutputQuantity.THDCurrentL1:
+                case AnalogueOutputQuantity.THDCurrentL2:
+                case AnalogueOutputQuantity.THDCurrentL3:
+                case AnalogueOutputQuantity.THDVoltageL1L2:
+                case AnalogueOutputQuantity.THDVoltageL2L3:
+                case AnalogueOutputQuantity.THDVoltageL3L1:
                     // X defaults to 0 to 10 and Y to 0 to 100.
                     ret.Add(0);
                     ret.Add(10);
@@ -713,9 +713,9 @@ namespace Evnevio.EvviFen.Configuration
 
             switch (quantity)
             {
-                case AnalogueOutputQuantity.ActivePower_A:
-                case AnalogueOutputQuantity.QReactivePower_A:
-                case AnalogueOutputQuantity.ApparentPower_A:
+                case AnalogueOutputQuantity.ActivePowerL1:
+                case AnalogueOutputQuantity.ReactivePowerL1:
+                case AnalogueOutputQuantity.ApparentPowerL1:
                 case AnalogueOutputQuantity.FundamentalActivePower_A:
                 case AnalogueOutputQuantity.FundamentalApparentPower_A:
                 case AnalogueOutputQuantity.QFundamentalReactivePower_A:
@@ -730,7 +730,7 @@ namespace Evnevio.EvviFen.Configuration
                     limitY = CurrentRatio * VoltageRatio * maxCurrent * maxVoltage / (float)Math.Sqrt(3);
                     if (quantity == AnalogueOutputQuantity.FundamentalApparentPower_A || quantity == AnalogueOutputQuantity.InductivePower_A ||
                         quantity == AnalogueOutputQuantity.FundamentalCapacitivePower_A || quantity == AnalogueOutputQuantity.DistortionPower_A ||
-                        quantity == AnalogueOutputQuantity.ApparentPower_A || quantity == AnalogueOutputQuantity.CapacitivePower_A ||
+                        quantity == AnalogueOutputQuantity.ApparentPowerL1 || quantity == AnalogueOutputQuantity.CapacitivePower_A ||
                         quantity == AnalogueOutputQuantity.FundamentalInductivePower_A)
                         ret.Add(0);
                     else
@@ -738,29 +738,29 @@ namespace Evnevio.EvviFen.Configuration
                     ret.Add(limitX);
                     if (quantity == AnalogueOutputQuantity.FundamentalApparentPower_A || quantity == AnalogueOutputQuantity.InductivePower_A ||
                         quantity == AnalogueOutputQuantity.FundamentalCapacitivePower_A || quantity == AnalogueOutputQuantity.DistortionPower_A ||
-                        quantity == AnalogueOutputQuantity.ApparentPower_A || quantity == AnalogueOutputQuantity.CapacitivePower_A ||
+                        quantity == AnalogueOutputQuantity.ApparentPowerL1 || quantity == AnalogueOutputQuantity.CapacitivePower_A ||
                         quantity == AnalogueOutputQuantity.FundamentalInductivePower_A)
                         ret.Add(0);
                     else
                         ret.Add(-limitY);
                     ret.Add(limitY);
                     break;
-                case AnalogueOutputQuantity.Current_A:
-                case AnalogueOutputQuantity.ActiveCurrent_A:
+                case AnalogueOutputQuantity.CurrentL1:
+                case AnalogueOutputQuantity.CurrentSignL1:
                     limitX = Transducer.InputConfig.CurrentPrimary[0];
                     limitY = maxCurrent * CurrentRatio;
-                    if (quantity == AnalogueOutputQuantity.Current_A)
+                    if (quantity == AnalogueOutputQuantity.CurrentL1)
                         ret.Add(0);
                     else
                         ret.Add(-limitX);
                     ret.Add(limitX);
-                    if (quantity == AnalogueOutputQuantity.Current_A)
+                    if (quantity == AnalogueOutputQuantity.CurrentL1)
                         ret.Add(0);
                     else
                         ret.Add(-limitY);
                     ret.Add(limitY);
                     break;
-                case AnalogueOutputQuantity.Voltage_A_N:
+                case AnalogueOutputQuantity.VoltageL1N:
                     limitX = Transducer.InputConfig.VoltagePrimary[0];
                     // Unlike the three-phase path, X keeps the full primary and only Y is divided
                     // by sqrt(3).
@@ -776,7 +776,7 @@ namespace Evnevio.EvviFen.Configuration
                     ret.Add(AnalogueOutputControlConfig.FrequencyLowerLimit);
                     ret.Add(65);
                     break;
-                case AnalogueOutputQuantity.PowerFactor_A:
+                case AnalogueOutputQuantity.ActivePowerFactorL1:
                 case AnalogueOutputQuantity.RealCos_A:
                 case AnalogueOutputQuantity.FundamentalPowerFactor_A:
                     if (quantity == AnalogueOutputQuantity.RealCos_A)
@@ -792,9 +792,9 @@ namespace Evnevio.EvviFen.Configuration
                     ret.Add(-PowerFactorUpperLimit);
                     ret.Add(PowerFactorUpperLimit);
                     break;
-                case AnalogueOutputQuantity.FundamentalPhaseAngleVIA:
-                case AnalogueOutputQuantity.FundamentalPhaseAngleIA:
-                case AnalogueOutputQuantity.FundamentalPhaseAngleVA:
+                case AnalogueOutputQuantity.PhaseAngleVoltageCurrentL1:
+                case AnalogueOutputQuantity.PhaseAngleCurrentL1:
+                case AnalogueOutputQuantity.PhaseAngleVoltageL1:
                     // Single-phase angles use -180 to 180 on both axes, where the three-phase
                     // table uses -360 to 360 on Y.
                     ret.Add(-180);
@@ -802,8 +802,8 @@ namespace Evnevio.EvviFen.Configuration
                     ret.Add(-180);
                     ret.Add(180);
                     break;
-                case AnalogueOutputQuantity.VoltageDistortion_A:
-                case AnalogueOutputQuantity.CurrentDistortion_A:
+                case AnalogueOutputQuantity.THDVoltageL1N:
+                case AnalogueOutputQuantity.THDCurrentL1:
                     ret.Add(0);
                     ret.Add(10);
                     ret.Add(0);

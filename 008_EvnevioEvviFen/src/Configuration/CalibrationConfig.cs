@@ -93,7 +93,7 @@ namespace Evnevio.EvviFen.Configuration
 		}
 
 		/// <summary>
-		/// This writes the common frequency table as one block at CONFIG_COMMON_CALIB_FREQ. The
+		/// This writes the common frequency table as one block at CommonCalibrationBreakpointsFrequency. The
 		/// register count equals the array length, which is 8 by default.
 		/// </summary>
 		public TransmitResult WriteCommonCalibrationBreakpoints( IMessagePersistablePT persist )
@@ -113,7 +113,7 @@ namespace Evnevio.EvviFen.Configuration
 			// The write covers only the length of the array. ReadCommonCalibrationBreakpoints
 			// reads three times that span, so the two directions do not cover the same register
 			// range.
-			TransducerMessage message = new TransducerMessage( ModBusHoldingRegister.CONFIG_COMMON_CALIB_FREQ );
+			TransducerMessage message = new TransducerMessage( ModBusHoldingRegister.CommonCalibrationBreakpointsFrequency );
 			message.Parameters.AddRange( _commonCalibrationFrequency );
 			result.Add( persist.Write( message ) );
 
@@ -138,27 +138,27 @@ namespace Evnevio.EvviFen.Configuration
 				}
 			}
 
-            TransducerMessage message = new TransducerMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_BREAKP_VOLT_PHASE_1);
+            TransducerMessage message = new TransducerMessage(ModBusHoldingRegister.AmplitudeCalibBreakpointsVoltagePhase1);
 			message.Parameters.AddRange( _amplitudeCalibBreakpointsVoltagePhase1 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_BREAKP_VOLT_PHASE_2);
+            message = new TransducerMessage(ModBusHoldingRegister.AmplitudeCalibBreakpointsVoltagePhase2);
 			message.Parameters.AddRange( _amplitudeCalibBreakpointsVoltagePhase2 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_BREAKP_VOLT_PHASE_3);
+            message = new TransducerMessage(ModBusHoldingRegister.AmplitudeCalibBreakpointsVoltagePhase3);
 			message.Parameters.AddRange( _amplitudeCalibBreakpointsVoltagePhase3 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_BREAKP_CURR_PHASE_1);
+            message = new TransducerMessage(ModBusHoldingRegister.AmplitudeCalibBreakpointsCurrentPhase1);
 			message.Parameters.AddRange( _amplitudeCalibBreakpointsCurrentPhase1 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_BREAKP_CURR_PHASE_2);
+            message = new TransducerMessage(ModBusHoldingRegister.AmplitudeCalibBreakpointsCurrentPhase2);
 			message.Parameters.AddRange( _amplitudeCalibBreakpointsCurrentPhase2 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_BREAKP_CURR_PHASE_3);
+            message = new TransducerMessage(ModBusHoldingRegister.AmplitudeCalibBreakpointsCurrentPhase3);
 			message.Parameters.AddRange( _amplitudeCalibBreakpointsCurrentPhase3 );
 			result.Add( persist.Write( message ) );
 
@@ -183,27 +183,27 @@ namespace Evnevio.EvviFen.Configuration
 				}
 			}
 
-            TransducerMessage message = new TransducerMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_AMP_VOLT_PHASE_1);
+            TransducerMessage message = new TransducerMessage(ModBusHoldingRegister.AmplitudeCalibCorrGivenAmplitudeVoltagePhase1);
 			message.Parameters.AddRange( _amplitudeCalibCorrGivenAmplitudeVoltagePhase1 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_AMP_VOLT_PHASE_2);
+            message = new TransducerMessage(ModBusHoldingRegister.AmplitudeCalibCorrGivenAmplitudeVoltagePhase2);
 			message.Parameters.AddRange( _amplitudeCalibCorrGivenAmplitudeVoltagePhase2 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_AMP_VOLT_PHASE_3);
+            message = new TransducerMessage(ModBusHoldingRegister.AmplitudeCalibCorrGivenAmplitudeVoltagePhase3);
 			message.Parameters.AddRange( _amplitudeCalibCorrGivenAmplitudeVoltagePhase3 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_AMP_CURR_PHASE_1);
+            message = new TransducerMessage(ModBusHoldingRegister.AmplitudeCalibCorrGivenAmplitudeCurrentPhase1);
 			message.Parameters.AddRange( _amplitudeCalibCorrGivenAmplitudeCurrentPhase1 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_AMP_CURR_PHASE_2);
+            message = new TransducerMessage(ModBusHoldingRegister.AmplitudeCalibCorrGivenAmplitudeCurrentPhase2);
 			message.Parameters.AddRange( _amplitudeCalibCorrGivenAmplitudeCurrentPhase2 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_AMP_CURR_PHASE_3);
+            message = new TransducerMessage(ModBusHoldingRegister.AmplitudeCalibCorrGivenAmplitudeCurrentPhase3);
 			message.Parameters.AddRange( _amplitudeCalibCorrGivenAmplitudeCurrentPhase3 );
 			result.Add( persist.Write( message ) );
 
@@ -228,27 +228,27 @@ namespace Evnevio.EvviFen.Configuration
 				}
 			}
 
-            TransducerMessage message = new TransducerMessage(ModBusHoldingRegister.CONFIG_PHASE_CALIB_CORR_GIVEN_AMP_VOLT_PHASE_1);
+            TransducerMessage message = new TransducerMessage(ModBusHoldingRegister.PhaseCalibCorrGivenAmplitudeVoltagePhase1);
 			message.Parameters.AddRange( _phaseCalibCorrGivenAmplitudeVoltagePhase1 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_PHASE_CALIB_CORR_GIVEN_AMP_VOLT_PHASE_2);
+            message = new TransducerMessage(ModBusHoldingRegister.PhaseCalibCorrGivenAmplitudeVoltagePhase2);
 			message.Parameters.AddRange( _phaseCalibCorrGivenAmplitudeVoltagePhase2 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_PHASE_CALIB_CORR_GIVEN_AMP_VOLT_PHASE_3);
+            message = new TransducerMessage(ModBusHoldingRegister.PhaseCalibCorrGivenAmplitudeVoltagePhase3);
 			message.Parameters.AddRange( _phaseCalibCorrGivenAmplitudeVoltagePhase3 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_PHASE_CALIB_CORR_GIVEN_AMP_CURR_PHASE_1);
+            message = new TransducerMessage(ModBusHoldingRegister.PhaseCalibCorrGivenAmplitudeCurrentPhase1);
 			message.Parameters.AddRange( _phaseCalibCorrGivenAmplitudeCurrentPhase1 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_PHASE_CALIB_CORR_GIVEN_AMP_CURR_PHASE_2);
+            message = new TransducerMessage(ModBusHoldingRegister.PhaseCalibCorrGivenAmplitudeCurrentPhase2);
 			message.Parameters.AddRange( _phaseCalibCorrGivenAmplitudeCurrentPhase2 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_PHASE_CALIB_CORR_GIVEN_AMP_CURR_PHASE_3);
+            message = new TransducerMessage(ModBusHoldingRegister.PhaseCalibCorrGivenAmplitudeCurrentPhase3);
 			message.Parameters.AddRange( _phaseCalibCorrGivenAmplitudeCurrentPhase3 );
 			result.Add( persist.Write( message ) );
 
@@ -273,27 +273,27 @@ namespace Evnevio.EvviFen.Configuration
 				}
 			}
 
-            TransducerMessage message = new TransducerMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_FREQ_VOLT_PHASE_1);
+            TransducerMessage message = new TransducerMessage(ModBusHoldingRegister.AmplitudeCalibCorrGivenFrequencyVoltagePhase1);
 			message.Parameters.AddRange( _amplitudeCalibCorrGivenFrequencyVoltagePhase1 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_FREQ_VOLT_PHASE_2);
+            message = new TransducerMessage(ModBusHoldingRegister.AmplitudeCalibCorrGivenFrequencyVoltagePhase2);
 			message.Parameters.AddRange( _amplitudeCalibCorrGivenFrequencyVoltagePhase2 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_FREQ_VOLT_PHASE_3);
+            message = new TransducerMessage(ModBusHoldingRegister.AmplitudeCalibCorrGivenFrequencyVoltagePhase3);
 			message.Parameters.AddRange( _amplitudeCalibCorrGivenFrequencyVoltagePhase3 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_FREQ_CURR_PHASE_1);
+            message = new TransducerMessage(ModBusHoldingRegister.AmplitudeCalibCorrGivenFrequencyCurrentPhase1);
 			message.Parameters.AddRange( _amplitudeCalibCorrGivenFrequencyCurrentPhase1 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_FREQ_CURR_PHASE_2);
+            message = new TransducerMessage(ModBusHoldingRegister.AmplitudeCalibCorrGivenFrequencyCurrentPhase2);
 			message.Parameters.AddRange( _amplitudeCalibCorrGivenFrequencyCurrentPhase2 );
 			result.Add( persist.Write( message ) );
 
-            message = new TransducerMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_FREQ_CURR_PHASE_3);
+            message = new TransducerMessage(ModBusHoldingRegister.AmplitudeCalibCorrGivenFrequencyCurrentPhase3);
 			message.Parameters.AddRange( _amplitudeCalibCorrGivenFrequencyCurrentPhase3 );
 			result.Add( persist.Write( message ) );
 
@@ -309,7 +309,7 @@ namespace Evnevio.EvviFen.Configuration
 
 		/// <summary>
 		/// The analog-output block is written as nine separate messages at fixed offsets from
-		/// CALIB_COMMON_CALIB_FREQ_ANALOG_OUTPUT. These offsets must match the 52-register layout
+		/// CommonCalibrationBreakpointsAnalogOutput. These offsets must match the 52-register layout
 		/// that ReadCalibrationAnalogOutput parses. If you change one side, change the other.
 		/// </summary>
 		public TransmitResult WriteCalibrationAnalogOutput( IMessagePersistablePT persist )
@@ -328,44 +328,44 @@ namespace Evnevio.EvviFen.Configuration
 
 			// The breakpoints occupy offsets 0 to 7. This write does not touch offsets 8 to 15.
 			// The read also skips that range, and nothing in this class ever holds its contents.
-			TransducerMessage message = new TransducerMessage( ModBusHoldingRegister.CALIB_COMMON_CALIB_FREQ_ANALOG_OUTPUT );
+			TransducerMessage message = new TransducerMessage( ModBusHoldingRegister.CommonCalibrationBreakpointsAnalogOutput );
 			message.Parameters.AddRange( _commonCalibrationBreakpointsAnalogOutput );
 			result.Add( persist.Write( message ) );
 
 			// Each output uses 8 table registers followed by one offset register. That gives a
 			// stride of 9 starting at 16: 16 to 23 for the table and 24 for the offset, then 25 to
 			// 32 and 33, then 34 to 41 and 42, then 43 to 50 and 51.
-			message = new TransducerMessage( ModBusHoldingRegister.CALIB_COMMON_CALIB_FREQ_ANALOG_OUTPUT + 16 );
+			message = new TransducerMessage( ModBusHoldingRegister.CommonCalibrationBreakpointsAnalogOutput + 16 );
 			message.Parameters.AddRange( _calibrationAnalogOutput1 );
 			result.Add( persist.Write( message ) );
 
-			message = new TransducerMessage( ModBusHoldingRegister.CALIB_COMMON_CALIB_FREQ_ANALOG_OUTPUT + 24 );
+			message = new TransducerMessage( ModBusHoldingRegister.CommonCalibrationBreakpointsAnalogOutput + 24 );
 			// The offset is a single ushort, so it goes in with Add rather than AddRange.
 			message.Parameters.Add( CalibrationAnalogOutput1Offset );
 			result.Add( persist.Write( message ) );
 
-			message = new TransducerMessage( ModBusHoldingRegister.CALIB_COMMON_CALIB_FREQ_ANALOG_OUTPUT + 25 );
+			message = new TransducerMessage( ModBusHoldingRegister.CommonCalibrationBreakpointsAnalogOutput + 25 );
 			message.Parameters.AddRange( CalibrationAnalogOutput2 );
 			result.Add( persist.Write( message ) );
 
-			message = new TransducerMessage( ModBusHoldingRegister.CALIB_COMMON_CALIB_FREQ_ANALOG_OUTPUT + 33 );
+			message = new TransducerMessage( ModBusHoldingRegister.CommonCalibrationBreakpointsAnalogOutput + 33 );
 			message.Parameters.Add( CalibrationAnalogOutput2Offset );
 			result.Add( persist.Write( message ) );
 
-			message = new TransducerMessage( ModBusHoldingRegister.CALIB_COMMON_CALIB_FREQ_ANALOG_OUTPUT + 34 );
+			message = new TransducerMessage( ModBusHoldingRegister.CommonCalibrationBreakpointsAnalogOutput + 34 );
 			message.Parameters.AddRange( CalibrationAnalogOutput3 );
 			result.Add( persist.Write( message ) );
 
-			message = new TransducerMessage( ModBusHoldingRegister.CALIB_COMMON_CALIB_FREQ_ANALOG_OUTPUT + 42 );
+			message = new TransducerMessage( ModBusHoldingRegister.CommonCalibrationBreakpointsAnalogOutput + 42 );
 			message.Parameters.Add( CalibrationAnalogOutput3Offset );
 			result.Add( persist.Write( message ) );
 
-			message = new TransducerMessage( ModBusHoldingRegister.CALIB_COMMON_CALIB_FREQ_ANALOG_OUTPUT + 43 );
+			message = new TransducerMessage( ModBusHoldingRegister.CommonCalibrationBreakpointsAnalogOutput + 43 );
 			message.Parameters.AddRange( CalibrationAnalogOutput4 );
 			result.Add( persist.Write( message ) );
 
 			// Offset 51 is the last register, which makes the block 52 registers long (51 + 1).
-			message = new TransducerMessage( ModBusHoldingRegister.CALIB_COMMON_CALIB_FREQ_ANALOG_OUTPUT + 51 );
+			message = new TransducerMessage( ModBusHoldingRegister.CommonCalibrationBreakpointsAnalogOutput + 51 );
 			message.Parameters.Add( CalibrationAnalogOutput4Offset );
 			result.Add( persist.Write( message ) );
 
@@ -712,7 +712,7 @@ namespace Evnevio.EvviFen.Configuration
 		}
 
 		/// <summary>
-		/// This reads the common frequency table from CONFIG_COMMON_CALIB_FREQ.
+		/// This reads the common frequency table from CommonCalibrationBreakpointsFrequency.
 		/// </summary>
 		public TransmitResult ReadCommonCalibrationBreakpoints( IMessagePersistablePT persist )
 		{
@@ -730,7 +730,7 @@ namespace Evnevio.EvviFen.Configuration
 
 			// It requests three times the table length, starting at the same register. With 8
 			// entries that is 24 registers.
-			TransducerReadMessage message = new TransducerReadMessage( ModBusHoldingRegister.CONFIG_COMMON_CALIB_FREQ, (ushort)( _commonCalibrationFrequency.Length * 3 ) );
+			TransducerReadMessage message = new TransducerReadMessage( ModBusHoldingRegister.CommonCalibrationBreakpointsFrequency, (ushort)( _commonCalibrationFrequency.Length * 3 ) );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 			{
@@ -764,32 +764,32 @@ namespace Evnevio.EvviFen.Configuration
             // Each copy is guarded by the result accumulated so far, so a table is only
             // overwritten when the result still reports success. On failure, the table keeps its
             // previous values.
-            TransducerReadMessage message = new TransducerReadMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_BREAKP_VOLT_PHASE_1, (ushort)_amplitudeCalibBreakpointsVoltagePhase1.Length);
+            TransducerReadMessage message = new TransducerReadMessage(ModBusHoldingRegister.AmplitudeCalibBreakpointsVoltagePhase1, (ushort)_amplitudeCalibBreakpointsVoltagePhase1.Length);
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _amplitudeCalibBreakpointsVoltagePhase1, 0, _amplitudeCalibBreakpointsVoltagePhase1.Length );
 
-            message = new TransducerReadMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_BREAKP_VOLT_PHASE_2, (ushort)_amplitudeCalibBreakpointsVoltagePhase2.Length);
+            message = new TransducerReadMessage(ModBusHoldingRegister.AmplitudeCalibBreakpointsVoltagePhase2, (ushort)_amplitudeCalibBreakpointsVoltagePhase2.Length);
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _amplitudeCalibBreakpointsVoltagePhase2, 0, _amplitudeCalibBreakpointsVoltagePhase2.Length );
 
-			message = new TransducerReadMessage( ModBusHoldingRegister.CONFIG_AMP_CALIB_BREAKP_VOLT_PHASE_3, (ushort)_amplitudeCalibBreakpointsVoltagePhase3.Length );
+			message = new TransducerReadMessage( ModBusHoldingRegister.AmplitudeCalibBreakpointsVoltagePhase3, (ushort)_amplitudeCalibBreakpointsVoltagePhase3.Length );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _amplitudeCalibBreakpointsVoltagePhase3, 0, _amplitudeCalibBreakpointsVoltagePhase3.Length );
 
-			message = new TransducerReadMessage( ModBusHoldingRegister.CONFIG_AMP_CALIB_BREAKP_CURR_PHASE_1, (ushort)_amplitudeCalibBreakpointsCurrentPhase1.Length );
+			message = new TransducerReadMessage( ModBusHoldingRegister.AmplitudeCalibBreakpointsCurrentPhase1, (ushort)_amplitudeCalibBreakpointsCurrentPhase1.Length );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _amplitudeCalibBreakpointsCurrentPhase1, 0, _amplitudeCalibBreakpointsCurrentPhase1.Length );
 
-			message = new TransducerReadMessage( ModBusHoldingRegister.CONFIG_AMP_CALIB_BREAKP_CURR_PHASE_2, (ushort)_amplitudeCalibBreakpointsCurrentPhase2.Length );
+			message = new TransducerReadMessage( ModBusHoldingRegister.AmplitudeCalibBreakpointsCurrentPhase2, (ushort)_amplitudeCalibBreakpointsCurrentPhase2.Length );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _amplitudeCalibBreakpointsCurrentPhase2, 0, _amplitudeCalibBreakpointsCurrentPhase2.Length );
 
-			message = new TransducerReadMessage( ModBusHoldingRegister.CONFIG_AMP_CALIB_BREAKP_CURR_PHASE_3, (ushort)_amplitudeCalibBreakpointsCurrentPhase3.Length );
+			message = new TransducerReadMessage( ModBusHoldingRegister.AmplitudeCalibBreakpointsCurrentPhase3, (ushort)_amplitudeCalibBreakpointsCurrentPhase3.Length );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _amplitudeCalibBreakpointsCurrentPhase3, 0, _amplitudeCalibBreakpointsCurrentPhase3.Length );
@@ -815,32 +815,32 @@ namespace Evnevio.EvviFen.Configuration
 				}
 			}
 
-			TransducerReadMessage message = new TransducerReadMessage( ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_AMP_VOLT_PHASE_1, (ushort)_amplitudeCalibCorrGivenAmplitudeVoltagePhase1.Length );
+			TransducerReadMessage message = new TransducerReadMessage( ModBusHoldingRegister.AmplitudeCalibCorrGivenAmplitudeVoltagePhase1, (ushort)_amplitudeCalibCorrGivenAmplitudeVoltagePhase1.Length );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _amplitudeCalibCorrGivenAmplitudeVoltagePhase1, 0, _amplitudeCalibCorrGivenAmplitudeVoltagePhase1.Length );
 
-			message = new TransducerReadMessage( ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_AMP_VOLT_PHASE_2, (ushort)_amplitudeCalibCorrGivenAmplitudeVoltagePhase2.Length );
+			message = new TransducerReadMessage( ModBusHoldingRegister.AmplitudeCalibCorrGivenAmplitudeVoltagePhase2, (ushort)_amplitudeCalibCorrGivenAmplitudeVoltagePhase2.Length );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _amplitudeCalibCorrGivenAmplitudeVoltagePhase2, 0, _amplitudeCalibCorrGivenAmplitudeVoltagePhase2.Length );
 
-			message = new TransducerReadMessage( ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_AMP_VOLT_PHASE_3, (ushort)_amplitudeCalibCorrGivenAmplitudeVoltagePhase3.Length );
+			message = new TransducerReadMessage( ModBusHoldingRegister.AmplitudeCalibCorrGivenAmplitudeVoltagePhase3, (ushort)_amplitudeCalibCorrGivenAmplitudeVoltagePhase3.Length );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _amplitudeCalibCorrGivenAmplitudeVoltagePhase3, 0, _amplitudeCalibCorrGivenAmplitudeVoltagePhase3.Length );
 
-			message = new TransducerReadMessage( ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_AMP_CURR_PHASE_1, (ushort)_amplitudeCalibCorrGivenAmplitudeCurrentPhase1.Length );
+			message = new TransducerReadMessage( ModBusHoldingRegister.AmplitudeCalibCorrGivenAmplitudeCurrentPhase1, (ushort)_amplitudeCalibCorrGivenAmplitudeCurrentPhase1.Length );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _amplitudeCalibCorrGivenAmplitudeCurrentPhase1, 0, _amplitudeCalibCorrGivenAmplitudeCurrentPhase1.Length );
 
-			message = new TransducerReadMessage( ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_AMP_CURR_PHASE_2, (ushort)_amplitudeCalibCorrGivenAmplitudeCurrentPhase2.Length );
+			message = new TransducerReadMessage( ModBusHoldingRegister.AmplitudeCalibCorrGivenAmplitudeCurrentPhase2, (ushort)_amplitudeCalibCorrGivenAmplitudeCurrentPhase2.Length );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _amplitudeCalibCorrGivenAmplitudeCurrentPhase2, 0, _amplitudeCalibCorrGivenAmplitudeCurrentPhase2.Length );
 
-			message = new TransducerReadMessage( ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_AMP_CURR_PHASE_3, (ushort)_amplitudeCalibCorrGivenAmplitudeCurrentPhase3.Length );
+			message = new TransducerReadMessage( ModBusHoldingRegister.AmplitudeCalibCorrGivenAmplitudeCurrentPhase3, (ushort)_amplitudeCalibCorrGivenAmplitudeCurrentPhase3.Length );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _amplitudeCalibCorrGivenAmplitudeCurrentPhase3, 0, _amplitudeCalibCorrGivenAmplitudeCurrentPhase3.Length );
@@ -866,32 +866,32 @@ namespace Evnevio.EvviFen.Configuration
 				}
 			}
 
-			TransducerReadMessage message = new TransducerReadMessage( ModBusHoldingRegister.CONFIG_PHASE_CALIB_CORR_GIVEN_AMP_VOLT_PHASE_1, (ushort)_phaseCalibCorrGivenAmplitudeVoltagePhase1.Length );
+			TransducerReadMessage message = new TransducerReadMessage( ModBusHoldingRegister.PhaseCalibCorrGivenAmplitudeVoltagePhase1, (ushort)_phaseCalibCorrGivenAmplitudeVoltagePhase1.Length );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _phaseCalibCorrGivenAmplitudeVoltagePhase1, 0, _phaseCalibCorrGivenAmplitudeVoltagePhase1.Length );
 
-			message = new TransducerReadMessage( ModBusHoldingRegister.CONFIG_PHASE_CALIB_CORR_GIVEN_AMP_VOLT_PHASE_2, (ushort)_phaseCalibCorrGivenAmplitudeVoltagePhase2.Length );
+			message = new TransducerReadMessage( ModBusHoldingRegister.PhaseCalibCorrGivenAmplitudeVoltagePhase2, (ushort)_phaseCalibCorrGivenAmplitudeVoltagePhase2.Length );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _phaseCalibCorrGivenAmplitudeVoltagePhase2, 0, _phaseCalibCorrGivenAmplitudeVoltagePhase2.Length );
 
-			message = new TransducerReadMessage( ModBusHoldingRegister.CONFIG_PHASE_CALIB_CORR_GIVEN_AMP_VOLT_PHASE_3, (ushort)_phaseCalibCorrGivenAmplitudeVoltagePhase3.Length );
+			message = new TransducerReadMessage( ModBusHoldingRegister.PhaseCalibCorrGivenAmplitudeVoltagePhase3, (ushort)_phaseCalibCorrGivenAmplitudeVoltagePhase3.Length );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _phaseCalibCorrGivenAmplitudeVoltagePhase3, 0, _phaseCalibCorrGivenAmplitudeVoltagePhase3.Length );
 
-			message = new TransducerReadMessage( ModBusHoldingRegister.CONFIG_PHASE_CALIB_CORR_GIVEN_AMP_CURR_PHASE_1, (ushort)_phaseCalibCorrGivenAmplitudeCurrentPhase1.Length );
+			message = new TransducerReadMessage( ModBusHoldingRegister.PhaseCalibCorrGivenAmplitudeCurrentPhase1, (ushort)_phaseCalibCorrGivenAmplitudeCurrentPhase1.Length );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _phaseCalibCorrGivenAmplitudeCurrentPhase1, 0, _phaseCalibCorrGivenAmplitudeCurrentPhase1.Length );
 
-			message = new TransducerReadMessage( ModBusHoldingRegister.CONFIG_PHASE_CALIB_CORR_GIVEN_AMP_CURR_PHASE_2, (ushort)_phaseCalibCorrGivenAmplitudeCurrentPhase2.Length );
+			message = new TransducerReadMessage( ModBusHoldingRegister.PhaseCalibCorrGivenAmplitudeCurrentPhase2, (ushort)_phaseCalibCorrGivenAmplitudeCurrentPhase2.Length );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _phaseCalibCorrGivenAmplitudeCurrentPhase2, 0, _phaseCalibCorrGivenAmplitudeCurrentPhase2.Length );
 
-			message = new TransducerReadMessage( ModBusHoldingRegister.CONFIG_PHASE_CALIB_CORR_GIVEN_AMP_CURR_PHASE_3, (ushort)_phaseCalibCorrGivenAmplitudeCurrentPhase3.Length );
+			message = new TransducerReadMessage( ModBusHoldingRegister.PhaseCalibCorrGivenAmplitudeCurrentPhase3, (ushort)_phaseCalibCorrGivenAmplitudeCurrentPhase3.Length );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _phaseCalibCorrGivenAmplitudeCurrentPhase3, 0, _phaseCalibCorrGivenAmplitudeCurrentPhase3.Length );
@@ -917,32 +917,32 @@ namespace Evnevio.EvviFen.Configuration
 				}
 			}
 
-            TransducerReadMessage message = new TransducerReadMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_FREQ_VOLT_PHASE_1, (ushort)_amplitudeCalibCorrGivenFrequencyVoltagePhase1.Length);
+            TransducerReadMessage message = new TransducerReadMessage(ModBusHoldingRegister.AmplitudeCalibCorrGivenFrequencyVoltagePhase1, (ushort)_amplitudeCalibCorrGivenFrequencyVoltagePhase1.Length);
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _amplitudeCalibCorrGivenFrequencyVoltagePhase1, 0, _amplitudeCalibCorrGivenFrequencyVoltagePhase1.Length );
 
-            message = new TransducerReadMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_FREQ_VOLT_PHASE_2, (ushort)_amplitudeCalibCorrGivenFrequencyVoltagePhase2.Length);
+            message = new TransducerReadMessage(ModBusHoldingRegister.AmplitudeCalibCorrGivenFrequencyVoltagePhase2, (ushort)_amplitudeCalibCorrGivenFrequencyVoltagePhase2.Length);
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _amplitudeCalibCorrGivenFrequencyVoltagePhase2, 0, _amplitudeCalibCorrGivenFrequencyVoltagePhase2.Length );
 
-            message = new TransducerReadMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_FREQ_VOLT_PHASE_3, (ushort)_amplitudeCalibCorrGivenFrequencyVoltagePhase3.Length);
+            message = new TransducerReadMessage(ModBusHoldingRegister.AmplitudeCalibCorrGivenFrequencyVoltagePhase3, (ushort)_amplitudeCalibCorrGivenFrequencyVoltagePhase3.Length);
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _amplitudeCalibCorrGivenFrequencyVoltagePhase3, 0, _amplitudeCalibCorrGivenFrequencyVoltagePhase3.Length );
 
-            message = new TransducerReadMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_FREQ_CURR_PHASE_1, (ushort)_amplitudeCalibCorrGivenFrequencyCurrentPhase1.Length);
+            message = new TransducerReadMessage(ModBusHoldingRegister.AmplitudeCalibCorrGivenFrequencyCurrentPhase1, (ushort)_amplitudeCalibCorrGivenFrequencyCurrentPhase1.Length);
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _amplitudeCalibCorrGivenFrequencyCurrentPhase1, 0, _amplitudeCalibCorrGivenFrequencyCurrentPhase1.Length );
 
-            message = new TransducerReadMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_FREQ_CURR_PHASE_2, (ushort)_amplitudeCalibCorrGivenFrequencyCurrentPhase2.Length);
+            message = new TransducerReadMessage(ModBusHoldingRegister.AmplitudeCalibCorrGivenFrequencyCurrentPhase2, (ushort)_amplitudeCalibCorrGivenFrequencyCurrentPhase2.Length);
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _amplitudeCalibCorrGivenFrequencyCurrentPhase2, 0, _amplitudeCalibCorrGivenFrequencyCurrentPhase2.Length );
 
-            message = new TransducerReadMessage(ModBusHoldingRegister.CONFIG_AMP_CALIB_CORR_GIVEN_FREQ_CURR_PHASE_3, (ushort)_amplitudeCalibCorrGivenFrequencyCurrentPhase3.Length);
+            message = new TransducerReadMessage(ModBusHoldingRegister.AmplitudeCalibCorrGivenFrequencyCurrentPhase3, (ushort)_amplitudeCalibCorrGivenFrequencyCurrentPhase3.Length);
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 				message.Parameters.CopyTo( 0, _amplitudeCalibCorrGivenFrequencyCurrentPhase3, 0, _amplitudeCalibCorrGivenFrequencyCurrentPhase3.Length );
@@ -970,7 +970,7 @@ namespace Evnevio.EvviFen.Configuration
 
 			// 52 registers cover the breakpoints at 0 to 7, a span at 8 to 15 that is not stored,
 			// and four outputs of 8 table registers plus 1 offset each. That is 16 + 4 × 9 = 52.
-			TransducerReadMessage message = new TransducerReadMessage( ModBusHoldingRegister.CALIB_COMMON_CALIB_FREQ_ANALOG_OUTPUT, 52 );
+			TransducerReadMessage message = new TransducerReadMessage( ModBusHoldingRegister.CommonCalibrationBreakpointsAnalogOutput, 52 );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 			{

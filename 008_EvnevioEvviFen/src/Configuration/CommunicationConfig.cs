@@ -268,9 +268,9 @@ namespace Evnevio.EvviFen.Configuration
 
 
             #region RS422: BaudRate, Parity, Stopbits, DataBits, ModBusAddress & ResponseDelay
-            // This message opens a transaction that the message to INTERFACE_CHANNEL_170 commits,
+            // This message opens a transaction that the message to AllowConfigOnRS422 commits,
             // so the two writes must stay in this order.
-            message = new TransducerMessage(ModBusHoldingRegister.INTERFACE_CHANNEL_160, TransactionOperation.BeginTransaction);
+            message = new TransducerMessage(ModBusHoldingRegister.CommunicationParameters, TransactionOperation.BeginTransaction);
             // BaudRate            
             message.Parameters.Add((ushort)BaudRateTHelper.string2BaudRateT(this._baudRateRS422));
 
@@ -321,7 +321,7 @@ namespace Evnevio.EvviFen.Configuration
             #endregion
 
             #region Protocol Allow Configuration on RS422
-            message = new TransducerMessage(ModBusHoldingRegister.INTERFACE_CHANNEL_170, TransactionOperation.CommitTransaction);
+            message = new TransducerMessage(ModBusHoldingRegister.AllowConfigOnRS422, TransactionOperation.CommitTransaction);
 
             // Parameter zum Temporär-Speicher im uC hinzufügen
             message.Parameters.Add((ushort)(this._allowConfigurationOnRS422 ? 1 : 0));
@@ -349,7 +349,7 @@ namespace Evnevio.EvviFen.Configuration
 
             TransducerReadMessage message;
             // read rs422 channel values
-            message = new TransducerReadMessage(ModBusHoldingRegister.INTERFACE_CHANNEL_160, 6);
+            message = new TransducerReadMessage(ModBusHoldingRegister.CommunicationParameters, 6);
             result.Add(persist.Read(ref message));
             if (result.Success())
             {
@@ -391,7 +391,7 @@ namespace Evnevio.EvviFen.Configuration
 
             // This read runs only after the first read succeeded, since the method returns early
             // on failure.
-            message = new TransducerReadMessage(ModBusHoldingRegister.INTERFACE_CHANNEL_170, 1);
+            message = new TransducerReadMessage(ModBusHoldingRegister.AllowConfigOnRS422, 1);
             result.Add(persist.Read(ref message));
             if (result.Success())
             {

@@ -92,7 +92,7 @@ namespace Evnevio.EvviFen.Configuration
             // The block starts with the functions, pulse lengths, energy types and inverted flags
             // of output 0 and then output 1, followed by the two pulse constants; Read depends on
             // this order.
-            message = new TransducerMessage(ModBusHoldingRegister.DO_CHANNEL_SELECTION_60);
+            message = new TransducerMessage(ModBusHoldingRegister.DigitalOutputParameters);
 
             // Indices 0 and 1 must exist, so the list must hold at least NumberOfOutputs entries
             // before Write or Read is called.
@@ -136,7 +136,7 @@ namespace Evnevio.EvviFen.Configuration
             TransducerReadMessage message;
 
             // Twelve registers: 8 single values and 2 floats of two registers each.
-            message = new TransducerReadMessage(ModBusHoldingRegister.DO_CHANNEL_SELECTION_60, 12);
+            message = new TransducerReadMessage(ModBusHoldingRegister.DigitalOutputParameters, 12);
             result.Add(persist.Read(ref message));
 
             if (result.Success())

@@ -166,9 +166,9 @@ namespace Evnevio.EvviFen.Configuration
         /// </summary>
         internal void Reset()
         {   // Defaults
-            _function = DigitalOutputType.None;
+            _function = DigitalOutputType.Inactive;
             _pulseLength = DefaultPulseLength;
-            _energyType = DigitalOutputEnergyType.Consumed;
+            _energyType = DigitalOutputEnergyType.ActiveEnergyImport;
             _inverted = false;
             _pulseConstant = DefaultPulseConstant;
         }

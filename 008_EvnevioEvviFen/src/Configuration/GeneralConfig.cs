@@ -143,7 +143,7 @@ namespace Evnevio.EvviFen.Configuration
             TransducerMessage message;
             
             // Write Description
-            message = new TransducerMessage(ModBusHoldingRegister.DESCRIPTION_3B);
+            message = new TransducerMessage(ModBusHoldingRegister.Description);
             // The description is packed into registers for DescriptionLength characters; Read
             // fetches 16 registers for it.
             message.Parameters.AddRange(StringHelper.ToUInt16Array(_description, DescriptionLength));
@@ -152,7 +152,7 @@ namespace Evnevio.EvviFen.Configuration
             // Write Customer Serial Number
             if (UpdateCustomerSerialNumber)
             {
-                message = new TransducerMessage(ModBusHoldingRegister.CUSTOMER_SN_4F);
+                message = new TransducerMessage(ModBusHoldingRegister.SerialNumberCustomer);
 
                 // The serial number is packed for 20 characters, not CustomerSerialNumberLength,
                 // and Read fetches 10 registers for it.
@@ -180,7 +180,7 @@ namespace Evnevio.EvviFen.Configuration
 
             TransducerReadMessage message;
             // Read TransducerConfigurationChannel Description
-            message = new TransducerReadMessage(ModBusHoldingRegister.DESCRIPTION_3B, 16);
+            message = new TransducerReadMessage(ModBusHoldingRegister.Description, 16);
             result.Add(persist.Read(ref message));
             if (result.Success())
                 // Process data
@@ -189,7 +189,7 @@ namespace Evnevio.EvviFen.Configuration
                 return result;
 
             // Read TransducerConfigurationChannel Customer Serial Number
-            message = new TransducerReadMessage(ModBusHoldingRegister.CUSTOMER_SN_4F, 10);
+            message = new TransducerReadMessage(ModBusHoldingRegister.SerialNumberCustomer, 10);
             result.Add(persist.Read(ref message));
             if (result.Success())
                 // Process data

@@ -77,7 +77,7 @@ namespace Evnevio.EvviFen.Configuration
         private Single[] _currentPrimary = new Single[3] { DefaultCurrent, DefaultCurrent, DefaultCurrent };
         private Single[] _currentSecondary = new Single[3] { DefaultCurrent, DefaultCurrent, DefaultCurrent };
 
-        private Evnevio.EvviFen.Communication.MeasuringMethod _measuringMethod = Communication.MeasuringMethod.ThreePhase;
+        private Evnevio.EvviFen.Communication.MeasuringMethod _measuringMethod = Communication.MeasuringMethod.ThreeElementAsymetricalY;
         /// <summary>
         /// Integration time in the same unit as the 1 to 60 limits; 60 is also the value restored
         /// by Reset.
@@ -273,7 +273,7 @@ namespace Evnevio.EvviFen.Configuration
 
             transmitResult.Add(persist.Write(transducerMessage));
 
-            transducerMessage = new TransducerMessage(ModBusHoldingRegister.VoltageInputRatio,
+            transducerMessage = new TransducerMessage(ModBusHoldingRegister.VoltageTransformerRatios,
                 TransactionOperation.CommitTransaction);
 
             ushort[] ratioData;
@@ -380,15 +380,15 @@ namespace Evnevio.EvviFen.Configuration
                 {
                     case 0:
                         transducerMessage =
-                            new TransducerReadMessage(ModBusHoldingRegister.VoltageInputRatio, 4);
+                            new TransducerReadMessage(ModBusHoldingRegister.VoltageTransformerRatios, 4);
                         break;
                     case 1:
                         transducerMessage =
-                            new TransducerReadMessage(ModBusHoldingRegister.VoltageInputRatio + 4, 4);
+                            new TransducerReadMessage(ModBusHoldingRegister.VoltageTransformerRatios + 4, 4);
                         break;
                     case 2:
                         transducerMessage =
-                            new TransducerReadMessage(ModBusHoldingRegister.VoltageInputRatio + 8, 4);
+                            new TransducerReadMessage(ModBusHoldingRegister.VoltageTransformerRatios + 8, 4);
                         break;
                 }
                 transmitResult.Add(persist.Read(ref transducerMessage));
@@ -417,15 +417,15 @@ namespace Evnevio.EvviFen.Configuration
                 {
                     case 0:
                         transducerMessage =
-                            new TransducerReadMessage((ModBusHoldingRegister.VoltageInputRatio + 12), 4);
+                            new TransducerReadMessage((ModBusHoldingRegister.VoltageTransformerRatios + 12), 4);
                         break;
                     case 1:
                         transducerMessage =
-                            new TransducerReadMessage((ModBusHoldingRegister.VoltageInputRatio + 12) + 4, 4);
+                            new TransducerReadMessage((ModBusHoldingRegister.VoltageTransformerRatios + 12) + 4, 4);
                         break;
                     case 2:
                         transducerMessage =
-                            new TransducerReadMessage((ModBusHoldingRegister.VoltageInputRatio + 12) + 8, 4);
+                            new TransducerReadMessage((ModBusHoldingRegister.VoltageTransformerRatios + 12) + 8, 4);
                         break;
                 }
 
@@ -458,7 +458,7 @@ namespace Evnevio.EvviFen.Configuration
                 _currentPrimary[i] = DefaultCurrent;
                 _currentSecondary[i] = DefaultCurrent;
             }
-            _measuringMethod = Communication.MeasuringMethod.ThreePhase;
+            _measuringMethod = Communication.MeasuringMethod.ThreeElementAsymetricalY;
             _integrationTimeMD = 60;
             HasChanges = false;
         }

@@ -87,7 +87,7 @@ namespace Evnevio.EvviFen.Configuration
                 return transmitResult;
             }
             TransducerMessage transducerMessage =
-                new TransducerMessage(ModBusHoldingRegister.VirtualModbusMapRegister);
+                new TransducerMessage(ModBusHoldingRegister.VirtualHoldingRegisters);
 
             foreach (ModBusInputRegister mapValue in _virtualModbusMap)
             {
@@ -122,7 +122,7 @@ namespace Evnevio.EvviFen.Configuration
             }
             // Reads twice the map size in registers, because every entry occupies two.
             TransducerReadMessage transducerMessage =
-                new TransducerReadMessage(ModBusHoldingRegister.VirtualModbusMapRegister, (ushort)(_virtualModbusMapSize * 2));
+                new TransducerReadMessage(ModBusHoldingRegister.VirtualHoldingRegisters, (ushort)(_virtualModbusMapSize * 2));
 
             transmitResult.Add(persist.Read(ref transducerMessage));
             if (transmitResult.Success())

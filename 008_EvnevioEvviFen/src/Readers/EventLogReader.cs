@@ -119,7 +119,7 @@ namespace Evnevio.EvviFen.Readers
                     unitToRead = MaxReadCount;
 
 
-                var register = ModBusInputRegister.EventLogRecord0000;
+                var register = ModBusInputRegister.EventLogStart;
                 var temp = new List<UInt16>();
                 // Reads in blocks of at most 120 words, moving the start register on by what was
                 // read.

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Evnevio.EvviFen.Common;
 using Evnevio.EvviFen.Communication;
-using Evnevio.MeasuringEquipment.Signals;
 
 namespace Evnevio.EvviFen.Readers
 {
@@ -119,28 +118,28 @@ namespace Evnevio.EvviFen.Readers
                 case TSignalIx.Iph1:
                 // An unknown signal index reads the phase 1 current registers.
                 default:
-                    baseRegisterAmplitude = ModBusInputRegister.SpectrPh1ChIL1;
-                    baseRegisterPhase = ModBusInputRegister.SpectrPh1ChIL1Angle;
+                    baseRegisterAmplitude = ModBusInputRegister.HarmonicsAmplitudeCurrentL1;
+                    baseRegisterPhase = ModBusInputRegister.HarmonicsPhaseCurrentL1;
                     break;
                 case TSignalIx.Iph2:
-                    baseRegisterAmplitude = ModBusInputRegister.SpectrPh1ChIL2;
-                    baseRegisterPhase = ModBusInputRegister.SpectrPh1ChIL2Angle;
+                    baseRegisterAmplitude = ModBusInputRegister.HarmonicsAmplitudeCurrentL2;
+                    baseRegisterPhase = ModBusInputRegister.HarmonicsPhaseCurrentL2;
                     break;
                 case TSignalIx.Iph3:
-                    baseRegisterAmplitude = ModBusInputRegister.SpectrPh1ChIL3;
-                    baseRegisterPhase = ModBusInputRegister.SpectrPh1ChIL3Angle;
+                    baseRegisterAmplitude = ModBusInputRegister.HarmonicsAmplitudeCurrentL3;
+                    baseRegisterPhase = ModBusInputRegister.HarmonicsPhaseCurrentL3;
                     break;
                 case TSignalIx.Uph1:
-                    baseRegisterAmplitude = ModBusInputRegister.SpectrPh1ChUL1;
-                    baseRegisterPhase = ModBusInputRegister.SpectrPh1ChUL1Angle;
+                    baseRegisterAmplitude = ModBusInputRegister.HarmonicsAmplitudeVoltageL1;
+                    baseRegisterPhase = ModBusInputRegister.HarmonicsPhaseVoltageL1;
                     break;
                 case TSignalIx.Uph2:
-                    baseRegisterAmplitude = ModBusInputRegister.SpectrPh1ChUL2;
-                    baseRegisterPhase = ModBusInputRegister.SpectrPh1ChUL2Angle;
+                    baseRegisterAmplitude = ModBusInputRegister.HarmonicsAmplitudeVoltageL2;
+                    baseRegisterPhase = ModBusInputRegister.HarmonicsPhaseVoltageL2;
                     break;
                 case TSignalIx.Uph3:
-                    baseRegisterAmplitude = ModBusInputRegister.SpectrPh1ChUL3;
-                    baseRegisterPhase = ModBusInputRegister.SpectrPh1ChUL3Angle;
+                    baseRegisterAmplitude = ModBusInputRegister.HarmonicsAmplitudeVoltageL3;
+                    baseRegisterPhase = ModBusInputRegister.HarmonicsPhaseVoltageL3;
                     break;
             }
             

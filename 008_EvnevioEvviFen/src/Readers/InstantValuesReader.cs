@@ -155,7 +155,7 @@ namespace Evnevio.EvviFen.Readers
                         // The register at the calc counter index is read as a 32-bit counter, high
                         // word first, and a 0 stands in its slot; SetCalcCounterIndex(-1) turns
                         // this off.
-                        if (_calcCounterIndex != -1 && (register == ModBusInputRegister.Uss16Reg0000 + _calcCounterIndex))
+                        if (_calcCounterIndex != -1 && (register == ModBusInputRegister.FirstInstantValue + _calcCounterIndex))
                         {
                             // Words 0x0001 and 0x0002 give 65538.
                             _calcCounter = temp[i] * 65536U + temp[i + 1];

@@ -358,7 +358,7 @@ namespace Evnevio.EvviFen.Readers
 				persist = Transducer;
 			else if((persist == null) && (Transducer != null) && !Transducer.IsConnected)
 			{
-				transmitResult.Add(TransmitResults.trNotConnected, ModbusErrT.MBNOERROR);
+				transmitResult.Add(TransmitResults.trNotConnected, ModbusErrT.MBE_NOERROR);
 				return transmitResult;
 			}
 			else if(persist == null)
@@ -369,7 +369,7 @@ namespace Evnevio.EvviFen.Readers
 			#region Read Compile Date
 			try
 			{
-                message = new TransducerReadMessage(ModBusHoldingRegister.ForcedCompilerDatPoint, 5);
+                message = new TransducerReadMessage(ModBusHoldingRegister.BuildParameters, 5);
 
 				transmitResult.Add(persist.Read(ref message));
 
@@ -410,7 +410,7 @@ namespace Evnevio.EvviFen.Readers
 				// Eleven registers: firmware 1, analogue channels 4, digital/comm 1, branch 1,
 				// port 1, serial 2 and class 1. The index walk below must stay in step with this
 				// count.
-				message = new TransducerReadMessage(ModBusHoldingRegister.AnalogueChannel1Type, 11);
+				message = new TransducerReadMessage(ModBusHoldingRegister.FirmwareParameters, 11);
 
 				transmitResult.Add(persist.Read(ref message));
 
@@ -495,7 +495,7 @@ namespace Evnevio.EvviFen.Readers
 			#region Read version of Modbus implementation
 			try
 			{
-				message = new TransducerReadMessage(ModBusHoldingRegister.ModbusVersionPoint, 1);
+				message = new TransducerReadMessage(ModBusHoldingRegister.ModbusMapVersion, 1);
 
 				transmitResult.Add(persist.Read(ref message));
 
@@ -523,7 +523,7 @@ namespace Evnevio.EvviFen.Readers
 			{
 				try
 				{
-					message = new TransducerReadMessage(ModBusHoldingRegister.UwakAuxConfiguration, 1);
+					message = new TransducerReadMessage(ModBusHoldingRegister.AuxPower, 1);
 			
 					transmitResult.Add(persist.Read(ref message));
 
@@ -555,7 +555,7 @@ namespace Evnevio.EvviFen.Readers
 			{
 				try
 				{
-					message = new TransducerReadMessage(ModBusHoldingRegister.ProductTypePoint, 1);
+					message = new TransducerReadMessage(ModBusHoldingRegister.ProductType, 1);
 
 					transmitResult.Add(persist.Read(ref message));
 					if(transmitResult.Success())
