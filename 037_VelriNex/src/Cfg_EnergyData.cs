@@ -185,6 +185,17 @@ namespace VelriNex
                 get { return MDCLimitRange; }
                 set { MDCLimitRange = value; }
             }
+
+            /// <summary>
+            /// Sub section numbers of the energy section: 1 limits, 4 channel billing, 7 maximum
+            /// demand limit value.
+            /// </summary>
+            public enum SubSection
+            {
+                LIMITS = 1,
+                BILLING = 4,
+                MDC_LIMIT_VALUE = 7
+            }
             #endregion
         }
 

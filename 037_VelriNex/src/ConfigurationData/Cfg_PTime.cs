@@ -86,6 +86,23 @@ namespace VelriNex.ConfigurationData
             get { return BillingTime; }
             set { BillingTime = value; }
         }
+
+        /// <summary>
+        /// Codes of the apply list: 1 keeps day and month only (every year), 2 keeps the year.
+        /// </summary>
+        public enum BillingApplyType
+        {
+            Everyyear = 1,
+            Selectedyear = 2
+        }
+
+        /// <summary>
+        /// Codes of the start (day of week) list.
+        /// </summary>
+        public enum StartFromType
+        {
+            Billingawarecurrenttime = 1
+        }
     }
 
     public class BillingRecord
