@@ -165,6 +165,7 @@ namespace DLMS
             {
                 case ConnectionTypeDLMS.SERIALCONNECTION:
                 case ConnectionTypeDLMS.EMULATORCONNECTION:
+                case ConnectionTypeDLMS.eTCPIP_GATEWAY:
                     if ((cosemInBuf[0] != 0xE6) || (cosemInBuf[1] != 0xE7) || (cosemInBuf[2] != 0x00))
                     {
                         cosemInReady = 0;
@@ -174,6 +175,7 @@ namespace DLMS
                     read_index = 3;
                     break;
                 case ConnectionTypeDLMS.TCPCONNECTION:
+                case ConnectionTypeDLMS.eTCP:
                     read_index = 0;
                     break;
             }
@@ -394,7 +396,7 @@ namespace DLMS
             {
                 write_index = 0;
                 hdr_index = 0;
-                if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION)
+                if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION && ConnectionType != ConnectionTypeDLMS.eTCP)
                 {
                     cosemOutBuf[write_index++] = 0xE6;
                     cosemOutBuf[write_index++] = 0xE6;
@@ -534,7 +536,7 @@ namespace DLMS
             write_index = 0;
 
 
-            if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION)
+            if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION && ConnectionType != ConnectionTypeDLMS.eTCP)
             {
                 cosemOutHdrBuf[hdr_index++] = 0xE6;
                 cosemOutHdrBuf[hdr_index++] = 0xE6;
@@ -1312,7 +1314,7 @@ namespace DLMS
                             dlmsData.ExtRegister.captureTime.deviation = cosemInBuf[read_index++];
                             dlmsData.ExtRegister.captureTime.deviation <<= 8;
                             dlmsData.ExtRegister.captureTime.deviation |= 
-                            Convert.ToInt16(cosemInBuf[read_index++]);
+                            Convert.ToUInt16(cosemInBuf[read_index++]);
                             dlmsData.ExtRegister.captureTime.clock_status = cosemInBuf[read_index++];
 
                             break;
@@ -1518,7 +1520,7 @@ namespace DLMS
                             dlmsData.Clock.datetime.hundredths = cosemInBuf[read_index++];
                             dlmsData.Clock.datetime.deviation = cosemInBuf[read_index++];
                             dlmsData.Clock.datetime.deviation <<= 8;
-                            dlmsData.Clock.datetime.deviation |= Convert.ToInt16(cosemInBuf[read_index++]);
+                            dlmsData.Clock.datetime.deviation |= Convert.ToUInt16(cosemInBuf[read_index++]);
                             dlmsData.Clock.datetime.clock_status = cosemInBuf[read_index++];
                             break;
                         default: break;

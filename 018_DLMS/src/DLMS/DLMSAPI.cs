@@ -1,12 +1,7 @@
 using System;
 using System.Text;
-using Spark.Extension;
 using DLMS.Interpretaion;
-using DLMS.PQEvents;
-using Spark.Communication;
 using System.IO.Ports;
-using Spark.Interfaces;
-using Spark.BaseClass;
 using System.Diagnostics;
 
 
@@ -280,7 +275,7 @@ namespace DLMS
         {
             // Produces "A.B.C.D.E.F" in decimal without padding. Example: fields 1,0,32,7,0,255
             // give "1.0.32.7.0.255".
-            return ob.A.ToString() + "." + ob.B.ToString() + "." + ob.C.ToString() + "." + ob.D.ToString() + "." + ob.E.ToString() + "." + ob.F.ToString();
+            return ob.a.ToString() + "." + ob.b.ToString() + "." + ob.c.ToString() + "." + ob.d.ToString() + "." + ob.e.ToString() + "." + ob.f.ToString();
         }
 
         /// <summary>
@@ -289,7 +284,7 @@ namespace DLMS
         public static bool compareObis(DataStructure.ObisCode OB1, DataStructure.ObisCode OB2)
         {
             // Equal only when all six fields match.
-            if (OB1.A == OB2.A && OB1.B == OB2.B && OB1.C == OB2.C && OB1.D == OB2.D && OB1.E == OB2.E && OB1.F == OB2.F) return true;
+            if (OB1.a == OB2.a && OB1.b == OB2.b && OB1.c == OB2.c && OB1.d == OB2.d && OB1.e == OB2.e && OB1.f == OB2.f) return true;
             else return false;
         }
 
@@ -355,12 +350,12 @@ namespace DLMS
                 // Each field must parse as 0..255. A non-numeric field throws FormatException and
                 // a larger value throws OverflowException. Fewer than six fields throws
                 // IndexOutOfRangeException.
-                _OBISCode.A = Convert.ToByte(strArr[0]);
-                _OBISCode.B = Convert.ToByte(strArr[1]);
-                _OBISCode.C = Convert.ToByte(strArr[2]);
-                _OBISCode.D = Convert.ToByte(strArr[3]);
-                _OBISCode.E = Convert.ToByte(strArr[4]);
-                _OBISCode.F = Convert.ToByte(strArr[5]);
+                _OBISCode.a = Convert.ToByte(strArr[0]);
+                _OBISCode.b = Convert.ToByte(strArr[1]);
+                _OBISCode.c = Convert.ToByte(strArr[2]);
+                _OBISCode.d = Convert.ToByte(strArr[3]);
+                _OBISCode.e = Convert.ToByte(strArr[4]);
+                _OBISCode.f = Convert.ToByte(strArr[5]);
                 return _OBISCode;
             }
         }

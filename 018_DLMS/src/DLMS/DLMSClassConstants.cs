@@ -15,7 +15,29 @@ namespace DLMS
             COP5_Level2,
             COP5_Level3,
             COP5_MOP,
-            COP5_Level5
+            COP5_Level5,
+            /// <summary>
+            /// The connection controller's names for the levels (client ids 16 to 96); level 6
+            /// has no COP5 name.
+            /// </summary>
+            LEVEL_NO_SECURITY = COP5_LevelSelectNone,
+            LEVEL_0 = COP5_Consumer,
+            LEVEL_1 = COP5_Level1,
+            LEVEL_2 = COP5_Level2,
+            LEVEL_3 = COP5_Level3,
+            LEVEL_4 = COP5_MOP,
+            LEVEL_5 = COP5_Level5,
+            LEVEL_6 = 6,
+            /// <summary>
+            /// The configuration controller's names: two password levels, then key levels with
+            /// the values of the twin names in ZalviLin.ConstantDeclaration.CoP5PasswordLevel.
+            /// </summary>
+            Auto = COP5_LevelSelectAutomatic,
+            LowLevelPassword = 0,
+            HighLevelPassword = 1,
+            Public = 2,
+            Accuracy = 4,
+            Manufacturer = 5
         }
 
         //general constants

@@ -340,7 +340,13 @@ namespace DLMS
         {
             NONE,
             RANGE_WISE,
-            ENTRY_WISE
+            ENTRY_WISE,
+            /// <summary>
+            /// The connection controller's names for the three selectors.
+            /// </summary>
+            NO_SELECTOR = NONE,
+            SELECTOR_1 = RANGE_WISE,
+            SELECTOR_2 = ENTRY_WISE
         }
 
         /// <summary>

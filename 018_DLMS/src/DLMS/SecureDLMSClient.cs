@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using Spark.Connections;
 using DLMS;
-using DLMS.DataStructure;
+using static DLMS.DataStructure;
 using DLMS.Interpretaion;
 using System.Globalization;
 using System.Security.Cryptography;
@@ -205,7 +205,7 @@ namespace DLMS
 
             // SNRM/DISC belong to the HDLC link layer and are only used on non-TCP links. Over TCP
             // the client id is handed to the wrapper profile instead.
-            if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION)
+            if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION && ConnectionType != ConnectionTypeDLMS.eTCP)
             {
                 ret_val = objDLMSClient.sendSNRM(AddressSize, clientID, ServerID, deviceaddr, negoParams, windowRx, windowTx, infoFieldLenRx, infoFieldLenTx);
 
@@ -294,13 +294,13 @@ namespace DLMS
                         // On AARQ failure the association is torn down with the call matching the
                         // link type and the code is returned. It does not fall through to the
                         // common release at the end.
-                        if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION)
+                        if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION && ConnectionType != ConnectionTypeDLMS.eTCP)
                         {
                             objDLMSClient.sendDISC(AddressSize, clientID, ServerID, deviceaddr);
                             return ret_val;
                         }
 
-                        if (ConnectionType == ConnectionTypeDLMS.TCPCONNECTION)
+                        if (ConnectionType == ConnectionTypeDLMS.TCPCONNECTION || ConnectionType == ConnectionTypeDLMS.eTCP)
                         {
                             objDLMSClient.sendRLRQ(0);
                             return ret_val;
@@ -349,14 +349,14 @@ namespace DLMS
                         if (ret_val != (byte)Errors.OK)
                         {
                             //ACTION Failure
-                            if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION)
+                            if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION && ConnectionType != ConnectionTypeDLMS.eTCP)
                             {
                                 objDLMSClient.sendDISC(AddressSize, clientID, ServerID, deviceaddr);
 
                                 return ret_val;
                             }
 
-                            if (ConnectionType == ConnectionTypeDLMS.TCPCONNECTION)
+                            if (ConnectionType == ConnectionTypeDLMS.TCPCONNECTION || ConnectionType == ConnectionTypeDLMS.eTCP)
                             {
                                 objDLMSClient.sendRLRQ(0);
                                 return ret_val;
@@ -400,6 +400,7 @@ namespace DLMS
                     switch (ConnectionType)
                     {
                         case ConnectionTypeDLMS.TCPCONNECTION:
+                        case ConnectionTypeDLMS.eTCP:
                             sendRLRQ();
                             break;
 
@@ -1449,7 +1450,7 @@ namespace DLMS
                         case (byte)EXTREGISTER_ATTRIBUTE_ID.CAPTURE_TIME:
                             // Throws when the meter returns unspecified date fields, since
                             // DateTime rejects values like month 0.
-                            DateTime captureTime = new DateTime(dlmsUnion.ExtRegister.captureTime.year, dlmsUnion.ExtRegister.captureTime.month, dlmsUnion.ExtRegister.captureTime.dayOfMonth, dlmsUnion.ExtRegister.captureTime.hour, dlmsUnion.ExtRegister.captureTime.minute, dlmsUnion.ExtRegister.captureTime.second);
+                            DateTime captureTime = new DateTime((int)dlmsUnion.ExtRegister.captureTime.year, dlmsUnion.ExtRegister.captureTime.month, dlmsUnion.ExtRegister.captureTime.dayOfMonth, dlmsUnion.ExtRegister.captureTime.hour, dlmsUnion.ExtRegister.captureTime.minute, dlmsUnion.ExtRegister.captureTime.second);
                             registerData.dateTime = captureTime;
                             break;
                     }
@@ -1561,7 +1562,7 @@ namespace DLMS
 
                 if (aDLMSRequiredInput.AttributeId == (byte)CLOCK_ATTRIBUTE_ID.TIME)
                 {
-                    meterDateTime = new DateTime(dlmsUnion.Clock.datetime.year, dlmsUnion.Clock.datetime.month, dlmsUnion.Clock.datetime.dayOfMonth, dlmsUnion.Clock.datetime.hour, dlmsUnion.Clock.datetime.minute, dlmsUnion.Clock.datetime.second);
+                    meterDateTime = new DateTime((int)dlmsUnion.Clock.datetime.year, dlmsUnion.Clock.datetime.month, dlmsUnion.Clock.datetime.dayOfMonth, dlmsUnion.Clock.datetime.hour, dlmsUnion.Clock.datetime.minute, dlmsUnion.Clock.datetime.second);
                 }
             }
             return ret;
@@ -1612,8 +1613,10 @@ namespace DLMS
             {
                 if (ret == (byte)Errors.OK)
                 {
-                    aProcessdata.DataType = dlmsUnion.Data.value.valType;
-                    aProcessdata.DataValue = dlmsUnion.Data.value.value;
+                    // Cosem decodes a script table's scripts into ScriptTable.param, not Data.value.
+                    VARVALUE value = aDLMSRequiredInput.ClassId == DLMSClassConstants.SCRIPT_CLASS_ID ? dlmsUnion.ScriptTable.param : dlmsUnion.Data.value;
+                    aProcessdata.DataType = value.valType;
+                    aProcessdata.DataValue = value.value;
                 }
             }
             catch (Exception)
