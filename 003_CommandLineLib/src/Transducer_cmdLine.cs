@@ -64,7 +64,7 @@ namespace CommandLineLib
             {
                 // Reached only when Connect left the probe disconnected. The static
                 // Transducer.Error picks which message is shown.
-                if (Transducer.Error == Enum_ErrorCode.OldConfigView)
+                if (Transducer.Error == Enum_ErrorCode.OldConfigViewError)
                     MessageBox.Show(resources.GetString("OldConfigViewError"), resources.GetString("CommunicationErrorCaption"), MessageBoxButtons.OK);
                 else
                     MessageBox.Show(resources.GetString("USBConnectionVerificationMessage"), resources.GetString("CommunicationErrorCaption"), MessageBoxButtons.OK);

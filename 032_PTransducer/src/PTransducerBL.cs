@@ -107,7 +107,7 @@ namespace PTransducer
     }
 
     /// <summary>
-    /// 0x4 is unused. None is 0x10, one past the largest type code 0xF.
+    /// 0x4 is no function (PossibleError). None is 0x10, one past the largest type code 0xF.
     /// </summary>
     public enum Enum_FunctionType
     {
@@ -119,6 +119,7 @@ namespace PTransducer
         DCCurrent = 0x2,
         [Description("frequency")]
         Frequency = 0x3,
+        PossibleError = 0x4,
         [Description("current")]
         Current = 0x5,
         [Description("active power")]

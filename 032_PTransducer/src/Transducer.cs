@@ -243,7 +243,7 @@ namespace PTransducer
 
                     ReadGeneralConfig();
                     // Converts each pair of hex digits to one character, so "3132" becomes "12".
-                    fwVersion = CommonFunction.ConvertHextoASCII(deviceInfo);
+                    fwVersion = ConvertHextoASCII(deviceInfo);
                 }
                 else
                 {
@@ -620,7 +620,6 @@ namespace PTransducer
                 case Enum_MeasurementAccuracy.class1:
                 case Enum_MeasurementAccuracy.Pt2:
                 case Enum_MeasurementAccuracy.Pt5:
-                case Enum_MeasurementAccuracy.class05:
                 case Enum_MeasurementAccuracy.classOpen:
                     break;
 
@@ -3677,8 +3676,9 @@ namespace PTransducer
 
                 // The default target is 4.000, decimal 4000 with scale 3, and is used when the
                 // setting holds no value.
-                decimal dOutputVal = new decimal(4000, 0, 0, false, 3);
-                decimal.TryParse(halfVal, out dOutputVal);
+                decimal dOutputVal;
+                if (!decimal.TryParse(halfVal, out dOutputVal))
+                    dOutputVal = new decimal(4000, 0, 0, false, 3);
 
                 // The old constant sits in the reply payload after the 10-char header, as 8 hex
                 // digits of a float.
