@@ -3,7 +3,7 @@ using System.Data;
 using Spark.Extensions;
 using System.Data.OleDb;
 using ObvaLio.ResourceFile;
-using VALNOTRALibrary;
+using ObteVan;
 using System.Windows.Forms;
 
 namespace ObvaLio

@@ -1,0 +1,1761 @@
+-- Configuration database E300DLMS (BUILD.md decision 6): the schema of every table and column that 044's
+-- DataFilter names, with the column names 039 reads from its DataSets, and the rows of one meter.
+-- The Access engine stand-in (stubs/System.Data.OleDb) builds the SQLite file E300DLMS.accdb from this script.
+-- The content is invented, in the plainest form the jobs need:
+--   one meter: family 1, meter type 1, version type 1 (VersionMstRefNo 1), clem 1 (ClemMstRefNo 1),
+--   product 'PROMETER 100', DLMSType 1; classes 1-3 (ClassTypeSupported 14 = bits 1, 2, 3);
+--   meter variants 0 (normal), 1 (IO) and 2 (NSE); texts in language 1 (English).
+-- Filters: *TypeSupported are bit masks tested as (column \ divisor) mod 2 = 1: class by 2^ClassID,
+-- meter type and clem by their ID; VersionTypeSupported and MeterVariantSupported are lists ',n,m,'.
+-- Numbers other parts compare with: logical sections = 042 LogicalSectionOrder (holiday dates under 6,
+-- IO definition 9, general comms 4), struct sections = 042 SectionNames, option and limit numbers = the
+-- numbers 038 and 037 (Cfg_LimitOptionID, Cfg_LimitTypes) test, OBIS DataID = 042 OBISCodeDataID,
+-- OperationMode = 018 OBISCode_CommunicationType (1 read, 2 write), SessionID = 018 Session.
+-- Metrological LED SubOptionKey: 1 LED1 (OLED enabled), 2 LED2 (TLED), 3 flashing rate, 4 meter constant.
+
+-- ======== Master lists (036 InitializeOptionsSupported)
+CREATE TABLE Tb_FamilyMaster (FamilyMstRefNo INT, FamilyName TEXT, ProcessorIdentifer INT, FamilyIdentifier INT);
+INSERT INTO Tb_FamilyMaster (FamilyMstRefNo, FamilyName, ProcessorIdentifer, FamilyIdentifier) VALUES
+  (1, 'DLMS polyphase', 1, 1);
+
+-- Classes = 046 CategoryTypes (PowerIP 1, Power 2, Energy 3).
+CREATE TABLE Tb_ClassMaster (ClassMstRefNo INT, ClassID INT, ClassName TEXT);
+INSERT INTO Tb_ClassMaster (ClassMstRefNo, ClassID, ClassName) VALUES
+  (1, 1, 'Power IP'),
+  (2, 2, 'Power'),
+  (3, 3, 'Energy');
+
+CREATE TABLE Tb_ClassDetail (ClassDetailRefNo INT, ClassMstRefNo INT, ClemMstRefNo INT);
+INSERT INTO Tb_ClassDetail (ClassDetailRefNo, ClassMstRefNo, ClemMstRefNo) VALUES
+  (1, 1, 1),
+  (2, 2, 1),
+  (3, 3, 1);
+
+CREATE TABLE Tb_MeterTypeMaster (MeterTypeMstRefNo INT, MeterTypeID INT, MeterTypeName TEXT);
+INSERT INTO Tb_MeterTypeMaster (MeterTypeMstRefNo, MeterTypeID, MeterTypeName) VALUES
+  (1, 1, 'Standard');
+
+CREATE TABLE Tb_VersionTypeMaster (VersionMstRefNo INT, VersionID INT, VersionName TEXT);
+INSERT INTO Tb_VersionTypeMaster (VersionMstRefNo, VersionID, VersionName) VALUES
+  (1, 1, 'Version 1');
+
+-- GetClemListSupported joins products and clems; DLMSType is 037's DLMSMeterType (1 here).
+CREATE TABLE Tb_ProductTypeMaster (ProductMstID INT, ProductName TEXT COLLATE NOCASE, ClemMstRefNo INT, DLMSType INT);
+INSERT INTO Tb_ProductTypeMaster (ProductMstID, ProductName, ClemMstRefNo, DLMSType) VALUES
+  (1, 'PROMETER 100', 1, 1);
+
+CREATE TABLE Tb_ClemMaster (ClemMstRefNo INT, ClemID INT, ClemName TEXT, VersionMstRefNo INT, CLEMVariantNo INT, FamilyMstRefNo INT, VersionTypeID INT, SubProductSupported INT, MeterVariantSupported TEXT);
+INSERT INTO Tb_ClemMaster (ClemMstRefNo, ClemID, ClemName, VersionMstRefNo, CLEMVariantNo, FamilyMstRefNo, VersionTypeID, SubProductSupported, MeterVariantSupported) VALUES
+  (1, 1, 'CLEM 1', 1, 1, 1, 1, 1, ',0,1,2,');
+
+-- Meter variants = 037 MeterVariantCode.
+CREATE TABLE Tb_VariantMaster (MVariantVal INT, MVariantDesc TEXT);
+INSERT INTO Tb_VariantMaster (MVariantVal, MVariantDesc) VALUES
+  (0, 'Normal'),
+  (1, 'IO'),
+  (2, 'NSE');
+
+CREATE TABLE Tb_ClemSubProductMaster (SubProductMstRefNo INT, SubProductID INT, SubProductName TEXT);
+INSERT INTO Tb_ClemSubProductMaster (SubProductMstRefNo, SubProductID, SubProductName) VALUES
+  (1, 1, 'Sub product 1'),
+  (2, 2, 'Feeder');
+
+CREATE TABLE Tb_ClemSubProductDetail (SubProductDetRefNo INT, SubProductMstRefNo INT, ClemMstRefNo INT);
+INSERT INTO Tb_ClemSubProductDetail (SubProductDetRefNo, SubProductMstRefNo, ClemMstRefNo) VALUES
+  (1, 1, 1),
+  (2, 2, 1);
+
+CREATE TABLE Tb_SummationTypeMaster (SumTypeID INT, SumTypeName TEXT, SwitchSumType INT);
+INSERT INTO Tb_SummationTypeMaster (SumTypeID, SumTypeName, SwitchSumType) VALUES
+  (0, 'No summation', 0),
+  (1, 'Summation 1', 0),
+  (2, 'Summation 2', 1);
+
+-- Language IDs as 044 MultiLanguageData maps cultures; texts below exist in language 1 only.
+CREATE TABLE Tb_SupportedLanguages (LanguageID INT, LanguageName TEXT, LanguageCulture TEXT);
+INSERT INTO Tb_SupportedLanguages (LanguageID, LanguageName, LanguageCulture) VALUES
+  (1, 'English', 'en-GB'),
+  (2, 'Swedish', 'sv-SE'),
+  (3, 'German', 'de-DE'),
+  (4, 'French', 'fr-FR'),
+  (5, 'Spanish', 'es-ES');
+
+-- ======== OBIS codes: DataID rows (SectionID 0) and configuration section rows (DataID 0)
+CREATE TABLE Tb_OBISCodeMaster (OBISCodeID INT, OBISCode TEXT, ClassID INT, AttributeID INT, DATAID INT, SectionID INT, OperationMode INT, Description TEXT);
+INSERT INTO Tb_OBISCodeMaster (OBISCodeID, OBISCode, ClassID, AttributeID, DATAID, SectionID, OperationMode, Description) VALUES
+  (1, '0.0.96.1.0.255', 1, 2, 1, 0, 1, 'Serial number'),
+  (2, '0.0.40.0.0.255', 15, 2, 2, 0, 1, 'Association LN'),
+  (3, '0.128.96.1.0.255', 1, 2, 3, 0, 1, 'Clem name'),
+  (4, '0.128.96.2.0.255', 1, 2, 4, 0, 1, 'Configuration all passive'),
+  (5, '0.128.96.3.0.255', 1, 2, 5, 0, 1, 'Configuration all active'),
+  (6, '0.0.42.0.0.255', 1, 2, 6, 0, 1, 'Logical device name'),
+  (7, '0.128.96.4.0.255', 1, 2, 7, 0, 1, 'Free licence bit'),
+  (8, '0.0.0.1.0.255', 1, 2, 8, 0, 1, 'Billing history count'),
+  (9, '0.128.96.5.0.255', 1, 2, 9, 0, 1, 'DLMS protocol version'),
+  (10, '1.0.98.1.0.255', 7, 2, 10, 0, 1, 'Billing profile'),
+  (11, '1.0.98.1.1.255', 7, 2, 11, 0, 1, 'Billing profile global'),
+  (12, '1.0.99.1.0.255', 7, 4, 12, 0, 1, 'Logger 1 SIP interval'),
+  (13, '1.0.99.2.0.255', 7, 4, 13, 0, 1, 'Logger 2 SIP interval'),
+  (14, '0.128.97.1.0.255', 1, 2, 14, 0, 1, 'FTP IEC 61850 timeout'),
+  (15, '0.128.97.1.0.255', 1, 2, 14, 0, 2, 'FTP IEC 61850 timeout'),
+  (16, '0.128.97.2.0.255', 1, 2, 15, 0, 1, 'FTP firmware upgrade timeout'),
+  (17, '0.128.97.2.0.255', 1, 2, 15, 0, 2, 'FTP firmware upgrade timeout'),
+  (18, '0.128.97.3.0.255', 1, 2, 16, 0, 1, 'FTP diagnostics log timeout'),
+  (19, '0.128.97.3.0.255', 1, 2, 16, 0, 2, 'FTP diagnostics log timeout'),
+  (20, '0.128.97.4.0.255', 1, 2, 17, 0, 1, 'FTP SSH timeout'),
+  (21, '0.128.97.4.0.255', 1, 2, 17, 0, 2, 'FTP SSH timeout'),
+  (22, '0.128.97.5.0.255', 1, 2, 18, 0, 1, 'FTP IEC 61850 password'),
+  (23, '0.128.97.5.0.255', 1, 2, 18, 0, 2, 'FTP IEC 61850 password'),
+  (24, '0.128.97.6.0.255', 1, 2, 19, 0, 1, 'FTP firmware upgrade password'),
+  (25, '0.128.97.6.0.255', 1, 2, 19, 0, 2, 'FTP firmware upgrade password'),
+  (26, '0.128.97.7.0.255', 1, 2, 20, 0, 1, 'FTP diagnostics log password'),
+  (27, '0.128.97.7.0.255', 1, 2, 20, 0, 2, 'FTP diagnostics log password'),
+  (28, '0.128.97.8.0.255', 1, 2, 21, 0, 1, 'FTP SSH password'),
+  (29, '0.128.97.8.0.255', 1, 2, 21, 0, 2, 'FTP SSH password'),
+  (30, '0.128.96.6.0.255', 1, 2, 22, 0, 1, 'Meter type'),
+  (31, '0.128.96.7.0.255', 1, 2, 23, 0, 1, 'Handshake'),
+  (32, '0.128.96.8.0.255', 1, 2, 24, 0, 1, 'Configuration packing with header'),
+  (33, '0.128.96.9.0.255', 1, 2, 25, 0, 1, 'Billing order'),
+  (34, '0.128.96.10.0.255', 1, 2, 26, 0, 1, 'Billing order (hex)'),
+  (35, '0.128.98.1.0.255', 1, 2, 0, 1, 1, 'Read configuration section 1'),
+  (36, '0.128.98.1.0.255', 1, 2, 0, 1, 2, 'Write configuration section 1'),
+  (37, '0.128.98.2.0.255', 1, 2, 0, 2, 1, 'Read configuration section 2'),
+  (38, '0.128.98.2.0.255', 1, 2, 0, 2, 2, 'Write configuration section 2'),
+  (39, '0.128.98.3.0.255', 1, 2, 0, 3, 1, 'Read configuration section 3'),
+  (40, '0.128.98.3.0.255', 1, 2, 0, 3, 2, 'Write configuration section 3'),
+  (41, '0.128.98.4.0.255', 1, 2, 0, 4, 1, 'Read configuration section 4'),
+  (42, '0.128.98.4.0.255', 1, 2, 0, 4, 2, 'Write configuration section 4'),
+  (43, '0.128.98.5.0.255', 1, 2, 0, 5, 1, 'Read configuration section 5'),
+  (44, '0.128.98.5.0.255', 1, 2, 0, 5, 2, 'Write configuration section 5'),
+  (45, '0.128.98.6.0.255', 1, 2, 0, 6, 1, 'Read configuration section 6'),
+  (46, '0.128.98.6.0.255', 1, 2, 0, 6, 2, 'Write configuration section 6'),
+  (47, '0.128.98.7.0.255', 1, 2, 0, 7, 1, 'Read configuration section 7'),
+  (48, '0.128.98.7.0.255', 1, 2, 0, 7, 2, 'Write configuration section 7'),
+  (49, '0.128.98.8.0.255', 1, 2, 0, 8, 1, 'Read configuration section 8'),
+  (50, '0.128.98.8.0.255', 1, 2, 0, 8, 2, 'Write configuration section 8'),
+  (51, '0.128.98.9.0.255', 1, 2, 0, 9, 1, 'Read configuration section 9'),
+  (52, '0.128.98.9.0.255', 1, 2, 0, 9, 2, 'Write configuration section 9'),
+  (53, '0.128.98.10.0.255', 1, 2, 0, 10, 1, 'Read configuration section 10'),
+  (54, '0.128.98.10.0.255', 1, 2, 0, 10, 2, 'Write configuration section 10'),
+  (55, '0.128.98.11.0.255', 1, 2, 0, 11, 1, 'Read configuration section 11'),
+  (56, '0.128.98.11.0.255', 1, 2, 0, 11, 2, 'Write configuration section 11'),
+  (57, '0.128.98.13.0.255', 1, 2, 0, 13, 1, 'Read configuration section 13'),
+  (58, '0.128.98.13.0.255', 1, 2, 0, 13, 2, 'Write configuration section 13'),
+  (59, '0.128.98.14.0.255', 1, 2, 0, 14, 1, 'Read configuration section 14'),
+  (60, '0.128.98.14.0.255', 1, 2, 0, 14, 2, 'Write configuration section 14'),
+  (61, '0.128.98.17.0.255', 1, 2, 0, 17, 1, 'Read configuration section 17'),
+  (62, '0.128.98.17.0.255', 1, 2, 0, 17, 2, 'Write configuration section 17'),
+  (63, '0.128.98.18.0.255', 1, 2, 0, 18, 1, 'Read configuration section 18'),
+  (64, '0.128.98.18.0.255', 1, 2, 0, 18, 2, 'Write configuration section 18'),
+  (65, '0.128.98.30.0.255', 1, 2, 0, 30, 1, 'Read configuration section 30'),
+  (66, '0.128.98.30.0.255', 1, 2, 0, 30, 2, 'Write configuration section 30'),
+  (67, '0.128.98.33.0.255', 1, 2, 0, 33, 1, 'Read configuration section 33'),
+  (68, '0.128.98.33.0.255', 1, 2, 0, 33, 2, 'Write configuration section 33'),
+  (69, '0.128.98.36.0.255', 1, 2, 0, 36, 1, 'Read configuration section 36'),
+  (70, '0.128.98.36.0.255', 1, 2, 0, 36, 2, 'Write configuration section 36');
+
+-- Reading OBIS codes; SessionID = 018 Session, ProductDLMSType a list of DLMS types.
+CREATE TABLE Tb_ObisCodeReading (OBISCodeID INT, OBISCode TEXT, ScalarOBISCode TEXT, ClassID INT, AttributeID INT, SessionID INT, ProductDLMSType TEXT);
+INSERT INTO Tb_ObisCodeReading (OBISCodeID, OBISCode, ScalarOBISCode, ClassID, AttributeID, SessionID, ProductDLMSType) VALUES
+  (1, '1.0.32.7.0.255', '1.0.32.7.0.255', 3, 2, 1, ',1,'),
+  (2, '1.0.31.7.0.255', '1.0.31.7.0.255', 3, 2, 1, ',1,'),
+  (3, '0.0.1.0.0.255', '', 8, 2, 1, ',1,'),
+  (4, '0.0.98.1.0.255', '1.0.94.91.4.255', 7, 2, 2, ',1,'),
+  (5, '1.0.99.1.0.255', '1.0.94.91.5.255', 7, 2, 3, ',1,'),
+  (6, '1.0.99.1.0.255', '', 7, 3, 5, ',1,'),
+  (7, '1.0.94.91.6.255', '', 7, 2, 6, ',1,'),
+  (8, '0.0.99.98.0.255', '', 7, 2, 2, ',1,');
+
+CREATE TABLE Tb_ObisCodeReadingLanguageWiseDetail (OBISCodeID INT, LanguageID INT, ProfileDescription TEXT);
+INSERT INTO Tb_ObisCodeReadingLanguageWiseDetail (OBISCodeID, LanguageID, ProfileDescription) VALUES
+  (1, 1, 'Voltage L1'),
+  (2, 1, 'Current L1'),
+  (3, 1, 'Meter date and time'),
+  (4, 1, 'Billing profile'),
+  (5, 1, 'Load survey profile'),
+  (6, 1, 'Load survey capture objects'),
+  (7, 1, 'Billing scaler profile'),
+  (8, 1, 'Standard event log');
+
+CREATE TABLE Tb_OBISToParamaterMapping (MeterDataOBISCodeID INT, MeterDataOBISCode TEXT, MeterDataParameterName TEXT);
+INSERT INTO Tb_OBISToParamaterMapping (MeterDataOBISCodeID, MeterDataOBISCode, MeterDataParameterName) VALUES
+  (1, '1.0.32.7.0.255', 'Voltage L1'),
+  (2, '1.0.31.7.0.255', 'Current L1'),
+  (3, '1.0.1.8.0.255', 'Active energy import');
+
+CREATE TABLE Tb_LanguageWiseReadingParameterMapping (OBISCodeID INT, LanguageID INT, ParameterDescription TEXT, MeterDataParameterNameCategory TEXT);
+INSERT INTO Tb_LanguageWiseReadingParameterMapping (OBISCodeID, LanguageID, ParameterDescription, MeterDataParameterNameCategory) VALUES
+  (1, 1, 'Voltage L1', 'Instantaneous'),
+  (2, 1, 'Current L1', 'Instantaneous'),
+  (3, 1, 'Active energy import', 'Energy');
+
+CREATE TABLE Tb_InstantaneousListParameter (ReadingID INT, InstantParameterName TEXT, LanguageID INT);
+INSERT INTO Tb_InstantaneousListParameter (ReadingID, InstantParameterName, LanguageID) VALUES
+  (1, 'Voltage L1', 1),
+  (2, 'Current L1', 1),
+  (3, 'Frequency', 1);
+
+CREATE TABLE Tb_ReadingEnergyParameter (ReadingID INT, ReadingEnergyParameterName TEXT, LanguageID INT);
+INSERT INTO Tb_ReadingEnergyParameter (ReadingID, ReadingEnergyParameterName, LanguageID) VALUES
+  (1, 'Active energy import', 1),
+  (2, 'Active energy export', 1);
+
+CREATE TABLE Tb_EventLog (EventLogEventLogID INT, EventLogName TEXT, OBISCodeID INT, MeterDataOBISCode TEXT, LanguageID INT);
+INSERT INTO Tb_EventLog (EventLogEventLogID, EventLogName, OBISCodeID, MeterDataOBISCode, LanguageID) VALUES
+  (1, 'Standard event log', 8, '0.0.99.98.0.255', 1);
+
+CREATE TABLE Tb_Events (EventCode INT, EventDescription TEXT, EventLogID INT, LanguageID INT);
+INSERT INTO Tb_Events (EventCode, EventDescription, EventLogID, LanguageID) VALUES
+  (1, 'Power down', 1, 1),
+  (2, 'Power up', 1, 1),
+  (3, 'Clock adjusted', 1, 1);
+
+CREATE TABLE Tb_CauseOfBilling (BillingCauseCode INT, BillingCauseDescription TEXT, LanguageID INT);
+INSERT INTO Tb_CauseOfBilling (BillingCauseCode, BillingCauseDescription, LanguageID) VALUES
+  (1, 'Billing date', 1),
+  (2, 'Manual reset', 1);
+
+CREATE TABLE Tb_LoadSurveyStatusFlag (FlagCode INT, FlagDescription TEXT, FlagAbbreviation TEXT, LanguageID INT);
+INSERT INTO Tb_LoadSurveyStatusFlag (FlagCode, FlagDescription, FlagAbbreviation, LanguageID) VALUES
+  (1, 'Power failure', 'PF', 1),
+  (2, 'Clock adjusted', 'CA', 1);
+
+CREATE TABLE TB_LoggerParameterDaysReading (ReadingSIP INT, ReadingParameterDays INT, ReadingNoOfDays INT);
+INSERT INTO TB_LoggerParameterDaysReading (ReadingSIP, ReadingParameterDays, ReadingNoOfDays) VALUES
+  (15, 1, 40),
+  (30, 1, 80);
+
+-- ======== Sections: logical sections, struct sections (042 SectionNames), sub-sections and options
+CREATE TABLE Tb_LogicalSectionMaster (LogicalSectionMstRefNo INT, LogicalSectionOrderID INT);
+INSERT INTO Tb_LogicalSectionMaster (LogicalSectionMstRefNo, LogicalSectionOrderID) VALUES
+  (1, 1),
+  (2, 2),
+  (3, 3),
+  (4, 4),
+  (5, 5),
+  (6, 6),
+  (7, 7),
+  (8, 8),
+  (9, 9),
+  (10, 10),
+  (11, 11),
+  (12, 12),
+  (13, 13),
+  (14, 14),
+  (15, 15),
+  (18, 18);
+
+CREATE TABLE Tb_LogicalSectionDetail (LogicalSectionDetRefNo INT, LogicalSectionMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, MeterVariantSupported TEXT);
+INSERT INTO Tb_LogicalSectionDetail (LogicalSectionDetRefNo, LogicalSectionMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, MeterVariantSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1, ',0,1,2,'),
+  (2, 2, 14, 1, ',1,', 1, ',0,1,2,'),
+  (3, 3, 14, 1, ',1,', 1, ',0,1,2,'),
+  (4, 4, 14, 1, ',1,', 1, ',0,1,2,'),
+  (5, 5, 14, 1, ',1,', 1, ',0,1,2,'),
+  (6, 6, 14, 1, ',1,', 1, ',0,1,2,'),
+  (7, 7, 14, 1, ',1,', 1, ',0,1,2,'),
+  (8, 8, 14, 1, ',1,', 1, ',0,1,2,'),
+  (9, 9, 14, 1, ',1,', 1, ',0,1,2,'),
+  (10, 10, 14, 1, ',1,', 1, ',0,1,2,'),
+  (11, 11, 14, 1, ',1,', 1, ',0,1,2,'),
+  (12, 12, 14, 1, ',1,', 1, ',0,1,2,'),
+  (13, 13, 14, 1, ',1,', 1, ',0,1,2,'),
+  (14, 14, 14, 1, ',1,', 1, ',0,1,2,'),
+  (15, 15, 14, 1, ',1,', 1, ',0,1,2,'),
+  (16, 18, 14, 1, ',1,', 1, ',0,1,2,');
+
+CREATE TABLE Tb_LogicalSectionLangMaster (LogicalSectionMstRefNo INT, LanguageID INT, LogicalSectionName TEXT);
+INSERT INTO Tb_LogicalSectionLangMaster (LogicalSectionMstRefNo, LanguageID, LogicalSectionName) VALUES
+  (1, 1, 'Miscellaneous'),
+  (2, 1, 'Midnight snapshot'),
+  (3, 1, 'Load survey'),
+  (4, 1, 'General comms'),
+  (5, 1, 'Events'),
+  (6, 1, 'Tariff rates and MD'),
+  (7, 1, 'Billing'),
+  (8, 1, 'Time'),
+  (9, 1, 'IO definition'),
+  (10, 1, 'Scaling information'),
+  (11, 1, 'Display'),
+  (12, 1, 'Configuration name'),
+  (13, 1, 'Button'),
+  (14, 1, 'Data communication'),
+  (15, 1, 'Energy channels'),
+  (18, 1, 'DST dates');
+
+-- StructSectionMstRefNo is the section number itself.
+CREATE TABLE Tb_StructSectionMaster (StructSectionMstRefNo INT, StructSectionNumber INT, LogicalSectionMstRefNo INT);
+INSERT INTO Tb_StructSectionMaster (StructSectionMstRefNo, StructSectionNumber, LogicalSectionMstRefNo) VALUES
+  (1, 1, 12),
+  (2, 2, 15),
+  (3, 3, 6),
+  (4, 4, 6),
+  (5, 5, 7),
+  (6, 6, 18),
+  (7, 7, 9),
+  (8, 8, 13),
+  (9, 9, 11),
+  (10, 10, 3),
+  (11, 11, 10),
+  (13, 13, 14),
+  (14, 14, 4),
+  (17, 17, 1),
+  (18, 18, 8),
+  (30, 30, 5),
+  (33, 33, 2),
+  (36, 36, 5);
+
+CREATE TABLE Tb_StructSectionDetail (StructSectionDetRefNo INT, StructSectionMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, MeterVariantSupported TEXT);
+INSERT INTO Tb_StructSectionDetail (StructSectionDetRefNo, StructSectionMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, MeterVariantSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1, ',0,1,2,'),
+  (2, 2, 14, 1, ',1,', 1, ',0,1,2,'),
+  (3, 3, 14, 1, ',1,', 1, ',0,1,2,'),
+  (4, 4, 14, 1, ',1,', 1, ',0,1,2,'),
+  (5, 5, 14, 1, ',1,', 1, ',0,1,2,'),
+  (6, 6, 14, 1, ',1,', 1, ',0,1,2,'),
+  (7, 7, 14, 1, ',1,', 1, ',0,1,2,'),
+  (8, 8, 14, 1, ',1,', 1, ',0,1,2,'),
+  (9, 9, 14, 1, ',1,', 1, ',0,1,2,'),
+  (10, 10, 14, 1, ',1,', 1, ',0,1,2,'),
+  (11, 11, 14, 1, ',1,', 1, ',0,1,2,'),
+  (12, 13, 14, 1, ',1,', 1, ',0,1,2,'),
+  (13, 14, 14, 1, ',1,', 1, ',0,1,2,'),
+  (14, 17, 14, 1, ',1,', 1, ',0,1,2,'),
+  (15, 18, 14, 1, ',1,', 1, ',0,1,2,'),
+  (16, 30, 14, 1, ',1,', 1, ',0,1,2,'),
+  (17, 33, 14, 1, ',1,', 1, ',0,1,2,'),
+  (18, 36, 14, 1, ',1,', 1, ',0,1,2,');
+
+CREATE TABLE Tb_StructSectionLangMaster (StructSectionMstRefNo INT, LanguageID INT, StructSectionName TEXT);
+INSERT INTO Tb_StructSectionLangMaster (StructSectionMstRefNo, LanguageID, StructSectionName) VALUES
+  (1, 1, 'Configuration name'),
+  (2, 1, 'Energy channels'),
+  (3, 1, 'STOD'),
+  (4, 1, 'Holiday dates'),
+  (5, 1, 'Billing dates'),
+  (6, 1, 'DST dates'),
+  (7, 1, 'IO definition'),
+  (8, 1, 'Button'),
+  (9, 1, 'Display'),
+  (10, 1, 'Load survey'),
+  (11, 1, 'Scaling information'),
+  (13, 1, 'Data communication'),
+  (14, 1, 'General comms'),
+  (17, 1, 'Metrological LED'),
+  (18, 1, 'Time adjustment'),
+  (30, 1, 'Persistent time'),
+  (33, 1, 'Midnight snapshot'),
+  (36, 1, 'Event log');
+
+-- StructSubSecMstRefNo = section number * 100 + sub-section number.
+CREATE TABLE Tb_StructSubSectionMaster (StructSubSecMstRefNo INT, StructSubSectionID INT, StructSubSectionName TEXT, StructSectionMstRefNo INT);
+INSERT INTO Tb_StructSubSectionMaster (StructSubSecMstRefNo, StructSubSectionID, StructSubSectionName, StructSectionMstRefNo) VALUES
+  (101, 1, 'Configuration name sub-section 1', 1),
+  (201, 1, 'Energy channels sub-section 1', 2),
+  (202, 2, 'Energy channels sub-section 2', 2),
+  (203, 3, 'Energy channels sub-section 3', 2),
+  (204, 4, 'Energy channels sub-section 4', 2),
+  (205, 5, 'Energy channels sub-section 5', 2),
+  (206, 6, 'Energy channels sub-section 6', 2),
+  (207, 7, 'Energy channels sub-section 7', 2),
+  (301, 1, 'STOD sub-section 1', 3),
+  (302, 2, 'STOD sub-section 2', 3),
+  (303, 3, 'STOD sub-section 3', 3),
+  (304, 4, 'STOD sub-section 4', 3),
+  (305, 5, 'STOD sub-section 5', 3),
+  (401, 1, 'Holiday dates sub-section 1', 4),
+  (501, 1, 'Billing dates sub-section 1', 5),
+  (502, 2, 'Billing dates sub-section 2', 5),
+  (601, 1, 'DST dates sub-section 1', 6),
+  (602, 2, 'DST dates sub-section 2', 6),
+  (701, 1, 'IO definition sub-section 1', 7),
+  (801, 1, 'Button sub-section 1', 8),
+  (901, 1, 'Display sub-section 1', 9),
+  (902, 2, 'Display sub-section 2', 9),
+  (1001, 1, 'Load survey sub-section 1', 10),
+  (1002, 2, 'Load survey sub-section 2', 10),
+  (1003, 3, 'Load survey sub-section 3', 10),
+  (1004, 4, 'Load survey sub-section 4', 10),
+  (1005, 5, 'Load survey sub-section 5', 10),
+  (1006, 6, 'Load survey sub-section 6', 10),
+  (1007, 7, 'Load survey sub-section 7', 10),
+  (1101, 1, 'Scaling information sub-section 1', 11),
+  (1102, 2, 'Scaling information sub-section 2', 11),
+  (1103, 3, 'Scaling information sub-section 3', 11),
+  (1301, 1, 'Data communication sub-section 1', 13),
+  (1401, 1, 'General comms sub-section 1', 14),
+  (1402, 2, 'General comms sub-section 2', 14),
+  (1403, 3, 'General comms sub-section 3', 14),
+  (1404, 4, 'General comms sub-section 4', 14),
+  (1405, 5, 'General comms sub-section 5', 14),
+  (1701, 1, 'Metrological LED sub-section 1', 17),
+  (1801, 1, 'Time adjustment sub-section 1', 18),
+  (3001, 1, 'Persistent time sub-section 1', 30),
+  (3002, 2, 'Persistent time sub-section 2', 30),
+  (3301, 1, 'Midnight snapshot sub-section 1', 33),
+  (3302, 2, 'Midnight snapshot sub-section 2', 33),
+  (3601, 1, 'Event log sub-section 1', 36),
+  (3602, 2, 'Event log sub-section 2', 36);
+
+CREATE TABLE Tb_StructSubSectionDetail (StructSubSecDetRefNo INT, StructSubSecMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, MeterVariantSupported TEXT);
+INSERT INTO Tb_StructSubSectionDetail (StructSubSecDetRefNo, StructSubSecMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, MeterVariantSupported) VALUES
+  (1, 101, 14, 1, ',1,', 1, ',0,1,2,'),
+  (2, 201, 14, 1, ',1,', 1, ',0,1,2,'),
+  (3, 202, 14, 1, ',1,', 1, ',0,1,2,'),
+  (4, 203, 14, 1, ',1,', 1, ',0,1,2,'),
+  (5, 204, 14, 1, ',1,', 1, ',0,1,2,'),
+  (6, 205, 14, 1, ',1,', 1, ',0,1,2,'),
+  (7, 206, 14, 1, ',1,', 1, ',0,1,2,'),
+  (8, 207, 14, 1, ',1,', 1, ',0,1,2,'),
+  (9, 301, 14, 1, ',1,', 1, ',0,1,2,'),
+  (10, 302, 14, 1, ',1,', 1, ',0,1,2,'),
+  (11, 303, 14, 1, ',1,', 1, ',0,1,2,'),
+  (12, 304, 14, 1, ',1,', 1, ',0,1,2,'),
+  (13, 305, 14, 1, ',1,', 1, ',0,1,2,'),
+  (14, 401, 14, 1, ',1,', 1, ',0,1,2,'),
+  (15, 501, 14, 1, ',1,', 1, ',0,1,2,'),
+  (16, 502, 14, 1, ',1,', 1, ',0,1,2,'),
+  (17, 601, 14, 1, ',1,', 1, ',0,1,2,'),
+  (18, 602, 14, 1, ',1,', 1, ',0,1,2,'),
+  (19, 701, 14, 1, ',1,', 1, ',0,1,2,'),
+  (20, 801, 14, 1, ',1,', 1, ',0,1,2,'),
+  (21, 901, 14, 1, ',1,', 1, ',0,1,2,'),
+  (22, 902, 14, 1, ',1,', 1, ',0,1,2,'),
+  (23, 1001, 14, 1, ',1,', 1, ',0,1,2,'),
+  (24, 1002, 14, 1, ',1,', 1, ',0,1,2,'),
+  (25, 1003, 14, 1, ',1,', 1, ',0,1,2,'),
+  (26, 1004, 14, 1, ',1,', 1, ',0,1,2,'),
+  (27, 1005, 14, 1, ',1,', 1, ',0,1,2,'),
+  (28, 1006, 14, 1, ',1,', 1, ',0,1,2,'),
+  (29, 1007, 14, 1, ',1,', 1, ',0,1,2,'),
+  (30, 1101, 14, 1, ',1,', 1, ',0,1,2,'),
+  (31, 1102, 14, 1, ',1,', 1, ',0,1,2,'),
+  (32, 1103, 14, 1, ',1,', 1, ',0,1,2,'),
+  (33, 1301, 14, 1, ',1,', 1, ',0,1,2,'),
+  (34, 1401, 14, 1, ',1,', 1, ',0,1,2,'),
+  (35, 1402, 14, 1, ',1,', 1, ',0,1,2,'),
+  (36, 1403, 14, 1, ',1,', 1, ',0,1,2,'),
+  (37, 1404, 14, 1, ',1,', 1, ',0,1,2,'),
+  (38, 1405, 14, 1, ',1,', 1, ',0,1,2,'),
+  (39, 1701, 14, 1, ',1,', 1, ',0,1,2,'),
+  (40, 1801, 14, 1, ',1,', 1, ',0,1,2,'),
+  (41, 3001, 14, 1, ',1,', 1, ',0,1,2,'),
+  (42, 3002, 14, 1, ',1,', 1, ',0,1,2,'),
+  (43, 3301, 14, 1, ',1,', 1, ',0,1,2,'),
+  (44, 3302, 14, 1, ',1,', 1, ',0,1,2,'),
+  (45, 3601, 14, 1, ',1,', 1, ',0,1,2,'),
+  (46, 3602, 14, 1, ',1,', 1, ',0,1,2,');
+
+-- Sub-sections of each section with the bytes per entry of the section data (one byte per entry).
+CREATE TABLE Tb_SubSectionDataMaster (SubSectionDataRefNo INT, StructSectionMstRefNo INT, SubSectionNumber INT, SubSectionArraySize INT);
+INSERT INTO Tb_SubSectionDataMaster (SubSectionDataRefNo, StructSectionMstRefNo, SubSectionNumber, SubSectionArraySize) VALUES
+  (1, 1, 1, 1),
+  (2, 2, 1, 1),
+  (3, 2, 2, 1),
+  (4, 2, 3, 1),
+  (5, 2, 4, 1),
+  (6, 2, 5, 1),
+  (7, 2, 6, 1),
+  (8, 2, 7, 1),
+  (9, 3, 1, 1),
+  (10, 3, 2, 1),
+  (11, 3, 3, 1),
+  (12, 3, 4, 1),
+  (13, 3, 5, 1),
+  (14, 4, 1, 1),
+  (15, 5, 1, 1),
+  (16, 5, 2, 1),
+  (17, 6, 1, 1),
+  (18, 6, 2, 1),
+  (19, 7, 1, 1),
+  (20, 8, 1, 1),
+  (21, 9, 1, 1),
+  (22, 9, 2, 1),
+  (23, 10, 1, 1),
+  (24, 10, 2, 1),
+  (25, 10, 3, 1),
+  (26, 10, 4, 1),
+  (27, 10, 5, 1),
+  (28, 10, 6, 1),
+  (29, 10, 7, 1),
+  (30, 11, 1, 1),
+  (31, 11, 2, 1),
+  (32, 11, 3, 1),
+  (33, 13, 1, 1),
+  (34, 14, 1, 1),
+  (35, 14, 2, 1),
+  (36, 14, 3, 1),
+  (37, 14, 4, 1),
+  (38, 14, 5, 1),
+  (39, 17, 1, 1),
+  (40, 18, 1, 1),
+  (41, 30, 1, 1),
+  (42, 30, 2, 1),
+  (43, 33, 1, 1),
+  (44, 33, 2, 1),
+  (45, 36, 1, 1),
+  (46, 36, 2, 1);
+
+-- Option numbers are the numbers 038's option providers test.
+CREATE TABLE Tb_OptionMaster (OptionMstRefNo INT, OptionName TEXT, StructSubSecMstRefNo INT);
+INSERT INTO Tb_OptionMaster (OptionMstRefNo, OptionName, StructSubSecMstRefNo) VALUES
+  (1, 'LED 1', 1701),
+  (2, 'LED 2', 1701),
+  (3, 'Flashing Rate', 1701),
+  (4, 'Int Tar Name', 101),
+  (5, 'Header', 3301),
+  (6, 'Snap Time', 3302),
+  (7, 'Header SIP', 1001),
+  (8, 'Survey Channel', 1001),
+  (9, 'SS Pparam', 1001),
+  (10, 'Energy Bit Mask In Header', 1001),
+  (11, 'Inst Param', 1002),
+  (12, 'N Eparam', 1003),
+  (13, 'Baud Rate Chn A', 1401),
+  (14, 'Baud Rate Chn B', 1401),
+  (15, 'Baud Rate Chn C', 1401),
+  (16, 'Prot Mode Chn A', 1402),
+  (17, 'Prot Mode Chn B', 1402),
+  (18, 'Prot Mode Chn C', 1402),
+  (19, 'Prot Mode Chn TCP 1', 1402),
+  (20, 'Prot Mode Chn TCP 2', 1402),
+  (21, 'Sub Section 1 Header', 3601),
+  (22, 'Sub Section 2 Header', 3602),
+  (23, 'SS 1 Event Mask', 3001),
+  (24, 'SS 1 Ptime Type', 3001),
+  (25, 'SS 1 Ptime Alarm', 3001),
+  (26, 'SS 2 Ptime Occ', 3002),
+  (27, 'SS 2 Rtime Occ', 3002),
+  (28, 'Day Type Option', 401),
+  (29, 'DOW Options', 401),
+  (30, 'Apply Option', 401),
+  (31, 'Flags', 1301),
+  (32, 'Billing Set', 1301),
+  (33, 'Time Adjustmnt Option', 1801),
+  (34, 'Crystal Ctrl Option', 1801),
+  (35, 'Energy Channel', 201),
+  (36, 'Active Option', 202),
+  (37, 'Apparent Option', 202),
+  (38, 'DST Date Option', 601),
+  (39, 'DST Base Time Option', 601),
+  (40, 'DST Offset Option', 601),
+  (41, 'Bill Date', 501),
+  (42, 'DOW Option', 501),
+  (43, 'DIP Period', 301),
+  (44, 'STOD Off Set', 301),
+  (45, 'Primary Chn Rate', 301),
+  (46, 'Primary Chn MD', 301),
+  (47, 'Sec Chn Rate', 301),
+  (48, 'Sec Chn MD', 301),
+  (50, 'Season Date', 302),
+  (51, 'Season Date DOW', 302),
+  (52, 'Day Type Option', 303),
+  (53, 'Day Type Start Type Index', 304),
+  (54, 'SS 5 Time', 305),
+  (55, 'SS 5 Rate', 305),
+  (56, 'SS 5 MD 5', 305),
+  (77, 'Scalling', 1101),
+  (78, 'Linear', 1102),
+  (79, 'Non Linear', 1102),
+  (80, 'Normal Tm Ot Optn', 901),
+  (81, 'Auto Scrl Tm Ot Optn', 901),
+  (82, 'Display Off Tm Ot Optn', 901),
+  (83, 'Start Auto Scroll Optn', 901),
+  (84, 'Index First Param Optn', 901),
+  (88, 'DSP Period', 301),
+  (89, 'Display OBIS Code Optn', 901),
+  (90, 'Show Max LS Days', 1001),
+  (99, 'Display Import Export Sign Optn', 901),
+  (100, 'Inst Param Supported Logger 1', 1002),
+  (101, 'Inst Param Supported Logger 2', 1004),
+  (102, 'N Eparam Supported Logger 2', 1005),
+  (103, 'Indvl Harmonics Supported Logger 1', 1006),
+  (104, 'Indvl Harmonics Supported Logger 2', 1007),
+  (105, 'Display Rising Demand Time Optn', 901),
+  (106, 'Normal Tm Ot Optn', 901),
+  (107, 'Auto Scrl Tm Ot Optn', 901),
+  (108, 'Display Off Tm Ot Optn', 901),
+  (109, 'Start Auto Scroll Optn', 901),
+  (110, 'Index First Param Optn', 901),
+  (111, 'Display OBIS Code Optn', 901),
+  (112, 'Display Import Export Sign Optn', 901),
+  (116, 'Display Language Optn', 901),
+  (117, 'Display Config Page Password Optn', 901),
+  (118, 'Transformer Compensation', 1103),
+  (119, 'Meter Rdng On Battery Chn A', 1401),
+  (120, 'Lockout Period', 1301),
+  (121, 'Every Year', 601),
+  (122, 'Disable DST', 601),
+  (123, 'Linear Non Linear Correction', 1102),
+  (124, 'Net Active Option', 202),
+  (125, 'Display Date Format Optn', 901),
+  (126, 'Net Reactive High Option', 202),
+  (127, 'Apparent Energy Bifurcate Export Import', 202),
+  (128, 'HW Security', 1401),
+  (129, 'SIP Below 5 Min', 1001),
+  (130, 'Multiple Alarm Output', 701),
+  (131, 'I Max I Basic Resolution', 1101),
+  (132, 'Multiple Alarm Multiple Output Metrix', 701),
+  (133, 'DST For Logger Event', 602),
+  (134, 'Cumulative Energy Supported Logger 2', 1001),
+  (137, 'Bill Time', 502),
+  (138, 'Energy Registers', 1101),
+  (139, 'Cumulative Energy Supported Logger 1', 1001),
+  (140, 'All Parameters For Cumulative Logger 2', 1001),
+  (141, 'Metering Constant', 1701),
+  (142, 'Extended Energy Bit Mask', 1001),
+  (143, 'Energy Billing Extended', 204),
+  (144, 'Header Extended', 3301),
+  (145, 'HW Security For Callib LED', 1401),
+  (146, 'Open Voltage Range', 1101),
+  (147, 'Time Set At Level 1 Option', 1801),
+  (148, 'High Resolution', 1001),
+  (150, 'Data Compression', 1001),
+  (151, 'DI One', 1101),
+  (152, 'SNTP Configuration', 1405),
+  (153, 'High Resolution', 701),
+  (155, 'Dual SNTP Configuration', 1405),
+  (156, 'Data Compression At Backend Only', 1001),
+  (157, 'Use Meter Constant In Offline File', 1701),
+  (158, 'MDC', 207),
+  (159, 'NOIO With Disabled Option', 701),
+  (160, 'LV 4 For Apex 150', 1101),
+  (175, 'Display Language Optn', 901),
+  (176, 'Display Config Page Password Optn', 901),
+  (179, 'Header Parameter Days Supported Logger 1', 1001),
+  (180, 'Header Parameter Days Supported Logger 2', 1001),
+  (181, 'Net Reactive Option', 202),
+  (182, 'Header Extended Supported Apex 150', 3301),
+  (183, 'Net Reactive Low Option', 202);
+
+CREATE TABLE Tb_OptionDetail (OptionDetRefNo INT, OptionMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, MeterVariantSupported TEXT);
+INSERT INTO Tb_OptionDetail (OptionDetRefNo, OptionMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, MeterVariantSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1, ',0,1,2,'),
+  (2, 2, 14, 1, ',1,', 1, ',0,1,2,'),
+  (3, 3, 14, 1, ',1,', 1, ',0,1,2,'),
+  (4, 4, 14, 1, ',1,', 1, ',0,1,2,'),
+  (5, 5, 14, 1, ',1,', 1, ',0,1,2,'),
+  (6, 6, 14, 1, ',1,', 1, ',0,1,2,'),
+  (7, 7, 14, 1, ',1,', 1, ',0,1,2,'),
+  (8, 8, 14, 1, ',1,', 1, ',0,1,2,'),
+  (9, 9, 14, 1, ',1,', 1, ',0,1,2,'),
+  (10, 10, 14, 1, ',1,', 1, ',0,1,2,'),
+  (11, 11, 14, 1, ',1,', 1, ',0,1,2,'),
+  (12, 12, 14, 1, ',1,', 1, ',0,1,2,'),
+  (13, 13, 14, 1, ',1,', 1, ',0,1,2,'),
+  (14, 14, 14, 1, ',1,', 1, ',0,1,2,'),
+  (15, 15, 14, 1, ',1,', 1, ',0,1,2,'),
+  (16, 16, 14, 1, ',1,', 1, ',0,1,2,'),
+  (17, 17, 14, 1, ',1,', 1, ',0,1,2,'),
+  (18, 18, 14, 1, ',1,', 1, ',0,1,2,'),
+  (19, 19, 14, 1, ',1,', 1, ',0,1,2,'),
+  (20, 20, 14, 1, ',1,', 1, ',0,1,2,'),
+  (21, 21, 14, 1, ',1,', 1, ',0,1,2,'),
+  (22, 22, 14, 1, ',1,', 1, ',0,1,2,'),
+  (23, 23, 14, 1, ',1,', 1, ',0,1,2,'),
+  (24, 24, 14, 1, ',1,', 1, ',0,1,2,'),
+  (25, 25, 14, 1, ',1,', 1, ',0,1,2,'),
+  (26, 26, 14, 1, ',1,', 1, ',0,1,2,'),
+  (27, 27, 14, 1, ',1,', 1, ',0,1,2,'),
+  (28, 28, 14, 1, ',1,', 1, ',0,1,2,'),
+  (29, 29, 14, 1, ',1,', 1, ',0,1,2,'),
+  (30, 30, 14, 1, ',1,', 1, ',0,1,2,'),
+  (31, 31, 14, 1, ',1,', 1, ',0,1,2,'),
+  (32, 32, 14, 1, ',1,', 1, ',0,1,2,'),
+  (33, 33, 14, 1, ',1,', 1, ',0,1,2,'),
+  (34, 34, 14, 1, ',1,', 1, ',0,1,2,'),
+  (35, 35, 14, 1, ',1,', 1, ',0,1,2,'),
+  (36, 36, 14, 1, ',1,', 1, ',0,1,2,'),
+  (37, 37, 14, 1, ',1,', 1, ',0,1,2,'),
+  (38, 38, 14, 1, ',1,', 1, ',0,1,2,'),
+  (39, 39, 14, 1, ',1,', 1, ',0,1,2,'),
+  (40, 40, 14, 1, ',1,', 1, ',0,1,2,'),
+  (41, 41, 14, 1, ',1,', 1, ',0,1,2,'),
+  (42, 42, 14, 1, ',1,', 1, ',0,1,2,'),
+  (43, 43, 14, 1, ',1,', 1, ',0,1,2,'),
+  (44, 44, 14, 1, ',1,', 1, ',0,1,2,'),
+  (45, 45, 14, 1, ',1,', 1, ',0,1,2,'),
+  (46, 46, 14, 1, ',1,', 1, ',0,1,2,'),
+  (47, 47, 14, 1, ',1,', 1, ',0,1,2,'),
+  (48, 48, 14, 1, ',1,', 1, ',0,1,2,'),
+  (49, 50, 14, 1, ',1,', 1, ',0,1,2,'),
+  (50, 51, 14, 1, ',1,', 1, ',0,1,2,'),
+  (51, 52, 14, 1, ',1,', 1, ',0,1,2,'),
+  (52, 53, 14, 1, ',1,', 1, ',0,1,2,'),
+  (53, 54, 14, 1, ',1,', 1, ',0,1,2,'),
+  (54, 55, 14, 1, ',1,', 1, ',0,1,2,'),
+  (55, 56, 14, 1, ',1,', 1, ',0,1,2,'),
+  (56, 77, 14, 1, ',1,', 1, ',0,1,2,'),
+  (57, 78, 14, 1, ',1,', 1, ',0,1,2,'),
+  (58, 79, 14, 1, ',1,', 1, ',0,1,2,'),
+  (59, 80, 14, 1, ',1,', 1, ',0,1,2,'),
+  (60, 81, 14, 1, ',1,', 1, ',0,1,2,'),
+  (61, 82, 14, 1, ',1,', 1, ',0,1,2,'),
+  (62, 83, 14, 1, ',1,', 1, ',0,1,2,'),
+  (63, 84, 14, 1, ',1,', 1, ',0,1,2,'),
+  (64, 88, 14, 1, ',1,', 1, ',0,1,2,'),
+  (65, 89, 14, 1, ',1,', 1, ',0,1,2,'),
+  (66, 90, 14, 1, ',1,', 1, ',0,1,2,'),
+  (67, 99, 14, 1, ',1,', 1, ',0,1,2,'),
+  (68, 100, 14, 1, ',1,', 1, ',0,1,2,'),
+  (69, 101, 14, 1, ',1,', 1, ',0,1,2,'),
+  (70, 102, 14, 1, ',1,', 1, ',0,1,2,'),
+  (71, 103, 14, 1, ',1,', 1, ',0,1,2,'),
+  (72, 104, 14, 1, ',1,', 1, ',0,1,2,'),
+  (73, 105, 14, 1, ',1,', 1, ',0,1,2,'),
+  (74, 106, 14, 1, ',1,', 1, ',0,1,2,'),
+  (75, 107, 14, 1, ',1,', 1, ',0,1,2,'),
+  (76, 108, 14, 1, ',1,', 1, ',0,1,2,'),
+  (77, 109, 14, 1, ',1,', 1, ',0,1,2,'),
+  (78, 110, 14, 1, ',1,', 1, ',0,1,2,'),
+  (79, 111, 14, 1, ',1,', 1, ',0,1,2,'),
+  (80, 112, 14, 1, ',1,', 1, ',0,1,2,'),
+  (81, 116, 14, 1, ',1,', 1, ',0,1,2,'),
+  (82, 117, 14, 1, ',1,', 1, ',0,1,2,'),
+  (83, 118, 14, 1, ',1,', 1, ',0,1,2,'),
+  (84, 119, 14, 1, ',1,', 1, ',0,1,2,'),
+  (85, 120, 14, 1, ',1,', 1, ',0,1,2,'),
+  (86, 121, 14, 1, ',1,', 1, ',0,1,2,'),
+  (87, 122, 14, 1, ',1,', 1, ',0,1,2,'),
+  (88, 123, 14, 1, ',1,', 1, ',0,1,2,'),
+  (89, 124, 14, 1, ',1,', 1, ',0,1,2,'),
+  (90, 125, 14, 1, ',1,', 1, ',0,1,2,'),
+  (91, 126, 14, 1, ',1,', 1, ',0,1,2,'),
+  (92, 127, 14, 1, ',1,', 1, ',0,1,2,'),
+  (93, 128, 14, 1, ',1,', 1, ',0,1,2,'),
+  (94, 129, 14, 1, ',1,', 1, ',0,1,2,'),
+  (95, 130, 14, 1, ',1,', 1, ',0,1,2,'),
+  (96, 131, 14, 1, ',1,', 1, ',0,1,2,'),
+  (97, 132, 14, 1, ',1,', 1, ',0,1,2,'),
+  (98, 133, 14, 1, ',1,', 1, ',0,1,2,'),
+  (99, 134, 14, 1, ',1,', 1, ',0,1,2,'),
+  (100, 137, 14, 1, ',1,', 1, ',0,1,2,'),
+  (101, 138, 14, 1, ',1,', 1, ',0,1,2,'),
+  (102, 139, 14, 1, ',1,', 1, ',0,1,2,'),
+  (103, 140, 14, 1, ',1,', 1, ',0,1,2,'),
+  (104, 141, 14, 1, ',1,', 1, ',0,1,2,'),
+  (105, 142, 14, 1, ',1,', 1, ',0,1,2,'),
+  (106, 143, 14, 1, ',1,', 1, ',0,1,2,'),
+  (107, 144, 14, 1, ',1,', 1, ',0,1,2,'),
+  (108, 145, 14, 1, ',1,', 1, ',0,1,2,'),
+  (109, 146, 14, 1, ',1,', 1, ',0,1,2,'),
+  (110, 147, 14, 1, ',1,', 1, ',0,1,2,'),
+  (111, 148, 14, 1, ',1,', 1, ',0,1,2,'),
+  (112, 150, 14, 1, ',1,', 1, ',0,1,2,'),
+  (113, 151, 14, 1, ',1,', 1, ',0,1,2,'),
+  (114, 152, 14, 1, ',1,', 1, ',0,1,2,'),
+  (115, 153, 14, 1, ',1,', 1, ',0,1,2,'),
+  (116, 155, 14, 1, ',1,', 1, ',0,1,2,'),
+  (117, 156, 14, 1, ',1,', 1, ',0,1,2,'),
+  (118, 157, 14, 1, ',1,', 1, ',0,1,2,'),
+  (119, 158, 14, 1, ',1,', 1, ',0,1,2,'),
+  (120, 159, 14, 1, ',1,', 1, ',0,1,2,'),
+  (121, 160, 14, 1, ',1,', 1, ',0,1,2,'),
+  (122, 175, 14, 1, ',1,', 1, ',0,1,2,'),
+  (123, 176, 14, 1, ',1,', 1, ',0,1,2,'),
+  (124, 179, 14, 1, ',1,', 1, ',0,1,2,'),
+  (125, 180, 14, 1, ',1,', 1, ',0,1,2,'),
+  (126, 181, 14, 1, ',1,', 1, ',0,1,2,'),
+  (127, 182, 14, 1, ',1,', 1, ',0,1,2,'),
+  (128, 183, 14, 1, ',1,', 1, ',0,1,2,');
+
+-- Plain section list (GetSupportedSectionList).
+CREATE TABLE Tb_SectionMaster (SectionMstRefNo INT, SectionID INT, SectionName TEXT, SectionType INT);
+INSERT INTO Tb_SectionMaster (SectionMstRefNo, SectionID, SectionName, SectionType) VALUES
+  (1, 1, 'Configuration name', 1),
+  (2, 2, 'Energy channels', 1),
+  (3, 3, 'STOD', 1),
+  (4, 4, 'Holiday dates', 1),
+  (5, 5, 'Billing dates', 1),
+  (6, 6, 'DST dates', 1),
+  (7, 7, 'IO definition', 1),
+  (8, 8, 'Button', 1),
+  (9, 9, 'Display', 1),
+  (10, 10, 'Load survey', 1),
+  (11, 11, 'Scaling information', 1),
+  (13, 13, 'Data communication', 1),
+  (14, 14, 'General comms', 1),
+  (17, 17, 'Metrological LED', 1),
+  (18, 18, 'Time adjustment', 1),
+  (30, 30, 'Persistent time', 1),
+  (33, 33, 'Midnight snapshot', 1),
+  (36, 36, 'Event log', 1);
+
+CREATE TABLE Tb_SectionDetail (SectionDetailRefNo INT, SectionMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_SectionDetail (SectionDetailRefNo, SectionMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1),
+  (3, 3, 14, 1, ',1,', 1),
+  (4, 4, 14, 1, ',1,', 1),
+  (5, 5, 14, 1, ',1,', 1),
+  (6, 6, 14, 1, ',1,', 1),
+  (7, 7, 14, 1, ',1,', 1),
+  (8, 8, 14, 1, ',1,', 1),
+  (9, 9, 14, 1, ',1,', 1),
+  (10, 10, 14, 1, ',1,', 1),
+  (11, 11, 14, 1, ',1,', 1),
+  (12, 13, 14, 1, ',1,', 1),
+  (13, 14, 14, 1, ',1,', 1),
+  (14, 17, 14, 1, ',1,', 1),
+  (15, 18, 14, 1, ',1,', 1),
+  (16, 30, 14, 1, ',1,', 1),
+  (17, 33, 14, 1, ',1,', 1),
+  (18, 36, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_SubSectionMaster (SectionSubMstRefNo INT, SectionMstRefNo INT, SubSectionID INT, SubSectionName TEXT, SubSectionDescription TEXT);
+INSERT INTO Tb_SubSectionMaster (SectionSubMstRefNo, SectionMstRefNo, SubSectionID, SubSectionName, SubSectionDescription) VALUES
+  (101, 1, 1, 'Configuration name sub-section 1', 'Configuration name sub-section 1'),
+  (201, 2, 1, 'Energy channels sub-section 1', 'Energy channels sub-section 1'),
+  (202, 2, 2, 'Energy channels sub-section 2', 'Energy channels sub-section 2'),
+  (203, 2, 3, 'Energy channels sub-section 3', 'Energy channels sub-section 3'),
+  (204, 2, 4, 'Energy channels sub-section 4', 'Energy channels sub-section 4'),
+  (205, 2, 5, 'Energy channels sub-section 5', 'Energy channels sub-section 5'),
+  (206, 2, 6, 'Energy channels sub-section 6', 'Energy channels sub-section 6'),
+  (207, 2, 7, 'Energy channels sub-section 7', 'Energy channels sub-section 7'),
+  (301, 3, 1, 'STOD sub-section 1', 'STOD sub-section 1'),
+  (302, 3, 2, 'STOD sub-section 2', 'STOD sub-section 2'),
+  (303, 3, 3, 'STOD sub-section 3', 'STOD sub-section 3'),
+  (304, 3, 4, 'STOD sub-section 4', 'STOD sub-section 4'),
+  (305, 3, 5, 'STOD sub-section 5', 'STOD sub-section 5'),
+  (401, 4, 1, 'Holiday dates sub-section 1', 'Holiday dates sub-section 1'),
+  (501, 5, 1, 'Billing dates sub-section 1', 'Billing dates sub-section 1'),
+  (502, 5, 2, 'Billing dates sub-section 2', 'Billing dates sub-section 2'),
+  (601, 6, 1, 'DST dates sub-section 1', 'DST dates sub-section 1'),
+  (602, 6, 2, 'DST dates sub-section 2', 'DST dates sub-section 2'),
+  (701, 7, 1, 'IO definition sub-section 1', 'IO definition sub-section 1'),
+  (801, 8, 1, 'Button sub-section 1', 'Button sub-section 1'),
+  (901, 9, 1, 'Display sub-section 1', 'Display sub-section 1'),
+  (902, 9, 2, 'Display sub-section 2', 'Display sub-section 2'),
+  (1001, 10, 1, 'Load survey sub-section 1', 'Load survey sub-section 1'),
+  (1002, 10, 2, 'Load survey sub-section 2', 'Load survey sub-section 2'),
+  (1003, 10, 3, 'Load survey sub-section 3', 'Load survey sub-section 3'),
+  (1004, 10, 4, 'Load survey sub-section 4', 'Load survey sub-section 4'),
+  (1005, 10, 5, 'Load survey sub-section 5', 'Load survey sub-section 5'),
+  (1006, 10, 6, 'Load survey sub-section 6', 'Load survey sub-section 6'),
+  (1007, 10, 7, 'Load survey sub-section 7', 'Load survey sub-section 7'),
+  (1101, 11, 1, 'Scaling information sub-section 1', 'Scaling information sub-section 1'),
+  (1102, 11, 2, 'Scaling information sub-section 2', 'Scaling information sub-section 2'),
+  (1103, 11, 3, 'Scaling information sub-section 3', 'Scaling information sub-section 3'),
+  (1301, 13, 1, 'Data communication sub-section 1', 'Data communication sub-section 1'),
+  (1401, 14, 1, 'General comms sub-section 1', 'General comms sub-section 1'),
+  (1402, 14, 2, 'General comms sub-section 2', 'General comms sub-section 2'),
+  (1403, 14, 3, 'General comms sub-section 3', 'General comms sub-section 3'),
+  (1404, 14, 4, 'General comms sub-section 4', 'General comms sub-section 4'),
+  (1405, 14, 5, 'General comms sub-section 5', 'General comms sub-section 5'),
+  (1701, 17, 1, 'Metrological LED sub-section 1', 'Metrological LED sub-section 1'),
+  (1801, 18, 1, 'Time adjustment sub-section 1', 'Time adjustment sub-section 1'),
+  (3001, 30, 1, 'Persistent time sub-section 1', 'Persistent time sub-section 1'),
+  (3002, 30, 2, 'Persistent time sub-section 2', 'Persistent time sub-section 2'),
+  (3301, 33, 1, 'Midnight snapshot sub-section 1', 'Midnight snapshot sub-section 1'),
+  (3302, 33, 2, 'Midnight snapshot sub-section 2', 'Midnight snapshot sub-section 2'),
+  (3601, 36, 1, 'Event log sub-section 1', 'Event log sub-section 1'),
+  (3602, 36, 2, 'Event log sub-section 2', 'Event log sub-section 2');
+
+CREATE TABLE Tb_SubSectionDetail (SectionSubDetailRefNo INT, SectionSubMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_SubSectionDetail (SectionSubDetailRefNo, SectionSubMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 101, 14, 1, ',1,', 1),
+  (2, 201, 14, 1, ',1,', 1),
+  (3, 202, 14, 1, ',1,', 1),
+  (4, 203, 14, 1, ',1,', 1),
+  (5, 204, 14, 1, ',1,', 1),
+  (6, 205, 14, 1, ',1,', 1),
+  (7, 206, 14, 1, ',1,', 1),
+  (8, 207, 14, 1, ',1,', 1),
+  (9, 301, 14, 1, ',1,', 1),
+  (10, 302, 14, 1, ',1,', 1),
+  (11, 303, 14, 1, ',1,', 1),
+  (12, 304, 14, 1, ',1,', 1),
+  (13, 305, 14, 1, ',1,', 1),
+  (14, 401, 14, 1, ',1,', 1),
+  (15, 501, 14, 1, ',1,', 1),
+  (16, 502, 14, 1, ',1,', 1),
+  (17, 601, 14, 1, ',1,', 1),
+  (18, 602, 14, 1, ',1,', 1),
+  (19, 701, 14, 1, ',1,', 1),
+  (20, 801, 14, 1, ',1,', 1),
+  (21, 901, 14, 1, ',1,', 1),
+  (22, 902, 14, 1, ',1,', 1),
+  (23, 1001, 14, 1, ',1,', 1),
+  (24, 1002, 14, 1, ',1,', 1),
+  (25, 1003, 14, 1, ',1,', 1),
+  (26, 1004, 14, 1, ',1,', 1),
+  (27, 1005, 14, 1, ',1,', 1),
+  (28, 1006, 14, 1, ',1,', 1),
+  (29, 1007, 14, 1, ',1,', 1),
+  (30, 1101, 14, 1, ',1,', 1),
+  (31, 1102, 14, 1, ',1,', 1),
+  (32, 1103, 14, 1, ',1,', 1),
+  (33, 1301, 14, 1, ',1,', 1),
+  (34, 1401, 14, 1, ',1,', 1),
+  (35, 1402, 14, 1, ',1,', 1),
+  (36, 1403, 14, 1, ',1,', 1),
+  (37, 1404, 14, 1, ',1,', 1),
+  (38, 1405, 14, 1, ',1,', 1),
+  (39, 1701, 14, 1, ',1,', 1),
+  (40, 1801, 14, 1, ',1,', 1),
+  (41, 3001, 14, 1, ',1,', 1),
+  (42, 3002, 14, 1, ',1,', 1),
+  (43, 3301, 14, 1, ',1,', 1),
+  (44, 3302, 14, 1, ',1,', 1),
+  (45, 3601, 14, 1, ',1,', 1),
+  (46, 3602, 14, 1, ',1,', 1);
+
+-- ======== Limits (LimitMstRefNo = the limit numbers 038 and 039 look up)
+CREATE TABLE Tb_LimitMaster (LimitMstRefNo INT, LimitName TEXT);
+INSERT INTO Tb_LimitMaster (LimitMstRefNo, LimitName) VALUES
+  (1, 'Season max day types'),
+  (2, 'Rate registers'),
+  (3, 'MD registers'),
+  (4, 'STOD Primary Rate Chan Limits'),
+  (5, 'STOD Primary MD Chan Limits'),
+  (8, 'Sel Energy Chan Limits'),
+  (9, 'Sel Inst Parameters Limits'),
+  (10, 'Sel Energy Limits'),
+  (11, 'Sel Energy Snap Limits'),
+  (12, 'Event Enable Event Name Limit'),
+  (13, 'Holiday day type'),
+  (14, 'Holiday number of dates'),
+  (15, 'Billing Noof Dates Limit'),
+  (16, 'DST Dates Nood Dates Limit'),
+  (17, 'P Time Event Limits'),
+  (18, 'Sel Energy Billing Limits'),
+  (19, 'STOD Season Limits'),
+  (20, 'STOD Switching Time Zone Limits'),
+  (21, 'Normal Time Out Limit'),
+  (22, 'Normal Time Out Interval Limit'),
+  (23, 'Auto Scrolling Time Out Limit'),
+  (24, 'Auto Scrolling Time Out Interval Limit'),
+  (25, 'Display Off Time Out Limit'),
+  (26, 'Display Off Time Out Interval Limit'),
+  (37, 'No Of Display Page Sep'),
+  (38, 'Display Page Separator Name Len Limit'),
+  (39, 'Display Limit'),
+  (40, 'Time Adjustment Limit Record'),
+  (44, 'Lim Rec Occurrence Time'),
+  (45, 'Sel Survey Sampling Limit'),
+  (46, 'STODDSP Limit'),
+  (49, 'Midnight Snapshot Limit'),
+  (50, 'Midnight Snapshot Interval Limit'),
+  (52, 'Min LS Parameter'),
+  (55, 'Modbus ID'),
+  (58, 'Lockout Hours Limit'),
+  (59, 'Lockout Days Limit'),
+  (61, 'Power Quality Section Size'),
+  (62, 'Time sync interval'),
+  (63, 'UTC offset'),
+  (64, 'Decimal Value Limit'),
+  (65, 'Bucket Value Limit'),
+  (66, 'Rollover Limit'),
+  (68, 'MDC Limit Range'),
+  (81, 'IO outputs'),
+  (82, 'IO inputs'),
+  (83, 'IO configurable pins'),
+  (84, 'IO pulse weight'),
+  (85, 'IO pulse offset'),
+  (86, 'Battery mode'),
+  (87, 'Physical ID'),
+  (88, 'Harmonics voltage'),
+  (89, 'Inter harmonics current');
+
+CREATE TABLE Tb_LimitDetail (LimitsDetailRefNo INT, LimitMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, LimitDefault INT, MinLimit INT, MaxLimit INT, LimitValue DOUBLE);
+INSERT INTO Tb_LimitDetail (LimitsDetailRefNo, LimitMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, LimitDefault, MinLimit, MaxLimit, LimitValue) VALUES
+  (1, 1, 14, 1, ',1,', 1, 1, 0, 4, 4.0),
+  (2, 2, 14, 1, ',1,', 1, 8, 0, 8, 8.0),
+  (3, 3, 14, 1, ',1,', 1, 8, 0, 8, 8.0),
+  (4, 4, 14, 1, ',1,', 1, 8, 1, 8, 8.0),
+  (5, 5, 14, 1, ',1,', 1, 8, 1, 8, 8.0),
+  (6, 8, 14, 1, ',1,', 1, 16, 1, 32, 16.0),
+  (7, 9, 14, 1, ',1,', 1, 8, 1, 16, 8.0),
+  (8, 10, 14, 1, ',1,', 1, 16, 1, 32, 16.0),
+  (9, 11, 14, 1, ',1,', 1, 8, 1, 16, 8.0),
+  (10, 12, 14, 1, ',1,', 1, 32, 1, 64, 32.0),
+  (11, 13, 14, 1, ',1,', 1, 4, 1, 4, 4.0),
+  (12, 14, 14, 1, ',1,', 1, 20, 1, 20, 20.0),
+  (13, 15, 14, 1, ',1,', 1, 6, 1, 12, 6.0),
+  (14, 16, 14, 1, ',1,', 1, 10, 1, 20, 10.0),
+  (15, 17, 14, 1, ',1,', 1, 8, 1, 16, 8.0),
+  (16, 18, 14, 1, ',1,', 1, 16, 1, 32, 16.0),
+  (17, 19, 14, 1, ',1,', 1, 4, 1, 8, 4.0),
+  (18, 20, 14, 1, ',1,', 1, 8, 1, 16, 8.0),
+  (19, 21, 14, 1, ',1,', 1, 60, 1, 255, 60.0),
+  (20, 22, 14, 1, ',1,', 1, 5, 1, 60, 5.0),
+  (21, 23, 14, 1, ',1,', 1, 10, 1, 255, 10.0),
+  (22, 24, 14, 1, ',1,', 1, 5, 1, 60, 5.0),
+  (23, 25, 14, 1, ',1,', 1, 30, 1, 255, 30.0),
+  (24, 26, 14, 1, ',1,', 1, 5, 1, 60, 5.0),
+  (25, 37, 14, 1, ',1,', 1, 4, 0, 8, 4.0),
+  (26, 38, 14, 1, ',1,', 1, 8, 1, 16, 8.0),
+  (27, 39, 14, 1, ',1,', 1, 30, 1, 60, 30.0),
+  (28, 40, 14, 1, ',1,', 1, 30, 0, 60, 30.0),
+  (29, 44, 14, 1, ',1,', 1, 10, 1, 20, 10.0),
+  (30, 45, 14, 1, ',1,', 1, 15, 1, 60, 15.0),
+  (31, 46, 14, 1, ',1,', 1, 15, 1, 60, 15.0),
+  (32, 49, 14, 1, ',1,', 1, 1, 1, 2, 1.0),
+  (33, 50, 14, 1, ',1,', 1, 1440, 1, 1440, 1440.0),
+  (34, 52, 14, 1, ',1,', 1, 1, 1, 16, 1.0),
+  (35, 55, 14, 1, ',1,', 1, 1, 1, 247, 1.0),
+  (36, 58, 14, 1, ',1,', 1, 0, 0, 24, 0.0),
+  (37, 59, 14, 1, ',1,', 1, 0, 0, 31, 0.0),
+  (38, 61, 14, 1, ',1,', 1, 16, 1, 32, 16.0),
+  (39, 62, 14, 1, ',1,', 1, 60, 1, 3600, 60.0),
+  (40, 63, 14, 1, ',1,', 1, 0, -720, 720, 0.0),
+  (41, 64, 14, 1, ',1,', 1, 2, 0, 6, 2.0),
+  (42, 65, 14, 1, ',1,', 1, 0, 0, 9, 0.0),
+  (43, 66, 14, 1, ',1,', 1, 9, 1, 9, 9.0),
+  (44, 68, 14, 1, ',1,', 1, 0, 0, 2, 0.0),
+  (45, 81, 14, 1, ',1,', 1, 2, 0, 4, 2.0),
+  (46, 82, 14, 1, ',1,', 1, 2, 0, 4, 2.0),
+  (47, 83, 14, 1, ',1,', 1, 2, 0, 4, 2.0),
+  (48, 84, 14, 1, ',1,', 1, 1, 1, 9999, 1.0),
+  (49, 85, 14, 1, ',1,', 1, 0, 0, 9999, 0.0),
+  (50, 86, 14, 1, ',1,', 1, 0, 0, 1, 0.0),
+  (51, 87, 14, 1, ',1,', 1, 1, 1, 255, 1.0),
+  (52, 88, 14, 1, ',1,', 1, 2, 2, 31, 2.0),
+  (53, 89, 14, 1, ',1,', 1, 1, 1, 31, 1.0);
+
+-- ======== Energy channels (energy master with its language rows and one detail table per use)
+-- SummationType: the summation type IDs the channel exists for.
+CREATE TABLE Tb_EnergyMaster (Energymstrefno INT, EnergyCode INT, EnergyClass INT, ParameterCode INT, SummationType TEXT, EnergyUnit TEXT);
+INSERT INTO Tb_EnergyMaster (Energymstrefno, EnergyCode, EnergyClass, ParameterCode, SummationType, EnergyUnit) VALUES
+  (1, 1, 1, 1, '0,1,2', 'kWh'),
+  (2, 2, 1, 2, '0,1,2', 'kWh'),
+  (3, 3, 2, 3, '0,1,2', 'kvarh'),
+  (4, 4, 2, 4, '0,1,2', 'kvarh'),
+  (5, 5, 3, 5, '0,1,2', 'kVAh');
+
+CREATE TABLE Tb_EnergyLangMaster (Energymstrefno INT, LanguageID INT, Energyname TEXT);
+INSERT INTO Tb_EnergyLangMaster (Energymstrefno, LanguageID, Energyname) VALUES
+  (1, 1, 'Active energy import'),
+  (2, 1, 'Active energy export'),
+  (3, 1, 'Reactive energy Q1'),
+  (4, 1, 'Reactive energy Q4'),
+  (5, 1, 'Apparent energy import');
+
+-- DefaultBehaviour bits: 0 enabled, 1-3 selected (by class, 046 SetDefaultBehaviourBits).
+CREATE TABLE Tb_EnergyDetail (EnergyDetailRefNo INT, Energymstrefno INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, AnnunCode INT, EnergyIndex INT, DefaultBehaviour INT);
+INSERT INTO Tb_EnergyDetail (EnergyDetailRefNo, Energymstrefno, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, AnnunCode, EnergyIndex, DefaultBehaviour) VALUES
+  (1, 1, 14, 1, ',1,', 1, 1, 0, 15),
+  (2, 2, 14, 1, ',1,', 1, 2, 1, 15),
+  (3, 3, 14, 1, ',1,', 1, 3, 2, 15),
+  (4, 4, 14, 1, ',1,', 1, 4, 3, 15),
+  (5, 5, 14, 1, ',1,', 1, 5, 4, 15);
+
+CREATE TABLE Tb_EnergySnapDetail (EnergySnapDetailRefNo INT, Energymstrefno INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT);
+INSERT INTO Tb_EnergySnapDetail (EnergySnapDetailRefNo, Energymstrefno, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour) VALUES
+  (1, 1, 14, 1, ',1,', 1, 15),
+  (2, 2, 14, 1, ',1,', 1, 15),
+  (3, 3, 14, 1, ',1,', 1, 15),
+  (4, 4, 14, 1, ',1,', 1, 15),
+  (5, 5, 14, 1, ',1,', 1, 15);
+
+CREATE TABLE Tb_EnergyBillingDetail (EnergyBillingDetailRefNo INT, Energymstrefno INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT);
+INSERT INTO Tb_EnergyBillingDetail (EnergyBillingDetailRefNo, Energymstrefno, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour) VALUES
+  (1, 1, 14, 1, ',1,', 1, 15),
+  (2, 2, 14, 1, ',1,', 1, 15),
+  (3, 3, 14, 1, ',1,', 1, 15),
+  (4, 4, 14, 1, ',1,', 1, 15),
+  (5, 5, 14, 1, ',1,', 1, 15);
+
+CREATE TABLE Tb_SurveyChannelDetail (SurveyChannelDetailRefNo INT, Energymstrefno INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT);
+INSERT INTO Tb_SurveyChannelDetail (SurveyChannelDetailRefNo, Energymstrefno, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour) VALUES
+  (1, 1, 14, 1, ',1,', 1, 15),
+  (2, 2, 14, 1, ',1,', 1, 15),
+  (3, 3, 14, 1, ',1,', 1, 15),
+  (4, 4, 14, 1, ',1,', 1, 15),
+  (5, 5, 14, 1, ',1,', 1, 15);
+
+CREATE TABLE Tb_STODGenEnergyDetail (STODGenEnergyDetailRefNo INT, Energymstrefno INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, SubOptionKey INT, DefaultBehaviour INT);
+INSERT INTO Tb_STODGenEnergyDetail (STODGenEnergyDetailRefNo, Energymstrefno, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, SubOptionKey, DefaultBehaviour) VALUES
+  (1, 1, 14, 1, ',1,', 1, 1, 15),
+  (2, 2, 14, 1, ',1,', 1, 1, 15),
+  (3, 3, 14, 1, ',1,', 1, 1, 15),
+  (4, 4, 14, 1, ',1,', 1, 1, 15),
+  (5, 5, 14, 1, ',1,', 1, 1, 15);
+
+CREATE TABLE Tb_STODMDTriggerDetail (MDTriggerRefNo INT, Energymstrefno INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_STODMDTriggerDetail (MDTriggerRefNo, Energymstrefno, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_IOEnergyPulseDetail (IOEnergyPulseDetailRefNo INT, Energymstrefno INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, EnergyPulseCode INT);
+INSERT INTO Tb_IOEnergyPulseDetail (IOEnergyPulseDetailRefNo, Energymstrefno, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, EnergyPulseCode) VALUES
+  (1, 1, 14, 1, ',1,', 1, 1),
+  (2, 2, 14, 1, ',1,', 1, 2),
+  (3, 3, 14, 1, ',1,', 1, 3),
+  (4, 4, 14, 1, ',1,', 1, 4),
+  (5, 5, 14, 1, ',1,', 1, 5);
+
+-- SubOptionKey: 1 apparent, 2 active, 3 net active, 4 net reactive (high), 8 net reactive low.
+CREATE TABLE Tb_QuadrantMaster (QuadrantMstRefNo INT, SubOptionKey INT, QuadTypeCode INT, QuadParamName TEXT, LanguageID INT);
+INSERT INTO Tb_QuadrantMaster (QuadrantMstRefNo, SubOptionKey, QuadTypeCode, QuadParamName, LanguageID) VALUES
+  (1, 1, 1, 'Apparent Q1+Q4', 1),
+  (2, 1, 2, 'Apparent Q1+Q2+Q3+Q4', 1),
+  (3, 2, 1, 'Active Q1+Q4', 1),
+  (4, 2, 2, 'Active Q2+Q3', 1),
+  (5, 3, 1, 'Net active', 1),
+  (6, 4, 1, 'Net reactive high', 1),
+  (7, 8, 1, 'Net reactive low', 1);
+
+CREATE TABLE Tb_QuadrantDetail (QuadrantDetailRefNo INT, QuadrantMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT);
+INSERT INTO Tb_QuadrantDetail (QuadrantDetailRefNo, QuadrantMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour) VALUES
+  (1, 1, 14, 1, ',1,', 1, 15),
+  (2, 2, 14, 1, ',1,', 1, 1),
+  (3, 3, 14, 1, ',1,', 1, 15),
+  (4, 4, 14, 1, ',1,', 1, 1),
+  (5, 5, 14, 1, ',1,', 1, 15),
+  (6, 6, 14, 1, ',1,', 1, 15),
+  (7, 7, 14, 1, ',1,', 1, 15);
+
+CREATE TABLE Tb_EnergyInstParamMaster (EnergyInstParamMstRefNo INT, EnergyInstParamCode INT, EnergyInstParamName TEXT);
+INSERT INTO Tb_EnergyInstParamMaster (EnergyInstParamMstRefNo, EnergyInstParamCode, EnergyInstParamName) VALUES
+  (1, 1, 'Active power'),
+  (2, 2, 'Reactive power'),
+  (3, 3, 'Apparent power');
+
+CREATE TABLE Tb_EnergyInstParamDetail (EnergyInstParamDetRefNo INT, EnergyInstParamMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT, OrderByID INT);
+INSERT INTO Tb_EnergyInstParamDetail (EnergyInstParamDetRefNo, EnergyInstParamMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour, OrderByID) VALUES
+  (1, 1, 14, 1, ',1,', 1, 15, 1),
+  (2, 2, 14, 1, ',1,', 1, 15, 2),
+  (3, 3, 14, 1, ',1,', 1, 15, 3);
+
+CREATE TABLE Tb_EnergyLimitMaster (EnergyLimitMstRefNo INT);
+INSERT INTO Tb_EnergyLimitMaster (EnergyLimitMstRefNo) VALUES
+  (1),
+  (5);
+
+CREATE TABLE Tb_EnergyLimitDetail (EnergyLimitDetRefNo INT, EnergyLimitMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, EnergyLimitDefault INT, EnergyMinLimit INT, EnergyMaxLimit INT);
+INSERT INTO Tb_EnergyLimitDetail (EnergyLimitDetRefNo, EnergyLimitMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, EnergyLimitDefault, EnergyMinLimit, EnergyMaxLimit) VALUES
+  (1, 1, 14, 1, ',1,', 1, 10, 0, 100),
+  (2, 5, 14, 1, ',1,', 1, 5, 0, 50);
+
+-- Energy limit 5 is the zero voltage limit 038 looks for.
+CREATE TABLE Tb_EnergyLimitLangMaster (EnergyLimitMstRefNo INT, LanguageID INT, EnergyLimitName TEXT);
+INSERT INTO Tb_EnergyLimitLangMaster (EnergyLimitMstRefNo, LanguageID, EnergyLimitName) VALUES
+  (1, 1, 'Starting current'),
+  (5, 1, 'Zero voltage');
+
+-- ======== Metrological LED
+CREATE TABLE Tb_MetrologicalMaster (MetLEDMstRefNo INT, MetLEDParamCode INT, SubOptionKey INT, IsSecondaryConstant INT);
+INSERT INTO Tb_MetrologicalMaster (MetLEDMstRefNo, MetLEDParamCode, SubOptionKey, IsSecondaryConstant) VALUES
+  (1, 1, 1, 0),
+  (2, 2, 1, 0),
+  (3, 1, 2, 0),
+  (4, 2, 2, 0),
+  (5, 1, 3, 0),
+  (6, 2, 3, 1),
+  (7, 1000, 4, 0),
+  (8, 10000, 4, 0);
+
+CREATE TABLE Tb_MetrologicalDetail (MetLEDDetailRefNo INT, MetLEDMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_MetrologicalDetail (MetLEDDetailRefNo, MetLEDMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1),
+  (3, 3, 14, 1, ',1,', 1),
+  (4, 4, 14, 1, ',1,', 1),
+  (5, 5, 14, 1, ',1,', 1),
+  (6, 6, 14, 1, ',1,', 1),
+  (7, 7, 14, 1, ',1,', 1),
+  (8, 8, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_MetrologicalLangMaster (MetLEDMstRefNo INT, LanguageID INT, MetLEDParamName TEXT);
+INSERT INTO Tb_MetrologicalLangMaster (MetLEDMstRefNo, LanguageID, MetLEDParamName) VALUES
+  (1, 1, 'Active energy'),
+  (2, 1, 'Reactive energy'),
+  (3, 1, 'Active energy'),
+  (4, 1, 'Reactive energy'),
+  (5, 1, 'Normal'),
+  (6, 1, 'Secondary'),
+  (7, 1, '1000 imp/kWh'),
+  (8, 1, '10000 imp/kWh');
+
+-- ======== Power quality event logger
+CREATE TABLE Tb_ChannelBitMask (ChannelBitMaskMstRefNo INT, ChannelName TEXT, ParameterCode INT, LanguageID INT);
+INSERT INTO Tb_ChannelBitMask (ChannelBitMaskMstRefNo, ChannelName, ParameterCode, LanguageID) VALUES
+  (1, 'Voltage L1', 1, 1),
+  (2, 'Current L1', 2, 1);
+
+CREATE TABLE Tb_ChannelBitMaskDetail (ChannelBitMaskDetRefNo INT, ChannelBitMaskMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_ChannelBitMaskDetail (ChannelBitMaskDetRefNo, ChannelBitMaskMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_ChanelCycle (ChanelCount INT, CycleDefaultValue INT, MinCycleValue INT, MaxCycleValue INT, IsCycleSelected INT);
+INSERT INTO Tb_ChanelCycle (ChanelCount, CycleDefaultValue, MinCycleValue, MaxCycleValue, IsCycleSelected) VALUES
+  (2, 10, 1, 50, 0);
+
+CREATE TABLE Tb_EventBitMask (EventBitMaskMstRefNo INT, EventName TEXT, ParameterCode INT, AlarmCodeDigitalIO INT);
+INSERT INTO Tb_EventBitMask (EventBitMaskMstRefNo, EventName, ParameterCode, AlarmCodeDigitalIO) VALUES
+  (1, 'Voltage sag', 1, 1),
+  (2, 'Voltage swell', 2, 2);
+
+CREATE TABLE Tb_EventBitMaskLangMaster (EventBitMaskMstRefNo INT, LanguageID INT);
+INSERT INTO Tb_EventBitMaskLangMaster (EventBitMaskMstRefNo, LanguageID) VALUES
+  (1, 1),
+  (2, 1);
+
+CREATE TABLE Tb_EventBitMaskDetail (EventBitMaskDetRefNo INT, EventBitMaskMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, LimitType TEXT, DefaultValue DOUBLE, MinValue DOUBLE, MaxValue DOUBLE, IncrementAllowed DOUBLE, UnitValue TEXT);
+INSERT INTO Tb_EventBitMaskDetail (EventBitMaskDetRefNo, EventBitMaskMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, LimitType, DefaultValue, MinValue, MaxValue, IncrementAllowed, UnitValue) VALUES
+  (1, 1, 14, 1, ',1,', 1, 'Threshold', 90.0, 50.0, 99.0, 1.0, '%'),
+  (2, 2, 14, 1, ',1,', 1, 'Threshold', 110.0, 101.0, 150.0, 1.0, '%');
+
+-- ======== Power quality EN 50160 and IEEE 519
+CREATE TABLE Tb_EN50160ReportCodeMaster (ReportMstRefNo INT, VoltageType TEXT);
+INSERT INTO Tb_EN50160ReportCodeMaster (ReportMstRefNo, VoltageType) VALUES
+  (1, 'Low voltage'),
+  (2, 'Medium voltage');
+
+CREATE TABLE Tb_EN50160ReportCodeDetail (ReportCodeRefNo INT, ReportMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_EN50160ReportCodeDetail (ReportCodeRefNo, ReportMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_EN50160HarmonicVoltage (ReportHarmonicNo INT, LVAmplitude DOUBLE, MVAmplitude DOUBLE, HVAmplitude DOUBLE, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_EN50160HarmonicVoltage (ReportHarmonicNo, LVAmplitude, MVAmplitude, HVAmplitude, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (2, 2.0, 2.0, 1.5, 14, 1, ',1,', 1),
+  (3, 5.0, 5.0, 3.0, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_EN50160SupplyCharacteristic (SupplyID INT, AmplitudeType TEXT, Feature TEXT, LimitFirst DOUBLE, LimitSecond DOUBLE, MeasuringPeriod INT, Acceptance DOUBLE, MonitoringPeriod TEXT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_EN50160SupplyCharacteristic (SupplyID, AmplitudeType, Feature, LimitFirst, LimitSecond, MeasuringPeriod, Acceptance, MonitoringPeriod, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 'EN50160LV', 'Power frequency', 1.0, 2.0, 10, 99.5, '1 year', 14, 1, ',1,', 1),
+  (2, 'EN50160MV', 'Power frequency', 1.0, 2.0, 10, 99.5, '1 year', 14, 1, ',1,', 1),
+  (3, 'EN50160HV', 'Power frequency', 1.0, NULL, 10, 99.5, '1 week', 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_EN50160WeekDay (WeekDayCode INT, WeekDay TEXT, LanguageID INT);
+INSERT INTO Tb_EN50160WeekDay (WeekDayCode, WeekDay, LanguageID) VALUES
+  (0, 'Sunday', 1),
+  (1, 'Monday', 1),
+  (2, 'Tuesday', 1),
+  (3, 'Wednesday', 1),
+  (4, 'Thursday', 1),
+  (5, 'Friday', 1),
+  (6, 'Saturday', 1);
+
+-- ======== Load survey
+CREATE TABLE Tb_InstParamMaster (InstParamMstRefNo INT, InstParamCode INT, InstParamName TEXT);
+INSERT INTO Tb_InstParamMaster (InstParamMstRefNo, InstParamCode, InstParamName) VALUES
+  (1, 1, 'Voltage L1'),
+  (2, 2, 'Current L1'),
+  (3, 3, 'Frequency');
+
+CREATE TABLE Tb_InstParamDetail (InstParamDetailRefNo INT, InstParamMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT, OrderByID INT);
+INSERT INTO Tb_InstParamDetail (InstParamDetailRefNo, InstParamMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour, OrderByID) VALUES
+  (1, 1, 14, 1, ',1,', 1, 15, 1),
+  (2, 2, 14, 1, ',1,', 1, 15, 2),
+  (3, 3, 14, 1, ',1,', 1, 15, 3);
+
+CREATE TABLE Tb_PhasetypeMaster (InstPhaseTypeMstRefNo INT, InstPhaseType TEXT);
+INSERT INTO Tb_PhasetypeMaster (InstPhaseTypeMstRefNo, InstPhaseType) VALUES
+  (1, 'L1'),
+  (2, 'L2'),
+  (3, 'L3');
+
+CREATE TABLE Tb_InstantTypeMaster (InstantTypeMstRefNo INT, InstInstantType TEXT, InstInstantTypeValue INT);
+INSERT INTO Tb_InstantTypeMaster (InstantTypeMstRefNo, InstInstantType, InstInstantTypeValue) VALUES
+  (0, 'Average', 0),
+  (1, 'Minimum', 1),
+  (2, 'Maximum', 2);
+
+CREATE TABLE Tb_InstParamMasterGlobal (InstParamMstRefNo INT, InstParamCode INT, InstPhaseTypeMstRefNo INT);
+INSERT INTO Tb_InstParamMasterGlobal (InstParamMstRefNo, InstParamCode, InstPhaseTypeMstRefNo) VALUES
+  (1, 1, 1),
+  (2, 2, 1);
+
+-- SubSectionNumber: bit mask of the load survey sub-sections; InstantTypeSupported: bit mask of InstantTypeMstRefNo.
+CREATE TABLE Tb_InstParamDetailGlobal (InstParamDetailRefNo INT, InstParamMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT, OrderByID INT, SubSectionNumber INT, InstantTypeSupported INT);
+INSERT INTO Tb_InstParamDetailGlobal (InstParamDetailRefNo, InstParamMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour, OrderByID, SubSectionNumber, InstantTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1, 15, 1, 4, 1),
+  (2, 2, 14, 1, ',1,', 1, 15, 2, 4, 1);
+
+CREATE TABLE Tb_InstParamLangMasterGlobal (InstParamMstRefNo INT, LanguageID INT, InstParamName TEXT);
+INSERT INTO Tb_InstParamLangMasterGlobal (InstParamMstRefNo, LanguageID, InstParamName) VALUES
+  (1, 1, 'Voltage'),
+  (2, 1, 'Current');
+
+CREATE TABLE Tb_InstHarmonicParamMasterGlobal (InstParamMstRefNo INT, InstParamCode INT, InstPhaseTypeMstRefNo INT);
+INSERT INTO Tb_InstHarmonicParamMasterGlobal (InstParamMstRefNo, InstParamCode, InstPhaseTypeMstRefNo) VALUES
+  (11, 11, 1);
+
+CREATE TABLE Tb_InstHarmonicParamDetailGlobal (InstParamDetailRefNo INT, InstParamMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT, OrderByID INT, SubSectionNumber INT, InstantTypeSupported INT, HarmonicNo INT, HarmonicType INT);
+INSERT INTO Tb_InstHarmonicParamDetailGlobal (InstParamDetailRefNo, InstParamMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour, OrderByID, SubSectionNumber, InstantTypeSupported, HarmonicNo, HarmonicType) VALUES
+  (1, 11, 14, 1, ',1,', 1, 15, 11, 64, 1, 2, 1);
+
+CREATE TABLE Tb_InstHarmonicParamLangMasterGlobal (InstParamMstRefNo INT, LanguageID INT, InstParamName TEXT);
+INSERT INTO Tb_InstHarmonicParamLangMasterGlobal (InstParamMstRefNo, LanguageID, InstParamName) VALUES
+  (11, 1, 'Voltage Harmonics');
+
+-- Survey integration periods in minutes.
+CREATE TABLE Tb_SIPMaster (SIPMstRefNo INT, SIPValue INT);
+INSERT INTO Tb_SIPMaster (SIPMstRefNo, SIPValue) VALUES
+  (1, 5),
+  (2, 15),
+  (3, 30),
+  (4, 60);
+
+CREATE TABLE Tb_SIPDetail (SIPDetailRefNo INT, SIPMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_SIPDetail (SIPDetailRefNo, SIPMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1),
+  (3, 3, 14, 1, ',1,', 1),
+  (4, 4, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_LSSIPValidation (SIP INT, EnergyCodeToDisable INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_LSSIPValidation (SIP, EnergyCodeToDisable, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (5, 5, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_DataCompressionMaster (CompressionMethodMstRefNo INT, CompressionMethodIndex INT, CompressionMethodName TEXT);
+INSERT INTO Tb_DataCompressionMaster (CompressionMethodMstRefNo, CompressionMethodIndex, CompressionMethodName) VALUES
+  (1, 0, 'None'),
+  (2, 1, 'Delta');
+
+CREATE TABLE Tb_DataCompressionDetail (CompressionMethodDetRefNo INT, CompressionMethodMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_DataCompressionDetail (CompressionMethodDetRefNo, CompressionMethodMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1);
+
+-- Energy codes the cumulative logger leaves out.
+CREATE TABLE Tb_LSExcludeCumulativeEnergy (EnergyCodeToDisable TEXT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_LSExcludeCumulativeEnergy (EnergyCodeToDisable, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  ('5', 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_LoggerParameterDays (SIPLogger INT, MinParameter INT, MaxParameter INT, ParameterDays INT, VersionTypeSupported TEXT);
+INSERT INTO Tb_LoggerParameterDays (SIPLogger, MinParameter, MaxParameter, ParameterDays, VersionTypeSupported) VALUES
+  (15, 1, 8, 40, ',1,'),
+  (30, 1, 8, 80, ',1,');
+
+-- ======== General comms
+CREATE TABLE Tb_BaudRateMaster (BdRtMstRefNo INT, BaudRateCode INT, BaudRate TEXT);
+INSERT INTO Tb_BaudRateMaster (BdRtMstRefNo, BaudRateCode, BaudRate) VALUES
+  (1, 1, '9600'),
+  (2, 2, '19200'),
+  (3, 3, '38400');
+
+-- DefaultBehaviour: bit 0 channel A default, bit 1 B, bit 2 C.
+CREATE TABLE Tb_BaudRateDetail (BdRtDetRefNo INT, BdRtMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT, ChannelTypeSupported INT, SubOptionKey INT);
+INSERT INTO Tb_BaudRateDetail (BdRtDetRefNo, BdRtMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour, ChannelTypeSupported, SubOptionKey) VALUES
+  (1, 1, 14, 1, ',1,', 1, 7, 7, 1),
+  (2, 2, 14, 1, ',1,', 1, 0, 7, 1),
+  (3, 3, 14, 1, ',1,', 1, 0, 7, 1);
+
+CREATE TABLE Tb_BaudRateMasterProQ (BdRtMstRefNo INT, BaudRateCode INT, BaudRate TEXT);
+INSERT INTO Tb_BaudRateMasterProQ (BdRtMstRefNo, BaudRateCode, BaudRate) VALUES
+  (1, 1, '9600'),
+  (2, 2, '19200'),
+  (3, 3, '38400');
+
+CREATE TABLE Tb_BaudRateDetailProQ (BdRtDetRefNo INT, BdRtMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT, ChannelTypeSupported INT, SubOptionKey INT);
+INSERT INTO Tb_BaudRateDetailProQ (BdRtDetRefNo, BdRtMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour, ChannelTypeSupported, SubOptionKey) VALUES
+  (1, 1, 14, 1, ',1,', 1, 7, 7, 1),
+  (2, 2, 14, 1, ',1,', 1, 0, 7, 1),
+  (3, 3, 14, 1, ',1,', 1, 0, 7, 1);
+
+-- Protocol codes = 037 CommsModeCode.
+CREATE TABLE Tb_ProtocolMaster (ProtMstRefNo INT, ProtocolCode INT);
+INSERT INTO Tb_ProtocolMaster (ProtMstRefNo, ProtocolCode) VALUES
+  (1, 0),
+  (2, 1),
+  (3, 3),
+  (4, 4);
+
+-- DefaultBehaviour: bit 0 channel A default, 1 B, 2 C, 3 TCP1, 4 TCP2.
+CREATE TABLE Tb_ProtocolDetail (ProtDetRefNo INT, ProtMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT, ChannelTypeSupported INT, SubOptionKey INT, SubOptionOrder INT);
+INSERT INTO Tb_ProtocolDetail (ProtDetRefNo, ProtMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour, ChannelTypeSupported, SubOptionKey, SubOptionOrder) VALUES
+  (1, 1, 14, 1, ',1,', 1, 0, 31, 1, 1),
+  (2, 2, 14, 1, ',1,', 1, 31, 31, 1, 2),
+  (3, 3, 14, 1, ',1,', 1, 0, 31, 1, 3),
+  (4, 4, 14, 1, ',1,', 1, 0, 31, 1, 4);
+
+CREATE TABLE Tb_ProtocolLangMaster (ProtMstRefNo INT, LanguageID INT, ProtocolName TEXT);
+INSERT INTO Tb_ProtocolLangMaster (ProtMstRefNo, LanguageID, ProtocolName) VALUES
+  (1, 1, 'Disabled'),
+  (2, 1, 'DLMS'),
+  (3, 1, 'Modbus slave'),
+  (4, 1, 'Modbus master');
+
+CREATE TABLE Tb_ProtocolTCPMappingMaster (ProtMstRefNo INT, TCPMappingCode TEXT);
+INSERT INTO Tb_ProtocolTCPMappingMaster (ProtMstRefNo, TCPMappingCode) VALUES
+  (2, '4059'),
+  (3, '502');
+
+CREATE TABLE Tb_HWSecurityLevelMaster (HWAccessLevelMstRefNo INT, HWAccessLevelBit INT, HWAccessLevelTitle TEXT);
+INSERT INTO Tb_HWSecurityLevelMaster (HWAccessLevelMstRefNo, HWAccessLevelBit, HWAccessLevelTitle) VALUES
+  (1, 0, 'Default, no security'),
+  (2, 1, 'Level 1');
+
+CREATE TABLE Tb_HWSecurityLevelDetail (HWAccessLevelDetRefNo INT, HWAccessLevelMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_HWSecurityLevelDetail (HWAccessLevelDetRefNo, HWAccessLevelMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1);
+
+-- ======== Event log, persistent time, event enable
+CREATE TABLE Tb_EventAlarmMaster (EvtAlarmMstRefNo INT, Category TEXT, GroupDescription TEXT, IsBISEvent BIT, DisplayOrder INT);
+INSERT INTO Tb_EventAlarmMaster (EvtAlarmMstRefNo, Category, GroupDescription, IsBISEvent, DisplayOrder) VALUES
+  (1, 'Voltage', 'Voltage events', 0, 1),
+  (2, 'Power', 'Power events', 0, 2);
+
+CREATE TABLE Tb_EventAlarmDetail (EvtAlarmDetRefNo INT, EvtAlarmMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, EventCodeBit INT, AlarmCodeBit INT, AlarmOffset INT, IsLimitApplicable BIT, IsDelayApplicable INT, IsDigitalOPApplicable BIT, IsEventLoggingApplicable INT, IsLED1Applicable INT, IsLED2Applicable INT);
+INSERT INTO Tb_EventAlarmDetail (EvtAlarmDetRefNo, EvtAlarmMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, EventCodeBit, AlarmCodeBit, AlarmOffset, IsLimitApplicable, IsDelayApplicable, IsDigitalOPApplicable, IsEventLoggingApplicable, IsLED1Applicable, IsLED2Applicable) VALUES
+  (1, 1, 14, 1, ',1,', 1, 0, 0, 0, 1, 1, 1, 1, 1, 0),
+  (2, 2, 14, 1, ',1,', 1, 1, 1, 0, 0, 1, 1, 1, 1, 0);
+
+CREATE TABLE Tb_EventAlarmLangMaster (EvtAlarmMstRefNo INT, LanguageID INT, EventAlarmName TEXT);
+INSERT INTO Tb_EventAlarmLangMaster (EvtAlarmMstRefNo, LanguageID, EventAlarmName) VALUES
+  (1, 1, 'Under voltage'),
+  (2, 1, 'Power failure');
+
+-- Limits of the event alarms; an alarm without a row here has none (left join).
+CREATE TABLE Tb_EventAlarmLimitMaster (EvtAlarmLmtRefNo INT, EvtAlarmDetRefNo INT, LimitType TEXT, DefaultValue DOUBLE, MinValue DOUBLE, MaxValue DOUBLE, ResolutionAllowed DOUBLE, UnitValue TEXT, OffsetSection INT);
+INSERT INTO Tb_EventAlarmLimitMaster (EvtAlarmLmtRefNo, EvtAlarmDetRefNo, LimitType, DefaultValue, MinValue, MaxValue, ResolutionAllowed, UnitValue, OffsetSection) VALUES
+  (1, 1, 'Threshold', 80.0, 50.0, 99.0, 1.0, '%', 0),
+  (2, 1, 'Delay', 60.0, 0.0, 3600.0, 1.0, 's', 1);
+
+CREATE TABLE Tb_EventEnableMaster (EvtMstRefNo INT, EventName TEXT, EventCodeBit INT);
+INSERT INTO Tb_EventEnableMaster (EvtMstRefNo, EventName, EventCodeBit) VALUES
+  (1, 'Power failure', 0),
+  (2, 'Cover open', 1),
+  (3, 'Magnetic influence', 2);
+
+CREATE TABLE Tb_EventEnableDetail (EvtDetRefNo INT, EvtMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT);
+INSERT INTO Tb_EventEnableDetail (EvtDetRefNo, EvtMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour) VALUES
+  (1, 1, 14, 1, ',1,', 1, 15),
+  (2, 2, 14, 1, ',1,', 1, 15),
+  (3, 3, 14, 1, ',1,', 1, 15);
+
+CREATE TABLE Tb_PtimeDetail (PtimeDetRefNo INT, EvtMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT);
+INSERT INTO Tb_PtimeDetail (PtimeDetRefNo, EvtMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour) VALUES
+  (1, 1, 14, 1, ',1,', 1, 15),
+  (2, 2, 14, 1, ',1,', 1, 15);
+
+CREATE TABLE Tb_PTimeTypeMaster (PTimeTypeMstRefNo INT, BitCode INT, PtimeTypeValue TEXT);
+INSERT INTO Tb_PTimeTypeMaster (PTimeTypeMstRefNo, BitCode, PtimeTypeValue) VALUES
+  (1, 0, 'Occurrence time'),
+  (2, 1, 'Restoration time');
+
+CREATE TABLE Tb_PTimeTypeDetail (PTimeTypeDetRefNo INT, PTimeTypeMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT);
+INSERT INTO Tb_PTimeTypeDetail (PTimeTypeDetRefNo, PTimeTypeMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour) VALUES
+  (1, 1, 14, 1, ',1,', 1, 15),
+  (2, 2, 14, 1, ',1,', 1, 15);
+
+-- ======== Holiday and billing dates, DST, STOD, data communication
+-- SubOptionKey 2: date or day of week start, 3: how the date applies.
+CREATE TABLE Tb_HolidayMaster (HoliMstRefNo INT, SubOptionKey INT, ParameterCode INT);
+INSERT INTO Tb_HolidayMaster (HoliMstRefNo, SubOptionKey, ParameterCode) VALUES
+  (1, 2, 0),
+  (2, 2, 1),
+  (3, 3, 0),
+  (4, 3, 1),
+  (5, 3, 2);
+
+CREATE TABLE Tb_HolidayLangMaster (HoliMstRefNo INT, LanguageID INT, HoliDescription TEXT);
+INSERT INTO Tb_HolidayLangMaster (HoliMstRefNo, LanguageID, HoliDescription) VALUES
+  (1, 1, 'Date'),
+  (2, 1, 'Day of week'),
+  (3, 1, 'Once'),
+  (4, 1, 'Every month'),
+  (5, 1, 'Every year');
+
+CREATE TABLE Tb_HolidayDetail (HolidayDetailRefNo INT, HoliMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_HolidayDetail (HolidayDetailRefNo, HoliMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1),
+  (3, 3, 14, 1, ',1,', 1),
+  (4, 5, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_BillingDetail (BillingDetailRefNo INT, HoliMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_BillingDetail (BillingDetailRefNo, HoliMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1),
+  (3, 3, 14, 1, ',1,', 1),
+  (4, 4, 14, 1, ',1,', 1);
+
+-- SubOptionKey 1: base time, 2: offset.
+CREATE TABLE Tb_DstMaster (DstMstRefNo INT, SubOptionKey INT, ParameterCode INT, DstparamDesc TEXT);
+INSERT INTO Tb_DstMaster (DstMstRefNo, SubOptionKey, ParameterCode, DstparamDesc) VALUES
+  (1, 1, 0, 'Local time'),
+  (2, 1, 1, 'UTC'),
+  (3, 2, 30, '30 minutes'),
+  (4, 2, 60, '60 minutes');
+
+CREATE TABLE Tb_DstDetail (DstDetRefNo INT, DstMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_DstDetail (DstDetRefNo, DstMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1),
+  (3, 3, 14, 1, ',1,', 1),
+  (4, 4, 14, 1, ',1,', 1);
+
+-- SubOptionKey 1: demand integration period, 2: offset, 3: offset time, 4: season start.
+CREATE TABLE Tb_StodMaster (StodMstRefNo INT, SubOptionKey INT, ParameterCode INT, Description TEXT);
+INSERT INTO Tb_StodMaster (StodMstRefNo, SubOptionKey, ParameterCode, Description) VALUES
+  (1, 1, 15, '15 minutes'),
+  (2, 1, 30, '30 minutes'),
+  (3, 2, 0, 'No offset'),
+  (4, 2, 1, 'Offset'),
+  (5, 3, 0, '00:00'),
+  (6, 3, 1, '00:30'),
+  (7, 4, 0, 'Date'),
+  (8, 4, 1, 'Day of week');
+
+CREATE TABLE Tb_StodDetail (StodDetRefNo INT, StodMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_StodDetail (StodDetRefNo, StodMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1),
+  (3, 3, 14, 1, ',1,', 1),
+  (4, 4, 14, 1, ',1,', 1),
+  (5, 5, 14, 1, ',1,', 1),
+  (6, 6, 14, 1, ',1,', 1),
+  (7, 7, 14, 1, ',1,', 1),
+  (8, 8, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_DataCommunicationMaster (DataCommunicationMstRefNo INT, ParameterCode INT, DisplayOrder INT);
+INSERT INTO Tb_DataCommunicationMaster (DataCommunicationMstRefNo, ParameterCode, DisplayOrder) VALUES
+  (1, 0, 1),
+  (2, 1, 2);
+
+CREATE TABLE Tb_DataCommunicationDetail (DataCommunicationDetRefNo INT, DataCommunicationMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT);
+INSERT INTO Tb_DataCommunicationDetail (DataCommunicationDetRefNo, DataCommunicationMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour) VALUES
+  (1, 1, 14, 1, ',1,', 1, 15),
+  (2, 2, 14, 1, ',1,', 1, 15);
+
+CREATE TABLE Tb_DataCommunicationLangMaster (DataCommunicationMstRefNo INT, LanguageID INT, DataCommunicationValue TEXT);
+INSERT INTO Tb_DataCommunicationLangMaster (DataCommunicationMstRefNo, LanguageID, DataCommunicationValue) VALUES
+  (1, 1, 'Billing flag'),
+  (2, 1, 'Event flag');
+
+-- ======== IO definition
+-- IODefinitionMstRefNo 44 holds the default IO variant code (GetIODefaultVariantCode).
+CREATE TABLE Tb_IODefinitionMaster (IODefinitionMstRefNo INT, IODefinitionValue TEXT);
+INSERT INTO Tb_IODefinitionMaster (IODefinitionMstRefNo, IODefinitionValue) VALUES
+  (1, 'Pulse output'),
+  (44, 'Default IO variant');
+
+CREATE TABLE Tb_IODefinitionDetail (IODefinitionDetRefNo INT, IODefinitionMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT);
+INSERT INTO Tb_IODefinitionDetail (IODefinitionDetRefNo, IODefinitionMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour) VALUES
+  (1, 1, 14, 1, ',1,', 1, 1),
+  (2, 44, 14, 1, ',1,', 1, 1);
+
+CREATE TABLE Tb_IOPulseMaster (IOPulseMstNo INT, FunctionCode INT, PinType INT, IsSubFunctionExist INT, SubSectionID INT);
+INSERT INTO Tb_IOPulseMaster (IOPulseMstNo, FunctionCode, PinType, IsSubFunctionExist, SubSectionID) VALUES
+  (1, 1, 0, 1, 1),
+  (2, 2, 1, 0, 1);
+
+CREATE TABLE Tb_IOPulseDetail (IOPulseDetNo INT, IOPulseMstNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_IOPulseDetail (IOPulseDetNo, IOPulseMstNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_IOPulseLangMaster (IOPulseMstNo INT, LanguageID INT, FunctionName TEXT);
+INSERT INTO Tb_IOPulseLangMaster (IOPulseMstNo, LanguageID, FunctionName) VALUES
+  (1, 1, 'Pulse output'),
+  (2, 1, 'Tariff input');
+
+CREATE TABLE Tb_IOPulseSubMaster (IOPulseSubMstNo INT, IOPulseMstNo INT, SubFunctionCode INT, IsSubOptionExist INT);
+INSERT INTO Tb_IOPulseSubMaster (IOPulseSubMstNo, IOPulseMstNo, SubFunctionCode, IsSubOptionExist) VALUES
+  (1, 1, 1, 0),
+  (2, 1, 2, 0);
+
+CREATE TABLE Tb_IOPulseSubDetail (IOPulseSubDetNo INT, IOPulseSubMstNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_IOPulseSubDetail (IOPulseSubDetNo, IOPulseSubMstNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_IOPulseSubLangMaster (IOPulseSubMstNo INT, LanguageID INT, SubFunctionName TEXT);
+INSERT INTO Tb_IOPulseSubLangMaster (IOPulseSubMstNo, LanguageID, SubFunctionName) VALUES
+  (1, 1, 'Energy pulse'),
+  (2, 1, 'Alarm');
+
+CREATE TABLE Tb_IOMultiplierMaster (IOMultMstRefNo INT, IOMultCode INT, IOMultName TEXT);
+INSERT INTO Tb_IOMultiplierMaster (IOMultMstRefNo, IOMultCode, IOMultName) VALUES
+  (1, 1, 'x1'),
+  (2, 10, 'x10');
+
+CREATE TABLE Tb_IOMultiplierDetail (IOMultDetRefNo INT, IOMultMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_IOMultiplierDetail (IOMultDetRefNo, IOMultMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1);
+
+-- IO variants (VariantNo = IO variant code; 9 is the variant with disabled IO).
+CREATE TABLE Tb_IOConfigurablePinMaster (IOVariantMstRefNo INT, VariantNo INT, ConfigurablePin INT, InputPin INT, OutputPin INT, IOMaxAlarmLEDPin INT);
+INSERT INTO Tb_IOConfigurablePinMaster (IOVariantMstRefNo, VariantNo, ConfigurablePin, InputPin, OutputPin, IOMaxAlarmLEDPin) VALUES
+  (1, 1, 2, 2, 2, 1),
+  (2, 9, 0, 0, 0, 0);
+
+CREATE TABLE Tb_IOConfigurablePinDetail (IOVariantDetRefNo INT, IOVariantMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, MeterVariantSupported TEXT);
+INSERT INTO Tb_IOConfigurablePinDetail (IOVariantDetRefNo, IOVariantMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, MeterVariantSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1, ',0,1,2,'),
+  (2, 2, 14, 1, ',1,', 1, ',0,1,2,');
+
+CREATE TABLE Tb_IOConfigurablePinLangMaster (IOVariantMstRefNo INT, LanguageID INT, IOVariantName TEXT);
+INSERT INTO Tb_IOConfigurablePinLangMaster (IOVariantMstRefNo, LanguageID, IOVariantName) VALUES
+  (1, 1, '2 inputs, 2 outputs'),
+  (2, 1, 'IO disabled');
+
+CREATE TABLE TB_IOPinTypeMaster (IOPinTypeMstRefNo INT, IOPinTypeName TEXT, LanguageID INT);
+INSERT INTO TB_IOPinTypeMaster (IOPinTypeMstRefNo, IOPinTypeName, LanguageID) VALUES
+  (1, 'Input', 1),
+  (2, 'Output', 1);
+
+CREATE TABLE TB_IOPinTypeDetail (IOPinTypeDetRefNo INT, IOPinTypeMstRefNo INT, IOVariantMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, MeterVariantSupported TEXT);
+INSERT INTO TB_IOPinTypeDetail (IOPinTypeDetRefNo, IOPinTypeMstRefNo, IOVariantMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, MeterVariantSupported) VALUES
+  (1, 1, 1, 14, 1, ',1,', 1, ',0,1,2,'),
+  (2, 2, 1, 14, 1, ',1,', 1, ',0,1,2,');
+
+CREATE TABLE Tb_IOUnitMaster (IOUnitMstRefNo INT, IOUnitValue INT, IOUnitName TEXT);
+INSERT INTO Tb_IOUnitMaster (IOUnitMstRefNo, IOUnitValue, IOUnitName) VALUES
+  (1, 0, 'Wh'),
+  (2, 1, 'kWh');
+
+CREATE TABLE Tb_IOUnitDetail (IOUnitDetRefNo INT, IOUnitMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_IOUnitDetail (IOUnitDetRefNo, IOUnitMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_IOEnergyPulseLengthMaster (PulseLengthMstRefNo INT, IOHzValue INT, IOPulseLengthValue INT, IOPulseLengthCode INT);
+INSERT INTO Tb_IOEnergyPulseLengthMaster (PulseLengthMstRefNo, IOHzValue, IOPulseLengthValue, IOPulseLengthCode) VALUES
+  (1, 10, 50, 1),
+  (2, 5, 100, 2);
+
+-- Joined on PulseLengthMstRefNo = PulseLengthDetRefNo, so both hold the master number.
+CREATE TABLE Tb_IOEnergyPulseLengthDetail (PulseLengthDetRefNo INT, PulseLengthMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_IOEnergyPulseLengthDetail (PulseLengthDetRefNo, PulseLengthMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_IOPulseDivisorMaster (IOPulseDivisorMstNo INT, FACID INT, IOPulseDivisor INT, IOPulseDivisorUnit TEXT);
+INSERT INTO Tb_IOPulseDivisorMaster (IOPulseDivisorMstNo, FACID, IOPulseDivisor, IOPulseDivisorUnit) VALUES
+  (1, 1, 1, 'Wh'),
+  (2, 2, 1000, 'kWh');
+
+CREATE TABLE Tb_IOPulseDivisorDetail (IOPulseDivisorDetNo INT, IOPulseDivisorMstNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_IOPulseDivisorDetail (IOPulseDivisorDetNo, IOPulseDivisorMstNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1);
+
+-- ======== Display, display languages, buttons
+CREATE TABLE Tb_GroupMaster (GroupMstRefNo INT, GroupCode INT, GroupName TEXT, FramingDesc TEXT, FramingOrder TEXT, FramingDesc4Byte TEXT, FramingOrder4Byte TEXT);
+INSERT INTO Tb_GroupMaster (GroupMstRefNo, GroupCode, GroupName, FramingDesc, FramingOrder, FramingDesc4Byte, FramingOrder4Byte) VALUES
+  (1, 1, 'Energy', 'Type 1', '1', 'Type 1', '1'),
+  (2, 2, 'Instantaneous', 'Type 1', '1', 'Type 1', '1');
+
+CREATE TABLE Tb_DisplayMaster (DisplayMstRefNo INT, GroupMstRefNo INT, DisplayName TEXT, ItemCode INT, Type1Code INT, Type2Code INT, Type3Code INT, HistoryTypeCode INT, ExcludeChannelCode TEXT);
+INSERT INTO Tb_DisplayMaster (DisplayMstRefNo, GroupMstRefNo, DisplayName, ItemCode, Type1Code, Type2Code, Type3Code, HistoryTypeCode, ExcludeChannelCode) VALUES
+  (1, 1, 'Active energy import', 1, 1, 0, 0, 0, ''),
+  (2, 1, 'Active energy export', 2, 2, 0, 0, 0, ''),
+  (3, 2, 'Voltage L1', 3, 10, 0, 0, 0, ''),
+  (4, 2, 'Current L1', 4, 11, 0, 0, 0, '');
+
+CREATE TABLE Tb_DisplayDetail (DisplayDetRefNo INT, DisplayMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, MeterVariantSupported TEXT);
+INSERT INTO Tb_DisplayDetail (DisplayDetRefNo, DisplayMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, MeterVariantSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1, ',0,1,2,'),
+  (2, 2, 14, 1, ',1,', 1, ',0,1,2,'),
+  (3, 3, 14, 1, ',1,', 1, ',0,1,2,'),
+  (4, 4, 14, 1, ',1,', 1, ',0,1,2,');
+
+-- Display languages of the meter.
+CREATE TABLE Tb_LanguageMaster (LanguageMstRefNo INT, LanguageValue INT, LanguageTitle TEXT, LanguageID INT);
+INSERT INTO Tb_LanguageMaster (LanguageMstRefNo, LanguageValue, LanguageTitle, LanguageID) VALUES
+  (1, 0, 'English', 1);
+
+CREATE TABLE Tb_LanguageDetail (LanguageDetRefNo INT, LanguageMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_LanguageDetail (LanguageDetRefNo, LanguageMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_ButtonEventMaster (BtnEvtMstRefNo INT, BtnEvtCode INT, BtnEvtName TEXT);
+INSERT INTO Tb_ButtonEventMaster (BtnEvtMstRefNo, BtnEvtCode, BtnEvtName) VALUES
+  (1, 1, 'Short press'),
+  (2, 2, 'Long press');
+
+CREATE TABLE Tb_ButtonEventDetail (BtnEvtDetRefNo INT, BtnEvtMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_ButtonEventDetail (BtnEvtDetRefNo, BtnEvtMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_ButtonActionMaster (BtnActionMstRefNo INT, BtnActionParamCode INT, BtnActionName TEXT);
+INSERT INTO Tb_ButtonActionMaster (BtnActionMstRefNo, BtnActionParamCode, BtnActionName) VALUES
+  (1, 1, 'Next display'),
+  (2, 2, 'Display test'),
+  (3, 3, 'Manual billing reset');
+
+-- The actions each button event offers.
+CREATE TABLE Tb_ButtonActionDetail (BtnActionDetRefNo INT, BtnActionMstRefNo INT, BtnEvtMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_ButtonActionDetail (BtnActionDetRefNo, BtnActionMstRefNo, BtnEvtMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 1, 14, 1, ',1,', 1),
+  (2, 2, 2, 14, 1, ',1,', 1),
+  (3, 3, 2, 14, 1, ',1,', 1);
+
+-- ======== Scaling (energy registers), IEC 61850
+CREATE TABLE Tb_EnergyRegisterUnitsMaster (UnitMstRefNo INT, EnergyRegsUnitID INT, EnergyRegsUnitName TEXT, EnergyRegsUnitDivisor INT);
+INSERT INTO Tb_EnergyRegisterUnitsMaster (UnitMstRefNo, EnergyRegsUnitID, EnergyRegsUnitName, EnergyRegsUnitDivisor) VALUES
+  (1, 0, 'Wh', 1),
+  (2, 1, 'kWh', 1000);
+
+CREATE TABLE Tb_EnergyRegisterUnitsDetail (UnitDetRefNo INT, UnitMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_EnergyRegisterUnitsDetail (UnitDetRefNo, UnitMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_EnergyRegisterDerivedValueMaster (DerivedValueMstRefNo INT, EnergyRegsFACID INT, EnergyRegsActualMultiplier INT);
+INSERT INTO Tb_EnergyRegisterDerivedValueMaster (DerivedValueMstRefNo, EnergyRegsFACID, EnergyRegsActualMultiplier) VALUES
+  (1, 1, 1),
+  (2, 2, 10);
+
+CREATE TABLE Tb_EnergyRegisterDerivedValueDetail (DerivedValueDetRefNo INT, DerivedValueMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_EnergyRegisterDerivedValueDetail (DerivedValueDetRefNo, DerivedValueMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_IEC61850TimeSyncSourceMaster (TimeSyncSourceMstRefNo INT, IEC61850SourceValue INT, IEC61850SourceName TEXT);
+INSERT INTO Tb_IEC61850TimeSyncSourceMaster (TimeSyncSourceMstRefNo, IEC61850SourceValue, IEC61850SourceName) VALUES
+  (1, 0, 'None'),
+  (2, 1, 'SNTP');
+
+CREATE TABLE Tb_IEC61850TimeSyncSourceDetail (TimeSyncSourceDetRefNo INT, TimeSyncSourceMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_IEC61850TimeSyncSourceDetail (TimeSyncSourceDetRefNo, TimeSyncSourceMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1);
+
+-- ======== Factory mode
+-- Factory section numbers = 042 SectionNames FACTORYMODE and FACTORYLIMITS.
+CREATE TABLE Tb_FactorySectionMaster (FctSecMstRefNo INT, FctSecname TEXT);
+INSERT INTO Tb_FactorySectionMaster (FctSecMstRefNo, FctSecname) VALUES
+  (100, 'Factory mode'),
+  (101, 'Factory limits');
+
+CREATE TABLE Tb_FactorySectionDetail (FctSecDetRefNo INT, FctSecMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_FactorySectionDetail (FctSecDetRefNo, FctSecMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 100, 14, 1, ',1,', 1),
+  (2, 101, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_FactoryTamperLimitsMaster (FctTamperLmtMstRefNo INT, FctTamperLmtName TEXT, CtrlAddress TEXT, DefaultValue INT);
+INSERT INTO Tb_FactoryTamperLimitsMaster (FctTamperLmtMstRefNo, FctTamperLmtName, CtrlAddress, DefaultValue) VALUES
+  (1, 'Cover open', 'cfTmpCover', 1),
+  (2, 'Magnet', 'cfTmpMagnet', 0);
+
+CREATE TABLE Tb_FactoryTamperLimitsDetail (FctTamperLmtDetRefNo INT, FctTamperLmtMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_FactoryTamperLimitsDetail (FctTamperLmtDetRefNo, FctTamperLmtMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1);
+
+CREATE TABLE Tb_FactoryTampLimitOptionMaster (FctLmtOptMstRefNo INT, FctTamperLmtMstRefNo INT, FctTamperLmtOptName TEXT, DefaultValue DOUBLE, MinValue DOUBLE, MaxValue DOUBLE, ResolutionAllowed DOUBLE, ADDRESSINDEX DOUBLE);
+INSERT INTO Tb_FactoryTampLimitOptionMaster (FctLmtOptMstRefNo, FctTamperLmtMstRefNo, FctTamperLmtOptName, DefaultValue, MinValue, MaxValue, ResolutionAllowed, ADDRESSINDEX) VALUES
+  (1, 1, 'Persistence time', 5.0, 1.0, 60.0, 1.0, 0.0),
+  (2, 2, 'Persistence time', 10.0, 1.0, 60.0, 1.0, 0.0);
+
+CREATE TABLE Tb_FactoryTampLimitOptionDetail (FctLmtOptDetRefNo INT, FctLmtOptMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
+INSERT INTO Tb_FactoryTampLimitOptionDetail (FctLmtOptDetRefNo, FctLmtOptMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
+  (1, 1, 14, 1, ',1,', 1),
+  (2, 2, 14, 1, ',1,', 1);
+
+-- Option 28 is the one GetFactoryMiscOptions drops for meter variants other than 0.
+CREATE TABLE Tb_FactoryMiscMaster (FCTMiscMstRefNo INT, MiscOptName TEXT, CtrlAddress TEXT, DefaultValue DOUBLE, MinValue DOUBLE, MaxValue DOUBLE, ResolutionAllowed DOUBLE, IsConfigurable TINYINT);
+INSERT INTO Tb_FactoryMiscMaster (FCTMiscMstRefNo, MiscOptName, CtrlAddress, DefaultValue, MinValue, MaxValue, ResolutionAllowed, IsConfigurable) VALUES
+  (1, 'Display contrast', 'cfDispContrast', 5.0, 1.0, 10.0, 1.0, 1),
+  (28, 'Backlight', 'cfBacklight', 1.0, 0.0, 1.0, 1.0, 1);
+
+CREATE TABLE Tb_FactoryMiscDetail (FCTMiscDetRefNo INT, FCTMiscMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, OrderByID INT);
+INSERT INTO Tb_FactoryMiscDetail (FCTMiscDetRefNo, FCTMiscMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, OrderByID) VALUES
+  (1, 1, 14, 1, ',1,', 1, 1),
+  (2, 28, 14, 1, ',1,', 1, 28);
+
+CREATE TABLE Tb_FactoryMiscDisplayOptions (FCTMiscMstRefNo INT, DisplayOption TEXT, DisplayValue TEXT, IsSupported INT, MeterVariantSupported TEXT, DisplayOrder INT);
+INSERT INTO Tb_FactoryMiscDisplayOptions (FCTMiscMstRefNo, DisplayOption, DisplayValue, IsSupported, MeterVariantSupported, DisplayOrder) VALUES
+  (28, 'Off', '0', 1, ',0,1,2,', 1),
+  (28, 'On', '1', 1, ',0,1,2,', 2);
