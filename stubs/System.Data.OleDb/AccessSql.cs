@@ -11,6 +11,21 @@ namespace System.Data.OleDb
 {
     internal static class AccessSql
     {
+        /// <summary>
+        /// The value of column i. A column with no declared type (an expression such as "0 as HarmonicNo") gives
+        /// SQLite's 64-bit integers; Access types an integer expression as Long (Int32), so those come back as int.
+        /// </summary>
+        internal static object Value(SqliteDataReader reader, int i)
+        {
+            object value = reader.GetValue(i);
+            if (value is long number && number >= int.MinValue && number <= int.MaxValue
+                && string.IsNullOrEmpty(reader.GetDataTypeName(i)))
+            {
+                return (int)number;
+            }
+            return value;
+        }
+
         internal const string ParameterPrefix = "@oledb";
 
         static readonly object BuildLock = new object();

@@ -65,7 +65,7 @@ namespace System.Data.OleDb
                     DataRow row = dataTable.NewRow();
                     for (int i = 0; i < columns.Length; i++)
                     {
-                        row[columns[i]] = reader.GetValue(i);
+                        row[columns[i]] = AccessSql.Value(reader, i);
                     }
                     dataTable.Rows.Add(row);
                     count++;

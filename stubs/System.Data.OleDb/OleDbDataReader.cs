@@ -52,7 +52,7 @@ namespace System.Data.OleDb
                 {
                     throw new IndexOutOfRangeException(name);
                 }
-                return reader.GetValue(ordinal);
+                return AccessSql.Value(reader, ordinal);
             }
         }
 
