@@ -86,23 +86,23 @@ namespace Spark.Security {
 			PrngNative.GetBytes(this.packetKey);
 			// ENCRYPT THE PACKET
 			this.authEnc.Encrypt(
-				key: this.packetKey,
-				keyo: 0,
-				keyc: this.packetKey.Length,
-				infirst: null,
-				infircero: 0,
-				infircero_length: 0,
-				nonce: this.sendNonce,
-				nonceo: 0,
-				noncec: this.sendNonce.Length,
-				input: this.Contents.Array,
-				inputo: this.Contents.Offset,
-				inputc: this.Contents.Count,
-				output: this.Contents.Array,
-				outputo: this.Contents.Offset,
-				tag: this.authCode,
-				tago: 0,
-				tagc: this.authCode.Length
+				this.packetKey,
+				0,
+				this.packetKey.Length,
+				null,
+				0,
+				0,
+				this.sendNonce,
+				0,
+				this.sendNonce.Length,
+				this.Contents.Array,
+				this.Contents.Offset,
+				this.Contents.Count,
+				this.Contents.Array,
+				this.Contents.Offset,
+				this.authCode,
+				0,
+				this.authCode.Length
 			);
 			// WRAP THE PACKET KEY
 			AesWrapNative.WrapKey(
@@ -292,23 +292,23 @@ namespace Spark.Security {
 
 			// Decrypts in place over the buffer given to Unpack.
 			return this.authEnc.Decrypt(
-				key: this.packetKey,
-				keyo: 0,
-				keyc: this.packetKey.Length,
-				infirst: null,
-				infircero: 0,
-				infircero_length: 0,
-				nonce: this.sendNonce,
-				nonceo: 0,
-				noncec: this.sendNonce.Length,
-				input: this.Contents.Array,
-				inputo: this.Contents.Offset,
-				inputc: this.Contents.Count,
-				output: this.Contents.Array,
-				outputo: this.Contents.Offset,
-				tag: this.authCode,
-				tago: 0,
-				tagc: this.authCode.Length
+				this.packetKey,
+				0,
+				this.packetKey.Length,
+				null,
+				0,
+				0,
+				this.sendNonce,
+				0,
+				this.sendNonce.Length,
+				this.Contents.Array,
+				this.Contents.Offset,
+				this.Contents.Count,
+				this.Contents.Array,
+				this.Contents.Offset,
+				this.authCode,
+				0,
+				this.authCode.Length
 			);
 		}
 		#endregion

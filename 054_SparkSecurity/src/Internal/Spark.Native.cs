@@ -791,6 +791,11 @@ namespace Spark.Security.Internal
         [MethodImpl(MethodImplOptions.NoInlining)]
         static Native()
         {
+            // Stand-in (decision 7): the vendor DLLs are Windows-only and cannot load here, so every
+            // field is bound to the managed stand-in (stubs/Spark.NativeCrypto) instead of the imports.
+            NativeStandIn.BindNative();
+            return;
+
             // The width check runs once, before any field below is first read, because the runtime
             // runs a static constructor before the first access to a static member. IntPtr.Size is
             // 4 in a 32-bit process and 8 in a 64-bit one, so every value other than 4 takes the

@@ -217,6 +217,11 @@ namespace Spark.Security.Native
         [MethodImpl(MethodImplOptions.NoInlining)]
         static OpensslNative()
         {
+            // Stand-in (decision 7): the vendor DLLs are Windows-only and cannot load here, so every
+            // field is bound to the managed stand-in (stubs/Spark.NativeCrypto) instead of the imports.
+            Spark.Security.Internal.NativeStandIn.BindOpenssl();
+            return;
+
             // IntPtr.Size is 4 only in a 32-bit process, so any other size, including 8, binds the
             // x64 helper. Both DLL names are declared up front, but the runtime loads a library
             // only on the first call through one of its imports, so the helper for the other

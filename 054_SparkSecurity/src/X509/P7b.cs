@@ -61,14 +61,14 @@ namespace Spark.Security.X509
             try
             {
                 OpensslStatus status = Openssl.Instance.P7bDecode(bufferHandle.AddrOfPinnedObject() + index, count, out certList);
-                if (status != OpensslStatus.Success)
+                if (status != OpensslStatus.Ok)
                 {
                     throw new InvalidOperationException("Error decoding certificates in P7B file: " + status.ToString());
                 }
 
                 IntPtr certBuffer;
                 int certLength;
-                while (Openssl.Instance.CrlListIteratorNext(certList, out certBuffer, out certLength) == OpensslStatus.Success)
+                while (Openssl.Instance.CrlListIteratorNext(certList, out certBuffer, out certLength) == OpensslStatus.Ok)
                 {
                     byte[] tmp = new byte[certLength];
                     Marshal.Copy(certBuffer, tmp, 0, tmp.Length);
@@ -115,7 +115,7 @@ namespace Spark.Security.X509
                     try
                     {
                         OpensslStatus status = Openssl.Instance.CrlListAdd(certList, itemHandle.AddrOfPinnedObject(), item.Length);
-                        if (status != OpensslStatus.Success)
+                        if (status != OpensslStatus.Ok)
                         {
                             throw new InvalidOperationException("Failed to add certificate: " + status);
                         }
@@ -129,7 +129,7 @@ namespace Spark.Security.X509
                 IntPtr tmpBuffer;
                 int bufferLength;
                 OpensslStatus res = Openssl.Instance.P7bEncode(certList, out tmpBuffer, out bufferLength);
-                if (res != OpensslStatus.Success)
+                if (res != OpensslStatus.Ok)
                 {
                     throw new InvalidOperationException("Failed to encode the certificate list: " + res);
                 }

@@ -116,7 +116,7 @@ namespace Spark.Security.X509
                         caCerts,
                         ref encoded,
                         ref encodedLength);
-                    if (status != OpensslStatus.Success)
+                    if (status != OpensslStatus.Ok)
                     {
                         throw new InvalidOperationException("Error encoding PFX file: " + status.ToString());
                     }
@@ -173,7 +173,7 @@ namespace Spark.Security.X509
                     ref cert,
                     ref certLen,
                     ref caStack);
-                if (status != OpensslStatus.Success)
+                if (status != OpensslStatus.Ok)
                 {
                     throw new InvalidOperationException("Error decoding PFX file: " + status.ToString());
                 }
@@ -201,7 +201,7 @@ namespace Spark.Security.X509
                     {
                         break;
                     }
-                    else if (status != OpensslStatus.Success)
+                    else if (status != OpensslStatus.Ok)
                     {
                         throw new InvalidOperationException("Error decoding CA certificates in PFX file: " + status.ToString());
                     }

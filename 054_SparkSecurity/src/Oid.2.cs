@@ -1,6 +1,0 @@
-using System.Runtime.CompilerServices;
-using Spark.Extensions;
-
-namespace Spark.Security
-{
-}
