@@ -3,11 +3,9 @@ using System.Linq;
 using System.Globalization;
 using System.IO.Ports;
 using System.Data.SqlClient;
-using System.ServiceModel;
 using Spark.Security;
 using System.Security.Cryptography;
 using System.Collections.Generic;
-using Spark.Communication;
 using Spark.Extensions;
 
 

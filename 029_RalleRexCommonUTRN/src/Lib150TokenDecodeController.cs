@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using Spark.Security;
 using Spark.Extensions;
-using Spark.Communication;
 using System.Numerics;
 using System.Security.Cryptography;
 
@@ -50,15 +49,17 @@ namespace RalleRex.Common.UTRN
             // payload byte.
             token = token.Substring(4);
 
-            // The payload must hold at least 8 * PatternLen bytes, or the word reads below run
-            // past the end of the array.
+            // The words are read from a zero-filled copy of 8 * PatternLen bytes, so a payload
+            // that ends inside its last word (a tariff's bit stream) still reads.
             byte[] ba = BufferUtils.HexToByteArray(token);
+            byte[] words = new byte[8 * PatternLen];
+            Buffer.BlockCopy(ba, 0, words, 0, Math.Min(ba.Length, words.Length));
             ulong[] Tokens = new ulong[PatternLen];
             for (int i = 0; i < Tokens.Length; i++)
             {
                 // Words are read little-endian, so bit 0 of Tokens[0] is the lowest bit of the
                 // first payload byte. The word-based decoders rely on this.
-                Tokens[i] = BufferUtils.ReadUInt64_LE(ba, 8 * i);
+                Tokens[i] = BufferUtils.ReadUInt64_LE(words, 8 * i);
             }
             // The BigInteger is built from the same little-endian bytes, so its bit 0 matches
             // Tokens[0] bit 0. The sign comes from the high bit of the last byte.
@@ -1457,17 +1458,17 @@ namespace RalleRex.Common.UTRN
                 if (Convert.ToByte(t.mED.EDBitSize) == 0)
                 {
                     edValueBitSize = 10;
-                    t.mED.EDBitText = (int)edValueBitSize;
+                    t.mED.EDBitText = (ushort)edValueBitSize;
                 }
                 else if (t.mED.EDBitSize == EDValueBitSize.Bit12)
                 {
                     edValueBitSize = 12;
-                    t.mED.EDBitText = (int)edValueBitSize;
+                    t.mED.EDBitText = (ushort)edValueBitSize;
                 }
                 else if (t.mED.EDBitSize == EDValueBitSize.Bit14)
                 {
                     edValueBitSize = 14;
-                    t.mED.EDBitText = (int)edValueBitSize;
+                    t.mED.EDBitText = (ushort)edValueBitSize;
                 }
 
                 // One more duty value than slabs. With no slabs, a single value is read.

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Spark.Communication.Framing;
 using Spark.Extensions;
 
 namespace RalleRex.Common.UTRN
