@@ -7,19 +7,15 @@ using VelriNex;
 using VelriNex.CommonClass;
 using VelriNex.FactoryConfig;
 using VelriNex.ConfigurationData;
-using VelriNex.LibraryClasses;
-using VelriNex.CommissioningClasses;
+using ConfigurationData = VelriNex.ConfigurationData;
 using Secure.Configuration.Commissioning;
 using Spark.Extensions;
 using ZalviLin;
 using ObteVan;
-using SEMLibrary.GenericClassLibrary;
 using ICSharpCode.SharpZipLib.GZip;
-using PririNo.XMLReader;
 using SevenZip;
 using System.Windows.Forms;
 using System.Linq;
-using Spark.Objects;
 
 namespace PririNo
 {

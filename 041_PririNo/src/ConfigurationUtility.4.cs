@@ -157,11 +157,11 @@ namespace PririNo
 
             // TYPE is written only for the three known meter types; for any other Mtype the XML
             // default stays in the list.
-            if (AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype == ConstantDeclaration.MeterType.HTV_3P3W)
+            if (AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype == ConstantDeclaration.MeterType.mtHT3)
             {
                 EditListWithUserInputValues("TYPE", 0, "00", lObjLsParam);
             }
-            else if ((AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype == ConstantDeclaration.MeterType.HTV_3P4W) || (AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype == ConstantDeclaration.MeterType.LT_3P4W))
+            else if ((AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype == ConstantDeclaration.MeterType.mtHT4) || (AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype == ConstantDeclaration.MeterType.mtLTCT))
             {
                 EditListWithUserInputValues("TYPE", 1, "01", lObjLsParam);
             }
@@ -232,26 +232,26 @@ namespace PririNo
             {
                 case "HV (3P3W)":
                 case "3P3W":
-                    AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype = ConstantDeclaration.MeterType.HTV_3P3W;
+                    AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype = ConstantDeclaration.MeterType.mtHT3;
                     AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Vp = AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltagePrimary;
                     AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Vs = (float)Math.Round(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageSecondary, 2);
                     AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageScaled = 110;
                     break;
                 case "HV (3P4W)":
-                    AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype = ConstantDeclaration.MeterType.HTV_3P4W;
+                    AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype = ConstantDeclaration.MeterType.mtHT4;
                     AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Vp = Math.Round(Convert.ToDouble(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltagePrimary / Math.Pow(3.0, 0.5)), 2);
                     AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Vs = Convert.ToSingle(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageSecondary / Math.Pow(3.0, 0.5));
                     AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageScaled = 110;
                     AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentScaled = 10;
                     break;
                 case "LV (3P4W)":
-                    AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype = ConstantDeclaration.MeterType.LT_3P4W;
+                    AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype = ConstantDeclaration.MeterType.mtLTCT;
                     AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Vp = AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltagePrimary;
                     AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Vs = (float)Math.Round(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageSecondary, 2);
                     AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageScaled = 240;
                     break;
                 case "LV4":
-                    AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype = ConstantDeclaration.MeterType.LT_3P4W;
+                    AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype = ConstantDeclaration.MeterType.mtLTCT;
                     AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Vp = AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltagePrimary;
                     AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Vs = (float)Math.Round(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageSecondary, 2);
                     AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageScaled = 240;
@@ -264,17 +264,17 @@ namespace PririNo
 
             switch (AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype)
             {
-                case ConstantDeclaration.MeterType.HTV_3P3W:
+                case ConstantDeclaration.MeterType.mtHT3:
                     lRefPower = lObjFormulation.CalculateRefPowerHT(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentMax,
                                                                     AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentPrimary, AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentSecondary,
                                                                     AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltagePrimary);
                     break;
-                case ConstantDeclaration.MeterType.HTV_3P4W:
+                case ConstantDeclaration.MeterType.mtHT4:
                     lRefPower = lObjFormulation.CalculateRefPowerHT(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentMax,
                                                                     AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentPrimary, AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentSecondary,
                                                                     AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltagePrimary);
                     break;
-                case ConstantDeclaration.MeterType.LT_3P4W:
+                case ConstantDeclaration.MeterType.mtLTCT:
                     // The LT reference power is based on the secondary voltage, while both HT
                     // types use the primary voltage.
                     lRefPower = lObjFormulation.CalculateRefPowerLT(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentMax,
@@ -295,7 +295,7 @@ namespace PririNo
             getFACDI(lRefPower, AObjCfgData);
             // PFAC is 1 - FAC. Example: FAC 3 gives PFAC -2.
             AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.PFAC = 1 - AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.FAC;
-            if (AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype == ConstantDeclaration.MeterType.LT_3P4W)
+            if (AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype == ConstantDeclaration.MeterType.mtLTCT)
             {
                 // For LT meters, both arguments are the secondary voltage, which gives a ratio of
                 // 1. The PT ratio below is computed the same way.
@@ -323,7 +323,7 @@ namespace PririNo
                 AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CS_VX = AddNibbles(Convert.ToByte(lObjFormulation.getPowerFactor(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VFAC)), 0x0);
                 AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CS_PX = AddNibbles(Convert.ToByte(lObjFormulation.getPowerFactor(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.PFAC)), Convert.ToByte(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.DI));
             }
-            if (AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype == ConstantDeclaration.MeterType.LT_3P4W)
+            if (AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Mtype == ConstantDeclaration.MeterType.mtLTCT)
             {
                 AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VLimit = lObjFormulation.CalculateVoltageLimit(Convert.ToDouble(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Vs), AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageLimit, (float)AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VFAC);
                 AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.PTRATIO = lObjFormulation.CalculatePTRatio(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageSecondary, AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageSecondary);
@@ -383,7 +383,7 @@ namespace PririNo
         /// </summary>
         public static void UpdateIORecord(Cfg_ConfigurationData AObjCfgData, IOConfigurationRecord AObjRecord)
         {
-            IOPinDefintions lLEnumPinType = GetPinTypeCode(AObjCfgData, AObjRecord.FPinType);
+            IOPinDefintions lLEnumPinType = (IOPinDefintions)GetPinTypeCode(AObjCfgData, AObjRecord.FPinType);
             switch (lLEnumPinType)
             {
                 case IOPinDefintions.OUTPIN:

@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using VelriNex;
 using VelriNex.FactoryConfig;
-using VALNOTRALibrary;
+using ObteVan;
 using Spark.Extensions;
 using VelriNex.ConfigurationData;
 
@@ -19,11 +19,11 @@ namespace PririNo
         public static Dictionary<int, double> GetMeterConstantValues(Cfg_ConfigurationData AObjCfgData)
         {
             List<Cfg_MetrologicalLED_ParameterDetail> lstMetrRecord;
-            int intCfgParam = VALNOTRALibrary.CommonLibrary.extractNibbles(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.FACDI, true);
+            int intCfgParam = ObteVan.CommonLibrary.extractNibbles(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.FACDI, true);
             // The low-nibble value minus 6 is a power-of-ten exponent. Later it is reduced in
             // steps of 3 while the unit label moves from K to M to G. For example, a nibble value
             // of 8 gives 2, which becomes -1 with unit "impulse/M", and the divisor becomes 10^-1.
-            int intCfgParamAfterComma = VALNOTRALibrary.CommonLibrary.extractNibbles(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.FACDI, false) - 6;
+            int intCfgParamAfterComma = ObteVan.CommonLibrary.extractNibbles(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.FACDI, false) - 6;
             // The unit is reset to "impulse/K" before the switch, so a value left over from an
             // earlier call never survives.
             AObjCfgData.FObjMetrologicalLED.FMeterConstUnit = "impulse/K";

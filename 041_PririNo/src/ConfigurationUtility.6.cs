@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using ZalviLin;
 using ObteVan;
+using ConfigurationData = VelriNex.ConfigurationData;
 using Spark.Extensions;
 
 using System.Data;
@@ -18,7 +19,7 @@ using System.Security.Cryptography;
 
 namespace PririNo
 {
-    public static class ConfigurationUtility
+    public static partial class ConfigurationUtility
     {
         
 

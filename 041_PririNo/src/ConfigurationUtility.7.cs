@@ -13,6 +13,7 @@ using SevenZip;
 using ICSharpCode.SharpZipLib.Zip;
 
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 using Spark.Extensions;
 
 namespace PririNo

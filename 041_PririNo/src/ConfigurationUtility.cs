@@ -8,6 +8,7 @@ using ObteVan;
 using ZalviLin;
 using VelriNex;
 using VelriNex.ConfigurationData;
+using CommonClass = VelriNex.CommonClass;
 
 namespace PririNo
 {

@@ -4,5 +4,5 @@ namespace Secure.Commissioning.Model
     /// Listed order sets the numeric values.
     /// </summary>
     public enum MeterMode { PACT, DLMS,Modbus};
-    public enum MeterType { mtHT3, mtHT4, mtLTCT };
+    public enum MeterType { mtHT3, mtHT4, mtLTCT, EL440 };
 }
