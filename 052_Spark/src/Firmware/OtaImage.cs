@@ -30,7 +30,7 @@ namespace Spark.Firmware
         public static byte[] Create(OtaHeader header, HwCompatibilityTag hwCompTag, UpgradeImageTag imageTag, IZigbeeSigner signer)
         {
             // STEP 1: Calculate total file and tag sizes
-            int totalLength = header.GetHeaderLength();
+            int totalLength = header.GetByteSize();
             // Null tags are skipped everywhere, both when sizing and when serializing.
             if (hwCompTag != null)
             {
@@ -69,7 +69,7 @@ namespace Spark.Firmware
 
             // The header is written last, once the checksum is known, so the tags start right
             // after the space reserved for it.
-            int offset = header.GetHeaderLength();
+            int offset = header.GetByteSize();
             if (hwCompTag != null)
             {
                 // STEP 2a: Serialize all core tag section data (i.e. the checksummed area)
@@ -96,7 +96,7 @@ namespace Spark.Firmware
             // serialization.
             header.ImageSize = (uint)totalLength;
             // The header is inside the signed range, so it must be written before Sign is called.
-            header.SerializeTo(output, 0);
+            header.GetBytes(output, 0);
 
             // This condition must match the one used when sizing. Otherwise the output length and
             // the tags written would disagree.
@@ -135,7 +135,7 @@ namespace Spark.Firmware
         {
             // This mirrors the Zigbee overload, using an X.509 certificate-chain tag and an ECDSA
             // signature tag instead.
-            int totalLength = header.GetHeaderLength();
+            int totalLength = header.GetByteSize();
             if (hwCompTag != null)
             {
                 totalLength += hwCompTag.GetTotalLength();
@@ -169,7 +169,7 @@ namespace Spark.Firmware
             // Create the master array where the OTA image will be built.
             byte[] output = new byte[totalLength];
 
-            int offset = header.GetHeaderLength();
+            int offset = header.GetByteSize();
             if (hwCompTag != null)
             {
                 // STEP 2a: Serialize all core tag section data (i.e. the checksummed area)
@@ -194,7 +194,7 @@ namespace Spark.Firmware
             header.V41Crc = checksum;
             header.ImageSize = (uint)totalLength;
             // Must run before Sign, because the header is part of the signed bytes.
-            header.SerializeTo(output, 0);
+            header.GetBytes(output, 0);
 
             if (x509Cert != null)
             {

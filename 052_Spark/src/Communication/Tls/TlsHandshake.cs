@@ -45,6 +45,7 @@ namespace Spark.Communication.Tls
         public EccPublicKey? ClientEphemeralPublicKey;  // Clent's ephemeral public key
         public EccKeyPair? ServerKeyPair;           // Server's key pair
         public EccKeyPair? ServerEphemeralKeyPair;  // Server's ephemeral key pair
+        public bool ClientAuthenticationRequired;   // Does server request client's certificate?
 
         #region Construct/Dispose
 
@@ -136,7 +137,7 @@ namespace Spark.Communication.Tls
             // Compression methods: count, then the only method "Null"
             BufferUtils.WriteUInt8(buffer, pos, (byte)1);
             ++pos;
-            BufferUtils.WriteUInt8(buffer, pos, (byte)CompressionMethod.Null);
+            BufferUtils.WriteUInt8(buffer, pos, (byte)CompressionMethod.None);
             ++pos;
 
             // Extensions
@@ -182,6 +183,30 @@ namespace Spark.Communication.Tls
         #endregion Client Handshake Messages
 
         #region Server Handshake Messages
+
+        // Resumes the session when its master secret has been given back for the id, else starts a new session under a new id
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public AsyncResult SendServerHello(byte[] buffer, int offset, ref int length)
+        {
+            if (!this.IsSessionResumed)
+            {
+                this.IsSessionResumed = (this.SessionId != null) && (this.MasterSecret != null);
+            }
+
+            if (this.IsSessionResumed)
+            {
+                this.NegotiatedCipherSuite = this.SessionCipherSuite;
+                this.ServerSessionId = this.SessionId;
+            }
+            else
+            {
+                this.ServerSessionId = new byte[32];
+                PrngNative.GetBytes(this.ServerSessionId);
+                this.SessionId = this.ServerSessionId;
+            }
+
+            return this.WriteServerHello(buffer, offset, ref length);
+        }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public AsyncResult WriteServerHello(byte[] buffer, int offset, ref int length)
@@ -292,7 +317,7 @@ namespace Spark.Communication.Tls
 
             int signatureLengthPos = pos;
             pos += 2; // Position of length of encoded ephemeral key, placeholder for 2 bytes
-            pos += signature.Export(this.Curve, PointFormat.DerEncoding, buffer, pos);
+            pos += signature.Export(this.Curve, PointFormat.Der, buffer, pos);
             BufferUtils.WriteUInt16_BE(buffer, signatureLengthPos, (ushort)(pos - signatureLengthPos - 2));
 
             // Write handshake type and length
@@ -447,7 +472,7 @@ namespace Spark.Communication.Tls
             buffer[pos++] = (byte)SignAlgo.Ecdsa;
             int signatureLengthPos = pos;
             pos += 2;
-            pos += signature.Export(this.Curve, PointFormat.DerEncoding, buffer, pos);
+            pos += signature.Export(this.Curve, PointFormat.Der, buffer, pos);
             BufferUtils.WriteUInt16_BE(buffer, signatureLengthPos, (ushort)(pos - signatureLengthPos - 2));
 
             // Write handshake type, length and length of client random
@@ -587,7 +612,7 @@ namespace Spark.Communication.Tls
             }
             for (int i = 0; i < compressionCount; ++i)
             {
-                if (buffer[pos + i] == (byte)CompressionMethod.Null)
+                if (buffer[pos + i] == (byte)CompressionMethod.None)
                 {
                     nullCompressionFound = true;
                     break;
@@ -815,7 +840,7 @@ namespace Spark.Communication.Tls
             }
 
             // Read selected compression method, we block all methods except "Null"
-            if (buffer[pos] != (byte)CompressionMethod.Null)
+            if (buffer[pos] != (byte)CompressionMethod.None)
             {
                 return AsyncResult.Failure(AsyncError.CompressionNotSupported, string.Format("The compression method selected by server ({0}) is not supported.", (CompressionMethod)buffer[pos]));
             }
@@ -903,15 +928,15 @@ namespace Spark.Communication.Tls
             // Check whether certificate chain is valid till root
             SubjectData subject;
             RootCaData rootCa;
-            var status = X509Certificate.CheckCertificateChain(isClient ? CertExtKeyUsage.ClientAuth : CertExtKeyUsage.ServerAuth, buffer, pos, (int)messageLength, out subject, out rootCa);
-            if (status != CertificateStatus.Ok)
+            var status = X509Certificate.CheckCertificateChain(isClient ? CertExtKeyUsage.TlsServerAuth : CertExtKeyUsage.TlsClientAuth, buffer, pos, (int)messageLength, out subject, out rootCa);
+            if (status != CertificateStatus.OK)
             {
                 switch (status)
                 {
-                    case CertificateStatus.EncodingInvalid:
+                    case CertificateStatus.Bad:
                         return AsyncResult.Failure(AsyncError.CertificateBad, "Received certificate structure is invalid.");
 
-                    case CertificateStatus.DateInvalid:
+                    case CertificateStatus.Expired:
                         return AsyncResult.Failure(AsyncError.CertificateExpired, "Received certificate has expired.");
 
                     case CertificateStatus.Revoked:
@@ -920,7 +945,7 @@ namespace Spark.Communication.Tls
                     case CertificateStatus.UnknownCA:
                         return AsyncResult.Failure(AsyncError.CertificateFailedUnknownCA, "Verification of received certificate failed because CA is unknown/untrusted.");
 
-                    case CertificateStatus.UnsupportedCertificateType:
+                    case CertificateStatus.UnSupported:
                         return AsyncResult.Failure(AsyncError.CertificateFailedUnsupported, "Verification of received certificate failed because certificate is unsupported.");
 
                     default:
@@ -1057,9 +1082,9 @@ namespace Spark.Communication.Tls
             pos += signatureLength;
 
             if ((asn.Class != AsnClass.Universal) || (asn.Type != AsnType.Constructed) ||
-                (asn.Tag != (uint)Asn1_Tags.Sequence) || (asn.Count != 2) ||
-                (asn[0].Class != AsnClass.Universal) || (asn[0].Type != AsnType.Primitive) || (asn[0].Tag != (uint)Asn1_Tags.Integer) ||
-                (asn[1].Class != AsnClass.Universal) || (asn[1].Type != AsnType.Primitive) || (asn[1].Tag != (uint)Asn1_Tags.Integer))
+                (asn.Tag != (uint)UniversalTag.Sequence) || (asn.Count != 2) ||
+                (asn[0].Class != AsnClass.Universal) || (asn[0].Type != AsnType.Primitive) || (asn[0].Tag != (uint)UniversalTag.Integer) ||
+                (asn[1].Class != AsnClass.Universal) || (asn[1].Type != AsnType.Primitive) || (asn[1].Tag != (uint)UniversalTag.Integer))
             {
                 return AsyncResult.Failure(AsyncError.InvalidResponse, "Invalid signature structure in server key exchange message.");
             }
@@ -1121,7 +1146,7 @@ namespace Spark.Communication.Tls
             bool certTypeFound = false;
             while (certTypeCount-- > 0)
             {
-                if (buffer[pos++] == (byte)ClientCertificateType.EcdsaSign)
+                if (buffer[pos++] == (byte)ClientCertType.EcdsaSign)
                 {
                     certTypeFound = true;
                 }
@@ -1283,9 +1308,9 @@ namespace Spark.Communication.Tls
             pos += signatureLength;
 
             if ((asn.Class != AsnClass.Universal) || (asn.Type != AsnType.Constructed) ||
-                (asn.Tag != (uint)Asn1_Tags.Sequence) || (asn.Count != 2) ||
-                (asn[0].Class != AsnClass.Universal) || (asn[0].Type != AsnType.Primitive) || (asn[0].Tag != (uint)Asn1_Tags.Integer) ||
-                (asn[1].Class != AsnClass.Universal) || (asn[1].Type != AsnType.Primitive) || (asn[1].Tag != (uint)Asn1_Tags.Integer))
+                (asn.Tag != (uint)UniversalTag.Sequence) || (asn.Count != 2) ||
+                (asn[0].Class != AsnClass.Universal) || (asn[0].Type != AsnType.Primitive) || (asn[0].Tag != (uint)UniversalTag.Integer) ||
+                (asn[1].Class != AsnClass.Universal) || (asn[1].Type != AsnType.Primitive) || (asn[1].Tag != (uint)UniversalTag.Integer))
             {
                 return AsyncResult.Failure(AsyncError.InvalidResponse, "Invalid signature structure in CertificateVerify handshake message.");
             }

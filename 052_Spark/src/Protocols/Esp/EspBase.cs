@@ -294,7 +294,7 @@ namespace Spark.Protocols.Esp
         {
             OnFeedWatchdog();
 
-            if (result.Error != AsyncError.NoError)
+            if (result.Error != AsyncError.None)
             {
                 OnFrameReadCompletion(result, null);
                 return;
@@ -328,7 +328,7 @@ namespace Spark.Protocols.Esp
         {
             OnFeedWatchdog();
 
-            if (result.Error != AsyncError.NoError)
+            if (result.Error != AsyncError.None)
             {
                 OnFrameReadCompletion(result, null);
                 return;
@@ -454,7 +454,7 @@ namespace Spark.Protocols.Esp
             {
                 bits23 |= aFrameClass.ToInt32();
                 bits23 |= (aDataFragment == DataFragment.Multiple) ? 0x01 << 4 : 0x00 << 4;
-                bits23 |= (aEspMode == SessionMode.Push) ? 0x01 << 5 : 0x00 << 5;
+                bits23 |= (aEspMode == SessionMode.Ack) ? 0x01 << 5 : 0x00 << 5;
             }
             else
             {
@@ -549,7 +549,7 @@ namespace Spark.Protocols.Esp
 
                 //Only one payload byte must be there, holding the status.
                 EspStatus aEspStatus = aFrame.PayLoad.Array[aFrame.PayLoad.Offset].ToEspStatus();
-                aAsyncResult = aEspStatus == EspStatus.Ready ? AsyncResult.Success() : AsyncResult.Failure(aEspStatus.ToAsyncError(), "Device is not ready.");
+                aAsyncResult = aEspStatus == EspStatus.Ok ? AsyncResult.Success() : AsyncResult.Failure(aEspStatus.ToAsyncError(), "Device is not ready.");
             }
             catch (Exception e)
             {

@@ -59,7 +59,7 @@ namespace Spark.Protocols.Esp
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnCommandSentForResponse(EspBase aSender, AsyncResult aResult)
         {
-            if (aResult.Error != AsyncError.Success)
+            if (aResult.Error != AsyncError.None)
             {
                 // On a send failure the frame class is reported as GetParameter, because no reply
                 // was read.
@@ -124,7 +124,7 @@ namespace Spark.Protocols.Esp
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnExtendedRequestSent(EspBase aSender, AsyncResult aResult)
         {
-            if (aResult.Error != AsyncError.Success)
+            if (aResult.Error != AsyncError.None)
             {
                 RaiseCommandSent(aSender, aResult);
                 return;
@@ -135,7 +135,7 @@ namespace Spark.Protocols.Esp
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnExtendedRequestReply(EspBase aSender, AsyncResult aResult, Frame aFrame)
         {
-            if (aResult.Error != AsyncError.Success)
+            if (aResult.Error != AsyncError.None)
             {
                 RaiseCommandSent(aSender, aResult);
                 return;
@@ -146,7 +146,7 @@ namespace Spark.Protocols.Esp
                 return;
             }
             EspStatus status = aFrame.GetEspStatus();
-            if (status != EspStatus.Success)
+            if (status != EspStatus.Ok)
             {
                 RaiseCommandSent(aSender, AsyncResult.Failure(Helper.ToAsyncError(status), "Target device is not ready."));
                 return;
@@ -226,9 +226,9 @@ namespace Spark.Protocols.Esp
                 }
                 // End when every parameter has been consumed; Start when this frame began a new
                 // parameter (paramIndex moved past the stored index, including the first frame
-                // where the stored index is -1); otherwise Middle, meaning the frame continues a
+                // where the stored index is -1); otherwise Ongoing, meaning the frame continues a
                 // parameter split from the previous frame.
-                SessionStatus sessionStatus = (paramIndex >= mCommandParameters.Count ? SessionStatus.End : paramIndex > mParameterIndex ? SessionStatus.Start : SessionStatus.Middle);
+                SessionStatus sessionStatus = (paramIndex >= mCommandParameters.Count ? SessionStatus.End : paramIndex > mParameterIndex ? SessionStatus.Start : SessionStatus.Ongoing);
                 mParameterIndex = paramIndex;
                 mSendBufferLength = index + length + 2; //payload + CRC length
                 PackExtendedFrame(mSequenceNo, sessionStatus);
@@ -248,7 +248,7 @@ namespace Spark.Protocols.Esp
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnExtendedFrameSent(IConnection aConnection, AsyncResult aResult)
         {
-            if (aResult.Error != AsyncError.Success)
+            if (aResult.Error != AsyncError.None)
             {
                 RaiseCommandSent(this, aResult);
                 return;
@@ -270,7 +270,7 @@ namespace Spark.Protocols.Esp
                 SendNextExtendedFrame(false);
                 return;
             }
-            if (aResult.Error != AsyncError.Success)
+            if (aResult.Error != AsyncError.None)
             {
                 RaiseCommandSent(aSender, aResult);
                 return;
@@ -356,7 +356,7 @@ namespace Spark.Protocols.Esp
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnResponseFrameRead(EspBase aSender, AsyncResult aResult, Frame aFrame)
         {
-            if (aResult.Error != AsyncError.Success)
+            if (aResult.Error != AsyncError.None)
             {
                 RaiseResponseRead(aResult, mResponseFrameClass, null, null);
                 return;
@@ -403,7 +403,7 @@ namespace Spark.Protocols.Esp
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnReadAckSent(EspBase aSender, AsyncResult aResult)
         {
-            if (aResult.Error != AsyncError.Success)
+            if (aResult.Error != AsyncError.None)
             {
                 RaiseResponseRead(aResult, mResponseFrameClass, null, null);
                 return;
@@ -421,7 +421,7 @@ namespace Spark.Protocols.Esp
                 ReadNextExtendedFrame(false);
                 return;
             }
-            if (aResult.Error != AsyncError.Success)
+            if (aResult.Error != AsyncError.None)
             {
                 RaiseResponseRead(aResult, mResponseFrameClass, null, null);
                 return;

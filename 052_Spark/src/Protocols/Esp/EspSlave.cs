@@ -124,7 +124,7 @@ namespace Spark.Protocols.Esp
         /// </summary>
         private void ReadFrameForExecutionCallBack(EspBase o, AsyncResult ae, Frame af)
         {
-            if (ae.Error != AsyncError.Success)
+            if (ae.Error != AsyncError.None)
             {
                 InvokeCommandReadCallBack(ae, mLastFrameClass, null, null);
                 return;
@@ -201,7 +201,7 @@ namespace Spark.Protocols.Esp
                 ProcessFrames();
                 return;
             }
-            if (ae.Error != AsyncError.Success)
+            if (ae.Error != AsyncError.None)
             {
                 InvokeCommandReadCallBack(ae, mLastFrameClass, null, null);
                 return;
@@ -246,7 +246,7 @@ namespace Spark.Protocols.Esp
 
         private void SendFrameExtendedForReadCallBack(EspBase o, AsyncResult ae)
         {
-            if (ae.Error != AsyncError.Success)
+            if (ae.Error != AsyncError.None)
             {
                 InvokeCommandReadCallBack(ae, mLastFrameClass, null, null);
                 return;
@@ -327,7 +327,7 @@ namespace Spark.Protocols.Esp
 
         private void SendFrameExtendedForResponseCallBack(EspBase o, AsyncResult ae)
         {
-            if (ae.Error != AsyncError.Success)
+            if (ae.Error != AsyncError.None)
             {
                 SendFrameCallBack(o, ae);
                 return;
@@ -346,7 +346,7 @@ namespace Spark.Protocols.Esp
 
         private void SendFrameForResponseCallBack(EspBase o, AsyncResult ae)
         {
-            if (ae.Error != AsyncError.Success)
+            if (ae.Error != AsyncError.None)
             {
                 SendFrameCallBack(o, ae);
                 return;
@@ -379,7 +379,7 @@ namespace Spark.Protocols.Esp
                 SendFrameCallBack(o, AsyncResult.Success());
                 return;
             }
-            if (ae.Error != AsyncError.Success)
+            if (ae.Error != AsyncError.None)
             {
                 SendFrameCallBack(o, ae);
                 return;
@@ -417,7 +417,7 @@ namespace Spark.Protocols.Esp
 
                 // The payload starts after 4 header bytes, plus the sender id and one extra byte
                 // when a sender id is present.
-                int pos = 4 + (VenusEspExtension.IsBytesNull(mSenderID) ? 0 : mSenderID.Count + 1);
+                int pos = 4 + (mSenderID.IsEmpty() ? 0 : mSenderID.Count + 1);
                 int currCounter = 0;             // bytes Counter for current frame
                 int counterByOld = 0;            // number of bytes sent, resume send response from this place
                 byte[] val = null;

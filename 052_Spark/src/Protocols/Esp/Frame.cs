@@ -126,7 +126,7 @@ namespace Spark.Protocols.Esp
             
             // Only the field set for this frame type is overwritten below; the others keep their
             // constructor defaults or any earlier values from this instance.
-            FrameType = ((frameIdentifier & 0x8000) == 0) ? FrameType.Normal : FrameType.Session;
+            FrameType = ((frameIdentifier & 0x8000) == 0) ? FrameType.Normal : FrameType.Extended;
             
             var controlParameters1 = packet[2];
             // The low 3 bits give the encryption type and bit 3 flags a sender id.
@@ -140,7 +140,7 @@ namespace Spark.Protocols.Esp
             {
                 FrameClass = Helper.ToEspClass(controlParameters2 & 0xF);
                 DataFragment = ((controlParameters2 & 0x10) > 0) ? DataFragment.Multiple : DataFragment.Single;
-                SessionMode = ((controlParameters2 & 0x20) > 0) ? SessionMode.Ack : SessionMode.NonAck;
+                SessionMode = ((controlParameters2 & 0x20) > 0) ? SessionMode.Ack : SessionMode.Unack;
             }
             else
             {

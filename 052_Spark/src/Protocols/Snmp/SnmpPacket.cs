@@ -118,7 +118,7 @@ namespace Spark.Protocols.Snmp
                 // Each binding must be a two-element SEQUENCE whose first element is an OID. The
                 // second element is kept as a raw Asn1 node, so values of any type pass through
                 // undecoded.
-                if (!varbind.Is(AsnClass.Universal, AsnType.Constructed, UniversalTag.Sequence) || varbind.Count != 2 || !varbind[0].Is(AsnClass.Universal, AsnType.Primitive, UniversalTag.ObjectIdentifier))
+                if (!varbind.Is(AsnClass.Universal, AsnType.Constructed, UniversalTag.Sequence) || varbind.Count != 2 || !varbind[0].Is(AsnClass.Universal, AsnType.Primitive, UniversalTag.Oid))
                 {
                     throw new SnmpException("Variable binding structure is invalid.");
                 }

@@ -300,7 +300,7 @@ namespace Spark.Protocols.Tls
             this.txHmac.End(this.txBuffer, 5 + 16 + dataLength);
 
             PrngNative.GetBytes(this.ivTxBuffer);
-            int bytesWritten = this.txCipher.EncryptCbc(PaddingMode.PKCS7_SSL, this.ivTxBuffer, 0, this.txBuffer, 5 + 16, dataLength + 32, this.txBuffer, 5 + 16);
+            int bytesWritten = this.txCipher.EncryptCbc(PaddingMode.Tls12, this.ivTxBuffer, 0, this.txBuffer, 5 + 16, dataLength + 32, this.txBuffer, 5 + 16);
             
             Buffer.BlockCopy(this.ivTxBuffer, 0, this.txBuffer, 5, 16);
 
@@ -324,7 +324,7 @@ namespace Spark.Protocols.Tls
 
                 int fragmentLength;
                 AsyncResult result = this.EncodeFragment(bytesToWrite, out fragmentLength);
-                if (result.Error != AsyncError.Success)
+                if (result.Error != AsyncError.None)
                 {
                     throw new InvalidOperationException(result.Message);
                 }
@@ -373,7 +373,7 @@ namespace Spark.Protocols.Tls
 
             int fragmentLength = 0;
             AsyncResult result = this.EncodeFragment(bytesToWrite, out fragmentLength);
-            if (result.Error != AsyncError.Success)
+            if (result.Error != AsyncError.None)
             {
                 this.writeState.AsyncResult = result;
                 this.WriteSendComplete();
@@ -385,7 +385,7 @@ namespace Spark.Protocols.Tls
         
         private void AsyncSendNextFragment(IConnection con, AsyncResult result)
         {
-            if (result.Error != AsyncError.Success)
+            if (result.Error != AsyncError.None)
             {
                 this.WriteLog(this, LogItemType.Error, "Failed to send TLS Record asynchronously. {0} - {1}", result.Error, result.Message);
                 this.writeState.AsyncResult = result;
@@ -468,7 +468,7 @@ namespace Spark.Protocols.Tls
                 return AsyncResult.Failure(AsyncError.ProtocolViolation, "Received record has an invalid length for the block cipher.");
             }
 
-            int bytesWritten = this.rxCipher.DecryptCbc(PaddingMode.PKCS7_SSL, this.rxBuffer, 5, this.rxBuffer, 5 + 16, fragmentLength - 16, this.rxBuffer, 5 + 16);
+            int bytesWritten = this.rxCipher.DecryptCbc(PaddingMode.Tls12, this.rxBuffer, 5, this.rxBuffer, 5 + 16, fragmentLength - 16, this.rxBuffer, 5 + 16);
             if (bytesWritten < 32)
             {
                 outputLength = 0;
@@ -522,7 +522,7 @@ namespace Spark.Protocols.Tls
 
                     int outputLength = 0;
                     AsyncResult result = this.DecodeFragment(fragmentLength, out outputLength);
-                    if (result.Error != AsyncError.Success)
+                    if (result.Error != AsyncError.None)
                     {
                         throw new InvalidOperationException(result.Message);
                     }
@@ -610,7 +610,7 @@ namespace Spark.Protocols.Tls
 
         private void ReadFragmentHeader(IConnection con, AsyncResult result, int bytesRead)
         {
-            if (result.Error != AsyncError.Success)
+            if (result.Error != AsyncError.None)
             {
                 this.readState.AsyncResult = result;
                 this.FinalizeRead();
@@ -637,7 +637,7 @@ namespace Spark.Protocols.Tls
 
         private void ReadFragment(IConnection con, AsyncResult result, int bytesRead)
         {
-            if (result.Error != AsyncError.Success)
+            if (result.Error != AsyncError.None)
             {
                 this.readState.AsyncResult = result;
                 this.FinalizeRead();
@@ -647,7 +647,7 @@ namespace Spark.Protocols.Tls
             int outputLength = 0;
             ushort fragmentLength = BufferUtils.ReadUInt16_BE(this.rxBuffer, 3);
             this.readState.AsyncResult = this.DecodeFragment(fragmentLength, out outputLength);
-            if (this.readState.AsyncResult.Error != AsyncError.Success)
+            if (this.readState.AsyncResult.Error != AsyncError.None)
             {
                 this.FinalizeRead();
                 return;
@@ -662,7 +662,7 @@ namespace Spark.Protocols.Tls
 
         private void FinalizeRead()
         {
-            if (this.readState.AsyncResult.Error != AsyncError.Success)
+            if (this.readState.AsyncResult.Error != AsyncError.None)
             {
                 this.WriteLog(this, LogItemType.Error, "Failed to read TLS Record asynchronously. {0} - {1}", this.readState.AsyncResult.Error, this.readState.AsyncResult.Message);
                 this.ReadReadComplete();
@@ -868,7 +868,7 @@ namespace Spark.Protocols.Tls
 
         private void ReadHandshakeHeader(IConnection con, AsyncResult result, int bytesRead)
         {
-            if (result.Error != AsyncError.Success)
+            if (result.Error != AsyncError.None)
             {
                 this.handshakeReader.AsyncResult = result;
                 this.FinalizeHandshake();

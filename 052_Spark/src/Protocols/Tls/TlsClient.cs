@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using Spark.Communication.Tls;
 using Spark.Connections;
 using Spark.Security;
 
@@ -44,7 +45,7 @@ namespace Spark.Protocols.Tls
             public TlsSession TlsSession = null;
         }
 
-        private TlsBase4 tls;
+        private TlsHandshake tls;
         private Session session;
         private int handshakeStatus;
         private byte[] temp;
@@ -99,31 +100,31 @@ namespace Spark.Protocols.Tls
 
             try
             {
-                tls = new TlsBase4();
+                tls = new TlsHandshake();
                 AsyncResult r;
                 int count = 0;
 
-                tls.LocalCertificateChain = certChain;
-                tls.LocalKeyPair = clientKeyPair;
+                tls.CertificateChain = certChain;
+                tls.ClientKeyPair = clientKeyPair;
                 // The fragment-length request is made only for non-default sizes, so the default
                 // leaves the hello without it.
                 if (FragmentLength != FragmentLength.Length16KB)
                 {
-                    tls.RequestedFragmentLength = FragmentLength;
+                    tls.MaxFragmentLength = FragmentLength;
                 }
 
                 // This refers to the parameter, not the field, which shadows it here. A non-null
                 // session offers its id, cipher suite and master secret for resumption.
                 if (session != null)
                 {
-                    tls.RequestedSessionId = session.SessionId;
-                    tls.RequestedCipherSuite = session.CipherSuite;
+                    tls.ExistingSessionId = session.SessionId;
+                    tls.SessionCipherSuite = session.CipherSuite;
                     tls.MasterSecret = session.MasterSecret;
                 }
 
                 WriteLog(this, LogItemType.Message, "Handshake Stage: SendClientHello");
-                r = tls.GetClientHelloMessage(temp, 0, ref count);
-                if (r.Error != AsyncError.NoError)
+                r = tls.WriteClientHello(temp, 0, ref count);
+                if (r.Error != AsyncError.None)
                 {
                     throw new InvalidOperationException(r.Error + " - " + r.Message);
                 }
@@ -132,20 +133,20 @@ namespace Spark.Protocols.Tls
                 WriteLog(this, LogItemType.Message, "Handshake Stage: ReadServerHello");
                 ReadHandshakeMessage(temp);
                 r = tls.ReadServerHello(temp, 0);
-                if (r.Error != AsyncError.NoError)
+                if (r.Error != AsyncError.None)
                 {
                     throw new InvalidOperationException(r.Error + " - " + r.Message);
                 }
                 // The value comes from the server hello result, and when no fragment length was
                 // negotiated the record size falls back to 16 KB.
-                FragmentLength = tls.RequestedFragmentLength ?? FragmentLength.Length16KB;
+                FragmentLength = tls.MaxFragmentLength ?? FragmentLength.Length16KB;
 
                 if (!tls.IsSessionResumed)
                 {
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadCertificate");
                     ReadHandshakeMessage(temp);
                     r = tls.ReadCertificate(temp, 0, true);
-                    if (r.Error != AsyncError.NoError)
+                    if (r.Error != AsyncError.None)
                     {
                         throw new InvalidOperationException(r.Error + " - " + r.Message);
                     }
@@ -153,7 +154,7 @@ namespace Spark.Protocols.Tls
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadServerKeyExchange");
                     ReadHandshakeMessage(temp);
                     r = tls.ReadServerKeyExchange(temp, 0);
-                    if (r.Error != AsyncError.NoError)
+                    if (r.Error != AsyncError.None)
                     {
                         throw new InvalidOperationException(r.Error + " - " + r.Message);
                     }
@@ -164,9 +165,9 @@ namespace Spark.Protocols.Tls
                     if (temp[0] == 13)
                     {
                         WriteLog(this, LogItemType.Message, "Handshake Stage: ReadCertificateRequest");
-                        tls.IsCertificateRequestReceived = true;
+                        tls.ServerReceivedCertificate = true;
                         r = tls.ReadCertificateRequest(temp, 0, null);
-                        if (r.Error != AsyncError.NoError)
+                        if (r.Error != AsyncError.None)
                         {
                             throw new InvalidOperationException(r.Error + " - " + r.Message);
                         }
@@ -177,7 +178,7 @@ namespace Spark.Protocols.Tls
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadServerHelloDone");
                     r = tls.ReadServerHelloDone(temp, 0);
-                    if (r.Error != AsyncError.NoError)
+                    if (r.Error != AsyncError.None)
                     {
                         throw new InvalidOperationException(r.Error + " - " + r.Message);
                     }
@@ -188,18 +189,18 @@ namespace Spark.Protocols.Tls
                     // gives CertificateVerify offset 570.
                     int length = 0;
 
-                    if (tls.IsCertificateRequestReceived)
+                    if (tls.ServerReceivedCertificate)
                     {
                         // A certificate request cannot be answered without both a chain and a key
                         // pair, so the handshake stops before anything is sent.
-                        if (tls.LocalCertificateChain == null || !tls.LocalKeyPair.HasValue)
+                        if (tls.CertificateChain == null || !tls.ClientKeyPair.HasValue)
                         {
                             throw new InvalidOperationException("Server is requesting client authentication but client certificate chain or key pair is not available.");
                         }
 
                         WriteLog(this, LogItemType.Message, "Handshake Stage: SendCertificate");
-                        r = tls.GetCertificateMessage(temp, 0, ref count);
-                        if (r.Error != AsyncError.NoError)
+                        r = tls.WriteCertificate(temp, 0, ref count);
+                        if (r.Error != AsyncError.None)
                         {
                             throw new InvalidOperationException(r.Error + " - " + r.Message);
                         }
@@ -207,18 +208,18 @@ namespace Spark.Protocols.Tls
                     }
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: SendClientKeyExchange");
-                    r = tls.GetClientKeyExchangeMessage(temp, length, ref count);
-                    if (r.Error != AsyncError.NoError)
+                    r = tls.WriteClientKeyExchange(temp, length, ref count);
+                    if (r.Error != AsyncError.None)
                     {
                         throw new InvalidOperationException(r.Error + " - " + r.Message);
                     }
                     length += count;
 
-                    if (tls.IsCertificateRequestReceived)
+                    if (tls.ServerReceivedCertificate)
                     {
                         WriteLog(this, LogItemType.Message, "Handshake Stage: SendCertificateVerify");
-                        r = tls.GetCertificateVerifyMessage(temp, length, ref count);
-                        if (r.Error != AsyncError.NoError)
+                        r = tls.WriteCertificateVerify(temp, length, ref count);
+                        if (r.Error != AsyncError.None)
                         {
                             throw new InvalidOperationException(r.Error + " - " + r.Message);
                         }
@@ -237,16 +238,16 @@ namespace Spark.Protocols.Tls
 
                     // The same crypto parameters are used for both the transmit and receive
                     // switches, so they are generated once and kept for the receive side below.
-                    byte[] cryptoParams = tls.GenerateCryptoParams();
+                    byte[] cryptoParams = tls.ComputeKeyBlock();
                     r = ChangeTxCipherSpec(tls.NegotiatedCipherSuite, cryptoParams, true);
-                    if (r.Error != AsyncError.NoError)
+                    if (r.Error != AsyncError.None)
                     {
                         throw new InvalidOperationException(r.Error + " - " + r.Message);
                     }
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: SendFinished");
-                    r = tls.GetFinishedMessage(temp, 0, true, ref count);
-                    if (r.Error != AsyncError.NoError)
+                    r = tls.WriteFinished(temp, 0, true, ref count);
+                    if (r.Error != AsyncError.None)
                     {
                         throw new InvalidOperationException(r.Message);
                     }
@@ -261,15 +262,15 @@ namespace Spark.Protocols.Tls
                         throw new InvalidOperationException("Invalid handshake message receieved. Expecting ChangeCipherSpec from server.");
                     }
                     r = ChangeRxCipherSpec(tls.NegotiatedCipherSuite, cryptoParams, true);
-                    if (r.Error != AsyncError.NoError)
+                    if (r.Error != AsyncError.None)
                     {
                         throw new InvalidOperationException(r.Error + " - " + r.Message);
                     }
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadFinished");
                     ReadHandshakeMessage(temp);
-                    r = tls.ReadFinishedMessage(temp, 0, false);
-                    if (r.Error != AsyncError.NoError)
+                    r = tls.ReadFinished(temp, 0, false);
+                    if (r.Error != AsyncError.None)
                     {
                         throw new InvalidOperationException(r.Error + " - " + r.Message);
                     }
@@ -284,17 +285,17 @@ namespace Spark.Protocols.Tls
                     }
                     // On resumption the parameters come from the stored master secret and are
                     // generated before the first cipher switch, which is the receive side here.
-                    byte[] cryptoParams = tls.GenerateCryptoParams();
+                    byte[] cryptoParams = tls.ComputeKeyBlock();
                     r = ChangeRxCipherSpec(tls.NegotiatedCipherSuite, cryptoParams, true);
-                    if (r.Error != AsyncError.NoError)
+                    if (r.Error != AsyncError.None)
                     {
                         throw new InvalidOperationException(r.Error + " - " + r.Message);
                     }
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadFinished");
                     ReadHandshakeMessage(temp);
-                    r = tls.ReadFinishedMessage(temp, 0, false);
-                    if (r.Error != AsyncError.NoError)
+                    r = tls.ReadFinished(temp, 0, false);
+                    if (r.Error != AsyncError.None)
                     {
                         throw new InvalidOperationException(r.Error + " - " + r.Message);
                     }
@@ -306,14 +307,14 @@ namespace Spark.Protocols.Tls
                     Send(ContentType.ChangeCipherSpec, temp, 0, 1);
 
                     r = ChangeTxCipherSpec(tls.NegotiatedCipherSuite, cryptoParams, true);
-                    if (r.Error != AsyncError.NoError)
+                    if (r.Error != AsyncError.None)
                     {
                         throw new InvalidOperationException(r.Error + " - " + r.Message);
                     }
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: SendFinished");
-                    r = tls.GetFinishedMessage(temp, 0, true, ref count);
-                    if (r.Error != AsyncError.NoError)
+                    r = tls.WriteFinished(temp, 0, true, ref count);
+                    if (r.Error != AsyncError.None)
                     {
                         throw new InvalidOperationException(r.Error + " - " + r.Message);
                     }
@@ -343,10 +344,10 @@ namespace Spark.Protocols.Tls
                 {
                     session.CipherSuite = this.tls.NegotiatedCipherSuite;
                     session.MasterSecret = this.tls.MasterSecret;
-                    session.SessionId = this.tls.NegotiatedSessionId;
-                    session.SubjectCommonName = this.tls.RemoteSubjectCommonName;
-                    session.SubjectSerialNo = this.tls.RemoteSubjectSerialNo;
-                    session.SubjectRootCert = this.tls.RemoteSubjectRootCert;
+                    session.SessionId = this.tls.SessionId;
+                    session.SubjectCommonName = this.tls.ServerSubjectCN;
+                    session.SubjectSerialNo = this.tls.ServerSerialNumber;
+                    session.SubjectRootCert = this.tls.ServerRootCaCert;
                 }
             }
 
@@ -398,12 +399,12 @@ namespace Spark.Protocols.Tls
             }
 
             WriteLog(this, LogItemType.Message, "Starting asynchronous TLS handshake");
-            tls = new TlsBase4();
-            tls.LocalCertificateChain = certChain;
-            tls.LocalKeyPair = clientKeyPair;
+            tls = new TlsHandshake();
+            tls.CertificateChain = certChain;
+            tls.ClientKeyPair = clientKeyPair;
             if (FragmentLength != FragmentLength.Length16KB)
             {
-                tls.RequestedFragmentLength = FragmentLength;
+                tls.MaxFragmentLength = FragmentLength;
             }
 
             // This per-attempt state holds the stage, callback, result and crypto parameters
@@ -415,8 +416,8 @@ namespace Spark.Protocols.Tls
 
             if (session != null)
             {
-                tls.RequestedSessionId = session.SessionId;
-                tls.RequestedCipherSuite = session.CipherSuite;
+                tls.ExistingSessionId = session.SessionId;
+                tls.SessionCipherSuite = session.CipherSuite;
                 tls.MasterSecret = session.MasterSecret;
             }
 
@@ -449,8 +450,8 @@ namespace Spark.Protocols.Tls
                 {
                     WriteLog(this, LogItemType.Message, "Handshake Stage: SendClientHello");
                     int count = 0;
-                    this.session.result = tls.GetClientHelloMessage(temp, 0, ref count);
-                    if (this.session.result.Error != AsyncError.NoError)
+                    this.session.result = tls.WriteClientHello(temp, 0, ref count);
+                    if (this.session.result.Error != AsyncError.None)
                     {
                         PostProcessFinalHandshake();
                         return;
@@ -472,13 +473,13 @@ namespace Spark.Protocols.Tls
                 {
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadServerHelloComplete");
                     this.session.result = tls.ReadServerHello(temp, 0);
-                    if (this.session.result.Error != AsyncError.NoError)
+                    if (this.session.result.Error != AsyncError.None)
                     {
                         PostProcessFinalHandshake();
                         return;
                     }
 
-                    FragmentLength = tls.RequestedFragmentLength ?? FragmentLength.Length16KB;
+                    FragmentLength = tls.MaxFragmentLength ?? FragmentLength.Length16KB;
 
                     // On a resumed session the server skips Certificate through ServerHelloDone
                     // and sends ChangeCipherSpec and Finished first. The client answers with its
@@ -506,7 +507,7 @@ namespace Spark.Protocols.Tls
                 {
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadCertificateComplete");
                     this.session.result = tls.ReadCertificate(temp, 0, true);
-                    if (this.session.result.Error != AsyncError.NoError)
+                    if (this.session.result.Error != AsyncError.None)
                     {
                         PostProcessFinalHandshake();
                         return;
@@ -528,7 +529,7 @@ namespace Spark.Protocols.Tls
                 {
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadServerKeyExchangeComplete");
                     this.session.result = tls.ReadServerKeyExchange(temp, 0);
-                    if (this.session.result.Error != AsyncError.NoError)
+                    if (this.session.result.Error != AsyncError.None)
                     {
                         PostProcessFinalHandshake();
                         return;
@@ -558,9 +559,9 @@ namespace Spark.Protocols.Tls
                     }
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadCertificateRequestComplete");
-                    tls.IsCertificateRequestReceived = true;
+                    tls.ServerReceivedCertificate = true;
                     this.session.result = tls.ReadCertificateRequest(temp, 0, null);
-                    if (this.session.result.Error != AsyncError.NoError)
+                    if (this.session.result.Error != AsyncError.None)
                     {
                         PostProcessFinalHandshake();
                         return;
@@ -583,7 +584,7 @@ namespace Spark.Protocols.Tls
                 {
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadServerHelloDoneComplete");
                     this.session.result = tls.ReadServerHelloDone(temp, 0);
-                    if (this.session.result.Error != AsyncError.NoError)
+                    if (this.session.result.Error != AsyncError.None)
                     {
                         PostProcessFinalHandshake();
                         return;
@@ -597,9 +598,9 @@ namespace Spark.Protocols.Tls
                 {
                     int count = 0, length = 0;
 
-                    if (tls.IsCertificateRequestReceived)
+                    if (tls.ServerReceivedCertificate)
                     {
-                        if (tls.LocalCertificateChain == null || !tls.LocalKeyPair.HasValue)
+                        if (tls.CertificateChain == null || !tls.ClientKeyPair.HasValue)
                         {
                             this.session.result = AsyncResult.Failure(AsyncError.InsufficientResources, "Server is requesting client authentication but client key pair or certificate chain is not available.");
                             PostProcessFinalHandshake();
@@ -607,8 +608,8 @@ namespace Spark.Protocols.Tls
                         }
 
                         WriteLog(this, LogItemType.Message, "Handshake Stage: SendCertificate");
-                        this.session.result = tls.GetCertificateMessage(temp, length, ref count);
-                        if (this.session.result.Error != AsyncError.NoError)
+                        this.session.result = tls.WriteCertificate(temp, length, ref count);
+                        if (this.session.result.Error != AsyncError.None)
                         {
                             PostProcessFinalHandshake();
                             return;
@@ -617,19 +618,19 @@ namespace Spark.Protocols.Tls
                     }
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: SendClientKeyExchange");
-                    this.session.result = tls.GetClientKeyExchangeMessage(temp, length, ref count);
-                    if (this.session.result.Error != AsyncError.NoError)
+                    this.session.result = tls.WriteClientKeyExchange(temp, length, ref count);
+                    if (this.session.result.Error != AsyncError.None)
                     {
                         PostProcessFinalHandshake();
                         return;
                     }
                     length += count;
 
-                    if (tls.IsCertificateRequestReceived)
+                    if (tls.ServerReceivedCertificate)
                     {
                         WriteLog(this, LogItemType.Message, "Handshake Stage: SendCertificateVerify");
-                        this.session.result = tls.GetCertificateVerifyMessage(temp, length, ref count);
-                        if (this.session.result.Error != AsyncError.NoError)
+                        this.session.result = tls.WriteCertificateVerify(temp, length, ref count);
+                        if (this.session.result.Error != AsyncError.None)
                         {
                             PostProcessFinalHandshake();
                             return;
@@ -659,18 +660,18 @@ namespace Spark.Protocols.Tls
                     // ChangeCipherSpec was read, and reuses them.
                     if (!tls.IsSessionResumed)
                     {
-                        this.session.ClientServerCryptoParams = tls.GenerateCryptoParams();
+                        this.session.ClientServerCryptoParams = tls.ComputeKeyBlock();
                     }
                     this.session.result = ChangeTxCipherSpec(tls.NegotiatedCipherSuite, this.session.ClientServerCryptoParams, true);
-                    if (this.session.result.Error != AsyncError.NoError)
+                    if (this.session.result.Error != AsyncError.None)
                     {
                         PostProcessFinalHandshake();
                         return;
                     }
 
                     int count = 0;
-                    this.session.result = tls.GetFinishedMessage(temp, 0, true, ref count);
-                    if (this.session.result.Error != AsyncError.NoError)
+                    this.session.result = tls.WriteFinished(temp, 0, true, ref count);
+                    if (this.session.result.Error != AsyncError.None)
                     {
                         PostProcessFinalHandshake();
                         return;
@@ -721,10 +722,10 @@ namespace Spark.Protocols.Tls
                     // generated here and later reused for the transmit switch.
                     if (tls.IsSessionResumed)
                     {
-                        this.session.ClientServerCryptoParams = tls.GenerateCryptoParams();
+                        this.session.ClientServerCryptoParams = tls.ComputeKeyBlock();
                     }
                     this.session.result = ChangeRxCipherSpec(tls.NegotiatedCipherSuite, this.session.ClientServerCryptoParams, true);
-                    if (this.session.result.Error != AsyncError.NoError)
+                    if (this.session.result.Error != AsyncError.None)
                     {
                         PostProcessFinalHandshake();
                         return;
@@ -744,8 +745,8 @@ namespace Spark.Protocols.Tls
                 case HandshakeStage.ReadFinishedComplete:
                 {
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadFinishedComplete");
-                    this.session.result = tls.ReadFinishedMessage(temp, 0, false);
-                    if (this.session.result.Error != AsyncError.NoError)
+                    this.session.result = tls.ReadFinished(temp, 0, false);
+                    if (this.session.result.Error != AsyncError.None)
                     {
                         PostProcessFinalHandshake();
                         return;
@@ -779,7 +780,7 @@ namespace Spark.Protocols.Tls
         /// </summary>
         private void WhenHandshakeMessageIsSent(IConnection sender, AsyncResult result)
         {
-            if (result.Error != AsyncError.NoError)
+            if (result.Error != AsyncError.None)
             {
                 this.session.result = result;
                 PostProcessFinalHandshake();
@@ -790,7 +791,7 @@ namespace Spark.Protocols.Tls
 
         private void WhenHandshakeMessageIsRead(IConnection sender, AsyncResult result, int bytes)
         {
-            if (result.Error != AsyncError.NoError)
+            if (result.Error != AsyncError.None)
             {
                 this.session.result = result;
                 PostProcessFinalHandshake();
@@ -801,7 +802,7 @@ namespace Spark.Protocols.Tls
 
         private void WhenHandshakeMessagesAreRead(IConnection sender, AsyncResult result)
         {
-            if (result.Error != AsyncError.NoError)
+            if (result.Error != AsyncError.None)
             {
                 WriteLog(this, LogItemType.Error, "Handshake message(s) read failed - " + result.Message);
                 this.session.result = result;
@@ -817,7 +818,7 @@ namespace Spark.Protocols.Tls
         /// </summary>
         private void PostProcessFinalHandshake()
         {
-            if (this.session.result.Error == AsyncError.NoError)
+            if (this.session.result.Error == AsyncError.None)
             {
                 WriteLog(this, LogItemType.Message, "Handshake ({0}) done successfully with {1}", tls.IsSessionResumed ? "Resumed" : "Full", tls.NegotiatedCipherSuite);
             }
@@ -833,10 +834,10 @@ namespace Spark.Protocols.Tls
                 {
                     this.session.TlsSession.CipherSuite = tls.NegotiatedCipherSuite;
                     this.session.TlsSession.MasterSecret = tls.MasterSecret;
-                    this.session.TlsSession.SessionId = tls.NegotiatedSessionId;
-                    this.session.TlsSession.SubjectCommonName = tls.RemoteSubjectCommonName;
-                    this.session.TlsSession.SubjectSerialNo = tls.RemoteSubjectSerialNo;
-                    this.session.TlsSession.SubjectRootCert = tls.RemoteSubjectRootCert;
+                    this.session.TlsSession.SessionId = tls.SessionId;
+                    this.session.TlsSession.SubjectCommonName = tls.ServerSubjectCN;
+                    this.session.TlsSession.SubjectSerialNo = tls.ServerSerialNumber;
+                    this.session.TlsSession.SubjectRootCert = tls.ServerRootCaCert;
                 }
             }
 
@@ -851,7 +852,7 @@ namespace Spark.Protocols.Tls
 
             // The final status is set before the callback runs, so IsConnected is already accurate
             // inside it.
-            handshakeStatus = r.Error == AsyncError.NoError ? 2 : 3;
+            handshakeStatus = r.Error == AsyncError.None ? 2 : 3;
             if (callBack != null)
             {
                 callBack(this, s, r);

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
+using Spark.Communication.Tls;
 using Spark.Connections;
 using Spark.Security;
 using System.Runtime.CompilerServices;
@@ -73,22 +74,22 @@ namespace Spark.Protocols.Tls
             try
             {
                 _Handshake = new TlsHandshake();
-                _Handshake.ServerCertificate = certChain;
+                _Handshake.CertificateChain = certChain;
                 _Handshake.ServerKeyPair = serverKeyPair;
                 _Handshake.ClientAuthenticationRequired = clientAuthRequired;
 
                 WriteLog(this, LogItemType.Message, "Handshake Stage: ReadClientHello");
                 this.ReadHandshakeMessage(_Buffer);
                 AsyncResult result = _Handshake.ReadClientHello(_Buffer, 0);
-                if (result.Error != AsyncError.Success)
+                if (result.Error != AsyncError.None)
                     throw new InvalidOperationException(result.Message);
 
                 // The client's proposed session id is stored so the caller can look up a cached
                 // session before calling ContinueHandshake.
                 if (session != null) //session object may be null
-                    session.SessionId = _Handshake.ClientHelloSessionId;
+                    session.SessionId = _Handshake.SessionId;
                 // If the client requests no fragment length, 16 KB is used.
-                this.FragmentLength = _Handshake.ClientHelloFragmentLength ?? FragmentLength.Length16KB;
+                this.FragmentLength = _Handshake.MaxFragmentLength ?? FragmentLength.Length16KB;
 
                 _HandshakeStatus = 2;
             }
@@ -143,36 +144,36 @@ namespace Spark.Protocols.Tls
 
                 WriteLog(this, LogItemType.Message, "Handshake Stage: SendServerHello");
                 AsyncResult result = _Handshake.SendServerHello(_Buffer, srvHelloBuffPos, ref TEMP);
-                if (result.Error != AsyncError.Success)
+                if (result.Error != AsyncError.None)
                     throw new InvalidOperationException(result.Error + " - " + result.Message);
                 srvHelloBuffPos += TEMP;
 
                 if (!_Handshake.IsSessionResumed)
                 {
                     WriteLog(this, LogItemType.Message, "Handshake Stage: SendCertificate");
-                    result = _Handshake.SendCertificate(_Buffer, srvHelloBuffPos, ref TEMP);
-                    if (result.Error != AsyncError.Success)
+                    result = _Handshake.WriteCertificate(_Buffer, srvHelloBuffPos, ref TEMP);
+                    if (result.Error != AsyncError.None)
                         throw new InvalidOperationException(result.Error + " - " + result.Message);
                     srvHelloBuffPos += TEMP;
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: SendServerKeyExchange");
-                    result = _Handshake.SendServerKeyExchange(_Buffer, srvHelloBuffPos, ref TEMP);
-                    if (result.Error != AsyncError.Success)
+                    result = _Handshake.WriteServerKeyExchange(_Buffer, srvHelloBuffPos, ref TEMP);
+                    if (result.Error != AsyncError.None)
                         throw new InvalidOperationException(result.Error + " - " + result.Message);
                     srvHelloBuffPos += TEMP;
 
                     if (_Handshake.ClientAuthenticationRequired)
                     {
                         WriteLog(this, LogItemType.Message, "Handshake Stage: SendCertificateRequest");
-                        result = _Handshake.SendCertificateRequest(_Buffer, srvHelloBuffPos, ref TEMP);
-                        if (result.Error != AsyncError.Success)
+                        result = _Handshake.WriteCertificateRequest(_Buffer, srvHelloBuffPos, ref TEMP);
+                        if (result.Error != AsyncError.None)
                             throw new InvalidOperationException(result.Error + " - " + result.Message);
                         srvHelloBuffPos += TEMP;
                     }
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: SendServerHelloDone");
-                    result = _Handshake.SendServerHelloDone(_Buffer, srvHelloBuffPos, ref TEMP);
-                    if (result.Error != AsyncError.Success)
+                    result = _Handshake.WriteServerHelloDone(_Buffer, srvHelloBuffPos, ref TEMP);
+                    if (result.Error != AsyncError.None)
                         throw new InvalidOperationException(result.Error + " - " + result.Message);
                     srvHelloBuffPos += TEMP;
                     // The whole server flight is sent in one record, then the client's messages
@@ -183,15 +184,15 @@ namespace Spark.Protocols.Tls
                     {
                         WriteLog(this, LogItemType.Message, "Handshake Stage: ReadClientCertificate");
                         this.ReadHandshakeMessage(_Buffer);
-                        result = _Handshake.ReadClientCertificate(_Buffer, 0, false);
-                        if (result.Error != AsyncError.Success)
+                        result = _Handshake.ReadCertificate(_Buffer, 0, false);
+                        if (result.Error != AsyncError.None)
                             throw new InvalidOperationException(result.Error + " - " + result.Message);
                     }
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadClientKeyExchange");
                     this.ReadHandshakeMessage(_Buffer);
                     result = _Handshake.ReadClientKeyExchange(_Buffer, 0);
-                    if (result.Error != AsyncError.Success)
+                    if (result.Error != AsyncError.None)
                         throw new InvalidOperationException(result.Error + " - " + result.Message);
 
                     if (_Handshake.ClientAuthenticationRequired)
@@ -199,7 +200,7 @@ namespace Spark.Protocols.Tls
                         WriteLog(this, LogItemType.Message, "Handshake Stage: ReadCertificateVerify");
                         this.ReadHandshakeMessage(_Buffer);
                         result = _Handshake.ReadCertificateVerify(_Buffer, 0);
-                        if (result.Error != AsyncError.Success)
+                        if (result.Error != AsyncError.None)
                             throw new InvalidOperationException(result.Error + " - " + result.Message);
                     }
 
@@ -211,15 +212,15 @@ namespace Spark.Protocols.Tls
                         throw new InvalidOperationException("Invalid handshake message receieved. Expecting ChangeCipherSpec from client.");
                     // Incoming records are decrypted only after the client's ChangeCipherSpec, so
                     // the receive cipher switches before the client's Finished is read.
-                    byte[] masterSecret = _Handshake.ComputeMasterSecret();
-                    result = this.ChangeRxCipherSpec(_Handshake.CipherSuite, masterSecret, false);
-                    if (result.Error != AsyncError.Success)
+                    byte[] masterSecret = _Handshake.ComputeKeyBlock();
+                    result = this.ChangeRxCipherSpec(_Handshake.NegotiatedCipherSuite, masterSecret, false);
+                    if (result.Error != AsyncError.None)
                         throw new InvalidOperationException(result.Error + " - " + result.Message);
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadFinished");
                     this.ReadHandshakeMessage(_Buffer);
                     result = _Handshake.ReadFinished(_Buffer, 0, true);
-                    if (result.Error != AsyncError.Success)
+                    if (result.Error != AsyncError.None)
                         throw new InvalidOperationException(result.Error + " - " + result.Message);
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: SendChangeCipherSpec");
@@ -227,13 +228,13 @@ namespace Spark.Protocols.Tls
                     this.Send(ContentType.ChangeCipherSpec, _Buffer, 0, 1);
                     // The transmit cipher switches right after sending ChangeCipherSpec in
                     // plaintext, so the Finished that follows is encrypted.
-                    result = this.ChangeTxCipherSpec(_Handshake.CipherSuite, masterSecret, false);
-                    if (result.Error != AsyncError.Success)
+                    result = this.ChangeTxCipherSpec(_Handshake.NegotiatedCipherSuite, masterSecret, false);
+                    if (result.Error != AsyncError.None)
                         throw new InvalidOperationException(result.Error + " - " + result.Message);
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: SendFinished");
-                    result = _Handshake.SendFinished(_Buffer, 0, false, ref TEMP);
-                    if (result.Error != AsyncError.Success)
+                    result = _Handshake.WriteFinished(_Buffer, 0, false, ref TEMP);
+                    if (result.Error != AsyncError.None)
                         throw new InvalidOperationException(result.Message);
                     this.Send(ContentType.Handshake, _Buffer, 0, TEMP);
                 }
@@ -242,14 +243,14 @@ namespace Spark.Protocols.Tls
                     WriteLog(this, LogItemType.Message, "Handshake Stage: SendChangeCipherSpec");
                     _Buffer[0] = 1;
                     this.Send(ContentType.ChangeCipherSpec, _Buffer, 0, 1);
-                    byte[] masterSecret = _Handshake.ComputeMasterSecret();
-                    result = this.ChangeTxCipherSpec(_Handshake.CipherSuite, masterSecret, false);
-                    if (result.Error != AsyncError.Success)
+                    byte[] masterSecret = _Handshake.ComputeKeyBlock();
+                    result = this.ChangeTxCipherSpec(_Handshake.NegotiatedCipherSuite, masterSecret, false);
+                    if (result.Error != AsyncError.None)
                         throw new InvalidOperationException(result.Error + " - " + result.Message);
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: SendFinished");
-                    result = _Handshake.SendFinished(_Buffer, 0, false, ref TEMP);
-                    if (result.Error != AsyncError.Success)
+                    result = _Handshake.WriteFinished(_Buffer, 0, false, ref TEMP);
+                    if (result.Error != AsyncError.None)
                         throw new InvalidOperationException(result.Message);
                     this.Send(ContentType.Handshake, _Buffer, 0, TEMP);
 
@@ -257,14 +258,14 @@ namespace Spark.Protocols.Tls
                     this.Read(ContentType.ChangeCipherSpec, _Buffer, 0, 1);
                     if (_Buffer[0] != 1)
                         throw new InvalidOperationException("Invalid handshake message receieved. Expecting ChangeCipherSpec from client.");
-                    result = this.ChangeRxCipherSpec(_Handshake.CipherSuite, masterSecret, false);
-                    if (result.Error != AsyncError.Success)
+                    result = this.ChangeRxCipherSpec(_Handshake.NegotiatedCipherSuite, masterSecret, false);
+                    if (result.Error != AsyncError.None)
                         throw new InvalidOperationException(result.Error + " - " + result.Message);
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadFinished");
                     this.ReadHandshakeMessage(_Buffer);
                     result = _Handshake.ReadFinished(_Buffer, 0, true);
-                    if (result.Error != AsyncError.Success)
+                    if (result.Error != AsyncError.None)
                         throw new InvalidOperationException(result.Error + " - " + result.Message);
                 }
             }
@@ -275,17 +276,17 @@ namespace Spark.Protocols.Tls
                 _HandshakeStatus = 5;
                 throw;
             }
-            WriteLog(this, LogItemType.Message, "Handshake ({0}) done successfully with {1}", _Handshake.IsSessionResumed ? "Resumed" : "Full", _Handshake.CipherSuite);
+            WriteLog(this, LogItemType.Message, "Handshake ({0}) done successfully with {1}", _Handshake.IsSessionResumed ? "Resumed" : "Full", _Handshake.NegotiatedCipherSuite);
             _HandshakeStatus = 4;
             // Session details are written back only after a full handshake, so a resumed session's
             // stored values stay as they were.
             if (session != null && !_Handshake.IsSessionResumed)
             {
-                session.CipherSuite = _Handshake.CipherSuite;
+                session.CipherSuite = _Handshake.NegotiatedCipherSuite;
                 session.MasterSecret = _Handshake.MasterSecret;
-                session.SubjectCommonName = _Handshake.SubjectCommonName;
-                session.SubjectSerialNo = _Handshake.SubjectSerialNo;
-                session.SubjectRootCert = _Handshake.SubjectRootCert;
+                session.SubjectCommonName = _Handshake.ServerSubjectCN;
+                session.SubjectSerialNo = _Handshake.ServerSerialNumber;
+                session.SubjectRootCert = _Handshake.ServerRootCaCert;
             }
             // The handshake object is cleared only on success. On failure it stays referenced
             // until Dispose.
@@ -338,7 +339,7 @@ namespace Spark.Protocols.Tls
 
             WriteLog(this, LogItemType.Message, "Starting asynchronous TLS handshake");
             _Handshake = new TlsHandshake();
-            _Handshake.ServerCertificate = certChain;
+            _Handshake.CertificateChain = certChain;
             _Handshake.ServerKeyPair = serverKeyPair;
             _Handshake.ClientAuthenticationRequired = clientAuthRequired;
             _State = new TlsServerHandshakeState();
@@ -423,15 +424,15 @@ namespace Spark.Protocols.Tls
                 case HandshakeStage.ReadClientHelloComplete:
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadClientHelloComplete");
                     _State.Result = this._Handshake.ReadClientHello(_Buffer, 0);
-                    if (_State.Result.Error != AsyncError.Success)
+                    if (_State.Result.Error != AsyncError.None)
                     {
                         this.FinalizeHandshake();
                         return;
                     }
 
                     if (_State.Session != null) //session object may be null
-                        _State.Session.SessionId = _Handshake.ClientHelloSessionId;
-                    this.FragmentLength = _Handshake.ClientHelloFragmentLength ?? FragmentLength.Length16KB;
+                        _State.Session.SessionId = _Handshake.SessionId;
+                    this.FragmentLength = _Handshake.MaxFragmentLength ?? FragmentLength.Length16KB;
 
                     _State.Result = AsyncResult.Success();
                     this.FinalizeHandshake();
@@ -443,7 +444,7 @@ namespace Spark.Protocols.Tls
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: SendServerHello");
                     _State.Result = this._Handshake.SendServerHello(_Buffer, eee, ref ee);
-                    if (_State.Result.Error != AsyncError.Success)
+                    if (_State.Result.Error != AsyncError.None)
                     {
                         this.FinalizeHandshake();
                         return;
@@ -459,8 +460,8 @@ namespace Spark.Protocols.Tls
                     }
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: SendCertificate");
-                    _State.Result = this._Handshake.SendCertificate(_Buffer, eee, ref ee);
-                    if (_State.Result.Error != AsyncError.Success)
+                    _State.Result = this._Handshake.WriteCertificate(_Buffer, eee, ref ee);
+                    if (_State.Result.Error != AsyncError.None)
                     {
                         this.FinalizeHandshake();
                         return;
@@ -468,8 +469,8 @@ namespace Spark.Protocols.Tls
                     eee += ee;
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: SendServerKeyExchange");
-                    _State.Result = this._Handshake.SendServerKeyExchange(_Buffer, eee, ref ee);
-                    if (_State.Result.Error != AsyncError.Success)
+                    _State.Result = this._Handshake.WriteServerKeyExchange(_Buffer, eee, ref ee);
+                    if (_State.Result.Error != AsyncError.None)
                     {
                         this.FinalizeHandshake();
                         return;
@@ -479,8 +480,8 @@ namespace Spark.Protocols.Tls
                     if (_Handshake.ClientAuthenticationRequired)
                     {
                         WriteLog(this, LogItemType.Message, "Handshake Stage: SendCertificateRequest");
-                        _State.Result = this._Handshake.SendCertificateRequest(_Buffer, eee, ref ee);
-                        if (_State.Result.Error != AsyncError.Success)
+                        _State.Result = this._Handshake.WriteCertificateRequest(_Buffer, eee, ref ee);
+                        if (_State.Result.Error != AsyncError.None)
                         {
                             this.FinalizeHandshake();
                             return;
@@ -489,8 +490,8 @@ namespace Spark.Protocols.Tls
                     }
 
                     WriteLog(this, LogItemType.Message, "Handshake Stage: SendServerHelloDone");
-                    _State.Result = this._Handshake.SendServerHelloDone(_Buffer, eee, ref ee);
-                    if (_State.Result.Error != AsyncError.Success)
+                    _State.Result = this._Handshake.WriteServerHelloDone(_Buffer, eee, ref ee);
+                    if (_State.Result.Error != AsyncError.None)
                     {
                         this.FinalizeHandshake();
                         return;
@@ -511,8 +512,8 @@ namespace Spark.Protocols.Tls
 
                 case HandshakeStage.ReadCertificateComplete:
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadCertificateComplete");
-                    _State.Result = this._Handshake.ReadClientCertificate(_Buffer, 0, false);
-                    if (_State.Result.Error != AsyncError.Success)
+                    _State.Result = this._Handshake.ReadCertificate(_Buffer, 0, false);
+                    if (_State.Result.Error != AsyncError.None)
                     {
                         this.FinalizeHandshake();
                         return;
@@ -531,7 +532,7 @@ namespace Spark.Protocols.Tls
                 case HandshakeStage.ReadClientKeyExchangeComplete:
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadClientKeyExchangeComplete");
                     _State.Result = this._Handshake.ReadClientKeyExchange(_Buffer, 0);
-                    if (_State.Result.Error != AsyncError.Success)
+                    if (_State.Result.Error != AsyncError.None)
                     {
                         this.FinalizeHandshake();
                         return;
@@ -552,7 +553,7 @@ namespace Spark.Protocols.Tls
                 case HandshakeStage.ReadCertificateVerifyComplete:
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadCertificateVerifyComplete");
                     _State.Result = this._Handshake.ReadCertificateVerify(_Buffer, 0);
-                    if (_State.Result.Error != AsyncError.Success)
+                    if (_State.Result.Error != AsyncError.None)
                     {
                         this.FinalizeHandshake();
                         return;
@@ -579,9 +580,9 @@ namespace Spark.Protocols.Tls
                     // before the client's ChangeCipherSpec arrived, so it is not recomputed here
                     // and _State.MasterSecret carries it over.
                     if (!_Handshake.IsSessionResumed)
-                        _State.MasterSecret = _Handshake.ComputeMasterSecret();
-                    _State.Result = this.ChangeRxCipherSpec(_Handshake.CipherSuite, _State.MasterSecret, false);
-                    if (_State.Result.Error != AsyncError.Success)
+                        _State.MasterSecret = _Handshake.ComputeKeyBlock();
+                    _State.Result = this.ChangeRxCipherSpec(_Handshake.NegotiatedCipherSuite, _State.MasterSecret, false);
+                    if (_State.Result.Error != AsyncError.None)
                     {
                         this.FinalizeHandshake();
                         return;
@@ -598,7 +599,7 @@ namespace Spark.Protocols.Tls
                 case HandshakeStage.ReadFinishedComplete:
                     WriteLog(this, LogItemType.Message, "Handshake Stage: ReadFinishedComplete");
                     _State.Result = this._Handshake.ReadFinished(_Buffer, 0, true);
-                    if (_State.Result.Error != AsyncError.Success)
+                    if (_State.Result.Error != AsyncError.None)
                     {
                         this.FinalizeHandshake();
                         return;
@@ -629,16 +630,16 @@ namespace Spark.Protocols.Tls
                     // the master secret is computed here before the first cipher change, which is
                     // on the transmit side.
                     if (_Handshake.IsSessionResumed)
-                        _State.MasterSecret = _Handshake.ComputeMasterSecret();
-                    _State.Result = this.ChangeTxCipherSpec(_Handshake.CipherSuite, _State.MasterSecret, false);
-                    if (_State.Result.Error != AsyncError.Success)
+                        _State.MasterSecret = _Handshake.ComputeKeyBlock();
+                    _State.Result = this.ChangeTxCipherSpec(_Handshake.NegotiatedCipherSuite, _State.MasterSecret, false);
+                    if (_State.Result.Error != AsyncError.None)
                     {
                         this.FinalizeHandshake();
                         return;
                     }
                     int ccee = 0;
-                    _State.Result = this._Handshake.SendFinished(_Buffer, 0, false, ref ccee);
-                    if (_State.Result.Error != AsyncError.Success)
+                    _State.Result = this._Handshake.WriteFinished(_Buffer, 0, false, ref ccee);
+                    if (_State.Result.Error != AsyncError.None)
                     {
                         this.FinalizeHandshake();
                         return;
@@ -671,7 +672,7 @@ namespace Spark.Protocols.Tls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SendHandshakeMessage(IConnection conn, AsyncResult result)
         {
-            if (result.Error != AsyncError.Success)
+            if (result.Error != AsyncError.None)
             {
                 _State.Result = result;
                 this.FinalizeHandshake();
@@ -683,7 +684,7 @@ namespace Spark.Protocols.Tls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void HandshakeRead(IConnection conn, AsyncResult result, int readSize)
         {
-            if (result.Error != AsyncError.Success)
+            if (result.Error != AsyncError.None)
             {
                 _State.Result = result;
                 this.FinalizeHandshake();
@@ -699,7 +700,7 @@ namespace Spark.Protocols.Tls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void HandshakeRead(IConnection conn, AsyncResult result)
         {
-            if (result.Error != AsyncError.Success)
+            if (result.Error != AsyncError.None)
             {
                 WriteLog(this, LogItemType.Error, "Handshake message(s) read failed - " + result.Message);
                 _State.Result = result;
@@ -715,7 +716,7 @@ namespace Spark.Protocols.Tls
         {
             // A failure clears the handshake and marks status 5 (Failed) whichever phase it
             // happened in.
-            if (_State.Result.Error != AsyncError.Success)
+            if (_State.Result.Error != AsyncError.None)
             {
                 _Handshake = null; //free-up memory
                 _HandshakeStatus = 5;
@@ -736,11 +737,11 @@ namespace Spark.Protocols.Tls
                     // details; only a full handshake writes new values back.
                     if (_State.Session != null && !_Handshake.IsSessionResumed)
                     {
-                        _State.Session.CipherSuite = _Handshake.CipherSuite;
+                        _State.Session.CipherSuite = _Handshake.NegotiatedCipherSuite;
                         _State.Session.MasterSecret = _Handshake.MasterSecret;
-                        _State.Session.SubjectCommonName = _Handshake.SubjectCommonName;
-                        _State.Session.SubjectSerialNo = _Handshake.SubjectSerialNo;
-                        _State.Session.SubjectRootCert = _Handshake.SubjectRootCert;
+                        _State.Session.SubjectCommonName = _Handshake.ServerSubjectCN;
+                        _State.Session.SubjectSerialNo = _Handshake.ServerSerialNumber;
+                        _State.Session.SubjectRootCert = _Handshake.ServerRootCaCert;
                     }
                     _HandshakeStatus = 4;
                     _Handshake = null; //free-up memory

@@ -23,8 +23,8 @@ namespace Spark.Protocols.Esp.Parameters
             // Eight data bytes hold the two 32-bit seeds in order.
             var param = Spark.Protocols.Esp.SendParameter.NewGet(0x17, aKeyIndex.ToByte(), 8);
             var len = 0;      
-            param.WriteInt32(ref len, aSeed1);
-            param.WriteInt32(ref len, aSeed2);
+            param.PutInt32(ref len, aSeed1);
+            param.PutInt32(ref len, aSeed2);
             return param.Array;
         }
 
@@ -61,7 +61,7 @@ namespace Spark.Protocols.Esp.Parameters
             // The data parameter has SubId 0 and four bytes for the authentication value.
             var param = Spark.Protocols.Esp.SendParameter.NewData(0x17, 0, aParamStatus.ToByte(), 4);
             var len = 0;     
-            param.WriteInt32(ref len, aAuth);
+            param.PutInt32(ref len, aAuth);
             return param.Array;
         }
 
@@ -89,7 +89,7 @@ namespace Spark.Protocols.Esp.Parameters
             aParamStatus = aParam.Status.ToParamStatus();
 
             // Authentication value is only available if the parameter status was success.
-            if(aParamStatus == ParamStatus.Success)
+            if(aParamStatus == ParamStatus.OK)
             {
                 var offset = 0;
                 aAuth = aParam.Data.ReadInt32(ref offset);
@@ -107,7 +107,7 @@ namespace Spark.Protocols.Esp.Parameters
         {
             var param = Spark.Protocols.Esp.SendParameter.NewSet(0x17, AuthRegType.Auth.ToByte(), 1);
             var len = 0;
-            param.WriteByte(ref len, aAuthResult.ToByte());
+            param.PutByte(ref len, aAuthResult.ToByte());
             return param.Array;
         }
         
@@ -116,8 +116,8 @@ namespace Spark.Protocols.Esp.Parameters
         {
             var param = Spark.Protocols.Esp.SendParameter.NewSet(0x17, AuthRegType.Reg.ToByte(), 2);
             var len = 0;
-            param.WriteByte(ref len, aRegResult.ToByte());
-            param.WriteByte(ref len, aRegStatus.ToByte());
+            param.PutByte(ref len, aRegResult.ToByte());
+            param.PutByte(ref len, aRegStatus.ToByte());
             return param.Array;
         }
         

@@ -66,20 +66,20 @@ namespace Spark.Protocols.Esp.Parameters
                 case ConnectionReasonType.DeviceRegistration:
                     // We have reason, more information (i.e. device type and serial number etc.).
                     senderPacket = SendParameter.NewData(0x04, 0x0, aStatus.ToByte(), 1 + 2 + serialNumberLen + 1 + imsiNumberLen);
-                    senderPacket.WriteByte(ref len, aDeviceType.ToByte());
+                    senderPacket.PutByte(ref len, aDeviceType.ToByte());
                     // The length byte keeps only the low 8 bits, so strings must stay under 256
                     // characters to round-trip.
-                    senderPacket.WriteByte(ref len, unchecked((byte)serialNumberLen));
+                    senderPacket.PutByte(ref len, unchecked((byte)serialNumberLen));
                     if(serialNumberLen > 0)
                     {
                         // ASCII encoding gives one byte per character, matching the reserved
                         // length.
-                        senderPacket.WriteArray(ref len, Encoding.ASCII.GetBytes(aSerialNumber));
+                        BufferUtils.WriteArray(senderPacket, ref len, Encoding.ASCII.GetBytes(aSerialNumber));
                     }
-                    senderPacket.WriteByte(ref len, unchecked((byte)imsiNumberLen));
+                    senderPacket.PutByte(ref len, unchecked((byte)imsiNumberLen));
                     if(imsiNumberLen > 0)
                     {
-                        senderPacket.WriteArray(ref len, Encoding.ASCII.GetBytes(aImsiNumber));
+                        BufferUtils.WriteArray(senderPacket, ref len, Encoding.ASCII.GetBytes(aImsiNumber));
                     }
                     break;
                 case ConnectionReasonType.MeterEventDataReady:
@@ -88,7 +88,7 @@ namespace Spark.Protocols.Esp.Parameters
                     senderPacket = SendParameter.NewData(0x04, 0x0, aStatus.ToByte(), 1 + serialNumberLen);
                     if(serialNumberLen > 0)
                     {
-                        senderPacket.WriteArray(ref len, Encoding.ASCII.GetBytes(aSerialNumber));
+                        BufferUtils.WriteArray(senderPacket, ref len, Encoding.ASCII.GetBytes(aSerialNumber));
                     }
                     break;
                 default:
@@ -99,7 +99,7 @@ namespace Spark.Protocols.Esp.Parameters
             
             // Now write the reason.
             len = 0;
-            senderPacket.WriteByte(ref len, aReasonType.ToByte());
+            senderPacket.PutByte(ref len, aReasonType.ToByte());
             return senderPacket.Array;
         }
         
@@ -118,7 +118,7 @@ namespace Spark.Protocols.Esp.Parameters
             }
             
             aParamStatus = aParam.Status.ToParamStatus();
-            if(aParamStatus != ParamStatus.Success)
+            if(aParamStatus != ParamStatus.OK)
             {
                 // A failed status is returned as true with no reason decoded.
                 return true; // No more data to read.

@@ -42,7 +42,7 @@ namespace Spark.Protocols.Esp.Parameters
 
             if (dn_length > 0)
             {
-                result.WriteArray(ref ofs, Encoding.ASCII.GetBytes(aDeviceName));
+                BufferUtils.WriteArray(result, ref ofs, Encoding.ASCII.GetBytes(aDeviceName));
             }
 
             return result.Array;
@@ -61,7 +61,7 @@ namespace Spark.Protocols.Esp.Parameters
 
             // A non-Ok status is still a valid reply, so it returns true with a null name; callers
             // must check the status before using the name.
-            if (aParamStatus != ParamStatus.Ok) return true;
+            if (aParamStatus != ParamStatus.OK) return true;
 
             // Characters outside ASCII arrive as question marks, since ASCII decoding replaces
             // bytes above 0x7F.
@@ -80,7 +80,7 @@ namespace Spark.Protocols.Esp.Parameters
 
             if (dn_length > 0)
             {
-                result.WriteArray(ref ofs, Encoding.ASCII.GetBytes(aDeviceName));
+                BufferUtils.WriteArray(result, ref ofs, Encoding.ASCII.GetBytes(aDeviceName));
             }
 
             return result.Array;

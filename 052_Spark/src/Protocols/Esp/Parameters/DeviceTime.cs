@@ -46,7 +46,7 @@ namespace Spark.Protocols.Esp.Parameters
 
             var ofs = 0;
 
-            result.WriteUInt32(ref ofs, uiDateTime);
+            result.PutUInt32(ref ofs, uiDateTime);
 
             return result.Array;
         }
@@ -68,7 +68,7 @@ namespace Spark.Protocols.Esp.Parameters
 
             // The device type and time are filled in only on Ok; otherwise they stay Unknown and
             // the base time.
-            if (aParamStatus == ParamStatus.Ok)
+            if (aParamStatus == ParamStatus.OK)
             {
                 var ofs = 0;
 

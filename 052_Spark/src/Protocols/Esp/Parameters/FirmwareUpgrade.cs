@@ -33,37 +33,37 @@ namespace Spark.Protocols.Esp.Parameters
             // null.
             if (aActivationTime == null)
             {
-                result.WriteByte(ref ofs, 0x00);
-                result.WriteByte(ref ofs, 0x00);
-                result.WriteByte(ref ofs, 0x00);
-                result.WriteByte(ref ofs, 0x00);
-                result.WriteByte(ref ofs, 0x00);
+                result.PutByte(ref ofs, 0x00);
+                result.PutByte(ref ofs, 0x00);
+                result.PutByte(ref ofs, 0x00);
+                result.PutByte(ref ofs, 0x00);
+                result.PutByte(ref ofs, 0x00);
             }
             else
             {
-                result.WriteByte(ref ofs, (Byte)aActivationTime.Value.Hour);
-                result.WriteByte(ref ofs, (Byte)aActivationTime.Value.Minute);
-                result.WriteByte(ref ofs, (Byte)aActivationTime.Value.Day);
-                result.WriteByte(ref ofs, (Byte)aActivationTime.Value.Month);
+                result.PutByte(ref ofs, (Byte)aActivationTime.Value.Hour);
+                result.PutByte(ref ofs, (Byte)aActivationTime.Value.Minute);
+                result.PutByte(ref ofs, (Byte)aActivationTime.Value.Day);
+                result.PutByte(ref ofs, (Byte)aActivationTime.Value.Month);
                 // The year is stored as an offset from 2000 in one byte, so only years 2000 to
                 // 2255 fit; other years wrap around when cast.
-                result.WriteByte(ref ofs, (Byte)(aActivationTime.Value.Year - 2000));
+                result.PutByte(ref ofs, (Byte)(aActivationTime.Value.Year - 2000));
             }
 
             // The version length is cast to a byte, so a version longer than 255 characters gets a
             // wrong length prefix.
-            result.WriteByte(ref ofs, (Byte)version_length);
+            result.PutByte(ref ofs, (Byte)version_length);
 
             if (version_length > 0)
             {
-                result.WriteArray(ref ofs, Encoding.ASCII.GetBytes(aVersion));
+                BufferUtils.WriteArray(result, ref ofs, Encoding.ASCII.GetBytes(aVersion));
             }
 
-            result.WriteInt32(ref ofs, data_length);
+            result.PutInt32(ref ofs, data_length);
 
             if (data_length > 0)
             {
-                result.WriteArray(ref ofs, aData);
+                BufferUtils.WriteArray(result, ref ofs, aData);
             }
 
             return result.Array;

@@ -37,7 +37,7 @@ namespace Spark.Protocols.Esp.Parameters
             var ofs = 0;
             var info = SendParameter.NewGet(0x012E, 0xFE, 0x04);
 
-            info.WriteUInt32(ref ofs, Convert.ToUInt32((aSinceDateTime - BaseDateTime).TotalSeconds));
+            info.PutUInt32(ref ofs, Convert.ToUInt32((aSinceDateTime - BaseDateTime).TotalSeconds));
 
             return info.Array;
         }
@@ -78,14 +78,14 @@ namespace Spark.Protocols.Esp.Parameters
 
             var ofs = 0;
 
-            info.WriteByte(ref ofs, aGsmEngineStatus.ToByte());
-            info.WriteByte(ref ofs, aSimStatus.ToByte());
-            info.WriteByte(ref ofs, aSignalStrength);
-            info.WriteUInt32(ref ofs, Convert.ToUInt32((aTimeStamp - BaseDateTime).TotalSeconds));
+            info.PutByte(ref ofs, aGsmEngineStatus.ToByte());
+            info.PutByte(ref ofs, aSimStatus.ToByte());
+            info.PutByte(ref ofs, aSignalStrength);
+            info.PutUInt32(ref ofs, Convert.ToUInt32((aTimeStamp - BaseDateTime).TotalSeconds));
 
             if (operatorCode_Length > 0)
             {
-                info.WriteArray(ref ofs, aOperatorCode);
+                BufferUtils.WriteArray(info, ref ofs, aOperatorCode);
             }
 
             return info.Array;
@@ -98,8 +98,8 @@ namespace Spark.Protocols.Esp.Parameters
             var info = SendParameter.NewData(0x012E, aHistory, aStatus.ToByte(), 5);
             var ofs = 0;
             
-            info.WriteByte(ref ofs, aSignalStrength);
-            info.WriteUInt32(ref ofs, Convert.ToUInt32((aTimeStamp - BaseDateTime).TotalSeconds));
+            info.PutByte(ref ofs, aSignalStrength);
+            info.PutUInt32(ref ofs, Convert.ToUInt32((aTimeStamp - BaseDateTime).TotalSeconds));
 
             return info.Array;
         }
@@ -115,8 +115,8 @@ namespace Spark.Protocols.Esp.Parameters
 
             for (var i = 0; i < historyCount; i++)
             {
-                info.WriteByte(ref ofs, aListStatusData[i].SignalStrength);
-                info.WriteUInt32(ref ofs, Convert.ToUInt32((aListStatusData[i].TimeStamp - BaseDateTime).TotalSeconds));
+                info.PutByte(ref ofs, aListStatusData[i].SignalStrength);
+                info.PutUInt32(ref ofs, Convert.ToUInt32((aListStatusData[i].TimeStamp - BaseDateTime).TotalSeconds));
             }
 
             return info.Array;
@@ -145,7 +145,7 @@ namespace Spark.Protocols.Esp.Parameters
 
             aParamStatus = aParam.Status.ToParamStatus();
 
-            if (aParamStatus != ParamStatus.Ok) return true;
+            if (aParamStatus != ParamStatus.OK) return true;
 
             aListStatusData = new List<GsmModuleStatusData>();
             GsmModuleStatusData statusData;
@@ -186,7 +186,7 @@ namespace Spark.Protocols.Esp.Parameters
             if (dataSize < 7) return false;
 
             aParamStatus = aParam.Status.ToParamStatus();
-            if (aParamStatus != ParamStatus.Ok) return true;
+            if (aParamStatus != ParamStatus.OK) return true;
 
             var ofs = 0;
 

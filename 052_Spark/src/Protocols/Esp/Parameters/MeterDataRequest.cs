@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Text;
-using Spark.Communication.Utils;
 using Spark.Extensions;
 using Spark.Security;
 
@@ -41,7 +40,7 @@ namespace Spark.Protocols.Esp.Parameters
         {
             // The parameter is accepted only when its id is MeterDataRequest and its sub-id is 0.
             // Every pack method here writes sub-id 0.
-            return o != null && o.Id == EspParamId.MeterDataRequest && o.SubId == 0;
+            return o != null && o.Id == ParamId.METER_DATA_REQUEST && o.SubId == 0;
         }
 
         #region GET
@@ -49,12 +48,12 @@ namespace Spark.Protocols.Esp.Parameters
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte[] PackGet(bool aNext)
         {
-            var segment = SendParameter.NewGet(EspParamId.MeterDataRequest, 0, 1);
+            var segment = SendParameter.NewGet(ParamId.METER_DATA_REQUEST, 0, 1);
 
             var index = 0;
             // One byte: 1 asks for the next item, and 0 is sent otherwise. UnpackGet treats any
             // value other than 1 as false.
-            segment.AppendData(ref index, (byte) (aNext ? 1 : 0));
+            segment.PutByte(ref index, (byte) (aNext ? 1 : 0));
 
             return segment.Array;
         }
@@ -97,18 +96,18 @@ namespace Spark.Protocols.Esp.Parameters
             // 20 = 37.
             var length = 10 + devcStrLen + 1 + dataLen;
 
-            var segment = SendParameter.NewData(EspParamId.MeterDataRequest, 0, aParamStatus.ToByte(), length);
+            var segment = SendParameter.NewData(ParamId.METER_DATA_REQUEST, 0, aParamStatus.ToByte(), length);
 
             int index = 0;
-            segment.AppendData(ref index, aDeviceType.ToByte());
-            segment.AppendData(ref index, aRequestNo);
-            segment.AppendData(ref index, aRequestType.ToByte());
-            segment.AppendData(ref index, aRequestOption.ToUInt16());
-            segment.AppendData(ref index, aCommsStatus.ToByte());
+            segment.PutByte(ref index, aDeviceType.ToByte());
+            segment.PutInt32(ref index, aRequestNo);
+            segment.PutByte(ref index, aRequestType.ToByte());
+            segment.PutUInt16(ref index, aRequestOption.ToUInt16());
+            segment.PutByte(ref index, aCommsStatus.ToByte());
             // The name length is written as a single byte. A name longer than 255 characters
             // therefore has its stored length wrapped, while all of its bytes are still written
             // and counted in the length.
-            segment.AppendData(ref index, (byte)devcStrLen);
+            segment.PutByte(ref index, (byte)devcStrLen);
 
             // Write device name
             if(devcStrLen > 0)
@@ -118,7 +117,7 @@ namespace Spark.Protocols.Esp.Parameters
                 BufferUtils.WriteArray(segment, ref index, Encoding.ASCII.GetBytes(aDeviceName));
             }
 
-            segment.AppendData(ref index, aProtocolType.ToByte());
+            segment.PutByte(ref index, aProtocolType.ToByte());
 
             // Write any data
             if(dataLen > 0)
@@ -136,12 +135,12 @@ namespace Spark.Protocols.Esp.Parameters
             // number. UnpackData stops reading as soon as it sees that number.
             int length = 5 /* device type + request number */;
 
-            var segment = SendParameter.NewData(EspParamId.MeterDataRequest, 0, aParamStatus.ToByte(), length);
+            var segment = SendParameter.NewData(ParamId.METER_DATA_REQUEST, 0, aParamStatus.ToByte(), length);
 
             int index = 0;
 
-            segment.AppendData(ref index, aDeviceType.ToByte());
-            segment.AppendData(ref index, END_OF_DATA);
+            segment.PutByte(ref index, aDeviceType.ToByte());
+            segment.PutInt32(ref index, END_OF_DATA);
 
             return segment.Array;
         }
@@ -170,7 +169,7 @@ namespace Spark.Protocols.Esp.Parameters
             aParamStatus = aParam.Status.ToParamStatus();
 
             // Do not proceed if an error was sent.
-            if(aParamStatus != ParamStatus.Ok)
+            if(aParamStatus != ParamStatus.OK)
             {
                 return true;
             }
@@ -232,14 +231,14 @@ namespace Spark.Protocols.Esp.Parameters
         {
             // The size is the 8 byte common header plus a 2 byte argument. The same layout is used
             // for events, transactions and billing history.
-            var segment = SendParameter.NewSet(EspParamId.MeterDataRequest, 0, 10);
+            var segment = SendParameter.NewSet(ParamId.METER_DATA_REQUEST, 0, 10);
 
             var index = 0;
-            segment.AppendData(ref index, aDeviceType.ToByte());
-            segment.AppendData(ref index, aRequestNo);
-            segment.AppendData(ref index, RequestType.ReadMeterConfiguration.ToByte());
-            segment.AppendData(ref index, RequestOption.None.ToUInt16());
-            segment.AppendData(ref index, aConfigurationType.ToUInt16());
+            segment.PutByte(ref index, aDeviceType.ToByte());
+            segment.PutInt32(ref index, aRequestNo);
+            segment.PutByte(ref index, RequestType.ReadMeterConfiguration.ToByte());
+            segment.PutUInt16(ref index, RequestOption.None.ToUInt16());
+            segment.PutUInt16(ref index, aConfigurationType.ToUInt16());
 
             return segment.Array;
         }
@@ -247,14 +246,14 @@ namespace Spark.Protocols.Esp.Parameters
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte[] PackSetReadMeterEvents(DeviceType aDeviceType, int aRequestNo, ushort aNumDays)
         {
-            var segment = SendParameter.NewSet(EspParamId.MeterDataRequest, 0, 10);
+            var segment = SendParameter.NewSet(ParamId.METER_DATA_REQUEST, 0, 10);
 
             var index = 0;
-            segment.AppendData(ref index, aDeviceType.ToByte());
-            segment.AppendData(ref index, aRequestNo);
-            segment.AppendData(ref index, RequestType.ReadMeterEvents.ToByte());
-            segment.AppendData(ref index, RequestOption.None.ToUInt16());
-            segment.AppendData(ref index, aNumDays);
+            segment.PutByte(ref index, aDeviceType.ToByte());
+            segment.PutInt32(ref index, aRequestNo);
+            segment.PutByte(ref index, RequestType.ReadMeterEvents.ToByte());
+            segment.PutUInt16(ref index, RequestOption.None.ToUInt16());
+            segment.PutUInt16(ref index, aNumDays);
 
             return segment.Array;
         }
@@ -262,14 +261,14 @@ namespace Spark.Protocols.Esp.Parameters
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte[] PackSetReadMeterTransactions(DeviceType aDeviceType, int aRequestNo, ushort aNumDays)
         {
-            var segment = SendParameter.NewSet(EspParamId.MeterDataRequest, 0, 10);
+            var segment = SendParameter.NewSet(ParamId.METER_DATA_REQUEST, 0, 10);
 
             var index = 0;
-            segment.AppendData(ref index, aDeviceType.ToByte());
-            segment.AppendData(ref index, aRequestNo);
-            segment.AppendData(ref index, RequestType.ReadMeterTransaction.ToByte());
-            segment.AppendData(ref index, RequestOption.None.ToUInt16());
-            segment.AppendData(ref index, aNumDays);
+            segment.PutByte(ref index, aDeviceType.ToByte());
+            segment.PutInt32(ref index, aRequestNo);
+            segment.PutByte(ref index, RequestType.ReadMeterTransaction.ToByte());
+            segment.PutUInt16(ref index, RequestOption.None.ToUInt16());
+            segment.PutUInt16(ref index, aNumDays);
 
             return segment.Array;
         }
@@ -277,14 +276,14 @@ namespace Spark.Protocols.Esp.Parameters
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte[] PackSetReadBillingHistory(DeviceType aDeviceType, int aRequestNo, ushort aHistoryIndex)
         {
-            var segment = SendParameter.NewSet(EspParamId.MeterDataRequest, 0, 10);
+            var segment = SendParameter.NewSet(ParamId.METER_DATA_REQUEST, 0, 10);
 
             var index = 0;
-            segment.AppendData(ref index, aDeviceType.ToByte());
-            segment.AppendData(ref index, aRequestNo);
-            segment.AppendData(ref index, RequestType.ReadBillingHistory.ToByte());
-            segment.AppendData(ref index, RequestOption.None.ToUInt16());
-            segment.AppendData(ref index, aHistoryIndex);
+            segment.PutByte(ref index, aDeviceType.ToByte());
+            segment.PutInt32(ref index, aRequestNo);
+            segment.PutByte(ref index, RequestType.ReadBillingHistory.ToByte());
+            segment.PutUInt16(ref index, RequestOption.None.ToUInt16());
+            segment.PutUInt16(ref index, aHistoryIndex);
 
             return segment.Array;
         }
@@ -293,13 +292,13 @@ namespace Spark.Protocols.Esp.Parameters
         public static byte[] PackSetReadHealthCheckData(DeviceType aDeviceType, int aRequestNo)
         {
             // A health check request is only the 8 byte common header, with no argument after it.
-            var segment = SendParameter.NewSet(EspParamId.MeterDataRequest, 0, 8);
+            var segment = SendParameter.NewSet(ParamId.METER_DATA_REQUEST, 0, 8);
 
             var index = 0;
-            segment.AppendData(ref index, aDeviceType.ToByte());
-            segment.AppendData(ref index, aRequestNo);
-            segment.AppendData(ref index, RequestType.ReadHealthCheckData.ToByte());
-            segment.AppendData(ref index, RequestOption.None.ToUInt16());
+            segment.PutByte(ref index, aDeviceType.ToByte());
+            segment.PutInt32(ref index, aRequestNo);
+            segment.PutByte(ref index, RequestType.ReadHealthCheckData.ToByte());
+            segment.PutUInt16(ref index, RequestOption.None.ToUInt16());
 
             return segment.Array;
         }
@@ -311,16 +310,16 @@ namespace Spark.Protocols.Esp.Parameters
             // Prepare lengths of the individual fields
             var transLen = aTransactionCode == null ? 0 : aTransactionCode.Length;
 
-            var segment = SendParameter.NewSet(EspParamId.MeterDataRequest, 0, 10 + transLen);
+            var segment = SendParameter.NewSet(ParamId.METER_DATA_REQUEST, 0, 10 + transLen);
 
             var index = 0;
-            segment.AppendData(ref index, aDeviceType.ToByte());
-            segment.AppendData(ref index, aRequestNo);
-            segment.AppendData(ref index, RequestType.TransferTokenToMeter.ToByte());
-            segment.AppendData(ref index, aRequestOption.ToUInt16());
+            segment.PutByte(ref index, aDeviceType.ToByte());
+            segment.PutInt32(ref index, aRequestNo);
+            segment.PutByte(ref index, RequestType.TransferTokenToMeter.ToByte());
+            segment.PutUInt16(ref index, aRequestOption.ToUInt16());
 
             // Write transaction code length
-            segment.AppendData(ref index, (ushort)transLen);
+            segment.PutUInt16(ref index, (ushort)transLen);
 
             // Write transaction code
             if(transLen > 0)
@@ -337,16 +336,16 @@ namespace Spark.Protocols.Esp.Parameters
             // Prepare lengths of the individual fields
             var transLen = aTransactionData == null ? 0 : aTransactionData.Length;
 
-            var segment = SendParameter.NewSet(EspParamId.MeterDataRequest, 0, 10 + transLen);
+            var segment = SendParameter.NewSet(ParamId.METER_DATA_REQUEST, 0, 10 + transLen);
 
             var index = 0;
-            segment.AppendData(ref index, aDeviceType.ToByte());
-            segment.AppendData(ref index, aRequestNo);
-            segment.AppendData(ref index, RequestType.PerformTransaction.ToByte());
-            segment.AppendData(ref index, aRequestOption.ToUInt16());
+            segment.PutByte(ref index, aDeviceType.ToByte());
+            segment.PutInt32(ref index, aRequestNo);
+            segment.PutByte(ref index, RequestType.PerformTransaction.ToByte());
+            segment.PutUInt16(ref index, aRequestOption.ToUInt16());
 
             // Write transaction data length
-            segment.AppendData(ref index, (ushort)transLen);
+            segment.PutUInt16(ref index, (ushort)transLen);
 
             // Write transaction data
             if(transLen > 0)
@@ -363,14 +362,14 @@ namespace Spark.Protocols.Esp.Parameters
             // The size is fixed at 18 bytes: 8 for the header, 2 for the length and 8 for the
             // command. The command length is not used to set the size, so the command must be
             // exactly 8 bytes to fill the buffer. A null command throws on its Length.
-            var segment = SendParameter.NewSet(EspParamId.MeterDataRequest, 0, 18);
+            var segment = SendParameter.NewSet(ParamId.METER_DATA_REQUEST, 0, 18);
 
             var index = 0;
-            segment.AppendData(ref index, aDeviceType.ToByte());
-            segment.AppendData(ref index, aRequestNo);
-            segment.AppendData(ref index, RequestType.SetMeterTime.ToByte());
-            segment.AppendData(ref index, RequestOption.None.ToUInt16());
-            segment.AppendData(ref index, (ushort)aTimeSetCommand.Length);
+            segment.PutByte(ref index, aDeviceType.ToByte());
+            segment.PutInt32(ref index, aRequestNo);
+            segment.PutByte(ref index, RequestType.SetMeterTime.ToByte());
+            segment.PutUInt16(ref index, RequestOption.None.ToUInt16());
+            segment.PutUInt16(ref index, (ushort)aTimeSetCommand.Length);
             BufferUtils.WriteArray(segment, ref index, aTimeSetCommand);
 
             return segment.Array;
