@@ -11,13 +11,10 @@ using GBHUBDevices.Frames;
 using System.Globalization;
 using GBHUBDevices.Common;
 using GBHUBDevices.ConfigurationData;
-using Spark.Common.LowerLayer;
-using Spark.Communication.Thrift;
 using System.Net.Sockets;
 using Spark.Extensions;
 using GBHUBDevices.DataOperation;
 using GBHUBDevices.PrintConfiguration;
-using Spark.Communication.Thrift.CXS;
 
 namespace GBHUBDevices
 {

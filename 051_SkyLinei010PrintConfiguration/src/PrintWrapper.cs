@@ -1,10 +1,10 @@
 using System;
 using System.IO;
 using System.Reflection;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
 using Spark.Extensions;
 using System.Diagnostics;
 
@@ -50,7 +50,7 @@ namespace SkyLinei010.PrintConfiguration
             //Prepare PDF Page Header and Footer
             InsertHeaderFooter(PDFSection, Path.ChangeExtension(Path.GetFileName(AFilePath), ".pdf"));
             //Create Pdf rendered for physical file
-            PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true, PdfFontEmbedding.Default) { Document = PDFDocument };
+            PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true) { Document = PDFDocument };
             pdfRenderer.RenderDocument();
             PDFDocument.LastSection.AddParagraph().AddFootnote().AddParagraph("Configuration Report");
             // The output goes beside AFilePath with a .PDF extension, so an existing file of that

@@ -118,6 +118,50 @@ namespace GBHUBDevices.Common
             }
         }
 
+        /// <summary>
+        /// Text of an optional field: an empty or blank box gives null, so the field is left out of the message.
+        /// </summary>
+        public static string TextOrNull(TextBox textBox)
+        {
+            string text = textBox.Text.Trim();
+            return text.Length > 0 ? text : null;
+        }
+
+        /// <summary>
+        /// Reads an optional number: an empty box gives null; false when the text is not a number of type T.
+        /// </summary>
+        public static bool ReadOptional<T>(TextBox textBox, out T? value) where T : struct
+        {
+            value = null;
+            string text = textBox.Text.Trim();
+            if (text.Length == 0)
+            {
+                return true;
+            }
+            try
+            {
+                value = (T)Convert.ChangeType(text, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
+                return true;
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
+            catch (OverflowException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Tells the user which field holds an invalid value; returns false so a page's SaveConfig can return it.
+        /// </summary>
+        public static bool InvalidValue(string fieldName)
+        {
+            MessageBox.Show("Invalid value for " + fieldName, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return false;
+        }
+
         public static string ConvertToIP(byte[] data)
         {
             if (data.Length != 4)

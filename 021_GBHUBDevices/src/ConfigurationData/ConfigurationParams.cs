@@ -33,7 +33,7 @@ namespace GBHUBDevices.ConfigurationData
             // repeat calls return at once.
             GBHUBDevices.GatewayContracts.GatewayClientSvc.Register();
 
-            mThrift = new Thrift(EncodingProtocol.Data);
+            mThrift = new Thrift(EncodingProtocol.Binary);
             mTxMsg = new ThriftMessage();
             mRxMsg = new ThriftMessage();
 

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using GBHUBDevices.DataOperation;
 using GBHUBDevices.Common;
-using GBHUBDevices.DataOperation.GBSMMasterData;
+using static GBHUBDevices.DataOperation.GBSMMasterData;
 using System.IO;
 using Spark.Extensions;
 using GBHUBDevices.ConfigurationData;
