@@ -11,7 +11,7 @@ using System.Reflection;
 using Spark.Extensions;
 using MultiUtilityPipit.Forms;
 using MultiUtilityPipit.DataOperation;
-using MultiUtilityPipit.DataOperation.GBSMMasterData;
+using static MultiUtilityPipit.DataOperation.GBSMMasterData;
 using MultiUtilityPipit.Frames;
 
 namespace MultiUtilityPipit

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 
 using MultiUtilityPipit.DataOperation;
-using MultiUtilityPipit.DataOperation.DataInterface.Interface;
-using MultiUtilityPipit.MeterConfigurationPlugIn.Common;
 using MultiUtilityPipit.Common;
 
 namespace MultiUtilityPipit

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 
 namespace MultiUtilityPipit.Common
 {
@@ -50,7 +50,8 @@ namespace MultiUtilityPipit.Common
             ElectricIreland,
             Pinergy,
             BordGais,
-            UtilityWarehouse
+            UtilityWarehouse,
+            CALRETRA
         }   
     }
     

@@ -1,7 +1,6 @@
 using MultiUtilityPipit.ConfigurationData;
 using MultiUtilityPipit.DataOperation;
-using MultiUtilityPipit.DataOperation.GBSMMasterData;
-using MultiUtilityPipit.UserControls;
+using static MultiUtilityPipit.DataOperation.GBSMMasterData;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,9 +1,9 @@
 using System;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
-using MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
+using MigraDocCore.DocumentObjectModel.Shapes;
 using MultiUtilityPipit.Common;
 using Spark.Extensions;
 namespace MultiUtilityPipit.PrintConfiguration

@@ -1,14 +1,13 @@
 using System;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
 using System.IO;
-using MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Shapes;
 using System.Drawing;
 using MultiUtilityPipit.Common;
 using System.Diagnostics;
-using MultiUtilityPipit.Options;
 using Spark.Extensions;
 using System.Reflection;
 namespace MultiUtilityPipit.PrintConfiguration
@@ -55,7 +54,7 @@ namespace MultiUtilityPipit.PrintConfiguration
 
             //Render the document as PDF.
 
-            PdfDocumentRenderer Pdfrednder = new PdfDocumentRenderer(true, PdfFontEmbedding.Default)
+            PdfDocumentRenderer Pdfrednder = new PdfDocumentRenderer(true)
             { Document = PDFDocument };
             Pdfrednder.RenderDocument();
 
