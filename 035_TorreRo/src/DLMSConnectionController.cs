@@ -6,13 +6,13 @@ using System.Text;
 using System.Threading;
 using VelriNex.ConfigurationData;
 using DLMS;
-using DLMS.DataStructure;
+using static DLMS.DataStructure;
 using DLMS.Interpretaion;
 using Spark.Communication;
-using VALNOTRALibrary;
+using ObteVan;
 using Spark.Extensions;
 using SEMDLMSReading;
-using ZalviLin.ConstantDeclaration;
+using static ZalviLin.ConstantDeclaration;
 
 namespace TorreRo
 {
@@ -238,8 +238,9 @@ namespace TorreRo
             }
         }
 
-        public int GetDLMSTariffDataWithHeader(Collection<List<byte>> AColConfigTariff, ref byte[] aTatiffwithHeader)
+        public int GetDLMSTariffDataWithHeader(Collection<List<byte>> AColConfigTariff, out byte[] aTatiffwithHeader)
         {
+            aTatiffwithHeader = null;
             try
             {
                 string strConfigData = string.Empty;
@@ -508,7 +509,7 @@ namespace TorreRo
 
                 // Port 0 and port 1 use separate IPv4 setup objects that differ only in the second
                 // OBIS group.
-                if (EthNo == EthernetPortID.Port_0)
+                if (EthNo == EthernetPortID.Eth0)
                 {
                     dlmsReqParams.OBIS_CODE = Utility.ConvertStrToOBISCode("0.0.25.1.0.255");
                     dlmsReqParams.SelParams.selector = (byte)SELECTOR_ENUM.NO_SELECTOR;
@@ -537,7 +538,7 @@ namespace TorreRo
                     }
                     aDlmsEthernetrConfig.dlmsEth0.Gateway = aDlmsEthernetrConfig.ConvertIntToIPStr(aGetData.ipV4.Gateway_IP_addr);
                 }
-                else if (EthNo == EthernetPortID.Port_1)
+                else if (EthNo == EthernetPortID.Eth1)
                 {
                     dlmsReqParams.OBIS_CODE = Utility.ConvertStrToOBISCode("0.1.25.1.0.255");
                     dlmsReqParams.SelParams.selector = (byte)SELECTOR_ENUM.NO_SELECTOR;
@@ -589,7 +590,7 @@ namespace TorreRo
                 DLMSRequiredInput dlmsReqParams = new DLMSRequiredInput();
                 DLMS_UNION aSetData = new DLMS_UNION();
                 dlmsReqParams.ClassId = (byte)C_CLASS_ID.IPv4Setup;
-                if (EthNo == EthernetPortID.Port_0)
+                if (EthNo == EthernetPortID.Eth0)
                 {
                     dlmsReqParams.OBIS_CODE = Utility.ConvertStrToOBISCode("0.0.25.1.0.255");
                     dlmsReqParams.SelParams.selector = (byte)SELECTOR_ENUM.NO_SELECTOR;
@@ -619,7 +620,7 @@ namespace TorreRo
                         return (int)ReadWriteError.SET_OBIS_FAIL;
                     }
                 }
-                else if (EthNo == EthernetPortID.Port_1)
+                else if (EthNo == EthernetPortID.Eth1)
                 {
                     dlmsReqParams.OBIS_CODE = Utility.ConvertStrToOBISCode("0.1.25.1.0.255");
                     dlmsReqParams.SelParams.selector = (byte)SELECTOR_ENUM.NO_SELECTOR;
