@@ -1,6 +1,7 @@
 // Stand-in for System.Data.OleDb.OleDbDataAdapter (fills DataSets from the Access engine), BUILD.md decision 6: runs its
 // SELECT through the OleDbCommand stand-in and loads the rows into a DataTable, columns named and typed from the result.
 // Like the original it opens a closed connection for the fill and closes it again; an open connection stays open.
+using System.Collections.Generic;
 using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
@@ -49,34 +50,57 @@ namespace System.Data.OleDb
         static int Load(SqliteDataReader reader, DataTable dataTable)
         {
             string[] names = AccessSql.ColumnNames(reader);
-            var columns = new DataColumn[names.Length];
-            for (int i = 0; i < names.Length; i++)
-            {
-                // A column with no declared type (an expression) may hold values of several types.
-                Type type = string.IsNullOrEmpty(reader.GetDataTypeName(i)) ? typeof(object) : reader.GetFieldType(i);
-                columns[i] = dataTable.Columns[names[i]] ?? dataTable.Columns.Add(names[i], type);
-            }
-
-            int count = 0;
+            var rows = new List<object[]>();
             try
             {
                 while (reader.Read())
                 {
-                    DataRow row = dataTable.NewRow();
-                    for (int i = 0; i < columns.Length; i++)
+                    var values = new object[names.Length];
+                    for (int i = 0; i < names.Length; i++)
                     {
-                        row[columns[i]] = AccessSql.Value(reader, i);
+                        values[i] = AccessSql.Value(reader, i);
                     }
-                    dataTable.Rows.Add(row);
-                    count++;
+                    rows.Add(values);
                 }
             }
             catch (SqliteException ex)
             {
                 throw new OleDbException(ex.Message, ex);
             }
+
+            var columns = new DataColumn[names.Length];
+            for (int i = 0; i < names.Length; i++)
+            {
+                // A column with no declared type (an expression) takes the type of its first value, as Access
+                // types an expression column by what it yields.
+                Type type = string.IsNullOrEmpty(reader.GetDataTypeName(i)) ? ExpressionType(rows, i) : reader.GetFieldType(i);
+                columns[i] = dataTable.Columns[names[i]] ?? dataTable.Columns.Add(names[i], type);
+            }
+
+            foreach (object[] values in rows)
+            {
+                DataRow row = dataTable.NewRow();
+                for (int i = 0; i < columns.Length; i++)
+                {
+                    row[columns[i]] = values[i];
+                }
+                dataTable.Rows.Add(row);
+            }
+            int count = rows.Count;
             dataTable.AcceptChanges();
             return count;
+        }
+
+        static Type ExpressionType(List<object[]> rows, int column)
+        {
+            foreach (object[] values in rows)
+            {
+                if (values[column] != null && !(values[column] is DBNull))
+                {
+                    return values[column].GetType();
+                }
+            }
+            return typeof(object);
         }
     }
 }
