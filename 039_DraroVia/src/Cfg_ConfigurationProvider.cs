@@ -6,6 +6,7 @@ using System.Threading;
 using Spark.Extensions;
 using VelriNex;
 using EvreRia;
+using EvreRia.Masters;
 using VelriNex.ConfigurationData;
 using VelriNex.FactoryConfig;
 using DraroVia.ConfigurationProvider;
@@ -327,7 +328,7 @@ namespace DraroVia
         {
             ObjConfigurationData_SCO.FObjIEC61850Data = new VelriNex.ConfigurationData.Cfg_IEC61850Data();
             Int32 iMeterType = ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType;
-            if (iMeterType == (Int32)MeterType.MRI || iMeterType == (Int32)MeterType.MRIProQ)
+            if (iMeterType == (Int32)MeterType.DLMS || iMeterType == (Int32)MeterType.DLMSDirect)
             {
                 DataSet ds = FObjDataFilter.GetTimeSyncSourceListSupported();
                 IConfigProvider = new IEC61850DataProvider();
@@ -562,13 +563,13 @@ namespace DraroVia
                 // survives.
                 ObjConfigurationData_SCO.FObjLoadSurveyData = new Cfg_LoadSurveyData();
 
-                if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType == (Int32)MeterType.MRI || ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType == (Int32)MeterType.MRIProQ)
+                if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType == (Int32)MeterType.DLMS || ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType == (Int32)MeterType.DLMSDirect)
                 {
                     // For MRI or MRIProQ meters whose variant code equals the AntiTheft value,
                     // LOGGER2 is added with empty lists, SIP selection 1, the logger enabled and
                     // cumulative logging off. Dictionary.Add throws if LOGGER2 is already present,
                     // and the catch below would then skip the rest of the section.
-                    if (MeterVariantCode == (int)MeterType.AntiTheft)
+                    if (MeterVariantCode == (int)VelriNex.ConfigurationData.MeterVariantCode.AntiTheft)
                     {
                         ObjConfigurationData_SCO.FObjLoadSurveyData.dicLoggerData.Add((Int32)LoggerType.LOGGER2, new VelriNex.ConfigurationData.Loggerdata());
                         ObjConfigurationData_SCO.FObjLoadSurveyData.dicLoggerData[(Int32)LoggerType.LOGGER2].FListSIPValues = new List<int>();
@@ -596,13 +597,13 @@ namespace DraroVia
                 // This is a numeric range check on the meter type. It covers MRI, MRIProQ and any
                 // meter type whose value lies between them, which is wider than the equality
                 // checks used above.
-                if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType >= (Int32)MeterType.MRI && ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType <= (Int32)MeterType.MRIProQ)
+                if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType >= (Int32)MeterType.DLMS && ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType <= (Int32)MeterType.DLMSDirect)
                 {
                     // Reads the harmonics limits from the limits definition, which
                     // InitializeLimitsDefinition loads.
                     ObjConfigurationData_SCO.FObjLoadSurveyData.ObjHarmonicsLimit = ConfigurationUtility.GetLimitValues(ObjConfigurationData_SCO, (Int32)Cfg_LimitTypes.HarmonicsVoltage);
                     // Inter-harmonics current limits apply to MRIProQ only.
-                    if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType == (Int32)MeterType.MRIProQ)
+                    if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType == (Int32)MeterType.DLMSDirect)
                     {
                         ObjConfigurationData_SCO.FObjLoadSurveyData.ObjInterHarmonicsLimit = ConfigurationUtility.GetLimitValues(ObjConfigurationData_SCO, (Int32)Cfg_LimitTypes.IntraHarmonicsCurrent);
                     }
@@ -729,7 +730,7 @@ namespace DraroVia
                 //Baudrate
                 ObjConfigurationData_SCO.FObjGCommsData = new Cfg_GCommsData();
                 DataSet ds = null;
-                if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType == (Int32)MeterType.MRIProQ)
+                if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType == (Int32)MeterType.DLMSDirect)
                 {
                     ds = FObjDataFilter.GetGCommsBaudRateSupportedProQ();
                 }
@@ -759,7 +760,7 @@ namespace DraroVia
                 IConfigProvider.FetchParameters(ds, ObjConfigurationData_SCO);
 
                 //Hardware Security Option
-                if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType == (Int32)MeterType.MRI || ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType == (Int32)MeterType.MRIProQ)
+                if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType == (Int32)MeterType.DLMS || ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType == (Int32)MeterType.DLMSDirect)
                 {
                     ds = FObjDataFilter.GetHWSecurityAccessLevelListSupported();
                     IConfigProvider = new GCommsHardwareSecurityOptionProvider();
@@ -1029,7 +1030,7 @@ namespace DraroVia
             DataSet ds = FObjDataFilter.GetIOFunctionParameters(iLanguage);
             IConfigProvider = new IOFunctionProvider();
             IConfigProvider.FetchParameters(ds, ObjConfigurationData_SCO);
-            if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType >= (Int32)MeterType.MRI && ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType <= (Int32)MeterType.MRIProQ)
+            if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType >= (Int32)MeterType.DLMS && ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType <= (Int32)MeterType.DLMSDirect)
             {
                         ds = FObjDataFilter.GetIODefaultVariantCode();
 
@@ -1098,7 +1099,7 @@ namespace DraroVia
              // provider in either branch.
              ds = FObjDataFilter.GetDisplayDefSupported(MeterVariantCode);
             
-            if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType >= (Int32)MeterType.MRI && ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType <= (Int32)MeterType.MRIProQ)
+            if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType >= (Int32)MeterType.DLMS && ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType <= (Int32)MeterType.DLMSDirect)
             {
                         IConfigProvider = new Display4ByteDataProvider();
                         IConfigProvider.FetchParameters(ds, ObjConfigurationData_SCO);
@@ -1153,7 +1154,7 @@ namespace DraroVia
                 IConfigProvider.FetchParameters(ds, ObjConfigurationData_SCO);
 
 
-                if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType == (Int32)MeterType.MRIProQ)
+                if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType == (Int32)MeterType.DLMSDirect)
                 {
                     ObjConfigurationData_SCO.FObjFactoryDataProQ = new VelriNex.ConfigurationData.Cfg_FactoryDataProQ();
                 }
@@ -1180,7 +1181,7 @@ namespace DraroVia
                 ds = FObjDataFilter.GetFactoryMiscOptions(MeterVariantCode);
                 IConfigProvider.FetchParameters(ds, ObjConfigurationData_SCO);
 
-                if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType == (Int32)MeterType.MRIProQ)
+                if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType == (Int32)MeterType.DLMSDirect)
                 {
 
                     ObjConOptProv.GetOptionsSupported(ObjConfigurationData_SCO, (int)ConfigSection.CS_HTI);

@@ -303,7 +303,8 @@ INSERT INTO Tb_StructSectionMaster (StructSectionMstRefNo, StructSectionNumber, 
   (18, 18, 8),
   (30, 30, 5),
   (33, 33, 2),
-  (36, 36, 5);
+  (36, 36, 5),
+  (40, 40, 11);
 
 CREATE TABLE Tb_StructSectionDetail (StructSectionDetRefNo INT, StructSectionMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, MeterVariantSupported TEXT);
 INSERT INTO Tb_StructSectionDetail (StructSectionDetRefNo, StructSectionMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, MeterVariantSupported) VALUES
@@ -324,7 +325,8 @@ INSERT INTO Tb_StructSectionDetail (StructSectionDetRefNo, StructSectionMstRefNo
   (15, 18, 14, 1, ',1,', 1, ',0,1,2,'),
   (16, 30, 14, 1, ',1,', 1, ',0,1,2,'),
   (17, 33, 14, 1, ',1,', 1, ',0,1,2,'),
-  (18, 36, 14, 1, ',1,', 1, ',0,1,2,');
+  (18, 36, 14, 1, ',1,', 1, ',0,1,2,'),
+  (19, 40, 14, 1, ',1,', 1, ',0,1,2,');
 
 CREATE TABLE Tb_StructSectionLangMaster (StructSectionMstRefNo INT, LanguageID INT, StructSectionName TEXT);
 INSERT INTO Tb_StructSectionLangMaster (StructSectionMstRefNo, LanguageID, StructSectionName) VALUES
@@ -345,7 +347,8 @@ INSERT INTO Tb_StructSectionLangMaster (StructSectionMstRefNo, LanguageID, Struc
   (18, 1, 'Time adjustment'),
   (30, 1, 'Persistent time'),
   (33, 1, 'Midnight snapshot'),
-  (36, 1, 'Event log');
+  (36, 1, 'Event log'),
+  (40, 1, 'Display (4 byte)');
 
 -- StructSubSecMstRefNo = section number * 100 + sub-section number.
 CREATE TABLE Tb_StructSubSectionMaster (StructSubSecMstRefNo INT, StructSubSectionID INT, StructSubSectionName TEXT, StructSectionMstRefNo INT);
@@ -395,7 +398,8 @@ INSERT INTO Tb_StructSubSectionMaster (StructSubSecMstRefNo, StructSubSectionID,
   (3301, 1, 'Midnight snapshot sub-section 1', 33),
   (3302, 2, 'Midnight snapshot sub-section 2', 33),
   (3601, 1, 'Event log sub-section 1', 36),
-  (3602, 2, 'Event log sub-section 2', 36);
+  (3602, 2, 'Event log sub-section 2', 36),
+  (4001, 1, 'Display (4 byte) sub-section 1', 40);
 
 CREATE TABLE Tb_StructSubSectionDetail (StructSubSecDetRefNo INT, StructSubSecMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, MeterVariantSupported TEXT);
 INSERT INTO Tb_StructSubSectionDetail (StructSubSecDetRefNo, StructSubSecMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, MeterVariantSupported) VALUES
@@ -444,7 +448,8 @@ INSERT INTO Tb_StructSubSectionDetail (StructSubSecDetRefNo, StructSubSecMstRefN
   (43, 3301, 14, 1, ',1,', 1, ',0,1,2,'),
   (44, 3302, 14, 1, ',1,', 1, ',0,1,2,'),
   (45, 3601, 14, 1, ',1,', 1, ',0,1,2,'),
-  (46, 3602, 14, 1, ',1,', 1, ',0,1,2,');
+  (46, 3602, 14, 1, ',1,', 1, ',0,1,2,'),
+  (47, 4001, 14, 1, ',1,', 1, ',0,1,2,');
 
 -- Sub-sections of each section with the bytes per entry of the section data (one byte per entry).
 CREATE TABLE Tb_SubSectionDataMaster (SubSectionDataRefNo INT, StructSectionMstRefNo INT, SubSectionNumber INT, SubSectionArraySize INT);
@@ -494,7 +499,8 @@ INSERT INTO Tb_SubSectionDataMaster (SubSectionDataRefNo, StructSectionMstRefNo,
   (43, 33, 1, 1),
   (44, 33, 2, 1),
   (45, 36, 1, 1),
-  (46, 36, 2, 1);
+  (46, 36, 2, 1),
+  (47, 40, 1, 1);
 
 -- Option numbers are the numbers 038's option providers test.
 CREATE TABLE Tb_OptionMaster (OptionMstRefNo INT, OptionName TEXT, StructSubSecMstRefNo INT);
@@ -571,16 +577,16 @@ INSERT INTO Tb_OptionMaster (OptionMstRefNo, OptionName, StructSubSecMstRefNo) V
   (102, 'N Eparam Supported Logger 2', 1005),
   (103, 'Indvl Harmonics Supported Logger 1', 1006),
   (104, 'Indvl Harmonics Supported Logger 2', 1007),
-  (105, 'Display Rising Demand Time Optn', 901),
-  (106, 'Normal Tm Ot Optn', 901),
-  (107, 'Auto Scrl Tm Ot Optn', 901),
-  (108, 'Display Off Tm Ot Optn', 901),
-  (109, 'Start Auto Scroll Optn', 901),
-  (110, 'Index First Param Optn', 901),
-  (111, 'Display OBIS Code Optn', 901),
-  (112, 'Display Import Export Sign Optn', 901),
-  (116, 'Display Language Optn', 901),
-  (117, 'Display Config Page Password Optn', 901),
+  (105, 'Display Rising Demand Time Optn', 4001),
+  (106, 'Normal Tm Ot Optn', 4001),
+  (107, 'Auto Scrl Tm Ot Optn', 4001),
+  (108, 'Display Off Tm Ot Optn', 4001),
+  (109, 'Start Auto Scroll Optn', 4001),
+  (110, 'Index First Param Optn', 4001),
+  (111, 'Display OBIS Code Optn', 4001),
+  (112, 'Display Import Export Sign Optn', 4001),
+  (116, 'Display Language Optn', 4001),
+  (117, 'Display Config Page Password Optn', 4001),
   (118, 'Transformer Compensation', 1103),
   (119, 'Meter Rdng On Battery Chn A', 1401),
   (120, 'Lockout Period', 1301),
@@ -588,7 +594,7 @@ INSERT INTO Tb_OptionMaster (OptionMstRefNo, OptionName, StructSubSecMstRefNo) V
   (122, 'Disable DST', 601),
   (123, 'Linear Non Linear Correction', 1102),
   (124, 'Net Active Option', 202),
-  (125, 'Display Date Format Optn', 901),
+  (125, 'Display Date Format Optn', 4001),
   (126, 'Net Reactive High Option', 202),
   (127, 'Apparent Energy Bifurcate Export Import', 202),
   (128, 'HW Security', 1401),
@@ -1329,12 +1335,19 @@ INSERT INTO Tb_BaudRateMaster (BdRtMstRefNo, BaudRateCode, BaudRate) VALUES
   (2, 2, '19200'),
   (3, 3, '38400');
 
--- DefaultBehaviour: bit 0 channel A default, bit 1 B, bit 2 C.
+-- One row per channel: SubOptionKey is the channel (037 Cfg_SubOptionID: A 1, B 2, C 3); the row whose
+-- DefaultBehaviour equals its channel's key is that channel's default (038 OptGCommsProvider).
 CREATE TABLE Tb_BaudRateDetail (BdRtDetRefNo INT, BdRtMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT, ChannelTypeSupported INT, SubOptionKey INT);
 INSERT INTO Tb_BaudRateDetail (BdRtDetRefNo, BdRtMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour, ChannelTypeSupported, SubOptionKey) VALUES
-  (1, 1, 14, 1, ',1,', 1, 7, 7, 1),
+  (1, 1, 14, 1, ',1,', 1, 1, 7, 1),
   (2, 2, 14, 1, ',1,', 1, 0, 7, 1),
-  (3, 3, 14, 1, ',1,', 1, 0, 7, 1);
+  (3, 3, 14, 1, ',1,', 1, 0, 7, 1),
+  (4, 1, 14, 1, ',1,', 1, 2, 7, 2),
+  (5, 2, 14, 1, ',1,', 1, 0, 7, 2),
+  (6, 3, 14, 1, ',1,', 1, 0, 7, 2),
+  (7, 1, 14, 1, ',1,', 1, 3, 7, 3),
+  (8, 2, 14, 1, ',1,', 1, 0, 7, 3),
+  (9, 3, 14, 1, ',1,', 1, 0, 7, 3);
 
 CREATE TABLE Tb_BaudRateMasterProQ (BdRtMstRefNo INT, BaudRateCode INT, BaudRate TEXT);
 INSERT INTO Tb_BaudRateMasterProQ (BdRtMstRefNo, BaudRateCode, BaudRate) VALUES
@@ -1356,13 +1369,30 @@ INSERT INTO Tb_ProtocolMaster (ProtMstRefNo, ProtocolCode) VALUES
   (3, 3),
   (4, 4);
 
--- DefaultBehaviour: bit 0 channel A default, 1 B, 2 C, 3 TCP1, 4 TCP2.
+-- One row per channel: SubOptionKey is the channel (037 Cfg_SubOptionID: A 1, B 2, C 3, TCP1 4, TCP2 5); the row
+-- whose DefaultBehaviour equals its channel's key is that channel's default (038 OptGCommsProvider).
 CREATE TABLE Tb_ProtocolDetail (ProtDetRefNo INT, ProtMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT, ChannelTypeSupported INT, SubOptionKey INT, SubOptionOrder INT);
 INSERT INTO Tb_ProtocolDetail (ProtDetRefNo, ProtMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour, ChannelTypeSupported, SubOptionKey, SubOptionOrder) VALUES
   (1, 1, 14, 1, ',1,', 1, 0, 31, 1, 1),
-  (2, 2, 14, 1, ',1,', 1, 31, 31, 1, 2),
+  (2, 2, 14, 1, ',1,', 1, 1, 31, 1, 2),
   (3, 3, 14, 1, ',1,', 1, 0, 31, 1, 3),
-  (4, 4, 14, 1, ',1,', 1, 0, 31, 1, 4);
+  (4, 4, 14, 1, ',1,', 1, 0, 31, 1, 4),
+  (5, 1, 14, 1, ',1,', 1, 0, 31, 2, 1),
+  (6, 2, 14, 1, ',1,', 1, 2, 31, 2, 2),
+  (7, 3, 14, 1, ',1,', 1, 0, 31, 2, 3),
+  (8, 4, 14, 1, ',1,', 1, 0, 31, 2, 4),
+  (9, 1, 14, 1, ',1,', 1, 0, 31, 3, 1),
+  (10, 2, 14, 1, ',1,', 1, 3, 31, 3, 2),
+  (11, 3, 14, 1, ',1,', 1, 0, 31, 3, 3),
+  (12, 4, 14, 1, ',1,', 1, 0, 31, 3, 4),
+  (13, 1, 14, 1, ',1,', 1, 0, 31, 4, 1),
+  (14, 2, 14, 1, ',1,', 1, 4, 31, 4, 2),
+  (15, 3, 14, 1, ',1,', 1, 0, 31, 4, 3),
+  (16, 4, 14, 1, ',1,', 1, 0, 31, 4, 4),
+  (17, 1, 14, 1, ',1,', 1, 0, 31, 5, 1),
+  (18, 2, 14, 1, ',1,', 1, 5, 31, 5, 2),
+  (19, 3, 14, 1, ',1,', 1, 0, 31, 5, 3),
+  (20, 4, 14, 1, ',1,', 1, 0, 31, 5, 4);
 
 CREATE TABLE Tb_ProtocolLangMaster (ProtMstRefNo INT, LanguageID INT, ProtocolName TEXT);
 INSERT INTO Tb_ProtocolLangMaster (ProtMstRefNo, LanguageID, ProtocolName) VALUES
@@ -1588,15 +1618,21 @@ INSERT INTO Tb_IOConfigurablePinLangMaster (IOVariantMstRefNo, LanguageID, IOVar
   (1, 1, '2 inputs, 2 outputs'),
   (2, 1, 'IO disabled');
 
+-- Pin type numbers = 041 IOPinDefintions (OUTPIN 0, INPIN 1, CONFIGURABLEPIN 2, ALARMPIN 3); the names are the
+-- texts 041's GetPinTypeCode looks for.
 CREATE TABLE TB_IOPinTypeMaster (IOPinTypeMstRefNo INT, IOPinTypeName TEXT, LanguageID INT);
 INSERT INTO TB_IOPinTypeMaster (IOPinTypeMstRefNo, IOPinTypeName, LanguageID) VALUES
-  (1, 'Input', 1),
-  (2, 'Output', 1);
+  (0, 'Fixed Output', 1),
+  (1, 'Fixed Input', 1),
+  (2, 'Configurable Output/Input', 1),
+  (3, 'Alarm LED', 1);
 
 CREATE TABLE TB_IOPinTypeDetail (IOPinTypeDetRefNo INT, IOPinTypeMstRefNo INT, IOVariantMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, MeterVariantSupported TEXT);
 INSERT INTO TB_IOPinTypeDetail (IOPinTypeDetRefNo, IOPinTypeMstRefNo, IOVariantMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, MeterVariantSupported) VALUES
-  (1, 1, 1, 14, 1, ',1,', 1, ',0,1,2,'),
-  (2, 2, 1, 14, 1, ',1,', 1, ',0,1,2,');
+  (1, 0, 1, 14, 1, ',1,', 1, ',0,1,2,'),
+  (2, 1, 1, 14, 1, ',1,', 1, ',0,1,2,'),
+  (3, 2, 1, 14, 1, ',1,', 1, ',0,1,2,'),
+  (4, 3, 1, 14, 1, ',1,', 1, ',0,1,2,');
 
 CREATE TABLE Tb_IOUnitMaster (IOUnitMstRefNo INT, IOUnitValue INT, IOUnitName TEXT);
 INSERT INTO Tb_IOUnitMaster (IOUnitMstRefNo, IOUnitValue, IOUnitName) VALUES

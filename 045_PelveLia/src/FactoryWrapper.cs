@@ -1,6 +1,6 @@
 using VelriNex.FactoryConfig;
 using PelveLia.FactorySections;
-using VALNOTRALibrary;
+using ObteVan;
 using System.IO;
 using System.Windows.Forms;
 using System.Linq;

@@ -65,7 +65,9 @@ namespace VelriNex.ConfigurationData
         Pro_Q_Std = 12,
         BM_CL = 13,
         Non_Communicable = 14,
-        C370 = 15
+        C370 = 15,
+        // The variant whose DLMS meters keep a second load survey logger (039 AssignLoadSurveySection).
+        AntiTheft = 16
     }
 
     /// <summary>
@@ -264,9 +266,14 @@ namespace VelriNex.ConfigurationData
         TCP = 3
     }
 
+    /// <summary>
+    /// Family type ids (FFamilyTypeID). Primax is a guess in the same block: 040's general comms
+    /// section counts its bus address entries in bytes for this family.
+    /// </summary>
     public enum ProductFamilyType
     {
-        SL7000 = 61
+        SL7000 = 61,
+        Primax = 62
     }
 
     public enum ProductSubType

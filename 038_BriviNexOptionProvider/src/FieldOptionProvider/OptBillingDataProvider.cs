@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 using PririNo;
 using Spark.Extensions;
 

@@ -2,6 +2,7 @@ using System;
 
 
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 using PririNo;
 using Spark.Extensions;
 

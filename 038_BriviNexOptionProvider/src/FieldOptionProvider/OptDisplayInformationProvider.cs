@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 using BriviNex.Interface;
 using PririNo;
 namespace BriviNex.OptionProvider.FieldOptionProvider

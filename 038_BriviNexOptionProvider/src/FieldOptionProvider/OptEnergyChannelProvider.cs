@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using Spark.Extensions;
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 using BriviNex.Interface;
 using PririNo;
 

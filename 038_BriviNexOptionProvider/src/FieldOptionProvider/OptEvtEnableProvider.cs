@@ -1,5 +1,6 @@
 using System;
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 using BriviNex.Interface;
 using PririNo;
 namespace BriviNex.OptionProvider.FieldOptionProvider

@@ -34,7 +34,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             {
                 // Named arguments make it clear which number is the sub section and which is the
                 // master.
-                AObjCfgData.FObjFactoryDataProQ.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AFlCfgData: AObjCfgData, ABSec: 23, ABsecMaster: 126);
+                AObjCfgData.FObjFactoryDataProQ.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData: AObjCfgData, ALogicalSectionID: 23, AStructSectionID: 126);
            }
             catch (Exception LObjECp)
             {

@@ -1,4 +1,6 @@
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
+using VelriNex.ConfigurationData;
 using PririNo;
 using BriviNex.Interface;
 using System.Linq;

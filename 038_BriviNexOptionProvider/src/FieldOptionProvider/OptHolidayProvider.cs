@@ -1,5 +1,7 @@
 using System;
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
+using VelriNex.ConfigurationData;
 using PririNo;
 using BriviNex.Interface;
 using Spark.Extensions;

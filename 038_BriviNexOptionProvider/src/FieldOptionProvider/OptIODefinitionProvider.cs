@@ -1,4 +1,6 @@
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
+using VelriNex.ConfigurationData;
 using Spark.Extensions;
 using PririNo;
 using System;

@@ -1,4 +1,5 @@
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 using BriviNex.Interface;
 using PririNo;
 using Spark.Extensions;

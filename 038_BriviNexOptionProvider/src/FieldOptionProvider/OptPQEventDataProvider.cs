@@ -32,7 +32,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
         {
             try
             {
-                AObjCfgData.FObjPowerQualityEvent.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AFlCfgData: AObjCfgData, ABSec: 21, ABsecMaster: 43);
+                AObjCfgData.FObjPowerQualityEvent.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData: AObjCfgData, ALogicalSectionID: 21, AStructSectionID: 43);
                 AObjCfgData.FObjPowerQualityEvent.FRMSLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 70);
                 AObjCfgData.FObjPowerQualityEvent.FWaveformLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 69);
                 AObjCfgData.FObjPowerQualityEvent.FMainSignalVoltageChannelsLimit = ConfigurationUtility.GetLimitValues(AObjCfgData,78);

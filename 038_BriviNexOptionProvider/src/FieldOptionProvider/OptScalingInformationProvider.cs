@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 using BriviNex.Interface;
 using PririNo;
 

@@ -6,7 +6,6 @@ using VelriNex;
 using VelriNex.ConfigurationData;
 using DraroVia.ResourceString;
 using Spark.Extensions;
-using VALNOTRALibrary.CommonUtilities.CommonStrings;
 
 namespace DraroVia.ConfigurationProvider
 {

@@ -1,5 +1,4 @@
 using VelriNex.ConfigurationData;
-using BriviNex.DataRead;
 using DraroVia.Interface;
 using EvreRia;
 using System;

@@ -1,4 +1,3 @@
-using DataLogics;
 using Spark.Extensions;
 using System;
 using System.Linq;

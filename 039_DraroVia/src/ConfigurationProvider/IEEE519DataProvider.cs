@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 using DraroVia.Interface;
 using DraroVia.ResourceString;
 using Spark.Extensions;

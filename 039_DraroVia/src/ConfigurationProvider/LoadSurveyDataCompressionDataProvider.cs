@@ -5,6 +5,7 @@ namespace DraroVia.ConfigurationProvider
     using System.Collections.Generic;
     using System.Linq;
     using VelriNex;
+    using ConfigurationData = VelriNex.ConfigurationData;
     using DraroVia.Interface;
     using Spark.Extensions;
 

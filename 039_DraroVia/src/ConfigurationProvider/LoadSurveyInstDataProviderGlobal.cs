@@ -5,11 +5,11 @@ using System.Data;
 using System.Linq;
 using VelriNex;
 using static VelriNex.Cfg_ConfigurationData;
-using static VelriNex.ConfigurationData;
+using VelriNex.ConfigurationData;
 using DraroVia.Interface;
-using VALNOTRALibrary;
+using ObteVan;
 using DraroVia.ResourceString;
-using static VALNOTRALibrary.CommonLibrary;
+using static ObteVan.CommonLibrary;
 
 namespace DraroVia.ConfigurationProvider
 {

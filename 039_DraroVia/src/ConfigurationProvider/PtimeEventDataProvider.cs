@@ -9,7 +9,7 @@ namespace DraroVia.ConfigurationProvider
     using System.Linq;
     using DraroVia.ResourceString;
     using Spark.Extensions;
-    using VALNOTRALibrary;
+    using ObteVan;
 
     /// <summary>
     /// Provider that builds the time-event choices, one per row of the first table.

@@ -7,7 +7,7 @@ namespace DraroVia.ConfigurationProvider
     using System.Linq;
     using DraroVia.ResourceString;
     using Spark.Extensions;
-    using VALNOTRALibrary;
+    using ObteVan;
 
     /// <summary>
     /// Provider that builds the time-type choices. It needs the time data object already created by

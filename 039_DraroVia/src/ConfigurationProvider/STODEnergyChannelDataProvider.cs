@@ -7,6 +7,7 @@ using VelriNex.ConfigurationData;
 using Spark.Extensions;
 using DraroVia.ResourceString;
 using ObteVan;
+using ZalviLin;
 using DraroVia.Interface;
 
 

@@ -4,7 +4,7 @@ using System.Linq;
 using DraroVia.Interface;
 using VelriNex;
 using VelriNex.ConfigurationData;
-using PririNo.ConfigurationUtility;
+using static PririNo.ConfigurationUtility;
 using System.Data;
 using Spark.Extensions;
 using DraroVia.ResourceString;

@@ -1,6 +1,7 @@
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 using VelriNex.FactoryConfig;
-using VALNOTRALibrary;
+using ObteVan;
 using Spark.Extensions;
 using System;
 using System.Collections.Generic;
@@ -126,7 +127,7 @@ namespace PelveLia.FactorySections
                         ulong firstun = CommonLibrary.ExtractVarValueFromClemFile("piFirstRunPending", AObjCfgData.FObjFactoryFilePath.FClemVariableFilePath);
                         AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FValue = firstun != 0 ? firstun : AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FMaxValue;
                     }
-                    tempAddress = varValue = VALNOTRALibrary.CommonLibrary.ExtractVarValueFromClemFile(value, AObjCfgData.FObjFactoryFilePath.FClemVariableFilePath);
+                    tempAddress = varValue = ObteVan.CommonLibrary.ExtractVarValueFromClemFile(value, AObjCfgData.FObjFactoryFilePath.FClemVariableFilePath);
                     tempAddress += videVarAddress;
 
                     if (AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FMiscOptionID == (int)Definition.EnumMiscellaneous.tmcEnergySelection50Hz ||
@@ -152,7 +153,7 @@ namespace PelveLia.FactorySections
                 }
 
                 //Adding DLMS variant
-                varValue = VALNOTRALibrary.CommonLibrary.ExtractVarValueFromClemFile("fcaVariantInfo", AObjCfgData.FObjFactoryFilePath.FClemVariableFilePath);
+                varValue = ObteVan.CommonLibrary.ExtractVarValueFromClemFile("fcaVariantInfo", AObjCfgData.FObjFactoryFilePath.FClemVariableFilePath);
                 // The variant line is added only when the variant variable exists in the variable
                 // file.
                 if (varValue != 0)
@@ -205,7 +206,7 @@ namespace PelveLia.FactorySections
                     // Option 19 is not stored for secondary meters; loading also skips it for
                     // primary meters, so a primary meter writes a value that is never read back.
                     if (AObjCfgData.FObjMasterConfig.DLMSMeterType != (int)Definition.DLMSMeterType.APEX150_SECONDARY || AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FMiscOptionID != 19)
-                        VALNOTRALibrary.LibraryIni.IniWriteValue(AFileName, iniSectionName,
+                        ObteVan.LibraryIni.IniWriteValue(AFileName, iniSectionName,
                             AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FMiscOptionID.ToString(),
                             AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FValue.ToString());
                 }
@@ -226,7 +227,7 @@ namespace PelveLia.FactorySections
                     AObjCfgData.FObjMasterConfig.DLMSMeterType != (int)Definition.DLMSMeterType.APEX150_SECONDARY ||
                     AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FMiscOptionID != 19)
                     {
-                        value = VALNOTRALibrary.LibraryIni.IniReadValue(iniFileName, iniSectionName, KeyValue);
+                        value = ObteVan.LibraryIni.IniReadValue(iniFileName, iniSectionName, KeyValue);
 
                         if (AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FOptionsKeyValuePair.Count > 0)
                         {

@@ -1,5 +1,5 @@
 using PelveLia.Interface;
-using VALNOTRALibrary;
+using ObteVan;
 using System;
 using System.Collections.Generic;
 using VelriNex;
@@ -39,7 +39,7 @@ namespace PelveLia.FactorySections
                 //Factory Tamper Limits Data
                 for (int i = 0; i < AObjCfgData.FObjFactoryTamperMain.FObjListFactoryLimits.Count; i++)
                 {
-                    varValue = VALNOTRALibrary.CommonLibrary.ExtractVarValueFromClemFile(AObjCfgData.FObjFactoryTamperMain.FObjListFactoryLimits[i].FAddVarName,
+                    varValue = ObteVan.CommonLibrary.ExtractVarValueFromClemFile(AObjCfgData.FObjFactoryTamperMain.FObjListFactoryLimits[i].FAddVarName,
                                                     AObjCfgData.FObjFactoryFilePath.FClemVariableFilePath);
                     for (int j = 0; j < AObjCfgData.FObjFactoryTamperMain.FObjListFactoryLimits[i].FObjListFactoryLimitOptions.Count; j++)
                     {
@@ -98,7 +98,7 @@ namespace PelveLia.FactorySections
                     iniValueName =
                         AObjCfgData.FObjFactoryTamperMain.FObjListFactoryLimits[i].FObjListFactoryLimitOptions[j].
                             FOptionNo.ToString();
-                    VALNOTRALibrary.LibraryIni.IniWriteValue(AFileName, iniSectionName, iniValueName,
+                    ObteVan.LibraryIni.IniWriteValue(AFileName, iniSectionName, iniValueName,
                                 AObjCfgData.FObjFactoryTamperMain.FObjListFactoryLimits[i].
                                     FObjListFactoryLimitOptions[j].FOptionValue.ToString());
                 }
@@ -121,7 +121,7 @@ namespace PelveLia.FactorySections
                         iniValueName =
                             AObjCfgData.FObjFactoryTamperMain.FObjListFactoryLimits[i].FObjListFactoryLimitOptions[j].
                                 FOptionNo.ToString();
-                        iniValue = VALNOTRALibrary.LibraryIni.IniReadValue(iniFileName, iniSectionName, iniValueName);
+                        iniValue = ObteVan.LibraryIni.IniReadValue(iniFileName, iniSectionName, iniValueName);
 
                         AObjCfgData.FObjFactoryTamperMain.FObjListFactoryLimits[i].FObjListFactoryLimitOptions[j].FOptionValue = Convert.ToDouble(iniValue);
                     }

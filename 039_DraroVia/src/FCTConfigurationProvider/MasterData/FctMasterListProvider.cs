@@ -6,7 +6,6 @@ using VelriNex;
 using DraroVia.ResourceString;
 using VelriNex.FactoryConfig;
 using Spark.Extensions;
-using VALNOTRALibrary.CommonUtilities.CommonStrings;
 namespace DraroVia.FCTConfigurationProvider.MasterData
 {
    /// <summary>

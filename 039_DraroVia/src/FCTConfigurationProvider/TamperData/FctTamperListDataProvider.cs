@@ -6,7 +6,6 @@ using VelriNex.FactoryConfig;
 using DraroVia.Interface;
 using DraroVia.ResourceString;
 using Spark.Extensions;
-using VALNOTRALibrary.CommonUtilities.CommonStrings;
 
 namespace DraroVia.FCTConfigurationProvider.TamperData
 {
