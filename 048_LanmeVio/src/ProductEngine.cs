@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Spark.Security;
-using VALNOTRALibrary;
+using ObteVan;
 
 namespace LanmeVio
 {

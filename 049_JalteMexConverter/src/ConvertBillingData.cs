@@ -3,6 +3,7 @@ using PririNo;
 using VelriNex;
 using System;
 using System.Collections.ObjectModel;
+using ConfigurationData = VelriNex.ConfigurationData;
 
 namespace JalteMex.Converter
 {

@@ -5,6 +5,7 @@ using Spark.Extensions;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
+using ConfigurationData = VelriNex.ConfigurationData;
 
 namespace JalteMex.Converter
 {

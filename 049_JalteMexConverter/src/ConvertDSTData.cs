@@ -3,6 +3,7 @@ using PririNo;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using ConfigurationData = VelriNex.ConfigurationData;
 
 
 namespace JalteMex.Converter
@@ -19,7 +20,7 @@ namespace JalteMex.Converter
             try
             {
                 AObjCfgData.FObjDSTDates.FObjSectionInfo.FIsVisited = true;
-                Dictionary<Int32, Collection<string>> dicSubSecData = VALNOTRALibrary.LibraryTariff.ExtractSubSectionsIDWithData(temp, 0, AObjCfgData.FDicSecNodicSSNoSize);
+                Dictionary<Int32, Collection<string>> dicSubSecData = ObteVan.LibraryTariff.ExtractSubSectionsIDWithData(temp, 0, AObjCfgData.FDicSecNodicSSNoSize);
                 foreach (KeyValuePair<Int32, Collection<string>> item in dicSubSecData)
                 {
                     ExtractSubSectionData(item.Key, item.Value, AObjCfgData);
@@ -47,7 +48,7 @@ namespace JalteMex.Converter
                         {
                             return;
                         }
-                        ACol = VALNOTRALibrary.LibraryStringManipulation.HexStringFormatToArray(ValueDataArray);
+                        ACol = ObteVan.LibraryStringManipulation.HexStringFormatToArray(ValueDataArray);
                         LoadDSTData(ACol, ACfgObjData);
                         break;
                     case (Int32)EnumDST.Section2AfterDates:
@@ -55,7 +56,7 @@ namespace JalteMex.Converter
                         {
                             return;
                         }
-                        ACol = VALNOTRALibrary.LibraryStringManipulation.HexStringFormatToArray(ValueDataArray);
+                        ACol = ObteVan.LibraryStringManipulation.HexStringFormatToArray(ValueDataArray);
                         LoadSecondSubSectionDSTData(ACol, ACfgObjData);
                         break;
                 }
@@ -93,7 +94,7 @@ namespace JalteMex.Converter
                     // built from the day count.
                     String[] time = ConfigurationUtility.GetParameterDescriptionByCode(AObjCfgData.FObjDSTDates.FObjListBaseTime, ADSTDateIndex).Split(':');
                     AObjDSTDateRecord.FStartOffset = ConfigurationUtility.GetParameterDescriptionByCode(AObjCfgData.FObjDSTDates.FObjListOffSetTime, Aint32);
-                    AObjDSTDateRecord.FDSTStartDate = VALNOTRALibrary.CommonLibrary.GetPactDateByNoOfDays(ADSTDays).AddHours(Convert.ToDouble(time[0])).AddMinutes(Convert.ToDouble(time[1]));
+                    AObjDSTDateRecord.FDSTStartDate = ObteVan.CommonLibrary.GetPactDateByNoOfDays(ADSTDays).AddHours(Convert.ToDouble(time[0])).AddMinutes(Convert.ToDouble(time[1]));
                     AIndex++;
                     AInt64 = ACol[AIndex];
                     ADSTDays = (Int32)AInt64 & 0x0000FFFF;
@@ -101,7 +102,7 @@ namespace JalteMex.Converter
                     Aint32 = ((Int32)(AInt64 >> 20) & 0x0F);
                     time = ConfigurationUtility.GetParameterDescriptionByCode(AObjCfgData.FObjDSTDates.FObjListBaseTime, ADSTDateIndex).Split(':');
                     AObjDSTDateRecord.FEndOffset = ConfigurationUtility.GetParameterDescriptionByCode(AObjCfgData.FObjDSTDates.FObjListOffSetTime, Aint32);
-                    AObjDSTDateRecord.FDSTEndDate = VALNOTRALibrary.CommonLibrary.GetPactDateByNoOfDays(ADSTDays).AddHours(Convert.ToDouble(time[0])).AddMinutes(Convert.ToDouble(time[1]));
+                    AObjDSTDateRecord.FDSTEndDate = ObteVan.CommonLibrary.GetPactDateByNoOfDays(ADSTDays).AddHours(Convert.ToDouble(time[0])).AddMinutes(Convert.ToDouble(time[1]));
                     // Only the end date has its offset applied. The start offset is stored as text
                     // only.
                     AObjDSTDateRecord.FDSTEndDate = AddOffsetInDSTEndDate(AObjDSTDateRecord.FDSTEndDate, AObjDSTDateRecord.FEndOffset);

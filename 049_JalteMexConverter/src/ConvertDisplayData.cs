@@ -3,6 +3,7 @@ using PririNo;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using ConfigurationData = VelriNex.ConfigurationData;
 
 namespace JalteMex.Converter
 {
@@ -15,7 +16,7 @@ namespace JalteMex.Converter
             try
             {
                 AObjCfgData.FObjDisplayData.FObjSectionInfo.FIsVisited = true;
-                Dictionary<Int32, Collection<string>> dicSubSecData = VALNOTRALibrary.LibraryTariff.ExtractSubSectionsIDWithData(temp, 0, AObjCfgData.FDicSecNodicSSNoSize);
+                Dictionary<Int32, Collection<string>> dicSubSecData = ObteVan.LibraryTariff.ExtractSubSectionsIDWithData(temp, 0, AObjCfgData.FDicSecNodicSSNoSize);
 
                 // Walks the subsection layout to find where the fourth subsection begins, so the
                 // bytes after it can be taken as the page separator names.
@@ -125,8 +126,8 @@ namespace JalteMex.Converter
                         {
                             return;
                         }
-                        ACol = VALNOTRALibrary.LibraryStringManipulation.HexStringFormatToArray(ValueDataArray);
-                        temp = VALNOTRALibrary.LibraryBitsNBytes.UInt64CollectionToByteArray(ACol);
+                        ACol = ObteVan.LibraryStringManipulation.HexStringFormatToArray(ValueDataArray);
+                        temp = ObteVan.LibraryBitsNBytes.UInt64CollectionToByteArray(ACol);
                         LoadDisplayTimeOutData(temp, ACfgObjData);
                         break;
                     case (Int32)EnumDisplaySS4.DisplayListParameters:
@@ -134,7 +135,7 @@ namespace JalteMex.Converter
                         {
                             return;
                         }
-                        ACol = VALNOTRALibrary.LibraryStringManipulation.HexStringFormatToArray(ValueDataArray);
+                        ACol = ObteVan.LibraryStringManipulation.HexStringFormatToArray(ValueDataArray);
                         // Existing lists are emptied first, so a shorter tariff leaves no stale
                         // entries behind.
                         ClearDisplayList(ACfgObjData);
@@ -152,8 +153,8 @@ namespace JalteMex.Converter
                         {
                             return;
                         }
-                        ACol = VALNOTRALibrary.LibraryStringManipulation.HexStringFormatToArray(ValueDataArray);
-                        temp = VALNOTRALibrary.LibraryBitsNBytes.UInt64CollectionToByteArray(ACol);
+                        ACol = ObteVan.LibraryStringManipulation.HexStringFormatToArray(ValueDataArray);
+                        temp = ObteVan.LibraryBitsNBytes.UInt64CollectionToByteArray(ACol);
                         // Names are reset to their defaults first, so any page the tariff does not
                         // name keeps a generated default name.
                         resetPageSeparatorNames(ACfgObjData);
@@ -183,8 +184,8 @@ namespace JalteMex.Converter
                         {
                             return;
                         }
-                        ACol = VALNOTRALibrary.LibraryStringManipulation.HexStringFormatToArray(ValueDataArray);
-                        temp = VALNOTRALibrary.LibraryBitsNBytes.UInt64CollectionToByteArray(ACol);
+                        ACol = ObteVan.LibraryStringManipulation.HexStringFormatToArray(ValueDataArray);
+                        temp = ObteVan.LibraryBitsNBytes.UInt64CollectionToByteArray(ACol);
                         LoadDisplayTimeOutData(temp, ACfgObjData);
                         break;
                     case (Int32)EnumDisplaySS.DisplayListParameters:
@@ -192,7 +193,7 @@ namespace JalteMex.Converter
                         {
                             return;
                         }
-                        ACol = VALNOTRALibrary.LibraryStringManipulation.HexStringFormatToArray(ValueDataArray);
+                        ACol = ObteVan.LibraryStringManipulation.HexStringFormatToArray(ValueDataArray);
                         ClearDisplayList(ACfgObjData);
                         LoadDisplayParametersIn4ByteFormat(ACol, ACfgObjData);
                         break;
@@ -218,8 +219,8 @@ namespace JalteMex.Converter
                         {
                             return;
                         }
-                        ACol = VALNOTRALibrary.LibraryStringManipulation.HexStringFormatToArray(ValueDataArray);
-                        temp = VALNOTRALibrary.LibraryBitsNBytes.UInt64CollectionToByteArray(ACol);
+                        ACol = ObteVan.LibraryStringManipulation.HexStringFormatToArray(ValueDataArray);
+                        temp = ObteVan.LibraryBitsNBytes.UInt64CollectionToByteArray(ACol);
                         resetPageSeparatorNames(ACfgObjData);
                         LoadDisplayPageSeparatorNames(temp, ACfgObjData);
                         break;
@@ -572,9 +573,9 @@ namespace JalteMex.Converter
                 }
                 // Bytes 4 and 5 are skipped.
                 indexExtract = 6;
-                AObjCfgData.FObjDisplayData.FSelDisplayOffTimeOut = VALNOTRALibrary.LibraryListOperations.ReadWordDataType(temp, indexExtract);
+                AObjCfgData.FObjDisplayData.FSelDisplayOffTimeOut = ObteVan.LibraryListOperations.ReadWordDataType(temp, indexExtract);
                 indexExtract = indexExtract + 2;
-                AutoDisplayCount = VALNOTRALibrary.LibraryListOperations.ReadWordDataType(temp, indexExtract);
+                AutoDisplayCount = ObteVan.LibraryListOperations.ReadWordDataType(temp, indexExtract);
                 indexExtract = indexExtract + 2;
                 indexExtract = indexExtract + 2;
                 if (AObjCfgData.FObjMasterConfig.DLMSMeterType == 4)

@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Net;
 using VelriNex;
-using VALNOTRALibrary;
+using ObteVan;
 using VelriNex.ConfigurationData;
 using PririNo;
 using Spark.Extensions;

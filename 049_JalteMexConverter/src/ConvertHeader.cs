@@ -1,6 +1,6 @@
 using System;
 using VelriNex;
-using VALNOTRALibrary;
+using ObteVan;
 using Spark.Extensions;
 
 namespace JalteMex.Converter

@@ -2,7 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using VelriNex;
-using VALNOTRALibrary;
+using ObteVan;
 using VelriNex.ConfigurationData;
 using PririNo;
 using Spark.Extensions;

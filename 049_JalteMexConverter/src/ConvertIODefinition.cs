@@ -1135,7 +1135,7 @@ namespace JalteMex.Converter
                 ACfgObjData.FObjIOTypeDefinition.FObjListIOAlarmLEDCfgRecord[PinNo].FPinNo = APinNumber;
                 // A zero mask keeps the pin number but assigns no function.
                 if (AParamCode == 0) return;
-                ACfgObjData.FObjIOTypeDefinition.FObjListIOAlarmLEDCfgRecord[PinNo].FFunctionName = (from row in ACfgObjData.FObjIOTypeDefinition.FListIOMaster where row.FIOFunctionCode == (int)IOMasterEnum.InvokeAlarmLEDIndications select row.FIOFunctionName).AsEnumerable<string>().FirstOrDefault<string>();
+                ACfgObjData.FObjIOTypeDefinition.FObjListIOAlarmLEDCfgRecord[PinNo].FFunctionName = (from row in ACfgObjData.FObjIOTypeDefinition.FListIOMaster where row.FIOFunctionCode == (int)ZalviLin.ConstantDeclaration.IOFunctionCode.AlarmLED select row.FIOFunctionName).AsEnumerable<string>().FirstOrDefault<string>();
                 var BitPairNo = LibraryBitsNBytes.GetBitsPositionOfOne(AParamCode);
                 for (int i = 0; i < BitPairNo.Count; i++)
                 {

@@ -9,7 +9,7 @@ namespace JalteMex.Converter
     using VelriNex;
     using VelriNex.ConfigurationData;
 
-    using VALNOTRALibrary;
+    using ObteVan;
 
     using Spark.Extensions;
 

@@ -87,7 +87,7 @@ namespace JalteMex.Converter
                                         // exception is only logged.
                                         Array.Copy(lByteArray, lLocalByte, 4);
                                         lLocalByte = lLocalByte.Reverse().ToArray();
-                                        lParamCode = LibraryListOperations.ReadLongDataType(lLocalByte);
+                                        lParamCode = LibraryListOperations.ReadLongDataType(lLocalByte, 0);
                                         break;
                                     }
 
@@ -119,7 +119,7 @@ namespace JalteMex.Converter
                                     Array.Copy(lByteArray, 4,
                                                 lLocalByte, 0, 4);
                                     lLocalByte = lLocalByte.Reverse().ToArray();
-                                    lParamCode = LibraryListOperations.ReadLongDataType(lLocalByte);
+                                    lParamCode = LibraryListOperations.ReadLongDataType(lLocalByte, 0);
                                 }
                                 else
                                 {

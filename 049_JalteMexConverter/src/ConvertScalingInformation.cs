@@ -2,8 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections.ObjectModel;
-using VALNOTRALibrary;
+using ObteVan;
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 namespace JalteMex.Converter
 {
     /// <summary>

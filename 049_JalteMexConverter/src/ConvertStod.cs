@@ -29,7 +29,7 @@ namespace JalteMex.Converter
                 AObjCfgData.FObjStodData.FObjSectionInfo.FIsVisited = true;
                 // The dictionary is sorted by subsection ID, which gives the order 1 to 6 that the
                 // loaders below depend on.
-                SortedDictionary<int, Collection<string>> Subsections = LibraryTariff.ExtractSubSectionsIDWithData(temp, 0, AObjCfgData.FDicSecNodicSSNoSize, -1);
+                SortedDictionary<int, Collection<string>> Subsections = new SortedDictionary<int, Collection<string>>(LibraryTariff.ExtractSubSectionsIDWithData(temp, 0, AObjCfgData.FDicSecNodicSSNoSize, -1));
                 foreach (KeyValuePair<int, Collection<string>> section in Subsections)
                 {
                     ExtractSubSectionData(section.Key, section.Value, AObjCfgData);

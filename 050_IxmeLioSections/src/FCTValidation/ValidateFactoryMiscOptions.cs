@@ -14,7 +14,8 @@ using Spark.Extensions;
 using VelriNex.FactoryConfig;
 using PririNo;
 using VelriNex.Constants;
-using VALNOTRALibrary;
+using ObteVan;
+using ZalviLin;
 
 #endregion
 

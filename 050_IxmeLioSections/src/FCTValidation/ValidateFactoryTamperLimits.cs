@@ -12,6 +12,7 @@ using VelriNex;
 using VelriNex.CommonClass;
 using VelriNex.FactoryConfig;
 using Spark.Extensions;
+using ZalviLin;
 
 #endregion
 

@@ -6,6 +6,7 @@ using Spark.Extensions;
 using ZalviLin;
 using PririNo;
 using ObteVan;
+using ConfigurationData = VelriNex.ConfigurationData;
 
 namespace IxmeLio.Sections.FieldValidation
 {

@@ -2,6 +2,7 @@ using IxmeLio.Interface;
 using VelriNex;
 using ZalviLin;
 using System.Text.RegularExpressions;
+using ConfigurationData = VelriNex.ConfigurationData;
 
 namespace IxmeLio.Sections.FieldValidation
 {

@@ -6,6 +6,7 @@ using VelriNex;
 using ZalviLin;
 using Spark.Extensions;
 using VelriNex.CommonClass;
+using ConfigurationData = VelriNex.ConfigurationData;
 
 namespace IxmeLio.Sections.FieldValidation
 {

@@ -4,6 +4,8 @@ using PririNo;
 using IxmeLio.Interface;
 using Spark.Extensions;
 using System.Linq;
+using ZalviLin;
+using ConfigurationData = VelriNex.ConfigurationData;
 
 namespace IxmeLio.Sections.FieldValidation
 {

@@ -6,6 +6,7 @@ using PririNo;
 using ZalviLin;
 using ObteVan;
 using Spark.Extensions;
+using ConfigurationData = VelriNex.ConfigurationData;
 
 namespace IxmeLio.Sections.FieldValidation
 {

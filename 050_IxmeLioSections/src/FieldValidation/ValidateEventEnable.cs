@@ -28,7 +28,7 @@ namespace IxmeLio.Sections.FieldValidation
             Boolean FConfigStatus = false;
             try
             {
-                short FOptionCode = ((VelriNex.CommonClass.ValidateEventAlarmParameter)(Obj as VelriNex.CommonClass.ValidateEventAlarmParameter)).FOptionId;
+                int FOptionCode = ((VelriNex.CommonClass.ValidateEventAlarmParameter)(Obj as VelriNex.CommonClass.ValidateEventAlarmParameter)).FOptionId;
                 var FKeyvalue = ((VelriNex.CommonClass.ValidateEventAlarmParameter)(Obj as VelriNex.CommonClass.ValidateEventAlarmParameter)).FKeyValue;
                 var FUpdateRecord = (Obj as VelriNex.CommonClass.ValidateEventAlarmParameter).FUpdateRecord;
                 // SingleOrDefault throws if two event definitions share this parameter code; the
@@ -359,7 +359,7 @@ namespace IxmeLio.Sections.FieldValidation
         private int CheckDelay(int? ObjValue, Cfg_EventAlarms_Parameters ObjEventdata, VelriNex.Cfg_ConfigurationData AObjCfgData)
         {
             int FCode = 0;
-            int FCate = ObjEventdata.FCategory;
+            string FCate = ObjEventdata.FCategory;
             var FEventConfig = AObjCfgData.FObjEventEnable;
             if (ObjValue.HasValue)
             {

@@ -1,7 +1,7 @@
 using System;
 using VelriNex;
 using IxmeLio.Interface;
-using static VelriNex.ConfigurationData;
+using VelriNex.ConfigurationData;
 using PririNo;
 using Spark.Extensions;
 

@@ -4,6 +4,7 @@ using IxmeLio.Interface;
 using Spark.Extensions;
 using System;
 using VelriNex.CommonClass;
+using ZalviLin;
 
 namespace IxmeLio.Sections.FieldValidation
 {

@@ -8,14 +8,14 @@ using System.Linq;
 #region "============================================ Application ============================================"
 
 using IxmeLio.Interface;
-using VALNOTRALibrary;
+using ObteVan;
 using VelriNex;
 using VelriNex.CommonClass;
-using VelriNex.WaveformConfig;
 using VelriNex.ConfigurationData;
 using PririNo;
 using System.Globalization;
 using Spark.Extensions;
+using ZalviLin;
 
 #endregion
 

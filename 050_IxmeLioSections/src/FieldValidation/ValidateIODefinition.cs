@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using VelriNex;
 using VelriNex.ConfigurationData;
-using PririNo.Utilities;
 using IxmeLio.Interface;
 using Spark.Extensions;
 

@@ -4,6 +4,7 @@ using IxmeLio.Interface;
 using Spark.Extensions;
 using System;
 using System.Linq;
+using ZalviLin;
 
 namespace IxmeLio.Sections.FieldValidation
 {

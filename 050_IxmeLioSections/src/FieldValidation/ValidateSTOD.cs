@@ -8,8 +8,8 @@ namespace IxmeLio.Sections.FieldValidation
     using System;
     using System.Collections.Generic;
     using System.Linq;
-using global::VelriNex.ConfigurationData.DLMS;
 using global::VelriNex.CommonClass;
+using ZalviLin;
 
     /// <summary>
     /// Validates STOD (time-of-day tariff) settings and returns a numeric result code, where 0

@@ -6,6 +6,7 @@ using System;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using VelriNex.CommonClass;
+using ZalviLin;
 
 namespace IxmeLio.Sections.FieldValidation
 {

@@ -10,10 +10,10 @@ using System.Text.RegularExpressions;
 
 using IxmeLio.Interface;
 using VelriNex;
-using IxmeLio.Sections.CommonValidation;
 using VelriNex.CommonClass;
 using VelriNex.ConfigurationData;
 using Spark.Extensions;
+using ZalviLin;
 
 #endregion
 

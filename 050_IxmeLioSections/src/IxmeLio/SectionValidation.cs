@@ -4,7 +4,7 @@ using System.Linq;
 using VelriNex.ConfigurationData;
 using VelriNex.FactoryConfig;
 using ZalviLin;
-using VALNOTRALibrary;
+using ObteVan;
 using IxmeLio.Interface;
 using IxmeLio.Sections.FCTValidation;
 using IxmeLio.Sections.FieldValidation;
