@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Spark.Extensions;
-using VALNOTRALibrary;
+using ObteVan;
 
 using VelriNex;
 using EvmeTia.Interface;

@@ -4,7 +4,7 @@ using System.Linq;
 using VelriNex;
 using EvmeTia.Interface;
 using Spark.Extensions;
-using VALNOTRALibrary;
+using ObteVan;
 
 using PririNo;
 

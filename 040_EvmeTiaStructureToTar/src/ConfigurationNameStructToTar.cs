@@ -6,7 +6,7 @@ using VelriNex;
 using EvmeTia.Interface;
 
 using Spark.Extensions;
-using VALNOTRALibrary;
+using ObteVan;
 
 namespace EvmeTia.StructureToTar
 {
@@ -25,7 +25,7 @@ namespace EvmeTia.StructureToTar
                 // Configuration name must be 8 chars as it cannot be empty.
                 AObjCfgData.FObjConfigurationName.FConfigName = AObjCfgData.FObjConfigurationName.FConfigName.PadRight(8, '0');
 
-                byte[] LstrConfigurationName = VALNOTRALibrary.CommonLibrary.getAsciiByteArrayFromString(AObjCfgData.FObjConfigurationName.FConfigName);
+                byte[] LstrConfigurationName = ObteVan.CommonLibrary.getAsciiByteArrayFromString(AObjCfgData.FObjConfigurationName.FConfigName);
 
                 // This byte is the section number 1, written literally rather than taken from the
                 // section info.

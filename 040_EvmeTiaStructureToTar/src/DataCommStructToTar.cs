@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VelriNex;
-using VelriNex.StructureStringToCode;
-using VALNOTRAConfigurationStructure;
 using EvmeTia;
 using PririNo;
-using VALNOTRALibrary;
+using ObteVan;
 
 using EvmeTia.Interface;
 using Spark.Extensions;

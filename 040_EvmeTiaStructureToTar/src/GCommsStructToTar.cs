@@ -498,7 +498,7 @@ namespace EvmeTia.StructureToTar
                     int liSecSize = 0;
                     // For the Primax family the divisor is 1, so the count equals the byte total.
                     // Example: 8 bytes gives a count of 8.
-                    if (AObjCfgData.FObjHeaderData.FFamilyTypeID == (int)EnumProductFamilyType.Primax)
+                    if (AObjCfgData.FObjHeaderData.FFamilyTypeID == (int)ProductFamilyType.Primax)
                     { liSecSize = 1; }
                     else
                     { liSecSize = AObjCfgData.FDicSecNodicSSNoSize[AObjCfgData.FObjGCommsData.FObjSectionInfo.FStructSectionNumber][4]; }    // get size

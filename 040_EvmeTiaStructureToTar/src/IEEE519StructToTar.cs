@@ -5,7 +5,7 @@ using Spark.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static VelriNex.ConfigurationData;
+using VelriNex.ConfigurationData;
 
 namespace EvmeTia.StructureToTar
 {

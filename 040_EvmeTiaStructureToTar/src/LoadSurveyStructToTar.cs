@@ -5,8 +5,9 @@ using System.Security;
 using Spark.Extensions;
 using ObteVan;
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
+using MeterTypes = ZalviLin.MeterTypes;
 using VelriNex.ConfigurationData;
-using EvmeTia.Exceptions;
 using EvmeTia.StructureToTar;
 using EvmeTia.Interface;
 

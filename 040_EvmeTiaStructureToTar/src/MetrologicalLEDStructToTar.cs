@@ -1,11 +1,10 @@
 using Spark.Extensions;
 using VelriNex;
 using VelriNex.ConfigurationData;
-using VALNOTRAConfigurationInterface.ConfigurationData;
 using EvmeTia.Interface;
 using System;
 using System.Collections.Generic;
-using VALNOTRALibrary;
+using ObteVan;
 
 namespace EvmeTia.StructureToTar
 {

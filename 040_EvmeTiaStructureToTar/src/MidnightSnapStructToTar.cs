@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using EvmeTia.Interface;
-using VALNOTRAConfigurationInterface.ConfigurationData;
 using Spark.Extensions;
-using VALNOTRALibrary;
+using ObteVan;
 using VelriNex;
 
 namespace EvmeTia.StructureToTar

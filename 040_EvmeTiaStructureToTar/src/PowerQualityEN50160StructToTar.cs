@@ -1,4 +1,5 @@
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 using EvmeTia.Interface;
 using ObteVan;
 using System;

@@ -5,8 +5,6 @@ using VelriNex;
 using EvmeTia;
 using EvmeTia.Interface;
 using PririNo;
-using VelriNex.StructureStringToCode;
-using VALNOTRAConfigurationStructure;
 using Spark.Extensions;
 
 namespace EvmeTia.StructureToTar
@@ -47,7 +45,7 @@ namespace EvmeTia.StructureToTar
                 
                 // The section number must come first; the size added at the end counts this byte
                 // as well.
-                VALNOTRALibrary.LibraryListOperations.AddOneByteData(SecTariff, (byte)AObjCfgData.FObjPowerQuality.FObjSectionInfo.FStructSectionNumber); // Adding the section number
+                ObteVan.LibraryListOperations.AddOneByteData(SecTariff, (byte)AObjCfgData.FObjPowerQuality.FObjSectionInfo.FStructSectionNumber); // Adding the section number
                 
                 // Sub-sections are only written when their number appears in the supported list.
                 // Otherwise a single 0 byte keeps its place.
@@ -57,7 +55,7 @@ namespace EvmeTia.StructureToTar
                 }
                 else
                 {
-                    VALNOTRALibrary.LibraryListOperations.AddOneByteData(SecTariff, (byte)0);
+                    ObteVan.LibraryListOperations.AddOneByteData(SecTariff, (byte)0);
                 }
                 
                 
@@ -67,11 +65,11 @@ namespace EvmeTia.StructureToTar
                 }
                 else
                 {
-                    VALNOTRALibrary.LibraryListOperations.AddOneByteData(SecTariff, (byte)0);
+                    ObteVan.LibraryListOperations.AddOneByteData(SecTariff, (byte)0);
                 }                
 
                 //To add section size
-                VALNOTRALibrary.LibraryListOperations.AddSectionSize(SecTariff, (ushort)SecTariff.Count);
+                ObteVan.LibraryListOperations.AddSectionSize(SecTariff, (ushort)SecTariff.Count);
 
             }
             catch (Exception ex)
@@ -247,7 +245,7 @@ namespace EvmeTia.StructureToTar
                 }
                 // The size is added only after every offset has been filled, so it reflects the
                 // full configured length.
-                VALNOTRALibrary.LibraryListOperations.AddSubSectionSize(llistByte, (byte)llistByte.Count);
+                ObteVan.LibraryListOperations.AddSubSectionSize(llistByte, (byte)llistByte.Count);
                 //Added the code for the Second SS
                 SecTariff.AddRange(llistByte);
             }

@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 using VelriNex.ConfigurationData;
 using EvmeTia.Interface;
-using VALNOTRAConfigurationInterface.ConfigurationData;
 using System.Linq;
 using Spark.Extensions;
-using VALNOTRALibrary;
+using ObteVan;
 using VelriNex;
 
 namespace EvmeTia.StructureToTar

@@ -1,4 +1,5 @@
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 using EvmeTia.Interface;
 using PririNo;
 using ObteVan;
@@ -6,7 +7,7 @@ using Spark.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CommLib = SEMLibrary.CommonLibrary;
+using CommLib = ObteVan.CommonLibrary;
 using Secure.Configuration.Commissioning;
 
 namespace EvmeTia.StructureToTar

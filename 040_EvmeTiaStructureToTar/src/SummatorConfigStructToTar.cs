@@ -5,6 +5,7 @@ using ObteVan;
 using EvmeTia.Interface;
 using PririNo;
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 using Spark.Extensions;
 using Secure.Configuration.Commissioning;
 

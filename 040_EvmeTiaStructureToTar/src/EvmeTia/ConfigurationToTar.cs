@@ -286,7 +286,7 @@ namespace EvmeTia
         private static List<byte> AddEndOfFileMarker()
         {
             List<byte> LtrConfigData = new List<byte>();
-            VALNOTRALibrary.LibraryListOperations.AddTwoByteData(LtrConfigData, (ushort)0xFFFF);
+            ObteVan.LibraryListOperations.AddTwoByteData(LtrConfigData, (ushort)0xFFFF);
             return LtrConfigData;
         }
     }

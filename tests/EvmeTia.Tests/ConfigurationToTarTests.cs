@@ -1,0 +1,396 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using EvmeTia;
+using JalteMex;
+using VelriNex;
+using VelriNex.ConfigurationData;
+using VelriNex.FactoryConfig;
+using Xunit;
+
+namespace EvmeTia.Tests
+{
+    /// <summary>
+    /// Sections encoded by 040 and decoded back by 049 (tar -> model) into a fresh model.
+    /// </summary>
+    public class ConfigurationToTarTests
+    {
+        static StructSectionMaster Info(int number)
+        {
+            return new StructSectionMaster { FStructSectionNumber = number, FIsConfigured = true };
+        }
+
+        static List<Cfg_Parameters> Parameters(params string[] names)
+        {
+            return names.Select((n, i) => new Cfg_Parameters { FParameterCode = i + 1, FParameterName = n }).ToList();
+        }
+
+        static Dictionary<int, int> Sizes(params int[] sizes)
+        {
+            return sizes.Select((s, i) => new { s, i }).ToDictionary(x => x.i + 1, x => x.s);
+        }
+
+        /// <summary>
+        /// The header, the given sections and the end marker, decoded by 049 into ATarget.
+        /// </summary>
+        static void RoundTrip(Cfg_ConfigurationData ASource, Cfg_ConfigurationData ATarget, params int[] sections)
+        {
+            var image = new List<byte>(ConfigurationToTar.ConvertConfigurationStructureToTariff(ASource, 0));
+            foreach (int section in sections)
+                image.AddRange(ConfigurationToTar.ConvertConfigurationStructureToTariff(ASource, section));
+            image.AddRange(new byte[] { 0xFF, 0xFF });
+            TarToConfigurationConverter.AssignTariffData(image);
+            TarToConfigurationConverter.AssignConfigurationObject(ATarget);
+        }
+
+        static Cfg_ConfigurationData DSTModel()
+        {
+            var data = new Cfg_ConfigurationData();
+            data.FObjDSTDates = new Cfg_DSTDates
+            {
+                FObjSectionInfo = Info(6),
+                FObjOptions = new DSTDateOptions { FIsDSTForLoggerEventSupported = true },
+                FObjListBaseTime = Parameters("1:00", "2:00", "3:00"),
+                FObjListOffSetTime = Parameters("0:30", "1:00", "-1:00"),
+                FObjDSTDatesNoodDatesLimit = new LimitRecord { FMax = 5 },
+                FObjListDSTDateRecord = new List<DSTDateRecord>()
+            };
+            data.FDicSecNodicSSNoSize[6] = Sizes(4, 1);
+            return data;
+        }
+
+        [Fact]
+        public void DSTDatesComeBackWithTheirOffsets()
+        {
+            Cfg_ConfigurationData source = DSTModel();
+            source.FObjDSTDates.FObjListDSTDateRecord.Add(new DSTDateRecord
+            {
+                FDSTStartDate = new DateTime(2024, 3, 31, 2, 0, 0), FStartOffset = "1:00",
+                FDSTEndDate = new DateTime(2024, 10, 27, 3, 30, 0), FEndOffset = "0:30"
+            });
+            Cfg_ConfigurationData target = DSTModel();
+
+            RoundTrip(source, target, 6);
+
+            DSTDateRecord record = Assert.Single(target.FObjDSTDates.FObjListDSTDateRecord);
+            Assert.Equal(new DateTime(2024, 3, 31, 2, 0, 0), record.FDSTStartDate);
+            Assert.Equal(new DateTime(2024, 10, 27, 3, 30, 0), record.FDSTEndDate);
+            Assert.Equal(new[] { "1:00", "0:30" }, new[] { record.FStartOffset, record.FEndOffset });
+        }
+
+        [Fact]
+        public void DSTEntryPacksBaseTimeOffsetAndDayCount()
+        {
+            Cfg_ConfigurationData source = DSTModel();
+            source.FObjDSTDates.FObjListDSTDateRecord.Add(new DSTDateRecord
+            {
+                FDSTStartDate = new DateTime(1988, 1, 3, 2, 0, 0), FStartOffset = "-1:00",
+                FDSTEndDate = new DateTime(1988, 1, 10, 2, 0, 0), FEndOffset = "1:00"
+            });
+
+            List<byte> section = ConfigurationToTar.ConvertConfigurationStructureToTariff(source, 6);
+
+            // Size 12, section 6, two 4-byte entries (base time code, offset code << 4, days), the
+            // DST for logger event byte.
+            Assert.Equal(new byte[] { 0, 12, 6, 2, 2, 0x30, 0, 2, 1, 0x20, 0, 9, 1, 1 }, section);
+        }
+
+        static Cfg_ConfigurationData DisplayModel(int meterType, int sectionNumber, int codeBytes)
+        {
+            var data = new Cfg_ConfigurationData();
+            data.FObjMasterConfig.DLMSMeterType = meterType;
+            data.FObjDisplayData = new Cfg_DisplayData
+            {
+                FObjSectionInfo = Info(sectionNumber),
+                FDicOfDisplayList = Enumerable.Range(0, 3).ToDictionary(i => i, i => new List<Display>()),
+                FdicPageSeparatorNoAndName = new Dictionary<int, string>(),
+                FNoOfDisplayPageSep = 2,
+                FObjLanguageList = Parameters("English", "Svenska"),
+                FListGroupMaster = new[]
+                {
+                    new Display(1, 5, -1, -1, -1), new Display(2, 7, 3, -1, -1), new Display(3, 5, 3, 1, -1),
+                    new Display(4, -1, 1, 2, 3), new Display(10, 20, 2, -1, -1)
+                }.Select(d => new GroupDisplay { FGroupNo = d.FGroupNo, FListDisplay = new List<Display> { d } }).ToList()
+            };
+            data.FDicSecNodicSSNoSize[sectionNumber] = Sizes(Enumerable.Range(1, meterType >= 1 && meterType <= 3 ? 10 : 4).Select(s => s == 2 ? codeBytes : 1).ToArray());
+            return data;
+        }
+
+        static IEnumerable<string> Codes(List<Display> ADisplays)
+        {
+            return ADisplays.Select(d => string.Join(",", d.FGroupNo, d.FItemCode, d.FType1Code, d.FType2Code, d.FType3Code));
+        }
+
+        [Theory]
+        [InlineData(1, 40, 4)]
+        [InlineData(0, 9, 2)]
+        public void DisplayPagesTimeOutsAndNamesComeBack(int meterType, int sectionNumber, int codeBytes)
+        {
+            Cfg_ConfigurationData source = DisplayModel(meterType, sectionNumber, codeBytes);
+            Cfg_DisplayData display = source.FObjDisplayData;
+            List<Display> groups = display.FListGroupMaster.Select(g => g.FListDisplay[0]).ToList();
+            display.FDicOfDisplayList[0].AddRange(groups.Take(2));
+            display.FDicOfDisplayList[1].Add(groups[2]);
+            display.FDicOfDisplayList[2].AddRange(groups.Skip(3));
+            display.FdicPageSeparatorNoAndName[1] = "Day";
+            display.FdicPageSeparatorNoAndName[2] = "Night";
+            display.FSelNormalTimeOut = 30;
+            display.FSelAutoScrollTimeOut = 10;
+            display.FSelStartAutoScrollingIndex = 1;
+            display.FSelDisplayOffTimeOut = 300;
+            display.FDisplayFeaturesSS1 = 5;
+            display.FSelDisplayLanguage = "Svenska";
+            display.FSelDisplayConfigPagePassword = "1234";
+            Cfg_ConfigurationData target = DisplayModel(meterType, sectionNumber, codeBytes);
+
+            RoundTrip(source, target, sectionNumber);
+
+            Cfg_DisplayData result = target.FObjDisplayData;
+            for (int page = 0; page < 3; page++)
+                Assert.Equal(Codes(display.FDicOfDisplayList[page]), Codes(result.FDicOfDisplayList[page]));
+            Assert.Equal(new[] { "Day", "Night" }, result.FdicPageSeparatorNoAndName.OrderBy(p => p.Key).Select(p => p.Value));
+            Assert.Equal(new[] { 30, 10, 1, 300, 5 }, new[] { result.FSelNormalTimeOut, result.FSelAutoScrollTimeOut,
+                result.FSelStartAutoScrollingIndex, result.FSelDisplayOffTimeOut, result.FDisplayFeaturesSS1 });
+            Assert.Equal("Svenska", result.FSelDisplayLanguage);
+            Assert.Equal("1234", result.FSelDisplayConfigPagePassword);
+        }
+
+        [Fact]
+        public void ProQDisplayKeepsItsFeatureBitPasswordAndVectorView()
+        {
+            Cfg_ConfigurationData source = DisplayModel(4, 40, 2);
+            source.FObjDisplayData.FDisplayFeaturesSS1 = 1;
+            source.FObjDisplayData.FSelDisplayConfigPagePassword = "0042";
+            source.FObjDisplayData.FVectorViewProQ = 3;
+            source.FObjDisplayData.FSelDisplayLanguage = "English";
+            Cfg_ConfigurationData target = DisplayModel(4, 40, 2);
+
+            RoundTrip(source, target, 40);
+
+            Assert.Equal(1, target.FObjDisplayData.FDisplayFeaturesSS1);
+            Assert.Equal("0042", target.FObjDisplayData.FSelDisplayConfigPagePassword);
+            Assert.Equal(3, target.FObjDisplayData.FVectorViewProQ);
+        }
+
+        static Cfg_ConfigurationData EventModel()
+        {
+            var data = new Cfg_ConfigurationData();
+            data.FObjEventEnable = new Cfg_EventEnable
+            {
+                FObjSectionInfo = Info(36),
+                FObjListEventAlarmRecord = new List<EventAlarmRecord>(),
+                FObjListEventEnb = new[] { 5, 7, 35 }.Select(bit => new Cfg_EventAlarms_Parameters
+                {
+                    FParameterCode = 100 + bit, FParameterName = "E" + bit, FEventCodeBit = bit, FCategory = "Events",
+                    FEventAlarmLimitDetails = new List<EventAlarmLimitDetail>()
+                }).ToList()
+            };
+            data.FDicSecNodicSSNoSize[36] = Sizes(1, 1);
+            return data;
+        }
+
+        [Fact]
+        public void LoggedEventsComeBackAndOthersStayOff()
+        {
+            Cfg_ConfigurationData source = EventModel();
+            source.FObjEventEnable.FObjListEventAlarmRecord = new[] { 5, 7, 35 }.Select(bit => new EventAlarmRecord
+            {
+                FParameterCode = 100 + bit, FEventCodeBit = bit, FCategory = "Events", FIsEventLogging = bit != 7
+            }).ToList();
+            Cfg_ConfigurationData target = EventModel();
+
+            RoundTrip(source, target, 36);
+
+            Assert.Equal(new[] { 105, 135 }, target.FObjEventEnable.FObjListEventAlarmRecord.Select(r => r.FParameterCode));
+        }
+
+        static Cfg_ConfigurationData FactoryModel()
+        {
+            var data = new Cfg_ConfigurationData();
+            data.FObjMasterConfig.DLMSMeterType = 4;
+            data.FObjFactoryDataProQ = new Cfg_FactoryDataProQ { FObjSectionInfo = Info(126) };
+            data.FObjFactoryDataProQ.FObjFactoryTamperMain.FObjListFactoryLimits.Add(new Cfg_FactoryLimitDefinition
+            {
+                FObjListFactoryLimitOptions = new[] { 3, 34, 70 }.Select(no => new FactoryLimitOptions { FOptionNo = no }).ToList()
+            });
+            data.FDicSecNodicSSNoSize[126] = Sizes(1, 1);
+            return data;
+        }
+
+        [Fact]
+        public void FactoryFlagsAndLimitsComeBack()
+        {
+            Cfg_ConfigurationData source = FactoryModel();
+            Cfg_FactoryDataProQ factory = source.FObjFactoryDataProQ;
+            factory.IEC61850 = 1;
+            factory.MarketType = 2;
+            factory.Freelicensing = 3;
+            factory.SVKlog = 4;
+            List<FactoryLimitOptions> options = factory.FObjFactoryTamperMain.FObjListFactoryLimits[0].FObjListFactoryLimitOptions;
+            options[0].FOptionValue = 180.5;
+            options[1].FOptionValue = 10;
+            options[2].FOptionValue = 2.25;
+            Cfg_ConfigurationData target = FactoryModel();
+
+            RoundTrip(source, target, 126);
+
+            Cfg_FactoryDataProQ result = target.FObjFactoryDataProQ;
+            Assert.Equal(new[] { 1, 2, 3, 4 }, new[] { result.IEC61850, result.MarketType, result.Freelicensing, result.SVKlog });
+            Assert.Equal(new[] { 180.5, 10, 2.25 }, result.FObjFactoryTamperMain.FObjListFactoryLimits[0].FObjListFactoryLimitOptions.Select(o => o.FOptionValue));
+        }
+    
+        [Fact]
+        public void WholeTariffIsHeaderThenSectionsThenVariantThenEndMarker()
+        {
+            Cfg_ConfigurationData data = DisplayModel(1, 40, 4);
+            data.FObjDisplayData.FSelDisplayConfigPagePassword = "";
+            data.FObjConfigurationName.FObjSectionInfo = Info(1);
+            data.FObjConfigurationName.FConfigName = "East";
+            Cfg_ConfigurationData dst = DSTModel();
+            data.FObjDSTDates = dst.FObjDSTDates;
+            data.FDicSecNodicSSNoSize[6] = dst.FDicSecNodicSSNoSize[6];
+            Cfg_ConfigurationData events = EventModel();
+            data.FObjEventEnable = events.FObjEventEnable;
+            data.FDicSecNodicSSNoSize[36] = events.FDicSecNodicSSNoSize[36];
+            // Not configured: only its IO variant goes into the variant section.
+            data.FObjIOTypeDefinition = new Cfg_IOTypeDefintion { FObjSectionInfo = new StructSectionMaster() };
+
+            List<List<byte>> blocks = ConfigurationToTar.SaveAllConfigurationData(data).ToList();
+
+            Assert.Equal(8, blocks[0].Count);
+            Assert.Equal(new[] { 1, 6, 40, 36, 34 }, blocks.Skip(1).Take(blocks.Count - 2).Select(b => (int)b[2]));
+            Assert.Equal(new byte[] { 0xFF, 0xFF }, blocks.Last());
+            var sections = new Dictionary<int, List<int>>();
+            TarToConfigurationConverter.ExtractSectionNoAndSize(blocks.SelectMany(b => b).ToArray(), sections);
+            Assert.Equal(new[] { 0, 1, 6, 40, 36, 34 }, sections.Keys);
+        }
+
+        static Cfg_ConfigurationData HeaderRoundTrip(int meterType, Action<Cfg_ConfigurationData> set)
+        {
+            var source = new Cfg_ConfigurationData();
+            source.FObjMasterConfig.DLMSMeterType = meterType;
+            set(source);
+            var target = new Cfg_ConfigurationData();
+            target.FObjMasterConfig.DLMSMeterType = meterType;
+            RoundTrip(source, target);
+            return target;
+        }
+
+        [Fact]
+        public void HeaderCarriesSubProductSummationTypeOrInvokeDateByMeterType()
+        {
+            Cfg_HeaderData single = HeaderRoundTrip((int)StructureToTar.DLMSMeterTyeEnum.PactDLMS1phase, d =>
+            {
+                d.FObjHeaderData.FClassTypeID = 3;
+                d.FObjHeaderData.FSubProductSupported = true;
+                d.FObjHeaderData.FSubProductTypeID = (int)StructureToTar.EnumPACTSubProductTypes.PACT1PhaseMiniCouple;
+            }).FObjHeaderData;
+            Assert.Equal(new[] { 3, 2 }, new[] { single.FClassTypeID, single.FSubProductTypeID });
+
+            Cfg_HeaderData summation = HeaderRoundTrip((int)StructureToTar.DLMSMeterTyeEnum.PactDLMS3phase, d =>
+            {
+                d.FObjHeaderData.FSummationTypeID = 2;
+                d.FObjHeaderData.FSwitchSummationType = 1;
+            }).FObjHeaderData;
+            Assert.Equal(new[] { 2, 1 }, new[] { summation.FSummationTypeID, summation.FSwitchSummationType });
+
+            Cfg_ConfigurationName proQ = HeaderRoundTrip((int)StructureToTar.DLMSMeterTyeEnum.PactDLMS3Element, d =>
+            {
+                d.FObjConfigurationName.FInvokeId = 1;
+                d.FObjConfigurationName.FBillingDateInvoke = new DateTime(2024, 5, 1);
+            }).FObjConfigurationName;
+            Assert.Equal(1, proQ.FInvokeId);
+            Assert.Equal(new DateTime(2024, 5, 1), proQ.FBillingDateInvoke);
+        }
+
+        static Cfg_ConfigurationData SnapModel()
+        {
+            var data = new Cfg_ConfigurationData();
+            data.FObjMasterConfig.DLMSMeterType = (int)StructureToTar.E_DLMSMeterType.AM200_HP;
+            data.FObjEnergySnapData = new Cfg_EnergySnapData
+            {
+                FObjSectionInfo = Info(33),
+                FObjListParameters = Enumerable.Range(1, 24).Select(c => new Cfg_Parameters { FParameterCode = c, FParameterName = "P" + c }).ToList(),
+                FObjOptions = new EnergySnapOptions { FIsHeaderSupported = true, FIsSnapTimeSupported = true }
+            };
+            data.FDicSecNodicSSNoSize[33] = Sizes(1, 1);
+            return data;
+        }
+
+        [Fact]
+        public void SnapshotOfADLMSMeterKeepsCodesAbove16AndItsTime()
+        {
+            Cfg_ConfigurationData source = SnapModel();
+            source.FObjEnergySnapData.FObjListParameters.Where(p => new[] { 1, 3, 20 }.Contains(p.FParameterCode)).ToList().ForEach(p => p.FIsSelected = true);
+            source.FObjEnergySnapData.FSnapTime = 22;
+            Cfg_ConfigurationData target = SnapModel();
+
+            RoundTrip(source, target, 33);
+
+            Assert.Equal(new[] { 1, 3, 20 }, target.FObjEnergySnapData.FObjListParameters.Where(p => p.FIsSelected).Select(p => p.FParameterCode));
+            Assert.Equal(22, target.FObjEnergySnapData.FSnapTime);
+        }
+
+        static Cfg_ConfigurationData PowerQualityModel()
+        {
+            Cfg_ConfigurationData data = EventModel();
+            data.FObjMasterConfig.DLMSMeterType = (int)StructureToTar.MeterType.Point7;
+            data.FObjPowerQuality = new Cfg_PowerQuality { FObjSectionInfo = Info(12), FObjOptions = new PowerQualityOptions { FlistSubSecSupp = new List<int> { 2 } } };
+            data.FObjEventEnable.FPowerQualitySectionSize = new LimitRecord { FCurrentValue = 4 };
+            data.FObjEventEnable.FObjListEventEnb.Add(new Cfg_EventAlarms_Parameters
+            {
+                FParameterCode = 201, FMainParameterCode = 1, FCategory = "Events",
+                FEventAlarmLimitDetails = new List<EventAlarmLimitDetail> { new EventAlarmLimitDetail { FLimitType = "Occurrence", FOffsetSection = 2 } }
+            });
+            data.FDicSecNodicSSNoSize[12] = Sizes(1, 1);
+            return data;
+        }
+
+        [Fact]
+        public void PowerQualityLimitOfAPoint7MeterComesBackInItsSteps()
+        {
+            Cfg_ConfigurationData source = PowerQualityModel();
+            source.FObjEventEnable.FObjListEventAlarmRecord.Add(new EventAlarmRecord
+            {
+                FParameterCode = 201, FMainParameterCode = 1, FCategory = "Events", FOccurrenceOffset = 2, FOccurrenceLimit = 50
+            });
+            Cfg_ConfigurationData target = PowerQualityModel();
+
+            RoundTrip(source, target, 12);
+
+            Assert.Equal(50, Assert.Single(target.FObjEventEnable.FObjListEventAlarmRecord).FOccurrenceLimit);
+        }
+
+        static Cfg_ConfigurationData LoadSurveyModel(bool logger1Off, bool cumulative1, bool logger2Off, bool cumulative2)
+        {
+            var data = new Cfg_ConfigurationData();
+            data.FObjMasterConfig.DLMSMeterType = ZalviLin.MeterTypes.L1000;
+            data.FObjLoadSurveyData = new Cfg_LoadSurveyData
+            {
+                FObjSectionInfo = Info(10),
+                FObjOptions = new LoadSurveyOptions { FIsCumulativeEnergySupportedLogger1 = true, FIsCumulativeEnergySupportedLogger2 = true }
+            };
+            Dictionary<int, Loggerdata> loggers = data.FObjLoadSurveyData.dicLoggerData;
+            loggers[2] = new Loggerdata { FObjListEnergyParam = new List<Cfg_Parameters>(), FObjListInstParamLogger = new List<InstParamGlobalRecord>() };
+            loggers[1].FIsDisableLogger = logger1Off;
+            loggers[1].FIsLogCumulativeEnergy = cumulative1;
+            loggers[2].FIsDisableLogger = logger2Off;
+            loggers[2].FIsLogCumulativeEnergy = cumulative2;
+            data.FDicSecNodicSSNoSize[10] = Sizes(1, 2, 2, 2, 2, 2, 2, 2, 2);
+            return data;
+        }
+
+        [Fact]
+        public void LoggerControlBitsComeBackPerLogger()
+        {
+            Cfg_ConfigurationData source = LoadSurveyModel(false, false, true, true);
+            Cfg_ConfigurationData target = LoadSurveyModel(true, true, false, false);
+
+            RoundTrip(source, target, 10);
+
+            Dictionary<int, Loggerdata> loggers = target.FObjLoadSurveyData.dicLoggerData;
+            Assert.Equal(new[] { false, false, true, true }, new[] { loggers[1].FIsDisableLogger, loggers[1].FIsLogCumulativeEnergy,
+                loggers[2].FIsDisableLogger, loggers[2].FIsLogCumulativeEnergy });
+        }
+    }
+}
