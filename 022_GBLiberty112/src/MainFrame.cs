@@ -6,13 +6,14 @@ using GBLiberty112.PrintConfiguration;
 using NorriLiaMeters.Common.ConfigurationData;
 using NorriLiaMeters.Common.DataOperation;
 using NorriLiaMeters.Common.SharedFunctions;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.Rendering;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.IO;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Drawing;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Pdf.IO;
 using VelriNex.GenricClass;
 using ObteVan;
+using CommonLibrary = NorriLiaMeters.Common.SharedFunctions.CommonLibrary;
 using Spark.Extensions;
 using System;
 using System.Collections.Generic;
@@ -312,20 +313,20 @@ namespace GBLiberty112
                 byte[] bBufCO2Config = new byte[iLocation];
                 System.Buffer.BlockCopy(bBuf, 0, bBufCO2Config, 0, iLocation);
 
-                // Prepayment and FC-day sections are dropped from General-mode tariffs only after
+                // Prepayment and FC-day sections are dropped from credit-mode tariffs only after
                 // they have been packed above, so the CnVPayGSec and CnVFCSpclDtSec bytes are
                 // already captured. The nulling stays in the shared global data after this save
                 // returns.
                 for (int i = 0; i < globaldata.NoOfTariff; i++)
                 {
-                    if (globaldata.MeterConfig[i].TariffSection.TariffInfo.MeterMode == ZbMeterMode.General)
+                    if (globaldata.MeterConfig[i].TariffSection.TariffInfo.MeterMode == ZbMeterMode.Credit)
                     {
                         globaldata.MeterConfig[i].PrepaymentSection = null;
                         globaldata.MeterConfig[i].FcDaySection = null;
                     }
                 }
 
-                int iStrLngth = PerformTask.PackRequest(bBuf, 0, globaldata.IssuerId, ZbTaskType.ConfigureTariff, globaldata.MeterConfig[globaldata.DefaultTariff - 1]);
+                int iStrLngth = PerformTask.PackRequest(bBuf, 0, globaldata.IssuerId, ZbTaskType.MeterConfiguration, globaldata.MeterConfig[globaldata.DefaultTariff - 1]);
                 // PackRequest puts a 5-byte prefix in front of the payload, and only the bytes
                 // after it are kept. For example, a return of 105 keeps bytes 5 to 104, which is
                 // 100 bytes. DefaultTariff is 1-based, so a value of 1 selects MeterConfig[0].
@@ -335,7 +336,7 @@ namespace GBLiberty112
                 byte[][] bBufTariffId = new byte[globaldata.NoOfTariff][];
                 for (int i = 0; i < globaldata.NoOfTariff; i++)
                 {
-                    iStrLngth = PerformTask.PackRequest(bBuf, 0, globaldata.IssuerId, ZbTaskType.ConfigureTariff, globaldata.MeterConfig[i]);
+                    iStrLngth = PerformTask.PackRequest(bBuf, 0, globaldata.IssuerId, ZbTaskType.MeterConfiguration, globaldata.MeterConfig[i]);
                     bBufTariff[i] = new byte[iStrLngth - 5];
                     System.Buffer.BlockCopy(bBuf, 5, bBufTariff[i], 0, iStrLngth - 5);
 
@@ -347,7 +348,7 @@ namespace GBLiberty112
                 byte[] bBufPProfileCfg = new byte[iStrLngth];
                 System.Buffer.BlockCopy(bBuf, 0, bBufPProfileCfg, 0, iStrLngth);
 
-                iStrLngth = PerformTask.PackRequest(bBuf, 0, globaldata.IssuerId, ZbTaskType.ConfigureDST, globaldata.DSTConfig);
+                iStrLngth = PerformTask.PackRequest(bBuf, 0, globaldata.IssuerId, ZbTaskType.DSTConfiguration, globaldata.DSTConfig);
                 byte[] bBufDSTCfg = new byte[iStrLngth - 5];
                 System.Buffer.BlockCopy(bBuf, 5, bBufDSTCfg, 0, iStrLngth - 5);
                 iStrLngth = TimeSyncConfiguration.Pack(bBuf, 0, globaldata.TimeSyncConfig);
@@ -423,7 +424,7 @@ namespace GBLiberty112
                 // separate from bBuf, which still holds earlier results.
                 byte[] bBuf1 = new byte[5120];
 
-                int iStrLngth11 = PerformTask.PackRequest(bBuf1, 0, 0, ZbTaskType.ConfigureTariff, globaldata.DefaultMeterConfig);
+                int iStrLngth11 = PerformTask.PackRequest(bBuf1, 0, 0, ZbTaskType.MeterConfiguration, globaldata.DefaultMeterConfig);
                 byte[] bBufDefMtrCfg1 = new byte[iStrLngth11 - 5];
                 Buffer.BlockCopy(bBuf1, 5, bBufDefMtrCfg1, 0, iStrLngth11 - 5);
                 // This is the same array as bBufDefMtrCfg1, the packed default meter
@@ -629,12 +630,12 @@ namespace GBLiberty112
                 byte[] bBufCO2Config = new byte[iLocation];
                 System.Buffer.BlockCopy(bBuf, 0, bBufCO2Config, 0, iLocation);
 
-                if (globaldata.DefaultMeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.General)
+                if (globaldata.DefaultMeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.Credit)
                 {
                     globaldata.DefaultMeterConfig.PrepaymentSection = null;
                     globaldata.DefaultMeterConfig.FcDaySection = null;
                 }
-                int iStrLngth = PerformTask.PackRequest(bBuf, 0, 0, ZbTaskType.ConfigureTariff, globaldata.DefaultMeterConfig);
+                int iStrLngth = PerformTask.PackRequest(bBuf, 0, 0, ZbTaskType.MeterConfiguration, globaldata.DefaultMeterConfig);
                 byte[] bBufDefMtrCfg = new byte[iStrLngth - 5];
                 Buffer.BlockCopy(bBuf, 5, bBufDefMtrCfg, 0, iStrLngth - 5);
 
@@ -642,7 +643,7 @@ namespace GBLiberty112
                 byte[] bBufPProfileCfg = new byte[iStrLngth];
                 System.Buffer.BlockCopy(bBuf, 0, bBufPProfileCfg, 0, iStrLngth);
 
-                iStrLngth = PerformTask.PackRequest(bBuf, 0, globaldata.IssuerId, ZbTaskType.ConfigureDST, globaldata.DSTConfig);
+                iStrLngth = PerformTask.PackRequest(bBuf, 0, globaldata.IssuerId, ZbTaskType.DSTConfiguration, globaldata.DSTConfig);
                 byte[] bBufDSTCfg = new byte[iStrLngth - 5];
                 System.Buffer.BlockCopy(bBuf, 5, bBufDSTCfg, 0, iStrLngth - 5);
                 iStrLngth = TimeSyncConfiguration.Pack(bBuf, 0, globaldata.TimeSyncConfig);
@@ -708,7 +709,7 @@ namespace GBLiberty112
                 }
                 byte[] bBuf1 = new byte[5120];
 
-                int iStrLngth11 = PerformTask.PackRequest(bBuf1, 0, 0, ZbTaskType.ConfigureTariff, globaldata.DefaultMeterConfig);
+                int iStrLngth11 = PerformTask.PackRequest(bBuf1, 0, 0, ZbTaskType.MeterConfiguration, globaldata.DefaultMeterConfig);
                 byte[] bBufDefMtrCfg1 = new byte[iStrLngth11 - 5];
                 Buffer.BlockCopy(bBuf1, 5, bBufDefMtrCfg1, 0, iStrLngth11 - 5);
                 byte[] bBufCO2Config1 = bBufDefMtrCfg1;
@@ -1772,9 +1773,9 @@ namespace GBLiberty112
                             MeterConfiguration tempMeterConfig = new MeterConfiguration(0);
                             tempMeterConfig.TariffSection = globaldata.DefaultMeterConfig.TariffSection;
                             toolStrip.Items.Add("Tariff Type : " + tempMeterConfig.TariffSection.TariffInfo.TariffType.ToString() + "            ");
-                            if (tempMeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import || tempMeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import_And_Export)
+                            if (tempMeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import || tempMeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport)
                                 toolStrip.Items.Add("Charging Scheme Import E1 : " + tempMeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType.ToString() + "            ");
-                            if (tempMeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Export || tempMeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import_And_Export)
+                            if (tempMeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Export || tempMeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport)
                                 toolStrip.Items.Add("Charging Scheme Export E1: " + tempMeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType.ToString() + "         ");
                             if (globaldata.IsMultiElement[storednomber])
                                 toolStrip.Items.Add("Charging Scheme Import E2 : TOU");
@@ -1785,9 +1786,9 @@ namespace GBLiberty112
                             MeterConfiguration tempMeterConfig = new MeterConfiguration(0);
                             tempMeterConfig.TariffSection = globaldata.MeterConfig[storednomber].TariffSection;
                             toolStrip.Items.Add("Tariff Type : " + tempMeterConfig.TariffSection.TariffInfo.TariffType.ToString() + "            ");
-                            if (tempMeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import || tempMeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import_And_Export)
+                            if (tempMeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import || tempMeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport)
                                 toolStrip.Items.Add("Charging Scheme Import E1 : " + tempMeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType.ToString() + "            ");
-                            if (tempMeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Export || tempMeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import_And_Export)
+                            if (tempMeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Export || tempMeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport)
                                 toolStrip.Items.Add("Charging Scheme Export E1: " + tempMeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType.ToString() + "         ");
                             if (globaldata.IsMultiElement[storednomber])
                                 toolStrip.Items.Add("Charging Scheme Import E2 : TOU");

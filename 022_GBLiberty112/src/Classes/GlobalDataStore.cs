@@ -9,6 +9,7 @@ using NorriLiaMeters.Common.SharedFunctions;
 using JalnoDor;
 using Spark.Extensions;
 using NorriLia.Interpretation.ZSep;
+using ZSep = NorriLia.Interpretation.ZSep;
 
 
 namespace GBLiberty112.Classes
@@ -213,7 +214,7 @@ namespace GBLiberty112.Classes
             // next lines records that scale, so 0.5246 kg/kWh becomes about 5246. The
             // double-to-UInt32 cast truncates rather than rounds.
             CO2Section.ImportCO2Info.CO2Value = (UInt32)(Convert.ToDouble("0.5246") * Math.Pow(10, 4));
-            CO2Section.ImportCO2Info.Unit = ZSep.ZbCO2Unit.KgPerKwh;
+            CO2Section.ImportCO2Info.Unit = ZSep.ZbCO2Unit.KGperkWh;
             CO2Section.ImportCO2Info.TrailingDigit = 0x04;
 
             MtrConfig.CO2Section = CO2Section;
@@ -230,7 +231,7 @@ namespace GBLiberty112.Classes
             // The calorific value uses a scale of 10^3 to match TrailingDigit 3, so 39.600 MJ/m3
             // is held as 39600.
             GasMeterSection.CalorificValueConfig.CalorificValue = (UInt32)(Convert.ToDouble("39.600") * Math.Pow(10, 3));
-            GasMeterSection.CalorificValueConfig.CalorificValueUnit = ZSep.ZbCalorificValueUnit.MJPerCubicMeter;
+            GasMeterSection.CalorificValueConfig.CalorificValueUnit = ZSep.ZbCalorificValueUnit.MJPerM3;
             GasMeterSection.CalorificValueConfig.TrailingDigit = (byte)3;
 
             //

@@ -9,15 +9,15 @@ using System.Windows.Forms;
 using NorriLiaMeters.Common.DataOperation;
 using NorriLiaMeters.Common.DataOperation;
 using NorriLiaMeters.Common.SharedFunctions;
-using NorriLiaMeters.Common.GUI.Components;
 using ObteVan;
+using CommonLibrary = NorriLiaMeters.Common.SharedFunctions.CommonLibrary;
 using Spark.Extensions;
 using System.Xml.Serialization;
 using VelriNex.GenricClass;
 using NorriLiaMeters.Common;
 using GBLiberty112.Classes;
 using System.IO;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using NorriLiaMeters.Common.SharedFunctions;
 using JalnoDor;
 using NorriLiaMeters.Common.ConfigurationData;
@@ -365,7 +365,7 @@ namespace GBLiberty112.Forms
                 // Every place that rebuilds CurrConfig uses the same pair of symbols: 255 as the
                 // high symbol, 'p' as the low symbol for GBP, and 'c' for every other code.
                 mGlobalData.CurrConfig.highsymbol = Convert.ToChar(255);
-                if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.GBP)
+                if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Pound)
                 {
                     mGlobalData.CurrConfig.lowsymbol = Convert.ToChar('p');
                 }
@@ -407,7 +407,7 @@ namespace GBLiberty112.Forms
                 mGlobalData.CurrConfig = new NorriLiaMeters.Common.ConfigurationData.CurrencyConfiguration();
                 mGlobalData.CurrConfig.CCode = (ZbCurrencyCode)cmbxcurrencycode.SelectedItem;
                 mGlobalData.CurrConfig.highsymbol = Convert.ToChar(255);
-                if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.GBP)
+                if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Pound)
                 {
                     mGlobalData.CurrConfig.lowsymbol = Convert.ToChar('p');
                 }
@@ -476,7 +476,7 @@ namespace GBLiberty112.Forms
                 mGlobalData.CurrConfig.CCode = (ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem;
             }
             mGlobalData.CurrConfig.highsymbol = Convert.ToChar(255);
-            if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.GBP)
+            if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Pound)
             {
                 mGlobalData.CurrConfig.lowsymbol = Convert.ToChar('p');
             }
@@ -520,7 +520,7 @@ namespace GBLiberty112.Forms
                     mGlobalData.CurrConfig = new CurrencyConfiguration();
                     mGlobalData.CurrConfig.CCode = (ZbCurrencyCode)cmbxcurrencycode.SelectedItem;
                     mGlobalData.CurrConfig.highsymbol = Convert.ToChar(255);
-                    if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.GBP)
+                    if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Pound)
                     {
                         mGlobalData.CurrConfig.lowsymbol = Convert.ToChar('p');
                     }
@@ -564,14 +564,14 @@ namespace GBLiberty112.Forms
 
                     mGlobalData.MeterConfig[i].BillingSection = new BillingSection(mGlobalData.ActivationTime, mGlobalData.IssuerId);                    //Add import scheme info
 
-                    if (TType == ZbTariffType.Import || TType == ZbTariffType.ExportAndImport)
+                    if (TType == ZbTariffType.Import || TType == ZbTariffType.ImportExport)
                     {
                         TxnTariff.ImportTariffScheme = new TariffScheme();
                         TxnTariff.ImportTariffScheme.ChargingSchemeType = (ZbChargingSchemeType)(byte)mGlobalData.selectedimpCScheme[i];
-                        // A non-FLAT scheme needs TOU calendar, day and special-day structures.
-                        // When both directions are non-FLAT, the export branch recreates the same
+                        // A scheme other than Block (flat) needs TOU calendar, day and special-day structures.
+                        // When both directions are not Block, the export branch recreates the same
                         // empty objects, and the last one created stays.
-                        if (TxnTariff.ImportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.FLAT)
+                        if (TxnTariff.ImportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                         {
                             TxnTariff.TouCalendar = new Calendar();
                             TxnTariff.TouDays = new TouDaysInformation();
@@ -581,11 +581,11 @@ namespace GBLiberty112.Forms
                         }
                     }
                     //Add export scheme info
-                    if (TType == ZbTariffType.Export || TType == ZbTariffType.ExportAndImport)
+                    if (TType == ZbTariffType.Export || TType == ZbTariffType.ImportExport)
                     {
                         TxnTariff.ExportTariffScheme = new TariffScheme();
                         TxnTariff.ExportTariffScheme.ChargingSchemeType = (ZbChargingSchemeType)(byte)mGlobalData.selectedexpCScheme[i];
-                        if (TxnTariff.ExportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.FLAT)
+                        if (TxnTariff.ExportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                         {
                             TxnTariff.TouCalendar = new Calendar();
                             TxnTariff.TouDays = new TouDaysInformation();
@@ -667,7 +667,7 @@ namespace GBLiberty112.Forms
             mGlobalData.CurrConfig = new CurrencyConfiguration();
             mGlobalData.CurrConfig.CCode = (ZbCurrencyCode)cmbxcurrencycode.SelectedItem;
             mGlobalData.CurrConfig.highsymbol = Convert.ToChar(255);
-            if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.GBP)
+            if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Pound)
             {
                 mGlobalData.CurrConfig.lowsymbol = Convert.ToChar('p');
             }
@@ -690,11 +690,11 @@ namespace GBLiberty112.Forms
             TariffSection TxnTariff = mGlobalData.MeterConfig[i].TariffSection;
 
             mGlobalData.MeterConfig[i].BillingSection = new BillingSection(mGlobalData.ActivationTime, mGlobalData.IssuerId);            //Add import scheme info
-            if (TType == ZbTariffType.Import || TType == ZbTariffType.ExportAndImport)
+            if (TType == ZbTariffType.Import || TType == ZbTariffType.ImportExport)
             {
                 TxnTariff.ImportTariffScheme = new TariffScheme();
                 TxnTariff.ImportTariffScheme.ChargingSchemeType = (ZbChargingSchemeType)(byte)mGlobalData.selectedimpCScheme[i];
-                if (TxnTariff.ImportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.FLAT)
+                if (TxnTariff.ImportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                 {
                     TxnTariff.TouCalendar = new Calendar();
                     TxnTariff.TouDays = new TouDaysInformation();
@@ -704,11 +704,11 @@ namespace GBLiberty112.Forms
                 }
             }
             //Add export scheme info
-            if (TType == ZbTariffType.Export || TType == ZbTariffType.ExportAndImport)
+            if (TType == ZbTariffType.Export || TType == ZbTariffType.ImportExport)
             {
                 TxnTariff.ExportTariffScheme = new TariffScheme();
                 TxnTariff.ExportTariffScheme.ChargingSchemeType = (ZbChargingSchemeType)(byte)mGlobalData.selectedexpCScheme[i];
-                if (TxnTariff.ExportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.FLAT)
+                if (TxnTariff.ExportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                 {
                     TxnTariff.TouCalendar = new Calendar();
                     TxnTariff.TouDays = new TouDaysInformation();
@@ -1478,11 +1478,11 @@ namespace GBLiberty112.Forms
                         case "CnVStoredTar":
                             {
                                 Buffertmp = DataDetails.Value;
-                                // The tariff count is a little-endian 32-bit value. For example,
-                                // bytes 03 00 00 00 give 3. Later loops use this count as the
-                                // upper bound over MeterConfig, so it must not exceed the number
-                                // of stored-tariff entries.
-                                mGlobalData.NoOfTariff = BufferUtils.ReadInt32_LE(Buffertmp, 0);
+                                // The tariff count is the single byte the save writes under
+                                // CnVStoredTar. Later loops use this count as the upper bound over
+                                // MeterConfig, so it must not exceed the number of stored-tariff
+                                // entries.
+                                mGlobalData.NoOfTariff = Buffertmp[0];
 
                             }
                             break;
@@ -1579,7 +1579,7 @@ namespace GBLiberty112.Forms
             // For two-decimal currencies, every code listed in CurrencyExp3 is removed from the
             // choice. The values are matched as ZbCurrencyCode by their numeric value, so both
             // enums must share numbering.
-            if (CurrencyExp == NorriLiaMeters.Common.SharedFunctions.ConstantDeclaration.CurrencyExponents.two)
+            if (CurrencyExp == NorriLiaMeters.Common.SharedFunctions.ConstantDeclaration.CurrencyExponents.PRECISION_TWO)
             {
                 foreach (ZbCurrencyCode CodeToRemove in Enum.GetValues(typeof(NorriLiaMeters.Common.SharedFunctions.ConstantDeclaration.CurrencyExp3)))
                 {
@@ -1592,7 +1592,7 @@ namespace GBLiberty112.Forms
                 this.cmbxcurrencycode.DataSource = Enum.GetValues(typeof(ZbCurrencyCode));
             }
 
-            this.cmbxcurrencycode.SelectedIndex = this.cmbxcurrencycode.Items.IndexOf(ZbCurrencyCode.GBP);
+            this.cmbxcurrencycode.SelectedIndex = this.cmbxcurrencycode.Items.IndexOf(ZbCurrencyCode.Pound);
 
             // The charge-type value must decode to at least four bytes, because bytes 3 and 2 are
             // indexed below.
@@ -1656,12 +1656,12 @@ namespace GBLiberty112.Forms
                 {
                     this.dgTariff["colTariffCode", i].Value = mGlobalData.StoredTariffID[i];
                     this.dgTariff["colTariffType", i].Value = (int)mGlobalData.MeterConfig[i].TariffSection.TariffInfo.TariffType;
-                    if (mGlobalData.MeterConfig[i].TariffSection.TariffInfo.TariffType == ZbTariffType.Import || mGlobalData.MeterConfig[i].TariffSection.TariffInfo.TariffType == ZbTariffType.ExportAndImport)
+                    if (mGlobalData.MeterConfig[i].TariffSection.TariffInfo.TariffType == ZbTariffType.Import || mGlobalData.MeterConfig[i].TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport)
                     {
                         this.dgTariff["colChargingSchemeImp", i].Value = (int)mGlobalData.MeterConfig[i].TariffSection.ImportTariffScheme.ChargingSchemeType;
                         this.dgTariff["colChargingSchemeImp", i].ReadOnly = false;
                     }
-                    if (mGlobalData.MeterConfig[i].TariffSection.TariffInfo.TariffType == ZbTariffType.Export || mGlobalData.MeterConfig[i].TariffSection.TariffInfo.TariffType == ZbTariffType.ExportAndImport)
+                    if (mGlobalData.MeterConfig[i].TariffSection.TariffInfo.TariffType == ZbTariffType.Export || mGlobalData.MeterConfig[i].TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport)
                     {
                         this.dgTariff["colChargingSchemeExp", i].Value = (int)mGlobalData.MeterConfig[i].TariffSection.ExportTariffScheme.ChargingSchemeType;
                         this.dgTariff["colChargingSchemeExp", i].ReadOnly = false;
@@ -1928,11 +1928,11 @@ namespace GBLiberty112.Forms
             // empty, the currency is treated as two-decimal.
             if (string.IsNullOrEmpty(NorriLiaMeters.Common.SharedFunctions.CommonLibrary.ExtractVarValueFromClemFile("CnVCcyExp", varfile)))
             {
-                CurrencyExp = NorriLiaMeters.Common.SharedFunctions.ConstantDeclaration.CurrencyExponents.two;
+                CurrencyExp = NorriLiaMeters.Common.SharedFunctions.ConstantDeclaration.CurrencyExponents.PRECISION_TWO;
             }
             else
             {
-                CurrencyExp = NorriLiaMeters.Common.SharedFunctions.ConstantDeclaration.CurrencyExponents.three;
+                CurrencyExp = NorriLiaMeters.Common.SharedFunctions.ConstantDeclaration.CurrencyExponents.PRECISION_THREE;
             }
             if (mGlobalData.IsOperationTypeLoad)
             {
@@ -1968,12 +1968,12 @@ namespace GBLiberty112.Forms
                 for (int i = 0; i < mGlobalData.NoOfTariff; ++i)
                 {
                     mGlobalData.selectedtarifftype[i] = (int)mGlobalData.MeterConfig[i].TariffSection.TariffInfo.TariffType;
-                    if (mGlobalData.MeterConfig[i].TariffSection.TariffInfo.TariffType == ZbTariffType.Import || mGlobalData.MeterConfig[i].TariffSection.TariffInfo.TariffType == ZbTariffType.ExportAndImport)
+                    if (mGlobalData.MeterConfig[i].TariffSection.TariffInfo.TariffType == ZbTariffType.Import || mGlobalData.MeterConfig[i].TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport)
                     {
 
                         mGlobalData.selectedimpCScheme[i] = (int)mGlobalData.MeterConfig[i].TariffSection.ImportTariffScheme.ChargingSchemeType;
                     }
-                    if (mGlobalData.MeterConfig[i].TariffSection.TariffInfo.TariffType == ZbTariffType.Export || mGlobalData.MeterConfig[i].TariffSection.TariffInfo.TariffType == ZbTariffType.ExportAndImport)
+                    if (mGlobalData.MeterConfig[i].TariffSection.TariffInfo.TariffType == ZbTariffType.Export || mGlobalData.MeterConfig[i].TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport)
                     {
 
                         mGlobalData.selectedexpCScheme[i] = (int)mGlobalData.MeterConfig[i].TariffSection.ExportTariffScheme.ChargingSchemeType;
@@ -1997,10 +1997,13 @@ namespace GBLiberty112.Forms
 
         private void CmbxClemName_SelectedValueChanged(object sender, EventArgs e)
         {
+            // Rebinding raises SelectedValueChanged again under Mono, so the handler is detached
+            // while it rebinds.
+            this.CmbxClemName.SelectedValueChanged -= this.CmbxClemName_SelectedValueChanged;
             this.CmbxClemName.DisplayMember = "ClemName";
             this.CmbxClemName.ValueMember = "VersionRefNo";
             this.CmbxClemName.DataSource = mProductVersionLst.Where(p => p.VersionRefNo == Convert.ToInt32(this.CmbxVersionInfo.SelectedValue)).ToList();
-
+            this.CmbxClemName.SelectedValueChanged += this.CmbxClemName_SelectedValueChanged;
         }
 
         private void AddMeterForm_FormClosing(object sender, FormClosingEventArgs e)

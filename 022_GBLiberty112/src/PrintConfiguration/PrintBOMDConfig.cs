@@ -2,8 +2,8 @@ using System;
 using GBLiberty112.Classes;
 using NorriLiaMeters.Common.ConfigurationData;
 using NorriLiaMeters.Common.SharedFunctions;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using Spark.Extensions;
 
 namespace GBLiberty112.PrintConfiguration

@@ -1,7 +1,7 @@
 using GBLiberty112.Classes;
 using NorriLiaMeters.Common.SharedFunctions;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using Spark.Extensions;
 using System;
 

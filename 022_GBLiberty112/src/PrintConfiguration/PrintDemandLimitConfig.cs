@@ -1,9 +1,9 @@
 using GBLiberty112.Classes;
 using NorriLiaMeters.Common.ConfigurationData;
 using NorriLiaMeters.Common.SharedFunctions;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
 using Spark.Extensions;
 using System;
 

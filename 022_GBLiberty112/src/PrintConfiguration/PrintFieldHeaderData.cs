@@ -1,8 +1,8 @@
 using GBLiberty112.Classes;
 using NorriLiaMeters.Common.ConfigurationData;
 using NorriLiaMeters.Common.SharedFunctions;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using Spark.Extensions;
 using System;
 
@@ -106,7 +106,7 @@ namespace GBLiberty112.PrintConfiguration
 
                 // Only the two-element setting prints "Twin-Element"; every other value, including
                 // the default of a fresh GlobalData, prints "Single-Element".
-                if(mGlobalData.BoostnDiversityConfig.featurecfgbitmask.element == BoostnDiversityConfiguration.NumberOfElement.TWO_ELEMENT)
+                if(mGlobalData.BoostnDiversityConfig.featurecfgbitmask.element == BoostnDiversityConfiguration.NumberOfElement.Element2)
                 {
                     DefaultElementType = "Twin-Element";
                 }

@@ -25,21 +25,21 @@ namespace GBLiberty112.PrintConfiguration
         /// with the other sections. Returns null if the section rejects the table, and the caller
         /// then fails on AddRow and logs.
         /// </summary>
-        private MigraDoc.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDoc.DocumentObjectModel.Section section)
+        private MigraDocCore.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDocCore.DocumentObjectModel.Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = null;
+            MigraDocCore.DocumentObjectModel.Tables.Table table = null;
             try
             {
                 table = section.AddTable();
                 table.Borders.Width = 0.75;
 
-                MigraDoc.DocumentObjectModel.Tables.Column column = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(9));
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+                MigraDocCore.DocumentObjectModel.Tables.Column column = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(9));
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 
-                table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(3));
+                table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(3));
                 // This sets alignment on the first column again, because the second column
                 // returned by AddColumn is not kept.
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
             }
             catch (Exception ex)
             {
@@ -52,12 +52,12 @@ namespace GBLiberty112.PrintConfiguration
 
         #region Public Method
 
-        public void PrintMpanAndMpranInfo(MigraDoc.DocumentObjectModel.Section section)
+        public void PrintMpanAndMpranInfo(MigraDocCore.DocumentObjectModel.Section section)
         {
             try
             {
-                MigraDoc.DocumentObjectModel.Tables.Table table = CreateTableFieldHeader(section);
-                MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+                MigraDocCore.DocumentObjectModel.Tables.Table table = CreateTableFieldHeader(section);
+                MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
 
                 row.Cells[0].AddParagraph("Service Point Validity Check");
 
@@ -74,7 +74,7 @@ namespace GBLiberty112.PrintConfiguration
 
         #region IPrintConfiguration
 
-        void NorriLiaMeters.Common.SharedFunctions.IPrintConfiguration.PrintData(MigraDoc.DocumentObjectModel.Section PdfSection)
+        void NorriLiaMeters.Common.SharedFunctions.IPrintConfiguration.PrintData(MigraDocCore.DocumentObjectModel.Section PdfSection)
         {
             try
             {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using NorriLiaMeters.Common.SharedFunctions;
 using NorriLia.Interpretation.ZSep;
 using ZSep = NorriLia.Interpretation.ZSep;
@@ -118,7 +118,7 @@ namespace GBLiberty112.PrintConfiguration
                 cell = row.Cells[1];
                 cell.AddParagraph("Threshold (Kwh)");
                 cell = row.Cells[2];
-                if (mGlobalData.CurrConfig.CCode == Classes.CurrencyCode.EUR)
+                if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Euro)
                 {
                     cell.AddParagraph("Price(c)");
                 }
@@ -172,7 +172,7 @@ namespace GBLiberty112.PrintConfiguration
                 cell = row.Cells[3];
                 cell.AddParagraph("Threshold (Kwh)");
                 cell = row.Cells[4];
-                if (mGlobalData.CurrConfig.CCode == Classes.CurrencyCode.EUR)
+                if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Euro)
                 {
                     cell.AddParagraph("Price(c)");
                 }
@@ -213,7 +213,7 @@ namespace GBLiberty112.PrintConfiguration
                 cell.AddParagraph("Tier Label");
                 cell = row.Cells[1];
                 
-                if (mGlobalData.CurrConfig.CCode == Classes.CurrencyCode.EUR)
+                if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Euro)
                 {
                     cell.AddParagraph("Price(c)");
                 }
@@ -253,7 +253,7 @@ namespace GBLiberty112.PrintConfiguration
                 // 3.75.
                 if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Export || mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Import)
                 {
-                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.Disable)
+                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.None)
                     {
                         if (!IsAuxSwitch2Enabled)
                         {
@@ -285,7 +285,7 @@ namespace GBLiberty112.PrintConfiguration
                 // columns.
                 if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport)
                 {
-                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.Disable)
+                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.None)
                     {
 
                         if (!IsAuxSwitch2Enabled)
@@ -336,7 +336,7 @@ namespace GBLiberty112.PrintConfiguration
                 if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Import)
                 {
                     row.Cells[2].AddParagraph("Import Tier E1");
-                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.Disable)
+                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.None)
                     {
                         row.Cells[3].AddParagraph("Aux Switch 1");
                         if (IsAuxSwitch2Enabled)
@@ -348,7 +348,7 @@ namespace GBLiberty112.PrintConfiguration
                 if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Export)
                 {
                     row.Cells[2].AddParagraph("Export Tier E1");
-                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.Disable)
+                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.None)
                     {
                         row.Cells[3].AddParagraph("Aux Switch 1");
                         if (IsAuxSwitch2Enabled)
@@ -361,7 +361,7 @@ namespace GBLiberty112.PrintConfiguration
                 {
                     row.Cells[2].AddParagraph("Import Tier E1");
                     row.Cells[3].AddParagraph("Export Tier E1");
-                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.Disable)
+                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.None)
                     {
                         row.Cells[4].AddParagraph("Aux Switch 1");
                         if (IsAuxSwitch2Enabled)
@@ -402,7 +402,7 @@ namespace GBLiberty112.PrintConfiguration
                 // index of 5.
                 if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Export || mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Import)
                 {
-                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.Disable)
+                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.None)
                     {
                         if (IsAuxSwitch2Enabled)
                         {
@@ -443,7 +443,7 @@ namespace GBLiberty112.PrintConfiguration
                 // gives a maximum cell index of 6.
                 if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport)
                 {
-                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.Disable)
+                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.None)
                     {
                         if (IsAuxSwitch2Enabled)
                         {
@@ -503,7 +503,7 @@ namespace GBLiberty112.PrintConfiguration
                 {
                     row.Cells[2].AddParagraph("Import Tier E1");
                     row.Cells[3].AddParagraph("Import Tier E2");
-                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.Disable)
+                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.None)
                     {
                         row.Cells[4].AddParagraph("Aux Switch 1");
                         if (IsAuxSwitch2Enabled)
@@ -516,7 +516,7 @@ namespace GBLiberty112.PrintConfiguration
                 {
                     row.Cells[2].AddParagraph("Export Tier E1");
                     row.Cells[3].AddParagraph("Import Tier E2");
-                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.Disable)
+                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.None)
                     {
                         row.Cells[4].AddParagraph("Aux Switch 1");
                         if (IsAuxSwitch2Enabled)
@@ -530,7 +530,7 @@ namespace GBLiberty112.PrintConfiguration
                     row.Cells[2].AddParagraph("Import Tier E1");
                     row.Cells[3].AddParagraph("Export Tier E1");
                     row.Cells[4].AddParagraph("Import Tier E2");
-                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.Disable)
+                    if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.None)
                     {
                         row.Cells[5].AddParagraph("Aux Switch 1");
                         if (IsAuxSwitch2Enabled)
@@ -1513,7 +1513,7 @@ namespace GBLiberty112.PrintConfiguration
                                     cell.AddParagraph(importTierIndexName[tou.TouSwitches[dayIndex].ImportTierIndex]);
                                 }
                                 
-                                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.Disable)
+                                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.None)
                                 {
                                     cell = row.Cells[3];
                                     cell.AddParagraph(tou.TouSwitches[dayIndex].EnableAuxSwitch1.ToString());
@@ -1536,7 +1536,7 @@ namespace GBLiberty112.PrintConfiguration
                                     cell.AddParagraph(exportTierIndexName[tou.TouSwitches[dayIndex].ExportTierIndex]);
                                 }
                                 
-                                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.Disable)
+                                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.None)
                                 {
                                     cell = row.Cells[3];
                                     cell.AddParagraph(tou.TouSwitches[dayIndex].EnableAuxSwitch1.ToString());
@@ -1569,7 +1569,7 @@ namespace GBLiberty112.PrintConfiguration
                                     cell.AddParagraph(exportTierIndexName[tou.TouSwitches[dayIndex].ExportTierIndex]);
                                 }
                                 
-                                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.Disable)
+                                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.None)
                                 {
                                     cell = row.Cells[4];
                                     cell.AddParagraph(tou.TouSwitches[dayIndex].EnableAuxSwitch1.ToString());
@@ -1650,7 +1650,7 @@ namespace GBLiberty112.PrintConfiguration
                                     cell.AddParagraph(importTierIndexNameE2[tou.TouSwitchesMultiElement[dayIndex].ImportTierIndexElement2]);
                                 }
                                 
-                                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.Disable)
+                                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.None)
                                 {
                                     cell = row.Cells[4];
                                     cell.AddParagraph(tou.TouSwitchesMultiElement[dayIndex].EnableAuxSwitch1.ToString());
@@ -1682,7 +1682,7 @@ namespace GBLiberty112.PrintConfiguration
                                     cell.AddParagraph(importTierIndexNameE2[tou.TouSwitchesMultiElement[dayIndex].ImportTierIndexElement2]);
                                 }
                                 
-                                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.Disable)
+                                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.None)
                                 {
                                     cell = row.Cells[4];
                                     cell.AddParagraph(tou.TouSwitchesMultiElement[dayIndex].EnableAuxSwitch1.ToString());
@@ -1723,7 +1723,7 @@ namespace GBLiberty112.PrintConfiguration
                                     cell.AddParagraph(importTierIndexNameE2[tou.TouSwitchesMultiElement[dayIndex].ImportTierIndexElement2]);
                                 }
                                 
-                                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.Disable)
+                                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.AuxSwitchingOption != NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.None)
                                 {
                                     cell = row.Cells[5];
                                     cell.AddParagraph(tou.TouSwitchesMultiElement[dayIndex].EnableAuxSwitch1.ToString());
@@ -1893,7 +1893,7 @@ namespace GBLiberty112.PrintConfiguration
 
                 row = table.AddRow();
                 cell = row.Cells[0];
-                if (mGlobalData.CurrConfig.CCode == Classes.CurrencyCode.EUR)
+                if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Euro)
                 {
                     cell.AddParagraph("Standing Charge (cent/day)");
                 }
@@ -2071,9 +2071,9 @@ namespace GBLiberty112.PrintConfiguration
                 LoadLimit = Convert.ToDecimal(prepayInfo.LoadLimitBelowCutOff * (Math.Pow(10, prepayInfo.DemandScalingFactor))).ToString();
                 row.Cells[1].AddParagraph(LoadLimit);
 
-                // The whole table is shaded when the meter mode is PrepayFriendlyCredit, which
+                // The whole table is shaded when the meter mode is Prepayment, which
                 // makes the friendly-credit-relevant values stand out.
-                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.MeterMode == ZSep.ZbMeterMode.PrepayFriendlyCredit)
+                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.MeterMode == ZSep.ZbMeterMode.Prepayment)
                 {
                     table.Shading.Color = Colors.AliceBlue;
                 }
@@ -2103,7 +2103,7 @@ namespace GBLiberty112.PrintConfiguration
                 row.Cells[0].AddParagraph("Time Reference");
                 string TouTimeReference = mGlobalData.MeterConfig[tariffIndex].PrepaymentSection.FcCalendar.TimeReference.GetTimeReferenceString().ToString();
                 row.Cells[1].AddParagraph(TouTimeReference);
-                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.MeterMode == ZSep.ZbMeterMode.PrepayFriendlyCredit)
+                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.MeterMode == ZSep.ZbMeterMode.Prepayment)
                 {
                     table.Shading.Color = Colors.AliceBlue;
                 }
@@ -2151,7 +2151,7 @@ namespace GBLiberty112.PrintConfiguration
                         }
                         // Set inside the loop, so a table without days is not shaded here. Setting
                         // it repeatedly has the same effect as setting it once.
-                        if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.MeterMode == ZSep.ZbMeterMode.PrepayFriendlyCredit)
+                        if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.MeterMode == ZSep.ZbMeterMode.Prepayment)
                         {
                             table.Shading.Color = Colors.AliceBlue;
                         }
@@ -2190,7 +2190,7 @@ namespace GBLiberty112.PrintConfiguration
                         row.Cells[7].AddParagraph(week.SundayId.ToString());
                     }
                 }
-                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.MeterMode == ZSep.ZbMeterMode.PrepayFriendlyCredit)
+                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.MeterMode == ZSep.ZbMeterMode.Prepayment)
                 {
                     table.Shading.Color = Colors.AliceBlue;
                 }
@@ -2228,7 +2228,7 @@ namespace GBLiberty112.PrintConfiguration
 
                     }
                 }
-                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.MeterMode == ZSep.ZbMeterMode.PrepayFriendlyCredit)
+                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.MeterMode == ZSep.ZbMeterMode.Prepayment)
                 {
                     table.Shading.Color = Colors.AliceBlue;
                 }
@@ -2275,7 +2275,7 @@ namespace GBLiberty112.PrintConfiguration
                         row.Cells[3].AddParagraph(special.DayId.ToString());
                     }
                 }
-                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.MeterMode == ZSep.ZbMeterMode.PrepayFriendlyCredit)
+                if (mGlobalData.MeterConfig[tariffIndex].TariffSection.TariffInfo.MeterMode == ZSep.ZbMeterMode.Prepayment)
                 {
                     table.Shading.Color = Colors.AliceBlue;
                 }
@@ -2438,7 +2438,7 @@ namespace GBLiberty112.PrintConfiguration
                             cell = row.Cells[3];
                             switch (mGlobalData.MeterConfig[index].TariffSection.ImportTariffScheme.ChargingSchemeType)
                             {
-                                case ZSep.ZbChargingSchemeType.BlockOnly:
+                                case ZSep.ZbChargingSchemeType.Block:
                                     cell.AddParagraph("Block");
                                     break;
                                 case ZSep.ZbChargingSchemeType.Hybrid:
@@ -2458,7 +2458,7 @@ namespace GBLiberty112.PrintConfiguration
                             cell = row.Cells[4];
                             switch (mGlobalData.MeterConfig[index].TariffSection.ExportTariffScheme.ChargingSchemeType)
                             {
-                                case ZSep.ZbChargingSchemeType.BlockOnly:
+                                case ZSep.ZbChargingSchemeType.Block:
                                     cell.AddParagraph("Block");
                                     break;
                                 case ZSep.ZbChargingSchemeType.Hybrid:
@@ -2474,7 +2474,7 @@ namespace GBLiberty112.PrintConfiguration
                             cell = row.Cells[3];
                             switch (mGlobalData.MeterConfig[index].TariffSection.ImportTariffScheme.ChargingSchemeType)
                             {
-                                case ZSep.ZbChargingSchemeType.BlockOnly:
+                                case ZSep.ZbChargingSchemeType.Block:
                                     cell.AddParagraph("Block");
                                     break;
                                 case ZSep.ZbChargingSchemeType.Hybrid:
@@ -2487,7 +2487,7 @@ namespace GBLiberty112.PrintConfiguration
                             cell = row.Cells[4];
                             switch (mGlobalData.MeterConfig[index].TariffSection.ExportTariffScheme.ChargingSchemeType)
                             {
-                                case ZSep.ZbChargingSchemeType.BlockOnly:
+                                case ZSep.ZbChargingSchemeType.Block:
                                     cell.AddParagraph("Block");
                                     break;
                                 case ZSep.ZbChargingSchemeType.Hybrid:
@@ -2545,7 +2545,7 @@ namespace GBLiberty112.PrintConfiguration
                         PrintTariffSchemeImpInfo(PdfSection, index);
                         PdfSection.AddParagraph();
 
-                        if (mGlobalData.MeterConfig[index].TariffSection.ImportTariffScheme.ChargingSchemeType == ZSep.ZbChargingSchemeType.BlockOnly)
+                        if (mGlobalData.MeterConfig[index].TariffSection.ImportTariffScheme.ChargingSchemeType == ZSep.ZbChargingSchemeType.Block)
                         {
                             CreateSubSectionHeader("Block Threshold - Block Only - Price - Import - Element 1", PdfSection);
                             PrintBlockOnlyImpInfo(PdfSection, index);
@@ -2586,7 +2586,7 @@ namespace GBLiberty112.PrintConfiguration
                         PrintTariffSchemeExpInfo(PdfSection, index);
                         PdfSection.AddParagraph();
 
-                        if (mGlobalData.MeterConfig[index].TariffSection.ExportTariffScheme.ChargingSchemeType == ZSep.ZbChargingSchemeType.BlockOnly)
+                        if (mGlobalData.MeterConfig[index].TariffSection.ExportTariffScheme.ChargingSchemeType == ZSep.ZbChargingSchemeType.Block)
                         {
                             CreateSubSectionHeader("Block Threshold - Block Only - Price - Export - Element 1", PdfSection);
                             PrintBlockOnlyExpInfo(PdfSection, index);

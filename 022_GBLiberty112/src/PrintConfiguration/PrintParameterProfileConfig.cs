@@ -22,21 +22,21 @@ namespace GBLiberty112.PrintConfiguration
         /// Both columns are 6 cm wide here, unlike the 9/3 cm split in the other sections, but they
         /// still total 12 cm.
         /// </summary>
-        private MigraDoc.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDoc.DocumentObjectModel.Section section)
+        private MigraDocCore.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDocCore.DocumentObjectModel.Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = null;
+            MigraDocCore.DocumentObjectModel.Tables.Table table = null;
             try
             {
                 table = section.AddTable();
                 table.Borders.Width = 0.75;
 
-                MigraDoc.DocumentObjectModel.Tables.Column column = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(6));
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+                MigraDocCore.DocumentObjectModel.Tables.Column column = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(6));
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 
-                table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(6));
+                table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(6));
                 // This sets alignment on the first column again, because the second column is not
                 // kept in a variable.
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
             }
             catch (Exception ex)
             {
@@ -49,13 +49,13 @@ namespace GBLiberty112.PrintConfiguration
 
         #region Public Method
 
-        public void PrintParameterProfileInfo(MigraDoc.DocumentObjectModel.Section section)
+        public void PrintParameterProfileInfo(MigraDocCore.DocumentObjectModel.Section section)
         {
             try
             {
 
-                MigraDoc.DocumentObjectModel.Tables.Table table = CreateTableFieldHeader(section);
-                MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+                MigraDocCore.DocumentObjectModel.Tables.Table table = CreateTableFieldHeader(section);
+                MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
 
                 row.Cells[0].AddParagraph("Profile Type");
                 // Only ProfileTypes[0] is printed. An empty array throws here, the exception is
@@ -106,7 +106,7 @@ namespace GBLiberty112.PrintConfiguration
 
         #region IPrintConfiguration
 
-        void NorriLiaMeters.Common.SharedFunctions.IPrintConfiguration.PrintData(MigraDoc.DocumentObjectModel.Section PdfSection)
+        void NorriLiaMeters.Common.SharedFunctions.IPrintConfiguration.PrintData(MigraDocCore.DocumentObjectModel.Section PdfSection)
         {
             try
             {

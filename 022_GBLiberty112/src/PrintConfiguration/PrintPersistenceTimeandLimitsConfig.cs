@@ -24,21 +24,21 @@ namespace GBLiberty112.PrintConfiguration
         /// Creates a 9 cm + 3 cm two-column table. The combined width matches the 12 cm heading
         /// table from CreateSubSectionHeader. Returns null on failure.
         /// </summary>
-        private MigraDoc.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDoc.DocumentObjectModel.Section section)
+        private MigraDocCore.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDocCore.DocumentObjectModel.Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = null;
+            MigraDocCore.DocumentObjectModel.Tables.Table table = null;
             try
             {
                 table = section.AddTable();
                 table.Borders.Width = 0.75;
 
-                MigraDoc.DocumentObjectModel.Tables.Column column = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(9));
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+                MigraDocCore.DocumentObjectModel.Tables.Column column = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(9));
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 
-                table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(3));
+                table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(3));
                 // This sets alignment on the first column again, because the second column is not
                 // kept in a variable.
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
             }
             catch (Exception ex)
             {
@@ -51,18 +51,18 @@ namespace GBLiberty112.PrintConfiguration
         /// Draws the heading as a separate one-column, 12 cm table with a silver, bold 8 pt cell,
         /// then adds an empty paragraph so the next table does not butt against it.
         /// </summary>
-        private void CreateSubSectionHeader(string AHeaderName, MigraDoc.DocumentObjectModel.Section section)
+        private void CreateSubSectionHeader(string AHeaderName, MigraDocCore.DocumentObjectModel.Section section)
         {
             try
             {
-                MigraDoc.DocumentObjectModel.Tables.Table HeadingTable = section.AddTable();
+                MigraDocCore.DocumentObjectModel.Tables.Table HeadingTable = section.AddTable();
                 HeadingTable.Borders.Width = 0.75;
-                MigraDoc.DocumentObjectModel.Tables.Column Headingcolumn = HeadingTable.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(12));
-                Headingcolumn.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+                MigraDocCore.DocumentObjectModel.Tables.Column Headingcolumn = HeadingTable.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(12));
+                Headingcolumn.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 
-                MigraDoc.DocumentObjectModel.Tables.Row HeadingRow = HeadingTable.AddRow();
-                HeadingRow.Shading.Color = MigraDoc.DocumentObjectModel.Colors.Silver;
-                MigraDoc.DocumentObjectModel.Tables.Cell Headingcell = HeadingRow.Cells[0];
+                MigraDocCore.DocumentObjectModel.Tables.Row HeadingRow = HeadingTable.AddRow();
+                HeadingRow.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.Silver;
+                MigraDocCore.DocumentObjectModel.Tables.Cell Headingcell = HeadingRow.Cells[0];
                 Headingcell.Format.Font.Size = 8;
                 Headingcell.Format.Font.Bold = true;
 
@@ -85,12 +85,12 @@ namespace GBLiberty112.PrintConfiguration
         /// voltage. The no-voltage, swell and sag rows each depend on their own key in
         /// mVarFileParametersdic, so occurrence and restoration can appear independently.
         /// </summary>
-        public void PrintPTimeTable(MigraDoc.DocumentObjectModel.Section section)
+        public void PrintPTimeTable(MigraDocCore.DocumentObjectModel.Section section)
         {
             try
             {
-                MigraDoc.DocumentObjectModel.Tables.Table table = CreateTableFieldHeader(section);
-                MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+                MigraDocCore.DocumentObjectModel.Tables.Table table = CreateTableFieldHeader(section);
+                MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
 
                 row.Cells[0].AddParagraph("Current Reversal Occurrence Persistence Time (seconds)");
                 string lConsTime = (mGlobalData.PTimeConfig.currentrevoccurrence).ToString();
@@ -194,12 +194,12 @@ namespace GBLiberty112.PrintConfiguration
         /// and average over/under voltage rows each need their own key. The restoration keys end in
         /// "R" and are separate from the occurrence keys.
         /// </summary>
-        public void PrintLimitsTable(MigraDoc.DocumentObjectModel.Section section)
+        public void PrintLimitsTable(MigraDocCore.DocumentObjectModel.Section section)
         {
             try
             {
-                MigraDoc.DocumentObjectModel.Tables.Table table = CreateTableFieldHeader(section);
-                MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+                MigraDocCore.DocumentObjectModel.Tables.Table table = CreateTableFieldHeader(section);
+                MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
 
                 row.Cells[0].AddParagraph("Current Reversal Occurrence Threshold (%)");
                 string lConsTime = (mGlobalData.LimitsConfig.currentrevoccurrence).ToString();
@@ -324,7 +324,7 @@ namespace GBLiberty112.PrintConfiguration
         /// Order matters: heading, table, then a blank paragraph, for both blocks. This gives the
         /// spacing between the Persistence Time and Limits blocks and before the next section.
         /// </summary>
-        void NorriLiaMeters.Common.SharedFunctions.IPrintConfiguration.PrintData(MigraDoc.DocumentObjectModel.Section PdfSection)
+        void NorriLiaMeters.Common.SharedFunctions.IPrintConfiguration.PrintData(MigraDocCore.DocumentObjectModel.Section PdfSection)
         {
             try
             {

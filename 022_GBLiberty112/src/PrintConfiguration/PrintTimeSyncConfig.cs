@@ -21,21 +21,21 @@ namespace GBLiberty112.PrintConfiguration
              /// Returns null on failure, and the caller's AddRow then throws and the error is
              /// logged.
              /// </summary>
-             private MigraDoc.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDoc.DocumentObjectModel.Section section)
+             private MigraDocCore.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDocCore.DocumentObjectModel.Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = null;
+            MigraDocCore.DocumentObjectModel.Tables.Table table = null;
             try
             {
                 table = section.AddTable();
                 table.Borders.Width = 0.75;
 
-                MigraDoc.DocumentObjectModel.Tables.Column column = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(9));
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+                MigraDocCore.DocumentObjectModel.Tables.Column column = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(9));
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 
-                table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(3));
+                table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(3));
                 // This sets alignment on the first column again, because the second column is not
                 // kept in a variable.
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
             }
             catch (Exception ex)
             {
@@ -47,12 +47,12 @@ namespace GBLiberty112.PrintConfiguration
 
         #region Public Method
 
-        public void PrintTimeSyncInfo(MigraDoc.DocumentObjectModel.Section section)
+        public void PrintTimeSyncInfo(MigraDocCore.DocumentObjectModel.Section section)
         {
             try
             {
-                MigraDoc.DocumentObjectModel.Tables.Table table = CreateTableFieldHeader(section);
-                MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+                MigraDocCore.DocumentObjectModel.Tables.Table table = CreateTableFieldHeader(section);
+                MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
 
                 row.Cells[0].AddParagraph("Lower Limit (Seconds)");
                 string lRoleHavingAccess = (mGlobalData.TimeSyncConfig.lowerlimit).ToString();
@@ -77,7 +77,7 @@ namespace GBLiberty112.PrintConfiguration
         /// Falls back to a new GlobalData when the product key is missing, so default values are
         /// printed instead of the section being skipped.
         /// </summary>
-        void NorriLiaMeters.Common.SharedFunctions.IPrintConfiguration.PrintData(MigraDoc.DocumentObjectModel.Section PdfSection)
+        void NorriLiaMeters.Common.SharedFunctions.IPrintConfiguration.PrintData(MigraDocCore.DocumentObjectModel.Section PdfSection)
         {
             try
             {

@@ -20,21 +20,21 @@ namespace GBLiberty112.PrintConfiguration
              /// Creates a 9 cm + 3 cm two-column table to match the other sections. Returns null on
              /// failure, and the caller then logs the resulting exception.
              /// </summary>
-             private MigraDoc.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDoc.DocumentObjectModel.Section section)
+             private MigraDocCore.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDocCore.DocumentObjectModel.Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = null;
+            MigraDocCore.DocumentObjectModel.Tables.Table table = null;
             try
             {
                 table = section.AddTable();
                 table.Borders.Width = 0.75;
 
-                MigraDoc.DocumentObjectModel.Tables.Column column = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(9));
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+                MigraDocCore.DocumentObjectModel.Tables.Column column = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(9));
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 
-                table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(3));
+                table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(3));
                 // This sets alignment on the first column again, because the second column is not
                 // kept in a variable.
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
             }
             catch (Exception ex)
             {
@@ -46,12 +46,12 @@ namespace GBLiberty112.PrintConfiguration
 
         #region Public Method
 
-        public void PrintTimeSyncLogThInfo(MigraDoc.DocumentObjectModel.Section section)
+        public void PrintTimeSyncLogThInfo(MigraDocCore.DocumentObjectModel.Section section)
         {
             try
             {
-                MigraDoc.DocumentObjectModel.Tables.Table table = CreateTableFieldHeader(section);
-                MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+                MigraDocCore.DocumentObjectModel.Tables.Table table = CreateTableFieldHeader(section);
+                MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
 
                 row.Cells[0].AddParagraph("Time Synchronization Log Threshold (Seconds)");
                 // The threshold is read from TimeSyncLogThConfig.uppperlimit, which is spelled
@@ -67,7 +67,7 @@ namespace GBLiberty112.PrintConfiguration
 
         #region IPrintConfiguration
 
-        void NorriLiaMeters.Common.SharedFunctions.IPrintConfiguration.PrintData(MigraDoc.DocumentObjectModel.Section PdfSection)
+        void NorriLiaMeters.Common.SharedFunctions.IPrintConfiguration.PrintData(MigraDocCore.DocumentObjectModel.Section PdfSection)
         {
             try
             {

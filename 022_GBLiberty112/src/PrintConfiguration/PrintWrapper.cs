@@ -1,8 +1,8 @@
 using NorriLiaMeters.Common.SharedFunctions;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
 using Spark.Extensions;
 using GBLiberty112.Classes;
 using System;
@@ -53,7 +53,7 @@ namespace GBLiberty112.PrintConfiguration
             InsertHeaderFooter(PDFSection, Path.ChangeExtension(Path.GetFileName(AFilePath), ".pdf"));
 
             // The true argument asks the renderer for Unicode text output.
-            PdfDocumentRenderer renderer = new PdfDocumentRenderer(true, PdfFontEmbedding.Default);
+            PdfDocumentRenderer renderer = new PdfDocumentRenderer(true);
             renderer.Document = PDFDocument;
 
             // Rendering must happen after every section, the header and the footer are in place.

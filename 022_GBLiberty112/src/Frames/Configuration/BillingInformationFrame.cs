@@ -7,7 +7,7 @@ using JalnoDor;
 using GBLiberty112.Classes;
 using NorriLiaMeters.Common.SharedFunctions;
 using NorriLiaMeters.Common.DataOperation;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using NorriLia.Interpretation;
 using NorriLia.Interpretation.ZSep;
 

@@ -44,7 +44,7 @@ namespace GBLiberty112.Frames.Configuration
             // seconds to minutes
             ntxtxbxBoostdur.Value = boostndiversityconfig.boostduration / 60;
             ntxtbxDeversityPeriod.Value = boostndiversityconfig.diversityperiod;
-            if (boostndiversityconfig.featurecfgbitmask.diversitytype == BoostnDiversityConfiguration.DiversityType.fixedDiversity)
+            if (boostndiversityconfig.featurecfgbitmask.diversitytype == BoostnDiversityConfiguration.DiversityType.Fixed)
             { rdbtnFixed.Checked = true; }
             else { rdbtnRandom.Checked = true; }
 
@@ -89,22 +89,22 @@ namespace GBLiberty112.Frames.Configuration
                 // of 0 gives index -1 and throws.
                 if (globalData.IsMultiElement[globalData.DefaultTariff - 1])
                 {
-                    boostndiversityconfig.featurecfgbitmask.element = BoostnDiversityConfiguration.NumberOfElement.dualElement;
+                    boostndiversityconfig.featurecfgbitmask.element = BoostnDiversityConfiguration.NumberOfElement.Element2;
                 }
                 else
                 {
-                    boostndiversityconfig.featurecfgbitmask.element = BoostnDiversityConfiguration.NumberOfElement.singleElement;
+                    boostndiversityconfig.featurecfgbitmask.element = BoostnDiversityConfiguration.NumberOfElement.Element1;
                 }
             }
             else
             {
                 // With the default-config flag set, the element is always single, whatever the
                 // product's tariff data says.
-                boostndiversityconfig.featurecfgbitmask.element = BoostnDiversityConfiguration.NumberOfElement.singleElement;
+                boostndiversityconfig.featurecfgbitmask.element = BoostnDiversityConfiguration.NumberOfElement.Element1;
             }
 
-            if (rdbtnFixed.Checked) { boostndiversityconfig.featurecfgbitmask.diversitytype = BoostnDiversityConfiguration.DiversityType.fixedDiversity; }
-            else { boostndiversityconfig.featurecfgbitmask.diversitytype = BoostnDiversityConfiguration.DiversityType.randomDiversity; }
+            if (rdbtnFixed.Checked) { boostndiversityconfig.featurecfgbitmask.diversitytype = BoostnDiversityConfiguration.DiversityType.Fixed; }
+            else { boostndiversityconfig.featurecfgbitmask.diversitytype = BoostnDiversityConfiguration.DiversityType.Random; }
 
             boostndiversityconfig.featurecfgbitmask.isDiversityonE1 = rdbtnYes.Checked;
             

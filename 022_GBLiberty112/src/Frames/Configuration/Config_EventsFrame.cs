@@ -4,7 +4,7 @@ namespace GBLiberty112.Frames.Configuration
     using GBLiberty112.Classes;
     using NorriLiaMeters.Common.ConfigurationData;
     using NorriLiaMeters.Common.DataOperation;
-    using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+    using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
     using NorriLiaMeters.Common.SharedFunctions;
     using System;
     using System.Collections.Generic;

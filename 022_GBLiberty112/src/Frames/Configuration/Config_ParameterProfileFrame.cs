@@ -13,7 +13,7 @@ using NorriLiaMeters.Common;
 using JalnoDor;
 using GBLiberty112.Classes;
 using NorriLiaMeters.Common.DataOperation;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using NorriLiaMeters.Common.ConfigurationData;
 using NorriLiaMeters.Common.SharedFunctions;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using NorriLiaMeters.Common.DataOperation;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using JalnoDor;
 using NorriLia.Interpretation.ZSep;
 using NorriLiaMeters.Common.SharedFunctions;
@@ -71,12 +71,8 @@ namespace GBLiberty112.Frames.Configuration
         public void Clear()
         {
             ZbTariffType type = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].DefaultMeterConfig.TariffSection.TariffInfo.TariffType;
-            // Other tariff types leave the fields as they are.
-            if (type == ZbTariffType.CreditSingleRegister || type == ZbTariffType.Postpay)
-            {
-                this.txtCO2Valueimp.Text = string.Empty;
-                cmbxCO2Unitimp.SelectedIndex = 0;
-            }
+            // Only credit single-register and postpay tariffs reset the fields; ZbTariffType has
+            // neither (Import, Export, ImportExport, None), so every tariff type keeps what is shown.
         }
 
 		/// <summary>        

@@ -7,7 +7,7 @@ using System.Drawing.Printing;
 using NorriLia.Interpretation.ZSep;
 using GBLiberty112.Classes;
 using NorriLiaMeters.Common.DataOperation;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 
 namespace GBLiberty112.Frames.Configuration
 {

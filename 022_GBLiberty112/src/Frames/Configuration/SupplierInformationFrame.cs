@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using NorriLiaMeters.Common.DataOperation;
 using NorriLia.Interpretation.ZSep;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using GBLiberty112.Classes;
 
 namespace GBLiberty112.Frames.Configuration

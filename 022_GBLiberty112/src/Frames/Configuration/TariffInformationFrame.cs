@@ -7,7 +7,7 @@ using NorriLiaMeters.Common.DataOperation;
 using System.Globalization;
 using NorriLiaMeters.Common.SharedFunctions;
 using GBLiberty112.Classes;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using System.ComponentModel;
 
 namespace GBLiberty112.Frames.Configuration
@@ -149,7 +149,7 @@ namespace GBLiberty112.Frames.Configuration
 
             // Prepay on an export tariff is rejected here as well as on Next and on selection
             // change, since a save may happen without either of those paths.
-            if (config.TariffSection.TariffInfo.TariffType == ZbTariffType.Export && Convert.ToInt16(cmbxMeterMode.SelectedValue) == (int)ZbMeterMode.PREPAY)
+            if (config.TariffSection.TariffInfo.TariffType == ZbTariffType.Export && Convert.ToInt16(cmbxMeterMode.SelectedValue) == (int)ZbMeterMode.Prepayment)
             {
 
 
@@ -185,7 +185,7 @@ namespace GBLiberty112.Frames.Configuration
         {
             // This check reads the tariff type from the global MeterConfig for this index, not
             // from the config passed to SaveConfig.
-            if (mGlobalData.MeterConfig[_mTariffIndex].TariffSection.TariffInfo.TariffType == ZbTariffType.Export && Convert.ToInt16(cmbxMeterMode.SelectedValue) == (int)ZbMeterMode.PREPAY)
+            if (mGlobalData.MeterConfig[_mTariffIndex].TariffSection.TariffInfo.TariffType == ZbTariffType.Export && Convert.ToInt16(cmbxMeterMode.SelectedValue) == (int)ZbMeterMode.Prepayment)
             {
                 MessageBox.Show("Prepayment mode not supported with Export tariff.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -197,7 +197,7 @@ namespace GBLiberty112.Frames.Configuration
         private void cmbxMeterMode_SelectedIndexChanged(object sender, EventArgs e)
         {
             // This only warns; the prepay selection stays, and Next or Save refuse it later.
-            if (mGlobalData.MeterConfig[_mTariffIndex].TariffSection.TariffInfo.TariffType == ZbTariffType.Export && Convert.ToInt16(cmbxMeterMode.SelectedValue) == (int)ZbMeterMode.PREPAY)
+            if (mGlobalData.MeterConfig[_mTariffIndex].TariffSection.TariffInfo.TariffType == ZbTariffType.Export && Convert.ToInt16(cmbxMeterMode.SelectedValue) == (int)ZbMeterMode.Prepayment)
             {
                 MessageBox.Show("Prepayment mode not supported with Export tariff.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
