@@ -16,13 +16,13 @@ using System.Xml;
 using Spark.Extensions;
 using NorriLiaMeters.Common.DataOperation;
 using NorriLiaMeters.Common.ConfigurationData;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using NorriLiaMeters.Common.SharedFunctions;
 using P2PSmartMetersMultiElement.Frames;
 using VelriNex.GenricClass;
 using ObteVan;
+using CommonLibrary = NorriLiaMeters.Common.SharedFunctions.CommonLibrary;
 using NorriLia.Interpretation.ZSep;
-using PdfSharp;
 using P2PSmartMetersMultiElement.PrintConfiguration;
 
 #endregion
@@ -360,7 +360,7 @@ namespace P2PSmartMetersMultiElement
         /// </summary>
         public int SaveConfigurationFile(string AFileName, string key)
         {
-            int retval = (int)CommonLibrary.ErrorConstants.CONFIGRATION_SUCCESS;
+            int retval = (int)ErrorConstants.CONFIGRATION_SUCCESS;
 
             stringwriter = new StringWriter();
             xmlTextWriter = new XmlTextWriter(stringwriter);
@@ -399,7 +399,7 @@ namespace P2PSmartMetersMultiElement
                 // The prepayment and special-day sections were already packed above. They are
                 // nulled here only so the main standard-config pack below leaves them out. Moving
                 // this before the packing would lose their data.
-                if (globalData.MeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.STANDARD_METER_MODE)
+                if (globalData.MeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.Credit)
                 {
                     globalData.MeterConfig.PrepaymentSection = null;
                     globalData.MeterConfig.FcDaySection = null;
@@ -407,7 +407,7 @@ namespace P2PSmartMetersMultiElement
 
                 // PackRequest output starts with a 5-byte header that is not part of the memory
                 // image. For example, len 205 becomes a 200-byte WholeBuffer copied from offset 5.
-                int len = PerformTask.PackRequest(tempbuffer, 0, globalData.IssuerId, ZbTaskType.PerformStandardConfig, globalData.MeterConfig);
+                int len = PerformTask.PackRequest(tempbuffer, 0, globalData.IssuerId, ZbTaskType.MeterConfiguration, globalData.MeterConfig);
                 byte[] WholeBuffer = new byte[len - 5];
                 Buffer.BlockCopy(tempbuffer, 5, WholeBuffer, 0, len - 5);
 
@@ -416,7 +416,7 @@ namespace P2PSmartMetersMultiElement
                 Buffer.BlockCopy(tempbuffer, 0, ppbuffer, 0, len);
 
                 // The DST request is packed the same way and loses its 5-byte header.
-                len = PerformTask.PackRequest(tempbuffer, 0, globalData.IssuerId, ZbTaskType.PerformTstInfMmntCfg, globalData.DSTConfig);
+                len = PerformTask.PackRequest(tempbuffer, 0, globalData.IssuerId, ZbTaskType.DSTConfiguration, globalData.DSTConfig);
                 byte[] DSTbuffer = new byte[len - 5];
                 Buffer.BlockCopy(tempbuffer, 5, DSTbuffer, 0, len - 5);
 
@@ -554,7 +554,7 @@ namespace P2PSmartMetersMultiElement
                 byte[] defaultconfigstring = new byte[defaultconfigstringlength];
                 // The default configuration is packed with issuer 0 into its own 5 KB buffer, and
                 // its 5-byte header is removed the same way as at line 368.
-                int defaultconfiglength = PerformTask.PackRequest(defaultconfigstring, 0, 0, ZbTaskType.PerformStandardConfig, globalData.DefaultMeterConfig);
+                int defaultconfiglength = PerformTask.PackRequest(defaultconfigstring, 0, 0, ZbTaskType.MeterConfiguration, globalData.DefaultMeterConfig);
                 byte[] configwithoutheaderlen = new byte[defaultconfiglength - 5];
                 Array.Copy(defaultconfigstring, 5, configwithoutheaderlen, 0, defaultconfiglength - 5);
                 byte[] DefaultConfigBuf = configwithoutheaderlen;
@@ -606,7 +606,7 @@ namespace P2PSmartMetersMultiElement
 
                 configBlockValues.Add(";(CnVDSTDates)");
 
-                if ((int)globalData.CurrConfig.CCode == (int)EvreRia.NONEURO)
+                if ((int)globalData.CurrConfig.CCode == (int)CurrencyRegion.NONEURO)
                 {
                     configBlockValues.Add(string.Format("{0} {1}", BufferUtils.ToHex(addressBit, 1, 3), "00"));
                 }
@@ -626,7 +626,7 @@ namespace P2PSmartMetersMultiElement
                 xmlTextWriter.WriteAttributeString("TagName", StandardMeterTariffCOnfigVariableNames.CnVDSTBuf.ToString());
                 xmlTextWriter.WriteAttributeString("Address", BufferUtils.ToHex(addressBit, 1, 3));
 
-                if ((int)globalData.CurrConfig.CCode == (int)EvreRia.NONEURO)
+                if ((int)globalData.CurrConfig.CCode == (int)CurrencyRegion.NONEURO)
                 {
                     xmlTextWriter.WriteAttributeString("Data", "00");
                 }
@@ -641,7 +641,7 @@ namespace P2PSmartMetersMultiElement
 
 
                 // For NONEURO currency, the text file gets no CnVDSTBuf section at all.
-                if ((int)globalData.CurrConfig.CCode != (int)EvreRia.NONEURO)
+                if ((int)globalData.CurrConfig.CCode != (int)CurrencyRegion.NONEURO)
                 {
                     // Starts at 1 because byte 0 was already written as CnVDSTDates. The lines are
                     // still addressed from the CnVDSTBuf base.
@@ -683,7 +683,7 @@ namespace P2PSmartMetersMultiElement
                 #region CnVaDmLmtCfg
 
                 // Demand limits are saved only for electricity products, even when the tag exists.
-                if (globalData.DemandLimitConfig != null && globalData.selectedproducttype == (int)ProductType.ELECTRICITY)
+                if (globalData.DemandLimitConfig != null && globalData.selectedproducttype == (int)ProductType.Standard)
                 {
                     if (globalData.mVarFileParametersdic.ContainsKey(MeterTariffCOnfigVariableNames.CnVaDmLmtCfg.ToString()))
                     {
@@ -730,7 +730,7 @@ namespace P2PSmartMetersMultiElement
 
                 #region CnVLimits
 
-                if (globalData.selectedproducttype == (int)ProductType.ELECTRICITY)
+                if (globalData.selectedproducttype == (int)ProductType.Standard)
                 {
                     configBlockValues.Add(";(CnVLimits)");
                     configBlockValues.AddRange(WriteFileSection_Limits(ProductDiagnosticsMeterTariffCOnfigVariableNames.CnVLimits.ToString(), xmlTextWriter, globalData));
@@ -921,7 +921,7 @@ namespace P2PSmartMetersMultiElement
             catch (Exception ex)
             {
                 Logger.Log("MainFrame", "SaveConfigurationFile - On Exe: " + ex.Message);
-                retval = (int)CommonLibrary.ErrorConstants.UNEXPECTED_ERROR_OCCURED;
+                retval = (int)ErrorConstants.UNEXPECTED_ERROR_OCCURED;
             }
             return retval;
         }
@@ -934,7 +934,7 @@ namespace P2PSmartMetersMultiElement
         /// </summary>
         public int SaveDefaultConfigurationFile(string AFileName, string key)
         {
-            int retval = (int)CommonLibrary.ErrorConstants.CONFIGRATION_SUCCESS;
+            int retval = (int)ErrorConstants.CONFIGRATION_SUCCESS;
 
             stringwriter = new StringWriter();
             xmlTextWriter = new XmlTextWriter(stringwriter);
@@ -974,13 +974,13 @@ namespace P2PSmartMetersMultiElement
                 byte[] DefaultCo2Buf = new byte[tempbufferposition];
                 Buffer.BlockCopy(tempbuffer, 0, DefaultCo2Buf, 0, tempbufferposition);
 
-                if (globalData.DefaultMeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.STANDARD_METER_MODE)
+                if (globalData.DefaultMeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.Credit)
                 {
                     globalData.DefaultMeterConfig.PrepaymentSection = null;
                     globalData.DefaultMeterConfig.FcDaySection = null;
                 }
 
-                int len = PerformTask.PackRequest(tempbuffer, 0, 0, ZbTaskType.PerformStandardConfig, globalData.DefaultMeterConfig);
+                int len = PerformTask.PackRequest(tempbuffer, 0, 0, ZbTaskType.MeterConfiguration, globalData.DefaultMeterConfig);
                 byte[] WholeBuffer = new byte[len - 5];
                 Buffer.BlockCopy(tempbuffer, 5, WholeBuffer, 0, len - 5);
 
@@ -988,7 +988,7 @@ namespace P2PSmartMetersMultiElement
                 byte[] ppbuffer = new byte[len];
                 Buffer.BlockCopy(tempbuffer, 0, ppbuffer, 0, len);
 
-                len = PerformTask.PackRequest(tempbuffer, 0, globalData.IssuerId, ZbTaskType.PerformTstInfMmntCfg, globalData.DSTConfig);
+                len = PerformTask.PackRequest(tempbuffer, 0, globalData.IssuerId, ZbTaskType.DSTConfiguration, globalData.DSTConfig);
                 byte[] DSTbuffer = new byte[len - 5];
                 Buffer.BlockCopy(tempbuffer, 5, DSTbuffer, 0, len - 5);
 
@@ -1103,7 +1103,7 @@ namespace P2PSmartMetersMultiElement
 
                 int defaultconfigstringlength = 1024 * 5;
                 byte[] defaultconfigstring = new byte[defaultconfigstringlength];
-                int defaultconfiglength = PerformTask.PackRequest(defaultconfigstring, 0, 0, ZbTaskType.PerformStandardConfig, globalData.DefaultMeterConfig);
+                int defaultconfiglength = PerformTask.PackRequest(defaultconfigstring, 0, 0, ZbTaskType.MeterConfiguration, globalData.DefaultMeterConfig);
                 byte[] configwithoutheaderlen = new byte[defaultconfiglength - 5];
                 Array.Copy(defaultconfigstring, 5, configwithoutheaderlen, 0, defaultconfiglength - 5);
                 byte[] DefaultConfigBuf = configwithoutheaderlen;
@@ -1159,7 +1159,7 @@ namespace P2PSmartMetersMultiElement
 
                 configBlockValues.Add(";(CnVDSTDates)");
 
-                if ((int)globalData.CurrConfig.CCode == (int)EvreRia.NONEURO)
+                if ((int)globalData.CurrConfig.CCode == (int)CurrencyRegion.NONEURO)
                 {
                     configBlockValues.Add(string.Format("{0} {1}", BufferUtils.ToHex(addressBit, 1, 3), "00"));
                 }
@@ -1177,7 +1177,7 @@ namespace P2PSmartMetersMultiElement
                 xmlTextWriter.WriteAttributeString("TagName", StandardMeterTariffCOnfigVariableNames.CnVDSTBuf.ToString());
                 xmlTextWriter.WriteAttributeString("Address", BufferUtils.ToHex(addressBit, 1, 3));
 
-                if ((int)globalData.CurrConfig.CCode == (int)EvreRia.NONEURO)
+                if ((int)globalData.CurrConfig.CCode == (int)CurrencyRegion.NONEURO)
                 {
                     xmlTextWriter.WriteAttributeString("Data", "00");
                 }
@@ -1189,7 +1189,7 @@ namespace P2PSmartMetersMultiElement
 
                 xmlTextWriter.WriteEndElement();
 
-                if ((int)globalData.CurrConfig.CCode != (int)EvreRia.NONEURO)
+                if ((int)globalData.CurrConfig.CCode != (int)CurrencyRegion.NONEURO)
                 {
                     // Byte 0 was written as CnVDSTDates, so CnVDSTBuf takes the remaining bytes.
                     tempbufferposition = 1;
@@ -1229,7 +1229,7 @@ namespace P2PSmartMetersMultiElement
 
                 #region CnVaDmLmtCfg
 
-                if (globalData.DemandLimitConfig != null && globalData.selectedproducttype == (int)ProductType.ELECTRICITY)
+                if (globalData.DemandLimitConfig != null && globalData.selectedproducttype == (int)ProductType.Standard)
                 {
                     if (globalData.mVarFileParametersdic.ContainsKey(MeterTariffCOnfigVariableNames.CnVaDmLmtCfg.ToString()))
                     {
@@ -1278,7 +1278,7 @@ namespace P2PSmartMetersMultiElement
 
                 #region CnVLimits
 
-                if (globalData.selectedproducttype == (int)ProductType.ELECTRICITY)
+                if (globalData.selectedproducttype == (int)ProductType.Standard)
                 {
                     configBlockValues.Add(";(CnVLimits)");
                     configBlockValues.AddRange(WriteFileSection_Limits(ProductDiagnosticsMeterTariffCOnfigVariableNames.CnVLimits.ToString(), xmlTextWriter, globalData));
@@ -1425,7 +1425,7 @@ namespace P2PSmartMetersMultiElement
             catch (Exception ex)
             {
                 Logger.Log("MainFrame", "SaveConfigurationFile - On Exe: " + ex.Message);
-                retval = (int)CommonLibrary.ErrorConstants.UNEXPECTED_ERROR_OCCURED;
+                retval = (int)ErrorConstants.UNEXPECTED_ERROR_OCCURED;
             }
             return retval;
         }
@@ -2049,7 +2049,7 @@ namespace P2PSmartMetersMultiElement
                 if (!isSuccess) return false;
             }
 
-            if (globalData.selectedproducttype == (int)ProductType.ELECTRICITY)
+            if (globalData.selectedproducttype == (int)ProductType.Standard)
             {
                 isSuccess = panelMeterFrame._PesistanceTimeandLimitsFrame.SaveConfig(globalData.LimitsConfig, globalData.PTimeConfig, globalData.ActivationTime, globalData.IssuerId);
                 if (!isSuccess) return false;
@@ -2246,7 +2246,7 @@ namespace P2PSmartMetersMultiElement
                 panelMeterFrame._DemandLimitFrame.LoadConfig(globalData.DemandLimitConfig);
             }
 
-            if (globalData.selectedproducttype == (int)ProductType.ELECTRICITY)
+            if (globalData.selectedproducttype == (int)ProductType.Standard)
             {
                 panelMeterFrame._PesistanceTimeandLimitsFrame.LoadConfig(globalData.LimitsConfig, globalData.PTimeConfig);
             }
@@ -2299,7 +2299,7 @@ namespace P2PSmartMetersMultiElement
                 panelMeterFrame._DemandLimitFrame.LoadConfig(globalData.DemandLimitConfig);
             }
 
-            if (globalData.selectedproducttype == (int)ProductType.ELECTRICITY)
+            if (globalData.selectedproducttype == (int)ProductType.Standard)
             {
                 panelMeterFrame._PesistanceTimeandLimitsFrame.LoadConfig(globalData.LimitsConfig, globalData.PTimeConfig);
             }
@@ -2463,12 +2463,12 @@ namespace P2PSmartMetersMultiElement
 
                     toolStrip.Items.Add("Tariff Type : " + meterConfig.TariffSection.TariffInfo.TariffType.ToString() + "            ");
 
-                    if (meterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.IMPORT || meterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.IMPORT_EXPORT)
+                    if (meterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import || meterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport)
                     {
                         toolStrip.Items.Add("Charging Scheme Import E1 : " + meterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType.ToString() + "            ");
                     }
 
-                    if (meterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.EXPORT || meterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.IMPORT_EXPORT)
+                    if (meterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Export || meterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport)
                     {
                         toolStrip.Items.Add("Charging Scheme Export E1: " + meterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType.ToString() + "         ");
                     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using NorriLiaMeters.Common.ConfigurationData;
 using NorriLia.Interpretation;
+using ZSep = NorriLia.Interpretation.ZSep;
 using NorriLia.Interpretation.ZSep;
 
 namespace P2PSmartMetersMultiElement.Classes
@@ -12,6 +13,7 @@ namespace P2PSmartMetersMultiElement.Classes
     /// </summary>
     public enum HardwareType : int
     {
+        Null = -1, // not set (the members count on from 0)
         Sprint211WithoutAux = 0,
         Sprint211WithAux,
         Sprint231,

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using NorriLiaMeters.Common.CommunicationProtocol;
 using NorriLiaMeters.Common.ConfigurationData;
 using Spark.Extensions;
 

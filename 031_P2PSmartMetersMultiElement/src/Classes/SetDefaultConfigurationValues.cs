@@ -2,8 +2,8 @@ using System;
 using System.Windows.Forms;
 using NorriLiaMeters.Common;
 using NorriLiaMeters.Common.ConfigurationData;
-using NorriLiaMeters.Common.CommunicationProtocol;
 using NorriLia.Interpretation;
+using ZSep = NorriLia.Interpretation.ZSep;
 using NorriLia.Interpretation.ZSep;
 using JalnoDor;
 using NorriLiaMeters.Common.SharedFunctions;
@@ -41,14 +41,14 @@ namespace P2PSmartMetersMultiElement.Classes
 
             TariffSection STariffPart = new TariffSection(new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Utc), 0);
             STariffPart.TariffInfo = new TariffInformation();
-            STariffPart.TariffInfo.AuxSwitchingOption = ZSep.ZbAuxSwitchingOption.AllAuxConfigured;
-            STariffPart.TariffInfo.CompatibilityMode = ZSep.ZbCompatibilityMode.Legacy;
+            STariffPart.TariffInfo.AuxSwitchingOption = ZSep.ZbAuxSwitchingOption.TouCalendar;
+            STariffPart.TariffInfo.CompatibilityMode = ZSep.ZbCompatibilityMode.None;
             STariffPart.TariffInfo.MeterMode = ZSep.ZbMeterMode.Credit;
             STariffPart.TariffInfo.TariffDescription = "DEFAULT_PLAN";
             STariffPart.TariffInfo.TariffLabel = "DEFAULT0";
-            STariffPart.TariffInfo.TariffType = ZSep.ZbTariffType.NotSet;
+            STariffPart.TariffInfo.TariffType = ZSep.ZbTariffType.None;
             STariffPart.ImportTariffScheme = new TariffScheme();
-            STariffPart.ImportTariffScheme.ChargingSchemeType = ZSep.ZbChargingSchemeType.NotSet;
+            STariffPart.ImportTariffScheme.ChargingSchemeType = ZSep.ZbChargingSchemeType.None;
             // One zero entry is kept here even though TierCount is 0.
             STariffPart.ImportTariffScheme.BlockThresholdCountForTiers = new byte[1] { 0 };
             STariffPart.ImportTariffScheme.TierCount = 0;
@@ -56,7 +56,7 @@ namespace P2PSmartMetersMultiElement.Classes
 
             GeneralSection GnrPart = new GeneralSection(new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Utc), 0);
             GnrPart.SupplyControlInfo = new SupplyControlInformation();
-            GnrPart.SupplyControlInfo.SupplyControl = ZSep.ZbSupplyDisconnectionControl.NotSet;
+            GnrPart.SupplyControlInfo.SupplyControl = ZSep.ZbSupplyDisconnectionControl.None;
             MtrConfig.GeneralSection = GnrPart;
 
             CO2Section CO2Part = new CO2Section(new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Utc), 0);
@@ -76,7 +76,7 @@ namespace P2PSmartMetersMultiElement.Classes
                 // floating-point rounding.
                 CO2Part.ImportCO2Info.CO2Value = (UInt32)(Double.Parse("0.536") * Math.Pow(10, 4));
             }
-            CO2Part.ImportCO2Info.Unit = ZSep.ZbCO2Unit.KgPerKwh;
+            CO2Part.ImportCO2Info.Unit = ZSep.ZbCO2Unit.KGperkWh;
             CO2Part.ImportCO2Info.TrailingDigit = 4;
 
             MtrConfig.CO2Section = CO2Part;
@@ -85,7 +85,7 @@ namespace P2PSmartMetersMultiElement.Classes
             GMPart.CalorificValueConfig = new CvConfiguration();
             // Three implied decimals: 39.600 MJ is stored as 39600, matching TrailingDigit 3.
             GMPart.CalorificValueConfig.CalorificValue = (UInt32)(Double.Parse("39.600") * Math.Pow(10, 3));
-            GMPart.CalorificValueConfig.CalorificValueUnit = ZSep.ZbCalorificValueUnit.MJ;
+            GMPart.CalorificValueConfig.CalorificValueUnit = ZSep.ZbCalorificValueUnit.MJPerM3;
             GMPart.CalorificValueConfig.TrailingDigit = 3;
 
             GMPart.ConversionFactorConfig = new CfConfiguration();

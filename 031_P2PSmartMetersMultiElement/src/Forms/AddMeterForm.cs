@@ -5,12 +5,13 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using NorriLiaMeters.Common.DataOperation;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using NorriLiaMeters.Common.SharedFunctions;
 using NorriLiaMeters.Common.ConfigurationData;
 using P2PSmartMetersMultiElement.Classes;
 using VelriNex.GenricClass;
 using ObteVan;
+using CommonLibrary = NorriLiaMeters.Common.SharedFunctions.CommonLibrary;
 using NorriLia.Interpretation.ZSep;
 using Spark.Extensions;
 
@@ -119,23 +120,23 @@ namespace P2PSmartMetersMultiElement.Forms
                 // file and ZAR chosen. Otherwise the rules apply in load mode for Sprint215WithAux
                 // or a UK-variant file. A configuration saved in EURO or GBP may only be kept in
                 // EURO or GBP, and one saved in AUD only in AUD.
-                if (!(mGlobalData.IsOperationTypeLoad && mGlobalData.isSprint211ForUK && (ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem == ZbCurrencyCode.ComponentSouthAfricaZar))
+                if (!(mGlobalData.IsOperationTypeLoad && mGlobalData.isSprint211ForUK && (ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem == ZbCurrencyCode.ZAR))
                 {
                     if (mGlobalData.HardwareType == HardwareType.Sprint215WithAux || mGlobalData.isSprint211ForUK)
                     {
                         if (mGlobalData.IsOperationTypeLoad)
                         {
-                            if (LoadConfigCurrency == ZbCurrencyCode.ZeroByteEuro || LoadConfigCurrency == ZbCurrencyCode.ComponentPoundSterlingGbp)
+                            if (LoadConfigCurrency == ZbCurrencyCode.Euro || LoadConfigCurrency == ZbCurrencyCode.Pound)
                             {
-                                if ((ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem != ZbCurrencyCode.ZeroByteEuro && (ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem != ZbCurrencyCode.ComponentPoundSterlingGbp)
+                                if ((ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem != ZbCurrencyCode.Euro && (ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem != ZbCurrencyCode.Pound)
                                 {
                                     MessageBox.Show("Please Select the Compatible Currency [EURO / POUND]");
                                     return;
                                 }
                             }
-                            if (LoadConfigCurrency == ZbCurrencyCode.ComponentAustralianDollarAud)
+                            if (LoadConfigCurrency == ZbCurrencyCode.AUD)
                             {
-                                if ((ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem != ZbCurrencyCode.ComponentAustralianDollarAud)
+                                if ((ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem != ZbCurrencyCode.AUD)
                                 {
                                     MessageBox.Show("Please Select the Compatible Currency [AUD]");
                                     return;
@@ -145,7 +146,7 @@ namespace P2PSmartMetersMultiElement.Forms
                     }
                 }
                 // AUD is refused for Sprint215WithAux in both add and load mode.
-                if (mGlobalData.HardwareType == HardwareType.Sprint215WithAux && this.cmbxcurrencycode.SelectedIndex == this.cmbxcurrencycode.Items.IndexOf(ZbCurrencyCode.ComponentAustralianDollarAud))
+                if (mGlobalData.HardwareType == HardwareType.Sprint215WithAux && this.cmbxcurrencycode.SelectedIndex == this.cmbxcurrencycode.Items.IndexOf(ZbCurrencyCode.AUD))
                 {
                     MessageBox.Show("Currency AUD is not supported by this product", "Error",
                        MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -348,16 +349,16 @@ namespace P2PSmartMetersMultiElement.Forms
 
             #region disable the events based on currency
             //disble 0xA6,0xA8,0xA7 events if currency is Rand
-            if ((ZbCurrencyCode)cmbxcurrencycode.SelectedItem == ZbCurrencyCode.ComponentSouthAfricaZar)
+            if ((ZbCurrencyCode)cmbxcurrencycode.SelectedItem == ZbCurrencyCode.ZAR)
             {
                 // The same index i is used on both configurations. SupportedEventsConfig and
                 // EnbaledEventsConfig must therefore hold the same events, in the same order and
                 // at least the same length. Only the EventCode in the enabled list is tested.
                 for (int i = 0; i < mGlobalData.EnbaledEventsConfig.Events.Length; i++)
                 {
-                    if (mGlobalData.EnbaledEventsConfig.Events[i].EventCode == ZbEventCode.CreditAdded ||
-                        mGlobalData.EnbaledEventsConfig.Events[i].EventCode == ZbEventCode.CreditLimitReached ||
-                        mGlobalData.EnbaledEventsConfig.Events[i].EventCode == ZbEventCode.CreditLimitWarning)
+                    if (mGlobalData.EnbaledEventsConfig.Events[i].EventCode == ZbEventCode.OverrideTariffScheduleCancelled ||
+                        mGlobalData.EnbaledEventsConfig.Events[i].EventCode == ZbEventCode.OverrideTariffScheduleDeactivated ||
+                        mGlobalData.EnbaledEventsConfig.Events[i].EventCode == ZbEventCode.OverrideTariffScheduleActivated)
                     {
                         mGlobalData.SupportedEventsConfig.Events[i].LogEvent = false;
                         mGlobalData.SupportedEventsConfig.Events[i].NotifyHan = false;
@@ -381,7 +382,7 @@ namespace P2PSmartMetersMultiElement.Forms
                 // AUD with exponent 2 is the starting currency. It is replaced below unless the
                 // default configuration is requested.
                 mGlobalData.CurrConfig = new CurrencyConfiguration();
-                mGlobalData.CurrConfig.CCode = ZbCurrencyCode.ComponentAustralianDollarAud;
+                mGlobalData.CurrConfig.CCode = ZbCurrencyCode.AUD;
                 mGlobalData.CurrConfig.highsymbol = Convert.ToChar(0xFF);
                 mGlobalData.CurrConfig.lowsymbol = 'c';
                 mGlobalData.CurrencyExponent = 2;
@@ -402,7 +403,7 @@ namespace P2PSmartMetersMultiElement.Forms
                     mGlobalData.MeterConfig.PriceSection.PriceInformation = new PriceInformation();
                     // The trailing digit and currency code follow the currency chosen in the combo
                     // box.
-                    mGlobalData.MeterConfig.PriceSection.PriceInformation.TrailingDigit = (byte)CommonLibrary.GetTrailingDigit((ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem);
+                    mGlobalData.MeterConfig.PriceSection.PriceInformation.TrailingDigit = (byte)CurrencyCommonLibrary.GetTrailingDigit((ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem);
                     mGlobalData.MeterConfig.PriceSection.PriceInformation.CurrencyCode = (ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem;
 
                     mGlobalData.CurrConfig = new CurrencyConfiguration();
@@ -410,7 +411,7 @@ namespace P2PSmartMetersMultiElement.Forms
                     // ZAR uses exponent 3 and every other currency uses 2. The low symbol is 'p'
                     // for GBP, 'B' for ZAR and 'c' otherwise. The same mapping appears twice in
                     // the load path and must be kept in step.
-                    if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.ComponentSouthAfricaZar)
+                    if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.ZAR)
                     {
                         mGlobalData.CurrConfig.highsymbol = Convert.ToChar(0x52);
                         mGlobalData.CurrencyExponent = 3;
@@ -420,11 +421,11 @@ namespace P2PSmartMetersMultiElement.Forms
                         mGlobalData.CurrConfig.highsymbol = Convert.ToChar(0xFF);
                         mGlobalData.CurrencyExponent = 2;
                     }
-                    if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.ComponentPoundSterlingGbp)
+                    if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Pound)
                     {
                         mGlobalData.CurrConfig.lowsymbol = 'p';
                     }
-                    else if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.ComponentSouthAfricaZar)
+                    else if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.ZAR)
                     {
                         mGlobalData.CurrConfig.lowsymbol = 'B';
                     }
@@ -453,11 +454,11 @@ namespace P2PSmartMetersMultiElement.Forms
                     // Any non-Basic charging scheme needs the TOU calendar, the TOU days and a TOU
                     // special-day section. With ImportAndExport and both schemes non-Basic, the
                     // export block builds these again and replaces the ones made for import.
-                    if (tt == ZbTariffType.Import || tt == ZbTariffType.ImportAndExport)
+                    if (tt == ZbTariffType.Import || tt == ZbTariffType.ImportExport)
                     {
                         TouTariff.ImportTariffScheme = new TariffScheme();
                         TouTariff.ImportTariffScheme.ChargingSchemeType = (ZbChargingSchemeType)(byte)Convert.ToInt32(cmbxChargingSchemeImport.SelectedValue);
-                        if (TouTariff.ImportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Basic)
+                        if (TouTariff.ImportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                         {
                             TouTariff.TouCalendar = new Calendar();
                             TouTariff.TouDays = new TouDaysInformation();
@@ -466,11 +467,11 @@ namespace P2PSmartMetersMultiElement.Forms
                             mGlobalData.MeterConfig.TouSpeicalDaySection.SpecialDays = new SpecialDaysInformation();
                         }
                     }
-                    if (tt == ZbTariffType.Export || tt == ZbTariffType.ImportAndExport)
+                    if (tt == ZbTariffType.Export || tt == ZbTariffType.ImportExport)
                     {
                         TouTariff.ExportTariffScheme = new TariffScheme();
                         TouTariff.ExportTariffScheme.ChargingSchemeType = (ZbChargingSchemeType)(byte)Convert.ToInt32(cmbxChargingSchemeExport.SelectedValue);
-                        if (TouTariff.ExportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Basic)
+                        if (TouTariff.ExportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                         {
                             TouTariff.TouCalendar = new Calendar();
                             TouTariff.TouDays = new TouDaysInformation();
@@ -565,7 +566,7 @@ namespace P2PSmartMetersMultiElement.Forms
                     mGlobalData.CurrConfig.CCode = (ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem;
                 }
                 mGlobalData.configCurrencyCode = mGlobalData.CurrConfig.CCode;
-                if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.ComponentSouthAfricaZar)
+                if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.ZAR)
                 {
                     mGlobalData.CurrConfig.highsymbol = Convert.ToChar(0x52);
                     mGlobalData.CurrencyExponent = 3;
@@ -576,11 +577,11 @@ namespace P2PSmartMetersMultiElement.Forms
                     mGlobalData.CurrencyExponent = 2;
                 }
 
-                if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.ComponentPoundSterlingGbp)
+                if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Pound)
                 {
                     mGlobalData.CurrConfig.lowsymbol = 'p';
                 }
-                else if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.ComponentSouthAfricaZar)
+                else if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.ZAR)
                 {
                     mGlobalData.CurrConfig.lowsymbol = 'B';
                 }
@@ -620,11 +621,11 @@ namespace P2PSmartMetersMultiElement.Forms
                         mGlobalData.MeterConfig.PriceSection.ImportPriceElement2 = tempImportR3Element2;
                         mGlobalData.MeterConfig.PriceSection.TaxInformation = tempTaxInfo;
                         mGlobalData.MeterConfig.PriceSection.PriceInformation = new PriceInformation();
-                        mGlobalData.MeterConfig.PriceSection.PriceInformation.TrailingDigit = (byte)CommonLibrary.GetTrailingDigit((ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem);
+                        mGlobalData.MeterConfig.PriceSection.PriceInformation.TrailingDigit = (byte)CurrencyCommonLibrary.GetTrailingDigit((ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem);
                         mGlobalData.MeterConfig.PriceSection.PriceInformation.CurrencyCode = (ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem;
                         mGlobalData.CurrConfig = new CurrencyConfiguration();
                         mGlobalData.CurrConfig.CCode = (ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem;
-                        if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.ComponentSouthAfricaZar)
+                        if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.ZAR)
                         {
                             mGlobalData.CurrConfig.highsymbol = Convert.ToChar(0x52);
                             mGlobalData.CurrencyExponent = 3;
@@ -635,11 +636,11 @@ namespace P2PSmartMetersMultiElement.Forms
                             mGlobalData.CurrencyExponent = 2;
                         }
 
-                        if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.ComponentPoundSterlingGbp)
+                        if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Pound)
                         {
                             mGlobalData.CurrConfig.lowsymbol = 'p';
                         }
-                        else if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.ComponentSouthAfricaZar)
+                        else if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.ZAR)
                         {
                             mGlobalData.CurrConfig.lowsymbol = 'B';
                         }
@@ -667,7 +668,7 @@ namespace P2PSmartMetersMultiElement.Forms
 
                         mGlobalData.MeterConfig.PriceSection = new PriceSection(mGlobalData.ActivationTime, mGlobalData.IssuerId);
                         mGlobalData.MeterConfig.PriceSection.PriceInformation = new PriceInformation();
-                        mGlobalData.MeterConfig.PriceSection.PriceInformation.TrailingDigit = (byte)CommonLibrary.GetTrailingDigit((ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem);
+                        mGlobalData.MeterConfig.PriceSection.PriceInformation.TrailingDigit = (byte)CurrencyCommonLibrary.GetTrailingDigit((ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem);
                         mGlobalData.MeterConfig.PriceSection.PriceInformation.CurrencyCode = (ZbCurrencyCode)this.cmbxcurrencycode.SelectedItem;
 
                         //Prepayment, Free Calendar and Free Day are only supported for Sprint 231 and ICredit
@@ -687,11 +688,11 @@ namespace P2PSmartMetersMultiElement.Forms
                         TariffSection TouTariff = mGlobalData.MeterConfig.TariffSection;
 
                         mGlobalData.MeterConfig.BillingSection = new BillingSection(mGlobalData.ActivationTime, mGlobalData.IssuerId);
-                        if (tt == ZbTariffType.Import || tt == ZbTariffType.ImportAndExport)
+                        if (tt == ZbTariffType.Import || tt == ZbTariffType.ImportExport)
                         {
                             TouTariff.ImportTariffScheme = new TariffScheme();
                             TouTariff.ImportTariffScheme.ChargingSchemeType = (ZbChargingSchemeType)(byte)Convert.ToInt32(cmbxChargingSchemeImport.SelectedValue);
-                            if (TouTariff.ImportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Basic)
+                            if (TouTariff.ImportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                             {
                                 TouTariff.TouCalendar = new Calendar();
                                 TouTariff.TouDays = new TouDaysInformation();
@@ -700,11 +701,11 @@ namespace P2PSmartMetersMultiElement.Forms
                                 mGlobalData.MeterConfig.TouSpeicalDaySection.SpecialDays = new SpecialDaysInformation();
                             }
                         }
-                        if (tt == ZbTariffType.Export || tt == ZbTariffType.ImportAndExport)
+                        if (tt == ZbTariffType.Export || tt == ZbTariffType.ImportExport)
                         {
                             TouTariff.ExportTariffScheme = new TariffScheme();
                             TouTariff.ExportTariffScheme.ChargingSchemeType = (ZbChargingSchemeType)(byte)Convert.ToInt32(cmbxChargingSchemeExport.SelectedValue);
-                            if (TouTariff.ExportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Basic)
+                            if (TouTariff.ExportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                             {
                                 TouTariff.TouCalendar = new Calendar();
                                 TouTariff.TouDays = new TouDaysInformation();
@@ -1372,7 +1373,7 @@ namespace P2PSmartMetersMultiElement.Forms
                         LoadConfigCurrency = mGlobalData.CurrConfig.CCode;
                         // A non-AUD configuration cannot be loaded with a non-UK var file on
                         // Others or Sprint211WithAux hardware; the dialog closes.
-                        if (mGlobalData.CurrConfig.CCode != ZbCurrencyCode.ComponentAustralianDollarAud && !mGlobalData.isSprint211ForUK)
+                        if (mGlobalData.CurrConfig.CCode != ZbCurrencyCode.AUD && !mGlobalData.isSprint211ForUK)
                         {
                             if (mGlobalData.HardwareType == HardwareType.Others || mGlobalData.HardwareType == HardwareType.Sprint211WithAux)
                             {
@@ -1528,7 +1529,7 @@ namespace P2PSmartMetersMultiElement.Forms
             // without CnVCcyExp, every code listed in CurrencyExp3 is removed from the list. Each
             // one is matched to ZbCurrencyCode by numeric value, so the two enums must share those
             // values.
-            if (CurrencyExp == ConstantDeclaration.CurrencyExponents.Dollar)
+            if (CurrencyExp == ConstantDeclaration.CurrencyExponents.PRECISION_TWO)
             {
                 foreach (ConstantDeclaration.CurrencyExp3 CEntity in Enum.GetValues(typeof(ConstantDeclaration.CurrencyExp3)))
                 {
@@ -1548,7 +1549,7 @@ namespace P2PSmartMetersMultiElement.Forms
             if (mGlobalData.HardwareType == HardwareType.Sprint215WithAux)
             {
 
-                cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(ZbCurrencyCode.ComponentPoundSterlingGbp);
+                cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(ZbCurrencyCode.Pound);
                 cmbxcurrencycode.Enabled = true;
             }
             else if (mGlobalData.isSprint211ForUK)
@@ -1638,18 +1639,18 @@ namespace P2PSmartMetersMultiElement.Forms
                 cmbxTariffType.SelectedValue = (int)mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType;
                 cmbxcurrencycode.SelectedItem = mGlobalData.CurrConfig.CCode;
                 if (mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import ||
-                   mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport)
+                   mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport)
                 {
                     cmbxChargingSchemeImport.SelectedValue = (int)mGlobalData.MeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType;
                 }
                 if (mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Export ||
-                   mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport)
+                   mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport)
                 {
                     cmbxChargingSchemeExport.SelectedValue = (int)mGlobalData.MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType;
                 }
                 // A two-element feature mask in the loaded configuration turns the multi-element
                 // box on, even where the meter type left it unchecked.
-                if (mGlobalData.BoostConfignSwitchStatusatPDD.featurecfgbitmask.element == BoostConfigurationnSwitchStatusAtPDD.NumberOfElement.twoelement)
+                if (mGlobalData.BoostConfignSwitchStatusatPDD.featurecfgbitmask.element == BoostConfigurationnSwitchStatusAtPDD.NumberOfElement.Element2)
                 {
                     chkbxismultielement.Checked = true;
                 }
@@ -1748,11 +1749,11 @@ namespace P2PSmartMetersMultiElement.Forms
                 // A var file without CnVCcyExp counts as Dollar. With it, the file counts as
                 // RandCent and the value is added to the parameters; that Add throws if the
                 // supported list already named CnVCcyExp.
-                CurrencyExp = ConstantDeclaration.CurrencyExponents.Dollar;
+                CurrencyExp = ConstantDeclaration.CurrencyExponents.PRECISION_TWO;
             }
             else
             {
-                CurrencyExp = ConstantDeclaration.CurrencyExponents.RandCent;
+                CurrencyExp = ConstantDeclaration.CurrencyExponents.PRECISION_THREE;
                 mGlobalData.mVarFileParametersdic.Add("CnVCcyExp", CnVCcyExp);
             }
 
@@ -1784,12 +1785,12 @@ namespace P2PSmartMetersMultiElement.Forms
                 // be present in the configuration.
                 mGlobalData.selectedtarifftype = (int)mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType;
                 if (mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import ||
-                   mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport)
+                   mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport)
                 {
                     mGlobalData.selectedimpCScheme = (int)mGlobalData.MeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType;
                 }
                 if (mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Export ||
-                   mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport)
+                   mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport)
                 {
                     mGlobalData.selectedexpCScheme = (int)mGlobalData.MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType;
                 }
@@ -1811,10 +1812,17 @@ namespace P2PSmartMetersMultiElement.Forms
 
         private void CmbxClemName_SelectedValueChanged(object sender, EventArgs e)
         {
+            // Setting DataSource raises this event again; the nested call is skipped, as the
+            // framework's own DataSource setter does, so the rebinding does not recurse.
+            if (blnInClemNameRebind)
+                return;
+            blnInClemNameRebind = true;
             this.CmbxClemName.DisplayMember = "ClemName";
             this.CmbxClemName.ValueMember = "VersionRefNo";
             this.CmbxClemName.DataSource = mProductVersionLst.Where(p => p.VersionRefNo == Convert.ToInt32(CmbxVersionInfo.SelectedValue)).ToList();
+            blnInClemNameRebind = false;
         }
+        bool blnInClemNameRebind;
 
         private void AddMeterForm_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -1898,25 +1906,25 @@ namespace P2PSmartMetersMultiElement.Forms
             this.cmbxcurrencycode.SelectedIndex = 0;
             if (mGlobalData.HardwareType == HardwareType.Sprint215WithAux)
             {
-                cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(ZbCurrencyCode.ComponentPoundSterlingGbp);
+                cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(ZbCurrencyCode.Pound);
             }
             if (mGlobalData.isSprint211ForUK)
             {
                 switch (CurrencyExp)
                 {
-                    case ConstantDeclaration.CurrencyExponents.Dollar:
+                    case ConstantDeclaration.CurrencyExponents.PRECISION_TWO:
                         {
-                            cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(ZbCurrencyCode.ComponentAustralianDollarAud);
+                            cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(ZbCurrencyCode.AUD);
                             break;
                         }
-                    case ConstantDeclaration.CurrencyExponents.RandCent:
+                    case ConstantDeclaration.CurrencyExponents.PRECISION_THREE:
                         {
-                            cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(ZbCurrencyCode.ComponentSouthAfricaZar);
+                            cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(ZbCurrencyCode.ZAR);
                             break;
                         }
                     default:
                         {
-                            cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(ZbCurrencyCode.ComponentAustralianDollarAud);
+                            cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(ZbCurrencyCode.AUD);
                             break;
                         }
                 }

@@ -8,7 +8,6 @@ using NorriLiaMeters.Common;
 using NorriLiaMeters.Common.DataOperation;
 using P2PSmartMetersMultiElement.Classes;
 using NorriLiaMeters.Common.ConfigurationData;
-using NorriLiaMeters.Common.ReadComponents;
 using NorriLiaMeters.Common.SharedFunctions;
 #endregion
 

@@ -3,25 +3,17 @@ using System.Diagnostics;
 using System.Resources;
 using Spark.Extensions;
 using NorriLiaMeters.Common.DataOperation;
-using NorriLiaMeters.Common.Forms;
 using NorriLiaMeters.Common.SharedFunctions;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.Rendering;
-using MigraDoc;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.Rendering;
 using Microsoft.Win32;
-using Constants = NorriLiaMeters.Common.SharedFunctions.Constants;
 using NorriLia.Interpretation;
 using P2PSmartMetersMultiElement.Classes;
 using NorriLiaMeters.Common.ConfigurationData;
 using VelriNex;
-using NorriLiaMeters.Common.Res;
-using NorriLiaMeters.Common.uc;
 using System.Drawing.Drawing2D;
-using NorriLiaMeters.Common.Forms.DisplayOnly;
-using NorriLiaMeters.Common.Forms.Dialogues;
-using NorriLiaMeters.Common.StringTables;
 
 namespace P2PSmartMetersMultiElement.PrintConfiguration
 {

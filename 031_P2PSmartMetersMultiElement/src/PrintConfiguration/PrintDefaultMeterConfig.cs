@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 using Spark.Extensions;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 
 
 // This is for printing the configuration data into PDF
@@ -147,13 +147,13 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 // Column count depends on tariff type: import or export adds one wide tier-index
                 // column, hybrid adds two. The header cells below must stay within the columns
                 // added here.
-                if ((mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.TouImport) ||
-                    (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.TouExport))
+                if ((mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Import) ||
+                    (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Export))
                 {
                     table.AddColumn(Unit.FromCentimeter(6));
                     column.Format.Alignment = ParagraphAlignment.Center;
                 }
-                if (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.TouHybrid)
+                if (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport)
                 {
                     table.AddColumn(Unit.FromCentimeter(3));
                     column.Format.Alignment = ParagraphAlignment.Center;
@@ -166,13 +166,13 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 row.Cells[0].AddParagraph("Day ID");
                 row.Cells[1].AddParagraph("Start Time");
                 // Hybrid fills both cells 2 and 3, export writes to cell 3 only.
-                if ((mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.TouImport) ||
-                    (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.TouHybrid))
+                if ((mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Import) ||
+                    (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport))
                 {
                     row.Cells[2].AddParagraph("Import Tier Index");
                 }
-                if ((mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.TouExport) ||
-                    (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.TouHybrid))
+                if ((mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Export) ||
+                    (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport))
                 {
                     row.Cells[3].AddParagraph("Export Tier Index");
                 }
@@ -475,7 +475,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 row2.Shading.Color = Colors.AliceBlue;
 
                 // Tier count is shown only for the block-period charging scheme.
-                if (mGlobalData.DefaultMeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType == NorriLia.Interpretation.ZSep.ZbChargingSchemeType.BlockPeriod)
+                if (mGlobalData.DefaultMeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType == NorriLia.Interpretation.ZSep.ZbChargingSchemeType.Hybrid)
                 {
                     Row row3 = table.AddRow();
                     row3.Cells[0].AddParagraph("Tier Count");
@@ -751,7 +751,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
 
                 // In price-based meter mode the whole table is shaded; other modes leave it
                 // unshaded. The friendly-credit tables repeat this rule.
-                if (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.MeterMode == NorriLia.Interpretation.ZSep.ZbMeterMode.PriceBased)
+                if (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.MeterMode == NorriLia.Interpretation.ZSep.ZbMeterMode.Prepayment)
                 {
                     table.Shading.Color = Colors.AliceBlue;
                 }
@@ -785,13 +785,13 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                         timeReference = "Standard Time";
                         break;
 
-                    case NorriLia.Interpretation.ZSep.ZbTimeReference.DayLightSavingTime:
+                    case NorriLia.Interpretation.ZSep.ZbTimeReference.LocalTime:
                         timeReference = "DST";
                         break;
                 }
                 row2.Cells[1].AddParagraph(timeReference);
 
-                if (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.MeterMode == NorriLia.Interpretation.ZSep.ZbMeterMode.PriceBased)
+                if (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.MeterMode == NorriLia.Interpretation.ZSep.ZbMeterMode.Prepayment)
                 {
                     table.Shading.Color = Colors.AliceBlue;
                 }
@@ -844,7 +844,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                         }
                     }
                 }
-                if (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.MeterMode == NorriLia.Interpretation.ZSep.ZbMeterMode.PriceBased)
+                if (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.MeterMode == NorriLia.Interpretation.ZSep.ZbMeterMode.Prepayment)
                 {
                     tableTOUDayDef.Shading.Color = Colors.AliceBlue;
                 }
@@ -880,7 +880,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                         row2.Cells[7].AddParagraph(week.SundayId.ToString());
                     }
                 }
-                if (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.MeterMode == NorriLia.Interpretation.ZSep.ZbMeterMode.PriceBased)
+                if (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.MeterMode == NorriLia.Interpretation.ZSep.ZbMeterMode.Prepayment)
                 {
                     tableTOUWeekDef.Shading.Color = Colors.AliceBlue;
                 }
@@ -916,7 +916,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                         row2.Cells[2].AddParagraph(season.WeekId.ToString());
                     }
                 }
-                if (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.MeterMode == NorriLia.Interpretation.ZSep.ZbMeterMode.PriceBased)
+                if (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.MeterMode == NorriLia.Interpretation.ZSep.ZbMeterMode.Prepayment)
                 {
                     tableTOUSeasonDef.Shading.Color = Colors.AliceBlue;
                 }
@@ -962,7 +962,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                         row2.Cells[3].AddParagraph(specialDay.DayId.ToString());
                     }
                 }
-                if (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.MeterMode == NorriLia.Interpretation.ZSep.ZbMeterMode.PriceBased)
+                if (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.MeterMode == NorriLia.Interpretation.ZSep.ZbMeterMode.Prepayment)
                 {
                     tableTOUSpDays.Shading.Color = Colors.AliceBlue;
                 }
@@ -1027,8 +1027,8 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 // Import CO2 rows appear for import and hybrid tariffs, export rows for export and
                 // hybrid, so a hybrid tariff gets all four rows and any other tariff type gets an
                 // empty table.
-                if ((tariffType == NorriLia.Interpretation.ZSep.ZbTariffType.TouImport) ||
-                    (tariffType == NorriLia.Interpretation.ZSep.ZbTariffType.TouHybrid))
+                if ((tariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Import) ||
+                    (tariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport))
                 {
                     Row row2 = table.AddRow();
                     row2.Cells[0].AddParagraph("CO2 Value Import");
@@ -1041,8 +1041,8 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                     row3.Cells[1].AddParagraph(co2ImpUnit);
                     row3.Shading.Color = Colors.AliceBlue;
                 }
-                if ((tariffType == NorriLia.Interpretation.ZSep.ZbTariffType.TouExport) ||
-                    (tariffType == NorriLia.Interpretation.ZSep.ZbTariffType.TouHybrid))
+                if ((tariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Export) ||
+                    (tariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport))
                 {
                     Row row4 = table.AddRow();
                     row4.Cells[0].AddParagraph("CO2 Value Export");
@@ -1108,8 +1108,8 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
 
                 // The import tariff scheme section is printed only for import and hybrid tariff
                 // types.
-                if ((mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.TouImport) ||
-                    (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.TouHybrid))
+                if ((mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Import) ||
+                    (mGlobalData.DefaultMeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport))
                 {
                     CreateSubSectionHeader("Tariff Scheme - Import", PdfSection);
                     PrintTariffSchemeImpInfo(PdfSection);

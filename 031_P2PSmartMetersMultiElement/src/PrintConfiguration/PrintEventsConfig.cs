@@ -2,13 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using NorriLiaMeters.Common.SharedFunctions;
 using P2PSmartMetersMultiElement.Classes;
 using NorriLiaMeters.Common.DataOperation;
 using Spark.Extensions;
-using NorriLia.Interpretation.DataItem;
 
 namespace P2PSmartMetersMultiElement.PrintConfiguration
 {

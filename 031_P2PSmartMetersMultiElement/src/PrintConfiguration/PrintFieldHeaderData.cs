@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using NorriLiaMeters.Common.SharedFunctions;
 using P2PSmartMetersMultiElement.Classes;
 using Spark.Extensions;

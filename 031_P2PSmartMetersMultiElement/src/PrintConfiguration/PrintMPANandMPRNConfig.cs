@@ -1,7 +1,6 @@
 using System;
 using NorriLiaMeters.Common.SharedFunctions;
 using P2PSmartMetersMultiElement.Classes;
-using NorriLiaMeters.Common.Resources;
 using Spark.Extensions;
 using VelriNex;
 
@@ -21,19 +20,19 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
         /// Same 9 cm plus 3 cm two-column layout as the other single-value sections. It returns
         /// null after logging if table creation fails.
         /// </summary>
-        private MigraDoc.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDoc.DocumentObjectModel.Section section)
+        private MigraDocCore.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDocCore.DocumentObjectModel.Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = null;
+            MigraDocCore.DocumentObjectModel.Tables.Table table = null;
             try
             {
                 table = section.AddTable();
                 table.Borders.Width = 0.75;
 
-                MigraDoc.DocumentObjectModel.Tables.Column column = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(9));
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+                MigraDocCore.DocumentObjectModel.Tables.Column column = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(9));
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
 
-                table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(3));
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+                table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(3));
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
             }
             catch (Exception exception)
             {
@@ -41,13 +40,13 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
             }
             return table;
         }
-        public void PrintMpanAndMpranInfo(MigraDoc.DocumentObjectModel.Section section)
+        public void PrintMpanAndMpranInfo(MigraDocCore.DocumentObjectModel.Section section)
         {
             try
             {
-                MigraDoc.DocumentObjectModel.Tables.Table table = this.CreateTableFieldHeader(section);
+                MigraDocCore.DocumentObjectModel.Tables.Table table = this.CreateTableFieldHeader(section);
 
-                MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+                MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
 
                 row.Cells[0].AddParagraph("Service Point Validity Check");
 
@@ -65,7 +64,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
         /// <summary>
         /// Picks the shared product data when present, else a default GlobalData, before printing.
         /// </summary>
-        void IPrintConfiguration.PrintData(MigraDoc.DocumentObjectModel.Section PdfSection)
+        void IPrintConfiguration.PrintData(MigraDocCore.DocumentObjectModel.Section PdfSection)
         {
             try
             {

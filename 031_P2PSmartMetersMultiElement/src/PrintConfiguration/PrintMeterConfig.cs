@@ -5,11 +5,11 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
     using System.Linq;
     using NorriLia.Interpretation.ZSep;
     using NorriLiaMeters.Common.SharedFunctions;
-    using MigraDoc.DocumentObjectModel;
-    using MigraDoc.DocumentObjectModel.Tables;
+    using MigraDocCore.DocumentObjectModel;
+    using MigraDocCore.DocumentObjectModel.Tables;
     using P2PSmartMetersMultiElement.Classes;
-    using Row = MigraDoc.DocumentObjectModel.Tables.Row;
-    using Section = MigraDoc.DocumentObjectModel.Section;
+    using Row = MigraDocCore.DocumentObjectModel.Tables.Row;
+    using Section = MigraDocCore.DocumentObjectModel.Section;
     using Spark.Extensions;
 
     /// <summary>
@@ -90,11 +90,11 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 cell = row2.Cells[1];
                 cell.AddParagraph("Threshold (Kwh)");
                 cell = row2.Cells[2];
-                if (mGlobalData.CurrConfig.CCode == CountryCode.UK)
+                if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Pound)
                 {
                     cell.AddParagraph("Price(p)");
                 }
-                else if (mGlobalData.CurrConfig.CCode == CountryCode.OM)
+                else if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.OMR)
                 {
                     cell.AddParagraph("Price(b)");
                 }
@@ -154,11 +154,11 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 cell = row2.Cells[3];
                 cell.AddParagraph("Threshold (Kwh)");
                 cell = row2.Cells[4];
-                if (mGlobalData.CurrConfig.CCode == CountryCode.UK)
+                if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Pound)
                 {
                     cell.AddParagraph("Price(p)");
                 }
-                else if (mGlobalData.CurrConfig.CCode == CountryCode.OM)
+                else if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.OMR)
                 {
                     cell.AddParagraph("Price(b)");
                 }
@@ -200,11 +200,11 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 Cell cell = row2.Cells[0];
                 cell.AddParagraph("Tier Label");
                 cell = row2.Cells[1];
-                if (mGlobalData.CurrConfig.CCode == CountryCode.UK)
+                if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Pound)
                 {
                     cell.AddParagraph("Price(p)");
                 }
-                else if (mGlobalData.CurrConfig.CCode == CountryCode.OM)
+                else if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.OMR)
                 {
                     cell.AddParagraph("Price(b)");
                 }
@@ -250,7 +250,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 if ((mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import) ||
                     (mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Export))
                 {
-                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                     {
                         table.AddColumn(Unit.FromCentimeter(3.5));
                         column.Format.Alignment = ParagraphAlignment.Justify;
@@ -268,7 +268,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 // when aux switching is on.
                 if (mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport)
                 {
-                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                     {
                         table.AddColumn(Unit.FromCentimeter(2.3));
                         column.Format.Alignment = ParagraphAlignment.Justify;
@@ -296,7 +296,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 if (mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import)
                 {
                     row2.Cells[3].AddParagraph("Import Tier E1");
-                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                     {
                         row2.Cells[4].AddParagraph("Aux Switch 1");
                     }
@@ -305,7 +305,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 if (mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Export)
                 {
                     row2.Cells[3].AddParagraph("Export Tier E1");
-                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                     {
                         row2.Cells[4].AddParagraph("Aux Switch 1");
                     }
@@ -315,7 +315,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 {
                     row2.Cells[3].AddParagraph("Import Tier E1");
                     row2.Cells[4].AddParagraph("Export Tier E1");
-                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                     {
                         row2.Cells[5].AddParagraph("Aux Switch 1");
                     }
@@ -356,7 +356,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 if ((mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import) ||
                     (mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Export))
                 {
-                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                     {
                         // MeterType 4 needs extra columns for element 3 and the second aux switch,
                         // so each column is narrower.
@@ -394,7 +394,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
 
                 if (mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport)
                 {
-                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                     {
                         // ImportExport with aux and MeterType 4 needs six columns: import E1,
                         // export E1, import E2, import E3, aux 1 and aux 2.
@@ -464,13 +464,13 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                     if (mGlobalData.MeterType == 4)
                     {
                         row2.Cells[5].AddParagraph("Import Tier E3");
-                        if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                        if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                         {
                             row2.Cells[6].AddParagraph("Aux Switch 1");
                             row2.Cells[7].AddParagraph("Aux Switch 2");
                         }
                     }
-                    else if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                    else if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                     {
                         row2.Cells[5].AddParagraph("Aux Switch 1");
                     }
@@ -485,13 +485,13 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                     if (mGlobalData.MeterType == 4)
                     {
                         row2.Cells[5].AddParagraph("Import Tier E3");
-                        if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                        if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                         {
                             row2.Cells[6].AddParagraph("Aux Switch 1");
                             row2.Cells[7].AddParagraph("Aux Switch 2");
                         }
                     }
-                    else if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                    else if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                     {
                         row2.Cells[5].AddParagraph("Aux Switch 1");
                     }
@@ -505,13 +505,13 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                     if (mGlobalData.MeterType == 4)
                     {
                         row2.Cells[6].AddParagraph("Import Tier E3");
-                        if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                        if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                         {
                             row2.Cells[7].AddParagraph("Aux Switch 1");
                             row2.Cells[8].AddParagraph("Aux Switch 2");
                         }
                     }
-                    else if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                    else if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                     {
                         row2.Cells[6].AddParagraph("Aux Switch 1");
                     }
@@ -1575,10 +1575,10 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 // Only STD and DST are named. Any other value prints an empty cell.
                 switch (timeOption)
                 {
-                    case ZbTimeReference.STD:
+                    case ZbTimeReference.StandardTime:
                         timeRef = "Standard Time";
                         break;
-                    case ZbTimeReference.DST:
+                    case ZbTimeReference.LocalTime:
                         timeRef = "DST";
                         break;
                     default:
@@ -1663,7 +1663,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                                     cell.AddParagraph(importTierIndexName[tou.TouSwitches[i].ImportTierIndex]);
                                 }
 
-                                if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                                if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                                 {
                                     cell = row1.Cells[4];
                                     cell.AddParagraph(tou.TouSwitches[i].EnableAuxSwitch1.ToString());
@@ -1683,7 +1683,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                                     cell.AddParagraph(exportTierIndexName[tou.TouSwitches[i].ExportTierIndex]);
                                 }
 
-                                if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                                if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                                 {
                                     cell = row1.Cells[4];
                                     cell.AddParagraph(tou.TouSwitches[i].EnableAuxSwitch1.ToString());
@@ -1714,7 +1714,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                                     cell.AddParagraph(exportTierIndexName[tou.TouSwitches[i].ExportTierIndex]);
                                 }
 
-                                if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                                if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                                 {
                                     cell = row1.Cells[5];
                                     cell.AddParagraph(tou.TouSwitches[i].EnableAuxSwitch1.ToString());
@@ -1824,7 +1824,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                                         cell.AddParagraph(importTierIndexNameE3[tou.TouSwitchesMultiElement[i].ImportTierIndexElement3]);
                                     }
 
-                                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                                     {
                                         cell = row1.Cells[6];
                                         cell.AddParagraph(tou.TouSwitchesMultiElement[i].EnableAuxSwitch1.ToString());
@@ -1832,7 +1832,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                                         cell.AddParagraph(tou.TouSwitchesMultiElement[i].EnableAuxSwitch2.ToString());
                                     }
                                 }
-                                else if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                                else if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                                 {
                                     cell = row1.Cells[5];
                                     cell.AddParagraph(tou.TouSwitchesMultiElement[i].EnableAuxSwitch1.ToString());
@@ -1878,7 +1878,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                                         cell.AddParagraph(importTierIndexNameE3[tou.TouSwitchesMultiElement[i].ImportTierIndexElement3]);
                                     }
 
-                                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                                     {
                                         cell = row1.Cells[6];
                                         cell.AddParagraph(tou.TouSwitchesMultiElement[i].EnableAuxSwitch1.ToString());
@@ -1886,7 +1886,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                                         cell.AddParagraph(tou.TouSwitchesMultiElement[i].EnableAuxSwitch2.ToString());
                                     }
                                 }
-                                else if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                                else if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                                 {
                                     cell = row1.Cells[5];
                                     cell.AddParagraph(tou.TouSwitchesMultiElement[i].EnableAuxSwitch1.ToString());
@@ -1945,7 +1945,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                                         cell.AddParagraph(importTierIndexNameE3[tou.TouSwitchesMultiElement[i].ImportTierIndexElement3]);
                                     }
 
-                                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                                    if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                                     {
                                         cell = row1.Cells[7];
                                         cell.AddParagraph(tou.TouSwitchesMultiElement[i].EnableAuxSwitch1.ToString());
@@ -1953,7 +1953,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                                         cell.AddParagraph(tou.TouSwitchesMultiElement[i].EnableAuxSwitch2.ToString());
                                     }
                                 }
-                                else if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.NoAuxSwitch)
+                                else if (mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption != ZbAuxSwitchingOption.None)
                                 {
                                     // Without element 3, aux switch 1 takes cell 6, the column
                                     // right after Import Tier E2.
@@ -2154,11 +2154,11 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 cell = row3.Cells[0];
 
                 ////(p/b/c)
-                if (mGlobalData.CurrConfig.CCode == CountryCode.UK)
+                if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Pound)
                 {
                     cell.AddParagraph("Standing Charge (pence/day)");
                 }
-                else if (mGlobalData.CurrConfig.CCode == CountryCode.OM)
+                else if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.OMR)
                 {
                     cell.AddParagraph("Standing Charge (Baisa/day)");
                 }
@@ -2346,7 +2346,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
 
                 // For ClientPrepay meter mode the prepayment tables are shaded light blue. The
                 // friendly-credit tables below follow the same rule.
-                if (mGlobalData.MeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.ClientPrepay)
+                if (mGlobalData.MeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.Prepayment)
                 {
                     table.Shading.Color = Colors.AliceBlue;
                 }
@@ -2387,10 +2387,10 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 // Time references other than STD and DST print an empty string.
                 switch (timeOption)
                 {
-                    case ZbTimeReference.STD:
+                    case ZbTimeReference.StandardTime:
                         timeRef = "Standard Time";
                         break;
-                    case ZbTimeReference.DST:
+                    case ZbTimeReference.LocalTime:
                         timeRef = "DST";
                         break;
                     default:
@@ -2399,7 +2399,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
 
                 row2.Cells[1].AddParagraph(timeRef);
 
-                if (mGlobalData.MeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.ClientPrepay)
+                if (mGlobalData.MeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.Prepayment)
                 {
                     table.Shading.Color = Colors.AliceBlue;
                 }
@@ -2454,7 +2454,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
 
                         // This shading is set inside the day loop, so it applies only when FcDays
                         // is present and holds at least one day.
-                        if (mGlobalData.MeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.ClientPrepay)
+                        if (mGlobalData.MeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.Prepayment)
                         {
                             table.Shading.Color = Colors.AliceBlue;
                         }
@@ -2497,7 +2497,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
 
                 // Shading is applied even when no weeks exist, unlike the friendly-credit day
                 // table.
-                if (mGlobalData.MeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.ClientPrepay)
+                if (mGlobalData.MeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.Prepayment)
                 {
                     table.Shading.Color = Colors.AliceBlue;
                 }
@@ -2541,7 +2541,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                     }
                 }
 
-                if (mGlobalData.MeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.ClientPrepay)
+                if (mGlobalData.MeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.Prepayment)
                 {
                     table.Shading.Color = Colors.AliceBlue;
                 }
@@ -2598,7 +2598,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                     }
                 }
 
-                if (mGlobalData.MeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.ClientPrepay)
+                if (mGlobalData.MeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.Prepayment)
                 {
                     table.Shading.Color = Colors.AliceBlue;
                 }
@@ -2794,7 +2794,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                     this.PrintTariffSchemeImpInfo(PdfSection);
 
                     PdfSection.AddParagraph();
-                    if (mGlobalData.MeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType == ZbChargingSchemeType.BlockOnly)
+                    if (mGlobalData.MeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType == ZbChargingSchemeType.Block)
                     {
                         this.CreateSubSectionHeader("Block Threshold - Block Only - Price - Import - Element 1", PdfSection);
                         this.PrintBlockOnlyImpInfo(PdfSection);
@@ -2842,7 +2842,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                     this.PrintTariffSchemeExpInfo(PdfSection);
 
                     PdfSection.AddParagraph();
-                    if (mGlobalData.MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType == ZbChargingSchemeType.BlockOnly)
+                    if (mGlobalData.MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType == ZbChargingSchemeType.Block)
                     {
                         this.CreateSubSectionHeader("Block Threshold - Block Only - Price - Export - Element 1", PdfSection);
                         this.PrintBlockOnlyExpInfo(PdfSection);

@@ -1,9 +1,6 @@
 using System;
-using Com.Ceew.Mc.Plugin.Communication;
 using NorriLiaMeters.Common.SharedFunctions;
 using P2PSmartMetersMultiElement.Classes;
-using NorriLiaMeters.ChipCommon;
-using NorriLiaMeters.Common.Resources;
 using Spark.Extensions;
 using VelriNex;
 
@@ -24,19 +21,19 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
         /// any exception it logs and returns null, so a caller's first AddRow then throws into its
         /// own catch.
         /// </summary>
-        private MigraDoc.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDoc.DocumentObjectModel.Section section)
+        private MigraDocCore.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDocCore.DocumentObjectModel.Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = null;
+            MigraDocCore.DocumentObjectModel.Tables.Table table = null;
             try
             {
                 table = section.AddTable();
                 table.Borders.Width = 0.75;
 
-                MigraDoc.DocumentObjectModel.Tables.Column column = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(9));
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+                MigraDocCore.DocumentObjectModel.Tables.Column column = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(9));
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
 
-                table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(3));
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+                table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(3));
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
             }
             catch (Exception exception)
             {
@@ -44,15 +41,15 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
             }
             return table;
         }
-        public void PrintMetroLedInfo(MigraDoc.DocumentObjectModel.Section section)
+        public void PrintMetroLedInfo(MigraDocCore.DocumentObjectModel.Section section)
         {
             try
             {
                 string EnergyBlinking;
 
-                MigraDoc.DocumentObjectModel.Tables.Table table = this.CreateTableFieldHeader(section);
+                MigraDocCore.DocumentObjectModel.Tables.Table table = this.CreateTableFieldHeader(section);
 
-                MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+                MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
 
                 row.Cells[0].AddParagraph("Metro LED Configuration");
 
@@ -89,7 +86,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
         /// Uses the shared entry under ProductInfoKey when one exists. Otherwise it falls back to a
         /// fresh GlobalData, whose defaults are then printed as if they were the configuration.
         /// </summary>
-        void IPrintConfiguration.PrintData(MigraDoc.DocumentObjectModel.Section PdfSection)
+        void IPrintConfiguration.PrintData(MigraDocCore.DocumentObjectModel.Section PdfSection)
         {
             try
             {

@@ -1,7 +1,6 @@
 using System;
 using NorriLiaMeters.Common.SharedFunctions;
 using P2PSmartMetersMultiElement.Classes;
-using NorriLiaMeters.Common.Resources;
 using Spark.Extensions;
 using VelriNex;
 
@@ -21,19 +20,19 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
         /// Uses two equal 6 cm columns, wider than other sections, so parameter code names in the
         /// value column have room.
         /// </summary>
-        private MigraDoc.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDoc.DocumentObjectModel.Section section)
+        private MigraDocCore.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDocCore.DocumentObjectModel.Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = null;
+            MigraDocCore.DocumentObjectModel.Tables.Table table = null;
             try
             {
                 table = section.AddTable();
                 table.Borders.Width = 0.75;
 
-                MigraDoc.DocumentObjectModel.Tables.Column column = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(6));
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+                MigraDocCore.DocumentObjectModel.Tables.Column column = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(6));
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
 
-                table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(6));
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+                table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(6));
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
             }
             catch (Exception exception)
             {
@@ -41,7 +40,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
             }
             return table;
         }
-        public void PrintParameterProfileInfo(MigraDoc.DocumentObjectModel.Section section)
+        public void PrintParameterProfileInfo(MigraDocCore.DocumentObjectModel.Section section)
         {
             try 
             {
@@ -50,11 +49,11 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 string vParameterCount;
                 string vParameterCode;
 
-                MigraDoc.DocumentObjectModel.Tables.Table table = this.CreateTableFieldHeader(section);
+                MigraDocCore.DocumentObjectModel.Tables.Table table = this.CreateTableFieldHeader(section);
                 // An empty ProfileTypes array produces a table with columns but no rows.
                 for (int i = 0; i < mGlobalData.PPConfig.ProfileTypes.Length; i++)
                 {
-                    MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+                    MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
                     
                     row.Cells[0].AddParagraph("Profile Type");
                     vProfiletype = mGlobalData.PPConfig.ProfileTypes[i].ProfileType.ToString();
@@ -107,7 +106,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
         /// <summary>
         /// Chooses the shared product data or a default instance, then prints the profile table.
         /// </summary>
-        void IPrintConfiguration.PrintData(MigraDoc.DocumentObjectModel.Section PdfSection)
+        void IPrintConfiguration.PrintData(MigraDocCore.DocumentObjectModel.Section PdfSection)
         {
             try
             {

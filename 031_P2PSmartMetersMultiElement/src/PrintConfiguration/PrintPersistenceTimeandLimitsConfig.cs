@@ -1,9 +1,6 @@
 using System;
-using Com.Ceew.Mc.Plugin.Communication;
 using NorriLiaMeters.Common.SharedFunctions;
 using P2PSmartMetersMultiElement.Classes;
-using NorriLiaMeters.ChipCommon;
-using NorriLiaMeters.Common.Resources;
 using Spark.Extensions;
 using VelriNex;
 
@@ -24,19 +21,19 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
         /// Two-column 9 cm plus 3 cm table shared by both sub-sections. It returns null after
         /// logging on failure.
         /// </summary>
-        private MigraDoc.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDoc.DocumentObjectModel.Section section)
+        private MigraDocCore.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDocCore.DocumentObjectModel.Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = null;
+            MigraDocCore.DocumentObjectModel.Tables.Table table = null;
             try
             {
                 table = section.AddTable();
                 table.Borders.Width = 0.75;
 
-                MigraDoc.DocumentObjectModel.Tables.Column column = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(9));
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+                MigraDocCore.DocumentObjectModel.Tables.Column column = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(9));
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
 
-                table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(3));
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+                table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(3));
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
             }
             catch (Exception exception)
             {
@@ -49,18 +46,18 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
         /// data columns together, 9 plus 3, so heading and data line up. The empty paragraph after
         /// it spaces the heading from the table that follows.
         /// </summary>
-        private void CreateSubSectionHeader(string AHeaderName, MigraDoc.DocumentObjectModel.Section section)
+        private void CreateSubSectionHeader(string AHeaderName, MigraDocCore.DocumentObjectModel.Section section)
         {
             try
             {
-                MigraDoc.DocumentObjectModel.Tables.Table table = section.AddTable();
+                MigraDocCore.DocumentObjectModel.Tables.Table table = section.AddTable();
                 table.Borders.Width = 0.75;
 
-                table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(12)).Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+                table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(12)).Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
 
-                MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
-                row.Shading.Color = MigraDoc.DocumentObjectModel.Colors.Silver;
-                MigraDoc.DocumentObjectModel.Tables.Cell headerCell = row.Cells[0];
+                MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
+                row.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.Silver;
+                MigraDocCore.DocumentObjectModel.Tables.Cell headerCell = row.Cells[0];
                 headerCell.Format.Font.Size = 8;
                 headerCell.Format.Font.Bold = true;
                 headerCell.AddParagraph(AHeaderName);
@@ -78,7 +75,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
         /// rest appear only when their key is in mVarFileParametersdic, so rows follow what the
         /// meter's variable file offers. Row order here sets the printed order.
         /// </summary>
-        public void PrintPTimeTable(MigraDoc.DocumentObjectModel.Section section)
+        public void PrintPTimeTable(MigraDocCore.DocumentObjectModel.Section section)
         {
             try 
             {
@@ -103,8 +100,8 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 string vALOwpersistencetime;
                 string vALOwactivetime;
 
-                MigraDoc.DocumentObjectModel.Tables.Table table = this.CreateTableFieldHeader(section);
-                MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+                MigraDocCore.DocumentObjectModel.Tables.Table table = this.CreateTableFieldHeader(section);
+                MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
 
                 row.Cells[0].AddParagraph("Current Reversal Occurrence Persistence Time (seconds)");
                 // One Int32 is reused for every row, so each field is read as an int before it is
@@ -276,7 +273,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
         /// under-voltage rows always print, and the others depend on variable-file keys.
         /// Temperature rows are in °C, the reconnect limit in W, and all others in percent.
         /// </summary>
-        public void PrintLimitsTable(MigraDoc.DocumentObjectModel.Section section)
+        public void PrintLimitsTable(MigraDocCore.DocumentObjectModel.Section section)
         {
             try 
             {
@@ -302,8 +299,8 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                 string vOverTempRestoration;
                 string vAutodiscReconnect;
 
-                MigraDoc.DocumentObjectModel.Tables.Table table = this.CreateTableFieldHeader(section);
-                MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+                MigraDocCore.DocumentObjectModel.Tables.Table table = this.CreateTableFieldHeader(section);
+                MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
 
                 row.Cells[0].AddParagraph("Current Reversal Occurrence Threshold (%)");
                 Int32 LimitsValue = mGlobalData.LimitsConfig.currentrevoccurrence;
@@ -492,7 +489,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
         /// keeps the next block apart. Each table logs its own failure, so a failed persistence
         /// table still lets the limits section print.
         /// </summary>
-        void IPrintConfiguration.PrintData(MigraDoc.DocumentObjectModel.Section PdfSection)
+        void IPrintConfiguration.PrintData(MigraDocCore.DocumentObjectModel.Section PdfSection)
         {
             try
             {

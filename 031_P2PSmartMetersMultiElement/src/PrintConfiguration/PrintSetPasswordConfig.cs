@@ -1,8 +1,8 @@
 namespace P2PSmartMetersMultiElement.PrintConfiguration
 {
     using System;
-    using MigraDoc.DocumentObjectModel;
-    using MigraDoc.DocumentObjectModel.Tables;
+    using MigraDocCore.DocumentObjectModel;
+    using MigraDocCore.DocumentObjectModel.Tables;
     using NorriLiaMeters.Common.SharedFunctions;
     using Spark.Extensions;
 

@@ -4,10 +4,10 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
     using System.Diagnostics;
     using System.IO;
     using System.Reflection;    
-    using MigraDoc.DocumentObjectModel;
-    using MigraDoc.DocumentObjectModel.Tables;
-    using MigraDoc.DocumentObjectModel.Shapes;
-    using MigraDoc.Rendering;
+    using MigraDocCore.DocumentObjectModel;
+    using MigraDocCore.DocumentObjectModel.Tables;
+    using MigraDocCore.DocumentObjectModel.Shapes;
+    using MigraDocCore.Rendering;
     using NorriLiaMeters.Common.SharedFunctions;
     using Spark.Extensions;
     
@@ -56,7 +56,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
             // The footer shows the file name with a .pdf extension, while the saved file below
             // uses .PDF.
             this.InsertHeaderFooter(this.PDFSection, Path.ChangeExtension(Path.GetFileName(AFilePath), ".pdf"));
-            PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true,  PdfSharp.Pdf.PdfFontEmbedding.Default); 
+            PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true); 
             pdfRenderer.Document = this.PDFDocument;
             pdfRenderer.RenderDocument();
             // This paragraph is added after rendering, so it does not appear in the saved PDF.

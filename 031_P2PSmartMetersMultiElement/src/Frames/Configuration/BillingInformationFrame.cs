@@ -6,7 +6,7 @@ using P2PSmartMetersMultiElement.Classes;
 using VelriNex;
 using System.Configuration;
 using NorriLiaMeters.Common.DataOperation;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using NorriLiaMeters.Common.SharedFunctions;
 using NorriLia.Interpretation.ZSep;
 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using P2PSmartMetersMultiElement.Classes;
 using NorriLia.Interpretation.ZSep;
 using NorriLiaMeters.Common.DataOperation;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using NorriLiaMeters.Common.SharedFunctions;
 
 namespace P2PSmartMetersMultiElement.Frames.Configuration
@@ -90,7 +90,7 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
             // list.
             if (GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].HardwareType == HardwareType.Sprint215WithAux || 
                 (GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].isSprint211ForUK
-                && GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].CurrConfig.CCode != ZbCurrencyCode.AustralianDollar))
+                && GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].CurrConfig.CCode != ZbCurrencyCode.AUD))
             {
                 cmbxTimeZone.Items.Add("00:00");
                 cmbxTimeZone.SelectedIndex = cmbxTimeZone.Items.IndexOf("00:00");

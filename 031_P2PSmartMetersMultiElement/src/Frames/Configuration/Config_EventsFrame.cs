@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using NorriLiaMeters.Common.DataOperation;
 using NorriLiaMeters.Common.ConfigurationData;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using NorriLiaMeters.Common.SharedFunctions;
 using JalnoDor;
 using P2PSmartMetersMultiElement.Classes;

@@ -138,5 +138,11 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
         }
 
         #endregion
+
+        private System.Windows.Forms.Button previousBtn;
+        private System.Windows.Forms.Button nextBtn;
+        private System.Windows.Forms.GroupBox grpbxMPANMPRNcheck;
+        private System.Windows.Forms.Label lblServicePointVal;
+        private System.Windows.Forms.ComboBox cmbxValidityChk;
     }
 }

@@ -4,7 +4,7 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
     using NorriLiaMeters.Common;
     using NorriLiaMeters.Common.ConfigurationData;
     using NorriLiaMeters.Common.DataOperation;
-    using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+    using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
     using NorriLiaMeters.Common.SharedFunctions;
     using NorriLia.Interpretation.ZSep;
     using P2PSmartMetersMultiElement.Classes;

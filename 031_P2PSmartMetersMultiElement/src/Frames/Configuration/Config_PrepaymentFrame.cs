@@ -1,6 +1,5 @@
 using JalnoDor;
 using NorriLiaMeters.Common;
-using MeterCommunication;
 using System;
 using System.Windows.Forms;
 

@@ -6,6 +6,7 @@ using JalnoDor;
 using NorriLiaMeters.Common;
 using VelriNex;
 using P2PSmartMetersMultiElement.Classes;
+using NorriLia.Interpretation.ZSep;
 
 namespace P2PSmartMetersMultiElement.Frames.Configuration
 {
@@ -50,7 +51,7 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
 
             TariffScheme importtariffscheme = globalData.DefaultMeterConfig.TariffSection.ImportTariffScheme;
             TariffScheme exporttariffscheme = globalData.DefaultMeterConfig.TariffSection.ExportTariffScheme;
-            TariffInfo tariffinfo = globalData.DefaultMeterConfig.TariffSection.TariffInfo;
+            TariffInformation tariffinfo = globalData.DefaultMeterConfig.TariffSection.TariffInfo;
 
             _SupplierInformationFrame = new Default_SupplierInformationFrame(this, _mainFrame);
             AddChildPlugIn(_SupplierInformationFrame);

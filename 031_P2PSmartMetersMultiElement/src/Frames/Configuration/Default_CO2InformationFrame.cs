@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using NorriLiaMeters.Common.SharedFunctions;
 using NorriLiaMeters.Common.DataOperation;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using NorriLia.Interpretation.ZSep;
 using P2PSmartMetersMultiElement.Classes;
 
@@ -83,13 +83,8 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
         {
             var tariffType = (ZbTariffType)GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].DefaultMeterConfig.TariffSection.TariffInfo.TariffType;
 
-            // Only switch and local prepayment tariffs reset the fields; other tariff types keep
-            // what is shown.
-            if (tariffType == ZbTariffType.Switch || tariffType == ZbTariffType.PrepaymentLocal)
-            {
-                txtCO2Valueimp.Text = string.Empty;
-                cmbxCO2Unitimp.SelectedIndex = 0;
-            }
+            // Only switch and local prepayment tariffs reset the fields; ZbTariffType has neither
+            // (Import, Export, ImportExport, None), so every tariff type keeps what is shown.
            
         }
         public void LoadConfig(MeterConfiguration config)

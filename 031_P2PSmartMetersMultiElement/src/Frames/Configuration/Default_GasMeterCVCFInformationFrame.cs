@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using JalnoDor;
 using NorriLiaMeters.Common.SharedFunctions;
 using NorriLiaMeters.Common.DataOperation;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using NorriLia.Interpretation.ZSep;
 using ObteVan;
 using P2PSmartMetersMultiElement.Classes;

@@ -1,11 +1,9 @@
 using JalnoDor;
 using NorriLiaMeters.Common;
-using NorriLiaMeters.Common.Connection;
 using NorriLia.Interpretation.ZSep;
 using System;
 using System.Windows.Forms;
 using NorriLiaMeters.Common.DataOperation;
-using P2PSmartMetersMultiElement.NorriLiaSevices;
 using NorriLiaMeters.Common.SharedFunctions;
 using System.Collections.Generic;
 using P2PSmartMetersMultiElement.Classes;

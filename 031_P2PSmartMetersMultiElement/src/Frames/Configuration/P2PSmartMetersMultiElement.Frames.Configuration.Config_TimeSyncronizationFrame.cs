@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using JalnoDor;
 using NorriLiaMeters.Common.ConfigurationData;
 using NorriLiaMeters.Common.DataOperation;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using NorriLiaMeters.Common.SharedFunctions;
 using P2PSmartMetersMultiElement.Classes;
 
@@ -101,11 +101,11 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
             // Sets an initial default by hardware type and currency.
             if (GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].HardwareType != Classes.HardwareType.Sprint215WithAux)
             {
-                if (GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].isSprint211ForUK && GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].CurrConfig.CCode != NorriLia.Interpretation.ZSep.ZbCurrencyCode.ZbCurrencyAustralianDollar)
+                if (GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].isSprint211ForUK && GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].CurrConfig.CCode != NorriLia.Interpretation.ZSep.ZbCurrencyCode.AUD)
                     cmbtimezone.SelectedIndex = cmbtimezone.Items.IndexOf("00:00");
                 else
                 {
-                    if (GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].isSprint211ForUK && globalData.CurrConfig.CCode == NorriLia.Interpretation.ZSep.ZbCurrencyCode.ZbCurrencyOmaniRial)
+                    if (GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].isSprint211ForUK && globalData.CurrConfig.CCode == NorriLia.Interpretation.ZSep.ZbCurrencyCode.OMR)
                         cmbtimezone.SelectedIndex = cmbtimezone.Items.IndexOf("+ 04:00");
                     else
                         cmbtimezone.SelectedIndex = cmbtimezone.Items.IndexOf("+ 10:00 (AEST)");
@@ -121,7 +121,7 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
             // "+ 04:00" and every other currency gets "00:00".
             if (GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].isSprint211ForUK)
             {
-                if (globalData.CurrConfig.CCode == NorriLia.Interpretation.ZSep.ZbCurrencyCode.ZbCurrencyOmaniRial)
+                if (globalData.CurrConfig.CCode == NorriLia.Interpretation.ZSep.ZbCurrencyCode.OMR)
                     cmbtimezone.SelectedIndex = cmbtimezone.Items.IndexOf("+ 04:00");
                 else
                     cmbtimezone.SelectedIndex = cmbtimezone.Items.IndexOf("00:00");
@@ -224,7 +224,7 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
                         mm = "0" + time.Minutes.ToString();
                     cmbtimezone.SelectedIndex = cmbtimezone.Items.IndexOf("- " + hh + ":" + mm);
                 }
-                else if (globalData.CurrConfig.CCode == NorriLia.Interpretation.ZSep.ZbCurrencyCode.ZbCurrencyOmaniRial)
+                else if (globalData.CurrConfig.CCode == NorriLia.Interpretation.ZSep.ZbCurrencyCode.OMR)
                     cmbtimezone.SelectedIndex = cmbtimezone.Items.IndexOf("+ 04:00");
                 else
                     cmbtimezone.SelectedIndex = cmbtimezone.Items.IndexOf("00:00");

@@ -50,11 +50,11 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
 
                 // Only the unit text changes by country. The stored scale of the standing charge
                 // is the same for every country.
-                if (mGData.CurrConfig.CCode == CountryCode.UnitedKingdom)
+                if (mGData.CurrConfig.CCode == ZbCurrencyCode.Pound)
                 {
                     lblstandingcharge.Text = "Standing Charge (pence/day)";
                 }
-                else if (mGData.CurrConfig.CCode == CountryCode.Oman)
+                else if (mGData.CurrConfig.CCode == ZbCurrencyCode.OMR)
                 {
                     lblstandingcharge.Text = "Standing Charge (Baisa/day)";
                 }

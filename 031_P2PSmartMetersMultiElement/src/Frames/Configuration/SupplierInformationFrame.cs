@@ -8,7 +8,7 @@ using NorriLia.Interpretation.ZSep;
 using P2PSmartMetersMultiElement.Classes;
 using NorriLiaMeters.Common.DataOperation;
 using NorriLiaMeters.Common.SharedFunctions;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 
 namespace P2PSmartMetersMultiElement.Frames.Configuration
 {

@@ -5,8 +5,9 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using NorriLia.Interpretation;
+using ZSep = NorriLia.Interpretation.ZSep;
 using PriceMatrix = NorriLia.Interpretation.ZSep.PriceMatrix;
 using NorriLiaMeters.Common.DataOperation;
 using System.Configuration;
@@ -115,14 +116,14 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
                     mGlobalData = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
                     // Only the unit shown in labels and headers changes. Stored prices are
                     // unaffected.
-                    if (mGlobalData.CurrConfig.CCode == 826)
+                    if (mGlobalData.CurrConfig.CCode == ZSep.ZbCurrencyCode.Pound)
                     {
                         lblPriceBlock.Text = "Price(p)";
                         lblPriceTier.Text = "Price(p)";
                         colBlockPrice.HeaderText = "Price(p)";
                         ColTierPrice.HeaderText = "Price(p)";
                     }
-                    else if (mGlobalData.CurrConfig.CCode == 512)
+                    else if (mGlobalData.CurrConfig.CCode == ZSep.ZbCurrencyCode.OMR)
                     {
                         lblPriceBlock.Text = "Price(B)";
                         lblPriceTier.Text = "Price(B)";
@@ -855,7 +856,7 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
         public string[] GetTierLabel(ZSep.ZbChargingSchemeType cst)
         {
             string[] taierlabels = null;
-            if (cst == ZSep.ZbChargingSchemeType.TimeOfUse)
+            if (cst == ZSep.ZbChargingSchemeType.TOU)
             {
                 taierlabels = new string[grdTierLabelList.Rows.Count];
                 for (int i = 0; i < grdTierLabelList.Rows.Count; i++)
