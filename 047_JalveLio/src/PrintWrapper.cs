@@ -9,10 +9,10 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
 using IxmeLio;
 using SEMDLMSReading;
 using System.Windows.Forms;
@@ -70,7 +70,7 @@ namespace JalveLio
         style.Font.Name = "Arial";
         style.Font.Size = 8;
 
-        SectionValidation objSectionValidation = GenricClass.Singleton < SectionValidation > .Instance;
+        SectionValidation objSectionValidation = VelriNex.GenricClass.Singleton < SectionValidation > .Instance;
         PDFSection = PDFDocument.AddSection();
         PDFParagraph = PDFSection.AddParagraph();
         // Configured sections are printed first, then factory data, and then the end marker, so
@@ -109,7 +109,7 @@ namespace JalveLio
         InsertHeaderFooter(PDFSection,Path.ChangeExtension(Path.GetFileName(AFilePath),extension));
         // The first argument enables Unicode text; the document has to be complete before
         // rendering, because the renderer lays out what exists at that point.
-        PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true,PdfFontEmbedding.Default) { Document = PDFDocument };
+        PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true) { Document = PDFDocument };
         // Layout and render document to PDF
         pdfRenderer.RenderDocument();
         // This paragraph is added after rendering, so it never appears in the saved PDF.
@@ -206,7 +206,7 @@ namespace JalveLio
         // The end marker comes after the header and footer setup but before rendering, so it
         // appears in the saved file.
         InsertEOFReading(PDFSection);
-        PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true,PdfFontEmbedding.Default) { Document = PDFDocument };
+        PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true) { Document = PDFDocument };
         // Layout and render document to PDF
         pdfRenderer.RenderDocument();
         string pdfFilePath = Path.ChangeExtension(AFilePath,".PDF");
@@ -280,7 +280,7 @@ namespace JalveLio
     /// <param name="ADLMSReadingData"></param>
     /// <param name="AObjCfgData"></param>
     /// <param name="section"></param>
-    private void PrintReadingData(DLMS_ReadingMasterData ADLMSReadingData,Cfg_ConfigurationData AObjCfgData,MigraDoc.DocumentObjectModel.Section PDFSection,int sessionID,int dropname,bool isEnergy ,string AFilePath="")
+    private void PrintReadingData(DLMS_ReadingMasterData ADLMSReadingData,Cfg_ConfigurationData AObjCfgData,MigraDocCore.DocumentObjectModel.Section PDFSection,int sessionID,int dropname,bool isEnergy ,string AFilePath="")
     {
       try
       {
@@ -321,7 +321,7 @@ namespace JalveLio
     /// <param name="Doc"></param>
     /// <param name="PDFSection"></param>
     /// <param name="PDFParagraph"></param>
-    private void CreateSectionHeaderforReading(string AHeaderName, MigraDoc.DocumentObjectModel.Section section)
+    private void CreateSectionHeaderforReading(string AHeaderName, MigraDocCore.DocumentObjectModel.Section section)
     {
       section.AddPageBreak();
       section.AddParagraph();

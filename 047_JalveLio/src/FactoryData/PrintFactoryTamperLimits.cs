@@ -1,6 +1,6 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
 using VelriNex;
 using VelriNex.FactoryConfig;
 using JalveLio.Interface;
@@ -34,10 +34,10 @@ namespace JalveLio.FactoryData
             try
             {
                 TabHeadingTimeZone.Borders.Width = 0.5;
-                TabHeadingTimeZone.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(4)).Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+                TabHeadingTimeZone.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(4)).Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
 
                 Row Row1Heading = TabHeadingTimeZone.AddRow();
-                Row1Heading.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+                Row1Heading.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
                 Cell CellHeadingRow1 = Row1Heading.Cells[0];
                 CellHeadingRow1.Format.Font.Bold = true;
                 CellHeadingRow1.AddParagraph(Astr);
@@ -58,12 +58,12 @@ namespace JalveLio.FactoryData
             PrintTableOption.Borders.Width = 0.75;
             // Three columns of 1, 10 and 2 cm hold the row number, option name and option value,
             // 13 cm in all.
-            Column Col1Option = PrintTableOption.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(1));
-            Col1Option.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
-            PrintTableOption.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(10));
-            Col1Option.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
-            PrintTableOption.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(2));
-            Col1Option.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+            Column Col1Option = PrintTableOption.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(1));
+            Col1Option.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
+            PrintTableOption.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(10));
+            Col1Option.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
+            PrintTableOption.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(2));
+            Col1Option.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
 
             return PrintTableOption;
         }
@@ -122,7 +122,7 @@ namespace JalveLio.FactoryData
                 Logger.Log("PrintFactoryTamperLimits", "PrintLimits :-" + ex.Message);
             }
         }
-        void IPrintConfiguration.PrintData(VelriNex.Cfg_ConfigurationData AObjCfgData, MigraDoc.DocumentObjectModel.Section PDFSection)
+        void IPrintConfiguration.PrintData(VelriNex.Cfg_ConfigurationData AObjCfgData, MigraDocCore.DocumentObjectModel.Section PDFSection)
         {
             try
             {

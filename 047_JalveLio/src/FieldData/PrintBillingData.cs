@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 using VelriNex;
 using PririNo;
 using ZalviLin;
@@ -8,7 +8,7 @@ using JalveLio.Interface;
 using IxmeLio;
 
 
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Tables;
 using Spark.Extensions;
 
 namespace JalveLio.FieldData

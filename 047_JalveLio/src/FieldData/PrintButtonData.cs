@@ -1,8 +1,8 @@
 using System;
 using System.Data;
 using System.Linq;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using VelriNex;
 using JalveLio.Interface;
 using IxmeLio;

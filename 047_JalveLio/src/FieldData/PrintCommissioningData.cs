@@ -2,17 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VelriNex;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using MigraDoc.DocumentObjectModel.Shapes.Charts;
+using ConfigurationData = VelriNex.ConfigurationData;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using MigraDocCore.DocumentObjectModel.Shapes.Charts;
 using JalnoDor;
 using JalveLio.Interface;
 using System.Globalization;
 using System.Resources;
 using System.Reflection;
 using Spark.Extensions;
-using VALNOTRALibrary;
+using ObteVan;
 using ESL.Hawk;
 
 

@@ -2,10 +2,11 @@ using JalveLio.Interface;
 using Spark.Extensions;
 using System.Collections.Generic;
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 using System;
 using System.Reflection;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System.Linq;
 
 namespace JalveLio.FieldData

@@ -1,5 +1,5 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using VelriNex;
 using JalveLio.Interface;
 using Spark.Extensions;
@@ -22,7 +22,7 @@ namespace JalveLio.FieldData
         /// <param name="section">The section.</param>
         /// <param name="commondicAttribute">The commondic attribute.</param>
         /// <returns></returns>
-        private Table CreateTableForDataComms(MigraDoc.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
+        private Table CreateTableForDataComms(MigraDocCore.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
         {
             Table table = section.AddTable();
             table.Borders.Width = 0.75;

@@ -4,8 +4,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using VelriNex;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using ConfigurationData = VelriNex.ConfigurationData;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System.Reflection;
 
 namespace JalveLio.FieldData
@@ -25,7 +26,7 @@ namespace JalveLio.FieldData
         /// <param name="section"></param>
         /// <param name="commondicAttribute"></param>
         /// <returns></returns>
-        private Table CreateTableForSupplyCharacteristicSection(MigraDoc.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
+        private Table CreateTableForSupplyCharacteristicSection(MigraDocCore.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
         {
             //Create new paragraph for space.
             section.AddParagraph();
@@ -99,7 +100,7 @@ namespace JalveLio.FieldData
         /// </summary>
         /// <param name="section"></param>
         /// <param name="Astr"></param>
-        private void CreateSubHeadingTable(MigraDoc.DocumentObjectModel.Section section, string Astr)
+        private void CreateSubHeadingTable(MigraDocCore.DocumentObjectModel.Section section, string Astr)
         {
             // The sub-heading is a single-column, 6 cm table with a grey, bold cell, used to title
             // each block.
@@ -131,7 +132,7 @@ namespace JalveLio.FieldData
         /// <param name="section"></param>
         /// <param name="commondicAttribute"></param>
         /// <returns></returns>
-        private Table CreateHarmonicValueTable(MigraDoc.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
+        private Table CreateHarmonicValueTable(MigraDocCore.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
         {
             //Create new paragraph for space.
             section.AddParagraph();
@@ -180,7 +181,7 @@ namespace JalveLio.FieldData
         /// <param name="AObjCfgData"></param>
         /// <param name="section"></param>
         /// <param name="commondicAttribute"></param>
-        private void PrintSupplyCharacteristictable(Cfg_ConfigurationData AObjCfgData, MigraDoc.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
+        private void PrintSupplyCharacteristictable(Cfg_ConfigurationData AObjCfgData, MigraDocCore.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
         {
             try
             {
@@ -309,7 +310,7 @@ namespace JalveLio.FieldData
         /// <param name="AObjCfgData"></param>
         /// <param name="section"></param>
         /// <param name="commondicAttribute"></param>
-        private void PrintVoltageHarmonicstable(Cfg_ConfigurationData AObjCfgData, MigraDoc.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
+        private void PrintVoltageHarmonicstable(Cfg_ConfigurationData AObjCfgData, MigraDocCore.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
         {
             try
             {
@@ -335,7 +336,7 @@ namespace JalveLio.FieldData
         /// <param name="AObjCfgData"></param>
         /// <param name="section"></param>
         /// <param name="commondicAttribute"></param>
-        private void PrintReportDetail(Cfg_ConfigurationData AObjCfgData, MigraDoc.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
+        private void PrintReportDetail(Cfg_ConfigurationData AObjCfgData, MigraDocCore.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
         {
             try
             {
@@ -411,7 +412,7 @@ namespace JalveLio.FieldData
         /// </summary>
         /// <param name="AObjCfgData"></param>
         /// <param name="section"></param>
-        void Interface.IPrintConfiguration.PrintData(Cfg_ConfigurationData AObjCfgData, MigraDoc.DocumentObjectModel.Section section)
+        void Interface.IPrintConfiguration.PrintData(Cfg_ConfigurationData AObjCfgData, MigraDocCore.DocumentObjectModel.Section section)
         {
             try
             {

@@ -1,5 +1,5 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using VelriNex;
 using VelriNex.ConfigurationData;
 using JalveLio.Interface;
@@ -21,9 +21,9 @@ namespace JalveLio.FieldData
         /// keeps a single LED column headed with the alarm LED label. Column count is 8, 9 or 10,
         /// and callers must only write cells that exist for the same pair of flags.
         /// </summary>
-        private MigraDoc.DocumentObjectModel.Tables.Table CreateTableForEventSection(Section section, bool HideLEDs, bool HideLED2, Dictionary<string, string> commondicAttribute)
+        private MigraDocCore.DocumentObjectModel.Tables.Table CreateTableForEventSection(Section section, bool HideLEDs, bool HideLED2, Dictionary<string, string> commondicAttribute)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = section.AddTable();
+            MigraDocCore.DocumentObjectModel.Tables.Table table = section.AddTable();
             // A missing resource key throws KeyNotFoundException here, which is logged, and the
             // table is still returned with an incomplete header.
             try
@@ -296,7 +296,7 @@ namespace JalveLio.FieldData
 
                 int srno = 0;
                 Cell cell;
-                MigraDoc.DocumentObjectModel.Tables.Table table;
+                MigraDocCore.DocumentObjectModel.Tables.Table table;
                 table = section.AddTable();
                 table.Borders.Width = 0.75;
                 Column column;

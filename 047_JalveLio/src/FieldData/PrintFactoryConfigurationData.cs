@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Tables;
 using VelriNex;
 using Spark.Extensions;
 using IxmeLio;
@@ -29,10 +29,10 @@ namespace JalveLio.FieldData
                 Table table = section.AddTable();
                 table.Borders.Width = (Unit)0.75;
 
-                Column column = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(6));
+                Column column = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(6));
                 column.Format.Alignment = ParagraphAlignment.Justify;
 
-                table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(6));
+                table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(6));
                 column.Format.Alignment = ParagraphAlignment.Justify;
 
                 Row row1 = table.AddRow();
@@ -134,7 +134,7 @@ namespace JalveLio.FieldData
             {
                 table.Borders.Width = (Unit)0.5;
 
-                Column column1 = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(10));
+                Column column1 = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(10));
                 column1.Format.Alignment = ParagraphAlignment.Left;
 
                 Row row3 = table.AddRow();
@@ -170,10 +170,10 @@ namespace JalveLio.FieldData
                 objFactoryEventLimitsTable.Borders.Width = (Unit)0.75;
                 // The columns are 13 cm and 5 cm wide. Only the first column's alignment is set,
                 // both times.
-                Column L1 = objFactoryEventLimitsTable.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(13));
+                Column L1 = objFactoryEventLimitsTable.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(13));
                 L1.Format.Alignment = ParagraphAlignment.Justify;
 
-                objFactoryEventLimitsTable.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(5));
+                objFactoryEventLimitsTable.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(5));
                 L1.Format.Alignment = ParagraphAlignment.Justify;
 
 
@@ -221,7 +221,7 @@ namespace JalveLio.FieldData
         /// resource dictionary reaches the caller, but failures inside the two tables are logged by
         /// those methods and the report goes on.
         /// </summary>
-        void IPrintConfiguration.PrintData(Cfg_ConfigurationData AObjCfgData, MigraDoc.DocumentObjectModel.Section PDFSection)
+        void IPrintConfiguration.PrintData(Cfg_ConfigurationData AObjCfgData, MigraDocCore.DocumentObjectModel.Section PDFSection)
         {
             PrintUtility objPrintUtility = new PrintUtility();
             Dictionary<string, string> dic = objPrintUtility.GetResourceDictionary("JalveLio.Resources.PrintConfigResource", System.Reflection.Assembly.Load("JalveLio"));

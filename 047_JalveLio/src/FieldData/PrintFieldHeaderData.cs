@@ -9,6 +9,7 @@ using PririNo;
 using JalveLio;
 
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 using Spark.Extensions;
 using JalveLio.Interface;
 
@@ -30,19 +31,19 @@ namespace JalveLio.FieldData
         /// error is logged and null or a partly built table is returned, so the caller's AddRow
         /// fails and that exception is logged in turn.
         /// </summary>
-        private MigraDoc.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDoc.DocumentObjectModel.Section section)
+        private MigraDocCore.DocumentObjectModel.Tables.Table CreateTableFieldHeader(MigraDocCore.DocumentObjectModel.Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table TableFieldHeader = null;
+            MigraDocCore.DocumentObjectModel.Tables.Table TableFieldHeader = null;
             try
             {
                 TableFieldHeader = section.AddTable();
                 TableFieldHeader.Borders.Width = 0.75;
 
-                MigraDoc.DocumentObjectModel.Tables.Column column = TableFieldHeader.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(3));
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+                MigraDocCore.DocumentObjectModel.Tables.Column column = TableFieldHeader.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(3));
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
 
-                column = TableFieldHeader.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(5));
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+                column = TableFieldHeader.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(5));
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
             }
             catch (Exception ex)
             {
@@ -50,15 +51,15 @@ namespace JalveLio.FieldData
             }
             return TableFieldHeader;
         }
-        public void PrintFieldHeaderInfo(Cfg_ConfigurationData AObjCfgData, MigraDoc.DocumentObjectModel.Section section)
+        public void PrintFieldHeaderInfo(Cfg_ConfigurationData AObjCfgData, MigraDocCore.DocumentObjectModel.Section section)
         {
             // Any failure stops the table part way through. Rows already added stay in the section
             // and the error is only logged.
             try
             {
-                MigraDoc.DocumentObjectModel.Tables.Table TableFieldHeader = CreateTableFieldHeader(section);
-                MigraDoc.DocumentObjectModel.Tables.Row row = TableFieldHeader.AddRow();
-                MigraDoc.DocumentObjectModel.Tables.Cell cell = row.Cells[0];
+                MigraDocCore.DocumentObjectModel.Tables.Table TableFieldHeader = CreateTableFieldHeader(section);
+                MigraDocCore.DocumentObjectModel.Tables.Row row = TableFieldHeader.AddRow();
+                MigraDocCore.DocumentObjectModel.Tables.Cell cell = row.Cells[0];
 
                 // When DLMSMeterType is 2, the Family Name and Meter Type rows are skipped, and
                 // the first row created above is used for the Summation Type or Category label.
@@ -159,7 +160,7 @@ namespace JalveLio.FieldData
         /// Interface entry point. Exceptions are logged here as a second guard, so printing of
         /// other parts can continue.
         /// </summary>
-        void IPrintConfiguration.PrintData(Cfg_ConfigurationData AObjCfgData, MigraDoc.DocumentObjectModel.Section PDFSection)
+        void IPrintConfiguration.PrintData(Cfg_ConfigurationData AObjCfgData, MigraDocCore.DocumentObjectModel.Section PDFSection)
         {
             try
             {

@@ -2,15 +2,16 @@
 
 using System;
 using System.Collections.Generic;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System.Reflection;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 using Spark.Extensions;
 using VelriNex;
 using PririNo;
 using System.Linq;
 using JalveLio.Interface;
-using static VelriNex.ConfigurationData;
+using VelriNex.ConfigurationData;
+using ConfigurationData = VelriNex.ConfigurationData;
 
 #endregion
 

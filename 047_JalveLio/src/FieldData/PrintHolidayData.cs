@@ -1,9 +1,9 @@
 #region NameSpace
 
 using System.Collections.Generic;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System.Reflection;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 using Spark.Extensions;
 using VelriNex;
 using PririNo;

@@ -1,7 +1,7 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using Reading_Library;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 using JalveLio.Interface;
 using Spark.Extensions;
 using System;

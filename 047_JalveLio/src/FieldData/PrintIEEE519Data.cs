@@ -2,8 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VelriNex;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using ConfigurationData = VelriNex.ConfigurationData;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using Spark.Extensions;
 using System.Reflection;
 using System.Resources;
@@ -18,7 +19,7 @@ namespace JalveLio.FieldData
     {
           #region IPrintConfiguration Members
 
-        void IPrintConfiguration.PrintData(Cfg_ConfigurationData AObjCfgData, MigraDoc.DocumentObjectModel.Section PdfSection)
+        void IPrintConfiguration.PrintData(Cfg_ConfigurationData AObjCfgData, MigraDocCore.DocumentObjectModel.Section PdfSection)
         {
             try
             {
@@ -111,9 +112,9 @@ namespace JalveLio.FieldData
             PQIEEE519Table.Borders.Width = (Unit)0.95;
             // The first column is 8 cm wide and holds the label; the second is 4 cm wide and holds
             // the value.
-            Column c1 = PQIEEE519Table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(8));
+            Column c1 = PQIEEE519Table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(8));
             c1.Format.Alignment = ParagraphAlignment.Justify;
-            PQIEEE519Table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(4));
+            PQIEEE519Table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(4));
             c1.Format.Alignment = ParagraphAlignment.Justify;
             return PQIEEE519Table;
 

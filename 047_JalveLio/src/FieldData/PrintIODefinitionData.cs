@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 using VelriNex.ConfigurationData;
 using JalveLio.Interface;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using VALNOTRALibrary.DataBase;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 
 using Spark.Extensions;
 using System.Reflection;
@@ -20,7 +20,7 @@ namespace JalveLio.FieldData
         /// A missing resource key or null section data is logged and not rethrown, so the rest of
         /// the report still prints without this heading.
         /// </summary>
-        private void PrintHeader(Cfg_ConfigurationData AObjCfgData, MigraDoc.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
+        private void PrintHeader(Cfg_ConfigurationData AObjCfgData, MigraDocCore.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
         {
             try
             {
@@ -38,7 +38,7 @@ namespace JalveLio.FieldData
             }
         }
 
-        private Table CreateTableForIO(Cfg_ConfigurationData AObjCfgData, MigraDoc.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
+        private Table CreateTableForIO(Cfg_ConfigurationData AObjCfgData, MigraDocCore.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
         {
             // Columns must be defined before rows; the row added below gets one cell per column
             // defined at that point.
@@ -108,7 +108,7 @@ namespace JalveLio.FieldData
         /// Rows are numbered in one sequence through outputs, inputs, configurable pins and alarm
         /// LEDs, in that order.
         /// </summary>
-        private void PrintIOtable(Cfg_ConfigurationData AObjCfgData, MigraDoc.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
+        private void PrintIOtable(Cfg_ConfigurationData AObjCfgData, MigraDocCore.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
         {
             int Iserial = 0;
             // Scaling and pulse-weight values are computed before any row is read, so the pulse
@@ -301,7 +301,7 @@ namespace JalveLio.FieldData
 
             }
         }
-        private void PrintIOVarintTable(Cfg_ConfigurationData AObjCfgData, MigraDoc.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
+        private void PrintIOVarintTable(Cfg_ConfigurationData AObjCfgData, MigraDocCore.DocumentObjectModel.Section section, Dictionary<string, string> commondicAttribute)
         {
             Table table = section.AddTable();
             table.Borders.Width = 0.75;
@@ -330,7 +330,7 @@ namespace JalveLio.FieldData
         #endregion
         #region IPrintConfiguration Members
 
-        void IPrintConfiguration.PrintData(Cfg_ConfigurationData AObjCfgData, MigraDoc.DocumentObjectModel.Section section)
+        void IPrintConfiguration.PrintData(Cfg_ConfigurationData AObjCfgData, MigraDocCore.DocumentObjectModel.Section section)
         {
             try
             {

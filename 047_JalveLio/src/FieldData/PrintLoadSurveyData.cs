@@ -1,7 +1,7 @@
 namespace JalveLio.FieldData
 {
-    using MigraDoc.DocumentObjectModel;
-    using MigraDoc.DocumentObjectModel.Tables;
+    using MigraDocCore.DocumentObjectModel;
+    using MigraDocCore.DocumentObjectModel.Tables;
     using VelriNex;
     using VelriNex.ConfigurationData;
     using ObteVan;
@@ -36,7 +36,7 @@ namespace JalveLio.FieldData
 
                 // A single 8 cm column holds the sub-heading text, which keeps sub-headings
                 // narrower than the 15 cm logger-wise header.
-                Column CName = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(8));
+                Column CName = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(8));
                 CName.Format.Alignment = ParagraphAlignment.Left;
 
                 // The only row is shaded light gray and bold, which marks it as a sub-heading
@@ -79,9 +79,9 @@ namespace JalveLio.FieldData
 
                 // The first column (6 cm) holds the setting name and the second (2 cm) holds its
                 // value, matching the two cells MakeDataRow fills.
-                Column CGeneralInfo = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(6));
+                Column CGeneralInfo = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(6));
                 CGeneralInfo.Format.Alignment = ParagraphAlignment.Justify;
-                Column CGeneralInfo1 = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(2));
+                Column CGeneralInfo1 = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(2));
                 CGeneralInfo.Format.Alignment = ParagraphAlignment.Justify;
             }
             catch (Exception ex)
@@ -242,9 +242,9 @@ namespace JalveLio.FieldData
             {
                 table.Borders.Width = 0.75;
 
-                Column CSerielNo = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(1));
+                Column CSerielNo = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(1));
                 CSerielNo.Format.Alignment = ParagraphAlignment.Justify;
-                Column CSurveyChannel = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(9));
+                Column CSurveyChannel = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(9));
                 CSerielNo.Format.Alignment = ParagraphAlignment.Justify;
 
                 Row Header = table.AddRow();
@@ -342,9 +342,9 @@ namespace JalveLio.FieldData
             {
                 table.Borders.Width = 0.75;
 
-                Column CSerielNo = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(1));
+                Column CSerielNo = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(1));
                 CSerielNo.Format.Alignment = ParagraphAlignment.Justify;
-                Column CSurveyChannel = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(7));
+                Column CSurveyChannel = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(7));
                 CSerielNo.Format.Alignment = ParagraphAlignment.Justify;
 
                 Row Header = table.AddRow();
@@ -596,7 +596,7 @@ namespace JalveLio.FieldData
 
                 table.Borders.Width = 0.75;
 
-                Column CName = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(15));
+                Column CName = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(15));
                 CName.Format.Alignment = ParagraphAlignment.Justify;
 
                 Row Row = table.AddRow();

@@ -1,7 +1,7 @@
 namespace JalveLio.FieldData
 {
-    using MigraDoc.DocumentObjectModel;
-    using MigraDoc.DocumentObjectModel.Tables;
+    using MigraDocCore.DocumentObjectModel;
+    using MigraDocCore.DocumentObjectModel.Tables;
     using VelriNex;
     using JalveLio.Interface;
     using Spark.Extensions;

@@ -1,13 +1,13 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using Reading_Library;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using VelriNex;
+using ConfigurationData = VelriNex.ConfigurationData;
 using JalveLio.Interface;
 using Spark.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using Table = MigraDoc.DocumentObjectModel.Tables.Table;
+using Table = MigraDocCore.DocumentObjectModel.Tables.Table;
 
 namespace JalveLio.FieldData
 {

@@ -1,7 +1,7 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using VALNOTRALibrary;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using ObteVan;
 using Spark.Extensions;
 using VelriNex;
 using JalveLio.Interface;
@@ -24,28 +24,28 @@ namespace JalveLio.FieldData
             table.Borders.Width = (Unit)0.75;
             // Seven columns follow, and their widths add up to 16.7 cm. The alignment lines all
             // set the first column only, because column is never reassigned.
-            Column column = table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(0.7));
+            Column column = table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(0.7));
             column.Format.Alignment = ParagraphAlignment.Justify;
 
 
-            table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(4.8));
+            table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(4.8));
             column.Format.Alignment = ParagraphAlignment.Justify;
 
-            table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(2.5));
-            column.Format.Alignment = ParagraphAlignment.Justify;
-
-
-            table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(2.5));
-            column.Format.Alignment = ParagraphAlignment.Justify;
-
-            table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(2));
+            table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(2.5));
             column.Format.Alignment = ParagraphAlignment.Justify;
 
 
-            table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(2));
+            table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(2.5));
             column.Format.Alignment = ParagraphAlignment.Justify;
 
-            table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(2.2));
+            table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(2));
+            column.Format.Alignment = ParagraphAlignment.Justify;
+
+
+            table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(2));
+            column.Format.Alignment = ParagraphAlignment.Justify;
+
+            table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(2.2));
             column.Format.Alignment = ParagraphAlignment.Justify;
 
             // The header texts are fixed English strings and do not come from the resource
@@ -81,7 +81,7 @@ namespace JalveLio.FieldData
         }
         #region IPrintConfiguration Members
 
-        void IPrintConfiguration.PrintData(Cfg_ConfigurationData AObjCfgData, MigraDoc.DocumentObjectModel.Section PDFSection)
+        void IPrintConfiguration.PrintData(Cfg_ConfigurationData AObjCfgData, MigraDocCore.DocumentObjectModel.Section PDFSection)
         {
             // Nothing is printed when there is no summator data or the feeder list is empty, so
             // the report never shows a table with only a header. This method has no try/catch, so

@@ -1,6 +1,6 @@
 namespace JalveLio.Interface
 {
-    using MigraDoc.DocumentObjectModel;
+    using MigraDocCore.DocumentObjectModel;
     using VelriNex;
 
     internal interface IPrintConfiguration

@@ -6,8 +6,8 @@ using JalveLio.Interface;
 using VelriNex;
 using SEMDLMSReading;
 using SEMDLMSReading.DTO.Reading;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System.Globalization;
 using System.Resources;
 using System.Reflection;
@@ -297,7 +297,7 @@ namespace JalveLio.Reading
 
             // One energy multiplier is fetched here and applied to both the maximum demand section
             // and the time-of-use demand section.
-            double unitMultiplier = DLMSReadingConstants.GetUnitsMultiplier(ZalviLin.DLMSReadingConstants.ParamType.Energy);
+            double unitMultiplier = DLMSReadingConstants.GetUnitsMultiplier(ZalviLin.DLMSReadingConstants.ParamType.pEnergy);
 
             string value = string.Empty;
 

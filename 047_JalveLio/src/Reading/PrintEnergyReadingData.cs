@@ -1,8 +1,8 @@
 namespace JalveLio.Reading
 {
-    using MigraDoc.DocumentObjectModel;
-    using MigraDoc.DocumentObjectModel.Tables;
-    using PdfSharp.Pdf;
+    using MigraDocCore.DocumentObjectModel;
+    using MigraDocCore.DocumentObjectModel.Tables;
+    using PdfSharpCore.Pdf;
     using VelriNex;
     using SEMDLMSReading;
     using JalveLio.Interface;
@@ -34,7 +34,7 @@ namespace JalveLio.Reading
         {
             try
             {
-                cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+                cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
                 cell.Format.Font.Size = fontsize;
                 cell.Format.Font.Name = "Arial";
                 if (isHeaderColumn)
@@ -69,7 +69,7 @@ namespace JalveLio.Reading
         /// </summary>
         /// <param name="AObjCfgData">ConfigurationData</param>
         /// <param name="section">PDF document</param>
-        public void CreateTableForEnergySection(DLMS_ReadingMasterData ADLMSReadingData, Cfg_ConfigurationData AObjCfgData, MigraDoc.DocumentObjectModel.Section section)
+        public void CreateTableForEnergySection(DLMS_ReadingMasterData ADLMSReadingData, Cfg_ConfigurationData AObjCfgData, MigraDocCore.DocumentObjectModel.Section section)
         {
             // The table is added before the try block, so it stays in the section even if filling
             // it fails and the error is only logged.
@@ -127,7 +127,7 @@ namespace JalveLio.Reading
         /// Must run after CreateTableForEnergySection, because it writes into rows that method
         /// created and does not add any rows itself.
         /// </summary>
-        private void PrintEnergyValues(DLMS_ReadingMasterData ADLMSReadingData, Cfg_ConfigurationData AObjCfgData, MigraDoc.DocumentObjectModel.Section section)
+        private void PrintEnergyValues(DLMS_ReadingMasterData ADLMSReadingData, Cfg_ConfigurationData AObjCfgData, MigraDocCore.DocumentObjectModel.Section section)
         {
             try
             {
@@ -137,7 +137,7 @@ namespace JalveLio.Reading
                     // Each raw register value is multiplied by the energy multiplier and rounded;
                     // for example, a raw value of 12345 with a multiplier of 0.001 prints as
                     // 12.35.
-                    double multiplier = ZalviLin.DLMSReadingConstants.GetUnitsMultiplier(ZalviLin.DLMSReadingConstants.ParamType.Energy);
+                    double multiplier = ZalviLin.DLMSReadingConstants.GetUnitsMultiplier(ZalviLin.DLMSReadingConstants.ParamType.pEnergy);
                     double val = 0;
 
                     // An exception here, such as the row index being out of range, ends the whole
@@ -204,7 +204,7 @@ namespace JalveLio.Reading
                 Logger.Log("PrintEnergyEnableData", "CreateTableForEnergySection " + ex.Message);
             }
         }
-        void IPrintReadingConfiguration.PrintDLMSReadingData(DLMS_ReadingMasterData ADLMSReadingData, Cfg_ConfigurationData AObjCfgData, int sessionID, MigraDoc.DocumentObjectModel.Section PDFSection, int dropname, string AfilePath)
+        void IPrintReadingConfiguration.PrintDLMSReadingData(DLMS_ReadingMasterData ADLMSReadingData, Cfg_ConfigurationData AObjCfgData, int sessionID, MigraDocCore.DocumentObjectModel.Section PDFSection, int dropname, string AfilePath)
         {
             // Order matters: the table must exist and have its rows before the values are written
             // into it.

@@ -1,9 +1,9 @@
 namespace JalveLio.Reading
 {
-    using MigraDoc.DocumentObjectModel;
-    using MigraDoc.DocumentObjectModel.Shapes.Charts;
-    using MigraDoc.DocumentObjectModel.Tables;
-    using PdfSharp.Pdf;
+    using MigraDocCore.DocumentObjectModel;
+    using MigraDocCore.DocumentObjectModel.Shapes.Charts;
+    using MigraDocCore.DocumentObjectModel.Tables;
+    using PdfSharpCore.Pdf;
     using VelriNex;
     using SEMDLMSReading;
     using JalveLio.Interface;
@@ -23,17 +23,17 @@ namespace JalveLio.Reading
         /// This method is not called by PrintDLMSReadingData, which builds its table inside
         /// PrintEventValues instead.
         /// </summary>
-        public MigraDoc.DocumentObjectModel.Tables.Table CreateTableForEnergySection(MigraDoc.DocumentObjectModel.Section section)
+        public MigraDocCore.DocumentObjectModel.Tables.Table CreateTableForEnergySection(MigraDocCore.DocumentObjectModel.Section section)
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = section.AddTable();
+            MigraDocCore.DocumentObjectModel.Tables.Table table = section.AddTable();
 
             try
             {
 
                 table.Borders.Width = 0.6;
-                table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(5)).Format.Alignment = ParagraphAlignment.Left;
-                table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(7.6)).Format.Alignment = ParagraphAlignment.Left;
-                table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(6.3)).Format.Alignment = ParagraphAlignment.Left;
+                table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(5)).Format.Alignment = ParagraphAlignment.Left;
+                table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(7.6)).Format.Alignment = ParagraphAlignment.Left;
+                table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(6.3)).Format.Alignment = ParagraphAlignment.Left;
                 System.Resources.ResourceManager rm_Config = new System.Resources.ResourceManager("JalveLio.Resources.PrintConfigResource",
                                                                   System.Reflection.Assembly.Load("JalveLio"));
 
@@ -60,7 +60,7 @@ namespace JalveLio.Reading
         {
             try
             {
-                cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
+                cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Bottom;
                 cell.Format.Font.Size = 9;
                 cell.Format.Font.Name = "Arial";
             }
@@ -86,7 +86,7 @@ namespace JalveLio.Reading
 
             }
         }
-        private void PrintEventValues(DLMS_ReadingMasterData ADLMSReadingData, Cfg_ConfigurationData AObjCfgData, MigraDoc.DocumentObjectModel.Section section)
+        private void PrintEventValues(DLMS_ReadingMasterData ADLMSReadingData, Cfg_ConfigurationData AObjCfgData, MigraDocCore.DocumentObjectModel.Section section)
         {
 
             Cell cell = null;
@@ -99,9 +99,9 @@ namespace JalveLio.Reading
                 Table table = section.AddTable();
 
                 table.Borders.Width = 0.6;
-                table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(4)).Format.Alignment = ParagraphAlignment.Left;
-                table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(10)).Format.Alignment = ParagraphAlignment.Left;
-                table.AddColumn(MigraDoc.DocumentObjectModel.Unit.FromCentimeter(6.5)).Format.Alignment = ParagraphAlignment.Left;
+                table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(4)).Format.Alignment = ParagraphAlignment.Left;
+                table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(10)).Format.Alignment = ParagraphAlignment.Left;
+                table.AddColumn(MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(6.5)).Format.Alignment = ParagraphAlignment.Left;
 
                 row = table.AddRow();
                 row.Height = "0.5cm";
@@ -166,7 +166,7 @@ namespace JalveLio.Reading
 
         #region Interface Function
 
-        void IPrintReadingConfiguration.PrintDLMSReadingData(DLMS_ReadingMasterData ADLMSReadingData, Cfg_ConfigurationData AObjCfgData, int sessionID, MigraDoc.DocumentObjectModel.Section PDFSection, int dropname, string AfilePath)
+        void IPrintReadingConfiguration.PrintDLMSReadingData(DLMS_ReadingMasterData ADLMSReadingData, Cfg_ConfigurationData AObjCfgData, int sessionID, MigraDocCore.DocumentObjectModel.Section PDFSection, int dropname, string AfilePath)
         {
             try
             {

@@ -4,13 +4,14 @@ using System;
 using System.Drawing;
 using Microsoft.Win32;
 using System.IO;
-using MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Shapes;
 using System.Windows.Forms;
 using System.Resources;
 using System.Reflection;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes.Charts;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes.Charts;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.MigraDoc.DocumentObjectModel.Shapes;
 
 using Spark.Extensions;
 
@@ -165,7 +166,7 @@ namespace JalveLio.Reading
         /// <summary>
         /// This header overload sets the shading together with 9.5 pt bold Arial.
         /// </summary>
-        private void SetProperty(ref Cell cell, MigraDoc.DocumentObjectModel.Color color)
+        private void SetProperty(ref Cell cell, MigraDocCore.DocumentObjectModel.Color color)
         {
             try
             {
@@ -249,7 +250,7 @@ namespace JalveLio.Reading
                 // Adding a Cell
                 cell = ARow.Cells[0];
                 // assingning the cell Header properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightGray);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightGray);
                 // The labels come from fixed positions in the configuration list. A non-type-4
                 // meter reads up to index 51. A type 4 meter reads up to index 92. A shorter list
                 // throws partway through, which leaves a partly built table in the section and
@@ -257,19 +258,19 @@ namespace JalveLio.Reading
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[0].InstantParameterNameReading.ToString());
 
                 cell = ARow.Cells[1];
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[1].InstantParameterNameReading.ToString());
 
                 cell = ARow.Cells[2];
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[2].InstantParameterNameReading.ToString());
 
                 cell = ARow.Cells[3];
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[3].InstantParameterNameReading.ToString());
 
                 cell = ARow.Cells[4];
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[4].InstantParameterNameReading.ToString());
 
                 // Adding Second Row
@@ -301,22 +302,22 @@ namespace JalveLio.Reading
                 // Adding a Cell
                 cell = ARow2.Cells[1];
                 // assingning the cell Header properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[5].InstantParameterNameReading.ToString());
 
                 cell = ARow2.Cells[2];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[6].InstantParameterNameReading.ToString());
 
                 cell = ARow2.Cells[3];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[7].InstantParameterNameReading.ToString());
 
                 cell = ARow2.Cells[4];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[8].InstantParameterNameReading.ToString());
 
                 // Adding Fourth Row
@@ -349,27 +350,27 @@ namespace JalveLio.Reading
                 // Adding a Cell
                 cell = ARow4.Cells[0];
                 // assingning the cell Header properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightGray);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightGray);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[9].InstantParameterNameReading.ToString());
 
                 cell = ARow4.Cells[1];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[10].InstantParameterNameReading.ToString());
 
                 cell = ARow4.Cells[2];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[11].InstantParameterNameReading.ToString());
 
                 cell = ARow4.Cells[3];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[12].InstantParameterNameReading.ToString());
 
                 cell = ARow4.Cells[4];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[13].InstantParameterNameReading.ToString());
 
                 // Adding Sixth Row
@@ -399,17 +400,17 @@ namespace JalveLio.Reading
                 // Adding a Cell
                 cell = ARow6.Cells[1];
                 // assingning the cell Header properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[14].InstantParameterNameReading.ToString());
 
                 cell = ARow6.Cells[2];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[15].InstantParameterNameReading.ToString());
 
                 cell = ARow6.Cells[3];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[16].InstantParameterNameReading.ToString());
 
                 // Adding Eight Row
@@ -433,22 +434,22 @@ namespace JalveLio.Reading
 
                 cell = ARow8.Cells[0];
                 // assingning the cell Header properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightGray);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightGray);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[17].InstantParameterNameReading.ToString());
 
                 cell = ARow8.Cells[1];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[18].InstantParameterNameReading.ToString());
 
                 cell = ARow8.Cells[2];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[19].InstantParameterNameReading.ToString());
 
                 cell = ARow8.Cells[3];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[20].InstantParameterNameReading.ToString());
 
                 // Adding tenth Row
@@ -458,7 +459,7 @@ namespace JalveLio.Reading
 
                 cell = ARow9.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[21].InstantParameterNameReading.ToString());
 
 
@@ -487,17 +488,17 @@ namespace JalveLio.Reading
 
                 cell = ARow10.Cells[1];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[22].InstantParameterNameReading.ToString());
 
                 cell = ARow10.Cells[2];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[23].InstantParameterNameReading.ToString());
 
                 cell = ARow10.Cells[3];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[24].InstantParameterNameReading.ToString());
 
                 // Adding twelve Row
@@ -507,7 +508,7 @@ namespace JalveLio.Reading
 
                 cell = ARow11.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[25].InstantParameterNameReading.ToString());
                 ;
 
@@ -527,7 +528,7 @@ namespace JalveLio.Reading
 
                 cell = ARow12.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[26].InstantParameterNameReading.ToString());
                 ;
 
@@ -569,22 +570,22 @@ namespace JalveLio.Reading
 
                 cell = ARow13.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightGray);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightGray);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[27].InstantParameterNameReading.ToString());
 
                 cell = ARow13.Cells[1];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[28].InstantParameterNameReading.ToString());
 
                 cell = ARow13.Cells[2];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[29].InstantParameterNameReading.ToString());
 
                 cell = ARow13.Cells[3];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[30].InstantParameterNameReading.ToString());
 
                 // Adding fifthteen Row
@@ -594,7 +595,7 @@ namespace JalveLio.Reading
 
                 cell = ARow14.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[31].InstantParameterNameReading.ToString());
                 ;
 
@@ -621,7 +622,7 @@ namespace JalveLio.Reading
 
                 cell = ARow15.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[32].InstantParameterNameReading.ToString());
                 ;
 
@@ -651,27 +652,27 @@ namespace JalveLio.Reading
 
                 cell = ARow16.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightGray);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightGray);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[33].InstantParameterNameReading.ToString());
 
                 cell = ARow16.Cells[1];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[34].InstantParameterNameReading.ToString());
 
                 cell = ARow16.Cells[2];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[35].InstantParameterNameReading.ToString());
 
                 cell = ARow16.Cells[3];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[36].InstantParameterNameReading.ToString());
 
                 cell = ARow16.Cells[4];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[37].InstantParameterNameReading.ToString());
 
 
@@ -700,27 +701,27 @@ namespace JalveLio.Reading
 
                 cell = ARow18.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightGray);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightGray);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[38].InstantParameterNameReading.ToString());
 
                 cell = ARow18.Cells[1];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[39].InstantParameterNameReading.ToString());
 
                 cell = ARow18.Cells[2];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[40].InstantParameterNameReading.ToString());
 
                 cell = ARow18.Cells[3];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[41].InstantParameterNameReading.ToString());
 
                 cell = ARow18.Cells[4];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[42].InstantParameterNameReading.ToString());
 
                 // Adding nineteen Row
@@ -731,12 +732,12 @@ namespace JalveLio.Reading
 
                 cell = ARow19.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[43].InstantParameterNameReading.ToString());
                 ;
                 // One kW multiplier scales the active, reactive and apparent rows alike, including
                 // the system totals. Changing it changes every power figure in this table.
-                double unitMultiplier = DLMSReadingConstants.GetUnitsMultiplier(DLMSReadingConstants.ParamType.kW);
+                double unitMultiplier = DLMSReadingConstants.GetUnitsMultiplier(DLMSReadingConstants.ParamType.pPower);
                 double tempVal = 0.0;
                 cell = ARow19.Cells[1];
                 tempVal = ADLMSReadingData.FObjDLMSMasterData.FObjInstData.FInstData.ActivePowerTotalL1 * unitMultiplier;
@@ -763,7 +764,7 @@ namespace JalveLio.Reading
 
                 cell = ARow20.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[44].InstantParameterNameReading.ToString());
 
                 cell = ARow20.Cells[1];
@@ -791,7 +792,7 @@ namespace JalveLio.Reading
 
                 cell = ARow21.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[45].InstantParameterNameReading.ToString());
 
                 cell = ARow21.Cells[1];
@@ -819,22 +820,22 @@ namespace JalveLio.Reading
 
                 cell = ARow23.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightGray);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightGray);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[46].InstantParameterNameReading.ToString());
 
                 cell = ARow23.Cells[1];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[47].InstantParameterNameReading.ToString());
 
                 cell = ARow23.Cells[2];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[48].InstantParameterNameReading.ToString());
 
                 cell = ARow23.Cells[3];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[49].InstantParameterNameReading.ToString());
 
                 // Adding twenty third Row
@@ -845,7 +846,7 @@ namespace JalveLio.Reading
 
                 cell = ARow24.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[50].InstantParameterNameReading.ToString());
 
                 cell = ARow24.Cells[1];
@@ -865,7 +866,7 @@ namespace JalveLio.Reading
 
                 cell = ARow25.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[51].InstantParameterNameReading.ToString());
 
                 cell = ARow25.Cells[1];
@@ -892,7 +893,7 @@ namespace JalveLio.Reading
 
                 cell = ARow27.Cells[0];
                 // assingning the cell Header properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightGray);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightGray);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[53].InstantParameterNameReading.ToString());
 
                 cell = ARow27.Cells[1];
@@ -914,29 +915,29 @@ namespace JalveLio.Reading
 
                 cell = ARow28.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightGray);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightGray);
                 // Label 17 is reused here as the group heading for the RMS voltage block, so it
                 // matches the heading of the earlier voltage block.
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[17].InstantParameterNameReading.ToString());
 
                 cell = ARow28.Cells[1];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[54].InstantParameterNameReading.ToString());
 
                 cell = ARow28.Cells[2];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[55].InstantParameterNameReading.ToString());
 
                 cell = ARow28.Cells[3];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[56].InstantParameterNameReading.ToString());
 
                 cell = ARow28.Cells[4];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[57].InstantParameterNameReading.ToString());
 
 
@@ -946,7 +947,7 @@ namespace JalveLio.Reading
 
                 cell = ARow38.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[63].InstantParameterNameReading.ToString());
 
                 cell = ARow38.Cells[1];
@@ -968,19 +969,19 @@ namespace JalveLio.Reading
 
                 cell = ARow39.Cells[1];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 // Labels 22 to 24 are reused as the phase headings for the RMS line-to-line
                 // values.
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[22].InstantParameterNameReading.ToString());
 
                 cell = ARow39.Cells[2];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[23].InstantParameterNameReading.ToString());
 
                 cell = ARow39.Cells[3];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[24].InstantParameterNameReading.ToString());
 
                 Row ARow40 = AMigraDocTable.AddRow();
@@ -989,7 +990,7 @@ namespace JalveLio.Reading
 
                 cell = ARow40.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[67].InstantParameterNameReading.ToString());
 
                 cell = ARow40.Cells[1];
@@ -1007,27 +1008,27 @@ namespace JalveLio.Reading
 
                 cell = ARow41.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightGray);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightGray);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[68].InstantParameterNameReading.ToString());
 
                 cell = ARow41.Cells[1];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[69].InstantParameterNameReading.ToString());
 
                 cell = ARow41.Cells[2];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[70].InstantParameterNameReading.ToString());
 
                 cell = ARow41.Cells[3];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[71].InstantParameterNameReading.ToString());
 
                 cell = ARow41.Cells[4];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[72].InstantParameterNameReading.ToString());
 
                 Row ARow42 = AMigraDocTable.AddRow();
@@ -1036,7 +1037,7 @@ namespace JalveLio.Reading
 
                 cell = ARow42.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[73].InstantParameterNameReading.ToString());
 
                 cell = ARow42.Cells[1];
@@ -1058,22 +1059,22 @@ namespace JalveLio.Reading
 
                 cell = ARow43.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightGray);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightGray);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[74].InstantParameterNameReading.ToString());
 
                 cell = ARow43.Cells[1];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[75].InstantParameterNameReading.ToString());
 
                 cell = ARow43.Cells[2];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[76].InstantParameterNameReading.ToString());
 
                 cell = ARow43.Cells[3];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[77].InstantParameterNameReading.ToString());
 
                 Row ARow44 = AMigraDocTable.AddRow();
@@ -1083,7 +1084,7 @@ namespace JalveLio.Reading
 
                 cell = ARow44.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[78].InstantParameterNameReading.ToString());
 
                 cell = ARow44.Cells[1];
@@ -1100,7 +1101,7 @@ namespace JalveLio.Reading
 
                 cell = ARow45.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[79].InstantParameterNameReading.ToString());
 
                 cell = ARow45.Cells[1];
@@ -1117,22 +1118,22 @@ namespace JalveLio.Reading
 
                 cell = ARow46.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightGray);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightGray);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[80].InstantParameterNameReading.ToString());
 
                 cell = ARow46.Cells[1];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[81].InstantParameterNameReading.ToString());
 
                 cell = ARow46.Cells[2];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[82].InstantParameterNameReading.ToString());
 
                 cell = ARow46.Cells[3];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[83].InstantParameterNameReading.ToString());
 
                 Row ARow47 = AMigraDocTable.AddRow();
@@ -1154,22 +1155,22 @@ namespace JalveLio.Reading
 
                 cell = ARow48.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightGray);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightGray);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[84].InstantParameterNameReading.ToString());
 
                 cell = ARow48.Cells[1];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[85].InstantParameterNameReading.ToString());
 
                 cell = ARow48.Cells[2];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[86].InstantParameterNameReading.ToString());
 
                 cell = ARow48.Cells[3];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[87].InstantParameterNameReading.ToString());
 
 
@@ -1191,22 +1192,22 @@ namespace JalveLio.Reading
 
                 cell = ARow50.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightGray);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightGray);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[88].InstantParameterNameReading.ToString());
 
                 cell = ARow50.Cells[1];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[89].InstantParameterNameReading.ToString());
 
                 cell = ARow50.Cells[2];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[90].InstantParameterNameReading.ToString());
 
                 cell = ARow50.Cells[3];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightYellow);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightYellow);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[91].InstantParameterNameReading.ToString());
 
 
@@ -1230,7 +1231,7 @@ namespace JalveLio.Reading
 
                 cell = ARow52.Cells[0];
                 // assingning the cell Content properties - color etc
-                SetProperty(ref cell, MigraDoc.DocumentObjectModel.Colors.LightGray);
+                SetProperty(ref cell, MigraDocCore.DocumentObjectModel.Colors.LightGray);
                 cell.AddParagraph(AObjCfgData.FObjMasterConfig.FListInstantaneousListReading[92].InstantParameterNameReading.ToString());
 
                 cell = ARow52.Cells[1];
@@ -1529,7 +1530,7 @@ namespace JalveLio.Reading
                 section.AddPageBreak();
 
                 Paragraph paraheader1 = section.AddParagraph();
-                paraheader1.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+                paraheader1.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
                 paraheader1.Format.Alignment = ParagraphAlignment.Center;
                 paraheader1.Format.Font.Size = 15;
                 paraheader1.AddFormattedText(AHeaderName, TextFormat.Bold);
@@ -1610,12 +1611,11 @@ namespace JalveLio.Reading
                 Table AMigraDocTable = section.AddTable();
                 AMigraDocTable.AddColumn(Unit.FromCentimeter(20));
                 // The capture copies from screen point (830, 524), which has to be where the
-                // vector diagram sits on the primary screen. The copy asks for the full screen
-                // size, but only 450 x 430 pixels fit in the bitmap, so everything beyond that is
-                // dropped.
+                // vector diagram sits on the primary screen. Only the 450 x 430 pixels that fit in
+                // the bitmap are copied (a region running past the screen edge fails under Mono).
                 Bitmap bitmap = new Bitmap(450, 430, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                 Rectangle bounds = Screen.AllScreens[0].Bounds;
-                Graphics.FromImage(bitmap).CopyFromScreen(830, 524, 0, 0, bounds.Size);
+                Graphics.FromImage(bitmap).CopyFromScreen(830, 524, 0, 0, bitmap.Size);
                 // Every call writes to the same file under the common application data folder, and
                 // FileMode.Create overwrites the previous image.
                 string tmpPath = Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\ConfigView\\Temp";
@@ -1640,7 +1640,10 @@ namespace JalveLio.Reading
                 paragraph.Format.Alignment = ParagraphAlignment.Center;
                 // MigraDoc keeps only the path, and the image is read when the document is
                 // rendered. The file therefore has to remain on disk after this method returns.
-                paragraph.AddImage(tmpPath);
+                // MigraDocCore reads image files through the image source PdfSharpCore gives.
+                if (ImageSource.ImageSourceImpl == null)
+                    ImageSource.ImageSourceImpl = new PdfSharpCore.Utils.ImageSharpImageSource<SixLabors.ImageSharp.PixelFormats.Rgba32>();
+                paragraph.AddImage(ImageSource.FromFile(tmpPath));
             }
             catch (Exception ex)
             {

@@ -1,16 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 using VelriNex;
 using SEMDLMSReading;
 using SEMDLMSReading.DTO;
 using JalveLio.Interface;
-using PdfSharp.Pdf;
+using PdfSharpCore.Pdf;
 using System.Linq;
 using VelriNex.ConfigurationData;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using System.Reflection;
 using System.Diagnostics;
 using System.Resources;
@@ -617,7 +617,7 @@ namespace JalveLio.Reading
                             InsertHeaderFooter(sec, AFilePath + i);
                             InsertEOFReading(sec);
                             //PDF Creation
-                            PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true, PdfFontEmbedding.Default);
+                            PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true);
                             pdfRenderer.Document = document;
                             pdfRenderer.RenderDocument();
                             //Save file in PDF
