@@ -22,7 +22,7 @@ namespace ConfigViewPT
             string _measurandUnit = String.Empty;
             switch (_measurand)
             {
-                case Enum_Measurand.Power:
+                case Enum_Measurand.ActivePower:
                     _measurandUnit = "W";
                     break;
                 case Enum_Measurand.ReactivePower:
@@ -34,15 +34,15 @@ namespace ConfigViewPT
                 case Enum_Measurand.Current:
                     _measurandUnit = "A";
                     break;
-                case Enum_Measurand.DC:
+                case Enum_Measurand.DCCurrent:
                     // Any line parameter other than DCmV gives mA, not only DCmA.
-                    if (_lineParameter.Equals(Enum_LineParameter.DCmV))
+                    if (_lineParameter.Equals(Enum_LineParameter.External_Shunt))
                         _measurandUnit = "mV";
                     else
                         _measurandUnit = "mA";
                     break;
-                case Enum_Measurand.VoltageINT:
-                case Enum_Measurand.VoltageEXT:
+                case Enum_Measurand.Voltage:
+                case Enum_Measurand.DCVoltage:
                     _measurandUnit = "V";
                     break;
                 case Enum_Measurand.Resistance:
@@ -78,105 +78,105 @@ namespace ConfigViewPT
                 case Enum_Measurand.Current:
                     switch (measMethodWithWiring)
                     {
-                        case Enum_MeasuringMethodWithWiring.ActivePowerTwoWattmeter1L1N:
-                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L1N };
+                        case Enum_MeasuringMethodWithWiring.SinglePhaseL1:
+                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.PN_L1 };
                             break;
-                        case Enum_MeasuringMethodWithWiring.ActivePowerDC:
-                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L1L2L3, Enum_LineParameter.L1N, Enum_LineParameter.L2N, Enum_LineParameter.L3N };
+                        case Enum_MeasuringMethodWithWiring.ThreeElementAsymmetricY:
+                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.System, Enum_LineParameter.PN_L1, Enum_LineParameter.PN_L2, Enum_LineParameter.PN_L3 };
                             break;
-                        case Enum_MeasuringMethodWithWiring.ActivePowerOneKVM1L1N:
-                        case Enum_MeasuringMethodWithWiring.ActivePowerDEVM3L1L2L3:
-                        case Enum_MeasuringMethodWithWiring.ActivePowerDEVM1L1N:
-                        case Enum_MeasuringMethodWithWiring.ActivePowerDEVM3L:
-                        case Enum_MeasuringMethodWithWiring.ActivePowerIEEEDirect:
-                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L1L2L3 };
+                        case Enum_MeasuringMethodWithWiring.ThreeElementBalanced:
+                        case Enum_MeasuringMethodWithWiring.TwoElementBalancedU12_U23_L1:
+                        case Enum_MeasuringMethodWithWiring.TwoElementBalancedU12_L1:
+                        case Enum_MeasuringMethodWithWiring.TwoElementBalancedU23_L1:
+                        case Enum_MeasuringMethodWithWiring.TwoElementBalancedU31_L1:
+                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.System };
                             break;
-                        case Enum_MeasuringMethodWithWiring.ActivePowerTwoVM1L1N:
-                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L1L2L3, Enum_LineParameter.L1N, Enum_LineParameter.L3N };
+                        case Enum_MeasuringMethodWithWiring.TwoElementAsymmetricD:
+                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.System, Enum_LineParameter.PN_L1, Enum_LineParameter.PN_L3 };
                             break;
                     }
                     break;
-                case Enum_Measurand.VoltageINT:
+                case Enum_Measurand.Voltage:
                     switch (measMethodWithWiring)
                     {
-                        case Enum_MeasuringMethodWithWiring.ActivePowerTwoWattmeter1L1N:
-                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L1N };
+                        case Enum_MeasuringMethodWithWiring.SinglePhaseL1:
+                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.PN_L1 };
                             break;
-                        case Enum_MeasuringMethodWithWiring.ActivePowerDC:
-                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L1L2L3, Enum_LineParameter.L1N, Enum_LineParameter.L2N, Enum_LineParameter.L3N };
+                        case Enum_MeasuringMethodWithWiring.ThreeElementAsymmetricY:
+                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.System, Enum_LineParameter.PN_L1, Enum_LineParameter.PN_L2, Enum_LineParameter.PN_L3 };
                             break;
-                        case Enum_MeasuringMethodWithWiring.ActivePowerOneKVM1L1N:
-                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L1L2L3 };
+                        case Enum_MeasuringMethodWithWiring.ThreeElementBalanced:
+                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.System };
                             break;
-                        case Enum_MeasuringMethodWithWiring.ActivePowerDEVM1L1N:
-                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L1L2 };
+                        case Enum_MeasuringMethodWithWiring.TwoElementBalancedU12_L1:
+                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.PP_L1L2 };
                             break;
-                        case Enum_MeasuringMethodWithWiring.ActivePowerDEVM3L:
-                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L2L3 };
+                        case Enum_MeasuringMethodWithWiring.TwoElementBalancedU23_L1:
+                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.PP_L2L3 };
                             break;
-                        case Enum_MeasuringMethodWithWiring.ActivePowerIEEEDirect:
-                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L3L1 };
+                        case Enum_MeasuringMethodWithWiring.TwoElementBalancedU31_L1:
+                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.PP_L3L1 };
                             break;
-                        case Enum_MeasuringMethodWithWiring.ActivePowerTwoVM1L1N:
-                        case Enum_MeasuringMethodWithWiring.ActivePowerDEVM3L1L2L3:
-                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L1L2, Enum_LineParameter.L2L3, Enum_LineParameter.L3L1 };
+                        case Enum_MeasuringMethodWithWiring.TwoElementAsymmetricD:
+                        case Enum_MeasuringMethodWithWiring.TwoElementBalancedU12_U23_L1:
+                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.PP_L1L2, Enum_LineParameter.PP_L2L3, Enum_LineParameter.PP_L3L1 };
                             break;
                     }
                     break;
-                case Enum_Measurand.Power:
+                case Enum_Measurand.ActivePower:
                 case Enum_Measurand.ReactivePower:
                 case Enum_Measurand.ApparentPower:
                 case Enum_Measurand.PowerFactor:
-                case Enum_Measurand.PhaseAngle:
+                case Enum_Measurand.LoadPowerFactor:
                     switch (measMethodWithWiring)
                     {
-                        case Enum_MeasuringMethodWithWiring.ActivePowerTwoWattmeter1L1N:
-                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L1N };
+                        case Enum_MeasuringMethodWithWiring.SinglePhaseL1:
+                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.PN_L1 };
                             break;
-                        case Enum_MeasuringMethodWithWiring.ActivePowerDC:
-                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L1L2L3, Enum_LineParameter.L1N, Enum_LineParameter.L2N, Enum_LineParameter.L3N };
+                        case Enum_MeasuringMethodWithWiring.ThreeElementAsymmetricY:
+                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.System, Enum_LineParameter.PN_L1, Enum_LineParameter.PN_L2, Enum_LineParameter.PN_L3 };
                             break;
-                        case Enum_MeasuringMethodWithWiring.ActivePowerOneKVM1L1N:
-                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L1L2L3, Enum_LineParameter.L1N };
+                        case Enum_MeasuringMethodWithWiring.ThreeElementBalanced:
+                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.System, Enum_LineParameter.PN_L1 };
                             break;
-                        case Enum_MeasuringMethodWithWiring.ActivePowerTwoVM1L1N:
-                        case Enum_MeasuringMethodWithWiring.ActivePowerDEVM1L1N:
-                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L1L2L3 };
+                        case Enum_MeasuringMethodWithWiring.TwoElementAsymmetricD:
+                        case Enum_MeasuringMethodWithWiring.TwoElementBalancedU12_L1:
+                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.System };
                             break;
-                        case Enum_MeasuringMethodWithWiring.ActivePowerDEVM3L:
-                        case Enum_MeasuringMethodWithWiring.ActivePowerDEVM3L1L2L3:
-                        case Enum_MeasuringMethodWithWiring.ActivePowerIEEEDirect:
-                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L1L2L3 };
+                        case Enum_MeasuringMethodWithWiring.TwoElementBalancedU23_L1:
+                        case Enum_MeasuringMethodWithWiring.TwoElementBalancedU12_U23_L1:
+                        case Enum_MeasuringMethodWithWiring.TwoElementBalancedU31_L1:
+                            _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.System };
                             break;
                     }
                     break;
-                case Enum_Measurand.DC:
-                    if (measMethodWithWiring == Enum_MeasuringMethodWithWiring.ActivePowerTwoWattmeter1L1N)
+                case Enum_Measurand.DCCurrent:
+                    if (measMethodWithWiring == Enum_MeasuringMethodWithWiring.SinglePhaseL1)
                     {
-                        _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.DCmV, Enum_LineParameter.DCmA };
+                        _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.External_Shunt, Enum_LineParameter.Internal_Shunt };
                     }
                     break;
-                case Enum_Measurand.VoltageEXT:
-                    if (measMethodWithWiring == Enum_MeasuringMethodWithWiring.ActivePowerTwoWattmeter1L1N)
+                case Enum_Measurand.DCVoltage:
+                    if (measMethodWithWiring == Enum_MeasuringMethodWithWiring.SinglePhaseL1)
                     {
-                        _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L1N };
+                        _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.PN_L1 };
                     }
                     break;
                 // Frequency is the only measurand here that gives a result for every wiring, with
                 // L1N for ActivePowerTwoWattmeter1L1N and L1L2L3 for all others.
                 case Enum_Measurand.Frequency:
-                    if (measMethodWithWiring == Enum_MeasuringMethodWithWiring.ActivePowerTwoWattmeter1L1N)
+                    if (measMethodWithWiring == Enum_MeasuringMethodWithWiring.SinglePhaseL1)
                     {
-                        _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L1N };
+                        _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.PN_L1 };
                     }
                     else
                     {
-                        _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.L1L2L3 };
+                        _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.System };
                     }
                     break;
 
                 // NotDefined always maps to VoltageMeasurement, whatever the wiring.
-                case Enum_Measurand.NotDefined: _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.VoltageMeasurement };
+                case Enum_Measurand.RemoteControl: _lineParameters = new Enum_LineParameter[] { Enum_LineParameter.NA };
                     break;
             }
             return _lineParameters;
@@ -191,18 +191,18 @@ namespace ConfigViewPT
             bool _bIsHalfSinus = true;
                 switch (selectedValue)
                 {
-                    case Enum_Measurand.VoltageINT :
+                    case Enum_Measurand.Voltage :
                     case Enum_Measurand.Current :
                     case Enum_Measurand.Resistance :
                     case Enum_Measurand.Frequency :
-                    case Enum_Measurand.VoltageEXT :
-                    case Enum_Measurand.DC :
+                    case Enum_Measurand.DCVoltage :
+                    case Enum_Measurand.DCCurrent :
                     case Enum_Measurand.PowerFactor :
-                    case Enum_Measurand.PhaseAngle :
+                    case Enum_Measurand.LoadPowerFactor :
                     case Enum_Measurand.ApparentPower :
                         _bIsHalfSinus = false;
                         break;
-                    case Enum_Measurand.Power :
+                    case Enum_Measurand.ActivePower :
                     case Enum_Measurand.ReactivePower :
                         _bIsHalfSinus = true;
                         break;
@@ -219,71 +219,71 @@ namespace ConfigViewPT
         {
             Enum_Measurand[] _measurands = null;
 
-            if (measurementType.Equals(Enum_MeasurementType.MEASUREMENT_TYPE_SEM_PRO))
+            if (measurementType.Equals(Enum_MeasurementType.SinglePhase))
             {
                 switch (function)
                 {
-                    case Enum_FunctionType.DC:
-                        _measurands = new Enum_Measurand[] { Enum_Measurand.DC, Enum_Measurand.NotDefined };
+                    case Enum_FunctionType.DCCurrent:
+                        _measurands = new Enum_Measurand[] { Enum_Measurand.DCCurrent, Enum_Measurand.RemoteControl };
                         break;
-                    case Enum_FunctionType.U:
-                        _measurands = new Enum_Measurand[] { Enum_Measurand.VoltageINT,Enum_Measurand.VoltageEXT,Enum_Measurand.NotDefined};
+                    case Enum_FunctionType.Voltage:
+                        _measurands = new Enum_Measurand[] { Enum_Measurand.Voltage,Enum_Measurand.DCVoltage,Enum_Measurand.RemoteControl};
                         break;
-                    case Enum_FunctionType.I:
-                        _measurands = new Enum_Measurand[] { Enum_Measurand.Current, Enum_Measurand.NotDefined };
+                    case Enum_FunctionType.Current:
+                        _measurands = new Enum_Measurand[] { Enum_Measurand.Current, Enum_Measurand.RemoteControl };
                         break;
-                    case Enum_FunctionType.P:
-                        _measurands = new Enum_Measurand[] { Enum_Measurand.Power, Enum_Measurand.NotDefined };
+                    case Enum_FunctionType.ActivePower:
+                        _measurands = new Enum_Measurand[] { Enum_Measurand.ActivePower, Enum_Measurand.RemoteControl };
                         break;
-                    case Enum_FunctionType.F:
-                        _measurands = new Enum_Measurand[] { Enum_Measurand.Frequency, Enum_Measurand.NotDefined };
+                    case Enum_FunctionType.Frequency:
+                        _measurands = new Enum_Measurand[] { Enum_Measurand.Frequency, Enum_Measurand.RemoteControl };
                         break;
                     default:
-                        _measurands = new Enum_Measurand[] { Enum_Measurand.Current, Enum_Measurand.VoltageINT,Enum_Measurand.VoltageEXT, 
-                                                             Enum_Measurand.Frequency, Enum_Measurand.Power,Enum_Measurand.NotDefined };
+                        _measurands = new Enum_Measurand[] { Enum_Measurand.Current, Enum_Measurand.Voltage,Enum_Measurand.DCVoltage, 
+                                                             Enum_Measurand.Frequency, Enum_Measurand.ActivePower,Enum_Measurand.RemoteControl };
                         break;
                 }                
             }
-            else if (measurementType.Equals(Enum_MeasurementType.MEASUREMENT_TYPE_MPT))
+            else if (measurementType.Equals(Enum_MeasurementType.ThreePhase))
             {
                 switch (function)
                 {
-                    case Enum_FunctionType.I:
+                    case Enum_FunctionType.Current:
                         // Convert.ToInt32("0001") is 1, so only a productVersion of 0 or below
                         // gets the shorter list without NotDefined.
                         if (productVersion >= Convert.ToInt32("0001"))
-                            _measurands = new Enum_Measurand[] { Enum_Measurand.Current,Enum_Measurand.NotDefined };
+                            _measurands = new Enum_Measurand[] { Enum_Measurand.Current,Enum_Measurand.RemoteControl };
                         else
                             _measurands = new Enum_Measurand[] { Enum_Measurand.Current };
                         break;
-                    case Enum_FunctionType.U:
+                    case Enum_FunctionType.Voltage:
                         if (productVersion >= Convert.ToInt32("0001"))
-                            _measurands = new Enum_Measurand[] { Enum_Measurand.VoltageINT ,Enum_Measurand.NotDefined};
+                            _measurands = new Enum_Measurand[] { Enum_Measurand.Voltage ,Enum_Measurand.RemoteControl};
                         else
-                            _measurands = new Enum_Measurand[] { Enum_Measurand.VoltageINT };
+                            _measurands = new Enum_Measurand[] { Enum_Measurand.Voltage };
                         break;
                     // Frequency and ApparentPower include NotDefined whatever the product version.
-                    case Enum_FunctionType.F:
-                        _measurands = new Enum_Measurand[] { Enum_Measurand.Frequency, Enum_Measurand.NotDefined };
+                    case Enum_FunctionType.Frequency:
+                        _measurands = new Enum_Measurand[] { Enum_Measurand.Frequency, Enum_Measurand.RemoteControl };
                         break;
-                    case Enum_FunctionType.P:
+                    case Enum_FunctionType.ActivePower:
                         if (productVersion >= Convert.ToInt32("0001"))
-                            _measurands = new Enum_Measurand[] { Enum_Measurand.Power, Enum_Measurand.NotDefined };
+                            _measurands = new Enum_Measurand[] { Enum_Measurand.ActivePower, Enum_Measurand.RemoteControl };
                         else
-                            _measurands = new Enum_Measurand[] { Enum_Measurand.Power};
+                            _measurands = new Enum_Measurand[] { Enum_Measurand.ActivePower};
                         break;
-                    case Enum_FunctionType.REACTIVE_POWER:
+                    case Enum_FunctionType.ReactivePower:
                         if (productVersion >= Convert.ToInt32("0001"))
-                            _measurands = new Enum_Measurand[] { Enum_Measurand.ReactivePower, Enum_Measurand.NotDefined };
+                            _measurands = new Enum_Measurand[] { Enum_Measurand.ReactivePower, Enum_Measurand.RemoteControl };
                         else
                             _measurands = new Enum_Measurand[] { Enum_Measurand.ReactivePower };
                         break;
-                    case Enum_FunctionType.APP:
-                        _measurands = new Enum_Measurand[] { Enum_Measurand.ApparentPower, Enum_Measurand.NotDefined };
+                    case Enum_FunctionType.ApparentPower:
+                        _measurands = new Enum_Measurand[] { Enum_Measurand.ApparentPower, Enum_Measurand.RemoteControl };
                         break;
-                    case Enum_FunctionType.PF: 
+                    case Enum_FunctionType.PowerFactor: 
                         if (productVersion >= Convert.ToInt32("0001"))
-                            _measurands = new Enum_Measurand[] { Enum_Measurand.PowerFactor, Enum_Measurand.PhaseAngle, Enum_Measurand.NotDefined };
+                            _measurands = new Enum_Measurand[] { Enum_Measurand.PowerFactor, Enum_Measurand.LoadPowerFactor, Enum_Measurand.RemoteControl };
                         else
                             _measurands = new Enum_Measurand[] { Enum_Measurand.PowerFactor };
                         break;
@@ -291,16 +291,16 @@ namespace ConfigViewPT
                         // For product version 0 or below, the default list drops Frequency,
                         // ApparentPower, PhaseAngle and NotDefined.
                         if (productVersion >= Convert.ToInt32("0001"))
-                            _measurands = new Enum_Measurand[] { Enum_Measurand.Current, Enum_Measurand.VoltageINT, 
-                                                                 Enum_Measurand.Frequency,Enum_Measurand.Power,Enum_Measurand.ReactivePower,Enum_Measurand.ApparentPower,Enum_Measurand.PowerFactor,Enum_Measurand.PhaseAngle, Enum_Measurand.NotDefined};
+                            _measurands = new Enum_Measurand[] { Enum_Measurand.Current, Enum_Measurand.Voltage, 
+                                                                 Enum_Measurand.Frequency,Enum_Measurand.ActivePower,Enum_Measurand.ReactivePower,Enum_Measurand.ApparentPower,Enum_Measurand.PowerFactor,Enum_Measurand.LoadPowerFactor, Enum_Measurand.RemoteControl};
                         else
-                            _measurands = new Enum_Measurand[] { Enum_Measurand.Current, Enum_Measurand.VoltageINT,Enum_Measurand.Power, 
+                            _measurands = new Enum_Measurand[] { Enum_Measurand.Current, Enum_Measurand.Voltage,Enum_Measurand.ActivePower, 
                                                                  Enum_Measurand.ReactivePower,Enum_Measurand.PowerFactor};
                         break;
                 }
             }
             else
-                _measurands = new Enum_Measurand[] { Enum_Measurand.Resistance, Enum_Measurand.NotDefined };
+                _measurands = new Enum_Measurand[] { Enum_Measurand.Resistance, Enum_Measurand.RemoteControl };
             return _measurands;
         }
 
@@ -313,7 +313,7 @@ namespace ConfigViewPT
         /// </summary>
         public static double[] SetMinMaxLimitOfControls(Enum_MeasurementType measType, Enum_AuxPowerSupply auxSupply,
             Enum_Measurand measurand ,Enum_LineParameter lineParameter, Enum_OperatingFreq operationalFreq, double primaryCurrent,
-            double primaryVoltage, double secondaryCurrent, double secondaryVoltage, double secondInValue, Enum_OutputRangeValue firstOutputValue, Enum_MeasuringMethodWithWiring measMethodWithWiring = Enum_MeasuringMethodWithWiring.ActivePowerOneKVM1L1N)
+            double primaryVoltage, double secondaryCurrent, double secondaryVoltage, double secondInValue, Enum_OutputRangeValue firstOutputValue, Enum_MeasuringMethodWithWiring measMethodWithWiring = Enum_MeasuringMethodWithWiring.ThreeElementBalanced)
         {
             Double[] _arrayMinMax = new Double[4];
             float _SecondAmtVoltageLowerLimit;
@@ -322,20 +322,20 @@ namespace ConfigViewPT
             // For SEM_PRO, the voltage limits depend only on the aux supply, and any supply other
             // than SELF_POWERED takes the _1P settings. For other types, the limits depend on
             // whether the wiring is ActivePowerTwoWattmeter1L1N.
-            if (measType.Equals(Enum_MeasurementType.MEASUREMENT_TYPE_SEM_PRO))
+            if (measType.Equals(Enum_MeasurementType.SinglePhase))
             {
-                _SecondAmtVoltageLowerLimit = auxSupply.Equals(Enum_AuxPowerSupply.SELF_POWERED) ? 
+                _SecondAmtVoltageLowerLimit = auxSupply.Equals(Enum_AuxPowerSupply.Self) ? 
                                                                Settings.Default.SecondaryNominalVoltageSelfPoweredLowerLimit : 
                                                                Settings.Default.SecondaryNominalVoltageLowerLimit_1P;
                 // For SEM_PRO without self power, the upper limit uses the same
                 // SecondaryVoltageMaxLimit setting as the default wiring below.
-                _SecondAmtVoltageUpperLimit = auxSupply.Equals(Enum_AuxPowerSupply.SELF_POWERED) ? 
+                _SecondAmtVoltageUpperLimit = auxSupply.Equals(Enum_AuxPowerSupply.Self) ? 
                                                                Settings.Default.SecondaryNominalVoltageSelfPoweredUpperLimit : 
                                                                Settings.Default.SecondaryVoltageMaxLimit;            
             }
             else
             {
-                if(measMethodWithWiring.Equals(Enum_MeasuringMethodWithWiring.ActivePowerTwoWattmeter1L1N))
+                if(measMethodWithWiring.Equals(Enum_MeasuringMethodWithWiring.SinglePhaseL1))
                 {
                     _SecondAmtVoltageLowerLimit = Settings.Default.SecondaryNominalVoltageLowerLimit_3P_SinglePhase;
                     _SecondAmtVoltageUpperLimit = Settings.Default.SecondaryVoltageMaxLimit_3P_SinglePhase;
@@ -377,39 +377,39 @@ namespace ConfigViewPT
             {
                 // The IEEE wirings use fixed upper limits for the second field. These ignore the
                 // measurand, the settings and the primary values.
-                case Enum_MeasuringMethodWithWiring.ActivePowerIEEEA3PA:
-                case Enum_MeasuringMethodWithWiring.ActivePowerIEEEA3PV:
+                case Enum_MeasuringMethodWithWiring.FourWire__RT_0_to_15Kohm:
+                case Enum_MeasuringMethodWithWiring.TwoThreeWire_RT_0_to_15Kohm:
                     _arrayMinMax[0] = 0;
                     _arrayMinMax[1] = secondInValue;
                     _arrayMinMax[2] = 0;
                     _arrayMinMax[3] = 14000;
                     break;
-                case Enum_MeasuringMethodWithWiring.ActivePowerIEEEA2PA:
-                case Enum_MeasuringMethodWithWiring.ActivePowerIEEEA2PV:
+                case Enum_MeasuringMethodWithWiring.FourWire_PT1000:
+                case Enum_MeasuringMethodWithWiring.TwoThreeWire_PT1000:
                     _arrayMinMax[0] = 0;
                     _arrayMinMax[1] = secondInValue;
                     _arrayMinMax[2] = 0;
                     _arrayMinMax[3] = 4000;
                     break;
-                case Enum_MeasuringMethodWithWiring.ActivePowerIEEEA3WA:
-                case Enum_MeasuringMethodWithWiring.ActivePowerIEEEA3WV:
+                case Enum_MeasuringMethodWithWiring.FourWire_PT500:
+                case Enum_MeasuringMethodWithWiring.TwoThreeWire_PT500:
                     _arrayMinMax[0] = 0;
                     _arrayMinMax[1] = secondInValue;
                     _arrayMinMax[2] = 0;
                     _arrayMinMax[3] = 2000;
                     break;
-                case Enum_MeasuringMethodWithWiring.ActivePowerIEEEA2WA:
-                case Enum_MeasuringMethodWithWiring.ActivePowerIEEEA2WV:
+                case Enum_MeasuringMethodWithWiring.FourWire_PT100:
+                case Enum_MeasuringMethodWithWiring.TwoThreeWire_PT100:
                     _arrayMinMax[0] = 0;
                     _arrayMinMax[1] = secondInValue;
                     _arrayMinMax[2] = 0;
                     _arrayMinMax[3] = 400;
                     break;
-                case Enum_MeasuringMethodWithWiring.ActivePowerTwoWattmeter1L1N:
+                case Enum_MeasuringMethodWithWiring.SinglePhaseL1:
                 switch (measurand)
                 {
-                    case Enum_Measurand.VoltageINT:
-                    case Enum_Measurand.VoltageEXT:
+                    case Enum_Measurand.Voltage:
+                    case Enum_Measurand.DCVoltage:
                         _arrayMinMax[0] = 0;
                         _arrayMinMax[1] = secondInValue;
                         // In this wiring the voltage limits are not divided by √3, unlike the
@@ -420,7 +420,7 @@ namespace ConfigViewPT
                     case Enum_Measurand.Current:
                         // For SEM_PRO the first field starts at zero. For other types it may go as
                         // low as minus the upper current bound.
-                        if (measType.Equals(Enum_MeasurementType.MEASUREMENT_TYPE_SEM_PRO))
+                        if (measType.Equals(Enum_MeasurementType.SinglePhase))
                             _arrayMinMax[0] = 0;
                         else
                             _arrayMinMax[0] = -(_upperCurrentLowerVoltage * primaryCurrent);
@@ -428,10 +428,10 @@ namespace ConfigViewPT
                         _arrayMinMax[2] = _lowerCurrentUpperVoltage * primaryCurrent;
                         _arrayMinMax[3] = _upperCurrentLowerVoltage * primaryCurrent; 
                         break;
-                    case Enum_Measurand.DC:
+                    case Enum_Measurand.DCCurrent:
                         // DC limits are fixed, at ±300 for DCmV and ±20 for any other line
                         // parameter. They do not depend on the secondary settings.
-                        if (lineParameter.Equals(Enum_LineParameter.DCmV))
+                        if (lineParameter.Equals(Enum_LineParameter.External_Shunt))
                         {
                             _arrayMinMax[0] = -300;
                             _arrayMinMax[1] = secondInValue;
@@ -446,9 +446,9 @@ namespace ConfigViewPT
                             _arrayMinMax[3] = 20;
                         }
                         break;
-                    case Enum_Measurand.Power:
+                    case Enum_Measurand.ActivePower:
                     case Enum_Measurand.ReactivePower:
-                        if (measType.Equals(Enum_MeasurementType.MEASUREMENT_TYPE_SEM_PRO))
+                        if (measType.Equals(Enum_MeasurementType.SinglePhase))
                         {
                             _arrayMinMax[0] = 0;
                             _arrayMinMax[1] = secondInValue;
@@ -457,7 +457,7 @@ namespace ConfigViewPT
                             _arrayMinMax[2] = _lowerVolUpperCurrentLowerPF * primaryCurrent * primaryVoltage * 1000;
                             _arrayMinMax[3] = _upperVolUpperCurrentLowerPF * primaryCurrent * primaryVoltage * 1000;
                         }
-                        else if (firstOutputValue == Enum_OutputRangeValue.MCPlugInPlusMinusEighteenVolt || firstOutputValue == Enum_OutputRangeValue.MCPlugInFourToTwentymA)
+                        else if (firstOutputValue == Enum_OutputRangeValue.zero || firstOutputValue == Enum_OutputRangeValue.four)
                         {
                             // With these output ranges, the first field may run from minus the
                             // upper power bound up to secondInValue.
@@ -486,7 +486,7 @@ namespace ConfigViewPT
                         // At 50 Hz the first field spans 45 to 55, otherwise 55 to 65. The first
                         // field's maximum is kept 4 below secondInValue, so a second value of 52
                         // caps the first at 48.
-                        if (operationalFreq.Equals(Enum_OperatingFreq.FREQ_50))
+                        if (operationalFreq.Equals(Enum_OperatingFreq.Freq_50))
                         {
                             _arrayMinMax[0] = 45;
                             // The same 4 below secondInValue gap applies as in the default branch,
@@ -506,8 +506,8 @@ namespace ConfigViewPT
                     // Power factor, phase angle and NotDefined use a fixed -1 to 1 range for both
                     // fields.
                     case Enum_Measurand.PowerFactor:
-                    case Enum_Measurand.PhaseAngle:
-                    case Enum_Measurand.NotDefined:
+                    case Enum_Measurand.LoadPowerFactor:
+                    case Enum_Measurand.RemoteControl:
                         _arrayMinMax[0] = -1;
                         _arrayMinMax[1] = 1;
                         _arrayMinMax[2] = -1;
@@ -521,18 +521,18 @@ namespace ConfigViewPT
                     // fall through, and their limits stay at zero.
                     switch (measurand)
                     {
-                        case Enum_Measurand.Power:
+                        case Enum_Measurand.ActivePower:
                         case Enum_Measurand.ApparentPower:
                             // With these two output ranges, the first field runs from minus the
                             // maximum up to secondInValue. Without them, it runs from minus the
                             // maximum to minus the minimum, so it stays wholly negative.
                             // ApparentPower always starts at 0 and, in the else branch, still ends
                             // at secondInValue.
-                            if (firstOutputValue == Enum_OutputRangeValue.MCPlugInPlusMinusEighteenVolt || firstOutputValue == Enum_OutputRangeValue.MCPlugInFourToTwentymA)
+                            if (firstOutputValue == Enum_OutputRangeValue.zero || firstOutputValue == Enum_OutputRangeValue.four)
                             {
                                 Double _MaximumValue;
                                 Double _MinimumValue;
-                                if (lineParameter == Enum_LineParameter.L1L2L3)
+                                if (lineParameter == Enum_LineParameter.System)
                                 {
                                     // Three-phase (L1L2L3) multiplies the single-phase product by
                                     // √3, and every other line parameter divides by it. For
@@ -557,7 +557,7 @@ namespace ConfigViewPT
                             {
                                 Double _MaximumValue;
                                 Double _MinimumValue;
-                                if (lineParameter == Enum_LineParameter.L1L2L3)
+                                if (lineParameter == Enum_LineParameter.System)
                                 {
                                     _MaximumValue = _upperVolUpperCurrentLowerPF * primaryCurrent * primaryVoltage * 1000 * System.Math.Sqrt(3);
                                     _MinimumValue = _lowerVolUpperCurrentLowerPF * primaryCurrent * primaryVoltage * 1000 * System.Math.Sqrt(3);
@@ -575,11 +575,11 @@ namespace ConfigViewPT
                             }
                             break;
                         case Enum_Measurand.ReactivePower:
-                            if (firstOutputValue == Enum_OutputRangeValue.MCPlugInPlusMinusEighteenVolt || firstOutputValue == Enum_OutputRangeValue.MCPlugInFourToTwentymA)
+                            if (firstOutputValue == Enum_OutputRangeValue.zero || firstOutputValue == Enum_OutputRangeValue.four)
                             {
                                 Double _MaximumValue;
                                 Double _MinimumValue;
-                                if (lineParameter == Enum_LineParameter.L1L2L3)
+                                if (lineParameter == Enum_LineParameter.System)
                                 {
                                     // ReactivePower takes its maximum from the upper voltage and
                                     // current ratio and its minimum from the lower one, scaled by
@@ -601,7 +601,7 @@ namespace ConfigViewPT
                             {
                                 Double _MaximumValue;
                                 Double _MinimumValue;
-                                if (lineParameter == Enum_LineParameter.L1L2L3)
+                                if (lineParameter == Enum_LineParameter.System)
                                 {
                                     _MaximumValue = _upperVolLowerCurrentUpperPF * primaryCurrent * primaryVoltage * 1000 * System.Math.Sqrt(3);
                                     _MinimumValue = _lowerVolUpperCurrentLowerPF * primaryCurrent * primaryVoltage * 1000 * System.Math.Sqrt(3);
@@ -617,7 +617,7 @@ namespace ConfigViewPT
                                 _arrayMinMax[3] = _MaximumValue;
                             }
                             break;
-                        case Enum_Measurand.VoltageINT:
+                        case Enum_Measurand.Voltage:
                             double _MaximumVolValue;
                             double _MinimumVolValue;
 
@@ -627,10 +627,10 @@ namespace ConfigViewPT
                             // L1L2L3 and the phase-to-neutral lines divide by √3, while
                             // line-to-line parameters keep the full value. For example, 11000
                             // becomes about 6351.
-                            if (lineParameter.Equals(Enum_LineParameter.L1L2L3) 
-                                || lineParameter.Equals(Enum_LineParameter.L1N) 
-                                || lineParameter.Equals(Enum_LineParameter.L2N) 
-                                || lineParameter.Equals(Enum_LineParameter.L3N))
+                            if (lineParameter.Equals(Enum_LineParameter.System) 
+                                || lineParameter.Equals(Enum_LineParameter.PN_L1) 
+                                || lineParameter.Equals(Enum_LineParameter.PN_L2) 
+                                || lineParameter.Equals(Enum_LineParameter.PN_L3))
                             {
                                 _arrayMinMax[0] = 0;
                                 _arrayMinMax[1] = secondInValue;
@@ -659,8 +659,8 @@ namespace ConfigViewPT
                             // Only these two wirings let the first field go negative, mirroring
                             // the second field's upper bound. All other wirings start the first
                             // field at zero.
-                            if (measMethodWithWiring.Equals(Enum_MeasuringMethodWithWiring.ActivePowerDC)
-                                || measMethodWithWiring.Equals(Enum_MeasuringMethodWithWiring.ActivePowerOneKVM1L1N))
+                            if (measMethodWithWiring.Equals(Enum_MeasuringMethodWithWiring.ThreeElementAsymmetricY)
+                                || measMethodWithWiring.Equals(Enum_MeasuringMethodWithWiring.ThreeElementBalanced))
                             {
                                 _arrayMinMax[0] = -_MinimumCurValue;
                             }
@@ -673,7 +673,7 @@ namespace ConfigViewPT
                             _arrayMinMax[3] = _MinimumCurValue;
                             break;
                         case Enum_Measurand.Frequency:
-                            if (operationalFreq.Equals(Enum_OperatingFreq.FREQ_50))
+                            if (operationalFreq.Equals(Enum_OperatingFreq.Freq_50))
                             {
                                 _arrayMinMax[0] = 45;
                                 _arrayMinMax[1] = secondInValue - 4;
@@ -689,8 +689,8 @@ namespace ConfigViewPT
                             }
                             break;
                         case Enum_Measurand.PowerFactor:
-                        case Enum_Measurand.PhaseAngle:
-                        case Enum_Measurand.NotDefined:
+                        case Enum_Measurand.LoadPowerFactor:
+                        case Enum_Measurand.RemoteControl:
                             _arrayMinMax[0] = -1;
                             _arrayMinMax[1] = 1;
                             _arrayMinMax[2] = -1;
@@ -745,6 +745,66 @@ namespace ConfigViewPT
         }
 
         /// <summary>
+        /// Lists the first (lower) output values offered for an output. With output type Both the
+        /// first output is a current output and the others are voltage outputs. Measurands that can
+        /// go negative also get the bipolar starts.
+        /// </summary>
+        public static Enum_OutputRangeValue[] FillFirstOutCbo(string outputFrame, Enum_MeasurementType measType, Enum_OutputType outputType,
+            Enum_MeasurementAccuracy measAccuracy, Enum_Measurand measurand, Enum_MeasuringMethodWithWiring measMethodWithWiring)
+        {
+            bool isSigned = measurand == Enum_Measurand.ActivePower || measurand == Enum_Measurand.ReactivePower ||
+                            measurand == Enum_Measurand.ApparentPower || measurand == Enum_Measurand.PowerFactor ||
+                            measurand == Enum_Measurand.LoadPowerFactor || measurand == Enum_Measurand.DCCurrent ||
+                            measurand == Enum_Measurand.DCVoltage || measurand == Enum_Measurand.RemoteControl;
+
+            if (IsCurrentOutput(outputFrame, outputType))
+            {
+                return isSigned
+                    ? new Enum_OutputRangeValue[] { Enum_OutputRangeValue.four, Enum_OutputRangeValue.zero, Enum_OutputRangeValue.negOne, Enum_OutputRangeValue.negFive, Enum_OutputRangeValue.negTen, Enum_OutputRangeValue.negTwenty }
+                    : new Enum_OutputRangeValue[] { Enum_OutputRangeValue.four, Enum_OutputRangeValue.zero };
+            }
+            return isSigned
+                ? new Enum_OutputRangeValue[] { Enum_OutputRangeValue.zero, Enum_OutputRangeValue.two, Enum_OutputRangeValue.negOne, Enum_OutputRangeValue.negFive, Enum_OutputRangeValue.negTen }
+                : new Enum_OutputRangeValue[] { Enum_OutputRangeValue.zero, Enum_OutputRangeValue.two };
+        }
+
+        /// <summary>
+        /// Lists the second (upper) output values that go with the chosen first value: a bipolar
+        /// start ends at its mirror, 4 mA at 20 mA and 2 V at 10 V, zero at any end of the output kind.
+        /// </summary>
+        public static Enum_OutputRangeValue[] FillSecondOutCbo(string outputFrame, Enum_MeasurementType measType, Enum_OutputType outputType,
+            Enum_MeasurementAccuracy measAccuracy, Enum_OutputRangeValue firstOutputValue)
+        {
+            bool isCurrent = IsCurrentOutput(outputFrame, outputType);
+            switch (firstOutputValue)
+            {
+                case Enum_OutputRangeValue.four:
+                    return new Enum_OutputRangeValue[] { Enum_OutputRangeValue.twenty };
+                case Enum_OutputRangeValue.two:
+                    return new Enum_OutputRangeValue[] { Enum_OutputRangeValue.ten };
+                case Enum_OutputRangeValue.zero:
+                    return isCurrent
+                        ? new Enum_OutputRangeValue[] { Enum_OutputRangeValue.one, Enum_OutputRangeValue.five, Enum_OutputRangeValue.ten, Enum_OutputRangeValue.twenty }
+                        : new Enum_OutputRangeValue[] { Enum_OutputRangeValue.one, Enum_OutputRangeValue.five, Enum_OutputRangeValue.ten };
+                default:
+                    // The bipolar ranges are symmetric: -5 goes with 5.
+                    return new Enum_OutputRangeValue[] { (Enum_OutputRangeValue)(-(int)firstOutputValue) };
+            }
+        }
+
+        /// <summary>
+        /// Current or voltage output: with output type Both the first output is the current one.
+        /// </summary>
+        private static bool IsCurrentOutput(string outputFrame, Enum_OutputType outputType)
+        {
+            if (outputType == Enum_OutputType.Both)
+            {
+                return outputFrame.ToUpper() == Enum_OutputFrame.outputFrame1.ToString().ToUpper();
+            }
+            return outputType == Enum_OutputType.Current;
+        }
+
+        /// <summary>
         /// Shows a localized message for the pending transducer error. Returns false only when the
         /// user cancels the FILE_NOT_BACKWARD_COMPATIBLE warning, and true in every other case,
         /// including when there is no error.
@@ -757,44 +817,44 @@ namespace ConfigViewPT
             // The static error is read and then reset before any dialog opens, so each error is
             // shown only once. A later call sees NO_ERROR unless a new error was set.
             Enum_ErrorCode _errorCode = Transducer.Error;
-            Transducer.Error = Enum_ErrorCode.NO_ERROR;
+            Transducer.Error = Enum_ErrorCode.None;
             switch (_errorCode)
             {
-                case Enum_ErrorCode.NO_INTERFACE_DETECTED:
-                case Enum_ErrorCode.NO_INTERFACE_CONDITIONED_DETECTED:
-                case Enum_ErrorCode.NO_MORE_CONFIG_DATA_AVAILABLE:
-                case Enum_ErrorCode.TIMEOUT_WHILE_WAITING_FOR_RXD_DATA:
+                case Enum_ErrorCode.DisConnected:
+                case Enum_ErrorCode.CommunicationFailure:
+                case Enum_ErrorCode.ReadUnsuccessful:
+                case Enum_ErrorCode.EmptyField:
                     System.Windows.Forms.MessageBox.Show(rm.GetString("USBConnectionVerificationMessage",_cultureInfo), rm.GetString("CommunicationErrorCaption", _cultureInfo));
                     // Communication failures mark the transducer as disconnected. The file and XML
                     // errors below leave the connection state as it is.
                     _transducer.IsConnected = false;
                     break;
-                case Enum_ErrorCode.BINARY_FILE_LOAD_FAILED:
-                case Enum_ErrorCode.CONNECTION_ERROR:
-                case Enum_ErrorCode.WRONG_BINARY_FILE_TYPE:
-                case Enum_ErrorCode.WRONG_CHECKSUM_IN_BINARY_FILE:
+                case Enum_ErrorCode.CurruptData:
+                case Enum_ErrorCode.WriteUnsuccessful:
+                case Enum_ErrorCode.InvalidResponse:
+                case Enum_ErrorCode.InvalidCRC:
                     System.Windows.Forms.MessageBox.Show(rm.GetString("CurruptedData", _cultureInfo), rm.GetString("ErrorMsg",_cultureInfo));
                     break;
-                case Enum_ErrorCode.UNCOMPATIBLE_XML_MODULE_TYPE:
+                case Enum_ErrorCode.UnCompatibleXMLData:
                     System.Windows.Forms.MessageBox.Show(rm.GetString("UncompatibleXMLData", _cultureInfo), rm.GetString("ErrorMsg", _cultureInfo));
                     break;
-                case Enum_ErrorCode.NEW_FILE_NEW_CONFIGVIEW_OLD_FW:
+                case Enum_ErrorCode.OldConfigViewError:
                     System.Windows.Forms.MessageBox.Show(rm.GetString("OldConfigViewError", _cultureInfo), rm.GetString("ErrorMsg", _cultureInfo));
                     break;
-                case Enum_ErrorCode.INCOMPATIBLE_XML_FORMAT:
+                case Enum_ErrorCode.UnCompatibleConfiguredData:
                     System.Windows.Forms.MessageBox.Show(rm.GetString("UnCompatibleConfiguredData", _cultureInfo), rm.GetString("ErrorMsg", _cultureInfo));
                     break;
-                case Enum_ErrorCode.NEW_FILE_OLD_CONFIG_VIEW:
+                case Enum_ErrorCode.NewFileOldConfigViewError:
                     System.Windows.Forms.MessageBox.Show(rm.GetString("NewFileOldConfigViewError", _cultureInfo), rm.GetString("ErrorMsg", _cultureInfo));
                     break;
-                case Enum_ErrorCode.FILE_NOT_BACKWARD_COMPATIBLE:
+                case Enum_ErrorCode.BackwardCompatiblityWarning:
                     // Only this case lets the user stop the operation, and Cancel is the one path
                     // that returns false.
                     if (MessageBox.Show(rm.GetString("BackwardCompatiblityWarning", _cultureInfo), rm.GetString("WarningMsg", _cultureInfo), System.Windows.Forms.MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.OK)
                         return true;
                     else
                         return false;
-                case Enum_ErrorCode.DEVICE_NOT_BACKWARD_COMPATIBLE:
+                case Enum_ErrorCode.NewConfigurationOldFirmwareWarning:
                     // The button pressed here does not change the return value, which is still
                     // true.
                     MessageBox.Show(rm.GetString("NewConfigurationOldFirmwareWarning", _cultureInfo), rm.GetString("WarningMsg", _cultureInfo), System.Windows.Forms.MessageBoxButtons.OKCancel);

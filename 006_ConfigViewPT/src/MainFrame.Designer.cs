@@ -683,7 +683,7 @@ namespace ConfigViewPT
                 menu.DropDownItems.Insert(index++, _modbusSettingsTsmi);
 
                 _settingsTsmi.Enabled = transducerFrame.Transducer.IsConnected;
-                _modbusSettingsTsmi.Enabled = transducerFrame.Transducer.IsConnected && transducerFrame.Transducer.GeneralConfig.MeasurmentType == PTransducer.Enum_MeasurementType.Temperature;
+                _modbusSettingsTsmi.Enabled = transducerFrame.Transducer.IsConnected && transducerFrame.Transducer.GeneralConfig.MeasurmentType == PTransducer.Enum_MeasurementType.ResistanceT;
             }
 
             // Help menu
@@ -718,7 +718,7 @@ namespace ConfigViewPT
 
                     _transducerLabelTsmi.Enabled = isConnected;
                     _settingsTsmi.Enabled = isConnected;
-                    _modbusSettingsTsmi.Enabled = isConnected && transducerFrame.Transducer.GeneralConfig.MeasurmentType == PTransducer.Enum_MeasurementType.Temperature;
+                    _modbusSettingsTsmi.Enabled = isConnected && transducerFrame.Transducer.GeneralConfig.MeasurmentType == PTransducer.Enum_MeasurementType.ResistanceT;
        
                     _printToolStripTsmi.Enabled = isConnected;
                 }
@@ -1144,7 +1144,7 @@ namespace ConfigViewPT
                 System.Threading.Thread.Sleep(100);
             }
 
-            PTransducer.Transducer.Error = PTransducer.Enum_ErrorCode.ErrorCodeNone;
+            PTransducer.Transducer.Error = PTransducer.Enum_ErrorCode.None;
             DoDisconnectTransducer();
             ClearClingyErrorLabelText();
         }
@@ -1341,7 +1341,7 @@ namespace ConfigViewPT
 
                 if (Convert.ToInt32(newTransducer.GeneralConfig.XmlFileConfigurationVersion) > Convert.ToInt32(t.GeneralConfig.SwConfigurationVersion))
                 {
-                    PTransducer.Transducer.Error = PTransducer.Enum_ErrorCode.CantLoadWrongSwVersion;
+                    PTransducer.Transducer.Error = PTransducer.Enum_ErrorCode.NewFileOldConfigViewError;
                     CommonUIFunctions.ShowErrorMessage(System.Globalization.CultureInfo.CurrentCulture, transducerFrame.Transducer);
                 }
                 else
@@ -1351,7 +1351,7 @@ namespace ConfigViewPT
                     {
                         if (Convert.ToInt32(newTransducer.GeneralConfig.XmlFileConfigurationVersion) < Convert.ToInt32(t.GeneralConfig.SwConfigurationVersion))
                         {
-                            PTransducer.Transducer.Error = PTransducer.Enum_ErrorCode.OlderXMlFileBeenLoaded;
+                            PTransducer.Transducer.Error = PTransducer.Enum_ErrorCode.BackwardCompatiblityWarning;
                             br = CommonUIFunctions.ShowErrorMessage(System.Globalization.CultureInfo.CurrentCulture, transducerFrame.Transducer);
                         }
 
@@ -1366,7 +1366,7 @@ namespace ConfigViewPT
                             }
                             else
                             {
-                                PTransducer.Transducer.Error = PTransducer.Enum_ErrorCode.ErrorValidatingParameters;
+                                PTransducer.Transducer.Error = PTransducer.Enum_ErrorCode.UnCompatibleXMLData;
                                 CommonUIFunctions.ShowErrorMessage(System.Globalization.CultureInfo.CurrentCulture, transducerFrame.Transducer);
                             }
                         }
@@ -1544,7 +1544,7 @@ namespace ConfigViewPT
                 bool isLabel = false;
                 String reportPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
                 StringBuilder sb = new StringBuilder();
-                sb.Append(reportPath.Substring(0, reportPath.LastIndexOf("\\")));
+                sb.Append(reportPath.Substring(0, reportPath.LastIndexOf(Path.DirectorySeparatorChar)));
                 sb.Append("\\Reports\\");
                 ReportViewerFrame reportViewerFrame = tsi.Tag as ReportViewerFrame;
 

@@ -1,7 +1,7 @@
 namespace ConfigViewPT.Components
 {
     /// <summary>
-    /// Single quadrants are 0 to 3; all is 4, and pairs follow.
+    /// Single quadrants are 0 to 3; all is 4, and pairs follow. none (no quadrant) comes last.
     /// </summary>
     public enum GraphQudrantsToDisplay
     {
@@ -13,6 +13,7 @@ namespace ConfigViewPT.Components
         firstAndSecond,
         thirdAndForth,
         firstAndForth,
-        secondAndThird
+        secondAndThird,
+        none
     }
 }

@@ -21,8 +21,8 @@ namespace ConfigViewPT.Forms
         /// <summary>
         /// Builds a selector from a base and an offset, then maps it to one image. The base comes
         /// from the measuring method, plus the wiring index for two of the methods. The offset,
-        /// 0..3, comes from which transformers are present. Example: d3_phase_4_wire with
-        /// d2_wire_L2L3 (index 1), ctRatio 100 and vtRatio 1 gives 8 + 1*4 = 12, plus 1 = 13, so
+        /// 0..3, comes from which transformers are present. Example: TwoElement with
+        /// balancedU12_U23_L1 (index 1), ctRatio 100 and vtRatio 1 gives 8 + 1*4 = 12, plus 1 = 13, so
         /// B0997 is shown.
         /// </summary>
         private void ChooseSystemConfigurationPicture(double ctRatio, double vtRatio, Enum_MeasuringMethod measuringMethod, Enum_Wiring wiring)
@@ -34,19 +34,19 @@ namespace ConfigViewPT.Forms
             var systemConfigSelector = 0;
             switch (measuringMethod) //Bestimmung der Systemkonfiguration anhand der Messmethode
             {
-                case Enum_MeasuringMethod.d3_phase_3_wire_blondel:
+                case Enum_MeasuringMethod.SinglePhase:
                     systemConfigSelector = 28;
                     break;
-                case Enum_MeasuringMethod.d3_phase_4_wire:
+                case Enum_MeasuringMethod.TwoElement:
                     systemConfigSelector = 8 + wiringType*4;
                     break;
-                case Enum_MeasuringMethod.d3_phase_3_wire_two_phase_shifter:
+                case Enum_MeasuringMethod.ThreeElement:
                     systemConfigSelector = wiringType*4;
                     break;
-                case Enum_MeasuringMethod.d1_phase_1:
+                case Enum_MeasuringMethod.TwoThreeWire:
                     systemConfigSelector = 32;
                     break;
-                case Enum_MeasuringMethod.d1_phase_4_wire:
+                case Enum_MeasuringMethod.FourWire:
                     systemConfigSelector = 33;
                     break;
             }
@@ -198,23 +198,23 @@ namespace ConfigViewPT.Forms
         {
             switch (wiring)
             {
-                case Enum_Wiring.d4_wire:
+                case Enum_Wiring.AsymmetricY:
                     return 0;
-                case Enum_Wiring.n4_Vpc:
+                case Enum_Wiring.balanced:
                     return 1;
-                case Enum_Wiring.d2_wire_L1L2:
+                case Enum_Wiring.AsymmetricD:
                     return 0;
-                case Enum_Wiring.d2_wire_L2L3:
+                case Enum_Wiring.balancedU12_U23_L1:
                     return 1;
-                case Enum_Wiring.d2_wire_L3L1:
+                case Enum_Wiring.balancedU12_L1:
                     return 2;
-                case Enum_Wiring.d1_wire_L1:
+                case Enum_Wiring.balancedU23_L1:
                     return 3;
-                case Enum_Wiring.d1_wire_L3:
+                case Enum_Wiring.balancedU31_L1:
                     return 4;
             }
-            // An unmapped wiring gives -1. With d3_phase_4_wire the base becomes 4, the 4..7
-            // block. With the two-phase-shifter method it becomes -4, so the selector stays
+            // An unmapped wiring gives -1. With TwoElement the base becomes 4, the 4..7
+            // block. With ThreeElement it becomes -4, so the selector stays
             // negative and reaches the default.
             return -1;
         }

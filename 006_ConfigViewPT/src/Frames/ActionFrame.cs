@@ -717,7 +717,7 @@ namespace ConfigViewPT.Frames
 
             // Only three-phase shows outputs 3 and 4. Single-phase and DC hide them, and any other
             // type leaves the panel as it is.
-            if (measType == Enum_MeasurementType.SinglePhase || measType == Enum_MeasurementType.DCMutiPhase)
+            if (measType == Enum_MeasurementType.SinglePhase || measType == Enum_MeasurementType.ResistanceT)
             {
                 this.pnl3PhaseCtrl.Visible = false;
             }
@@ -783,19 +783,19 @@ namespace ConfigViewPT.Frames
                                   this._auxSupply,
                                   this._noOfOP,
                                   this._function,
-                                  Enum_MeasuringMethod.Demand_RTU);
+                                  Enum_MeasuringMethod.ThreeElement);
 
                 if (_meastype == Enum_MeasurementType.SinglePhase)
                 {
-                    Transducer.GetMeasuringMethodWithWiring(Enum_MeasuringMethod.PercentageRange, Enum_Wiring.None);
+                    Transducer.GetMeasuringMethodWithWiring(Enum_MeasuringMethod.SinglePhase, Enum_Wiring.L1);
                 }
                 else if (_meastype == Enum_MeasurementType.ThreePhase)
                 {
-                    Transducer.GetMeasuringMethodWithWiring(Enum_MeasuringMethod.Demand_RTU, Enum_Wiring.SelectableOnSite);
+                    Transducer.GetMeasuringMethodWithWiring(Enum_MeasuringMethod.ThreeElement, Enum_Wiring.AsymmetricY);
                 }
                 else
                 {
-                    Transducer.GetMeasuringMethodWithWiring(Enum_MeasuringMethod.RTU, Enum_Wiring.Others);
+                    Transducer.GetMeasuringMethodWithWiring(Enum_MeasuringMethod.TwoThreeWire, Enum_Wiring.PT100);
                 }
 
                 this.lblTransducerDetail.Text = EnumCommonFunctions.GetEnumDescription(this._meastype, resources) + " ,  " + EnumCommonFunctions.GetEnumDescription(this._auxSupply, resources) + " ,  "
@@ -1024,13 +1024,13 @@ namespace ConfigViewPT.Frames
 
             // "DPT" is split by the hardware-configuration digit, while "PT3" is always
             // three-phase. Any unmatched code falls back to single phase.
-            if (item == "PT3" || (item == "DPT" && hwconfig == Enum_HWConfiguration.threePhase))
+            if (item == "PT3" || (item == "DPT" && hwconfig == Enum_HWConfiguration._3P))
             {
                 _meastype = Enum_MeasurementType.ThreePhase;
             }
-            else if ((item == "PT1" || item == "DPT") && hwconfig == Enum_HWConfiguration.DCMultiPhase)
+            else if ((item == "PT1" || item == "DPT") && hwconfig == Enum_HWConfiguration.Resistance)
             {
-                _meastype = Enum_MeasurementType.DCMutiPhase;
+                _meastype = Enum_MeasurementType.ResistanceT;
             }
             else
             {
@@ -1043,37 +1043,37 @@ namespace ConfigViewPT.Frames
             switch (output)
             {
                 case 1:
-                    if (_meastype == Enum_MeasurementType.SinglePhase || _meastype == Enum_MeasurementType.DCMutiPhase)
+                    if (_meastype == Enum_MeasurementType.SinglePhase || _meastype == Enum_MeasurementType.ResistanceT)
                     {
                         _opType = Enum_OutputType.Current;
-                        _noOfOP = Enum_NoOfOutput.TwoOutput;
+                        _noOfOP = Enum_NoOfOutput.Two;
                     }
                     break;
                 case 2:
-                    if (_meastype == Enum_MeasurementType.SinglePhase || _meastype == Enum_MeasurementType.DCMutiPhase)
+                    if (_meastype == Enum_MeasurementType.SinglePhase || _meastype == Enum_MeasurementType.ResistanceT)
                     {
                         _opType = Enum_OutputType.Voltage;
-                        _noOfOP = Enum_NoOfOutput.TwoOutput;
+                        _noOfOP = Enum_NoOfOutput.Two;
                     }
                     else
                     {
-                        _noOfOP = Enum_NoOfOutput.TwoOutput;
+                        _noOfOP = Enum_NoOfOutput.Two;
                         _opType = Enum_OutputType.Current;
                     }
                     break;
                 case 3:
-                    _opType = Enum_OutputType.RTU;
-                    _noOfOP = Enum_NoOfOutput.TwoOutput;
+                    _opType = Enum_OutputType.Both;
+                    _noOfOP = Enum_NoOfOutput.Two;
                     break;
                 case 4:
                     if (_meastype == Enum_MeasurementType.ThreePhase)
                     {
-                        _noOfOP = Enum_NoOfOutput.FourOutput;
+                        _noOfOP = Enum_NoOfOutput.Four;
                         _opType = Enum_OutputType.Current;
                     }
                     break;
                 default:
-                    _noOfOP = Enum_NoOfOutput.TwoOutput;
+                    _noOfOP = Enum_NoOfOutput.Two;
                     _opType = Enum_OutputType.Current;
                     break;
             }

@@ -95,7 +95,7 @@ namespace ConfigViewPT.Frames
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
             System.Windows.Forms.Application.UseWaitCursor = false;
             // Cleared on both the direct and the background read path.
-            ConfigViewPT.ConfigFrame.IsBackGroundWorkerStarts = false;
+            ConfigViewPT.Frames.ConfigFrame.IsBackGroundWorkerStarts = false;
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace ConfigViewPT.Frames
             CheckReadSuccess();
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
             System.Windows.Forms.Application.UseWaitCursor = false;
-            ConfigViewPT.ConfigFrame.IsBackGroundWorkerStarts = false;
+            ConfigViewPT.Frames.ConfigFrame.IsBackGroundWorkerStarts = false;
         }
 
         /// <summary>
@@ -158,7 +158,7 @@ namespace ConfigViewPT.Frames
         protected virtual void CheckReadSuccess()
         {
             //Here we check if the transducer was connected to successfully....
-            ConfigViewPT.Frames.TransducerFrame tf = ConfigViewPT.Frames.MainFrame.GetTransducerFrame(treeNode);
+            ConfigViewPT.Frames.TransducerFrame tf = ConfigViewPT.MainFrame.GetTransducerFrame(treeNode);
             if (_readConfigurationStatus)
             {
                 // A status already shown as Disconnected is left alone, so a successful read never
@@ -186,7 +186,7 @@ namespace ConfigViewPT.Frames
                 if (tf.Transducer.IsConnected == true)
                 {
                     // If no main frame is found for this node, the transducer stays connected.
-                    ConfigViewPT.Frames.MainFrame mf = ConfigViewPT.Frames.MainFrame.GetMainFrame(treeNode);
+                    ConfigViewPT.MainFrame mf = ConfigViewPT.MainFrame.GetMainFrame(treeNode);
                     if (mf != null)
                         mf.DoDisconnectTransducer();
                 }

@@ -3,7 +3,6 @@ using ConfigViewPT.Forms;
 using System.Resources;
 using PTransducer;
 using ConfigViewPT.Properties;
-using ConfigViewPT.ReportPrint;
 
 namespace ConfigViewPT.Frames
 {

@@ -11,7 +11,6 @@ using PTransducer;
 using ConfigViewPT.Extensions;
 using JalnoDor;
 using Microsoft.Reporting.WinForms;
-using ConfigViewPT.ReportPrint;
 using System.Globalization;
 using System.Resources;
 using System.Diagnostics;
@@ -178,7 +177,7 @@ namespace ConfigViewPT.Frames
                         productVersion = Convert.ToInt32(TransducerObj.GeneralConfig.SwConfigurationVersion);
                     }
                     // Only voltage transducers offer a choice of output type.
-                    if (TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.VoltageTransducer)
+                    if (TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.ThreePhase)
                     {
                         FillCboOutputType();
                     }
@@ -223,11 +222,11 @@ namespace ConfigViewPT.Frames
                     txtResponseTime.Value = (Decimal)TransducerObj.InputOutputConfig.ResponseTime;
 
                     // Any other frequency value leaves the radio buttons unchanged.
-                    if (TransducerObj.InputOutputConfig.OperationalFreq == Enum_OperatingFreq.Hz50)
+                    if (TransducerObj.InputOutputConfig.OperationalFreq == Enum_OperatingFreq.Freq_50)
                     {
                         rd50Hz.Checked = true;
                     }
-                    else if (TransducerObj.InputOutputConfig.OperationalFreq == Enum_OperatingFreq.Hz60)
+                    else if (TransducerObj.InputOutputConfig.OperationalFreq == Enum_OperatingFreq.Freq_60)
                     {
                         rd60Hz.Checked = true;
                     }
@@ -261,22 +260,22 @@ namespace ConfigViewPT.Frames
             // Published before the frames are updated.
             Set_CT_VT_Ratio(no_of_OP);
 
-            this.outputFrame1.UpdateParameters(Enum_OutputFrame.Out_1.ToString(), TransducerObj.InputOutputConfig.AnalogueOutput[0], TransducerObj.GeneralConfig,
+            this.outputFrame1.UpdateParameters(Enum_OutputFrame.outputFrame1.ToString(), TransducerObj.InputOutputConfig.AnalogueOutput[0], TransducerObj.GeneralConfig,
                     TransducerObj.InputOutputConfig.OperationalFreq, TransducerObj.InputOutputConfig.MeasuringMethodWithWiring);
-            this.outputFrame2.UpdateParameters(Enum_OutputFrame.Out_2.ToString(), TransducerObj.InputOutputConfig.AnalogueOutput[1], TransducerObj.GeneralConfig,
+            this.outputFrame2.UpdateParameters(Enum_OutputFrame.outputFrame2.ToString(), TransducerObj.InputOutputConfig.AnalogueOutput[1], TransducerObj.GeneralConfig,
                     TransducerObj.InputOutputConfig.OperationalFreq, TransducerObj.InputOutputConfig.MeasuringMethodWithWiring);
             // On two-output devices, frames 3 and 4 keep their previous content, and UpdateUI
             // hides their panel.
-            if (no_of_OP == Enum_NoOfOutput.No_of_4OP)
+            if (no_of_OP == Enum_NoOfOutput.Four)
             {
-                this.outputFrame3.UpdateParameters(Enum_OutputFrame.Out_3.ToString(), TransducerObj.InputOutputConfig.AnalogueOutput[2], TransducerObj.GeneralConfig,
+                this.outputFrame3.UpdateParameters(Enum_OutputFrame.outputFrame3.ToString(), TransducerObj.InputOutputConfig.AnalogueOutput[2], TransducerObj.GeneralConfig,
                         TransducerObj.InputOutputConfig.OperationalFreq, TransducerObj.InputOutputConfig.MeasuringMethodWithWiring);
-                this.outputFrame4.UpdateParameters(Enum_OutputFrame.Out_4.ToString(), TransducerObj.InputOutputConfig.AnalogueOutput[3], TransducerObj.GeneralConfig,
+                this.outputFrame4.UpdateParameters(Enum_OutputFrame.outputFrame4.ToString(), TransducerObj.InputOutputConfig.AnalogueOutput[3], TransducerObj.GeneralConfig,
                         TransducerObj.InputOutputConfig.OperationalFreq, TransducerObj.InputOutputConfig.MeasuringMethodWithWiring);
             }
         }
 
-        private void UpdateUI(Enum_MeasurementType measType, Enum_AuxPowerSupply auxSupply, Enum_NoOfOutput no_of_OP, Enum_FunctionType function, Enum_MeasuringMethod measuringMethod, Enum_Measurand measurand = Enum_Measurand.Unknown)
+        private void UpdateUI(Enum_MeasurementType measType, Enum_AuxPowerSupply auxSupply, Enum_NoOfOutput no_of_OP, Enum_FunctionType function, Enum_MeasuringMethod measuringMethod, Enum_Measurand measurand = Enum_Measurand.None)
         {
             ResourceManager rm = new ResourceManager(typeof(ConfigFrame));
 
@@ -287,7 +286,7 @@ namespace ConfigViewPT.Frames
             lblInvalidItemcode.Visible = false;
             // Assumes a connected device, and also a call from the master configuration, must keep
             // its product code. It can be typed only offline, outside the master configuration.
-            lblResistanceMsg.Visible = (measType == Enum_MeasurementType.ResistanceTransducer);
+            lblResistanceMsg.Visible = (measType == Enum_MeasurementType.ResistanceT);
             //Disable ItemCode Textbox if (TransducerConnected)
             if (IsConfigMasterCall == true)
             {
@@ -300,20 +299,20 @@ namespace ConfigViewPT.Frames
                 txtItemCode2.Enabled = (TransducerObj.IsConnected) ? false : true;
             }
             //Show Output Type Combobox only for voltage transducers
-            pnlOutputType.Visible = (measType == Enum_MeasurementType.VoltageTransducer) ? true : false;
+            pnlOutputType.Visible = (measType == Enum_MeasurementType.ThreePhase) ? true : false;
 
             // Set the 3rd and 4th output group visible for 4 outputs
-            pnl_3_4_OP.Visible = (no_of_OP == Enum_NoOfOutput.No_of_4OP) ? true : false;
+            pnl_3_4_OP.Visible = (no_of_OP == Enum_NoOfOutput.Four) ? true : false;
 
             //Measuring Method cntrl display
-            pnlMeasuringMethod.Visible = (measType == Enum_MeasurementType.CoreBalanceTransducer) ? false : true;
+            pnlMeasuringMethod.Visible = (measType == Enum_MeasurementType.SinglePhase) ? false : true;
 
             //Input Config 
-            pnlInput.Visible = (function == Enum_FunctionType.Fixed_VT_CT_25) ? false : true;
-            lblWiring.Text = (measType == Enum_MeasurementType.ResistanceTransducer) ? rm.GetString("RTD") : rm.GetString("Wiring");
-            // CT shows only the current inputs, VT and MF_VT only the voltage inputs, and FreqType
+            pnlInput.Visible = (function == Enum_FunctionType.DCCurrent) ? false : true;
+            lblWiring.Text = (measType == Enum_MeasurementType.ResistanceT) ? rm.GetString("RTD") : rm.GetString("Wiring");
+            // Current shows only the current inputs, Voltage only the voltage inputs, and Frequency
             // no ratio inputs at all. Any other function shows both.
-            if (function == Enum_FunctionType.CT)
+            if (function == Enum_FunctionType.Current)
             {
                 pnlPrimarySecondaryValues.Visible = true;
                 pnlSepration.Visible = true;
@@ -322,7 +321,7 @@ namespace ConfigViewPT.Frames
             }
             else
             {
-                if ((function == Enum_FunctionType.VT) || (function == Enum_FunctionType.MF_VT))
+                if (function == Enum_FunctionType.Voltage)
                 {
                     pnlPrimarySecondaryValues.Visible = true;
                     pnlSepration.Visible = true;
@@ -331,7 +330,7 @@ namespace ConfigViewPT.Frames
                 }
                 else
                 {
-                    if (function == Enum_FunctionType.FreqType) //No Input Configuration
+                    if (function == Enum_FunctionType.Frequency) //No Input Configuration
                     {
                         // The voltage and current panels keep their previous visibility inside the
                         // hidden parent.
@@ -352,7 +351,7 @@ namespace ConfigViewPT.Frames
             // of 5. Raising Minimum above Maximum also raises Maximum, and Value is clamped to the
             // new range. With the checks below, the value always ends at the range minimum: 200 or
             // 5.
-            if (measType == Enum_MeasurementType.ResistanceTransducer)
+            if (measType == Enum_MeasurementType.ResistanceT)
             {
                 lblResponseTime.Text = rm.GetString("lblResponseTimeInmsec");
                 txtResponseTime.Minimum = 200;
@@ -376,15 +375,15 @@ namespace ConfigViewPT.Frames
             }
 
             //Display information image unless self powered
-            infoImg.Visible = auxSupply == Enum_AuxPowerSupply.SelfPowered ? false : true;
+            infoImg.Visible = auxSupply == Enum_AuxPowerSupply.Self ? false : true;
             //Display button for connection Diagram
-            btnDisplayConfDiagram.Visible = ((measType == Enum_MeasurementType.VoltageTransducer) || (measType == Enum_MeasurementType.ResistanceTransducer)) ? true : false;
+            btnDisplayConfDiagram.Visible = ((measType == Enum_MeasurementType.ThreePhase) || (measType == Enum_MeasurementType.ResistanceT)) ? true : false;
 
             //Show Operation Frequency
-            pnlFreq.Visible = ((function == Enum_FunctionType.FreqType) || (function == Enum_FunctionType.Fixed_VT_CT_25)) ? false : true;
+            pnlFreq.Visible = ((function == Enum_FunctionType.Frequency) || (function == Enum_FunctionType.DCCurrent)) ? false : true;
 
             //Label Name for voltage Input depending upon Measuring Method
-            lblVoltage.Text = ((measuringMethod == Enum_MeasuringMethod.SinglePhase) || (measType == Enum_MeasurementType.CoreBalanceTransducer)) ? rm.GetString("VoltageSinglePhase") : rm.GetString("lblVoltage.Text");
+            lblVoltage.Text = ((measuringMethod == Enum_MeasuringMethod.SinglePhase) || (measType == Enum_MeasurementType.SinglePhase)) ? rm.GetString("VoltageSinglePhase") : rm.GetString("lblVoltage.Text");
 
             // Reading back needs a connected device. Offline, the apply button saves instead of
             // writing.
@@ -435,22 +434,22 @@ namespace ConfigViewPT.Frames
 
                 // Read from the radio button rather than the transducer, so an unsaved frequency
                 // choice already applies.
-                Enum_OperatingFreq operatingFreq = rd50Hz.Checked ? Enum_OperatingFreq.Hz50 : Enum_OperatingFreq.Hz60;
+                Enum_OperatingFreq operatingFreq = rd50Hz.Checked ? Enum_OperatingFreq.Freq_50 : Enum_OperatingFreq.Freq_60;
 
                 // The ratios are published before any frame computes its defaults.
                 Set_CT_VT_Ratio(no_of_OP);
 
                 Transducer.SetMeasurandNLineParameter(function, request, lineParam);
-                outputFrame1.SetDefaultParameter(Enum_OutputFrame.Out_1.ToString(),
+                outputFrame1.SetDefaultParameter(Enum_OutputFrame.outputFrame1.ToString(),
                  request[0], lineParam[0], operatingFreq, measType, no_of_OP, op_Type, acc_Class, function, auxSupply, updateFrameFlag);
 
-                outputFrame2.SetDefaultParameter(Enum_OutputFrame.Out_2.ToString(),
+                outputFrame2.SetDefaultParameter(Enum_OutputFrame.outputFrame2.ToString(),
                 request[1], lineParam[1], operatingFreq, measType, no_of_OP, op_Type, acc_Class, function, auxSupply, updateFrameFlag);
-                if (no_of_OP == Enum_NoOfOutput.No_of_4OP)
+                if (no_of_OP == Enum_NoOfOutput.Four)
                 {
-                    outputFrame3.SetDefaultParameter(Enum_OutputFrame.Out_3.ToString(),
+                    outputFrame3.SetDefaultParameter(Enum_OutputFrame.outputFrame3.ToString(),
                 request[2], lineParam[2], operatingFreq, measType, no_of_OP, op_Type, acc_Class, function, auxSupply, updateFrameFlag);
-                    outputFrame4.SetDefaultParameter(Enum_OutputFrame.Out_4.ToString(),
+                    outputFrame4.SetDefaultParameter(Enum_OutputFrame.outputFrame4.ToString(),
                 request[3], lineParam[3], operatingFreq, measType, no_of_OP, op_Type, acc_Class, function, auxSupply, updateFrameFlag);
                 }
             }
@@ -498,12 +497,12 @@ namespace ConfigViewPT.Frames
                                 // wait cursor marks the read.
                                 Read();
                                 //***IMP : Change The Context Id for this Form Depending Upon Transducer Measurement Type
-                                if (TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.CoreBalanceTransducer)
+                                if (TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.SinglePhase)
                                 {
                                     // The help topic depends on the measurement type.
                                     BaseListboxFrame.HelpContextID = 27.ToString();
                                 }
-                                else if (TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.VoltageTransducer)
+                                else if (TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.ThreePhase)
                                 {
                                     BaseListboxFrame.HelpContextID = 35.ToString();
                                 }
@@ -561,10 +560,10 @@ namespace ConfigViewPT.Frames
 
             TransducerObj.InputOutputConfig.ResponseTime = Convert.ToInt32(txtResponseTime.Value);
 
-            TransducerObj.InputOutputConfig.OperationalFreq = rd50Hz.Checked ? Enum_OperatingFreq.Hz50 : Enum_OperatingFreq.Hz60;
+            TransducerObj.InputOutputConfig.OperationalFreq = rd50Hz.Checked ? Enum_OperatingFreq.Freq_50 : Enum_OperatingFreq.Freq_60;
 
             // Only voltage transducers have the output type combo filled and shown.
-            if (TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.VoltageTransducer)
+            if (TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.ThreePhase)
             {
                 TransducerObj.GeneralConfig.OutputType = (Enum_OutputType)(((KeyValuePair<int, string>)(cboOutputType.SelectedItem)).Key);
             }
@@ -573,7 +572,7 @@ namespace ConfigViewPT.Frames
             // written only on four-output devices.
             outputFrame1.SetIOConfigObject(TransducerObj.InputOutputConfig.AnalogueOutput[0]);
             outputFrame2.SetIOConfigObject(TransducerObj.InputOutputConfig.AnalogueOutput[1]);
-            if (TransducerObj.GeneralConfig.NrOfOutput == Enum_NoOfOutput.No_of_4OP)
+            if (TransducerObj.GeneralConfig.NrOfOutput == Enum_NoOfOutput.Four)
             {
                 outputFrame3.SetIOConfigObject(TransducerObj.InputOutputConfig.AnalogueOutput[2]);
                 outputFrame4.SetIOConfigObject(TransducerObj.InputOutputConfig.AnalogueOutput[3]);
@@ -611,7 +610,7 @@ namespace ConfigViewPT.Frames
                         else
                         {
                             // A failed write is treated as a lost connection.
-                            Transducer.Error = Enum_ErrorCode.CommunicationError;
+                            Transducer.Error = Enum_ErrorCode.CommunicationFailure;
                             if (onDisconnect != null) { onDisconnect(); }
                         }
                         // Cleared after any write attempt, successful or not.
@@ -619,7 +618,7 @@ namespace ConfigViewPT.Frames
                     }
                     else
                     {
-                        Transducer.Error = Enum_ErrorCode.ParameterExceedLimit;
+                        Transducer.Error = Enum_ErrorCode.UnCompatibleConfiguredData;
                         CommonUIFunctions.ShowErrorMessage(CultureInfo.CurrentCulture,TransducerObj);
                     }
                 }
@@ -638,7 +637,7 @@ namespace ConfigViewPT.Frames
             catch (Exception)
             {
                 // Any exception, offline too, is reported as a communication error.
-                Transducer.Error = Enum_ErrorCode.CommunicationError;
+                Transducer.Error = Enum_ErrorCode.CommunicationFailure;
                 if (onDisconnect != null) { onDisconnect(); }
                
             }
@@ -663,7 +662,7 @@ namespace ConfigViewPT.Frames
                 isRestartRequired = HasChanges(TransducerObj.InputOutputConfig);
 
                 //Output type adjustment of a voltage transducer requires a restart
-                if (TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.VoltageTransducer)
+                if (TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.ThreePhase)
                 {
                     // A different output type counts as a change even when nothing else differs.
                     Enum_OutputType cbooption = (Enum_OutputType)(((KeyValuePair<int, string>)(cboOutputType.SelectedItem)).Key);
@@ -776,7 +775,7 @@ namespace ConfigViewPT.Frames
             bool changed = false;
             InputOutputConfig io = new InputOutputConfig();
             GetParameters(ref io);
-            Enum_OperatingFreq freq = (rd50Hz.Checked ? Enum_OperatingFreq.Hz50 : Enum_OperatingFreq.Hz60);
+            Enum_OperatingFreq freq = (rd50Hz.Checked ? Enum_OperatingFreq.Freq_50 : Enum_OperatingFreq.Freq_60);
 
             // Input values are compared as formatted strings of the rounded doubles. The frequency
             // comes from the radio button.
@@ -817,7 +816,7 @@ namespace ConfigViewPT.Frames
             // Validation runs first. Output defaults are recomputed only after loading has
             // finished, and never for resistance transducers.
             CheckChanged(sender, e);
-            if (isFrameLoadingFinished && _meastype != Enum_MeasurementType.ResistanceTransducer)
+            if (isFrameLoadingFinished && _meastype != Enum_MeasurementType.ResistanceT)
             {
                 GetGeneralInfo();
                 DoUpdateFrame(_meastype, _noOfOP, _opType, _accClass, _function, _auxSupply, Enum_UpdateFrame.ValueVChange);
@@ -828,7 +827,7 @@ namespace ConfigViewPT.Frames
         {
             // Same pattern as the primary voltage box, flagged as a current change.
             CheckChanged(sender, e);
-            if (isFrameLoadingFinished && _meastype != Enum_MeasurementType.ResistanceTransducer)
+            if (isFrameLoadingFinished && _meastype != Enum_MeasurementType.ResistanceT)
             {
                 GetGeneralInfo();
                 DoUpdateFrame(_meastype, _noOfOP, _opType, _accClass, _function, _auxSupply, Enum_UpdateFrame.ValueIChange);
@@ -839,7 +838,7 @@ namespace ConfigViewPT.Frames
         {
             // Same pattern as the primary voltage box.
             CheckChanged(sender, e);
-            if (isFrameLoadingFinished && _meastype != Enum_MeasurementType.ResistanceTransducer)
+            if (isFrameLoadingFinished && _meastype != Enum_MeasurementType.ResistanceT)
             {
                 GetGeneralInfo();
                 DoUpdateFrame(_meastype, _noOfOP, _opType, _accClass, _function, _auxSupply, Enum_UpdateFrame.ValueVChange);
@@ -858,7 +857,7 @@ namespace ConfigViewPT.Frames
             UpdateUI(_meastype, _auxSupply, _noOfOP, _function, measuringMethod);
             outputFrame1.SetMeasuringMethodWithWiring(_measuringMethdWthWiring);
             outputFrame2.SetMeasuringMethodWithWiring(_measuringMethdWthWiring);
-            if (_noOfOP == Enum_NoOfOutput.No_of_4OP)
+            if (_noOfOP == Enum_NoOfOutput.Four)
             {
                 outputFrame3.SetMeasuringMethodWithWiring(_measuringMethdWthWiring);
                 outputFrame4.SetMeasuringMethodWithWiring(_measuringMethdWthWiring);
@@ -872,6 +871,39 @@ namespace ConfigViewPT.Frames
             {
                 DoUpdateFrame(_meastype, _noOfOP, _opType, _accClass, _function, _auxSupply, Enum_UpdateFrame.PartialChange);
             }
+        }
+
+        private void cboMeasurementMethod_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Offers the wirings of the chosen measuring method. Binding the list selects its first
+            // entry, which raises cboWiring_SelectedIndexChanged.
+            if (cboMeasurementMethod.SelectedIndex < 0)
+            {
+                return;
+            }
+            Enum_MeasuringMethod measuringMethod = (Enum_MeasuringMethod)(((KeyValuePair<int, string>)(cboMeasurementMethod.SelectedItem)).Key);
+            Enum_Wiring[] _reqWiring;
+            switch (measuringMethod)
+            {
+                case Enum_MeasuringMethod.ThreeElement:
+                    _reqWiring = new Enum_Wiring[] { Enum_Wiring.AsymmetricY, Enum_Wiring.balanced };
+                    break;
+                case Enum_MeasuringMethod.TwoElement:
+                    _reqWiring = new Enum_Wiring[] { Enum_Wiring.AsymmetricD, Enum_Wiring.balancedU12_U23_L1, Enum_Wiring.balancedU12_L1, Enum_Wiring.balancedU23_L1, Enum_Wiring.balancedU31_L1 };
+                    break;
+                case Enum_MeasuringMethod.TwoThreeWire:
+                case Enum_MeasuringMethod.FourWire:
+                    _reqWiring = new Enum_Wiring[] { Enum_Wiring.PT100, Enum_Wiring.PT500, Enum_Wiring.PT1000, Enum_Wiring.RT_0_to_15Kohm };
+                    break;
+                default:
+                    _reqWiring = new Enum_Wiring[] { Enum_Wiring.L1 };
+                    break;
+            }
+            cboWiring.DataSource =
+                EnumCommonFunctions.GetEnumValues(typeof(Enum_Wiring), resources)
+                        .Where(f => _reqWiring.Contains((Enum_Wiring)f.Key)).ToList();
+            cboWiring.DisplayMember = "Value";
+            cboWiring.ValueMember = "Key";
         }
 
         private void rd50Hz_CheckedChanged(object sender, EventArgs e)
@@ -889,7 +921,7 @@ namespace ConfigViewPT.Frames
         private void txtSecondaryCurrent_TextChanged(object sender, EventArgs e)
         {
             CheckChanged(sender, e);
-            if (isFrameLoadingFinished && _meastype != Enum_MeasurementType.ResistanceTransducer)
+            if (isFrameLoadingFinished && _meastype != Enum_MeasurementType.ResistanceT)
             {
                 GetGeneralInfo();
                 DoUpdateFrame(_meastype, _noOfOP, _opType, _accClass, _function, _auxSupply, Enum_UpdateFrame.ValueIChange);
@@ -946,52 +978,52 @@ namespace ConfigViewPT.Frames
                     // Multi-phase is only a placeholder here. The measuring method combo is
                     // refilled and selected below.
                     UpdateUI(
-                        _meastype, _auxSupply, _noOfOP, _function, Enum_MeasuringMethod.MultiPhase);
+                        _meastype, _auxSupply, _noOfOP, _function, Enum_MeasuringMethod.ThreeElement);
                     Enum_MeasuringMethodWithWiring _measuringMethodSingle;
                     // Default method and wiring per type: core balance is single phase with
                     // unknown wiring, voltage is multi-phase delta three-phase, anything else is
                     // resistance measurement with two wires.
-                    if (_meastype == Enum_MeasurementType.CoreBalanceTransducer)
+                    if (_meastype == Enum_MeasurementType.SinglePhase)
                     {
-                        _measuringMethodSingle = Transducer.GetMeasuringMethodWithWiring(Enum_MeasuringMethod.SinglePhase, Enum_Wiring.Unknown);
+                        _measuringMethodSingle = Transducer.GetMeasuringMethodWithWiring(Enum_MeasuringMethod.SinglePhase, Enum_Wiring.L1);
                     }
-                    else if (_meastype == Enum_MeasurementType.VoltageTransducer)
+                    else if (_meastype == Enum_MeasurementType.ThreePhase)
                     {
-                        _measuringMethodSingle = Transducer.GetMeasuringMethodWithWiring(Enum_MeasuringMethod.MultiPhase, Enum_Wiring.DeltaThreePhase);
+                        _measuringMethodSingle = Transducer.GetMeasuringMethodWithWiring(Enum_MeasuringMethod.ThreeElement, Enum_Wiring.AsymmetricY);
                     }
                     else
                     {
-                        _measuringMethodSingle = Transducer.GetMeasuringMethodWithWiring(Enum_MeasuringMethod.ResistanceMeasurement, Enum_Wiring.TwoWire);
+                        _measuringMethodSingle = Transducer.GetMeasuringMethodWithWiring(Enum_MeasuringMethod.TwoThreeWire, Enum_Wiring.PT100);
                     }
                     FillCboMeasuringMethod(_meastype);
                     // Selecting the wiring fires cboWiring_SelectedIndexChanged, which resets the
                     // voltage limits and defaults.
-                    if (_meastype == Enum_MeasurementType.VoltageTransducer)
+                    if (_meastype == Enum_MeasurementType.ThreePhase)
                     {
-                        cboMeasurementMethod.SelectedItem = new KeyValuePair<int, string>((int)Enum_MeasuringMethod.MultiPhase,
-                        EnumCommonFunctions.GetEnumDescription(Enum_MeasuringMethod.MultiPhase, resources));
-                        cboWiring.SelectedItem = new KeyValuePair<int, string>((int)Enum_Wiring.DeltaThreePhase,
-                       EnumCommonFunctions.GetEnumDescription(Enum_Wiring.DeltaThreePhase, resources));
+                        cboMeasurementMethod.SelectedItem = new KeyValuePair<int, string>((int)Enum_MeasuringMethod.ThreeElement,
+                        EnumCommonFunctions.GetEnumDescription(Enum_MeasuringMethod.ThreeElement, resources));
+                        cboWiring.SelectedItem = new KeyValuePair<int, string>((int)Enum_Wiring.AsymmetricY,
+                       EnumCommonFunctions.GetEnumDescription(Enum_Wiring.AsymmetricY, resources));
                     }
-                    else if (_meastype == Enum_MeasurementType.ResistanceTransducer)
+                    else if (_meastype == Enum_MeasurementType.ResistanceT)
                     {
                         
-                        cboMeasurementMethod.SelectedItem = new KeyValuePair<int, string>((int)Enum_MeasuringMethod.ResistanceMeasurement,
-                       EnumCommonFunctions.GetEnumDescription(Enum_MeasuringMethod.ResistanceMeasurement, resources));
-                        cboWiring.SelectedItem = new KeyValuePair<int, string>((int)Enum_Wiring.TwoWire,
-                       EnumCommonFunctions.GetEnumDescription(Enum_Wiring.TwoWire, resources));
+                        cboMeasurementMethod.SelectedItem = new KeyValuePair<int, string>((int)Enum_MeasuringMethod.TwoThreeWire,
+                       EnumCommonFunctions.GetEnumDescription(Enum_MeasuringMethod.TwoThreeWire, resources));
+                        cboWiring.SelectedItem = new KeyValuePair<int, string>((int)Enum_Wiring.PT100,
+                       EnumCommonFunctions.GetEnumDescription(Enum_Wiring.PT100, resources));
                     }
                     else
                     {
                         cboMeasurementMethod.SelectedItem = new KeyValuePair<int, string>((int)Enum_MeasuringMethod.SinglePhase,
                         EnumCommonFunctions.GetEnumDescription(Enum_MeasuringMethod.SinglePhase, resources));
-                        cboWiring.SelectedItem = new KeyValuePair<int, string>((int)Enum_Wiring.Unknown,
-                       EnumCommonFunctions.GetEnumDescription(Enum_Wiring.Unknown, resources));
+                        cboWiring.SelectedItem = new KeyValuePair<int, string>((int)Enum_Wiring.L1,
+                       EnumCommonFunctions.GetEnumDescription(Enum_Wiring.L1, resources));
                     }
 
                     outputFrame1.SetMeasuringMethodWithWiring(_measuringMethodSingle);
                     outputFrame2.SetMeasuringMethodWithWiring(_measuringMethodSingle);
-                    if (_noOfOP == Enum_NoOfOutput.No_of_4OP)
+                    if (_noOfOP == Enum_NoOfOutput.Four)
                     {
                         outputFrame3.SetMeasuringMethodWithWiring(_measuringMethodSingle);
                         outputFrame4.SetMeasuringMethodWithWiring(_measuringMethodSingle);
@@ -1065,9 +1097,9 @@ namespace ConfigViewPT.Frames
             Enum_MeasuringMethod measuringMethod = (Enum_MeasuringMethod)(((KeyValuePair<int, string>)(cboMeasurementMethod.SelectedItem)).Key);
             Enum_Wiring wiring = (Enum_Wiring)(((KeyValuePair<int, string>)(cboWiring.SelectedItem)).Key);
             // Core balance transducers always show the single-phase diagram.
-            if (_meastype == Enum_MeasurementType.CoreBalanceTransducer)
+            if (_meastype == Enum_MeasurementType.SinglePhase)
             {
-                measuringMethod = Enum_MeasuringMethod.SinglePhase; wiring = Enum_Wiring.Unknown;
+                measuringMethod = Enum_MeasuringMethod.SinglePhase; wiring = Enum_Wiring.L1;
             }
 
             ConfigViewPT.Forms.PictureForm pictureForm = new PictureForm(CT, turnRotio, measuringMethod, wiring);
@@ -1079,7 +1111,7 @@ namespace ConfigViewPT.Frames
         {
             // Only these two output types are offered. Setting DataSource and SelectedIndex fires
             // the change handler, so callers clear cboFillflag around this call.
-            Enum_OutputType[] _reqOutputType = new Enum_OutputType[] { Enum_OutputType.Voltage_unknown, Enum_OutputType.Voltage_mV };
+            Enum_OutputType[] _reqOutputType = new Enum_OutputType[] { Enum_OutputType.Current, Enum_OutputType.Voltage };
             cboOutputType.DataSource =
                 EnumCommonFunctions.GetEnumValues(typeof(Enum_OutputType))
                 .Where(f => _reqOutputType.Contains((Enum_OutputType)f.Key)).ToList();
@@ -1093,10 +1125,10 @@ namespace ConfigViewPT.Frames
             Enum_MeasuringMethod[] _reqMeasuringMethod;
             // Voltage offers single phase, multi-phase and multi-phase balanced. Resistance offers
             // the two resistance methods. Anything else offers single phase only.
-            if (measType == Enum_MeasurementType.VoltageTransducer)
-                _reqMeasuringMethod = new Enum_MeasuringMethod[] { Enum_MeasuringMethod.SinglePhase, Enum_MeasuringMethod.MultiPhase, Enum_MeasuringMethod.MultiPhaseBalan };
-            else if (measType == Enum_MeasurementType.ResistanceTransducer)
-                _reqMeasuringMethod = new Enum_MeasuringMethod[] { Enum_MeasuringMethod.ResistanceMeasurement, Enum_MeasuringMethod.CorrectedResistanceMeasurement};
+            if (measType == Enum_MeasurementType.ThreePhase)
+                _reqMeasuringMethod = new Enum_MeasuringMethod[] { Enum_MeasuringMethod.SinglePhase, Enum_MeasuringMethod.ThreeElement, Enum_MeasuringMethod.TwoElement };
+            else if (measType == Enum_MeasurementType.ResistanceT)
+                _reqMeasuringMethod = new Enum_MeasuringMethod[] { Enum_MeasuringMethod.TwoThreeWire, Enum_MeasuringMethod.FourWire};
             else
                 _reqMeasuringMethod = new Enum_MeasuringMethod[] { Enum_MeasuringMethod.SinglePhase };
 
@@ -1147,19 +1179,19 @@ namespace ConfigViewPT.Frames
             Enum_HWConfiguration phase = (Enum_HWConfiguration)Convert.ToInt32(txtItemCode1.Text.Substring(5, 1));
             // The first three characters and the hardware digit decide the measurement type. Any
             // combination not tested here becomes core balance.
-            if (itemCode1 == "PT3" || (itemCode1 == "DPT" && phase == Enum_HWConfiguration.ThreePhase))
+            if (itemCode1 == "PT3" || (itemCode1 == "DPT" && phase == Enum_HWConfiguration._3P))
             {
-                _meastype = Enum_MeasurementType.VoltageTransducer;
+                _meastype = Enum_MeasurementType.ThreePhase;
             }
             else
             {
                 if ((itemCode1 == "PT1" || itemCode1 == "DPT") && phase == Enum_HWConfiguration.Resistance)
                 {
-                    _meastype = Enum_MeasurementType.ResistanceTransducer;
+                    _meastype = Enum_MeasurementType.ResistanceT;
                 }
                 else
                 {
-                    _meastype = Enum_MeasurementType.CoreBalanceTransducer;
+                    _meastype = Enum_MeasurementType.SinglePhase;
                 }
             }         
             // The fifth character selects the outputs and output type. Cases 1 and 4 change
@@ -1167,39 +1199,39 @@ namespace ConfigViewPT.Frames
             switch (Convert.ToInt32(txtItemCode1.Text.Substring(4, 1)))
             {
                 case 1:
-                    if ((_meastype == Enum_MeasurementType.CoreBalanceTransducer) ||(_meastype == Enum_MeasurementType.ResistanceTransducer))
+                    if ((_meastype == Enum_MeasurementType.SinglePhase) ||(_meastype == Enum_MeasurementType.ResistanceT))
                     {
-                        _opType = Enum_OutputType.Voltage_unknown;
-                        _noOfOP = Enum_NoOfOutput.No_of_2OP;
+                        _opType = Enum_OutputType.Current;
+                        _noOfOP = Enum_NoOfOutput.Two;
                     }
                     break;
                 case 2:
-                    if ((_meastype == Enum_MeasurementType.CoreBalanceTransducer) || (_meastype == Enum_MeasurementType.ResistanceTransducer))
+                    if ((_meastype == Enum_MeasurementType.SinglePhase) || (_meastype == Enum_MeasurementType.ResistanceT))
                     {
-                        _opType = Enum_OutputType.Voltage_mV;
-                        _noOfOP = Enum_NoOfOutput.No_of_2OP;
+                        _opType = Enum_OutputType.Voltage;
+                        _noOfOP = Enum_NoOfOutput.Two;
                     }
                     else
                     {
-                        _noOfOP = Enum_NoOfOutput.No_of_2OP;
+                        _noOfOP = Enum_NoOfOutput.Two;
                         // Takes the output type from the combo, which must already be filled.
                         _opType = (Enum_OutputType)(((KeyValuePair<int, string>)(cboOutputType.SelectedItem)).Key);
                     }
                     break;
                 case 3:
                     _opType = Enum_OutputType.Current;
-                    _noOfOP = Enum_NoOfOutput.No_of_2OP;
+                    _noOfOP = Enum_NoOfOutput.Two;
                     break;
                 case 4:
-                    if (_meastype == Enum_MeasurementType.VoltageTransducer)
+                    if (_meastype == Enum_MeasurementType.ThreePhase)
                     {
-                        _noOfOP = Enum_NoOfOutput.No_of_4OP;
+                        _noOfOP = Enum_NoOfOutput.Four;
                         _opType = (Enum_OutputType)(((KeyValuePair<int, string>)(cboOutputType.SelectedItem)).Key);
                     }
                     break;
                 
                 default:
-                    _noOfOP = Enum_NoOfOutput.No_of_2OP;
+                    _noOfOP = Enum_NoOfOutput.Two;
                     _opType = (Enum_OutputType)(((KeyValuePair<int, string>)(cboOutputType.SelectedItem)).Key);
                     break;
             }
@@ -1223,9 +1255,9 @@ namespace ConfigViewPT.Frames
             // Sets limits and default values. Every branch overwrites the voltage boxes. The
             // primary minimum is the secondary lower limit divided by 1000, because secondary is
             // in mV and primary in V: a limit of 100 gives 0.1.
-            if (measuringMethdWthWiring == Enum_MeasuringMethodWithWiring.SinglePhase)
+            if (measuringMethdWthWiring == Enum_MeasuringMethodWithWiring.SinglePhaseL1)
             {
-                if (auxType == Enum_AuxPowerSupply.SelfPowered)
+                if (auxType == Enum_AuxPowerSupply.Self)
                 {
                     txtSecondaryVoltage.MinValue = Settings.Default.SecondaryNominalVoltageSelfPoweredLowerLimit;
                     txtSecondaryVoltage.MaxValue = Settings.Default.SecondaryNominalVoltageSelfPoweredUpperLimit;
@@ -1234,7 +1266,7 @@ namespace ConfigViewPT.Frames
                     txtPrimaryVoltage.Value = Settings.Default.DefaultPrimaryVoltage_1P_SelfPowered;
                     txtSecondaryVoltage.Value = Settings.Default.DefaultSecondaryVoltage_1P_SelfPowered;
                 }
-                else if (measType == Enum_MeasurementType.CoreBalanceTransducer)
+                else if (measType == Enum_MeasurementType.SinglePhase)
                 {
                     txtSecondaryVoltage.MinValue = Settings.Default.SecondaryNominalVoltageLowerLimit_1P;
                     txtSecondaryVoltage.MaxValue = Settings.Default.SecondaryNominalVoltageUpperLimit_1P;
@@ -1257,7 +1289,7 @@ namespace ConfigViewPT.Frames
             {
                 // Multi-phase: self-powered devices have their own lower limit but share the upper
                 // limit.
-                if (auxType == Enum_AuxPowerSupply.SelfPowered)
+                if (auxType == Enum_AuxPowerSupply.Self)
                 {
                     txtSecondaryVoltage.MinValue = Settings.Default.SecondaryNominalVoltageSelfPoweredLowerLimit;
                     txtSecondaryVoltage.MaxValue = Settings.Default.SecondaryNominalVoltageUpperLimit;
@@ -1272,7 +1304,7 @@ namespace ConfigViewPT.Frames
                     txtSecondaryVoltage.MaxValue = Settings.Default.SecondaryNominalVoltageUpperLimit;
                     txtPrimaryVoltage.MinValue = Settings.Default.SecondaryNominalVoltageLowerLimit / 1000;
                     txtPrimaryVoltage.MaxValue = Settings.Default.PrimaryNominalVoltageUpperLimit;
-                    if (measType == Enum_MeasurementType.ResistanceTransducer)
+                    if (measType == Enum_MeasurementType.ResistanceT)
                     {
                         // Resistance transducers use fixed values of 11 and 110, the same as the
                         // designer defaults.
@@ -1338,8 +1370,8 @@ namespace ConfigViewPT.Frames
                 string customerSerialNumber = TransducerObj.ReadCustomerSerialNumber();
 
                 //Display Serial Number on printout
-                if (TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.CoreBalanceTransducer ||
-                       TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.ResistanceTransducer)
+                if (TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.SinglePhase ||
+                       TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.ResistanceT)
                 {
                     // Core balance and resistance reports show only the serial number. Other types
                     // append the Modbus ID, the first entry from ReadModbusSettings.
@@ -1370,7 +1402,7 @@ namespace ConfigViewPT.Frames
                 parms.Add(new ReportParameter("InputParametersLabel", labels.ToArray()));
 
                 //Add Input Parameters Value
-                if (TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.CT || TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.Fixed_VT_CT_25 || TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.FreqType) //Prim & Sec Current
+                if (TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.Current || TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.DCCurrent || TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.Frequency) //Prim & Sec Current
                 {
                     values3.Add(" - ");
                     values3.Add(" - ");
@@ -1382,7 +1414,7 @@ namespace ConfigViewPT.Frames
                     // unit, so 110 becomes 0.11.
                     values3.Add((TransducerObj.InputOutputConfig.SecondaryVoltage / 1000d).ToDoubleValue(2) + " " + lblPriVoltageUnit.Text); //Sec Voltage
                 }
-                if (TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.VT || TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.MF_VT || TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.Fixed_VT_CT_25 || TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.FreqType) //Prim & Sec Voltage
+                if (TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.Voltage || TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.DCCurrent || TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.Frequency) //Prim & Sec Voltage
                 {
                     values3.Add(" - ");
                     values3.Add(" - ");
@@ -1396,17 +1428,17 @@ namespace ConfigViewPT.Frames
 
                 // Only Fixed_VT_CT_25 sets the DC current flag. Fixed_VT_CT_25 and FreqType get no
                 // ratio line.
-                if (TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.Fixed_VT_CT_25)
+                if (TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.DCCurrent)
                     isDCCurrent = true;
-                else if (TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.FreqType)
+                else if (TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.Frequency)
                     isDCCurrent = false;
-                else if(TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.CT)// To Add VTR, CTR text label with value
+                else if(TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.Current)// To Add VTR, CTR text label with value
                 {
                     values6.Add("CTR: " + TransducerObj.InputOutputConfig.PrimaryCurrent.ToDoubleValue(2)
                         + "/" + TransducerObj.InputOutputConfig.SecondaryCurrent.ToDoubleValue(2) + " " + lblPriCurrentUnit.Text);
                     isDCCurrent = false;
                 }
-                else if (TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.VT || TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.MF_VT)
+                else if (TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.Voltage)
                 {
                     values6.Add("VTR: " + TransducerObj.InputOutputConfig.PrimaryVoltage.ToDoubleValue(2)
                         + "/" + (TransducerObj.InputOutputConfig.SecondaryVoltage / 1000d).ToDoubleValue(2) + " " + lblPriVoltageUnit.Text);
@@ -1426,7 +1458,7 @@ namespace ConfigViewPT.Frames
                 parms.Add(new ReportParameter("VTR_CTR_Ratio", values6.ToArray()));
 
                 //to display modbusadd for voltage transducers
-                if (TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.VoltageTransducer)
+                if (TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.ThreePhase)
                 {
                     values4.Add(resources.GetString("ModbusID"));
                     String[] txBusSettings = new string[2];
@@ -1450,7 +1482,7 @@ namespace ConfigViewPT.Frames
                 // Each output frame adds its own report parameters to lp directly.
                 outputFrame2.DoAddPrintParameters(lp, TransducerObj, TransducerObj.InputOutputConfig.AnalogueOutput[1], "A2", "Output2_Parameters");
 
-                if (TransducerObj.GeneralConfig.NrOfOutput == Enum_NoOfOutput.No_of_4OP)
+                if (TransducerObj.GeneralConfig.NrOfOutput == Enum_NoOfOutput.Four)
                 {
                     values2.Add(resources.GetString("Output") + "3");//ColHeader For C3 -> Out 3
                     values2.Add(resources.GetString("Output") + "4");//ColHeader For C4 -> Out 4
@@ -1479,40 +1511,40 @@ namespace ConfigViewPT.Frames
                 parms.Add(new ReportParameter("IsFourOutput", isFourOutput.ToString()));
 
                 //Add a boolean value to know - Single or Multi phase measuring method is selected
-                isSinglePhase = TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.CoreBalanceTransducer ? true : false;
+                isSinglePhase = TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.SinglePhase ? true : false;
                 parms.Add(new ReportParameter("IsSinglePhase", isSinglePhase.ToString()));
 
                 parms.Add(new ReportParameter("IsDCCurrent", isDCCurrent.ToString()));
 
-                isResistance = (TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.ResistanceTransducer) ? true : false;
+                isResistance = (TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.ResistanceT) ? true : false;
                 parms.Add(new ReportParameter("IsResistance", isResistance.ToString()));
 
                 parms.Add(new ReportParameter("CSN", CSN));
 
                 //To display product image -> Must be added in the last
-                if (TransducerObj.GeneralConfig.Brand == Enum_Brand.SEM && TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.CoreBalanceTransducer)
+                if (TransducerObj.GeneralConfig.Brand == Enum_Brand.Secure && TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.SinglePhase)
                 {
                     // The image name depends on brand and measurement type. Any other combination
                     // falls back to the first image name.
                     imagePath = "PT1";
                 }
-                else if (TransducerObj.GeneralConfig.Brand == Enum_Brand.SEM && TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.VoltageTransducer)
+                else if (TransducerObj.GeneralConfig.Brand == Enum_Brand.Secure && TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.ThreePhase)
                 {
                     imagePath = "PT3";
                 }
-                else if (TransducerObj.GeneralConfig.Brand == Enum_Brand.Cyrelia && TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.CoreBalanceTransducer)
+                else if (TransducerObj.GeneralConfig.Brand == Enum_Brand.TALSAVIA && TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.SinglePhase)
                 {
                     imagePath = "DPT100";
                 }
-                else if (TransducerObj.GeneralConfig.Brand == Enum_Brand.Cyrelia && TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.VoltageTransducer)
+                else if (TransducerObj.GeneralConfig.Brand == Enum_Brand.TALSAVIA && TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.ThreePhase)
                 {
                     imagePath = "DPT300";
                 }
-                else if (TransducerObj.GeneralConfig.Brand == Enum_Brand.SEM && TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.ResistanceTransducer)
+                else if (TransducerObj.GeneralConfig.Brand == Enum_Brand.Secure && TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.ResistanceT)
                 {
                     imagePath = "PT1_Resistance";
                 }
-                else if (TransducerObj.GeneralConfig.Brand == Enum_Brand.Cyrelia && TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.ResistanceTransducer)
+                else if (TransducerObj.GeneralConfig.Brand == Enum_Brand.TALSAVIA && TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.ResistanceT)
                 {
                     imagePath = "DPT100_Resistance";
                 }

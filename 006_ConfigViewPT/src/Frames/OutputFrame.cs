@@ -209,7 +209,7 @@ namespace ConfigViewPT.Frames
             // returns early.
             if (updateFrameFlag == ConfigViewPT.Enumerations.Enum_UpdateFrame.ValueIChange)
             {
-                if (measurand == Enum_Measurand.Apower || measurand == Enum_Measurand.Voltage || measurand == Enum_Measurand.Cosphi || measurand == Enum_Measurand.Vector)
+                if (measurand == Enum_Measurand.ActivePower || measurand == Enum_Measurand.Voltage || measurand == Enum_Measurand.PowerFactor || measurand == Enum_Measurand.Frequency)
                 {
                     _isSettingDefaultParamtr = false;
                     return;
@@ -219,7 +219,7 @@ namespace ConfigViewPT.Frames
             // When only the voltage changes, these measurands keep their settings.
             if (updateFrameFlag == ConfigViewPT.Enumerations.Enum_UpdateFrame.ValueVChange)
             {
-                if (measurand == Enum_Measurand.RPower || measurand == Enum_Measurand.Current || measurand == Enum_Measurand.Cosphi || measurand == Enum_Measurand.Vector)
+                if (measurand == Enum_Measurand.ReactivePower || measurand == Enum_Measurand.Current || measurand == Enum_Measurand.PowerFactor || measurand == Enum_Measurand.Frequency)
                 {
                     _isSettingDefaultParamtr = false;
                     return;
@@ -227,7 +227,7 @@ namespace ConfigViewPT.Frames
             }
 
             // A frequency change reloads defaults only for Vector.
-            if (updateFrameFlag == ConfigViewPT.Enumerations.Enum_UpdateFrame.ValueFreqChange && measurand != Enum_Measurand.Vector)
+            if (updateFrameFlag == ConfigViewPT.Enumerations.Enum_UpdateFrame.ValueFreqChange && measurand != Enum_Measurand.Frequency)
             {
                 _isSettingDefaultParamtr = false;
                 return;
@@ -254,7 +254,7 @@ namespace ConfigViewPT.Frames
             txtFirstInValue.Value = (float)_defaultOutputValues[0].ToDoubleValue();
             txtSecondInValue.Value = (float)_defaultOutputValues[1].ToDoubleValue();
 
-            if (measurand == Enum_Measurand.CurrentDemand)
+            if (measurand == Enum_Measurand.RemoteControl)
             {
                 remoteValRange.Value = (Int32)_defaultOutputValues[2];
             }
@@ -343,7 +343,7 @@ namespace ConfigViewPT.Frames
             // any other frame as voltage.
             if (_outputType == Enum_OutputType.Both)
             {
-                if (outputFrame == Enum_OutputFrame.A1.ToString())
+                if (outputFrame == Enum_OutputFrame.outputFrame1.ToString())
                 {
                     lblOutputType.Text = resources.GetString("lblOut") + EnumCommonFunctions.GetEnumDescription(Enum_OutputType.Current);
                     lblRemoteUnit.Text = EnumCommonFunctions.GetEnumDescription(Enum_OutputType.Current);
@@ -377,7 +377,7 @@ namespace ConfigViewPT.Frames
             analogueOutput.LineParameter = (Enum_LineParameter)((KeyValuePair<int, string>)cboLineParameter.SelectedItem).Key;
             analogueOutput.InputMinValue = Math.Round(txtFirstInValue.Value, 3);
             analogueOutput.InputMaxValue = Math.Round(txtSecondInValue.Value, 3);
-            if (analogueOutput.OutputMeasurand == Enum_Measurand.CurrentDemand)
+            if (analogueOutput.OutputMeasurand == Enum_Measurand.RemoteControl)
             {
                 // CurrentDemand has a single remote value, which is stored as both output ends.
                 analogueOutput.OutputMinValue = Convert.ToDouble(remoteValRange.Value);
@@ -404,9 +404,9 @@ namespace ConfigViewPT.Frames
 
             // Type83 shows only the positive factor, and none at all for Current and Vector.
             // Type82 never shows factors.
-            if (_measType == Enum_MeasurementType.Type83)
+            if (_measType == Enum_MeasurementType.SinglePhase)
             {
-                if (_measurand == Enum_Measurand.Current || _measurand == Enum_Measurand.Vector)
+                if (_measurand == Enum_Measurand.Current || _measurand == Enum_Measurand.Frequency)
                 {
                     txtPosScaleFactor.Visible = false;
                     txtPosScaleFactor.BackColor = System.Drawing.SystemColors.Menu;
@@ -422,25 +422,25 @@ namespace ConfigViewPT.Frames
                 }
                 
             }
-            else if (_measType == Enum_MeasurementType.Type84)
+            else if (_measType == Enum_MeasurementType.ThreePhase)
             {
                 // For Type84 the negative factor appears only for measurands not listed here, and
                 // only with a first output other than Zero or Zero1.
-                if ((_measurand == Enum_Measurand.Cosphi) || (_measurand == Enum_Measurand.ReactivePowerCos) || (_measurand == Enum_Measurand.Vector))
+                if ((_measurand == Enum_Measurand.PowerFactor) || (_measurand == Enum_Measurand.LoadPowerFactor) || (_measurand == Enum_Measurand.Frequency))
                 {
                     txtPosScaleFactor.Visible = false;
                     txtPosScaleFactor.BackColor = System.Drawing.SystemColors.Window;                   
                     txtNegScaleFactor.Visible = false;
                     txtNegScaleFactor.BackColor = System.Drawing.SystemColors.Menu;              
                 }
-                else if ((_measurand == Enum_Measurand.Apower) || (_measurand == Enum_Measurand.RPower) || (_measurand == Enum_Measurand.ApparentPower))
+                else if ((_measurand == Enum_Measurand.ActivePower) || (_measurand == Enum_Measurand.ReactivePower) || (_measurand == Enum_Measurand.ApparentPower))
                 {
                     txtPosScaleFactor.Visible = true;
                     txtPosScaleFactor.BackColor = System.Drawing.SystemColors.Window;
                     txtNegScaleFactor.Visible = false;
                     txtNegScaleFactor.BackColor = System.Drawing.SystemColors.Menu;
                 }
-                else if (firstRangeValue == Enum_OutputRangeValue.Zero || firstRangeValue == Enum_OutputRangeValue.Zero1)
+                else if (firstRangeValue == Enum_OutputRangeValue.zero || firstRangeValue == Enum_OutputRangeValue.four)
                 {
                     txtPosScaleFactor.Visible = true;
                     txtPosScaleFactor.BackColor = System.Drawing.SystemColors.Window;
@@ -457,7 +457,7 @@ namespace ConfigViewPT.Frames
                 }
             }
 
-            else if (_measType == Enum_MeasurementType.Type82)
+            else if (_measType == Enum_MeasurementType.ResistanceT)
             {
                 txtPosScaleFactor.Visible = false;
                 txtPosScaleFactor.BackColor = System.Drawing.SystemColors.Menu;
@@ -538,7 +538,7 @@ namespace ConfigViewPT.Frames
             SetUnit(_genConfig.OutputType, (Enum_Measurand)cboMeasurand.SelectedValue, (Enum_LineParameter)cboLineParameter.SelectedValue, OutputFrame);
             UpdateUI(_genConfig.MeasurmentType, _genConfig.FunctionType, _genConfig.AuxType);
 
-            if (_analogueOutput.OutputMeasurand == Enum_Measurand.CurrentDemand)
+            if (_analogueOutput.OutputMeasurand == Enum_Measurand.RemoteControl)
             {
                 remoteValRange.Value = (Int32)_analogueOutput.OutputMinValue;
             }
@@ -551,9 +551,9 @@ namespace ConfigViewPT.Frames
             var measurand = (Enum_Measurand)((KeyValuePair<int, string>)cboMeasurand.SelectedItem).Key;
             // && binds tighter than ||. The line parameter is hidden for Type83 without
             // Difference, for every Type82, and for CurrentDemand.
-            cboLineParameter.Visible = !(_measType == Enum_MeasurementType.Type83 && _function != Enum_FunctionType.Difference || _measType == Enum_MeasurementType.Type82 || (measurand) == Enum_Measurand.CurrentDemand);
-            lblFormula.Text = (measurand == Enum_Measurand.ReactivePowerCos) ? resources.GetString("FormulaLPF") : "";
-			if (_measType == Enum_MeasurementType.Type82)
+            cboLineParameter.Visible = !(_measType == Enum_MeasurementType.SinglePhase && _function != Enum_FunctionType.DCCurrent || _measType == Enum_MeasurementType.ResistanceT || (measurand) == Enum_Measurand.RemoteControl);
+            lblFormula.Text = (measurand == Enum_Measurand.LoadPowerFactor) ? resources.GetString("FormulaLPF") : "";
+			if (_measType == Enum_MeasurementType.ResistanceT)
             {
                 txtBreakPtInValue.Visible = false;
                 txtBreakPtOutValue.Visible = false;
@@ -565,7 +565,7 @@ namespace ConfigViewPT.Frames
             }
 
 			
-		if (measurand == Enum_Measurand.CurrentDemand)
+		if (measurand == Enum_Measurand.RemoteControl)
             {
                 pnlGridOP1.Visible = false;
                 pnlRemote.Visible = true;
@@ -582,9 +582,9 @@ namespace ConfigViewPT.Frames
             // a function other than Sum allows the negative half.
             if (lblRemoteUnit.Text == EnumCommonFunctions.GetEnumDescription(Enum_OutputType.Current))
             {
-                if (_measType == Enum_MeasurementType.Type84)
+                if (_measType == Enum_MeasurementType.ThreePhase)
                 {
-                    if (_function == Enum_FunctionType.Sum)
+                    if (_function == Enum_FunctionType.ApparentPower)
                     {
                         remoteValRange.Minimum = 0;
                         remoteValRange.Maximum = 20;
@@ -605,9 +605,9 @@ namespace ConfigViewPT.Frames
             }
             else
             {
-                if (_measType == Enum_MeasurementType.Type84)
+                if (_measType == Enum_MeasurementType.ThreePhase)
                 {
-                    if (_function == Enum_FunctionType.Sum)
+                    if (_function == Enum_FunctionType.ApparentPower)
                     {
                         remoteValRange.Minimum = 0;
                         remoteValRange.Maximum = 10;
@@ -781,7 +781,7 @@ namespace ConfigViewPT.Frames
             var secondOutputValue = (Enum_OutputRangeValue)((KeyValuePair<int, string>)cboSecondOutValue.SelectedItem).Key;
             txtBreakPtOutValue.MinValue = float.Parse(MainFrame.GetDisplayFormat(CommonUIFunctions.CalculateBPValidationFactor((float)(int)firstOutputValue, (float)(int)secondOutputValue)));
 
-            if (measurand == Enum_Measurand.ProcessBusActiveReactivePower || measurand == Enum_Measurand.ReactivePower)
+            if (measurand == Enum_Measurand.ActivePower || measurand == Enum_Measurand.ReactivePower)
             {
                 if (ConfigFrame.isFrameLoadingFinished)
                 {
@@ -808,7 +808,7 @@ namespace ConfigViewPT.Frames
             }
 
             // For Cosphi the first input may not exceed the second.
-            if (measurand == Enum_Measurand.Cosphi)
+            if (measurand == Enum_Measurand.PowerFactor)
             {
                 txtFirstInValue.MaxValue = txtSecondInValue.Value;
             }
@@ -843,7 +843,7 @@ namespace ConfigViewPT.Frames
                 txtBreakPtInValue.MinValue = float.Parse(MainFrame.GetDisplayFormat(CommonUIFunctions.CalculateBPValidationFactor(txtFirstInValue.Value, txtSecondInValue.Value)));
                 
                 UpdateToolTip();
-                if (_measurand != Enum_Measurand.Current && _measurand != Enum_Measurand.Vector)
+                if (_measurand != Enum_Measurand.Current && _measurand != Enum_Measurand.Frequency)
                 {
                     // The negative factor is the entered first input divided by the nominal one.
                     // It is 1 when the box is empty or the nominal value is 0. Example: -200
@@ -862,7 +862,7 @@ namespace ConfigViewPT.Frames
                 txtBreakPtInValue.MinValue = float.Parse(MainFrame.GetDisplayFormat(CommonUIFunctions.CalculateBPValidationFactor(txtFirstInValue.Value, txtSecondInValue.Value)));
                 txtBreakPtInValue.MaxValue = float.Parse(MainFrame.GetDisplayFormat(CommonUIFunctions.CalculateBPValidationFactor(txtSecondInValue.Value)));
                 UpdateToolTip();
-                if (_measurand != Enum_Measurand.Current && _measurand != Enum_Measurand.Vector)
+                if (_measurand != Enum_Measurand.Current && _measurand != Enum_Measurand.Frequency)
                 {
                     if (txtSecondInValue.Text != "")
                     {
@@ -958,9 +958,9 @@ namespace ConfigViewPT.Frames
                 var firstOutValue = (Enum_OutputRangeValue)((KeyValuePair<int, string>)cboFirstOutValue.SelectedItem).Key;
                 var measurand = (Enum_Measurand)((KeyValuePair<int, string>)cboMeasurand.SelectedItem).Key;
 
-                if (firstOutValue == Enum_OutputRangeValue.Zero || firstOutValue == Enum_OutputRangeValue.Zero1)
+                if (firstOutValue == Enum_OutputRangeValue.zero || firstOutValue == Enum_OutputRangeValue.four)
                 {
-                    if (measurand == Enum_Measurand.Vector && ValidateInputControls())
+                    if (measurand == Enum_Measurand.Frequency && ValidateInputControls())
                     {
                         // For Vector with a range starting at zero, the second input must stay at
                         // least 4 above the first. The matching upper bound for the first input is
@@ -984,15 +984,15 @@ namespace ConfigViewPT.Frames
                 var firstOutValue = (Enum_OutputRangeValue)((KeyValuePair<int, string>)cboFirstOutValue.SelectedItem).Key;
                 var measurand = (Enum_Measurand)((KeyValuePair<int, string>)cboMeasurand.SelectedItem).Key;
 
-                if (firstOutValue == Enum_OutputRangeValue.Zero || firstOutValue == Enum_OutputRangeValue.Zero1)
+                if (firstOutValue == Enum_OutputRangeValue.zero || firstOutValue == Enum_OutputRangeValue.four)
                 {
                     switch (measurand)
                     {
-                        case Enum_Measurand.Vector:
-                        case Enum_Measurand.Cosphi:
+                        case Enum_Measurand.Frequency:
+                        case Enum_Measurand.PowerFactor:
                             // Cosphi shares this case only to skip the default rule, and leaves
                             // the first input's upper bound unchanged.
-                            if (measurand == Enum_Measurand.Vector && ValidateInputControls())
+                            if (measurand == Enum_Measurand.Frequency && ValidateInputControls())
                             {
                                 txtFirstInValue.MaxValue = txtSecondInValue.Value - 4;
                             }
@@ -1099,7 +1099,7 @@ namespace ConfigViewPT.Frames
             {
                 analogueOutput.InputMaxValue = Math.Round(txtSecondInValue.Value, 3);
             }
-            if (analogueOutput.OutputMeasurand == Enum_Measurand.CurrentDemand)
+            if (analogueOutput.OutputMeasurand == Enum_Measurand.RemoteControl)
             {
                 analogueOutput.OutputMinValue = Convert.ToDouble(remoteValRange.Value);
                 analogueOutput.OutputMaxValue = Convert.ToDouble(remoteValRange.Value);
@@ -1149,14 +1149,14 @@ namespace ConfigViewPT.Frames
             }
             // A range with a negative first end and a second end at or below zero is rejected,
             // except for Cosphi and ReactivePowerCos.
-            if(txtFirstInValue.Value < 0 && txtSecondInValue.Value <= 0 && measurand != Enum_Measurand.Cosphi && measurand != Enum_Measurand.ReactivePowerCos)
+            if(txtFirstInValue.Value < 0 && txtSecondInValue.Value <= 0 && measurand != Enum_Measurand.PowerFactor && measurand != Enum_Measurand.LoadPowerFactor)
             {
                 txtFirstInValue.IsValid = false;
                 txtSecondInValue.IsValid = false;
             }
             // The symmetrical component line parameter accepts such a range. This overrides every
             // check above, the limits included.
-            if(txtFirstInValue.Value < 0 && txtSecondInValue.Value <= 0 && lineParameter == Enum_LineParameter.SymetricalComponent)
+            if(txtFirstInValue.Value < 0 && txtSecondInValue.Value <= 0 && lineParameter == Enum_LineParameter.External_Shunt)
             {
                 txtFirstInValue.IsValid = true;
                 txtSecondInValue.IsValid = true;
@@ -1306,13 +1306,13 @@ namespace ConfigViewPT.Frames
             {
                 case Enum_Measurand.Voltage:
                 case Enum_Measurand.Current:
-                case Enum_Measurand.PhaseAngle:
-                case Enum_Measurand.Apower:
+                case Enum_Measurand.LoadPowerFactor:
+                case Enum_Measurand.ActivePower:
                     AdjustOverRange();
                     break;
                 // RPower gets an under-range extension only for Type84.
-                case Enum_Measurand.RPower:
-                    if (_measType == Enum_MeasurementType.Type84)
+                case Enum_Measurand.ReactivePower:
+                    if (_measType == Enum_MeasurementType.ThreePhase)
                     {
                         AdjustOverRange();
                         AdjustUnderRange();
@@ -1520,7 +1520,7 @@ namespace ConfigViewPT.Frames
                 // This compares the control's Name case-insensitively, while SetUnit compares its
                 // argument exactly. Both give current units for A1 and voltage for any other
                 // frame.
-                if (Name.ToUpper() == Enum_OutputFrame.A1.ToString().ToUpper())
+                if (Name.ToUpper() == Enum_OutputFrame.outputFrame1.ToString().ToUpper())
                 {
                     breakPointGraph.YLabel = "mA";
                 }
@@ -1608,7 +1608,7 @@ namespace ConfigViewPT.Frames
             float max = minAbs > maxAbs ? minAbs : maxAbs;
 
             // Phase angle and cos phi are never scaled and carry no prefix.
-            if (measurand == Enum_Measurand.PhaseAngle || measurand == Enum_Measurand.Cosphi)
+            if (measurand == Enum_Measurand.LoadPowerFactor || measurand == Enum_Measurand.PowerFactor)
             {
                 _multiplier = 1;
                 _prefix = "";
@@ -1696,7 +1696,7 @@ namespace ConfigViewPT.Frames
             string outputType = null;
 
             //setting output name like A1 (I), A2 (U)
-            if (TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.Type83 || TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.Type82)
+            if (TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.SinglePhase || TransducerObj.GeneralConfig.MeasurmentType == Enum_MeasurementType.ResistanceT)
             {
                 // Type83 and Type82 print only the output name; the other types add the line
                 // parameter.
@@ -1712,7 +1712,7 @@ namespace ConfigViewPT.Frames
             double inputBp = _analogueOutput.InputBreakpoint;
             // max and min go in by ref, so the tests below use the stored values instead.
             string multiplier = TransducerObj.CalculateMultiplierForLabel(ref max, ref min, TransducerObj.GeneralConfig.MeasurmentType, TransducerObj.InputOutputConfig.MeasuringMethodWithWiring, _analogueOutput.OutputMeasurand, _analogueOutput.LineParameter);
-            if (TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.Independent)
+            if (TransducerObj.GeneralConfig.FunctionType == Enum_FunctionType.Resistance)
             {
                 if (TransducerObj.GeneralConfig.OutputType == Enum_OutputType.Both)
                 {
@@ -1724,7 +1724,7 @@ namespace ConfigViewPT.Frames
                 {
                     outputType = EnumCommonFunctions.GetEnumDescription(TransducerObj.GeneralConfig.OutputType);
                 }
-                if (_analogueOutput.OutputMeasurand == Enum_Measurand.CurrentDemand)
+                if (_analogueOutput.OutputMeasurand == Enum_Measurand.RemoteControl)
                 {
                     paramList.Add(_analogueOutput.OutputMinValue.ToDoubleString() + " " + outputType);
                     paramList.Add("-");
@@ -1757,7 +1757,7 @@ namespace ConfigViewPT.Frames
             }
             else //Non Independent Function
             {
-                if (_analogueOutput.OutputMeasurand == Enum_Measurand.CurrentDemand)
+                if (_analogueOutput.OutputMeasurand == Enum_Measurand.RemoteControl)
                 {
                     paramList.Add(_analogueOutput.OutputMinValue.ToDoubleString() + " " + EnumCommonFunctions.GetEnumDescription(TransducerObj.GeneralConfig.OutputType));
                     paramList.Add("-");

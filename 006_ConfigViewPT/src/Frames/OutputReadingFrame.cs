@@ -103,7 +103,7 @@ namespace ConfigViewPT.Frames
                         readingControl1.ShowGraph(TransducerObj, TransducerObj.InputOutputConfig.AnalogueOutput[0]);
                         readingControl2.ShowGraph(TransducerObj, TransducerObj.InputOutputConfig.AnalogueOutput[1]);
 
-                        if (TransducerObj.GeneralConfig.NrOfOutput == Enum_NoOfOutput.Four_Output)
+                        if (TransducerObj.GeneralConfig.NrOfOutput == Enum_NoOfOutput.Four)
                         {
                             pnl_4OP.Visible = true;
                             readingControl3.ShowGraph(TransducerObj, TransducerObj.InputOutputConfig.AnalogueOutput[2]);
@@ -176,7 +176,7 @@ namespace ConfigViewPT.Frames
                                 TransducerObj.InputOutputConfig.AnalogueOutput[1],
                                 TransducerObj.OutputValReader.Output2_IN,
                                  TransducerObj.OutputValReader.Output2_OUT);
-                        if (TransducerObj.GeneralConfig.NrOfOutput == Enum_NoOfOutput.Four_Output)
+                        if (TransducerObj.GeneralConfig.NrOfOutput == Enum_NoOfOutput.Four)
                         {
                             readingControl3.ShowOutputValues(
                                     TransducerObj.InputOutputConfig.AnalogueOutput[2],
@@ -211,7 +211,7 @@ namespace ConfigViewPT.Frames
                 {
                     // A communication timeout is treated as a lost connection. Other failures of
                     // the connection check keep polling while the device reports a connection.
-                    if(Transducer.Error == Enum_ErrorCode.CommTimeout)
+                    if(Transducer.Error == Enum_ErrorCode.EmptyField)
                     {
                         upDatetimer.Stop();
                         if (this.onDisconnect != null)
@@ -269,10 +269,10 @@ namespace ConfigViewPT.Frames
             this.gpOutputReading = new System.Windows.Forms.GroupBox();
             this.lblAuxMsg = new System.Windows.Forms.Label();
             this.pnl_4OP = new System.Windows.Forms.Panel();
-            this.readingControl4 = new ConfigViewPT.ReadingControl();
-            this.readingControl3 = new ConfigViewPT.ReadingControl();
-            this.readingControl2 = new ConfigViewPT.ReadingControl();
-            this.readingControl1 = new ConfigViewPT.ReadingControl();
+            this.readingControl4 = new ConfigViewPT.Frames.ReadingControl();
+            this.readingControl3 = new ConfigViewPT.Frames.ReadingControl();
+            this.readingControl2 = new ConfigViewPT.Frames.ReadingControl();
+            this.readingControl1 = new ConfigViewPT.Frames.ReadingControl();
             this.upDatetimer = new System.Windows.Forms.Timer(this.components);
             this.backgroundWorker = new System.ComponentModel.BackgroundWorker();
             this.upDatetimer1 = new System.Windows.Forms.Timer(this.components);

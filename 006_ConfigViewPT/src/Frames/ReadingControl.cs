@@ -161,7 +161,7 @@ namespace ConfigViewPT.Frames
 
             // Remote control shows only the output side. Concatenating a double uses the current
             // culture's default formatting, with no fixed number of decimals.
-            if (_analogueOutput.OutputMeasurand == Enum_Measurand.REMOTE_CONTROL)
+            if (_analogueOutput.OutputMeasurand == Enum_Measurand.RemoteControl)
             {
                 lblReadValue.Text = "( " + op_OUT + " " + OUT_Unit + " )";
                 breakPointGraph.IsRemoteControl = true;
@@ -323,17 +323,17 @@ namespace ConfigViewPT.Frames
 
             switch (_measurand)
             {
-                case Enum_Measurand.AC_VOLTAGE_CURRENT_DEPENDENT:
-                case Enum_Measurand.AC_CURRENT_VOLTAGE_DEPENDENT:
-                case Enum_Measurand.DC_VOLTAGE_CURRENT_DEPENDENT:
-                case Enum_Measurand.DC_CURRENT_VOLTAGE_DEPENDENT:
+                case Enum_Measurand.ActivePower:
+                case Enum_Measurand.ReactivePower:
+                case Enum_Measurand.DCVoltage:
+                case Enum_Measurand.DCCurrent:
 
                     AdjustOverRange();
                     break;
 
                 // These labels take the same path as default.
-                case Enum_Measurand.TEMPERATURE:
-                case Enum_Measurand.AC_VOLTAGE:
+                case Enum_Measurand.Resistance:
+                case Enum_Measurand.Voltage:
                 default:
 
                     AdjustOverRange();
@@ -622,8 +622,8 @@ namespace ConfigViewPT.Frames
                 leftLimit = tempmax;
             }
 
-            if (measurand == Enum_Measurand.TEMPERATURE ||
-               measurand == Enum_Measurand.NOT_AV)
+            if (measurand == Enum_Measurand.Resistance ||
+               measurand == Enum_Measurand.None)
             {
                 _multiplier = 1;
                 _prefix = "";

@@ -4,11 +4,11 @@ using System.IO;
 using System.Windows.Forms;
 using PTransducer;
 using System.Linq;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp;
-using PdfSharp.Pdf;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore;
+using PdfSharpCore.Pdf;
 using ConfigViewPT.Extensions;
 
 
@@ -64,26 +64,26 @@ namespace ConfigViewPT.Frames
             Section section = doc.AddSection();
 
             section.AddParagraph();
-            MigraDoc.DocumentObjectModel.Color tableHeaderColor = MigraDoc.DocumentObjectModel.Colors.White;
+            MigraDocCore.DocumentObjectModel.Color tableHeaderColor = MigraDocCore.DocumentObjectModel.Colors.White;
             // LLVLT shades the order rows and the voltage and current rows grey. Every other
             // measurement type leaves them white.
-            if (_transducer.GeneralConfig.MeasurmentType == Enum_MeasurementType.LLVLT)
+            if (_transducer.GeneralConfig.MeasurmentType == Enum_MeasurementType.SinglePhase)
             {
-                tableHeaderColor = MigraDoc.DocumentObjectModel.Colors.Gray;
+                tableHeaderColor = MigraDocCore.DocumentObjectModel.Colors.Gray;
             }
             Paragraph paragraph = section.AddParagraph("", "Heading1");
-            paragraph.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+            paragraph.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
             paragraph.Format.Font.Size =  12;
             
             
-            paragraph.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+            paragraph.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
             paragraph.AddFormattedText("Transducer Configuration", TextFormat.Bold);
 
             section.AddParagraph();
             section.AddParagraph();
             Paragraph paragraphOrderInfo = section.AddParagraph("", "Heading1");
-            paragraphOrderInfo.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.White;
-            paragraphOrderInfo.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+            paragraphOrderInfo.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.White;
+            paragraphOrderInfo.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
             paragraphOrderInfo.AddFormattedText("SALES ORDER INFORMATION", TextFormat.Bold);
 
             Table tableOrderInfo = section.AddTable();
@@ -122,8 +122,8 @@ namespace ConfigViewPT.Frames
 
             section.AddParagraph();
             Paragraph generalConfigTitle = section.AddParagraph("", "Heading1");
-            generalConfigTitle.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.White;
-            generalConfigTitle.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+            generalConfigTitle.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.White;
+            generalConfigTitle.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
             generalConfigTitle.AddFormattedText("GENERAL CONFIGURATIONS", TextFormat.Bold);
 
             tableOrderInfo = section.AddTable();
@@ -136,7 +136,7 @@ namespace ConfigViewPT.Frames
             columnOrderInfo.Format.Alignment = ParagraphAlignment.Left;
 
             Row row1g = tableOrderInfo.AddRow();
-            row1g.Shading.Color = MigraDoc.DocumentObjectModel.Colors.White;
+            row1g.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.White;
             cell = row1g.Cells[0];
             cell.AddParagraph("VERSION");
             cell = row1g.Cells[1];
@@ -147,7 +147,7 @@ namespace ConfigViewPT.Frames
             string ItemCode = _transducer.ItemCode.Substring(0, 6) + "-" + _transducer.ItemCode.Substring(6, _transducer.ItemCode.Length - 6);
 
             Row row2g = tableOrderInfo.AddRow();
-            row2g.Shading.Color = MigraDoc.DocumentObjectModel.Colors.White;
+            row2g.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.White;
             cell = row2g.Cells[0];
             cell.AddParagraph("PRODUCT CODE");
             cell = row2g.Cells[1];
@@ -156,8 +156,8 @@ namespace ConfigViewPT.Frames
             section.AddParagraph();
             section.AddParagraph();
             Paragraph inputConfig = section.AddParagraph("", "Heading1");
-            inputConfig.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.White;
-            inputConfig.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+            inputConfig.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.White;
+            inputConfig.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
             inputConfig.AddFormattedText("INPUT CONFIGURATIONS", TextFormat.Bold);
 
             tableOrderInfo = section.AddTable();
@@ -175,9 +175,9 @@ namespace ConfigViewPT.Frames
 
             // The voltage rows show "NA" for IACRMST, IDCT and VDCT. The primary voltage is
             // labelled in kV and the secondary in V.
-            if (_transducer.GeneralConfig.FunctionType != Enum_FunctionType.IACRMST &&
-                _transducer.GeneralConfig.FunctionType != Enum_FunctionType.IDCT &&
-                _transducer.GeneralConfig.FunctionType != Enum_FunctionType.VDCT)
+            if (_transducer.GeneralConfig.FunctionType != Enum_FunctionType.Current &&
+                _transducer.GeneralConfig.FunctionType != Enum_FunctionType.DCCurrent &&
+                _transducer.GeneralConfig.FunctionType != Enum_FunctionType.Resistance)
             {
                 primVoltage = _transducer.InputOutputConfig.PrimaryVoltage + "kV";
                 secVoltage = _transducer.InputOutputConfig.SecondaryVoltage + "V";
@@ -202,10 +202,10 @@ namespace ConfigViewPT.Frames
             secVoltage = "NA";
 
             // The current rows show "NA" for VACRMST, VACOMT, IDCT and VDCT.
-            if (_transducer.GeneralConfig.FunctionType != Enum_FunctionType.VACRMST &&
-               _transducer.GeneralConfig.FunctionType != Enum_FunctionType.VACOMT &&
-               _transducer.GeneralConfig.FunctionType != Enum_FunctionType.IDCT &&
-               _transducer.GeneralConfig.FunctionType != Enum_FunctionType.VDCT)
+            if (_transducer.GeneralConfig.FunctionType != Enum_FunctionType.Voltage &&
+               _transducer.GeneralConfig.FunctionType != Enum_FunctionType.Frequency &&
+               _transducer.GeneralConfig.FunctionType != Enum_FunctionType.DCCurrent &&
+               _transducer.GeneralConfig.FunctionType != Enum_FunctionType.Resistance)
             {
                 primVoltage = _transducer.InputOutputConfig.PrimaryCurrent.ToString() + "A";
                 secVoltage = _transducer.InputOutputConfig.SecondaryCurrent.ToString() + "A";
@@ -226,21 +226,21 @@ namespace ConfigViewPT.Frames
 
             // DC current and DC voltage have no frequency row. Any value other than Hz50 is
             // printed as "60 Hz".
-            if (_transducer.GeneralConfig.FunctionType != Enum_FunctionType.VDCT &&
-            _transducer.GeneralConfig.FunctionType != Enum_FunctionType.IDCT)
+            if (_transducer.GeneralConfig.FunctionType != Enum_FunctionType.Resistance &&
+            _transducer.GeneralConfig.FunctionType != Enum_FunctionType.DCCurrent)
             {
                 Row r7 = tableOrderInfo.AddRow();
-                r7.Shading.Color = MigraDoc.DocumentObjectModel.Colors.White;
+                r7.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.White;
                 cell = r7.Cells[0];
                 cell.AddParagraph("Operating Frequency");
                 cell = r7.Cells[1];
-                String freqValue = _transducer.InputOutputConfig.OperationalFreq == Enum_OperatingFreq.Hz50 ? "50 Hz" : "60 Hz";
+                String freqValue = _transducer.InputOutputConfig.OperationalFreq == Enum_OperatingFreq.Freq_50 ? "50 Hz" : "60 Hz";
                 cell.AddParagraph(freqValue);
             }
 
             
             Row r9 = tableOrderInfo.AddRow();
-            r9.Shading.Color = MigraDoc.DocumentObjectModel.Colors.White;
+            r9.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.White;
             cell = r9.Cells[0];
             cell.AddParagraph("MeasuringMode");
             cell = r9.Cells[1];
@@ -249,36 +249,36 @@ namespace ConfigViewPT.Frames
             // balanced and unbalanced 3-wire cases.
             switch (_transducer.InputOutputConfig.MeasuringMethodWithWiring)
             {
-                case Enum_MeasuringMethodWithWiring.M1Wire1Element:
+                case Enum_MeasuringMethodWithWiring.SinglePhaseL1:
                     val = "SinglePhase L1";
                     break;
-                case Enum_MeasuringMethodWithWiring.M3WireBalanced:
-                case Enum_MeasuringMethodWithWiring.M3WireUnbalanced:
+                case Enum_MeasuringMethodWithWiring.ThreeElementBalanced:
+                case Enum_MeasuringMethodWithWiring.ThreeElementAsymmetricY:
                     val = "4 wire 3 element";
                     break;
-                case Enum_MeasuringMethodWithWiring.M3WireSwap:
-                case Enum_MeasuringMethodWithWiring.M3WireBalanced12:
-                case Enum_MeasuringMethodWithWiring.M3WireUnbalanced12:
-                case Enum_MeasuringMethodWithWiring.M3WireBalanced31:
-                case Enum_MeasuringMethodWithWiring.M3WireUnbalanced31:
+                case Enum_MeasuringMethodWithWiring.TwoElementAsymmetricD:
+                case Enum_MeasuringMethodWithWiring.TwoElementBalancedU12_U23_L1:
+                case Enum_MeasuringMethodWithWiring.TwoElementBalancedU12_L1:
+                case Enum_MeasuringMethodWithWiring.TwoElementBalancedU23_L1:
+                case Enum_MeasuringMethodWithWiring.TwoElementBalancedU31_L1:
                     val = "3 wire 2 element";
                     break;
-                case Enum_MeasuringMethodWithWiring.M4Wire2Element:
+                case Enum_MeasuringMethodWithWiring.FourWire_PT100:
                     val = "4-Wire PT100";
                     break;
-                case Enum_MeasuringMethodWithWiring.Wire3Wire2Element:
+                case Enum_MeasuringMethodWithWiring.TwoThreeWire_PT100:
                     val = "2/3-Wire PT100";
                     break;
-                case Enum_MeasuringMethodWithWiring.M4Wire2ElementPT1000:
+                case Enum_MeasuringMethodWithWiring.FourWire_PT1000:
                     val = "4-Wire PT1000";
                     break;
-                case Enum_MeasuringMethodWithWiring.Wire3Wire2ElementPT1000:
+                case Enum_MeasuringMethodWithWiring.TwoThreeWire_PT1000:
                     val = "2/3-Wire PT1000";
                     break;
-                case Enum_MeasuringMethodWithWiring.M4Wire2ElementRT:
+                case Enum_MeasuringMethodWithWiring.FourWire__RT_0_to_15Kohm:
                     val = "4-Wire RT(0-15K)";
                     break;
-                case Enum_MeasuringMethodWithWiring.Wire3Wire2ElementRT:
+                case Enum_MeasuringMethodWithWiring.TwoThreeWire_RT_0_to_15Kohm:
                     val = "2/3-Wire RT(0-15K)";
                     break;
                 default:
@@ -288,7 +288,7 @@ namespace ConfigViewPT.Frames
             cell.AddParagraph(val);
 
             Row r6 = tableOrderInfo.AddRow();
-            r6.Shading.Color = MigraDoc.DocumentObjectModel.Colors.White;
+            r6.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.White;
             cell = r6.Cells[0];
             cell.AddParagraph("Response time");
             cell = r6.Cells[1];
@@ -296,8 +296,8 @@ namespace ConfigViewPT.Frames
 
             section.AddParagraph();
             Paragraph outputConfigTitle = section.AddParagraph("", "Heading1");
-            outputConfigTitle.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.White;
-            outputConfigTitle.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Left;
+            outputConfigTitle.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.White;
+            outputConfigTitle.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Left;
             outputConfigTitle.AddFormattedText("ANALOG OUTPUT CONFIGURATIONS", TextFormat.Bold);
 
             tableOrderInfo = section.AddTable();
@@ -324,7 +324,7 @@ namespace ConfigViewPT.Frames
                 string measurandUnit = EnumCommonFunctions.GetEnumDescription(_transducer.GeneralConfig.OutputType);
 
                 Row rao = tableOrderInfo.AddRow();
-                rao.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+                rao.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
                 cell = rao.Cells[0];
                 cell.Format.Font.Bold = true;
                 cell.AddParagraph(" Analog Output (" + (i + 1).ToString() + ")");
@@ -333,14 +333,14 @@ namespace ConfigViewPT.Frames
                 cell.Format.Font.Bold = false;
 
                 Row rMeas = tableOrderInfo.AddRow();
-                rMeas.Shading.Color = MigraDoc.DocumentObjectModel.Colors.White;
+                rMeas.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.White;
                 cell = rMeas.Cells[0];
                 cell.AddParagraph(" Measurand");
                 cell = rMeas.Cells[1];
                 cell.AddParagraph(_transducer.InputOutputConfig.AnalogueOutput[i].OutputMeasurand.ToString());
 
                 Row rLP = tableOrderInfo.AddRow();
-                rLP.Shading.Color = MigraDoc.DocumentObjectModel.Colors.White;
+                rLP.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.White;
                 cell = rLP.Cells[0];
                 cell.AddParagraph(" Line Parameter");
                 cell = rLP.Cells[1];
@@ -379,14 +379,14 @@ namespace ConfigViewPT.Frames
                     
 
                 Row rIV = tableOrderInfo.AddRow();
-                rIV.Shading.Color = MigraDoc.DocumentObjectModel.Colors.White;
+                rIV.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.White;
                 cell = rIV.Cells[0];
                 cell.AddParagraph(" Input Value");
                 cell = rIV.Cells[1];
                 cell.AddParagraph(InputValueString);
 
                 Row rOV = tableOrderInfo.AddRow();
-                rOV.Shading.Color = MigraDoc.DocumentObjectModel.Colors.White;
+                rOV.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.White;
                 cell = rOV.Cells[0];
                 cell.AddParagraph(" Output Value");
                 cell = rOV.Cells[1];
@@ -413,7 +413,7 @@ namespace ConfigViewPT.Frames
                 else { maxVal1 = minVal; }
                 float Qbase1;
                 // Reactive power and signed power factor keep their defaults unscaled.
-                if (_transducer.InputOutputConfig.AnalogueOutput[i].OutputMeasurand == Enum_Measurand.REACTIVEPOWER || _transducer.InputOutputConfig.AnalogueOutput[i].OutputMeasurand == Enum_Measurand.SIGNEDPOWERFACTOR)
+                if (_transducer.InputOutputConfig.AnalogueOutput[i].OutputMeasurand == Enum_Measurand.LoadPowerFactor || _transducer.InputOutputConfig.AnalogueOutput[i].OutputMeasurand == Enum_Measurand.PowerFactor)
                 {
                     Qbase1 = 1;
                 }
@@ -426,13 +426,13 @@ namespace ConfigViewPT.Frames
 
                 string NSF = "NA";
                 // Negative Scale factor and Postive Scale Factor
-                if (_transducer.GeneralConfig.FunctionType != Enum_FunctionType.VACOMT &&
-                    _transducer.GeneralConfig.FunctionType != Enum_FunctionType.RDCT &&
-                    _transducer.GeneralConfig.FunctionType != Enum_FunctionType.VDCT &&
-                    _transducer.GeneralConfig.FunctionType != Enum_FunctionType.IDCT &&
-                    _transducer.InputOutputConfig.AnalogueOutput[i].OutputMeasurand != Enum_Measurand.FREQUENCY &&
-                    _transducer.InputOutputConfig.AnalogueOutput[i].OutputMeasurand != Enum_Measurand.SIGNEDPOWERFACTOR &&
-                    _transducer.InputOutputConfig.AnalogueOutput[i].OutputMeasurand != Enum_Measurand.REACTIVEENERGY)
+                if (_transducer.GeneralConfig.FunctionType != Enum_FunctionType.Frequency &&
+                    _transducer.GeneralConfig.FunctionType != Enum_FunctionType.Resistance &&
+                    _transducer.GeneralConfig.FunctionType != Enum_FunctionType.Resistance &&
+                    _transducer.GeneralConfig.FunctionType != Enum_FunctionType.DCCurrent &&
+                    _transducer.InputOutputConfig.AnalogueOutput[i].OutputMeasurand != Enum_Measurand.Frequency &&
+                    _transducer.InputOutputConfig.AnalogueOutput[i].OutputMeasurand != Enum_Measurand.PowerFactor &&
+                    _transducer.InputOutputConfig.AnalogueOutput[i].OutputMeasurand != Enum_Measurand.RemoteControl)
                 {
 
 
@@ -441,14 +441,14 @@ namespace ConfigViewPT.Frames
                     // is shown as "NA".
                     NSF = (Math.Round(_transducer.InputOutputConfig.AnalogueOutput[i].InputMinValue / arrTemp[0], 3)).ToString();
                     Row rNSF = tableOrderInfo.AddRow();
-                    rNSF.Shading.Color = MigraDoc.DocumentObjectModel.Colors.White;
+                    rNSF.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.White;
                     cell = rNSF.Cells[0];
                     cell.AddParagraph(" Negative Scale Factor");
                     cell = rNSF.Cells[1];
                     cell.AddParagraph(NSF.ToUpper() == "NAN" ? "NA" : NSF);
 
                     Row rPSF = tableOrderInfo.AddRow();
-                    rPSF.Shading.Color = MigraDoc.DocumentObjectModel.Colors.White;
+                    rPSF.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.White;
                     cell = rPSF.Cells[0];
                     cell.AddParagraph(" Positive Scale Factor");
                     cell = rPSF.Cells[1];
@@ -466,7 +466,7 @@ namespace ConfigViewPT.Frames
             Paragraph paragraph1 = new Paragraph();
             HeaderFooter header;
             header = section.Headers.Primary;
-            paragraph1.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+            paragraph1.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
             header.Add(paragraph1);
             section.Headers.EvenPage.Add(paragraph1.Clone());
 
@@ -483,7 +483,7 @@ namespace ConfigViewPT.Frames
 
             // The renderer is created with Unicode text enabled. Save writes to the path chosen
             // above.
-            PdfDocumentRenderer pdfReder = new PdfDocumentRenderer(true, PdfFontEmbedding.Default);
+            PdfDocumentRenderer pdfReder = new PdfDocumentRenderer(true);
             pdfReder.Document = doc;
             pdfReder.RenderDocument();
             pdfReder.PdfDocument.Save(filePah);

@@ -116,7 +116,7 @@ namespace ConfigViewPT.Frames
             {
                 try
                 {
-                    HelpContextID = ((int)HEHelpContext.ReportViewer).ToString();
+                    HelpContextID = ((int)ConfigViewPT.Enumerations.Enum_HelpContextId.Print_or_export_configuration_label).ToString();
                     this.SuspendLayout();
                     this.reportViewer.SuspendLayout();
 
@@ -210,7 +210,7 @@ namespace ConfigViewPT.Frames
             this.Controls.Add(this.reportViewer);
             this.Name = "ReportViewerFrame";
             this.NoConnectionPanelVisible = false;
-            this.PlugInType = CewePlugInType.Reporting;
+            this.PlugInType = CewePlugInType.MENUSTRIP_PLUGIN;
             this.VisibleChanged += new System.EventHandler(this.ReportViewerFrame_VisibleChanged);
             this.Controls.SetChildIndex(this.contentPanel, 0);
             this.Controls.SetChildIndex(this.noConnectionPnl, 0);

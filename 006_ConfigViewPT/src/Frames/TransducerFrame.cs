@@ -163,39 +163,39 @@ namespace ConfigViewPT.Frames
         /// </summary>
         private void InitDefaultValuesForConfigMasterAutomation(ref Transducer transducer)
         {
-            if (transducer.GeneralConfig.MeasurmentType != Enum_MeasurementType.FixedBurden)
+            if (transducer.GeneralConfig.MeasurmentType != Enum_MeasurementType.ResistanceT)
             {
                 transducer.InputOutputConfig.PrimaryVoltage = 11; //kV
                 transducer.InputOutputConfig.PrimaryCurrent = 3000; //A
                 transducer.InputOutputConfig.SecondaryVoltage = 110; //Vac;
                 transducer.InputOutputConfig.SecondaryCurrent = 5; //A
             }
-            transducer.InputOutputConfig.OperationalFreq = Enum_OperatingFreq.Frequency60;
+            transducer.InputOutputConfig.OperationalFreq = Enum_OperatingFreq.Freq_60;
             transducer.InputOutputConfig.ResponseTime = 5;
             // Line parameter: voltage transducers use primary voltage, or secondary voltage for
             // the fixed-burden accuracy function. Fixed burden uses secondary current, and all
             // others use primary current.
-            var lineParameter = transducer.GeneralConfig.MeasurmentType == Enum_MeasurementType.VoltageTransducer ? Enum_LineParameter.PrimaryVoltage : Enum_LineParameter.PrimaryCurrent;
-            lineParameter = transducer.GeneralConfig.MeasurmentType == Enum_MeasurementType.FixedBurden ? Enum_LineParameter.SecondaryCurrent : lineParameter;
+            var lineParameter = transducer.GeneralConfig.MeasurmentType == Enum_MeasurementType.ThreePhase ? Enum_LineParameter.PN_L1 : Enum_LineParameter.PN_L1;
+            lineParameter = transducer.GeneralConfig.MeasurmentType == Enum_MeasurementType.ResistanceT ? Enum_LineParameter.Resistance : lineParameter;
 
-            if (transducer.GeneralConfig.MeasurmentType == Enum_MeasurementType.VoltageTransducer)
+            if (transducer.GeneralConfig.MeasurmentType == Enum_MeasurementType.ThreePhase)
             {
-                if (transducer.GeneralConfig.FunctionType == Enum_FunctionType.FixedburdenAccuracy)
+                if (transducer.GeneralConfig.FunctionType == Enum_FunctionType.Resistance)
                 {
-                    lineParameter = Enum_LineParameter.SecondaryVoltage;
+                    lineParameter = Enum_LineParameter.PN_L1;
                 }
-                transducer.InputOutputConfig.MeasuringMethod = Enum_MeasuringMethod.AC;
-                transducer.InputOutputConfig.Wiring = Enum_Wiring.LN;
+                transducer.InputOutputConfig.MeasuringMethod = Enum_MeasuringMethod.ThreeElement;
+                transducer.InputOutputConfig.Wiring = Enum_Wiring.AsymmetricY;
             }
-            else if (transducer.GeneralConfig.MeasurmentType == Enum_MeasurementType.CurrentTransducer)
+            else if (transducer.GeneralConfig.MeasurmentType == Enum_MeasurementType.SinglePhase)
             {
-                transducer.InputOutputConfig.MeasuringMethod = Enum_MeasuringMethod.AC_AYE_BEE_SEE_N;
-                transducer.InputOutputConfig.Wiring = Enum_Wiring.SingleAYE_SEE_ENE;
+                transducer.InputOutputConfig.MeasuringMethod = Enum_MeasuringMethod.SinglePhase;
+                transducer.InputOutputConfig.Wiring = Enum_Wiring.L1;
             }
             else
             {
-                transducer.InputOutputConfig.MeasuringMethod = Enum_MeasuringMethod.AC_BEE_SEE_N;
-                transducer.InputOutputConfig.Wiring = Enum_Wiring.BEE_SEE_ENE;
+                transducer.InputOutputConfig.MeasuringMethod = Enum_MeasuringMethod.TwoThreeWire;
+                transducer.InputOutputConfig.Wiring = Enum_Wiring.PT100;
                 transducer.InputOutputConfig.ResponseTime = 200;
 
             }
@@ -212,13 +212,13 @@ namespace ConfigViewPT.Frames
             float minNumber = Math.Abs((float)defaultValues[1]);
             float number = maxNumber > minNumber ? maxNumber : minNumber;
             double PrefixedValue;
-            if (measurand == Enum_Measurand.Frequency || measurand == Enum_Measurand.IactPrimaryBandwidth)
+            if (measurand == Enum_Measurand.Frequency || measurand == Enum_Measurand.PowerFactor)
             {
                 PrefixedValue = 1;
             }
             else
             {
-                PrefixedValue = Convert.ToSingle(new PrefixedValue(number).Multiplier);
+                PrefixedValue = Convert.ToSingle(new Evnevio.Mathematics.PrefixedValue(number).Multiplier);
             }
             defaultValues[0] = defaultValues[0] / PrefixedValue;
             defaultValues[1] = defaultValues[1] / PrefixedValue;
@@ -247,26 +247,26 @@ namespace ConfigViewPT.Frames
         {
             switch (funtion)
             {
-                case Enum_FunctionType.RMSMeasurement:
-                    return Enum_Measurand.VrmsPrimary;
-                case Enum_FunctionType.ACTMeasurand:
-                    return Enum_Measurand.VactPrimary;
-                case Enum_FunctionType.DCMeasurand:
-                    return Enum_Measurand.VdcPrimary;
-                case Enum_FunctionType.RMS50_60Hz:
-                    return Enum_Measurand.IrmsPrimaryAccuracy;
-                case Enum_FunctionType.RMS15_500Hz:
-                    return Enum_Measurand.IrmsPrimaryBandwidth;
-                case Enum_FunctionType.RMSMeasurement50_60HzHighAccuracy:
-                    return Enum_Measurand.IactPrimaryAccuracy;
-                case Enum_FunctionType.RMSMeasurement15_500HzHighAccuracy:
-                    return Enum_Measurand.IactPrimaryBandwidth;
-                case Enum_FunctionType.FixedburdenAccuracy:
-                    return Enum_Measurand.Secondary;
-                case Enum_FunctionType.FrequencyAccuracy:
+                case Enum_FunctionType.Voltage:
+                    return Enum_Measurand.Voltage;
+                case Enum_FunctionType.Current:
+                    return Enum_Measurand.Current;
+                case Enum_FunctionType.DCCurrent:
+                    return Enum_Measurand.DCCurrent;
+                case Enum_FunctionType.ActivePower:
+                    return Enum_Measurand.ActivePower;
+                case Enum_FunctionType.ReactivePower:
+                    return Enum_Measurand.ReactivePower;
+                case Enum_FunctionType.ApparentPower:
+                    return Enum_Measurand.ApparentPower;
+                case Enum_FunctionType.PowerFactor:
+                    return Enum_Measurand.PowerFactor;
+                case Enum_FunctionType.Resistance:
+                    return Enum_Measurand.Resistance;
+                case Enum_FunctionType.Frequency:
                     return Enum_Measurand.Frequency;
                 default:
-                    return Enum_Measurand.VrmsPrimary;
+                    return Enum_Measurand.Voltage;
             }
         }
 
@@ -436,7 +436,7 @@ namespace ConfigViewPT.Frames
             string CurrentPath = Directory.GetCurrentDirectory();
             Assembly assembly = Assembly.GetExecutingAssembly();
             string BrandingPath =null;
-            if (ConfigurationManager.AppSettings["Brand"].ToString().ToUpper() == Enum_Brand.P3.ToString().ToUpper())
+            if (ConfigurationManager.AppSettings["Brand"].ToString().ToUpper() == Enum_Brand.Secure.ToString().ToUpper())
             {
                 BrandingPath = Path.Combine(Path.GetDirectoryName(assembly.Location), @"Images\PlugInLogo.gif");
             }
