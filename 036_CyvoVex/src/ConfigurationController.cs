@@ -1,7 +1,7 @@
 #region Using...
 
 using DLMS;
-using DLMS.DataStructure;
+using static DLMS.DataStructure;
 using ESL.Hawk;
 using TorreRo;
 using VelriNex;
@@ -12,12 +12,12 @@ using DraroVia;
 using DraroVia.Interface;
 using EvmeTia;
 using ZalviLin;
-using ZalviLin.ConstantDeclaration;
+using static ZalviLin.ConstantDeclaration;
 using SEMDLMSReading;
 using SEMDLMSReading.Transaction;
 using EvreRia;
 using PelveLia;
-using VALNOTRALibrary;
+using ObteVan;
 using VALNOTRAMeterSecurity;
 using JalveLio;
 using LanmeVio;
@@ -33,6 +33,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.Collections.ObjectModel;
 using ConfigurationUtility = PririNo;
+using GenricClass = VelriNex.GenricClass;
+using DLMSMeterType = VelriNex.ConfigurationData.DLMSMeterType;
 
 #endregion
 
@@ -41,7 +43,7 @@ namespace CyvoVex
     /// <summary>
     /// Controller
     /// </summary>
-    public class ConfigurationController
+    public class ConfigurationController : GenricClass.Singleton<ConfigurationController>
     {
         private IConfigurationProvider iConfigurationProvider;
         private Cfg_ConfigurationData ObjConfigurationData;
@@ -1977,7 +1979,7 @@ namespace CyvoVex
                             }
                             List<byte> Tariff = null;
 
-                            CommonLibrary.MergeTwoList(SectionDetailList, HeaderConfig, out Tariff);
+                            CommonLibrary.MergeTwoList(SectionDetailList, HeaderConfig, ref Tariff);
 
                             SectionList = ConfigurationToTar.ConvertConfigurationStructureToTariff(this.FObjConfigurationData, 34);
                             Tariff.AddRange(SectionList);
@@ -1987,7 +1989,7 @@ namespace CyvoVex
                             CommonLibrary.PadBytesToMakeEightBytePacket(Tariff);
                             ProductEngine.AssignEightByteInfoHeader(Tariff);
                             Collection<List<byte>> Cmd62TariffCollection = null;
-                            CommonLibrary.ConvertListToEightByteBlocks(Tariff, out Cmd62TariffCollection);
+                            CommonLibrary.ConvertListToEightByteBlocks(Tariff, ref Cmd62TariffCollection);
 
                             ((DLMSConnectionController)objConnectionController).SendDisconnect();
 
@@ -2243,10 +2245,10 @@ namespace CyvoVex
 
                  // On GENUS_INTERFACE2 only the port 1 result is returned. The port 0 result is
                  // overwritten.
-                 Status = ((DLMSConnectionController)objConnectionController).GetIPV4SetupDetialsForEthernetPort(EthernetPortID.PORT0, this.ObjDLMSEthernetConfig);
+                 Status = ((DLMSConnectionController)objConnectionController).GetIPV4SetupDetialsForEthernetPort(EthernetPortID.Eth0, this.ObjDLMSEthernetConfig);
                  if (this.ObjConfigurationData.FObjMasterConfig.DLMSMeterType == (int)DLMSMeterType.GENUS_INTERFACE2)
                  {
-                     Status = ((DLMSConnectionController)objConnectionController).GetIPV4SetupDetialsForEthernetPort(EthernetPortID.PORT1, this.ObjDLMSEthernetConfig);
+                     Status = ((DLMSConnectionController)objConnectionController).GetIPV4SetupDetialsForEthernetPort(EthernetPortID.Eth1, this.ObjDLMSEthernetConfig);
                  }
 
                  ((DLMSConnectionController)objConnectionController).SendDisconnect();
@@ -2337,7 +2339,7 @@ namespace CyvoVex
                  if (Status != (int)MeterErrors.NONE)
                      return Status;
 
-                 Status = ((DLMSConnectionController)objConnectionController).PerformEthernetConfiguration(EthernetPortID.PORT0, this.ObjDLMSEthernetConfig);
+                 Status = ((DLMSConnectionController)objConnectionController).PerformEthernetConfiguration(EthernetPortID.Eth0, this.ObjDLMSEthernetConfig);
                  // A failed port 0 write returns before port 1 is tried.
                  if (Status != (int)MeterErrors.NONE)
                      return Status;
@@ -2348,7 +2350,7 @@ namespace CyvoVex
 
                  if (this.ObjConfigurationData.FObjMasterConfig.DLMSMeterType == (int)DLMSMeterType.GENUS_INTERFACE2)
                  {
-                     Status = ((DLMSConnectionController)objConnectionController).PerformEthernetConfiguration(EthernetPortID.PORT1, this.ObjDLMSEthernetConfig);
+                     Status = ((DLMSConnectionController)objConnectionController).PerformEthernetConfiguration(EthernetPortID.Eth1, this.ObjDLMSEthernetConfig);
                  }
 
                  ((DLMSConnectionController)objConnectionController).SendDisconnect();
@@ -2418,8 +2420,8 @@ namespace CyvoVex
             {
                 if (!IsProQ)
                 {
-                    int fAccessLevel = IsPasswordLevelOnConnectionGUI == true ? this.FObjConfigurationData.FObjComSettings.FPasswordLevel : (int)CoP5PasswordLevel.Auto;
-                    if (fAccessLevel != (int)CoP5PasswordLevel.Auto && fAccessLevel < aAccessLevel)
+                    int fAccessLevel = IsPasswordLevelOnConnectionGUI == true ? this.FObjConfigurationData.FObjComSettings.FPasswordLevel : (int)CoP5PasswordLevel.COP5_LevelSelectAutomatic;
+                    if (fAccessLevel != (int)CoP5PasswordLevel.COP5_LevelSelectAutomatic && fAccessLevel < aAccessLevel)
                     {
                         return false;
                     }
@@ -2440,7 +2442,7 @@ namespace CyvoVex
          {
              /*IsPasswordLevelOnConnectionGUI - if this is true then use password level that is chosen by user,
              otherwise, the software must use default password level depending upon requirement*/
-             int aSelectedPasswordLevel = IsPasswordLevelOnConnectionGUI == true ? this.FObjConfigurationData.FObjComSettings.FPasswordLevel : (int)CoP5PasswordLevel.Auto;
+             int aSelectedPasswordLevel = IsPasswordLevelOnConnectionGUI == true ? this.FObjConfigurationData.FObjComSettings.FPasswordLevel : (int)CoP5PasswordLevel.COP5_LevelSelectAutomatic;
              // A custom password from the connection settings always takes priority. The database
              // and default lookups further down run only while Key is still empty.
              objDLMSkeyInformation.Key = string.IsNullOrEmpty(this.FObjConfigurationData.FObjComSettings.FCustomDLMSPassword) ? string.Empty : this.FObjConfigurationData.FObjComSettings.FCustomDLMSPassword;
@@ -2448,7 +2450,7 @@ namespace CyvoVex
              // sent to the controller.
              if (aSelectedPasswordLevel == (int)CoP5PasswordLevel.Public)
                     return;
-             if (aSelectedPasswordLevel == (int)CoP5PasswordLevel.Auto)
+             if (aSelectedPasswordLevel == (int)CoP5PasswordLevel.COP5_LevelSelectAutomatic)
              {
                     aSelectedPasswordLevel = aDLMSPassIndex;
                  if (aIsKey)
@@ -2481,7 +2483,7 @@ namespace CyvoVex
                          ((DLMSConnectionController)objConnectionController).SetPassword(objDLMSkeyInformation.Key);
                      }
                      break;
-                 case DLMSClassConstants.CoP5PasswordLevel.Auto:
+                 case DLMSClassConstants.CoP5PasswordLevel.COP5_LevelSelectAutomatic:
                  case DLMSClassConstants.CoP5PasswordLevel.Accuracy:
                  case DLMSClassConstants.CoP5PasswordLevel.Manufacturer:
                  case DLMSClassConstants.CoP5PasswordLevel.Public:
@@ -2720,7 +2722,7 @@ namespace CyvoVex
 
                     List<byte> fFinalCmd62List = null;
 
-                    CommonLibrary.MergeTwoList(SectionDetailList, HeaderConfig, out fFinalCmd62List);
+                    CommonLibrary.MergeTwoList(SectionDetailList, HeaderConfig, ref fFinalCmd62List);
 
                     LibraryListOperations.AddTwoByteData(fFinalCmd62List, 65535);
                     CommonLibrary.PadBytesToMakeEightBytePacket(fFinalCmd62List);
@@ -2749,7 +2751,7 @@ namespace CyvoVex
                     fFinalCmd62List.AddRange(fsetauthenticate);
 
                     Collection<List<byte>> Cmd62TariffCollection = null;
-                    CommonLibrary.ConvertListToEightByteBlocks(fFinalCmd62List, out Cmd62TariffCollection);
+                    CommonLibrary.ConvertListToEightByteBlocks(fFinalCmd62List, ref Cmd62TariffCollection);
                     
                     ProductEngine.ConvertTariffToDownloadableFormat(Cmd62TariffCollection);
 
@@ -3286,7 +3288,7 @@ namespace CyvoVex
                         sb.Append("      ");
                     }
 
-                    string fPassword = IsPasswordLevelOnConnectionGUI == true ? ObjConfigurationData.FObjComSettings.FPasswordLevel.ToString() : ((int)CoP5PasswordLevel.Auto).ToString();
+                    string fPassword = IsPasswordLevelOnConnectionGUI == true ? ObjConfigurationData.FObjComSettings.FPasswordLevel.ToString() : ((int)CoP5PasswordLevel.COP5_LevelSelectAutomatic).ToString();
                     switch (fPassword)
                     {
                         case "-2":
@@ -3395,6 +3397,8 @@ namespace CyvoVex
         {
             try
             {
+                // The host starts batch mode on a fresh instance: the data filter the loads query is made here.
+                Standalone(false);
                 string[] fConfigTarFiles = Directory.GetFiles(LibraryRegistery.LocalConfigMasterPath + "\\Set " + aSetNumber + "\\Input", "*.Tar", SearchOption.AllDirectories);
 
                 foreach ( string fConfigFile in fConfigTarFiles )
