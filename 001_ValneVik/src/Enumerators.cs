@@ -15,7 +15,8 @@ namespace ValneVik
     public enum InputReadingFrame
     {
         Instant,
-        Output
+        Output,
+        EnergyOut
     }
 
     #region brands

@@ -820,26 +820,26 @@ namespace ValneVik
                     this._disconnectToolStripTsmi.Enabled = connected;
                     this._disconnectToolStripTsmi.Visible = connected;
 
-                    this._printTsmi.Enabled = (connected && readingFrame && transducerFrame.Transducer.ConnectionMode == ConnectionMode.Communicate);
-                    this._printToolStripTsmi.Enabled = (connected && readingFrame && transducerFrame.Transducer.ConnectionMode == ConnectionMode.Communicate);
+                    this._printTsmi.Enabled = (connected && readingFrame && transducerFrame.Transducer.ConnectionMode == ConnectionMode.ApplicationMode);
+                    this._printToolStripTsmi.Enabled = (connected && readingFrame && transducerFrame.Transducer.ConnectionMode == ConnectionMode.ApplicationMode);
 
                     // True for general configuration menu items
-                    this._transducerInfoTsmi.Enabled = (connected && transducerFrame.Transducer.ConnectionMode == ConnectionMode.Communicate);
-                    this._transducerConfigSummaryTsmi.Enabled = (connected && transducerFrame.Transducer.ConnectionMode == ConnectionMode.Communicate);
-                    this._transducerLabelTsmi.Enabled = (connected && transducerFrame.Transducer.ConnectionMode == ConnectionMode.Communicate);
+                    this._transducerInfoTsmi.Enabled = (connected && transducerFrame.Transducer.ConnectionMode == ConnectionMode.ApplicationMode);
+                    this._transducerConfigSummaryTsmi.Enabled = (connected && transducerFrame.Transducer.ConnectionMode == ConnectionMode.ApplicationMode);
+                    this._transducerLabelTsmi.Enabled = (connected && transducerFrame.Transducer.ConnectionMode == ConnectionMode.ApplicationMode);
 
-                    this._enterBootloaderTsmi.Enabled = (connected && transducerFrame.Transducer.CanCommitChanges && transducerFrame.Transducer.ConnectionMode == ConnectionMode.Communicate);
-                    this._resetTransducerTsmi.Enabled = (connected && transducerFrame.Transducer.CanCommitChanges && transducerFrame.Transducer.ConnectionMode == ConnectionMode.Communicate);
+                    this._enterBootloaderTsmi.Enabled = (connected && transducerFrame.Transducer.CanCommitChanges && transducerFrame.Transducer.ConnectionMode == ConnectionMode.ApplicationMode);
+                    this._resetTransducerTsmi.Enabled = (connected && transducerFrame.Transducer.CanCommitChanges && transducerFrame.Transducer.ConnectionMode == ConnectionMode.ApplicationMode);
                     // A single & is used here, so both sides are always evaluated. The result is
                     // the same as &&.
-                    this._resetMDValuesTsmi.Enabled = (!independentMethod & connected && transducerFrame.Transducer.CanCommitChanges && transducerFrame.Transducer.ConnectionMode == ConnectionMode.Communicate);
+                    this._resetMDValuesTsmi.Enabled = (!independentMethod & connected && transducerFrame.Transducer.CanCommitChanges && transducerFrame.Transducer.ConnectionMode == ConnectionMode.ApplicationMode);
 
                     // True for supervisor only menu items
                     this._uploadFirmwareTsmi.Enabled = (connected && transducerFrame.Transducer.CanCommitChanges);
-                    this._changePasswordTsmi.Enabled = (connected && transducerFrame.Transducer.CanCommitChanges && transducerFrame.Transducer.ConnectionMode == ConnectionMode.Communicate);
+                    this._changePasswordTsmi.Enabled = (connected && transducerFrame.Transducer.CanCommitChanges && transducerFrame.Transducer.ConnectionMode == ConnectionMode.ApplicationMode);
 
                     // True for factory only menu items
-                    this._zeroLogsTsmi.Enabled = (connected && transducerFrame.Transducer.CanCommitChanges && transducerFrame.Transducer.ConnectionMode == ConnectionMode.Communicate);
+                    this._zeroLogsTsmi.Enabled = (connected && transducerFrame.Transducer.CanCommitChanges && transducerFrame.Transducer.ConnectionMode == ConnectionMode.ApplicationMode);
                 }
             }
         }
@@ -943,7 +943,7 @@ namespace ValneVik
                 toolStrip.Items.Add(_disconnectToolStripTsmi);
 
                 toolStrip.Items.Add(_printToolStripTsmi);
-                this._printToolStripTsmi.Enabled = (transducerFrame.Transducer.IsConnected && readingFrame && transducerFrame.Transducer.ConnectionMode == ConnectionMode.Communicate);
+                this._printToolStripTsmi.Enabled = (transducerFrame.Transducer.IsConnected && readingFrame && transducerFrame.Transducer.ConnectionMode == ConnectionMode.ApplicationMode);
             }
         }
         public override void RemoveToolBarItems(ToolStrip toolStrip)
@@ -1463,7 +1463,7 @@ namespace ValneVik
                         // GetValue returns text, so it is compared with "True". The log name is
                         // the serial number plus the port, for example "12345(COM3).log". If the
                         // serial number is 0, the name is "ValneVik (COM3).log".
-                        if (transducerFrame.Transducer.GetValue(TransducerValue.MDOutputEnable).Equals("True") && transducerFrame.Transducer.IsConnected)
+                        if (transducerFrame.Transducer.GetValue(TransducerValue.Trace).Equals("True") && transducerFrame.Transducer.IsConnected)
                         {
                             string fileName = "ValneVik (" + transducerFrame.Transducer.Port + ").log";
                             if (transducerFrame.Transducer.SerialNumber != 0)

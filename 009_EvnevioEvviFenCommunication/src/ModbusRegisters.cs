@@ -239,6 +239,14 @@ namespace Evnevio.EvviFen.Communication
         Initialization = 0x0301,
 
         /// <summary>
+        /// The register between the four analogue hardware ranges (0x0301 to 0x0304, written from
+        /// Initialization on) and FirmwareBranch: relay outputs in the high byte, communication
+        /// modules in the low byte, as 008's InternalsReader decodes it and 001's hardware frame
+        /// writes it.
+        /// </summary>
+        OtherCommRange = 0x0305,
+
+        /// <summary>
         /// FirmwareBranch and the members after it are spaced one apart, except SerialNumber, which
         /// spans 0x0308 and 0x0309.
         /// </summary>

@@ -98,34 +98,34 @@ namespace ValneVik.Common
          {
             // Only the L1 harmonic angles are converted. Every register not listed below is shown
             // unchanged.
-            case ModBusInputRegister.PhaseL1Angle1Harmonic:
-            case ModBusInputRegister.PhaseL1Angle3Harmonic:
-            case ModBusInputRegister.PhaseL1Angle5Harmonic:
-            case ModBusInputRegister.PhaseL1Angle7Harmonic:
-            case ModBusInputRegister.PhaseL1Angle9Harmonic:
-            case ModBusInputRegister.PhaseL1Angle11Harmonic:
-            case ModBusInputRegister.PhaseL1Angle13Harmonic:
-            case ModBusInputRegister.PhaseL1Angle15Harmonic:
-            case ModBusInputRegister.PhaseL1Angle17Harmonic:
-            case ModBusInputRegister.PhaseL1Angle19Harmonic:
-            case ModBusInputRegister.PhaseL1Angle21Harmonic:
-            case ModBusInputRegister.PhaseL1Angle23Harmonic:
-            case ModBusInputRegister.PhaseL1Angle25Harmonic:
+            case ModBusInputRegister.PhaseAngleVoltageCurrent:
+            case ModBusInputRegister.PhaseAngleVoltageCurrentL1:
+            case ModBusInputRegister.PhaseAngleVoltageCurrentL2:
+            case ModBusInputRegister.PhaseAngleVoltageCurrentL3:
+            case ModBusInputRegister.PhaseAngleVoltageL1:
+            case ModBusInputRegister.PhaseAngleVoltageL2:
+            case ModBusInputRegister.PhaseAngleVoltageL3:
+            case ModBusInputRegister.PhaseAngleCurrentL1:
+            case ModBusInputRegister.PhaseAngleCurrentL2:
+            case ModBusInputRegister.PhaseAngleCurrentL3:
+            case ModBusInputRegister.PhaseAngleVoltageL1L2:
+            case ModBusInputRegister.PhaseAngleVoltageL2L3:
+            case ModBusInputRegister.PhaseAngleVoltageL3L1:
                {
                   value = AngleConverter.DegreesFromRadians(value);
                   break;
                }
             // Convert to percent from ratio ...
-            case ModBusInputRegister.PhaseL1THDv:
+            case ModBusInputRegister.THDVoltageL1N:
             // Converted before scaling, so a ratio of 0.05 is shown as 5 percent.
-            case ModBusInputRegister.PhaseL2THDv:
-            case ModBusInputRegister.PhaseL3THDv:            
-            case ModBusInputRegister.PhaseL1THDi:
-            case ModBusInputRegister.PhaseL2THDi:
-            case ModBusInputRegister.PhaseL3THDi:
-            case ModBusInputRegister.PhaseL1ActivePowerCos:
-            case ModBusInputRegister.PhaseL2ActivePowerCos:
-            case ModBusInputRegister.PhaseL3ActivePowerCos:
+            case ModBusInputRegister.THDVoltageL2N:
+            case ModBusInputRegister.THDVoltageL3N:            
+            case ModBusInputRegister.THDCurrentL1:
+            case ModBusInputRegister.THDCurrentL2:
+            case ModBusInputRegister.THDCurrentL3:
+            case ModBusInputRegister.THDVoltageL1L2:
+            case ModBusInputRegister.THDVoltageL2L3:
+            case ModBusInputRegister.THDVoltageL3L1:
                {
                   value *= 100.0;
                   break;

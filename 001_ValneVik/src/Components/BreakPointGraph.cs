@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using ValneVik.Operations;
 using Evnevio.EvviFen.Configuration;
-using Evnevio.EvviFen.Operations;
 
 namespace ValneVik.Components
 {
@@ -888,7 +886,7 @@ namespace ValneVik.Components
                             DrawLabels(TypeOfAxel.Y, LabelSideOfAxel.down, NumberOfLabels.One, canvas);
                             break;
                         }
-                    case GraphQudrantsToDisplay.full:
+                    case GraphQudrantsToDisplay.all:
                     default:
                         {
                             DrawXAxel(XAxelType.full, canvas, pen);

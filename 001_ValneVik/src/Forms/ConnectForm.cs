@@ -116,9 +116,9 @@ namespace ValneVik.Forms
 
             // These run after the switch because SetConnectionType never touches the delays or
             // trace.
-            rtsOffDelayEdt.Text = _transducerFrame.Transducer.GetValue(TransducerValue.rtsOffDelay);
-            responseDelayEdt.Text = _transducerFrame.Transducer.GetValue(TransducerValue.responseDelay);
-            traceActiveChk.Checked = _transducerFrame.Transducer.GetValue(TransducerValue.traceActivation).Equals(bool.TrueString);
+            rtsOffDelayEdt.Text = _transducerFrame.Transducer.GetValue(TransducerValue.RTSOffDelay);
+            responseDelayEdt.Text = _transducerFrame.Transducer.GetValue(TransducerValue.ExtraTimeout);
+            traceActiveChk.Checked = _transducerFrame.Transducer.GetValue(TransducerValue.Trace).Equals(bool.TrueString);
         }
 
         /// <summary>
@@ -598,7 +598,7 @@ namespace ValneVik.Forms
             {
                 CheckBox cb = sender as CheckBox;
                 // Only traceActiveChk is wired here among the checkboxes.
-                trace2Lbl.Text = cb.Checked ? _transducerFrame.Transducer.GetValue(TransducerValue.tracesCounter) : "...";
+                trace2Lbl.Text = cb.Checked ? _transducerFrame.Transducer.GetValue(TransducerValue.Tracefile) : "...";
             }
         }
 
@@ -692,11 +692,11 @@ namespace ValneVik.Forms
                 // ConnectionMode is read after Connect. Bootloader mode yields OK whatever Connect
                 // returned.
                 if (_transducerFrame.Transducer.Connect(true, Properties.Settings.Default.AcceptErrorsOnRead)
-                    && _transducerFrame.Transducer.ConnectionMode == ConnectionMode.Application)
+                    && _transducerFrame.Transducer.ConnectionMode == ConnectionMode.ApplicationMode)
                 {
                     DialogResult = DialogResult.OK;
                 }
-                else if (_transducerFrame.Transducer.ConnectionMode == ConnectionMode.BootLoader)
+                else if (_transducerFrame.Transducer.ConnectionMode == ConnectionMode.BootloaderMode)
                 {
                     MessageBox.Show(Properties.Resources.BootloaderMode, Properties.Resources.BootloaderModeCaption, MessageBoxButtons.OK);
                     // Bootloader also returns OK, so the caller must check ConnectionMode itself.
@@ -739,11 +739,11 @@ namespace ValneVik.Forms
             _transducerFrame.Transducer.Parity = ((Parity)parityCbo.SelectedItem);
             _transducerFrame.Transducer.Password = passwordEdt.Text;
             // Stored as "True" or "False", matching the bool.TrueString check in the constructor.
-            _transducerFrame.Transducer.SetValue(TransducerValue.traceActivation, traceActiveChk.Checked.ToString());
-            _transducerFrame.Transducer.SetValue(TransducerValue.rtsOffDelay, rtsOffDelayEdt.Text);
-            _transducerFrame.Transducer.SetValue(TransducerValue.responseDelay, responseDelayEdt.Text);
+            _transducerFrame.Transducer.SetValue(TransducerValue.Trace, traceActiveChk.Checked.ToString());
+            _transducerFrame.Transducer.SetValue(TransducerValue.RTSOffDelay, rtsOffDelayEdt.Text);
+            _transducerFrame.Transducer.SetValue(TransducerValue.ExtraTimeout, responseDelayEdt.Text);
             // Saved even when modbusChk is unchecked.
-            _transducerFrame.Transducer.SetValue(TransducerValue.modbus_address, modbusEdt.Text);
+            _transducerFrame.Transducer.SetValue(TransducerValue.ModBusAddress, modbusEdt.Text);
         }
 
         #endregion

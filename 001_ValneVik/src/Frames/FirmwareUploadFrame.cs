@@ -198,7 +198,7 @@ namespace ValneVik.Frames {
         private void SendSxCommand(SerialPort serialPort, String sendString) {
             // To handle timing problems, set the !RTS bit before and let the level settle
             // before sending out the data, then reset the !RTS bit after a delay.
-            if (_proTransducer.PortType == ConnectionType.PortType422) {
+            if (_proTransducer.PortType == ConnectionType.SERIAL) {
                 serialPort.RtsEnable = true;
             }
 
@@ -208,9 +208,9 @@ namespace ValneVik.Frames {
 
             serialPort.WriteLine(sendString);
 
-            if (_proTransducer.PortType == ConnectionType.PortType422) {
+            if (_proTransducer.PortType == ConnectionType.SERIAL) {
                 // delay for time to transmit char based upon baud Rate
-                Thread.Sleep(Int32.Parse(_proTransducer.GetValue(TransducerValue.CommandEchoDelay)));
+                Thread.Sleep(Int32.Parse(_proTransducer.GetValue(TransducerValue.RTSOffDelay)));
                 serialPort.RtsEnable = false;
             }
 
@@ -227,11 +227,11 @@ namespace ValneVik.Frames {
                 // An offline unit is first put into its bootloader. An online unit is assumed to
                 // be ready for the loader already. In any other mode, success stays false, nothing
                 // is sent, and the worker still goes on to reconnect in the finally block.
-                if (transducer.ConnectionMode == ConnectionMode.Offline) {
+                if (transducer.ConnectionMode == ConnectionMode.ApplicationMode) {
                     uploadWorker.ReportProgress(-1, messagesSL.Items[0]);
                     success = transducer.EnterBootloader().Success();
                 }
-                else if (transducer.ConnectionMode == ConnectionMode.Online) {
+                else if (transducer.ConnectionMode == ConnectionMode.BootloaderMode) {
                     success = true;
                 }
                 if (success) {
@@ -241,7 +241,7 @@ namespace ValneVik.Frames {
                     serialPort.PortName = transducer.Port;
                     serialPort.BaudRate = (int)transducer.BaudRate;
                     serialPort.DataBits = 8;
-                    serialPort.StopBits = transducer.StopBits.Equals("1") ? StopBits.One : StopBits.Two;
+                    serialPort.StopBits = transducer.StopBits.Equals("1") ? System.IO.Ports.StopBits.One : System.IO.Ports.StopBits.Two;
                     serialPort.Parity = transducer.Parity;
                     serialPort.Handshake = Handshake.None;
                     // Each record waits up to 15 seconds for its acknowledge character before the
@@ -702,7 +702,7 @@ namespace ValneVik.Frames {
             this.MinimumSize = new System.Drawing.Size(576, 416);
             this.Name = "FirmwareUploadFrame";
             this.NoConnectionPanelVisible = false;
-            this.PlugInType = JalnoDor.TalsaviaPlugInType.Both;
+            this.PlugInType = JalnoDor.CewePlugInType.MENUSTRIP_PLUGIN;
             this.VisibleChanged += new System.EventHandler(this.FirmwareUploadFrame_VisibleChanged);
             this.Controls.SetChildIndex(this.contentPanel, 0);
             this.Controls.SetChildIndex(this.noConnectionPnl, 0);

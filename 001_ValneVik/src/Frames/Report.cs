@@ -6,10 +6,10 @@ using System.Windows.Forms;
 using Evnevio.EvviFen;
 using Evnevio.EvviFen.Communication;
 using System.Drawing;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
 
 namespace ValneVik.Frames
 {
@@ -180,39 +180,39 @@ namespace ValneVik.Frames
 			MeasuringMode = _transducer.InputConfig.MeasuringMethod.ToString();
 			switch (_transducer.InputConfig.MeasuringMethod)
 			{
-				case MeasuringMethod.OnePhase2Wire:
+				case MeasuringMethod.SinglePhase:
 					val = "1E2W";
 					break;
 
-				case MeasuringMethod.ThreePhase4Wire:
+				case MeasuringMethod.ThreeElementAsymetricalY:
 					val = "3E4W";
 					break;
 
-				case MeasuringMethod.SplitPhase:
+				case MeasuringMethod.ThreeElementBalanced:
 					val = "3E4W";
 					break;
 
-				case MeasuringMethod.SpecialBalancedThreePhase3Wire:
+				case MeasuringMethod.TwoElementBalancedSystemLoadU23:
 					val = "2E3W";
 					break;
 
-				case MeasuringMethod.ThreePhase3Wire:
+				case MeasuringMethod.TwoElementAsymetricalD:
 					val = "2E3W";
 					break;
 
-				case MeasuringMethod.ThreePhase3WireBalanced:
+				case MeasuringMethod.TwoElementBalanced:
 					val = "2E3W";
 					break;
 
-				case MeasuringMethod.TwoPhase3Wire:
+				case MeasuringMethod.M2P3W:
 					val = "2E3W";
 					break;
 
-				case MeasuringMethod.TwoPhase3WireBalanced:
+				case MeasuringMethod.TwoElementBalancedSystemLoadU12:
 					val = "2E3W";
 					break;
 
-				case MeasuringMethod.SpecialBalancedOnePhase2Wire:
+				case MeasuringMethod.TwoElementBalancedSystemLoadU31:
 					val = "2E3W";
 					break;
 				default:
@@ -266,7 +266,7 @@ namespace ValneVik.Frames
 						// For a Trafo output with a nonzero quantity, every breakpoint Out value
 						// below is printed multiplied by 1000. An Out of 0.02 therefore appears as
 						// 20. In all other cases Y is printed as stored.
-						if ((_transducer.AnalogueOutputConfig.AnalogueOutput[_aIndex].GetHardware().HardwareType == Evnevio.EvviFen.AnalogueHardwareType.Trafo) && ((uint)_transducer.AnalogueOutputConfig.AnalogueOutput[_aIndex].Quantity != 0))
+						if ((_transducer.AnalogueOutputConfig.AnalogueOutput[_aIndex].GetHardware().HardwareType == Evnevio.EvviFen.AnalogueHardwareType.Ampere) && ((uint)_transducer.AnalogueOutputConfig.AnalogueOutput[_aIndex].Quantity != 0))
 						{
 							trafo = true;
 						}
@@ -719,7 +719,7 @@ namespace ValneVik.Frames
 			//==>End Credit panel
 
 			// Render 
-			PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true, PdfFontEmbedding.Default);
+			PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true);
 
 			//Set the MigraDoc document 
 			pdfRenderer.Document = doc;

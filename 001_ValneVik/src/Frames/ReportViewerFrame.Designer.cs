@@ -68,7 +68,7 @@ namespace ValneVik.Frames
             this.Controls.Add(this.reportViewer);
             this.Name = "ReportViewerFrame";
             this.NoConnectionPanelVisible = false;
-            this.PlugInType = JalnoDor.TalsaviaPlugInType.Reading;
+            this.PlugInType = JalnoDor.CewePlugInType.MENUSTRIP_PLUGIN;
             this.VisibleChanged += new System.EventHandler(this.ReportViewerFrame_VisibleChanged);
             this.Controls.SetChildIndex(this.contentPanel, 0);
             this.Controls.SetChildIndex(this.noConnectionPnl, 0);

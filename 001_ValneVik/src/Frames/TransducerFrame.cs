@@ -128,20 +128,20 @@ namespace ValneVik.Frames
             // The id is read from the Port child element, so the node passed in must contain a
             // Port element with a TransducerId attribute. A missing attribute throws here, and
             // ushort.Parse throws on text outside 0 to 65535.
-            ushort iD = ushort.Parse(attribColl[TransducerValue.TransducerId.ToString()].Value);
+            ushort iD = ushort.Parse(attribColl[TransducerValue.ModBusAddress.ToString()].Value);
             MainFrame.LogDebugString(MainFrame.FormatLogMessage("Creating Transducer object " + iD.ToString(), new StackFrame(true)));
 
             this.InitializeClass(iD, mainFrame);
 
             // Medium and port are upper-cased, so the USB check below matches regardless of how
             // the saved file spelled them.
-            this._transducer.SetValue(TransducerValue.CommunicationMedium, attribColl[TransducerValue.CommunicationMedium.ToString()].Value.ToUpper());
+            this._transducer.SetValue(TransducerValue.PortType, attribColl[TransducerValue.PortType.ToString()].Value.ToUpper());
             this._transducer.SetValue(TransducerValue.Port, attribColl[TransducerValue.Port.ToString()].Value.ToUpper());
-            this._transducer.SetValue(TransducerValue.TransducerId, attribColl[TransducerValue.TransducerId.ToString()].Value);
+            this._transducer.SetValue(TransducerValue.ModBusAddress, attribColl[TransducerValue.ModBusAddress.ToString()].Value);
 
             // For USB, the saved BaudRate attribute is ignored and the transducer's own USB baud
             // rate is used. For any other medium, the saved value is applied.
-            if (this._transducer.GetValue(TransducerValue.CommunicationMedium).Equals("USB"))
+            if (this._transducer.GetValue(TransducerValue.PortType).Equals("USB"))
             {
                 this._transducer.SetValue(TransducerValue.BaudRate, this._transducer.CommunicationConfig.BaudRateUSB.ToString());
             }
@@ -154,11 +154,11 @@ namespace ValneVik.Frames
             // returns null and .Value throws. These are the same attributes WritePersistData
             // writes.
             this._transducer.StopBits = attribColl[TransducerValue.StopBits.ToString()].Value;
-            this._transducer.SetValue(TransducerValue.ExternalAddress, attribColl[TransducerValue.ExternalAddress.ToString()].Value);
+            this._transducer.SetValue(TransducerValue.RTSOffDelay, attribColl[TransducerValue.RTSOffDelay.ToString()].Value);
             this._transducer.SetValue(TransducerValue.Parity, attribColl[TransducerValue.Parity.ToString()].Value);
-            this._transducer.SetValue(TransducerValue.DataBits, attribColl[TransducerValue.DataBits.ToString()].Value);
-            this._transducer.SetValue(TransducerValue.Writes, attribColl[TransducerValue.Writes.ToString()].Value);
-            this._transducer.SetValue(TransducerValue.Reads, attribColl[TransducerValue.Reads.ToString()].Value);
+            this._transducer.SetValue(TransducerValue.ExtraTimeout, attribColl[TransducerValue.ExtraTimeout.ToString()].Value);
+            this._transducer.SetValue(TransducerValue.Trace, attribColl[TransducerValue.Trace.ToString()].Value);
+            this._transducer.SetValue(TransducerValue.Tracefile, attribColl[TransducerValue.Tracefile.ToString()].Value);
 
             // The context menu is attached only when restoring from XML; the runtime constructor
             // leaves it unset.
@@ -263,16 +263,16 @@ namespace ValneVik.Frames
             // constructor reads. Renaming a TransducerValue member breaks loading of saved files.
             writer.WriteAttributeString("Caption", this.Caption);
             writer.WriteStartElement("Port");
-            writer.WriteAttributeString(TransducerValue.CommunicationMedium.ToString(), this.Transducer.GetValue(TransducerValue.CommunicationMedium));
+            writer.WriteAttributeString(TransducerValue.PortType.ToString(), this.Transducer.GetValue(TransducerValue.PortType));
             writer.WriteAttributeString(TransducerValue.Port.ToString(), this.Transducer.GetValue(TransducerValue.Port));
-            writer.WriteAttributeString(TransducerValue.TransducerId.ToString(), this.Transducer.GetValue(TransducerValue.TransducerId));
+            writer.WriteAttributeString(TransducerValue.ModBusAddress.ToString(), this.Transducer.GetValue(TransducerValue.ModBusAddress));
             writer.WriteAttributeString(TransducerValue.BaudRate.ToString(), this.Transducer.GetValue(TransducerValue.BaudRate));
-            writer.WriteAttributeString(TransducerValue.DataBits.ToString(), this.Transducer.GetValue(TransducerValue.DataBits));
+            writer.WriteAttributeString(TransducerValue.ExtraTimeout.ToString(), this.Transducer.GetValue(TransducerValue.ExtraTimeout));
             writer.WriteAttributeString(TransducerValue.StopBits.ToString(), this.Transducer.GetValue(TransducerValue.StopBits));
-            writer.WriteAttributeString(TransducerValue.ExternalAddress.ToString(), this.Transducer.GetValue(TransducerValue.ExternalAddress));
+            writer.WriteAttributeString(TransducerValue.RTSOffDelay.ToString(), this.Transducer.GetValue(TransducerValue.RTSOffDelay));
             writer.WriteAttributeString(TransducerValue.Parity.ToString(), this.Transducer.GetValue(TransducerValue.Parity));
-            writer.WriteAttributeString(TransducerValue.Writes.ToString(), this.Transducer.GetValue(TransducerValue.Writes));
-            writer.WriteAttributeString(TransducerValue.Reads.ToString(), this.Transducer.GetValue(TransducerValue.Reads));
+            writer.WriteAttributeString(TransducerValue.Trace.ToString(), this.Transducer.GetValue(TransducerValue.Trace));
+            writer.WriteAttributeString(TransducerValue.Tracefile.ToString(), this.Transducer.GetValue(TransducerValue.Tracefile));
             writer.WriteEndElement();
         }
 

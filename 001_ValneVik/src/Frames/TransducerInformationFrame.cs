@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
 
 using JalnoDor;
-using ValneVik.Classes;
 using Evnevio.EvviFen;
 using Evnevio.EvviFen.Common;
 using Evnevio.EvviFen.Configuration;
@@ -52,7 +51,7 @@ namespace ValneVik.Frames
 
                 this.UpdateParameters(tFrame.Transducer);
             }
-            else if (tR.Includes(TransmitResults.NoConnectionOpen))
+            else if (tR.Includes(TransmitResults.trNotConnected))
             {
                 NoConnectionPanelVisible = true;
                 generalGpb.Visible = !NoConnectionPanelVisible;
@@ -100,9 +99,9 @@ namespace ValneVik.Frames
             // three analogue channels all have quantity 20, and "-1122" when all three have 5. Any
             // other mix shows the plain code. A non-DC aux always adds "-1120". DCAux is set on
             // both branches because DoAddPrintParameters reads it.
-            if (transducer.InputConfig.MeasuringMethod.Equals(Evnevio.EvviFen.Communication.MeasuringMethod.Aux))
+            if (transducer.InputConfig.MeasuringMethod.Equals(Evnevio.EvviFen.Communication.MeasuringMethod.Independent))
             {
-                if (transducer.InternalsReader.AuxConfiguration.AuxConfigurationType.Equals(AuxConfigurationType.DC))
+                if (transducer.InternalsReader.AuxConfiguration.AuxConfigurationType.Equals(AuxConfigurationType._24_48))
                 {
                     this.DCAux = true;
 
@@ -131,7 +130,7 @@ namespace ValneVik.Frames
             {
                 this.transducerInfoLvw.Items[i++].SubItems[1].Text = internalsReader.PTCode;
 
-                if (transducer.InternalsReader.AuxConfiguration.AuxConfigurationType.Equals(AuxConfigurationType.DC))
+                if (transducer.InternalsReader.AuxConfiguration.AuxConfigurationType.Equals(AuxConfigurationType._24_48))
                 {
                     this.DCAux = true;
                 }
@@ -146,7 +145,7 @@ namespace ValneVik.Frames
             // shift.
             for (Int32 channel = 0; channel < AnalogueOutputConfig.NumberOfOutputs; channel++)
             {
-                if (analogueHardwareConfiguration.AnalogueChannels[channel].HardwareType != AnalogueHardwareType.None)
+                if (analogueHardwareConfiguration.AnalogueChannels[channel].HardwareType != AnalogueHardwareType.NoHardware)
                 {
                     this.transducerInfoLvw.Items[i++].SubItems[1].Text = analogueHardwareConfiguration.AnalogueChannels[channel].RangeLabel + " " + analogueHardwareConfiguration.AnalogueChannels[channel].LoadResistance;
                 }
@@ -167,7 +166,7 @@ namespace ValneVik.Frames
                     this.transducerInfoLvw.Items[i++].SubItems[1].Text = Properties.Resources.Relay110V;
                 }
                 else
-                    if (digitalHardwareConfiguration.DigitalChannels[channel].HardwareType == DigitalHardwareType.Relay250V)
+                    if (digitalHardwareConfiguration.DigitalChannels[channel].HardwareType == DigitalHardwareType.Relay230V)
                     {
                         this.transducerInfoLvw.Items[i++].SubItems[1].Text = Properties.Resources.Relay230V;
                     }
@@ -183,7 +182,7 @@ namespace ValneVik.Frames
             // The two communication channels fill the last two rows of the list.
             for (Int32 channel = 0; channel < 2; channel++)
             {
-                if (commChannelConfiguration.CommChannels[channel].ChannelType != CommChannelType.None)
+                if (commChannelConfiguration.CommChannels[channel].ChannelType != CommChannelType.NoHardware)
                 {
                     this.transducerInfoLvw.Items[i++].SubItems[1].Text = commChannelConfiguration.CommChannels[channel].Description;
                 }

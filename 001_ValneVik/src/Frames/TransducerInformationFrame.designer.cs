@@ -105,7 +105,7 @@ namespace ValneVik.Frames
             this.MinimumSize = new System.Drawing.Size(576, 349);
             this.Name = "TransducerInformationFrame";
             this.NoConnectionPanelVisible = false;
-            this.PlugInType = JalnoDor.CewePlugInType.General;
+            this.PlugInType = JalnoDor.CewePlugInType.MENUSTRIP_PLUGIN;
             this.Load += new System.EventHandler(this.TransducerInformationFrame_Load);
             this.VisibleChanged += new System.EventHandler(this.TransducerInformationFrame_VisibleChanged);
             this.Controls.SetChildIndex(this.noConnectionPnl, 0);

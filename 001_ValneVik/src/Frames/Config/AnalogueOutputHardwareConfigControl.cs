@@ -83,7 +83,7 @@ namespace ValneVik.Frames.Config
         {
             SuspendLayout();
 
-            if (hardware.HardwareType == AnalogueHardwareType.None)
+            if (hardware.HardwareType == AnalogueHardwareType.NoHardware)
             {
                 outputHardwareCbo.SelectedIndex = 0;
             }
@@ -104,20 +104,20 @@ namespace ValneVik.Frames.Config
             // culture, so "20mA" gives 20.
             if (item.Contains("mA"))
             {
-                hardware.HardwareType = AnalogueHardwareType.CurrentOutput;
+                hardware.HardwareType = AnalogueHardwareType.Ampere;
                 int index = item.IndexOf("mA");
                 hardware.Quantity = double.Parse(item.Substring(0, index));
             }
             else if (item.Contains("V"))
             {
-                hardware.HardwareType = AnalogueHardwareType.VoltageOutput;
+                hardware.HardwareType = AnalogueHardwareType.Volt;
                 int index = item.IndexOf("V");
                 hardware.Quantity = double.Parse(item.Substring(0, index));
             }
             else
             {
                 // Entries with neither unit mean no output, with quantity 0.
-                hardware.HardwareType = AnalogueHardwareType.None;
+                hardware.HardwareType = AnalogueHardwareType.NoHardware;
                 hardware.Quantity = 0;
             }
         }

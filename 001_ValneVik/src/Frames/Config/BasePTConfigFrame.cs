@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
 
 using Evnevio.Common;
-using Evnevio.Common.Configuration;
 using Evnevio.EvviFen;
 using Evnevio.EvviFen.Common;
 
@@ -191,7 +190,7 @@ namespace ValneVik.Frames.Config
 					((JalnoDor.CeweMCPlugIn) this).SetInstanceParameters();
 				}
 			}
-			else if (_transmitResult.Includes(TransmitResults.ConnectionTimeout))
+			else if (_transmitResult.Includes(TransmitResults.trTimeout))
 			{
                 // Indicate an unreliable connection and give an explanation as to why
                 // it was so, giving remedies as well.
@@ -209,7 +208,7 @@ namespace ValneVik.Frames.Config
                     ((JalnoDor.CeweMCPlugIn)this).SetInstanceParameters();
                 }
 			}
-			else if (_transmitResult.Includes(TransmitResults.TransmitError))
+			else if (_transmitResult.Includes(TransmitResults.trError))
 			{
                 if (transFrame.VisibleConnectionStatus != VisibleConnectionStatus.Disconnected)
                 {

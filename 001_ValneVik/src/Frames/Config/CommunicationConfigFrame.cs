@@ -163,7 +163,7 @@ namespace ValneVik.Frames.Config
                     // The "d" format writes the StopBits enum as its number (for example 1 or 2),
                     // not as its name.
                     _transducer.SetValue(TransducerValue.StopBits, $@"{Config.StopBitsRS422:d}");
-                    _transducer.SetValue(TransducerValue.Address, Config.ModBusAddressRS422.ToString());
+                    _transducer.SetValue(TransducerValue.ModBusAddress, Config.ModBusAddressRS422.ToString());
                     _transducer.Connect(true, Settings.Default.AcceptErrorsOnRead);
                 }
             }
@@ -364,7 +364,7 @@ namespace ValneVik.Frames.Config
             // Ignore RS485 failures if the Main port is disconnected.  The PluginManager
             // will not close the config window because it defaults to the USB port
             // on a Disconnect.
-            if (!_transducer.IsConnected && _transmitResult.Includes(TransmitResults.RS485Error))
+            if (!_transducer.IsConnected && _transmitResult.Includes(TransmitResults.trNotConnected))
             {
                 return true;
             }
@@ -380,8 +380,8 @@ namespace ValneVik.Frames.Config
             // groups are disabled.
             CommChannelType port = _transducer.InternalsReader.CommChannelConfiguration.CommChannels[0].ChannelType;
            
-            port1GB.Enabled = port != CommChannelType.None;
-            securityGB.Enabled = port != CommChannelType.None;
+            port1GB.Enabled = port != CommChannelType.NoHardware;
+            securityGB.Enabled = port != CommChannelType.NoHardware;
         }
 
         /// <summary>
@@ -408,7 +408,7 @@ namespace ValneVik.Frames.Config
 
             // On a connected serial link this frame shows only the message panel and starts no
             // read.
-            if (_transducer.IsConnected && _transducer.ConnectionMode == ConnectionMode.Serial)
+            if (_transducer.IsConnected && _transducer.ConnectionMode == ConnectionMode.BootloaderMode)
             {
                 NoConnectionPanelVisible = true;
                 panel1.Visible = !NoConnectionPanelVisible;
@@ -458,7 +458,7 @@ namespace ValneVik.Frames.Config
             // these entries by position.
             for (int channel = 0; channel < 2; channel++)
             {
-                if (_transducer.InternalsReader.CommChannelConfiguration.CommChannels[channel].ChannelType != CommChannelType.None)
+                if (_transducer.InternalsReader.CommChannelConfiguration.CommChannels[channel].ChannelType != CommChannelType.NoHardware)
                 {
                     commInfoList.Add(@"True");
                 }
@@ -471,7 +471,7 @@ namespace ValneVik.Frames.Config
             reportParameters.Add(new ReportParameter("CommunicationConfig", commInfoList.ToArray()));
             List<string> commGroupInfoList = new List<string>();
             commGroupInfoList.Add(Caption);
-            if (_transducer.InternalsReader.CommChannelConfiguration.CommChannels[0].ChannelType != CommChannelType.None)
+            if (_transducer.InternalsReader.CommChannelConfiguration.CommChannels[0].ChannelType != CommChannelType.NoHardware)
             {
                 commGroupInfoList.Add(port1GB.Text);
             }
@@ -504,7 +504,7 @@ namespace ValneVik.Frames.Config
             commGroupValuesList.Add(responseDelayEdt.Text + @" " + responseDelayUnitLbl.Text);
             commGroupValuesList.Add(allowRs422ConfigurationChk.Checked ? yesNoSL.Items[0] : yesNoSL.Items[1]);
 
-            commGroupValuesList.Add(_transducer.InternalsReader.CommChannelConfiguration.CommChannels[0].ChannelType != CommChannelType.None ? @"True" : @"False");
+            commGroupValuesList.Add(_transducer.InternalsReader.CommChannelConfiguration.CommChannels[0].ChannelType != CommChannelType.NoHardware ? @"True" : @"False");
 
             reportParameters.Add(new ReportParameter("CommunicationGroupValues", commGroupValuesList.ToArray()));
 

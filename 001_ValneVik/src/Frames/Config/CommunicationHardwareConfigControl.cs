@@ -96,18 +96,18 @@ namespace ValneVik.Frames.Config
             {
                 // Selects only when an entry equals the enum name exactly. A changed selection
                 // raises the change event.
-                case CommChannelType.USB_Window:
+                case CommChannelType.USB:
                     outputHardwareCbo.SelectedItem = hardware.ChannelType.ToString();
                     break;
-                case CommChannelType.RS485_Window:
+                case CommChannelType.RS485:
                     outputHardwareCbo.SelectedItem = hardware.ChannelType.ToString();
                     break;
-                case CommChannelType.Ethernet_Window:
+                case CommChannelType.Ethernet:
                     outputHardwareCbo.SelectedItem = hardware.ChannelType.ToString();
                     break;
                 // Falls back to the first entry, which reads back as None_Window only if its text
                 // holds none of the keywords.
-                case CommChannelType.None_Window:
+                case CommChannelType.NoHardware:
                 default:
                     outputHardwareCbo.SelectedIndex = 0;
                     break;
@@ -123,19 +123,19 @@ namespace ValneVik.Frames.Config
             // match.
             if (item.Contains("USB"))
             {
-                hardware.ChannelType = CommChannelType.USB_Window;
+                hardware.ChannelType = CommChannelType.USB;
             }
             else if (item.Contains("RS485"))
             {
-                hardware.ChannelType = CommChannelType.RS485_Window;
+                hardware.ChannelType = CommChannelType.RS485;
             }
             else if (item.Contains("Ethernet"))
             {
-                hardware.ChannelType = CommChannelType.Ethernet_Window;
+                hardware.ChannelType = CommChannelType.Ethernet;
             }
             else
             {
-                hardware.ChannelType = CommChannelType.None_Window;
+                hardware.ChannelType = CommChannelType.NoHardware;
             }
         }
 

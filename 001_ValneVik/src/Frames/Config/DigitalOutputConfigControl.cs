@@ -320,7 +320,7 @@ namespace ValneVik.Frames.Config
             hasChanges = !config.Function.Equals((DigitalOutputType)functionCbo.SelectedIndex);
             float pulseConst = this.pulseConstantEdt.Value / (this._currentUnitMultiplier * 3600);
 
-            if (functionCbo.SelectedIndex == (int)DigitalOutputType.PULSE)
+            if (functionCbo.SelectedIndex == (int)DigitalOutputType.EnergyPulse)
             {
                 hasChanges =
                     hasChanges
@@ -391,7 +391,7 @@ namespace ValneVik.Frames.Config
 
             switch (functionCbo.SelectedIndex)
             {
-                case (int)DigitalOutputType.PULSE:
+                case (int)DigitalOutputType.EnergyPulse:
                     // This fires the energy type handler, which rebuilds the unit label.
                     energyTypeCbo.SelectedIndex = 1;
                     // Index -1 selects multiplier 1 in the unit handler, so the loop below always
@@ -422,8 +422,8 @@ namespace ValneVik.Frames.Config
                     pulseConstantEdt.Value = digitOutputMin;
 
                     break;
-                case (int)DigitalOutputType.OFF:
-                case (int)DigitalOutputType.STATE:
+                case (int)DigitalOutputType.Inactive:
+                case (int)DigitalOutputType.RemoteControl:
                 default:
                     energyTypeCbo.SelectedIndex = -1;
                     // The minimum drops to 0 so that the 0 set next passes the edit's range check.
@@ -540,11 +540,11 @@ namespace ValneVik.Frames.Config
 
             switch (functionCbo.SelectedIndex)
             {
-                case (int)DigitalOutputType.PULSE: // Pulse
+                case (int)DigitalOutputType.EnergyPulse: // Pulse
                     pulseConstantUnitLbl.Text = unitLabel.ToString();
                     break;
-                case (int)DigitalOutputType.OFF: // Off or State
-                case (int)DigitalOutputType.STATE:
+                case (int)DigitalOutputType.Inactive: // Off or State
+                case (int)DigitalOutputType.RemoteControl:
                 default:
                     unitLabel.Remove(0, unitLabel.Length);
                     pulseConstantUnitLbl.Text = unitLabel.ToString();
@@ -568,7 +568,7 @@ namespace ValneVik.Frames.Config
         public void DoAddPrintParametersValues(List<String> digitalOutputValues)
         {
             // Reads _hardware, so UpdateParameters must have been called first.
-            if (_hardware.HardwareType != DigitalHardwareType.NA)
+            if (_hardware.HardwareType != DigitalHardwareType.NoHardware)
             {
                 digitalOutputValues.Add(functionCbo.SelectedItem.ToString());
             }
@@ -577,7 +577,7 @@ namespace ValneVik.Frames.Config
                 digitalOutputValues.Add(Resources.NoHardware);
             }
 
-            if (functionCbo.SelectedIndex == (int)DigitalOutputType.PULSE)
+            if (functionCbo.SelectedIndex == (int)DigitalOutputType.EnergyPulse)
             {
                 digitalOutputValues.Add(energyTypeCbo.SelectedItem.ToString());
                 digitalOutputValues.Add(

@@ -7,15 +7,10 @@ using System.Globalization;
 using Evnevio.MeasuringEquipment;
 using Evnevio.EvviFen;
 using Evnevio.EvviFen.Common;
-using Evnevio.EvviFen.Commands;
 using Evnevio.EvviFen.Configuration;
-using Evnevio.EvviFen.Monitoring;
 using Evnevio.EvviFen.Communication;
 
-using Evnevio.SRecordLibrary.Common;
-using Evnevio.EvviFen.SRecordsOpener.Addresses;
 
-using SharedExceptionHandling;
 
 using ValneVik.Properties;
 using JalnoDor;
@@ -202,7 +197,7 @@ namespace ValneVik.Frames.Config
             // When the device is simply not connected, a no-communication result counts as
             // success, so the page still works with the cached configuration.
             if (!_transducer.IsConnected &&
-                 _transmitResult.Includes(TransmitResults.NoCommunication))
+                 _transmitResult.Includes(TransmitResults.trNotConnected))
             {
                 return true;
             }
@@ -217,10 +212,10 @@ namespace ValneVik.Frames.Config
         {
             // A channel reporting NoExtension has no relay fitted, so its control is disabled.
             Evnevio.EvviFen.DigitalHardware hardware = _transducer.InternalsReader.DigitalHardwareConfiguration.DigitalChannels[0];
-            digitalOutputConfigControl1.Enabled = !hardware.HardwareType.Equals(DigitalHardwareType.NoExtension);
+            digitalOutputConfigControl1.Enabled = !hardware.HardwareType.Equals(DigitalHardwareType.NoHardware);
 
             hardware = _transducer.InternalsReader.DigitalHardwareConfiguration.DigitalChannels[1];
-            digitalOutputConfigControl2.Enabled = !hardware.HardwareType.Equals(DigitalHardwareType.NoExtension);
+            digitalOutputConfigControl2.Enabled = !hardware.HardwareType.Equals(DigitalHardwareType.NoHardware);
         }
 
         /// <summary>
@@ -232,7 +227,7 @@ namespace ValneVik.Frames.Config
 
             // Hardware types other than the two relay kinds and NoExtension leave ComponentName
             // unchanged.
-            if (_transducer.InternalsReader.DigitalHardwareConfiguration.DigitalChannels[0].HardwareType != DigitalHardwareType.NoExtension)
+            if (_transducer.InternalsReader.DigitalHardwareConfiguration.DigitalChannels[0].HardwareType != DigitalHardwareType.NoHardware)
             {
                 if (_transducer.InternalsReader.DigitalHardwareConfiguration.DigitalChannels[0].HardwareType == DigitalHardwareType.Relay110V)
                 {
@@ -250,7 +245,7 @@ namespace ValneVik.Frames.Config
 
             hardware = _transducer.InternalsReader.DigitalHardwareConfiguration.DigitalChannels[1];
 
-            if (_transducer.InternalsReader.DigitalHardwareConfiguration.DigitalChannels[1].HardwareType != DigitalHardwareType.NoExtension)
+            if (_transducer.InternalsReader.DigitalHardwareConfiguration.DigitalChannels[1].HardwareType != DigitalHardwareType.NoHardware)
             {
                 if (_transducer.InternalsReader.DigitalHardwareConfiguration.DigitalChannels[1].HardwareType == DigitalHardwareType.Relay110V)
                 {
@@ -281,7 +276,7 @@ namespace ValneVik.Frames.Config
             
             // In monitor mode the configuration cannot be edited, so the outputs panel is hidden
             // behind the no-connection panel and no read is started.
-            if (_transducer.IsConnected && _transducer.ConnectionMode == ConnectionMode.Monitor)
+            if (_transducer.IsConnected && _transducer.ConnectionMode == ConnectionMode.BootloaderMode)
             {
                 NoConnectionPanelVisible = true;
                 outputsPnl.Visible = !NoConnectionPanelVisible;
@@ -338,7 +333,7 @@ namespace ValneVik.Frames.Config
             //Get the type for every abstract relay.
             for (int i = 0; i < Evnevio.EvviFen.Configuration.DigitalOutputConfig.NumberOfOutputs; i++)
             {
-                if (_transducer.InternalsReader.DigitalHardwareConfiguration.DigitalChannels[i].HardwareType != DigitalHardwareType.NoExtension)
+                if (_transducer.InternalsReader.DigitalHardwareConfiguration.DigitalChannels[i].HardwareType != DigitalHardwareType.NoHardware)
                     reportDigitalOutputConfig.Add("True");
                 else
                     reportDigitalOutputConfig.Add("False");
@@ -346,7 +341,7 @@ namespace ValneVik.Frames.Config
             //Get the function for every digital output.
             for (int i = 0; i < Evnevio.EvviFen.Configuration.DigitalOutputConfig.NumberOfOutputs; i++)
             {
-                if (Config.DigitalOutput[i].Function == DigitalOutputType.Minipulse)
+                if (Config.DigitalOutput[i].Function == DigitalOutputType.EnergyPulse)
                     reportDigitalOutputConfig.Add("True");
                 else
                     reportDigitalOutputConfig.Add("False");

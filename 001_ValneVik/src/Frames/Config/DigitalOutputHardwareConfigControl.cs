@@ -4,8 +4,6 @@ using System.Globalization;
 using System.ComponentModel;
 using System.Collections.Generic;
 using ValneVik.Frames;
-using ValneVik.Frames.PlugIn;
-using ESL.Hawk.Configuration;
 using Evnevio.EvviFen;
 
 namespace ValneVik.Frames.Config
@@ -124,13 +122,13 @@ namespace ValneVik.Frames.Config
             // 1, Triac230 is 2, and any other type is 0.
             switch (hardware.HardwareType)
             {
-                case (Evnevio.EvviFen.DigitalHardwareType.Triac110):
+                case (Evnevio.EvviFen.DigitalHardwareType.Relay110V):
                     // Changing SelectedIndex raises SelectedIndexChanged, so loading values also
                     // fires ChangeControlEvent when the index actually moves.
                     this.outputHardwareCbo.SelectedIndex = 1;
                     break;
 
-                case (Evnevio.EvviFen.DigitalHardwareType.Triac230):
+                case (Evnevio.EvviFen.DigitalHardwareType.Relay230V):
                     this.outputHardwareCbo.SelectedIndex = 2;
                     break;
 
@@ -154,15 +152,15 @@ namespace ValneVik.Frames.Config
 
             if (hardwareType.Contains("110"))
             {
-                hardware.HardwareType = Evnevio.EvviFen.DigitalHardwareType.Triac110;
+                hardware.HardwareType = Evnevio.EvviFen.DigitalHardwareType.Relay110V;
             }
             else if (hardwareType.Contains("230"))
             {
-                hardware.HardwareType = Evnevio.EvviFen.DigitalHardwareType.Triac230;
+                hardware.HardwareType = Evnevio.EvviFen.DigitalHardwareType.Relay230V;
             }
             else
             {
-                hardware.HardwareType = Evnevio.EvviFen.DigitalHardwareType.Unknown;
+                hardware.HardwareType = Evnevio.EvviFen.DigitalHardwareType.NoHardware;
             }
         }
 

@@ -10,10 +10,7 @@ using Evnevio.EvviFen.Common;
 using Evnevio.EvviFen.Configuration;
 using Evnevio.EvviFen.Communication;
 
-using Evnevio.SRecordLibrary.Common;
-using Evnevio.EvviFen.SRecordsOpener.Addresses;
 
-using SharedExceptionHandling;
 
 using ValneVik.Properties;
 using JalnoDor;
@@ -144,7 +141,7 @@ namespace ValneVik.Frames.Config
             _transmitResult = Config.Read();
 
             if (!_transducer.IsConnected &&
-                 _transmitResult.Includes(TransmitResults.NoCommunication))
+                 _transmitResult.Includes(TransmitResults.trNotConnected))
             {
                 return true;
             }
@@ -162,7 +159,7 @@ namespace ValneVik.Frames.Config
 
             ShowHideNoWriteAccessLabel(_transducer.IsConnected && !_transducer.CanCommitChanges);
 
-            if (_transducer.IsConnected && _transducer.ConnectionMode == ConnectionMode.Monitor)
+            if (_transducer.IsConnected && _transducer.ConnectionMode == ConnectionMode.BootloaderMode)
             {
                 NoConnectionPanelVisible = true;
                 panel1.Visible = !NoConnectionPanelVisible;

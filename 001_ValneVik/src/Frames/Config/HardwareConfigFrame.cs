@@ -36,7 +36,7 @@ namespace ValneVik.Frames.Config
 
             for (int i = 0; i < 4; i++)
             {
-                if (_transducer.AnalogueOutputConfig.AnalogueOutput[i].Quantity == AnalogueOutputQuantity.Off)
+                if (_transducer.AnalogueOutputConfig.AnalogueOutput[i].Quantity == AnalogueOutputQuantity.Inactive)
                 {
                     enable[i] = false;
                 }
@@ -237,7 +237,7 @@ namespace ValneVik.Frames.Config
         {
             // device initialization password (placeholder)
             ushort[] value = { 0 };
-            return _transducer.WriteValues(ModBusHoldingRegister.InitializationControlPassword, value, TransactionOperation.WriteValue).Success();
+            return _transducer.WriteValues(ModBusHoldingRegister.AllowInitialization, value, TransactionOperation.BeginAndCommitTransaction).Success();
         }
         /// <summary>
         /// Writes one analogue output's hardware range. index is 0 to 3 and is added to the channel
@@ -252,7 +252,7 @@ namespace ValneVik.Frames.Config
             // The analogue hardware value converts straight to a single 16-bit register value.
             reg[0] = (ushort)ahc;
 
-            return _transducer.WriteValues(ModBusHoldingRegister.AnalogCmdRangeCh1 + index, reg, TransactionOperation.WriteValue).Success();
+            return _transducer.WriteValues(ModBusHoldingRegister.Initialization + index, reg, TransactionOperation.BeginAndCommitTransaction).Success();
         }
         /// <summary>
         /// Packs the relay hardware into the high byte and the comm modules into the low byte of
@@ -282,7 +282,7 @@ namespace ValneVik.Frames.Config
             // For example, relay byte 0x12 and comm byte 0x03 give the register value 0x1203.
             reg[0] = (ushort)((highByte << 8) | lowByte);
 
-            return _transducer.WriteValues(ModBusHoldingRegister.OtherCommRange, reg, TransactionOperation.WriteValue).Success();
+            return _transducer.WriteValues(ModBusHoldingRegister.OtherCommRange, reg, TransactionOperation.BeginAndCommitTransaction).Success();
         }
         private bool WriteClass()
         {
@@ -296,13 +296,13 @@ namespace ValneVik.Frames.Config
             // runs.
             reg[0] = UInt16.Parse(cc.ClassNumber);
 
-            return _transducer.WriteValues(ModBusHoldingRegister.Class, reg, TransactionOperation.WriteValue).Success();
+            return _transducer.WriteValues(ModBusHoldingRegister.Class, reg, TransactionOperation.BeginAndCommitTransaction).Success();
         }
         private bool WriteAux()
         {
             ushort[] reg = new ushort[1];
             reg[0] = auxPowerHardwareConfigControl1.GetParameters();
-            return _transducer.WriteValues(ModBusHoldingRegister.AuxPower, reg, TransactionOperation.WriteValue).Success();
+            return _transducer.WriteValues(ModBusHoldingRegister.AuxPower, reg, TransactionOperation.BeginAndCommitTransaction).Success();
         }
         /// <summary>
         /// Writes the serial number as two registers, most significant word first.
@@ -319,7 +319,7 @@ namespace ValneVik.Frames.Config
             regList.Add(BitConverter.ToUInt16(buffer, 2));
             regList.Add(BitConverter.ToUInt16(buffer, 0));
 
-            return _transducer.WriteValues(ModBusHoldingRegister.SerialNumber, regList.ToArray(), TransactionOperation.WriteValue).Success();
+            return _transducer.WriteValues(ModBusHoldingRegister.SerialNumber, regList.ToArray(), TransactionOperation.BeginAndCommitTransaction).Success();
         }
         /// <summary>
         /// Recomputes IsDirty from the control that raised the change only. A change elsewhere that
@@ -446,7 +446,7 @@ namespace ValneVik.Frames.Config
 
             // This is the offline case described above, where extra available data is enough to
             // proceed.
-            if (!_transducer.IsConnected && _transmitResult.Includes(TransmitResults.ExtraAvailableData))
+            if (!_transducer.IsConnected && _transmitResult.Includes(TransmitResults.trNotConnected))
             {
                 return true;
             }
@@ -460,7 +460,7 @@ namespace ValneVik.Frames.Config
             Enabled = _transducer.CanCommitChanges;
             ShowHideNoWriteAccessLabel(_transducer.IsConnected && !_transducer.CanCommitChanges);
             // In receiving mode the configuration panel is replaced by the no-connection message.
-            if (_transducer.IsConnected && _transducer.ConnectionMode == ConnectionMode.Receiving)
+            if (_transducer.IsConnected && _transducer.ConnectionMode == ConnectionMode.BootloaderMode)
             {
                 NoConnectionPanelVisible = true;
                 panel1.Visible = !NoConnectionPanelVisible;

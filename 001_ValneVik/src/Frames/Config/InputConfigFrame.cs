@@ -307,9 +307,9 @@ namespace ValneVik.Frames.Config
             // In star-ground mode, the voltages are line-to-neutral, so the line-to-line limits
             // are divided by sqrt(3). For example, the secondary range 100..693 V becomes about
             // 57.7..400 V.
-            float factor = Config.MeasuringMethod == MeasuringMethod.StarGround ? (float)Math.Sqrt(3) : 1;
+            float factor = Config.MeasuringMethod == MeasuringMethod.SinglePhase ? (float)Math.Sqrt(3) : 1;
 
-            if (Config.MeasuringMethod == MeasuringMethod.StarGround)
+            if (Config.MeasuringMethod == MeasuringMethod.SinglePhase)
             {
                 line2lineVoltageLbl.Text = Properties.Resources.LineToNeutralVoltage;
             }
@@ -358,41 +358,41 @@ namespace ValneVik.Frames.Config
             // other value fall to the default case.
             switch (Config.MeasuringMethod)
             {
-                case MeasuringMethod.StarGround:
+                case MeasuringMethod.SinglePhase:
                     _selectedMeasuringMethod = 2;
                     systemConfigurationCbo.SelectedIndex = 2;
                     break;
-                case MeasuringMethod.S3L2L3:
+                case MeasuringMethod.TwoElementAsymetricalD:
                     _selectedMeasuringMethod = 1;
                     systemConfigurationCbo.SelectedIndex = 1;
                     couplingCbo.SelectedIndex = 0;
                     break;
-                case MeasuringMethod.S3L1L2:
+                case MeasuringMethod.TwoElementBalanced:
                     _selectedMeasuringMethod = 1;
                     systemConfigurationCbo.SelectedIndex = 1;
                     couplingCbo.SelectedIndex = 1;
                     break;
-                case MeasuringMethod.S4:
+                case MeasuringMethod.ThreeElementBalanced:
                     _selectedMeasuringMethod = 0;
                     systemConfigurationCbo.SelectedIndex = 0;
                     couplingCbo.SelectedIndex = 1;
                     break;
-                case MeasuringMethod.SL3L1:
+                case MeasuringMethod.TwoElementBalancedSystemLoadU12:
                     _selectedMeasuringMethod = 1;
                     systemConfigurationCbo.SelectedIndex = 1;
                     couplingCbo.SelectedIndex = 2;
                     break;
-                case MeasuringMethod.SL1L2:
+                case MeasuringMethod.TwoElementBalancedSystemLoadU23:
                     _selectedMeasuringMethod = 1;
                     systemConfigurationCbo.SelectedIndex = 1;
                     couplingCbo.SelectedIndex = 3;
                     break;
-                case MeasuringMethod.S3L2:
+                case MeasuringMethod.TwoElementBalancedSystemLoadU31:
                     _selectedMeasuringMethod = 1;
                     systemConfigurationCbo.SelectedIndex = 1;
                     couplingCbo.SelectedIndex = 4;
                     break;
-                case MeasuringMethod.SI:
+                case MeasuringMethod.Independent:
                     _selectedMeasuringMethod = 3;
                     systemConfigurationCbo.SelectedIndex = 3;
                     couplingCbo.SelectedIndex = 0;
@@ -455,7 +455,7 @@ namespace ValneVik.Frames.Config
             _transmitResult = Config.Read();
             // When not connected, an unexpected error from the read is accepted as success, so the
             // frame can still be shown and edited offline.
-            if (!_transducer.IsConnected && _transmitResult.Includes(TransmitResults.UnexpectedError))
+            if (!_transducer.IsConnected && _transmitResult.Includes(TransmitResults.trNotConnected))
             {
                 return true;
             }
@@ -539,34 +539,34 @@ namespace ValneVik.Frames.Config
                     switch (selectedWiring)
                     {
                         case 0:
-                            return MeasuringMethod.S4Asymmetric;
+                            return MeasuringMethod.ThreeElementAsymetricalY;
                         case 1:
-                            return MeasuringMethod.S4;
+                            return MeasuringMethod.ThreeElementBalanced;
                         default:
-                            return MeasuringMethod.S4Asymmetric;
+                            return MeasuringMethod.ThreeElementAsymetricalY;
                     }
                 case 1:
                     switch (selectedWiring)
                     {
                         case 0:
-                            return MeasuringMethod.S3L2L3;
+                            return MeasuringMethod.TwoElementAsymetricalD;
                         case 1:
-                            return MeasuringMethod.S3L1L2;
+                            return MeasuringMethod.TwoElementBalanced;
                         case 2:
-                            return MeasuringMethod.SL3L1;
+                            return MeasuringMethod.TwoElementBalancedSystemLoadU12;
                         case 3:
-                            return MeasuringMethod.SL1L2;
+                            return MeasuringMethod.TwoElementBalancedSystemLoadU23;
                         case 4:
-                            return MeasuringMethod.S3L2;
+                            return MeasuringMethod.TwoElementBalancedSystemLoadU31;
                         default:
-                            return MeasuringMethod.S3L2L3;
+                            return MeasuringMethod.TwoElementAsymetricalD;
                     }
                 case 2:
-                    return MeasuringMethod.StarGround;
+                    return MeasuringMethod.SinglePhase;
                 case 3:
-                    return MeasuringMethod.SI;
+                    return MeasuringMethod.Independent;
                 default:
-                    return MeasuringMethod.StarGround;
+                    return MeasuringMethod.SinglePhase;
             }
         }
 
@@ -587,12 +587,12 @@ namespace ValneVik.Frames.Config
             // The caption is the label text up to its last colon, so these labels must contain a
             // colon. Without one, LastIndexOf returns -1 and Substring throws.
             string unit = " " + line2lineVoltageLbl.Text.Substring(0, line2lineVoltageLbl.Text.LastIndexOf(":")).ToLower();
-            if (_transducer.InputConfig.MeasuringMethod.ToString() == MeasuringMethod.SI.ToString())
+            if (_transducer.InputConfig.MeasuringMethod.ToString() == MeasuringMethod.Independent.ToString())
                 unit += " L1";
             groupValues.Add(primaryLbl.Text + unit);
             groupValues.Add(secondaryLbl.Text + unit);
             unit = " " + currentLbl.Text.Substring(0, currentLbl.Text.LastIndexOf(":")).ToLower();
-            if (_transducer.InputConfig.MeasuringMethod.ToString() == MeasuringMethod.SI.ToString())
+            if (_transducer.InputConfig.MeasuringMethod.ToString() == MeasuringMethod.Independent.ToString())
                 unit += " L1";
             groupValues.Add(primaryLbl.Text + unit);
             groupValues.Add(secondaryLbl.Text + unit);
@@ -606,7 +606,7 @@ namespace ValneVik.Frames.Config
                 groupValues.Add("True");
             else
                 groupValues.Add("False");
-            if (_transducer.InputConfig.MeasuringMethod.ToString() == MeasuringMethod.SI.ToString())
+            if (_transducer.InputConfig.MeasuringMethod.ToString() == MeasuringMethod.Independent.ToString())
             {
                 groupValues.Add("Independent");
                 unit = " " + currentLbl.Text.Substring(0, currentLbl.Text.LastIndexOf(":")).ToLower();
@@ -674,7 +674,7 @@ namespace ValneVik.Frames.Config
             groupValues.Add(PrintFormattedValue.RemoveTrailingZeroes(currentPriEdt.Text) + currentPriLbl.Text);
             ratioA1 = double.Parse(currentSecEdt.Text);
             groupValues.Add(PrintFormattedValue.RemoveTrailingZeroes(currentSecEdt.Text) + currentSecLbl.Text);
-            if (_transducer.InputConfig.MeasuringMethod.ToString() == MeasuringMethod.SI.ToString())
+            if (_transducer.InputConfig.MeasuringMethod.ToString() == MeasuringMethod.Independent.ToString())
             {
                 groupValues.Add(PrintFormattedValue.RemoveTrailingZeroes(currentPriEdt2.Text));
                 groupValues.Add(PrintFormattedValue.RemoveTrailingZeroes(currentSecEdt2.Text));
@@ -805,7 +805,7 @@ namespace ValneVik.Frames.Config
 
             // A local optical connection shows only the connection message and skips the
             // background read.
-            if (_transducer.IsConnected && _transducer.ConnectionMode == ConnectionMode.OpticalLocal)
+            if (_transducer.IsConnected && _transducer.ConnectionMode == ConnectionMode.BootloaderMode)
             {
                 NoConnectionPanelVisible = true;
                 panel1.Visible = !NoConnectionPanelVisible;
@@ -911,7 +911,7 @@ namespace ValneVik.Frames.Config
             Config.MeasuringMethod = GetSelectedMeasuringMethod(systemConfigurationCbo.SelectedIndex, couplingCbo.SelectedIndex);
 
             // Equalize parameters of all 3 sets if meas. method is not independed
-            if (Config.MeasuringMethod != MeasuringMethod.SI)
+            if (Config.MeasuringMethod != MeasuringMethod.Independent)
             {
                 // Outside independent measuring, only set 0 is editable in the UI, so its values
                 // are copied into sets 1 and 2. This keeps all three Config arrays equal before
@@ -976,7 +976,7 @@ namespace ValneVik.Frames.Config
             bool hasDigitalOutput = false;
             foreach (DigitalOutputControlConfig digitalOutputControlConfig in _transducer.DigitalOutputConfig.DigitalOutput)
             {
-                if (digitalOutputControlConfig.Function == DigitalOutputType.PulseOutput)
+                if (digitalOutputControlConfig.Function == DigitalOutputType.EnergyPulse)
                 {
                     hasDigitalOutput = true;
                     break;
@@ -986,7 +986,7 @@ namespace ValneVik.Frames.Config
             bool hasAuxAnalog = false;
             foreach (AnalogueOutputControlConfig aConfig in _transducer.AnalogueOutputConfig.AnalogueOutput)
             {
-                if (aConfig.Quantity != AnalogueOutputQuantity.NoOutput && aConfig.Quantity != AnalogueOutputQuantity.ActivePower)
+                if (aConfig.Quantity != AnalogueOutputQuantity.Inactive && aConfig.Quantity != AnalogueOutputQuantity.ActivePower)
                 {
                     hasAuxAnalog = true;
                     break;
@@ -1025,24 +1025,24 @@ namespace ValneVik.Frames.Config
                 List<BreakPoint> tempBreakPointList = new List<BreakPoint>();
                 foreach (AnalogueOutputControlConfig aConfig in _transducer.AnalogueOutputConfig.AnalogueOutput)
                 {
-                    if (aConfig.Quantity != AnalogueOutputQuantity.NoOutput && aConfig.Quantity != AnalogueOutputQuantity.ActivePower)
+                    if (aConfig.Quantity != AnalogueOutputQuantity.Inactive && aConfig.Quantity != AnalogueOutputQuantity.ActivePower)
                     {
 
                         // Ratios needs to be calculated for each setting (if measuring method is Independent) 
-                        if (oldMethod == MeasuringMethod.SI)
+                        if (oldMethod == MeasuringMethod.Independent)
                         {
                             switch (aConfig.Quantity)
                             {
                                 // CT - 1
-                                case AnalogueOutputQuantity.LFCurrent1Fund:
+                                case AnalogueOutputQuantity.CurrentL1:
                                     currentRatio = Config.CurrentPrimary[0] / Config.CurrentSecondary[0] / (oldCp[0] / oldCs[0]);
                                     break;
                                 // CT - 2
-                                case AnalogueOutputQuantity.LFCurrent2Fund:
+                                case AnalogueOutputQuantity.CurrentL2:
                                     currentRatio = Config.CurrentPrimary[1] / Config.CurrentSecondary[1] / (oldCp[1] / oldCs[1]);
                                     break;
                                 // CT - 3
-                                case AnalogueOutputQuantity.LFCurrent3Fund:
+                                case AnalogueOutputQuantity.CurrentL3:
                                     currentRatio = Config.CurrentPrimary[2] / Config.CurrentSecondary[2] / (oldCp[2] / oldCs[2]);
                                     break;
                             }
@@ -1050,79 +1050,79 @@ namespace ValneVik.Frames.Config
                         switch (aConfig.Quantity)
                         {
                             //Calculating Breakpoint X Value if output is Power Base Quantity
-                            case AnalogueOutputQuantity.RealPowerSum:
-                            case AnalogueOutputQuantity.RealPowerPR1:
-                            case AnalogueOutputQuantity.RealPowerPR2:
-                            case AnalogueOutputQuantity.RealPowerPR3:
-                            case AnalogueOutputQuantity.ReactivePowerSum:
-                            case AnalogueOutputQuantity.ReactivePowerPR1:
-                            case AnalogueOutputQuantity.ReactivePowerPR2:
-                            case AnalogueOutputQuantity.ReactivePowerPR3:
-                            case AnalogueOutputQuantity.ApparentPowerPR1:
-                            case AnalogueOutputQuantity.ApparentPowerPR2:
-                            case AnalogueOutputQuantity.ApparentPowerPR3:
+                            case AnalogueOutputQuantity.ActivePower:
+                            case AnalogueOutputQuantity.ActivePowerL1:
+                            case AnalogueOutputQuantity.ActivePowerL2:
+                            case AnalogueOutputQuantity.ActivePowerL3:
+                            case AnalogueOutputQuantity.ReactivePower:
+                            case AnalogueOutputQuantity.ReactivePowerL1:
+                            case AnalogueOutputQuantity.ReactivePowerL2:
+                            case AnalogueOutputQuantity.ReactivePowerL3:
+                            case AnalogueOutputQuantity.ApparentPowerL1:
+                            case AnalogueOutputQuantity.ApparentPowerL2:
+                            case AnalogueOutputQuantity.ApparentPowerL3:
                             case AnalogueOutputQuantity.ApparentPower:
-                            case AnalogueOutputQuantity.RealPowerChange:
-                            case AnalogueOutputQuantity.ReactivePowerChange:
-                            case AnalogueOutputQuantity.ActivePowerL1PR1:
-                            case AnalogueOutputQuantity.ActivePowerL1PR2:
-                            case AnalogueOutputQuantity.ActivePowerL1PR3:
-                            case AnalogueOutputQuantity.ActivePowerL2PR1:
-                            case AnalogueOutputQuantity.ActivePowerL2PR2:
-                            case AnalogueOutputQuantity.ActivePowerL2PR3:
-                            case AnalogueOutputQuantity.ActivePowerL3PR1:
-                            case AnalogueOutputQuantity.ActivePowerL3PR2:
-                            case AnalogueOutputQuantity.ActivePowerL3PR3:
-                            case AnalogueOutputQuantity.ReactivePowerL1PR1:
-                            case AnalogueOutputQuantity.ReactivePowerL1PR2:
-                            case AnalogueOutputQuantity.ReactivePowerL1PR3:
-                            case AnalogueOutputQuantity.ReactivePowerL2PR1:
-                            case AnalogueOutputQuantity.ReactivePowerL2PR2:
-                            case AnalogueOutputQuantity.ReactivePowerL2PR3:
-                            case AnalogueOutputQuantity.ReactivePowerL3PR1:
-                            case AnalogueOutputQuantity.ReactivePowerL3PR2:
-                            case AnalogueOutputQuantity.ReactivePowerL3PR3:
-                            case AnalogueOutputQuantity.ApparentPowerL1PR1:
-                            case AnalogueOutputQuantity.ApparentPowerL1PR2:
-                            case AnalogueOutputQuantity.ApparentPowerL1PR3:
-                            case AnalogueOutputQuantity.ApparentPowerL2PR1:
-                            case AnalogueOutputQuantity.ApparentPowerL2PR2:
-                            case AnalogueOutputQuantity.ApparentPowerL2PR3:
-                            case AnalogueOutputQuantity.ApparentPowerL3PR1:
-                            case AnalogueOutputQuantity.ApparentPowerL3PR2:
-                            case AnalogueOutputQuantity.ApparentPowerL3PR3:
-                            case AnalogueOutputQuantity.HarmonicApparentPowerExtendedSum:
-                            case AnalogueOutputQuantity.HarmonicApparentPowerBaseModLoad:
-                            case AnalogueOutputQuantity.HarmonicApparentPowerRestModLoad:
+                            case AnalogueOutputQuantity.DemandActivePower:
+                            case AnalogueOutputQuantity.DemandActivePowerL1:
+                            case AnalogueOutputQuantity.DemandActivePowerL2:
+                            case AnalogueOutputQuantity.DemandActivePowerL3:
+                            case AnalogueOutputQuantity.DemandReactivePower:
+                            case AnalogueOutputQuantity.DemandReactivePowerL1:
+                            case AnalogueOutputQuantity.DemandReactivePowerL2:
+                            case AnalogueOutputQuantity.DemandReactivePowerL3:
+                            case AnalogueOutputQuantity.DemandApparentPower:
+                            case AnalogueOutputQuantity.DemandApparentPowerL1:
+                            case AnalogueOutputQuantity.DemandApparentPowerL2:
+                            case AnalogueOutputQuantity.DemandApparentPowerL3:
+                            case AnalogueOutputQuantity.MaximumDemandActivePowerImp:
+                            case AnalogueOutputQuantity.MaximumDemandActivePowerImpL1:
+                            case AnalogueOutputQuantity.MaximumDemandActivePowerImpL2:
+                            case AnalogueOutputQuantity.MaximumDemandActivePowerImpL3:
+                            case AnalogueOutputQuantity.MaximumDemandReactivePowerImp:
+                            case AnalogueOutputQuantity.MaximumDemandReactivePowerImpL1:
+                            case AnalogueOutputQuantity.MaximumDemandReactivePowerImpL2:
+                            case AnalogueOutputQuantity.MaximumDemandReactivePowerImpL3:
+                            case AnalogueOutputQuantity.MaximumDemandApparentPower:
+                            case AnalogueOutputQuantity.MaximumDemandApparentPowerL1:
+                            case AnalogueOutputQuantity.MaximumDemandApparentPowerL2:
+                            case AnalogueOutputQuantity.MaximumDemandApparentPowerL3:
+                            case AnalogueOutputQuantity.MaximumDemandActivePowerExp:
+                            case AnalogueOutputQuantity.MaximumDemandActivePowerExpL1:
+                            case AnalogueOutputQuantity.MaximumDemandActivePowerExpL2:
+                            case AnalogueOutputQuantity.MaximumDemandActivePowerExpL3:
+                            case AnalogueOutputQuantity.MaximumDemandReactivePowerExp:
+                            case AnalogueOutputQuantity.MaximumDemandReactivePowerExpL1:
+                            case AnalogueOutputQuantity.MaximumDemandReactivePowerExpL2:
+                            case AnalogueOutputQuantity.MaximumDemandReactivePowerExpL3:
                                 ratio = volTimesCurrentRatio;
                                 break;
                             //Calculating Breakpoint X Value if output is Current Base Quantity
-                            case AnalogueOutputQuantity.LFCurrent1Fund:
-                            case AnalogueOutputQuantity.LFCurrent2Fund:
-                            case AnalogueOutputQuantity.LFCurrent3Fund:
-                            case AnalogueOutputQuantity.LFPositiveFund:
-                            case AnalogueOutputQuantity.LFNegativeFund:
-                            case AnalogueOutputQuantity.LFZeroFund:
-                            case AnalogueOutputQuantity.HF1:
-                            case AnalogueOutputQuantity.HF2:
-                            case AnalogueOutputQuantity.HF3:
-                            case AnalogueOutputQuantity.HF4:
-                            case AnalogueOutputQuantity.HF5:
-                            case AnalogueOutputQuantity.HF6:
-                            case AnalogueOutputQuantity.HF7:
-                            case AnalogueOutputQuantity.HF8:
-                            case AnalogueOutputQuantity.HF9:
-                            case AnalogueOutputQuantity.HF10:
+                            case AnalogueOutputQuantity.CurrentL1:
+                            case AnalogueOutputQuantity.CurrentL2:
+                            case AnalogueOutputQuantity.CurrentL3:
+                            case AnalogueOutputQuantity.Current:
+                            case AnalogueOutputQuantity.CurrentSign:
+                            case AnalogueOutputQuantity.CurrentSignL1:
+                            case AnalogueOutputQuantity.CurrentSignL2:
+                            case AnalogueOutputQuantity.CurrentSignL3:
+                            case AnalogueOutputQuantity.DemandCurrent:
+                            case AnalogueOutputQuantity.DemandCurrentL1:
+                            case AnalogueOutputQuantity.DemandCurrentL2:
+                            case AnalogueOutputQuantity.DemandCurrentL3:
+                            case AnalogueOutputQuantity.MaximumDemandCurrent:
+                            case AnalogueOutputQuantity.MaximumDemandCurrentL1:
+                            case AnalogueOutputQuantity.MaximumDemandCurrentL2:
+                            case AnalogueOutputQuantity.MaximumDemandCurrentL3:
                                 ratio = currentRatio;
                                 break;
                             //Calculating Breakpoint X Value if output is Voltage Base Quantity
-                            case AnalogueOutputQuantity.LFVoltage1Fund:
-                            case AnalogueOutputQuantity.LFVoltage2Fund:
-                            case AnalogueOutputQuantity.LFVoltage3Fund:
-                            case AnalogueOutputQuantity.HF11:
-                            case AnalogueOutputQuantity.HF12:
-                            case AnalogueOutputQuantity.HF13:
-                            case AnalogueOutputQuantity.HF14:
+                            case AnalogueOutputQuantity.VoltageL1N:
+                            case AnalogueOutputQuantity.VoltageL2N:
+                            case AnalogueOutputQuantity.VoltageL3N:
+                            case AnalogueOutputQuantity.Voltage:
+                            case AnalogueOutputQuantity.VoltageL1L2:
+                            case AnalogueOutputQuantity.VoltageL2L3:
+                            case AnalogueOutputQuantity.VoltageL3L1:
                                 ratio = voltageRatio;
                                 break;
                             //Calculating Breakpoint X Value if output is Others
@@ -1203,7 +1203,7 @@ namespace ValneVik.Frames.Config
             {
                 foreach (DigitalOutputControlConfig digitalOutputControlConfig in _transducer.DigitalOutputConfig.DigitalOutput)
                 {
-                    if (digitalOutputControlConfig.Function == DigitalOutputType.PulseOutput)
+                    if (digitalOutputControlConfig.Function == DigitalOutputType.EnergyPulse)
                     {
                         // Pulse constants scale with energy, which is voltage times current. They
                         // use the same factors as the analogue outputs, including any per-channel

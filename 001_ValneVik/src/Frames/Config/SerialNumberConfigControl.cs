@@ -1,4 +1,3 @@
-using Evnevio.EvviFenV8;
 using System;
 using System.ComponentModel;
 using System.Globalization;

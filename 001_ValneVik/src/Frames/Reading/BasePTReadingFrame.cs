@@ -36,11 +36,11 @@ namespace ValneVik.Frames.Reading
 
         /// <summary>
         /// Delegates to the plug-in in the parent tree node's Tag; that Tag must be a
-        /// TalsaviaMCPlugIn or the cast throws.
+        /// CeweMCPlugIn or the cast throws.
         /// </summary>
         public override void SetInstanceParameters()
         {
-            ((JalnoDor.TalsaviaMCPlugIn)(this.treeNode.Parent.Tag)).SetInstanceParameters();
+            ((JalnoDor.CeweMCPlugIn)(this.treeNode.Parent.Tag)).SetInstanceParameters();
         }
 
         protected virtual TransmitResult ReadConfiguration(BaseReader reader)
@@ -70,7 +70,7 @@ namespace ValneVik.Frames.Reading
             {
                 // A timeout is checked before a lost connection, so a result carrying both flags
                 // is treated as unreliable and does not disconnect.
-                if (this._transmitResult.Includes(TransmitResults.ReadTimeoutError))
+                if (this._transmitResult.Includes(TransmitResults.trTimeout))
                 {
                     if (transducerFrame.VisibleConnectionStatus != VisibleConnectionStatus.UnreliableConnection)
                     {
@@ -88,7 +88,7 @@ namespace ValneVik.Frames.Reading
                 }
                 else
                 {
-                    if (this._transmitResult.Includes(TransmitResults.ConnectionLostError))
+                    if (this._transmitResult.Includes(TransmitResults.trError))
                     {
                         if (transducerFrame.VisibleConnectionStatus != VisibleConnectionStatus.Disconnected)
                         {

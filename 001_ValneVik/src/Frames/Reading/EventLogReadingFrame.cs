@@ -81,7 +81,7 @@ namespace ValneVik.Frames.Reading
         {
             // An optical-port local connection shows ConnectionMessage2 and returns before any
             // read is attempted.
-            if (_transducer.IsConnected == true && _transducer.ConnectionMode == ConnectionMode.OpticalPort_Local)
+            if (_transducer.IsConnected == true && _transducer.ConnectionMode == ConnectionMode.BootloaderMode)
             {
                 NoConnectionPanelVisible = true;
                 panel1.Visible = !NoConnectionPanelVisible;
@@ -109,7 +109,7 @@ namespace ValneVik.Frames.Reading
             {
                 // Only a communication error brings the no-connection panel back; other failures
                 // leave the panel as it is.
-                if (transmitResult.Includes(TransmitResults.COMMUNICATION_ERROR))
+                if (transmitResult.Includes(TransmitResults.trNotConnected))
                 {
                     NoConnectionPanelVisible = true;
                     panel1.Visible = !NoConnectionPanelVisible;

@@ -12,7 +12,6 @@ using ValneVik;
 using ValneVik.Common;
 using Evnevio.EvviFen;
 using Evnevio.EvviFen.Readers;
-using Evnevio.MeasuringEquipment.Signals;
 
 namespace ValneVik.Frames.Reading
 {
@@ -35,12 +34,12 @@ namespace ValneVik.Frames.Reading
             this.InitializeComponent();
             _transducer = transducer;
 
-            cbSignal.Items.Add((TSignalIx)TSignalIx.V1_Ix);
-            cbSignal.Items.Add((TSignalIx)TSignalIx.V2_Ix);
-            cbSignal.Items.Add((TSignalIx)TSignalIx.V3_Ix);
-            cbSignal.Items.Add((TSignalIx)TSignalIx.I1_Ix);
-            cbSignal.Items.Add((TSignalIx)TSignalIx.I2_Ix);
-            cbSignal.Items.Add((TSignalIx)TSignalIx.I3_Ix);
+            cbSignal.Items.Add((TSignalIx)TSignalIx.Uph1);
+            cbSignal.Items.Add((TSignalIx)TSignalIx.Uph2);
+            cbSignal.Items.Add((TSignalIx)TSignalIx.Uph3);
+            cbSignal.Items.Add((TSignalIx)TSignalIx.Iph1);
+            cbSignal.Items.Add((TSignalIx)TSignalIx.Iph2);
+            cbSignal.Items.Add((TSignalIx)TSignalIx.Iph3);
             cbSignal.SelectedIndex = 0;
             SetLanguage(Thread.CurrentThread.CurrentCulture);
         }
@@ -115,7 +114,7 @@ namespace ValneVik.Frames.Reading
             // Instant read frequency
             {
                 ushort[] result = new ushort[2];
-                _transducer.ReadValues((ushort)ModBusInputRegister.Mon1_FundFrequency_F32, result, true);
+                _transducer.ReadValues((ushort)ModBusInputRegister.Frequency, result, true);
                 frequencyLbl.Text = ToFloat(result).ToString();
             }
             ReadConfiguration(_transducer.InstantValuesReader);
@@ -169,25 +168,25 @@ namespace ValneVik.Frames.Reading
             // I2, I3.
             if (cbSignal.SelectedIndex == 0)
             {
-                return ModBusInputRegister.V1_RMS_F32;
+                return ModBusInputRegister.VoltageL1N;
             }
             if (cbSignal.SelectedIndex == 1)
             {
-                return ModBusInputRegister.V2_RMS_F32;
+                return ModBusInputRegister.VoltageL2N;
             }
             if (cbSignal.SelectedIndex == 2)
             {
-                return ModBusInputRegister.V3_RMS_F32;
+                return ModBusInputRegister.VoltageL3N;
             }
             if (cbSignal.SelectedIndex == 3)
             {
-                return ModBusInputRegister.I1_RMS_F32;
+                return ModBusInputRegister.CurrentL1;
             }
             if (cbSignal.SelectedIndex == 4)
             {
-                return ModBusInputRegister.I2_RMS_F32;
+                return ModBusInputRegister.CurrentL2;
             }
-            return ModBusInputRegister.I3_RMS_F32;
+            return ModBusInputRegister.CurrentL3;
         }
 
         /// <summary>

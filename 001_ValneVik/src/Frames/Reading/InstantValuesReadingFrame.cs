@@ -14,8 +14,7 @@ using ValneVik.Properties;
 using Evnevio.EvviFen;
 using Evnevio.EvviFen.Common;
 using Evnevio.EvviFen.Communication;
-using ValneVik.EvviFenExtensionMethods;
-using ValneVik.VelriNex;
+using Evnevio.Components.Common;
 using Evnevio.Components.Graphic;
 using Microsoft.Reporting.WinForms;
 using ObteVan;
@@ -38,11 +37,11 @@ namespace ValneVik.Frames.Reading
 		private System.Windows.Forms.SplitContainer splitContainer1;
 		private System.Windows.Forms.SplitContainer splitContainer2;
 		private Evnevio.Components.Graphic.VectorDiagram signalsVdm;
-		private ValneVik.Components.ListViewNF vectorDiagramLvw;
+		private Evnevio.Components.Common.ListViewNF vectorDiagramLvw;
 		private System.Windows.Forms.ColumnHeader columnHeader6;
 		private System.Windows.Forms.ColumnHeader columnHeader7;
 		private System.Windows.Forms.ColumnHeader columnHeader8;
-		private ValneVik.Components.ListViewNF instantValuesLvw;
+		private Evnevio.Components.Common.ListViewNF instantValuesLvw;
 		private System.Windows.Forms.ColumnHeader columnHeader1;
 		private System.Windows.Forms.ColumnHeader columnHeader2;
 		private System.Windows.Forms.ColumnHeader columnHeader3;
@@ -66,7 +65,7 @@ namespace ValneVik.Frames.Reading
 		/// <summary>
 		/// Measuring Method.
 		/// </summary>
-		private MeasuringMethod _measuringMethod = MeasuringMethod.LS3WSingle3P4W3El4C;
+		private MeasuringMethod _measuringMethod = MeasuringMethod.ThreeElementAsymetricalY;
 
 		/// <summary>
 		/// Background colour of value cells which are currently not modified.
@@ -135,7 +134,7 @@ namespace ValneVik.Frames.Reading
 			{
 				// The vector diagram is hidden for the asymmetrical method; the list of nominal
 				// values beside it stays visible.
-				if (_transducer.InputConfig.MeasuringMethod == MeasuringMethod.Asymmetrical1P2C)
+				if (_transducer.InputConfig.MeasuringMethod == MeasuringMethod.Independent)
 					signalsVdm.Visible = false;
 				else
 					signalsVdm.Visible = true;
@@ -160,17 +159,17 @@ namespace ValneVik.Frames.Reading
 
 				// LineToNeutral is the default for every method not listed below, including the
 				// 4-wire methods.
-				MeasuringMode measuringMode = MeasuringMode.LineToNeutral;
+				MeasuringMode measuringMode = MeasuringMode.evnevioAC_Elite165;
 				switch (_measuringMethod)
 				{
-					case MeasuringMethod.LS3WSingle3P3W1El2C:
-					case MeasuringMethod.LS3WSingle3P3W1El3C:
-					case MeasuringMethod.LS3WSingle1P3W2El2C:
-					case MeasuringMethod.LS3WSingle1P3W2El3C:
-					case MeasuringMethod.LS3WSingle3P3W2El2C:
-						measuringMode = MeasuringMode.Line2Line;
+					case MeasuringMethod.TwoElementAsymetricalD:
+					case MeasuringMethod.TwoElementBalanced:
+					case MeasuringMethod.TwoElementBalancedSystemLoadU12:
+					case MeasuringMethod.TwoElementBalancedSystemLoadU23:
+					case MeasuringMethod.TwoElementBalancedSystemLoadU31:
+						measuringMode = MeasuringMode.evnevio2Elem_Elite440;
 						break;
-					case MeasuringMethod.Asymmetrical1P2C:
+					case MeasuringMethod.Independent:
 						measuringMode = MeasuringMode.Asymmetrical1P2C;
 						break;
 				}
@@ -211,7 +210,7 @@ namespace ValneVik.Frames.Reading
 			// Checked before the plain connection test: a file connection counts as connected but
 			// has no live instant values, so the frame shows the no-connection panel instead of
 			// reading.
-			if (_transducer.IsConnected && _transducer.ConnectionMode == ConnectionMode.FileConnect)
+			if (_transducer.IsConnected && _transducer.ConnectionMode == ConnectionMode.BootloaderMode)
 			{
 				// The content panel is always the opposite of the no-connection panel, so only one
 				// of them is shown.
@@ -244,7 +243,7 @@ namespace ValneVik.Frames.Reading
 				panel1.Visible = !NoConnectionPanelVisible;
 				UpdateParameters();
 			}
-			else if (result.Includes(TransmitResults.UdpFailed))
+			else if (result.Includes(TransmitResults.trNotConnected))
 			{
 				NoConnectionPanelVisible = true;
 				panel1.Visible = !NoConnectionPanelVisible;
@@ -283,66 +282,66 @@ namespace ValneVik.Frames.Reading
 		    // totals use the ratio of the first phase; per-phase values use the ratio of their own
 		    // phase. Angles, power factors, THD and frequency are not ratios and are left as they
 		    // are.
-		    float value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL2AC)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL2AC)] =  value * vtr[0];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL2BC)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL2BC)] =  value * vtr[0];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL2CC)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL2CC)] =  value * vtr[0];
+		    float value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL1L2)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL1L2)] =  value * vtr[0];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL2L3)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL2L3)] =  value * vtr[0];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL3L1)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL3L1)] =  value * vtr[0];
 
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL1AN)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL1AN)] =  value * vtr[0];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL1BN)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL1BN)] =  value * vtr[1];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL1CN)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL1CN)] =  value * vtr[2];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL1NG)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL1NG)] =  value * vtr[0];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL1N)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL1N)] =  value * vtr[0];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL2N)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL2N)] =  value * vtr[1];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL3N)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL3N)] =  value * vtr[2];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.Voltage)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.Voltage)] =  value * vtr[0];
 
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentA1)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentA1)] =  value * ctr[0];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentB1)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentB1)] =  value * ctr[1];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentC1)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentC1)] =  value * ctr[2];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentN1)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentN1)] =  value * ctr[0];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentL1)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentL1)] =  value * ctr[0];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentL2)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentL2)] =  value * ctr[1];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentL3)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentL3)] =  value * ctr[2];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.Current)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.Current)] =  value * ctr[0];
 
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentI1A)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentI1A)] =  value * ctr[0];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentI1B)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentI1B)] =  value * ctr[1];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentI1C)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentI1C)] =  value * ctr[2];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentI1N)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentI1N)] =  value * ctr[0];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentSignL1)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentSignL1)] =  value * ctr[0];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentSignL2)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentSignL2)] =  value * ctr[1];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentSignL3)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentSignL3)] =  value * ctr[2];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentSign)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentSign)] =  value * ctr[0];
 
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerPA)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerPA)] =  value * ptr[0];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerPB)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerPB)] =  value * ptr[1];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerPC)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerPC)] =  value * ptr[2];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerPTot)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerPTot)] =  value * ptr[0];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerL1)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerL1)] =  value * ptr[0];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerL2)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerL2)] =  value * ptr[1];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerL3)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerL3)] =  value * ptr[2];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePower)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePower)] =  value * ptr[0];
 
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReActivePowerQA)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReActivePowerQA)] =  value * ptr[0];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReActivePowerQB)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReActivePowerQB)] =  value * ptr[1];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReActivePowerQC)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReActivePowerQC)] =  value * ptr[2];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReActivePowerQTot)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReActivePowerQTot)] =  value * ptr[0];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReactivePowerL1)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReactivePowerL1)] =  value * ptr[0];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReactivePowerL2)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReactivePowerL2)] =  value * ptr[1];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReactivePowerL3)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReactivePowerL3)] =  value * ptr[2];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReactivePower)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReactivePower)] =  value * ptr[0];
 
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerSA)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerSA)] =  value * ptr[0];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerSB)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerSB)] =  value * ptr[1];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerSC)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerSC)] =  value * ptr[2];
-					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerSTot)];
-					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerSTot)] =  value * ptr[0];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerL1)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerL1)] =  value * ptr[0];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerL2)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerL2)] =  value * ptr[1];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerL3)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerL3)] =  value * ptr[2];
+					value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPower)];
+					values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPower)] =  value * ptr[0];
 		}
 
 		/// <summary>
@@ -398,16 +397,16 @@ namespace ValneVik.Frames.Reading
 		{
 			// Hides the third-phase current for the measuring methods listed here; every other
 			// register and method is shown.
-			if (_measuringMethod == MeasuringMethod.LS3WSingle3P4W3El3C &&
-				inputRegister == ModBusInputRegister.CurrentC1)
+			if (_measuringMethod == MeasuringMethod.ThreeElementBalanced &&
+				inputRegister == ModBusInputRegister.CurrentL3)
 				return false;
 
-			if (_measuringMethod == MeasuringMethod.LS3WSingle1P3W2El2C ||
-				_measuringMethod == MeasuringMethod.LS3WSingle1P3W2El3C ||
-				_measuringMethod == MeasuringMethod.LS3WSingle3P3W2El2C ||
-				_measuringMethod == MeasuringMethod.LS3WSingle3P3W1El3C)
+			if (_measuringMethod == MeasuringMethod.TwoElementBalancedSystemLoadU12 ||
+				_measuringMethod == MeasuringMethod.TwoElementBalancedSystemLoadU23 ||
+				_measuringMethod == MeasuringMethod.TwoElementBalancedSystemLoadU31 ||
+				_measuringMethod == MeasuringMethod.TwoElementBalanced)
 			{
-				if (inputRegister == ModBusInputRegister.CurrentC1)
+				if (inputRegister == ModBusInputRegister.CurrentL3)
 					return false;
 			}
 			return true;
@@ -439,17 +438,17 @@ namespace ValneVik.Frames.Reading
 				instantValuesLvw.SuspendLayout();
 
 				// 1. Voltage L2 L3 line 1
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.VoltagePL2AC);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.VoltagePL2BC);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.VoltageL1L2);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.VoltageL2L3);
 				// The last cell of each row passes true and moves to the next row with the
 				// post-increment.
-				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.VoltagePL2CC, true);
+				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.VoltageL3L1, true);
 
 				// 1. Voltage L2 L3 line 2
 				subIndex = 1;
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.AnglePL2AC);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.AnglePL2BC);
-				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.AnglePL2CC, true);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.PhaseAngleVoltageL1L2);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.PhaseAngleVoltageL2L3);
+				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.PhaseAngleVoltageL3L1, true);
 
 				// Layout is resumed and suspended again between row groups, so each group is
 				// redrawn before the next is filled.
@@ -458,9 +457,9 @@ namespace ValneVik.Frames.Reading
 
 				// 1. Voltage L1 line 3
 				subIndex = 1;
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.AnglePL1AN);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.AnglePL1BN);
-				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.AnglePL1CN, true);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.THDVoltageL1L2);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.THDVoltageL2L3);
+				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.THDVoltageL3L1, true);
 
 				instantValuesLvw.ResumeLayout();
 				instantValuesLvw.SuspendLayout();
@@ -471,116 +470,116 @@ namespace ValneVik.Frames.Reading
 
 				// 2. Voltage L1 L1N line 1
 				subIndex = 1;
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.VoltagePL1AN);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.VoltagePL1BN);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.VoltagePL1CN);
-				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.VoltagePL1NG, true);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.VoltageL1N);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.VoltageL2N);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.VoltageL3N);
+				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.Voltage, true);
 
 				// 2. Current I1
 				instantValuesLvw.ResumeLayout();
 				instantValuesLvw.SuspendLayout();
 
 				subIndex = 1;
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.CurrentA1);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.CurrentB1);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.CurrentC1);
-				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.CurrentN1, true);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.CurrentL1);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.CurrentL2);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.CurrentL3);
+				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.Current, true);
 
 				// 2. Current IMS
 				instantValuesLvw.ResumeLayout();
 				instantValuesLvw.SuspendLayout();
 
 				subIndex = 1;
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.CurrentI1A);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.CurrentI1B);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.CurrentI1C);
-				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.CurrentI1N, true);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.CurrentSignL1);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.CurrentSignL2);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.CurrentSignL3);
+				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.CurrentSign, true);
 
 				// 3. External voltage and current
 				instantValuesLvw.ResumeLayout();
 				instantValuesLvw.SuspendLayout();
 
 				subIndex = 1;
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.AnglePH1A);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.AnglePH1B);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.AnglePH1C);
-				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.AnglePH1N, true);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.PhaseAngleVoltageCurrentL1);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.PhaseAngleVoltageCurrentL2);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.PhaseAngleVoltageCurrentL3);
+				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.PhaseAngleVoltageCurrent, true);
 
 				// 4. Power factor PF (Current I1 L1-L3)
 				instantValuesLvw.ResumeLayout();
 				instantValuesLvw.SuspendLayout();
 
 				subIndex = 1;
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.PhiA);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.PhiB);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.PhiC);
-				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.PhiTot, true);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ActivePowerFactorL1);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ActivePowerFactorL2);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ActivePowerFactorL3);
+				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.ActivePowerFactor, true);
 
 				// 5.  Power factor QF
 				instantValuesLvw.ResumeLayout();
 				instantValuesLvw.SuspendLayout();
 
 				subIndex = 1;
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.PFactorA);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.PFactorB);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.PFactorC);
-				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.PFactorTot, true);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ReactivePowerFactorL1);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ReactivePowerFactorL2);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ReactivePowerFactorL3);
+				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.ReactivePowerFactor, true);
 
 				// Power factor LF
 				instantValuesLvw.ResumeLayout();
 				instantValuesLvw.SuspendLayout();
 
 				subIndex = 1;
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.CosPhiA);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.CosPhiB);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.CosPhiC);
-				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.CosPhiTot, true);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.LFFactorL1);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.LFFactorL2);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.LFFactorL3);
+				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.LFFactor, true);
 
 				// 7. Active power P
 				instantValuesLvw.ResumeLayout();
 				instantValuesLvw.SuspendLayout();
 
 				subIndex = 1;
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ActivePowerPA);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ActivePowerPB);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ActivePowerPC);
-				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.ActivePowerPTot, true);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ActivePowerL1);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ActivePowerL2);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ActivePowerL3);
+				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.ActivePower, true);
 
 				// 8. Reactive power
 				instantValuesLvw.ResumeLayout();
 				instantValuesLvw.SuspendLayout();
 
 				subIndex = 1;
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ReActivePowerQA);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ReActivePowerQB);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ReActivePowerQC);
-				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.ReActivePowerQTot, true);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ReactivePowerL1);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ReactivePowerL2);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ReactivePowerL3);
+				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.ReactivePower, true);
 
 				// 9. Apparent power
 				instantValuesLvw.ResumeLayout();
 				instantValuesLvw.SuspendLayout();
 
 				subIndex = 1;
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ApparentPowerSA);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ApparentPowerSB);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ApparentPowerSC);
-				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.ApparentPowerSTot, true);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ApparentPowerL1);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ApparentPowerL2);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ApparentPowerL3);
+				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.ApparentPower, true);
 
 				// 10. THD Value Voltage
 				instantValuesLvw.ResumeLayout();
 				instantValuesLvw.SuspendLayout();
 
 				subIndex = 1;
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ThdA);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ThdB);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.THDVoltageL1N);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.THDVoltageL2N);
 				// THD rows have only three phase columns; column 4 is left untouched.
-				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.ThdC, true);
+				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.THDVoltageL3N, true);
 
 				// 10. THD Value Curent
 				subIndex = 1;
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ThdL1);
-				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.ThdL2);
-				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.ThdL3, true);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.THDCurrentL1);
+				DisplayCell(instantValuesLvw, tempRowIndex, subIndex++, ModBusInputRegister.THDCurrentL2);
+				DisplayCell(instantValuesLvw, tempRowIndex++, subIndex++, ModBusInputRegister.THDCurrentL3, true);
 
 				// 11. Frequency
 				instantValuesLvw.ResumeLayout();
@@ -602,8 +601,8 @@ namespace ValneVik.Frames.Reading
 
 					// In case of measuring method 3ph4w 1 element and 3 element 
 				    // rms value of L1N, L2, L3 should be considered.
-                    if(_transducer.InputConfig.MeasuringMethod == MeasuringMethod.LS3WSingle3P4W3El4C ||
-                    _transducer.InputConfig.MeasuringMethod == MeasuringMethod.LS3WSingle3P4W3El3C)
+                    if(_transducer.InputConfig.MeasuringMethod == MeasuringMethod.ThreeElementAsymetricalY ||
+                    _transducer.InputConfig.MeasuringMethod == MeasuringMethod.ThreeElementBalanced)
                         correctionFactor = Math.Sqrt(3);
 
 					// The nominal values follow the same primary or secondary setting as the
@@ -620,69 +619,69 @@ namespace ValneVik.Frames.Reading
 					}
 
 					// Update Voltage
-					double value = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL1AN)];
+					double value = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL1N)];
 					// In line-to-line mode the diagram draws the line-to-line voltages and their
 					// angles instead of the line-to-neutral ones.
-					if (signalsVdm.MeasuringMode == MeasuringMode.Line2Line)
-						value = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL2AC)];
+					if (signalsVdm.MeasuringMode == MeasuringMode.evnevio2Elem_Elite440)
+						value = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL1L2)];
 					// A NaN amplitude leaves both the amplitude and the angle of that vector
 					// unchanged, and a value equal to the current one is not assigned again.
 					if (!double.IsNaN(value) && signalsVdm.Voltage.Harmonic_L1.Amplitude != value)
 						signalsVdm.Voltage.Harmonic_L1.Amplitude = value;
 
-					double angle = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.AngleUA1)];
-					if (signalsVdm.MeasuringMode == MeasuringMode.Line2Line)
-						angle = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.AnglePL2AC)];
+					double angle = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.PhaseAngleVoltageL1)];
+					if (signalsVdm.MeasuringMode == MeasuringMode.evnevio2Elem_Elite440)
+						angle = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.PhaseAngleVoltageL1L2)];
 					if (!double.IsNaN(value) && signalsVdm.Voltage.Harmonic_L1.Angle != angle)
 						signalsVdm.Voltage.Harmonic_L1.Angle = angle;
 
-					value = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL1BN)];
-					if (signalsVdm.MeasuringMode == MeasuringMode.Line2Line)
-						value = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL2BC)];
+					value = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL2N)];
+					if (signalsVdm.MeasuringMode == MeasuringMode.evnevio2Elem_Elite440)
+						value = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL2L3)];
 					if (!double.IsNaN(value) && signalsVdm.Voltage.Harmonic_L2.Amplitude != value)
 						signalsVdm.Voltage.Harmonic_L2.Amplitude = value;
 
-					angle = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.AngleUB1)];
-					if (signalsVdm.MeasuringMode == MeasuringMode.Line2Line)
-						angle = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.AnglePL2BC)];
+					angle = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.PhaseAngleVoltageL2)];
+					if (signalsVdm.MeasuringMode == MeasuringMode.evnevio2Elem_Elite440)
+						angle = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.PhaseAngleVoltageL2L3)];
 					if (!double.IsNaN(value) && signalsVdm.Voltage.Harmonic_L2.Angle != angle)
 						signalsVdm.Voltage.Harmonic_L2.Angle = angle;
 
-					value = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL1CN)];
-					if (signalsVdm.MeasuringMode == MeasuringMode.Line2Line)
-						value = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltagePL2CC)];
+					value = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL3N)];
+					if (signalsVdm.MeasuringMode == MeasuringMode.evnevio2Elem_Elite440)
+						value = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL3L1)];
 					if (!double.IsNaN(value) && signalsVdm.Voltage.Harmonic_L3.Amplitude != value)
 						signalsVdm.Voltage.Harmonic_L3.Amplitude = value;
 
-					angle = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.AngleUC1)];
-					if (signalsVdm.MeasuringMode == MeasuringMode.Line2Line)
-						angle = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.AnglePL2CC)];
+					angle = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.PhaseAngleVoltageL3)];
+					if (signalsVdm.MeasuringMode == MeasuringMode.evnevio2Elem_Elite440)
+						angle = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.PhaseAngleVoltageL3L1)];
 					if (!double.IsNaN(value) && signalsVdm.Voltage.Harmonic_L3.Angle != angle)
 						signalsVdm.Voltage.Harmonic_L3.Angle = angle;
 
 					// Update Current
 
-					value = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentA1)];
+					value = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentL1)];
 					if (!double.IsNaN(value) && signalsVdm.Current.Harmonic_L1.Amplitude != value)
 						signalsVdm.Current.Harmonic_L1.Amplitude = value;
 
-					angle = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.AngleIA1)];
+					angle = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.PhaseAngleCurrentL1)];
 					if (!double.IsNaN(value) && signalsVdm.Current.Harmonic_L1.Angle != angle)
 						signalsVdm.Current.Harmonic_L1.Angle = angle;
 
-					value = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentB1)];
+					value = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentL2)];
 					if (!double.IsNaN(value) && signalsVdm.Current.Harmonic_L2.Amplitude != value)
 						signalsVdm.Current.Harmonic_L2.Amplitude = value;
 
-					angle = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.AngleIB1)];
+					angle = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.PhaseAngleCurrentL2)];
 					if (!double.IsNaN(value) && signalsVdm.Current.Harmonic_L2.Angle != angle)
 						signalsVdm.Current.Harmonic_L2.Angle = angle;
 
-					value = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentC1)];
+					value = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentL3)];
 					if (!double.IsNaN(value) && signalsVdm.Current.Harmonic_L3.Amplitude != value)
 						signalsVdm.Current.Harmonic_L3.Amplitude = value;
 
-					angle = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.AngleIC1)];
+					angle = _values[GetIndexFromModBusInputRegister(ModBusInputRegister.PhaseAngleCurrentL3)];
 					if (!double.IsNaN(value) && signalsVdm.Current.Harmonic_L3.Angle != angle)
 						signalsVdm.Current.Harmonic_L3.Angle = angle;
 
@@ -696,7 +695,7 @@ namespace ValneVik.Frames.Reading
 				vectorDiagramLvw.SuspendLayout();
 
 				// UL1N
-				if (_measuringMethod == MeasuringMethod.LS3WSingle1P2W1El1C)
+				if (_measuringMethod == MeasuringMethod.SinglePhase)
 					vectorDiagramLvw.Items[tempRowIndex].Text = Properties.Resources.LineToNeutralVoltageCaption;
 				else
 					vectorDiagramLvw.Items[tempRowIndex].Text = Properties.Resources.LineToLineVoltageCaption;
@@ -729,7 +728,7 @@ namespace ValneVik.Frames.Reading
 				}
 
 				// There is no nominal voltage for the asymmetrical method, so a dash is shown.
-				if (_measuringMethod == MeasuringMethod.Asymmetrical1P2C)
+				if (_measuringMethod == MeasuringMethod.Independent)
 				{
 					vectorDiagramLvw.Items[tempRowIndex].SubItems[1].Text = "-";
 				}
@@ -742,7 +741,7 @@ namespace ValneVik.Frames.Reading
 				vectorDiagramLvw.UpdateItem(tempRowIndex++);
 
 				// IAN
-				if (_measuringMethod != MeasuringMethod.Asymmetrical1P2C)
+				if (_measuringMethod != MeasuringMethod.Independent)
 				{
 					if (System.Threading.Thread.CurrentThread.CurrentCulture == Settings.Default.SELanguage)
 						vectorDiagramLvw.Items[tempRowIndex].SubItems[0].Text =
@@ -767,7 +766,7 @@ namespace ValneVik.Frames.Reading
 
 				// The two further nominal currents are shown only for the asymmetrical method;
 				// otherwise their rows are blanked.
-				if (_measuringMethod != MeasuringMethod.Asymmetrical1P2C)
+				if (_measuringMethod != MeasuringMethod.Independent)
 				{
 					vectorDiagramLvw.Items[tempRowIndex].Text = "";
 					vectorDiagramLvw.Items[tempRowIndex].BackColor = Color.White;
@@ -792,20 +791,20 @@ namespace ValneVik.Frames.Reading
 				// Line L1
 				tempRowIndex = 6;
 				subIndex = 1; // 1st parameter to be displayed at index 1
-				DisplayCell(vectorDiagramLvw, tempRowIndex, subIndex++, ModBusInputRegister.VoltagePL1AN);
-				DisplayCell(vectorDiagramLvw, tempRowIndex++, subIndex, ModBusInputRegister.AngleUA1, true);
+				DisplayCell(vectorDiagramLvw, tempRowIndex, subIndex++, ModBusInputRegister.VoltageL1N);
+				DisplayCell(vectorDiagramLvw, tempRowIndex++, subIndex, ModBusInputRegister.PhaseAngleVoltageL1, true);
 
 				// Line L2
 				subIndex = 1;
-				DisplayCell(vectorDiagramLvw, tempRowIndex, subIndex++, ModBusInputRegister.VoltagePL1BN);
-				DisplayCell(vectorDiagramLvw, tempRowIndex++, subIndex, ModBusInputRegister.AngleUB1, true);
+				DisplayCell(vectorDiagramLvw, tempRowIndex, subIndex++, ModBusInputRegister.VoltageL2N);
+				DisplayCell(vectorDiagramLvw, tempRowIndex++, subIndex, ModBusInputRegister.PhaseAngleVoltageL2, true);
 
 				// Line L3
 				subIndex = 1;
-				DisplayCell(vectorDiagramLvw, tempRowIndex, subIndex++, ModBusInputRegister.VoltagePL1CN);
+				DisplayCell(vectorDiagramLvw, tempRowIndex, subIndex++, ModBusInputRegister.VoltageL3N);
 				// Cells here go through DisplayCell, so they are greyed and emptied for the same
 				// methods as in the grid.
-				DisplayCell(vectorDiagramLvw, tempRowIndex++, subIndex++, ModBusInputRegister.AngleUC1, true);
+				DisplayCell(vectorDiagramLvw, tempRowIndex++, subIndex++, ModBusInputRegister.PhaseAngleVoltageL3, true);
 
 				vectorDiagramLvw.ResumeLayout();
 
@@ -814,24 +813,24 @@ namespace ValneVik.Frames.Reading
 				// IL1
 				tempRowIndex = 10;
 				subIndex = 1; // 1st parameter to be displayed at index 1
-				DisplayCell(vectorDiagramLvw, tempRowIndex, subIndex++, ModBusInputRegister.CurrentA1);
-				DisplayCell(vectorDiagramLvw, tempRowIndex++, subIndex++, ModBusInputRegister.AngleIA1, true);
+				DisplayCell(vectorDiagramLvw, tempRowIndex, subIndex++, ModBusInputRegister.CurrentL1);
+				DisplayCell(vectorDiagramLvw, tempRowIndex++, subIndex++, ModBusInputRegister.PhaseAngleCurrentL1, true);
 
 				// IL2
 				subIndex = 1; // 1st parameter to be displayed at index 1
-				DisplayCell(vectorDiagramLvw, tempRowIndex, subIndex++, ModBusInputRegister.CurrentB1);
-				DisplayCell(vectorDiagramLvw, tempRowIndex++, subIndex++, ModBusInputRegister.AngleIB1, true);
+				DisplayCell(vectorDiagramLvw, tempRowIndex, subIndex++, ModBusInputRegister.CurrentL2);
+				DisplayCell(vectorDiagramLvw, tempRowIndex++, subIndex++, ModBusInputRegister.PhaseAngleCurrentL2, true);
 
 				// IL3
 				subIndex = 1; // 1st parameter to be displayed at index 1
-				DisplayCell(vectorDiagramLvw, tempRowIndex, subIndex++, ModBusInputRegister.CurrentC1);
-				DisplayCell(vectorDiagramLvw, tempRowIndex++, subIndex++, ModBusInputRegister.AngleIC1, true);
+				DisplayCell(vectorDiagramLvw, tempRowIndex, subIndex++, ModBusInputRegister.CurrentL3);
+				DisplayCell(vectorDiagramLvw, tempRowIndex++, subIndex++, ModBusInputRegister.PhaseAngleCurrentL3, true);
 
 				vectorDiagramLvw.ResumeLayout();
 
 				// Save data
 				bool isAsymmetrical = false;
-				if (_measuringMethod == MeasuringMethod.Asymmetrical1P2C)
+				if (_measuringMethod == MeasuringMethod.Independent)
 				{
 					isAsymmetrical = true;
 				}
@@ -956,17 +955,17 @@ namespace ValneVik.Frames.Reading
 				// Each value parameter starts with the caption text of its row, followed by the
 				// values in column order.
 				TempString.Add(instantValuesLvw.Items[tempRowIndex++].Text);
-				TempString.Add(DisplayValue(ModBusInputRegister.VoltagePL2AC));
-				TempString.Add(DisplayValue(ModBusInputRegister.VoltagePL2BC));
-				TempString.Add(DisplayValue(ModBusInputRegister.VoltagePL2CC));
+				TempString.Add(DisplayValue(ModBusInputRegister.VoltageL1L2));
+				TempString.Add(DisplayValue(ModBusInputRegister.VoltageL2L3));
+				TempString.Add(DisplayValue(ModBusInputRegister.VoltageL3L1));
 				TempString.Add(instantValuesLvw.Items[tempRowIndex++].Text);
-				TempString.Add(DisplayValue(ModBusInputRegister.AnglePL2AC));
-				TempString.Add(DisplayValue(ModBusInputRegister.AnglePL2BC));
-				TempString.Add(DisplayValue(ModBusInputRegister.AnglePL2CC));
+				TempString.Add(DisplayValue(ModBusInputRegister.PhaseAngleVoltageL1L2));
+				TempString.Add(DisplayValue(ModBusInputRegister.PhaseAngleVoltageL2L3));
+				TempString.Add(DisplayValue(ModBusInputRegister.PhaseAngleVoltageL3L1));
 				TempString.Add(instantValuesLvw.Items[tempRowIndex++].Text);
-				TempString.Add(DisplayValue(ModBusInputRegister.AnglePL1AN));
-				TempString.Add(DisplayValue(ModBusInputRegister.AnglePL1BN));
-				TempString.Add(DisplayValue(ModBusInputRegister.AnglePL1CN));
+				TempString.Add(DisplayValue(ModBusInputRegister.THDVoltageL1L2));
+				TempString.Add(DisplayValue(ModBusInputRegister.THDVoltageL2L3));
+				TempString.Add(DisplayValue(ModBusInputRegister.THDVoltageL3L1));
 				rPs.Add(new ReportParameter("Line2LineVoltage", TempString.ToArray()));
 
 				TempString.Clear();
@@ -978,96 +977,96 @@ namespace ValneVik.Frames.Reading
 
 				TempString.Clear();
 				TempString.Add(instantValuesLvw.Items[tempRowIndex++].Text);
-				TempString.Add(DisplayValue(ModBusInputRegister.VoltagePL1AN));
-				TempString.Add(DisplayValue(ModBusInputRegister.VoltagePL1BN));
-				TempString.Add(DisplayValue(ModBusInputRegister.VoltagePL1CN));
-				TempString.Add(DisplayValue(ModBusInputRegister.VoltagePL1NG));
+				TempString.Add(DisplayValue(ModBusInputRegister.VoltageL1N));
+				TempString.Add(DisplayValue(ModBusInputRegister.VoltageL2N));
+				TempString.Add(DisplayValue(ModBusInputRegister.VoltageL3N));
+				TempString.Add(DisplayValue(ModBusInputRegister.Voltage));
 				rPs.Add(new ReportParameter("PhaseVoltage", TempString.ToArray()));
 
 				TempString.Clear();
 				TempString.Add(instantValuesLvw.Items[tempRowIndex++].Text);
-				TempString.Add(DisplayValue(ModBusInputRegister.CurrentA1));
-				TempString.Add(DisplayValue(ModBusInputRegister.CurrentB1));
-				TempString.Add(DisplayValue(ModBusInputRegister.CurrentC1));
-				TempString.Add(DisplayValue(ModBusInputRegister.CurrentN1));
+				TempString.Add(DisplayValue(ModBusInputRegister.CurrentL1));
+				TempString.Add(DisplayValue(ModBusInputRegister.CurrentL2));
+				TempString.Add(DisplayValue(ModBusInputRegister.CurrentL3));
+				TempString.Add(DisplayValue(ModBusInputRegister.Current));
 				rPs.Add(new ReportParameter("Current", TempString.ToArray()));
 
 				TempString.Clear();
 				TempString.Add(instantValuesLvw.Items[tempRowIndex++].Text);
-				TempString.Add(DisplayValue(ModBusInputRegister.CurrentI1A));
-				TempString.Add(DisplayValue(ModBusInputRegister.CurrentI1B));
-				TempString.Add(DisplayValue(ModBusInputRegister.CurrentI1C));
-				TempString.Add(DisplayValue(ModBusInputRegister.CurrentI1N));
+				TempString.Add(DisplayValue(ModBusInputRegister.CurrentSignL1));
+				TempString.Add(DisplayValue(ModBusInputRegister.CurrentSignL2));
+				TempString.Add(DisplayValue(ModBusInputRegister.CurrentSignL3));
+				TempString.Add(DisplayValue(ModBusInputRegister.CurrentSign));
 				rPs.Add(new ReportParameter("CurrentIMS", TempString.ToArray()));
 
 				TempString.Clear();
 				TempString.Add(instantValuesLvw.Items[tempRowIndex++].Text);
-				TempString.Add(DisplayValue(ModBusInputRegister.AnglePH1A));
-				TempString.Add(DisplayValue(ModBusInputRegister.AnglePH1B));
-				TempString.Add(DisplayValue(ModBusInputRegister.AnglePH1C));
-				TempString.Add(DisplayValue(ModBusInputRegister.AnglePH1N));
+				TempString.Add(DisplayValue(ModBusInputRegister.PhaseAngleVoltageCurrentL1));
+				TempString.Add(DisplayValue(ModBusInputRegister.PhaseAngleVoltageCurrentL2));
+				TempString.Add(DisplayValue(ModBusInputRegister.PhaseAngleVoltageCurrentL3));
+				TempString.Add(DisplayValue(ModBusInputRegister.PhaseAngleVoltageCurrent));
 				rPs.Add(new ReportParameter("PhaseAngle", TempString.ToArray()));
 
 				TempString.Clear();
 				TempString.Add(instantValuesLvw.Items[tempRowIndex++].Text);
-				TempString.Add(DisplayValue(ModBusInputRegister.PhiA));
-				TempString.Add(DisplayValue(ModBusInputRegister.PhiB));
-				TempString.Add(DisplayValue(ModBusInputRegister.PhiC));
-				TempString.Add(DisplayValue(ModBusInputRegister.PhiTot));
+				TempString.Add(DisplayValue(ModBusInputRegister.ActivePowerFactorL1));
+				TempString.Add(DisplayValue(ModBusInputRegister.ActivePowerFactorL2));
+				TempString.Add(DisplayValue(ModBusInputRegister.ActivePowerFactorL3));
+				TempString.Add(DisplayValue(ModBusInputRegister.ActivePowerFactor));
 				rPs.Add(new ReportParameter("PowerFactorPF", TempString.ToArray()));
 
 				TempString.Clear();
 				TempString.Add(instantValuesLvw.Items[tempRowIndex++].Text);
-				TempString.Add(DisplayValue(ModBusInputRegister.PFactorA));
-				TempString.Add(DisplayValue(ModBusInputRegister.PFactorB));
-				TempString.Add(DisplayValue(ModBusInputRegister.PFactorC));
-				TempString.Add(DisplayValue(ModBusInputRegister.PFactorTot));
+				TempString.Add(DisplayValue(ModBusInputRegister.ReactivePowerFactorL1));
+				TempString.Add(DisplayValue(ModBusInputRegister.ReactivePowerFactorL2));
+				TempString.Add(DisplayValue(ModBusInputRegister.ReactivePowerFactorL3));
+				TempString.Add(DisplayValue(ModBusInputRegister.ReactivePowerFactor));
 				rPs.Add(new ReportParameter("PowerFactorQF", TempString.ToArray()));
 
 				TempString.Clear();
 				TempString.Add(instantValuesLvw.Items[tempRowIndex++].Text);
-				TempString.Add(DisplayValue(ModBusInputRegister.CosPhiA));
-				TempString.Add(DisplayValue(ModBusInputRegister.CosPhiB));
-				TempString.Add(DisplayValue(ModBusInputRegister.CosPhiC));
-				TempString.Add(DisplayValue(ModBusInputRegister.CosPhiTot));
+				TempString.Add(DisplayValue(ModBusInputRegister.LFFactorL1));
+				TempString.Add(DisplayValue(ModBusInputRegister.LFFactorL2));
+				TempString.Add(DisplayValue(ModBusInputRegister.LFFactorL3));
+				TempString.Add(DisplayValue(ModBusInputRegister.LFFactor));
 				rPs.Add(new ReportParameter("PowerFactorLF", TempString.ToArray()));
 
 				TempString.Clear();
 				TempString.Add(instantValuesLvw.Items[tempRowIndex++].Text);
-				TempString.Add(DisplayValue(ModBusInputRegister.ActivePowerPA));
-				TempString.Add(DisplayValue(ModBusInputRegister.ActivePowerPB));
-				TempString.Add(DisplayValue(ModBusInputRegister.ActivePowerPC));
-				TempString.Add(DisplayValue(ModBusInputRegister.ActivePowerPTot));
+				TempString.Add(DisplayValue(ModBusInputRegister.ActivePowerL1));
+				TempString.Add(DisplayValue(ModBusInputRegister.ActivePowerL2));
+				TempString.Add(DisplayValue(ModBusInputRegister.ActivePowerL3));
+				TempString.Add(DisplayValue(ModBusInputRegister.ActivePower));
 				rPs.Add(new ReportParameter("ActivePower", TempString.ToArray()));
 
 				TempString.Clear();
 				TempString.Add(instantValuesLvw.Items[tempRowIndex++].Text);
-				TempString.Add(DisplayValue(ModBusInputRegister.ReActivePowerQA));
-				TempString.Add(DisplayValue(ModBusInputRegister.ReActivePowerQB));
-				TempString.Add(DisplayValue(ModBusInputRegister.ReActivePowerQC));
-				TempString.Add(DisplayValue(ModBusInputRegister.ReActivePowerQTot));
+				TempString.Add(DisplayValue(ModBusInputRegister.ReactivePowerL1));
+				TempString.Add(DisplayValue(ModBusInputRegister.ReactivePowerL2));
+				TempString.Add(DisplayValue(ModBusInputRegister.ReactivePowerL3));
+				TempString.Add(DisplayValue(ModBusInputRegister.ReactivePower));
 				rPs.Add(new ReportParameter("ReactivePower", TempString.ToArray()));
 
 				TempString.Clear();
 				TempString.Add(instantValuesLvw.Items[tempRowIndex++].Text);
-				TempString.Add(DisplayValue(ModBusInputRegister.ApparentPowerSA));
-				TempString.Add(DisplayValue(ModBusInputRegister.ApparentPowerSB));
-				TempString.Add(DisplayValue(ModBusInputRegister.ApparentPowerSC));
-				TempString.Add(DisplayValue(ModBusInputRegister.ApparentPowerSTot));
+				TempString.Add(DisplayValue(ModBusInputRegister.ApparentPowerL1));
+				TempString.Add(DisplayValue(ModBusInputRegister.ApparentPowerL2));
+				TempString.Add(DisplayValue(ModBusInputRegister.ApparentPowerL3));
+				TempString.Add(DisplayValue(ModBusInputRegister.ApparentPower));
 				rPs.Add(new ReportParameter("ApparentPower", TempString.ToArray()));
 
 				TempString.Clear();
 				TempString.Add(instantValuesLvw.Items[tempRowIndex++].Text);
-				TempString.Add(DisplayValue(ModBusInputRegister.ThdA));
-				TempString.Add(DisplayValue(ModBusInputRegister.ThdB));
-				TempString.Add(DisplayValue(ModBusInputRegister.ThdC));
+				TempString.Add(DisplayValue(ModBusInputRegister.THDVoltageL1N));
+				TempString.Add(DisplayValue(ModBusInputRegister.THDVoltageL2N));
+				TempString.Add(DisplayValue(ModBusInputRegister.THDVoltageL3N));
 				rPs.Add(new ReportParameter("THDVoltage", TempString.ToArray()));
 
 				TempString.Clear();
 				TempString.Add(instantValuesLvw.Items[tempRowIndex++].Text);
-				TempString.Add(DisplayValue(ModBusInputRegister.ThdL1));
-				TempString.Add(DisplayValue(ModBusInputRegister.ThdL2));
-				TempString.Add(DisplayValue(ModBusInputRegister.ThdL3));
+				TempString.Add(DisplayValue(ModBusInputRegister.THDCurrentL1));
+				TempString.Add(DisplayValue(ModBusInputRegister.THDCurrentL2));
+				TempString.Add(DisplayValue(ModBusInputRegister.THDCurrentL3));
 				rPs.Add(new ReportParameter("THDCurrent", TempString.ToArray()));
 				
 				TempString.Clear();
@@ -1109,7 +1108,7 @@ namespace ValneVik.Frames.Reading
 			lock (_values)
 			{
 				bool isAsymmetrical = false;
-				if (_measuringMethod == MeasuringMethod.Asymmetrical1P2C)
+				if (_measuringMethod == MeasuringMethod.Independent)
 				{
 					isAsymmetrical = true;
 				}
@@ -1183,7 +1182,7 @@ namespace ValneVik.Frames.Reading
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(InstantValuesReadingFrame));
 			this.splitContainer1 = new System.Windows.Forms.SplitContainer();
-			this.instantValuesLvw = new ValneVik.Components.ListViewNF();
+			this.instantValuesLvw = new Evnevio.Components.Common.ListViewNF();
 			this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
 			this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
 			this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
@@ -1194,7 +1193,7 @@ namespace ValneVik.Frames.Reading
 			this.saveContinuouslyCbx = new System.Windows.Forms.CheckBox();
 			this.splitContainer2 = new System.Windows.Forms.SplitContainer();
 			this.signalsVdm = new Evnevio.Components.Graphic.VectorDiagram();
-			this.vectorDiagramLvw = new ValneVik.Components.ListViewNF();
+			this.vectorDiagramLvw = new Evnevio.Components.Common.ListViewNF();
 			this.columnHeader6 = new System.Windows.Forms.ColumnHeader();
 			this.columnHeader7 = new System.Windows.Forms.ColumnHeader();
 			this.columnHeader8 = new System.Windows.Forms.ColumnHeader();
@@ -1413,7 +1412,7 @@ namespace ValneVik.Frames.Reading
 			this.signalsVdm.CurrentFilter = 0.01;
 			this.signalsVdm.ErrorMessage = "";
 			this.signalsVdm.Font = null;
-			this.signalsVdm.MeasuringMode = Evnevio.Components.Graphic.MeasuringMode.LineToNeutral;
+			this.signalsVdm.MeasuringMode = Evnevio.Components.Graphic.MeasuringMode.evnevioAC_Elite165;
 			this.signalsVdm.Name = "signalsVdm";
 			this.signalsVdm.Quadrant = Evnevio.Components.Graphic.Quadrant.None;
 			this.signalsVdm.QuadrantColor = System.Drawing.Color.Gainsboro;

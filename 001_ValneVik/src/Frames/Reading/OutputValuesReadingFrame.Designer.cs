@@ -1,5 +1,6 @@
 using System;
 using ValneVik.Components;
+using Evnevio.Components.Common;
 
 namespace ValneVik.Frames.Reading
 {
@@ -36,7 +37,7 @@ namespace ValneVik.Frames.Reading
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OutputValuesReadingFrame));
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
-            this.analogueOutputLvw = new ValneVik.Components.ListViewNF();
+            this.analogueOutputLvw = new Evnevio.Components.Common.ListViewNF();
             this.columnHeader6 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
             this.columnHeader3 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
             this.columnHeader4 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
@@ -44,7 +45,7 @@ namespace ValneVik.Frames.Reading
             this.panel2 = new System.Windows.Forms.Panel();
             this.saveSnapshotBtn = new System.Windows.Forms.Button();
             this.saveContinuouslyCbx = new System.Windows.Forms.CheckBox();
-            this.digitalOutputLvw = new ValneVik.Components.ListViewNF();
+            this.digitalOutputLvw = new Evnevio.Components.Common.ListViewNF();
             this.columnHeader1 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
             this.columnHeader2 = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
             this.panel1 = new System.Windows.Forms.Panel();

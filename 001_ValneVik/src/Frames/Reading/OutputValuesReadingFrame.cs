@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -36,7 +36,7 @@ namespace ValneVik.Frames.Reading
         /// <summary>
         /// Replaced with the configured method whenever the frame becomes visible.
         /// </summary>
-        private MeasuringMethod _measuringMethod = MeasuringMethod.V1_I1_f; // Default
+        private MeasuringMethod _measuringMethod = MeasuringMethod.ThreeElementAsymetricalY; // Default
 
         private Color _enabledColor = SystemColors.Window;
         private Color _disabledColor = Color.LightGray;
@@ -75,7 +75,7 @@ namespace ValneVik.Frames.Reading
                 sb.Append(string.Format(" A{0}", (i + 1)));
                 sb.Append(" - ");
 
-                if (hardware.HardwareType != AnalogueHardwareType.NoOutputHardware)
+                if (hardware.HardwareType != AnalogueHardwareType.NoHardware)
                 {
                     // Casting the quantity to int assumes it is not negative; a negative value
                     // here would throw.
@@ -99,7 +99,7 @@ namespace ValneVik.Frames.Reading
                 sb.Append(string.Format(" D{0}", (i + 1)));
                 sb.Append(" - ");
 
-                if (hardware.HardwareType != DigitalHardwareType.NoOutputHardware)
+                if (hardware.HardwareType != DigitalHardwareType.NoHardware)
                 {
                     sb.Append(digitalFunctionLabelSL.Items[(int)_transducer.DigitalOutputConfig.DigitalOutput[i].Function]);
                 }
@@ -170,7 +170,7 @@ namespace ValneVik.Frames.Reading
         /// </summary>
         private void upDatetimer_Tick(object sender, EventArgs e)
         {
-            if (_transducer.IsConnected && _transducer.ConnectionMode == ConnectionMode.RS485)
+            if (_transducer.IsConnected && _transducer.ConnectionMode == ConnectionMode.BootloaderMode)
             {
                 NoConnectionPanelVisible = true;
                 panel1.Visible = !NoConnectionPanelVisible;
@@ -202,7 +202,7 @@ namespace ValneVik.Frames.Reading
 
                 UpdateParameters();
             }
-            else if (result.Includes(TransmitResults.NO_ANSWER_RECEIVED))
+            else if (result.Includes(TransmitResults.trNotConnected))
             {
                 NoConnectionPanelVisible = true;
                 panel1.Visible = !NoConnectionPanelVisible;
@@ -216,7 +216,7 @@ namespace ValneVik.Frames.Reading
 
         private int GetIndexFromModBusInputRegister(AnalogueOutputQuantity register)
         {
-            return _transducer.InstantValuesReader.GetIndexFromModBusInputRegister(register);
+            return _transducer.InstantValuesReader.GetIndexFromModBusInputRegister(AnalogueOutputQuantityMapper.GetModBusInputRegister(register));
         }
 
         private int GetIndexFromModBusInputRegister(ModBusInputRegister register)
@@ -244,7 +244,7 @@ namespace ValneVik.Frames.Reading
 
             // Only the three-voltage, three-current method reads CurrentRatio[1] and [2]; every
             // other method keeps all current factors on CurrentRatio[0].
-            if (_measuringMethod == MeasuringMethod.V3_I3_f)
+            if (_measuringMethod == MeasuringMethod.Independent)
             {
                 currentRatio2 = 1.0f / _transducer.InputConfig.CurrentRatio[0];
                 currentRatio3 = 1.0f / _transducer.InputConfig.CurrentRatio[1];
@@ -258,88 +258,88 @@ namespace ValneVik.Frames.Reading
             float value;
 
             // Primary
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.Urms1P)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.Urms1P)] = value * voltageRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL1N)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL1N)] = value * voltageRatio;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.Urms2P)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.Urms2P)] = value * voltageRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL2N)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL2N)] = value * voltageRatio;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.Urms3P)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.Urms3P)] = value * voltageRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL3N)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL3N)] = value * voltageRatio;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReUmax1P)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReUmax1P)] = value * voltageRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL1L2)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL1L2)] = value * voltageRatio;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReUmax2P)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReUmax2P)] = value * voltageRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL2L3)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL2L3)] = value * voltageRatio;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReUmax3P)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReUmax3P)] = value * voltageRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL3L1)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.VoltageL3L1)] = value * voltageRatio;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ImUmax1P)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ImUmax1P)] = value * voltageRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.Voltage)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.Voltage)] = value * voltageRatio;
 
             // Secondary
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.Irms1S)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.Irms1S)] = value * currentRatio2;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentL1)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentL1)] = value * currentRatio2;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.Irms2S)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.Irms2S)] = value * currentRatio3;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentL2)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentL2)] = value * currentRatio3;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.Irms3S)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.Irms3S)] = value * currentRatio4;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentL3)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentL3)] = value * currentRatio4;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.Irms0S)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.Irms0S)] = value * currentRatio2;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.Current)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.Current)] = value * currentRatio2;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReUmax1S)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReUmax1S)] = value * currentRatio1;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentSignL1)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentSignL1)] = value * currentRatio1;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReUmax2S)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReUmax2S)] = value * currentRatio1;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentSignL2)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentSignL2)] = value * currentRatio1;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReUmax3S)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReUmax3S)] = value * currentRatio1;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentSignL3)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentSignL3)] = value * currentRatio1;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReUmax0S)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReUmax0S)] = value * currentRatio1;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentSign)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.CurrentSign)] = value * currentRatio1;
 
             // Power
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.PI1)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.PI1)] = value * voltageCurrentRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerL1)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerL1)] = value * voltageCurrentRatio;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.PI2)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.PI2)] = value * voltageCurrentRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerL2)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerL2)] = value * voltageCurrentRatio;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.PI3)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.PI3)] = value * voltageCurrentRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerL3)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePowerL3)] = value * voltageCurrentRatio;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.PI1ges)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.PI1ges)] = value * voltageCurrentRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePower)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ActivePower)] = value * voltageCurrentRatio;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.QI1)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.QI1)] = value * voltageCurrentRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReactivePowerL1)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReactivePowerL1)] = value * voltageCurrentRatio;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.QI2)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.QI2)] = value * voltageCurrentRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReactivePowerL2)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReactivePowerL2)] = value * voltageCurrentRatio;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.QI3)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.QI3)] = value * voltageCurrentRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReactivePowerL3)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReactivePowerL3)] = value * voltageCurrentRatio;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.QI1ges)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.QI1ges)] = value * voltageCurrentRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReactivePower)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ReactivePower)] = value * voltageCurrentRatio;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.SI1S)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.SI1S)] = value * voltageCurrentRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerL1)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerL1)] = value * voltageCurrentRatio;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.SI2S)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.SI2S)] = value * voltageCurrentRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerL2)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerL2)] = value * voltageCurrentRatio;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.SI3S)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.SI3S)] = value * voltageCurrentRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerL3)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPowerL3)] = value * voltageCurrentRatio;
 
-            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.SI1ges)];
-            values[GetIndexFromModBusInputRegister(ModBusInputRegister.SI1ges)] = value * voltageCurrentRatio;
+            value = values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPower)];
+            values[GetIndexFromModBusInputRegister(ModBusInputRegister.ApparentPower)] = value * voltageCurrentRatio;
         }
 
         protected override void UpdateParameters()
@@ -383,7 +383,7 @@ namespace ValneVik.Frames.Reading
                             // map to a register, so an Inactive output keeps its hardware value
                             // column but has blank input columns.
                             if (_transducer.AnalogueOutputConfig.AnalogueOutput[i].Quantity >= AnalogueOutputQuantity.Inactive &&
-                                hardware.HardwareType != AnalogueHardwareType.NoOutputHardware)
+                                hardware.HardwareType != AnalogueHardwareType.NoHardware)
                             {
                                 if (_transducer.AnalogueOutputConfig.AnalogueOutput[i].Quantity > AnalogueOutputQuantity.Inactive)
                                 {
@@ -395,15 +395,15 @@ namespace ValneVik.Frames.Reading
                                     // them as percent, e.g. 0.023 becomes 2.3.
                                     switch (register)
                                     {
-                                        case ModBusInputRegister.Uunb0:
-                                        case ModBusInputRegister.Uunb2:
-                                        case ModBusInputRegister.Uunb012:
-                                        case ModBusInputRegister.Iunb012:
-                                        case ModBusInputRegister.Iunb0:
-                                        case ModBusInputRegister.Iunb2:
-                                        case ModBusInputRegister.UunbMax:
-                                        case ModBusInputRegister.IunbMax:
-                                        case ModBusInputRegister.Iunb0Max:
+                                        case ModBusInputRegister.THDVoltageL1N:
+                                        case ModBusInputRegister.THDVoltageL2N:
+                                        case ModBusInputRegister.THDVoltageL3N:
+                                        case ModBusInputRegister.THDCurrentL1:
+                                        case ModBusInputRegister.THDCurrentL2:
+                                        case ModBusInputRegister.THDCurrentL3:
+                                        case ModBusInputRegister.THDVoltageL1L2:
+                                        case ModBusInputRegister.THDVoltageL2L3:
+                                        case ModBusInputRegister.THDVoltageL3L1:
                                             // Hard work around to display these values as a percentage.
                                             value *= 100.0f;
                                             valueTransformed *= 100.0f;
@@ -423,7 +423,7 @@ namespace ValneVik.Frames.Reading
 
                                 // Current outputs are formatted with the extra -3 and 18
                                 // arguments, unlike voltage outputs.
-                                if (hardware.HardwareType == AnalogueHardwareType.CurrentOutput)
+                                if (hardware.HardwareType == AnalogueHardwareType.Ampere)
                                 {
                                     analogueOutputLvw.Items[i].SubItems[3].Text = DisplayValueHelper.FormatDisplayValue((double)_analogueValues[i], hardware.ElectricUnit, -3, 18);
                                 }
@@ -438,15 +438,15 @@ namespace ValneVik.Frames.Reading
                                 // Cells keep their back colour until set here, so the colour is
                                 // set on every blank row to undo a colour left from a previous
                                 // configuration.
-                                analogueOutputLvw.Items[i].SubItems[1].BackColor = hardware.HardwareType == AnalogueHardwareType.NoOutputHardware ?
+                                analogueOutputLvw.Items[i].SubItems[1].BackColor = hardware.HardwareType == AnalogueHardwareType.NoHardware ?
                                     _disabledColor : _enabledColor;
 
                                 analogueOutputLvw.Items[i].SubItems[2].Text = string.Empty;
-                                analogueOutputLvw.Items[i].SubItems[2].BackColor = hardware.HardwareType == AnalogueHardwareType.NoOutputHardware ?
+                                analogueOutputLvw.Items[i].SubItems[2].BackColor = hardware.HardwareType == AnalogueHardwareType.NoHardware ?
                                     _disabledColor : _enabledColor;
 
                                 analogueOutputLvw.Items[i].SubItems[3].Text = string.Empty;
-                                analogueOutputLvw.Items[i].SubItems[3].BackColor = hardware.HardwareType == AnalogueHardwareType.NoOutputHardware ?
+                                analogueOutputLvw.Items[i].SubItems[3].BackColor = hardware.HardwareType == AnalogueHardwareType.NoHardware ?
                                     _disabledColor : _enabledColor;
                             }
 
@@ -488,14 +488,14 @@ namespace ValneVik.Frames.Reading
                         DigitalHardware hardware = _transducer.InternalsReader.DigitalHardwareConfiguration.DigitalChannels[i];
 
                         if (_transducer.DigitalOutputConfig.DigitalOutput[i].Function != DigitalOutputType.Inactive &&
-                                    hardware.HardwareType != DigitalHardwareType.NoOutputHardware)
+                                    hardware.HardwareType != DigitalHardwareType.NoHardware)
                         {
                             digitalOutputLvw.Items[i].SubItems[1].Text = _digitalValues[i].ToString();
                         }
                         else
                         {
                             digitalOutputLvw.Items[i].SubItems[1].Text = string.Empty;
-                            digitalOutputLvw.Items[i].SubItems[1].BackColor = hardware.HardwareType == DigitalHardwareType.NoOutputHardware ?
+                            digitalOutputLvw.Items[i].SubItems[1].BackColor = hardware.HardwareType == DigitalHardwareType.NoHardware ?
                                     _disabledColor : _enabledColor;
                         }
 

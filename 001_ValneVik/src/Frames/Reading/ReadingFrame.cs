@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 
-using VelriNex.BaseClasses;
 
 using Evnevio.EvviFen;
 
@@ -56,7 +55,7 @@ namespace ValneVik.Frames.Reading
         /// </summary>
         public override void SetInstanceParameters()
         {
-            ((TalsaviaMCPlugIn)this.treeNode.Parent.Tag).SetInstanceParameters();
+            ((CeweMCPlugIn)this.treeNode.Parent.Tag).SetInstanceParameters();
         }
 
         public void AddRemoveInternalFrames()

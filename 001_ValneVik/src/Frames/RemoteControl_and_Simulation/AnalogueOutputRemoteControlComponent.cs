@@ -12,7 +12,7 @@ namespace ValneVik.Frames.RemoteControl_and_Simulation
         #region Members
         private double _currentValue = Double.MinValue;
         private double _newValue = Single.MinValue;
-        private AnalogueHardwareType _unitType = AnalogueHardwareType.None;
+        private AnalogueHardwareType _unitType = AnalogueHardwareType.NoHardware;
         private AnalogueHardware _hardware;
         #endregion Members
 
@@ -105,7 +105,7 @@ namespace ValneVik.Frames.RemoteControl_and_Simulation
 
             //analogue input controls
             decimal value = Convert.ToDecimal(_currentValue);
-            if (_unitType == AnalogueHardwareType.Voltage)
+            if (_unitType == AnalogueHardwareType.Volt)
             {
                 //convert to mV
                 range[0] = range[0] * 1000;
@@ -132,7 +132,7 @@ namespace ValneVik.Frames.RemoteControl_and_Simulation
             double _readValue = _currentValue;
 
             //apply unit
-            if (_unitType == AnalogueHardwareType.Voltage)
+            if (_unitType == AnalogueHardwareType.Volt)
             {
                 //convert to V
                 _newValue = _newValue / 1000;
@@ -155,7 +155,7 @@ namespace ValneVik.Frames.RemoteControl_and_Simulation
             float value = currentValue;
             // Depends on _unitType, which only Initialize sets. Before Initialize a voltage is
             // shown unscaled.
-            if (_unitType == AnalogueHardwareType.Voltage)
+            if (_unitType == AnalogueHardwareType.Volt)
             {
                 //convert to mV
                 value = currentValue * 1000;

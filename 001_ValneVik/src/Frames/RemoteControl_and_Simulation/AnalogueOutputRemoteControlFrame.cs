@@ -129,7 +129,7 @@ namespace ValneVik.Frames.RemoteControl_and_Simulation
 		protected override bool ReadConfiguration()
 		{
 			_transmitResult = _transducer.OutputValuesReader.Read();
-			if (!_transducer.IsConnected && _transmitResult.Includes(TransmitResults.NoConnection))
+			if (!_transducer.IsConnected && _transmitResult.Includes(TransmitResults.trNotConnected))
 			{
 				//NoConnection is acceptable without an update. Configuration will be written on connection.
 				return true;
@@ -160,7 +160,7 @@ namespace ValneVik.Frames.RemoteControl_and_Simulation
 
 			// A Bluetooth connection is handled like having no connection. The outputs are hidden
 			// and a separate message is shown.
-			if (_transducer.IsConnected && _transducer.ConnectionMode == ConnectionMode.Bluetooth)
+			if (_transducer.IsConnected && _transducer.ConnectionMode == ConnectionMode.BootloaderMode)
 			{
 				NoConnectionPanelVisible = true;
 				panel1.Visible = !NoConnectionPanelVisible;
@@ -187,7 +187,7 @@ namespace ValneVik.Frames.RemoteControl_and_Simulation
 				// hardware is fitted. The label still shows the range label when the output is
 				// disabled because of its quantity.
 				analogueOutputRemoteControlComponent1.Enabled =
-					_transducer.AnalogueOutputConfig.AnalogueOutput[0].Quantity == AnalogueOutputQuantity.TransducerOutput
+					_transducer.AnalogueOutputConfig.AnalogueOutput[0].Quantity == AnalogueOutputQuantity.RemoteControl
 					&& _transducer.InternalsReader.AnalogueHardwareConfiguration.AnalogueChannels[0].HardwareType !=
 					AnalogueHardwareType.NoHardware;
 
@@ -197,7 +197,7 @@ namespace ValneVik.Frames.RemoteControl_and_Simulation
 					analogueOutputRemoteControlComponent1.ComponentName = String.Format(Resources.OutputLabelTemplate, "A1", Resources.NoHardware);
 
 				analogueOutputRemoteControlComponent2.Enabled =
-					_transducer.AnalogueOutputConfig.AnalogueOutput[1].Quantity == AnalogueOutputQuantity.TransducerOutput
+					_transducer.AnalogueOutputConfig.AnalogueOutput[1].Quantity == AnalogueOutputQuantity.RemoteControl
 					&& _transducer.InternalsReader.AnalogueHardwareConfiguration.AnalogueChannels[1].HardwareType !=
 					AnalogueHardwareType.NoHardware;
 
@@ -208,7 +208,7 @@ namespace ValneVik.Frames.RemoteControl_and_Simulation
 					analogueOutputRemoteControlComponent2.ComponentName = String.Format(Resources.OutputLabelTemplate, "A2", Resources.NoHardware);
 
 				analogueOutputRemoteControlComponent3.Enabled =
-					_transducer.AnalogueOutputConfig.AnalogueOutput[2].Quantity == AnalogueOutputQuantity.TransducerOutput
+					_transducer.AnalogueOutputConfig.AnalogueOutput[2].Quantity == AnalogueOutputQuantity.RemoteControl
 					&& _transducer.InternalsReader.AnalogueHardwareConfiguration.AnalogueChannels[2].HardwareType !=
 					AnalogueHardwareType.NoHardware;
 
@@ -219,7 +219,7 @@ namespace ValneVik.Frames.RemoteControl_and_Simulation
 					analogueOutputRemoteControlComponent3.ComponentName = String.Format(Resources.OutputLabelTemplate, "A3", Resources.NoHardware);
 
 				analogueOutputRemoteControlComponent4.Enabled =
-					_transducer.AnalogueOutputConfig.AnalogueOutput[3].Quantity == AnalogueOutputQuantity.TransducerOutput
+					_transducer.AnalogueOutputConfig.AnalogueOutput[3].Quantity == AnalogueOutputQuantity.RemoteControl
 					&& _transducer.InternalsReader.AnalogueHardwareConfiguration.AnalogueChannels[3].HardwareType !=
 					AnalogueHardwareType.NoHardware;
 

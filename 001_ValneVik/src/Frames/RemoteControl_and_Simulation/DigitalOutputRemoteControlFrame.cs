@@ -145,7 +145,7 @@ namespace ValneVik.Frames.RemoteControl_and_Simulation
 		protected override bool ReadConfiguration()
 		{
 			_transmitResult = _transducer.OutputValuesReader.Read();
-			if (!_transducer.IsConnected && _transmitResult.Includes(TransmitResults.NoConnection))
+			if (!_transducer.IsConnected && _transmitResult.Includes(TransmitResults.trNotConnected))
 			{
 				//NoConnection is acceptable without an update. Configuration will be written on connection.
 				return true;
@@ -167,7 +167,7 @@ namespace ValneVik.Frames.RemoteControl_and_Simulation
 			this.Enabled = this._transducer.CanCommitChanges;
 			this.ShowHideNoWriteAccessLabel(this._transducer.IsConnected && !this._transducer.CanCommitChanges);
 
-			if (_transducer.IsConnected && _transducer.ConnectionMode == ConnectionMode.Bluetooth)
+			if (_transducer.IsConnected && _transducer.ConnectionMode == ConnectionMode.BootloaderMode)
 			{
 				NoConnectionPanelVisible = true;
 				panel1.Visible = !NoConnectionPanelVisible;

@@ -44,11 +44,11 @@ namespace ValneVik.Frames.RemoteControl_and_Simulation
 
 		/// <summary>
 		/// Forwards to the plug-in stored in the parent tree node's Tag. That Tag must be a
-		/// TalsaviaMCPlugIn, or the cast throws InvalidCastException.
+		/// CeweMCPlugIn, or the cast throws InvalidCastException.
 		/// </summary>
 		public override void SetInstanceParameters()
 		{
-			((TalsaviaMCPlugIn)this.treeNode.Parent.Tag).SetInstanceParameters();
+			((CeweMCPlugIn)this.treeNode.Parent.Tag).SetInstanceParameters();
 		}
 
 		public void AddRemoveInternalFrames()

@@ -2,7 +2,7 @@ namespace ValneVik.Frames.RemoteControl_and_Simulation
 {
     using System.Windows.Forms;
 
-    public class SimulationFrame : JalnoDor.TalsaviaMCPlugIn
+    public class SimulationFrame : JalnoDor.CeweMCPlugIn
     {
 #region Fields
 

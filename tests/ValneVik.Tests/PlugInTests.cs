@@ -1,0 +1,245 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Evnevio.EvviFen.Communication;
+using Evnevio.EvviFen.Configuration;
+using Evnevio.EvviFen.Tests;
+using JalnoDor;
+using ObteVan;
+using ValneVik.Frames;
+using ValneVik.Frames.Config;
+using VelriNex.GenricClass;
+using Xunit;
+
+// The plug-in keeps its licence state and logger in static fields, and the transducer library
+// writes one shared settings object.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ValneVik.Tests
+{
+    public class PlugInTests : IDisposable
+    {
+        private readonly List<string> files = new List<string>();
+
+        public void Dispose()
+        {
+            LibraryCommandLineArguments arguments = Singleton<LibraryCommandLineArguments>.Instance;
+            arguments.FISPATLaunchCorrectly = false;
+            arguments.FPATSaveTariffFileName = null;
+            files.Where(File.Exists).ToList().ForEach(File.Delete);
+        }
+
+        [Fact]
+        public void TransducerOfTheHostsConfigurationIsRestoredAndWrittenBack()
+        {
+            // The ConfiguredPlugIn node the plug-in's installer puts into the host's Config.xml.
+            XmlDocument config = new XmlDocument();
+            config.LoadXml("<Plug-In><ConfiguredPlugIn Caption=\"Transducer\"><Port PortType=\"USB\" Port=\"COM1\" ModBusAddress=\"1\" " +
+                "BaudRate=\"38400\" Parity=\"Even\" StopBits=\"1\" RTSOffDelay=\"20\" ExtraTimeout=\"20\" Trace=\"false\" Tracefile=\"\" />" +
+                "</ConfiguredPlugIn></Plug-In>");
+            MainFrame mainFrame = AddPlugIn(new TreeView());
+
+            mainFrame.AddChilds(config.SelectNodes("/Plug-In/ConfiguredPlugIn"));
+
+            TreeNode transducerNode = Assert.Single(mainFrame.treeNode.Nodes.Cast<TreeNode>());
+            Assert.Equal("Transducer [COM1]", transducerNode.Text);
+            Assert.Equal(3, transducerNode.Nodes.Count);
+            StringWriter text = new StringWriter();
+            using (XmlWriter writer = XmlWriter.Create(text, new XmlWriterSettings { OmitXmlDeclaration = true }))
+            {
+                writer.WriteStartElement("ConfiguredPlugIn");
+                ((TransducerFrame)transducerNode.Tag).WritePersistData(writer);
+                writer.WriteEndElement();
+            }
+            XmlElement port = (XmlElement)config.SelectSingleNode("//Port");
+            XmlDocument written = new XmlDocument();
+            written.LoadXml(text.ToString());
+            foreach (XmlAttribute attribute in port.Attributes)
+            {
+                Assert.Equal(attribute.Value, ((XmlElement)written.SelectSingleNode("//Port")).GetAttribute(attribute.Name));
+            }
+        }
+
+        [Fact]
+        public void SavedConfigurationOpensBackWithItsValuesAndItsPdf()
+        {
+            MainFrame mainFrame = AddPlugIn(new TreeView());
+            TransducerFrame saved = new TransducerFrame(1, mainFrame);
+            saved.Transducer.GeneralConfig.Description = "Feeder 7";
+            saved.Transducer.InputConfig.MeasuringMethod = MeasuringMethod.TwoElementAsymetricalD;
+            saved.Transducer.InputConfig.CurrentPrimary = new float[] { 400, 400, 400 };
+            AnalogueOutputControlConfig output = saved.Transducer.AnalogueOutputConfig.AnalogueOutput[0];
+            output.Quantity = AnalogueOutputQuantity.ActivePower;
+            output.BreakPointList.Add(new BreakPoint(-1000, -20));
+            output.BreakPointList.Add(new BreakPoint(1000, 20));
+
+            string file = Path.Combine(Path.GetTempPath(), "valnevik-" + Guid.NewGuid().ToString("N") + ".xml");
+            files.Add(file);
+            files.Add(Path.ChangeExtension(file, ".pdf"));
+            LibraryCommandLineArguments arguments = Singleton<LibraryCommandLineArguments>.Instance;
+            arguments.FISPATLaunchCorrectly = true;
+            arguments.FPATSaveTariffFileName = file;
+            // The save ends the program with Application.Exit; the host window stays open.
+            FormClosingEventHandler stayOpen = (sender, e) => e.Cancel = e.CloseReason == CloseReason.ApplicationExitCall;
+            using (Form host = new Form())
+            {
+                host.FormClosing += stayOpen;
+                host.Show();
+                CloseDialogs(() => Invoke(mainFrame, "saveTransducerConfig_Click", new ToolStripMenuItem { Name = "Context", Tag = saved }, EventArgs.Empty));
+                host.FormClosing -= stayOpen;
+            }
+            arguments.FISPATLaunchCorrectly = false;
+            Assert.True(File.Exists(Path.ChangeExtension(file, ".pdf")));
+
+            TransducerFrame opened = new TransducerFrame(1, mainFrame);
+            List<object> work = new List<object> { file, opened, CultureInfo.CurrentCulture, CultureInfo.CurrentUICulture };
+            CloseDialogs(() => Invoke(mainFrame, "openConfigurationBgw_DoWork", null, new DoWorkEventArgs(work)));
+
+            Assert.Equal("Feeder 7", opened.Transducer.GeneralConfig.Description);
+            Assert.Equal(MeasuringMethod.TwoElementAsymetricalD, opened.Transducer.InputConfig.MeasuringMethod);
+            Assert.Equal(400, opened.Transducer.InputConfig.CurrentPrimary[0]);
+            AnalogueOutputControlConfig openedOutput = opened.Transducer.AnalogueOutputConfig.AnalogueOutput[0];
+            Assert.Equal(AnalogueOutputQuantity.ActivePower, openedOutput.Quantity);
+            Assert.Equal(new[] { -1000f, 1000f }, openedOutput.BreakPointList.Select(breakPoint => breakPoint.X).ToArray());
+        }
+
+        [Fact]
+        public void AnalogueOutputPageWritesItsQuantityAndBreakPoints()
+        {
+            using (RegisterResponder device = new RegisterResponder())
+            {
+                MainFrame mainFrame = AddPlugIn(new TreeView());
+                TransducerFrame transducerFrame = new TransducerFrame(1, mainFrame);
+                transducerFrame.Transducer.Port = device.Port;
+                Assert.True(transducerFrame.Transducer.Connect(false, true));
+                AnalogueOutputsConfigFrame outputs = (AnalogueOutputsConfigFrame)transducerFrame.GetChildPlugIns()[0].GetChildPlugIns()[1];
+                AnalogueOutputConfigFrame page = outputs.AnalogueFrame1;
+                Invoke(page, "UpdateParameters");
+
+                // Active power (system) with a breakpoint at each end of its range.
+                ComboBox quantityCbo = Field<ComboBox>(page, "quantityCbo");
+                quantityCbo.SelectedIndex = quantityCbo.Items.Cast<object>().ToList().FindIndex(item => item.ToString() == "Active power");
+                DataGridView breakPoints = Field<DataGridView>(page, "breakPointsDgv");
+                breakPoints.Rows.Add("-1000", "-20");
+                breakPoints.Rows.Add("1000", "20");
+                Assert.True(page.IsDirty);
+                Invoke(page, "applyBtn_Click", null, EventArgs.Empty);
+
+                Assert.False(page.IsDirty);
+                Assert.Equal((ushort)AnalogueOutputQuantity.ActivePower, device.Holding[(int)ModBusHoldingRegister.OutputQuantity1]);
+                AnalogueOutputControlConfig output = transducerFrame.Transducer.AnalogueOutputConfig.AnalogueOutput[0];
+                Assert.Equal(new[] { -1000f, 1000f }, output.BreakPointList.Select(breakPoint => breakPoint.X).ToArray());
+                // The unused breakpoint slots are sent empty.
+                Assert.Equal(0x8000, device.Holding[(int)ModBusHoldingRegister.BreakPoint3XOutput1]);
+                transducerFrame.Transducer.DisConnect();
+            }
+        }
+
+        private static void Invoke(object target, string method, params object[] arguments)
+        {
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, arguments);
+        }
+
+        private static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        /// <summary>
+        /// Runs the action and closes every dialog it opens.
+        /// </summary>
+        private static void CloseDialogs(Action action)
+        {
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        [Fact]
+        public void PlugInShowsAnAddedTransducerWithItsFrames()
+        {
+            TreeView treeView = new TreeView();
+            MainFrame mainFrame = AddPlugIn(treeView);
+
+            // The host adds a transducer through the plug-in's context menu.
+            mainFrame.ContextMenuStripItem.Items[0].PerformClick();
+
+            TreeNode transducerNode = Assert.Single(mainFrame.treeNode.Nodes.Cast<TreeNode>());
+            Assert.Equal(new[] { "Configuration", "Readings", "Remote control and simulation" },
+                transducerNode.Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray());
+            TreeNode configurationNode = transducerNode.Nodes[0];
+            Assert.Equal(new[] { "Input", "Analogue outputs", "Digital outputs", "Communication", "General" },
+                configurationNode.Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray());
+            Assert.Equal(new[] { "Output A1", "Output A2", "Output A3", "Output A4" },
+                configurationNode.Nodes[1].Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray());
+        }
+
+        /// <summary>
+        /// Loads the plug-in as the host does for a start without arguments (licence from
+        /// App.config): a tree node for it and one for each tree-view child, and the host's answer
+        /// to the plug-in adding or removing a child.
+        /// </summary>
+        private MainFrame AddPlugIn(TreeView treeView)
+        {
+            CeweMCPlugIn.BaseProductCode = 12;
+            MainFrame mainFrame = (MainFrame)typeof(MainFrame).Assembly.CreateInstance("ValneVik.MainFrame");
+            mainFrame.Caption = "Transducer";
+            mainFrame.treeNode = treeView.Nodes.Add(mainFrame.ToString());
+            mainFrame.treeNode.Tag = mainFrame;
+            SetUp(mainFrame);
+            foreach (CeweMCPlugIn child in mainFrame.GetChildPlugIns())
+            {
+                SetUp(child);
+                if (child.PlugInType == CewePlugInType.TREEVIEW_PLUGIN)
+                {
+                    AddNode(child, mainFrame.treeNode.Nodes);
+                }
+            }
+            treeView.SelectedNode = mainFrame.treeNode;
+            mainFrame.SetLanguage(new CultureInfo("en-GB"));
+            return mainFrame;
+        }
+
+        private void SetUp(CeweMCPlugIn plugIn)
+        {
+            plugIn.Visible = false;
+            plugIn.AddRemovePlugin += (add, child, parentNode) =>
+            {
+                if (add)
+                {
+                    AddNode(child, parentNode.Nodes);
+                }
+                else
+                {
+                    parentNode.Nodes.Remove(child.treeNode);
+                }
+            };
+        }
+
+        private void AddNode(CeweMCPlugIn plugIn, TreeNodeCollection nodes)
+        {
+            SetUp(plugIn);
+            plugIn.treeNode = nodes.Add(plugIn.ToString());
+            plugIn.treeNode.Tag = plugIn;
+            foreach (CeweMCPlugIn child in plugIn.GetChildPlugIns())
+            {
+                AddNode(child, plugIn.treeNode.Nodes);
+            }
+        }
+    }
+}
