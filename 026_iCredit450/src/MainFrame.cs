@@ -21,11 +21,8 @@ using NorriLiaMeters.Common.ConfigurationData;
 using System.IO;
 using System.Windows.Forms.Design;
 using NorriLia.Interpretation.ZSep;
-using NorriLia.Interpretation.Common;
 using System.ComponentModel.Design;
-using NorriLiaMeters.Common.Helper;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
-using NorriLiaMeters.Common.Configurations;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 
 
 
@@ -156,7 +153,7 @@ namespace iCredit450
                                     // the TouDays of the productKey entry. The two keys only refer
                                     // to the same data when ProductInfoKey was set from the same
                                     // selected node, which InsertMenuItems does.
-                                    if (GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption == ZbAuxSwitchingOption.Prepayment && globalData.MeterConfig.TariffSection.TouDays != null)
+                                    if (GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption == ZbAuxSwitchingOption.None && globalData.MeterConfig.TariffSection.TouDays != null)
                                     {
                                         for (int TouDaycnt = 0; TouDaycnt < GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].MeterConfig.TariffSection.TouDays.TouDays.Count(); TouDaycnt++)
                                         {
@@ -235,18 +232,18 @@ namespace iCredit450
                 Buffer.BlockCopy(buffer, 0, defauldir02configBytes, 0, startIndex);
 
                 // Split the Z-Protocol setting into several file sections - 20221109
-                if (globalData.MeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.Standard)
+                if (globalData.MeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.Credit)
                 {
                     // The PrepaySec and FCSpecDaySec bytes are packed into their own file sections
                     // above. Nulling them on the shared GlobalData keeps them out of the
                     // MeterConfig request that follows. This changes the stored configuration for
-                    // Standard meter mode, so any later save or print of this entry sees the
+                    // credit meter mode, so any later save or print of this entry sees the
                     // sections as null. The packing above must therefore stay before this step.
                     globalData.MeterConfig.PrepaymentSection = null;
                     globalData.MeterConfig.FcDaySection = null;
                 }
 
-                int packetLen = PerformTask.PackRequest(buffer, 0, globalData.IssuerId, ZbTaskType.MeterConfig, globalData.MeterConfig);
+                int packetLen = PerformTask.PackRequest(buffer, 0, globalData.IssuerId, ZbTaskType.MeterConfiguration, globalData.MeterConfig);
                 // PackRequest writes 5 leading bytes before the payload, and only the bytes after
                 // them go into the file. packetLen must be at least 5 here, or the array size goes
                 // negative and the save fails into the catch block. The same 5-byte skip is used
@@ -258,9 +255,9 @@ namespace iCredit450
                 byte[] requestBytes2 = new byte[packetLen];
                 Buffer.BlockCopy(buffer, 0, requestBytes2, 0, packetLen);
 
-                // The DST data is packed as a RawKeysConfig request and loses the same 5 leading
+                // The DST data is packed as a DST configuration request and loses the same 5 leading
                 // bytes.
-                packetLen = PerformTask.PackRequest(buffer, 0, globalData.IssuerId, ZbTaskType.RawKeysConfig, globalData.DSTConfig);
+                packetLen = PerformTask.PackRequest(buffer, 0, globalData.IssuerId, ZbTaskType.DSTConfiguration, globalData.DSTConfig);
                 byte[] requestBytes3 = new byte[packetLen - 5];
                 Buffer.BlockCopy(buffer, 5, requestBytes3, 0, packetLen - 5);
 
@@ -303,7 +300,7 @@ namespace iCredit450
 
                 // The events config also goes through PackRequest, so its first 5 bytes are
                 // skipped.
-                packetLen = PerformTask.PackRequest(buffer, 0, globalData.IssuerId, ZbTaskType.Event, globalData.EventsConfig);
+                packetLen = PerformTask.PackRequest(buffer, 0, globalData.IssuerId, ZbTaskType.EventConfiguration, globalData.EventsConfig);
                 byte[] requestBytes7 = new byte[packetLen - 5];
                 Buffer.BlockCopy(buffer, 5, requestBytes7, 0, packetLen - 5);
 
@@ -314,7 +311,7 @@ namespace iCredit450
                 //default configurations 
                 globalData.DefaultMeterConfig.PrepaymentSection = null;
                 globalData.DefaultMeterConfig.FcDaySection = null;
-                if (globalData.selectedproducttype != (int)ProductType.CVCF)
+                if (globalData.selectedproducttype != (int)ProductType.GAS)
                 {
                     globalData.DefaultMeterConfig.GasMeterSection = null;
                 }
@@ -325,7 +322,7 @@ namespace iCredit450
                 }
                 byte[] defaultConfig = new byte[5 * 1024];
                 // The default config is packed with issuer id 0, not globalData.IssuerId.
-                int defaultConfiglen = PerformTask.PackRequest(defaultConfig, 0, 0, ZbTaskType.MeterConfig, globalData.DefaultMeterConfig);
+                int defaultConfiglen = PerformTask.PackRequest(defaultConfig, 0, 0, ZbTaskType.MeterConfiguration, globalData.DefaultMeterConfig);
                 byte[] defaultConfigBytes = new byte[defaultConfiglen - 5];
                 Buffer.BlockCopy(defaultConfig, 5, defaultConfigBytes, 0, defaultConfiglen - 5);
                 #endregion Default Configurations ----- End
@@ -513,7 +510,7 @@ namespace iCredit450
             try
             {
                 //default configurations 
-                if (globalData.selectedproducttype != (int)ProductType.CVCF)
+                if (globalData.selectedproducttype != (int)ProductType.GAS)
                 {
                     globalData.DefaultMeterConfig.GasMeterSection = null;
                 }
@@ -545,13 +542,13 @@ namespace iCredit450
                 Buffer.BlockCopy(buffer, 0, defauldir02configBytes, 0, startIndex);
 
                 // Split the Z-Protocol setting into several file sections - 20221109
-                if (globalData.DefaultMeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.Standard)
+                if (globalData.DefaultMeterConfig.TariffSection.TariffInfo.MeterMode == ZbMeterMode.Credit)
                 {
                     globalData.DefaultMeterConfig.PrepaymentSection = null;
                     globalData.DefaultMeterConfig.FcDaySection = null;
                 }
 
-                int packetLen = PerformTask.PackRequest(buffer, 0, 0, ZbTaskType.MeterConfig, globalData.DefaultMeterConfig);
+                int packetLen = PerformTask.PackRequest(buffer, 0, 0, ZbTaskType.MeterConfiguration, globalData.DefaultMeterConfig);
                 byte[] requestBytes = new byte[packetLen - 5];
                 Buffer.BlockCopy(buffer, 5, requestBytes, 0, packetLen - 5);
 
@@ -559,7 +556,7 @@ namespace iCredit450
                 byte[] requestBytes2 = new byte[packetLen];
                 Buffer.BlockCopy(buffer, 0, requestBytes2, 0, packetLen);
 
-                packetLen = PerformTask.PackRequest(buffer, 0, globalData.IssuerId, ZbTaskType.RawKeysConfig, globalData.DSTConfig);
+                packetLen = PerformTask.PackRequest(buffer, 0, globalData.IssuerId, ZbTaskType.DSTConfiguration, globalData.DSTConfig);
                 byte[] requestBytes3 = new byte[packetLen - 5];
                 Buffer.BlockCopy(buffer, 5, requestBytes3, 0, packetLen - 5);
 
@@ -593,7 +590,7 @@ namespace iCredit450
                 byte[] requestBytes6 = new byte[packetLen];
                 Buffer.BlockCopy(buffer, 0, requestBytes6, 0, packetLen);
 
-                packetLen = PerformTask.PackRequest(buffer, 0, globalData.IssuerId, ZbTaskType.Event, globalData.EventsConfig);
+                packetLen = PerformTask.PackRequest(buffer, 0, globalData.IssuerId, ZbTaskType.EventConfiguration, globalData.EventsConfig);
                 byte[] requestBytes7 = new byte[packetLen - 5];
                 Buffer.BlockCopy(buffer, 5, requestBytes7, 0, packetLen - 5);
 
@@ -606,7 +603,7 @@ namespace iCredit450
                 // method.
                 globalData.DefaultMeterConfig.PrepaymentSection = null;
                 globalData.DefaultMeterConfig.FcDaySection = null;
-                if (globalData.selectedproducttype != (int)ProductType.CVCF)
+                if (globalData.selectedproducttype != (int)ProductType.GAS)
                 {
                     globalData.DefaultMeterConfig.GasMeterSection = null;
                 }
@@ -616,7 +613,7 @@ namespace iCredit450
                     globalData.DefaultMeterConfig.GasMeterSection = SetDefaultConfigurationValues.MtrConfig.GasMeterSection;
                 }
                 byte[] defaultConfig = new byte[5 * 1024];
-                int defaultConfiglen = PerformTask.PackRequest(defaultConfig, 0, 0, ZbTaskType.MeterConfig, globalData.DefaultMeterConfig);
+                int defaultConfiglen = PerformTask.PackRequest(defaultConfig, 0, 0, ZbTaskType.MeterConfiguration, globalData.DefaultMeterConfig);
                 byte[] defaultConfigBytes = new byte[defaultConfiglen - 5];
                 Buffer.BlockCopy(defaultConfig, 5, defaultConfigBytes, 0, defaultConfiglen - 5);
 
@@ -1083,7 +1080,7 @@ namespace iCredit450
                 }
                 // The CVCF gas settings are collected only for CVCF products, matching
                 // LoadConfigurationData.
-                if (globalData.selectedproducttype == (int)ProductType.CVCF)
+                if (globalData.selectedproducttype == (int)ProductType.GAS)
                 {
                     bRetVal &= panelMeterFrame._MeterTariffConfigFrame._GasMeterCVCFInformation.SaveConfig(globalData.MeterConfig, globalData.ActivationTime, globalData.IssuerId);
                     if (!bRetVal)
@@ -1152,7 +1149,7 @@ namespace iCredit450
                     return false;
                 }
 
-                if (globalData.selectedproducttype == (int)ProductType.CVCF)
+                if (globalData.selectedproducttype == (int)ProductType.GAS)
                 {
                     bRetVal = panelMeterFrame._SetDefaultMeterTariffFrame._GasMeterCVCFInformationFrame.SaveConfig(globalData.DefaultMeterConfig, globalData.ActivationTime, globalData.IssuerId);                    
                     if (!bRetVal)
@@ -1367,16 +1364,16 @@ namespace iCredit450
             
             globalData.MeterConfig.NewCurrencySection = null;
 
-            NewImportTariffSchemeSection importscheme = globalData.MeterConfig.TariffSection.ImportTariffScheme;
-            NewExportTariffSchemeSection exportscheme = globalData.MeterConfig.TariffSection.ExportTariffScheme;
-            TariffInfoSection tariffInfo = globalData.MeterConfig.TariffSection.TariffInfo;
+            TariffScheme importscheme = globalData.MeterConfig.TariffSection.ImportTariffScheme;
+            TariffScheme exportscheme = globalData.MeterConfig.TariffSection.ExportTariffScheme;
+            TariffInformation tariffInfo = globalData.MeterConfig.TariffSection.TariffInfo;
 
             panelMeterFrame._MeterTariffConfigFrame._SupplierInformationFrame.LoadConfig(globalData.MeterConfig);
             panelMeterFrame._MeterTariffConfigFrame._TariffInformationFrame.LoadConfig(globalData.MeterConfig);
             panelMeterFrame._MeterTariffConfigFrame._TariffBlockHybidTiersFrame.LoadConfig(globalData.MeterConfig);
             panelMeterFrame._MeterTariffConfigFrame._PriceTaxInformationFrame.LoadConfig(globalData.MeterConfig);
             panelMeterFrame._MeterTariffConfigFrame._BillingInformationFrame.LoadConfig(globalData.MeterConfig);
-            if (globalData.selectedproducttype == (int)ProductType.CVCF)
+            if (globalData.selectedproducttype == (int)ProductType.GAS)
             {
                 panelMeterFrame._MeterTariffConfigFrame._GasMeterCVCFInformation.LoadConfig(globalData.MeterConfig);
             }
@@ -1413,9 +1410,9 @@ namespace iCredit450
 
             globalData.MeterConfig.NewCurrencySection = null;
 
-            NewImportTariffSchemeSection importscheme = globalData.MeterConfig.TariffSection.ImportTariffScheme;
-            NewExportTariffSchemeSection exportscheme = globalData.MeterConfig.TariffSection.ExportTariffScheme;
-            TariffInfoSection tariffInfo = globalData.MeterConfig.TariffSection.TariffInfo;
+            TariffScheme importscheme = globalData.MeterConfig.TariffSection.ImportTariffScheme;
+            TariffScheme exportscheme = globalData.MeterConfig.TariffSection.ExportTariffScheme;
+            TariffInformation tariffInfo = globalData.MeterConfig.TariffSection.TariffInfo;
             
 
             panelMeterFrame._SetDefaultMeterTariffFrame._SupplierInformationFrame.LoadConfig(globalData.MeterConfig);
@@ -1596,13 +1593,13 @@ namespace iCredit450
                         meterconfig.TariffSection = globalData.MeterConfig.TariffSection;                        
                     }
                     toolStrip.Items.Add("Tariff Type : " + meterconfig.TariffSection.TariffInfo.TariffType.ToString() + "               ");
-                    if (meterconfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport
-                        || meterconfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportOnly)
+                    if (meterconfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport
+                        || meterconfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import)
                     {
                         toolStrip.Items.Add("Charging Scheme Import : " + meterconfig.TariffSection.ImportTariffScheme.ChargingSchemeType.ToString() + "               ");
                     }
-                    if (meterconfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport
-                        || meterconfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ExportOnly)
+                    if (meterconfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport
+                        || meterconfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Export)
                     {
                         toolStrip.Items.Add("Charging Scheme Export : " + meterconfig.TariffSection.ExportTariffScheme.ChargingSchemeType.ToString() + "            ");
                     }                    

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using NorriLiaMeters.Common;
 using NorriLiaMeters.Common.DataOperation;
-using NorriLiaMeters.Common.CommonData;
-using NorriLiaMeters.Common.AssemblyQueryMCCommons;
-using NorriLiaMeters.Common.ValidationRuleEngine;
 
 
 namespace iCredit450

@@ -1,6 +1,6 @@
 using System;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
 using NorriLiaMeters.Common.SharedFunctions;
 using GBHeatMeters.Classes;
 using Spark.Extensions;

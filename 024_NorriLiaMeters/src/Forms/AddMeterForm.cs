@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.Globalization;
 
 using NorriLiaMeters.Common.DataOperation;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using NorriLiaMeters.Common.ConfigurationData;
 using NorriLiaMeters.Common.SharedFunctions;
 using NorriLiaMeters.Classes;
@@ -19,6 +19,7 @@ using VelriNex.GenricClass;
 using ObteVan;
 using NorriLia.Interpretation;
 using Spark.Extensions;
+using CommonLibrary = NorriLiaMeters.Common.SharedFunctions.CommonLibrary;
 
 using Calendar = NorriLia.Interpretation.ZSep.Calendar;
 using CurrencyExponents = NorriLiaMeters.Common.SharedFunctions.ConstantDeclaration.CurrencyExponents;
@@ -595,7 +596,7 @@ namespace NorriLiaMeters.Forms
 
                     mGlobalData.MeterConfig.PriceSection = new PriceSection(mGlobalData.ActivationTime, mGlobalData.IssuerId);
                     mGlobalData.MeterConfig.PriceSection.PriceInformation = new PriceInformation();
-                    mGlobalData.MeterConfig.PriceSection.PriceInformation.TrailingDigit = (byte)CommonLibrary.GetTrailingDigit((ZbCurrencyCode)cmbxcurrencycode.SelectedItem);
+                    mGlobalData.MeterConfig.PriceSection.PriceInformation.TrailingDigit = (byte)CurrencyCommonLibrary.GetTrailingDigit((ZbCurrencyCode)cmbxcurrencycode.SelectedItem);
                     mGlobalData.MeterConfig.PriceSection.PriceInformation.CurrencyCode = (ZbCurrencyCode)cmbxcurrencycode.SelectedItem;
 
                     mGlobalData.CurrConfig = new CurrencyConfiguration();
@@ -644,7 +645,7 @@ namespace NorriLiaMeters.Forms
                         // The TOU calendar, TOU days and TOU special-day section are created only
                         // for schemes other than flat rate. For ImportExport with two such
                         // schemes, the export branch replaces them with new empty objects again.
-                        if (TariffSection.ImportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.FlatRate)
+                        if (TariffSection.ImportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                         {
                             TariffSection.TouCalendar = new Calendar();
                             TariffSection.TouDays = new TouDaysInformation();
@@ -657,7 +658,7 @@ namespace NorriLiaMeters.Forms
                     {
                         TariffSection.ExportTariffScheme = new TariffScheme();
                         TariffSection.ExportTariffScheme.ChargingSchemeType = (ZbChargingSchemeType)(byte)Convert.ToInt32(cmbxChargingSchemeExport.SelectedValue);
-                        if (TariffSection.ExportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.FlatRate)
+                        if (TariffSection.ExportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                         {
                             TariffSection.TouCalendar = new Calendar();
                             TariffSection.TouDays = new TouDaysInformation();
@@ -758,7 +759,7 @@ namespace NorriLiaMeters.Forms
                         mGlobalData.MeterConfig.PriceSection.ExportPrice = ExportPrice;
                         mGlobalData.MeterConfig.PriceSection.TaxInformation = Taxinfo;
                         mGlobalData.MeterConfig.PriceSection.PriceInformation = new PriceInformation();
-                        mGlobalData.MeterConfig.PriceSection.PriceInformation.TrailingDigit = (byte)CommonLibrary.GetTrailingDigit((ZbCurrencyCode)cmbxcurrencycode.SelectedItem);
+                        mGlobalData.MeterConfig.PriceSection.PriceInformation.TrailingDigit = (byte)CurrencyCommonLibrary.GetTrailingDigit((ZbCurrencyCode)cmbxcurrencycode.SelectedItem);
                         mGlobalData.MeterConfig.PriceSection.PriceInformation.CurrencyCode = (ZbCurrencyCode)cmbxcurrencycode.SelectedItem;
                         mGlobalData.MeterConfig.PriceSection.PriceInformation.StandingCharge = priceinf.StandingCharge;
 
@@ -806,7 +807,7 @@ namespace NorriLiaMeters.Forms
 
                         mGlobalData.MeterConfig.PriceSection = new PriceSection(mGlobalData.ActivationTime, mGlobalData.IssuerId);
                         mGlobalData.MeterConfig.PriceSection.PriceInformation = new PriceInformation();
-                        mGlobalData.MeterConfig.PriceSection.PriceInformation.TrailingDigit = (byte)CommonLibrary.GetTrailingDigit((ZbCurrencyCode)cmbxcurrencycode.SelectedItem);
+                        mGlobalData.MeterConfig.PriceSection.PriceInformation.TrailingDigit = (byte)CurrencyCommonLibrary.GetTrailingDigit((ZbCurrencyCode)cmbxcurrencycode.SelectedItem);
                         mGlobalData.MeterConfig.PriceSection.PriceInformation.CurrencyCode = (ZbCurrencyCode)cmbxcurrencycode.SelectedItem;
 
                         mGlobalData.MeterConfig.PrepaymentSection = new PrepaymentSection(mGlobalData.ActivationTime, mGlobalData.IssuerId);
@@ -825,7 +826,7 @@ namespace NorriLiaMeters.Forms
                         {
                             TariffSection.ImportTariffScheme = new TariffScheme();
                             TariffSection.ImportTariffScheme.ChargingSchemeType = (ZbChargingSchemeType)(byte)Convert.ToInt32(cmbxChargingSchemeImport.SelectedValue);
-                            if (TariffSection.ImportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.FlatRate)
+                            if (TariffSection.ImportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                             {
                                 TariffSection.TouCalendar = new Calendar();
                                 TariffSection.TouDays = new TouDaysInformation();
@@ -838,7 +839,7 @@ namespace NorriLiaMeters.Forms
                         {
                             TariffSection.ExportTariffScheme = new TariffScheme();
                             TariffSection.ExportTariffScheme.ChargingSchemeType = (ZbChargingSchemeType)(byte)Convert.ToInt32(cmbxChargingSchemeExport.SelectedValue);
-                            if (TariffSection.ExportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.FlatRate)
+                            if (TariffSection.ExportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                             {
                                 TariffSection.TouCalendar = new Calendar();
                                 TariffSection.TouDays = new TouDaysInformation();
@@ -1121,7 +1122,7 @@ namespace NorriLiaMeters.Forms
 
             // A var file without CnVCcyExp only offers currencies outside the CurrencyExp3 list,
             // so every code in that enum is filtered out here.
-            if (CurrencyExp == CurrencyExponents.CurrencyExp2)
+            if (CurrencyExp == CurrencyExponents.PRECISION_TWO)
             {
                 foreach (CurrencyExp3 codeToRemove in Enum.GetValues(typeof(CurrencyExp3)))
                 {
@@ -1254,9 +1255,9 @@ namespace NorriLiaMeters.Forms
             // The exponent family is decided only by whether the var file contains CnVCcyExp at
             // all, not by its value.
             if (string.IsNullOrEmpty(CommonLibrary.ExtractVarValueFromClemFile("CnVCcyExp", varfile)))
-            CurrencyExp = CurrencyExponents.CurrencyExp2;
+            CurrencyExp = CurrencyExponents.PRECISION_TWO;
             else
-                CurrencyExp = CurrencyExponents.CurrencyExp3;
+                CurrencyExp = CurrencyExponents.PRECISION_THREE;
             mGlobalData.CurrencyExponent = (byte)CurrencyExp;
              if (mGlobalData.IsOperationTypeLoad)
              {
@@ -1319,10 +1320,17 @@ namespace NorriLiaMeters.Forms
         /// </summary>
         private void CmbxClemName_SelectedValueChanged(object sender, EventArgs e)
         {
+            // Setting DataSource raises this event again; the nested call is skipped, as the
+            // framework's own DataSource setter does, so the rebinding does not recurse.
+            if (blnInClemNameRebind)
+                return;
+            blnInClemNameRebind = true;
             CmbxClemName.DisplayMember = "ClemName";
             CmbxClemName.ValueMember = "VersionRefNo";
             CmbxClemName.DataSource = mProductVersionLst.Where(p => p.VersionRefNo == Convert.ToInt32(CmbxVersionInfo.SelectedValue)).ToList();
+            blnInClemNameRebind = false;
         }
+        bool blnInClemNameRebind;
 
         /// <summary>
         /// Closing without OK clears both operation flags, so an abandoned add or load leaves
@@ -1416,10 +1424,10 @@ namespace NorriLiaMeters.Forms
             cmbxChargingSchemeImport.SelectedIndex = 0;
             switch(CurrencyExp)
             {
-                case CurrencyExponents.CurrencyExp2:
+                case CurrencyExponents.PRECISION_TWO:
                     cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(CurrencyCodeUnitedKingdom);
                     break;
-                case CurrencyExponents.CurrencyExp3:
+                case CurrencyExponents.PRECISION_THREE:
                     cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(CurrencyCodeOman);
                     break;
                 default:

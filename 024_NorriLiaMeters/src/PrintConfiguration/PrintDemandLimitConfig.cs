@@ -7,8 +7,8 @@ using NorriLiaMeters.Common.DataOperation;
 using NorriLiaMeters.Classes;
 
 
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 
 namespace NorriLiaMeters.PrintConfiguration
 {

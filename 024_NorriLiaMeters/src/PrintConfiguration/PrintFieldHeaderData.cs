@@ -5,8 +5,8 @@ using Spark.Extensions;
 using NorriLiaMeters.Common.SharedFunctions;
 using NorriLiaMeters.Classes;
 
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 
 
 

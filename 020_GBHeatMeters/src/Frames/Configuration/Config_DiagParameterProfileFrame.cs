@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using NorriLia.Interpretation.ZSep;
 using NorriLiaMeters.Common.ConfigurationData;
 using NorriLiaMeters.Common.DataOperation;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using GBHeatMeters.Classes;
 using JalnoDor;
 using NorriLiaMeters.Common.SharedFunctions;

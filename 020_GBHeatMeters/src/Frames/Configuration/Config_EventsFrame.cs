@@ -8,7 +8,7 @@ using JalnoDor;
 using GBHeatMeters.Classes;
 using NorriLiaMeters.Common.ConfigurationData;
 using NorriLiaMeters.Common.DataOperation;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using NorriLiaMeters.Common.SharedFunctions;
 
 namespace GBHeatMeters.Frames.Configuration

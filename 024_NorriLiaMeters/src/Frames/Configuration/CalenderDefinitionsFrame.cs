@@ -156,9 +156,9 @@ namespace NorriLiaMeters.Frames.Configuration
         {
             GlobalData objdata = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
 
-            if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.GeneratorTariff || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ConsumerTariff)
+            if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Import || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport)
             {
-                if (objdata.MeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType != NorriLia.Interpretation.ZSep.ZbChargingSchemeType.NoCharging)
+                if (objdata.MeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType != NorriLia.Interpretation.ZSep.ZbChargingSchemeType.None)
                 {
                     // A charged side with no tier labels stops setup here. If import stops, the
                     // export pickers are never filled either.
@@ -183,9 +183,9 @@ namespace NorriLiaMeters.Frames.Configuration
                     }
                 }
             }
-            if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ProducerTariff || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ConsumerTariff)
+            if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Export || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport)
             {
-                if (objdata.MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType != NorriLia.Interpretation.ZSep.ZbChargingSchemeType.NoCharging)
+                if (objdata.MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType != NorriLia.Interpretation.ZSep.ZbChargingSchemeType.None)
                 {
                     if (objdata.MeterConfig.TariffSection.ExportTariffScheme.TierCount == 0)
                     {
@@ -302,7 +302,7 @@ namespace NorriLiaMeters.Frames.Configuration
                             time.starttime = new NorriLia.Interpretation.ZSep.TimeInfo();
                             time.starttime = d.TouSwitches[i].StartTime;
 
-                            if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.GeneratorTariff || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ConsumerTariff)
+                            if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Import || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport)
                             {
                                 // The stored tier index is used as a position in the tier picker.
                                 // This relies on the Load handler having filled the picker in
@@ -310,7 +310,7 @@ namespace NorriLiaMeters.Frames.Configuration
                                 time.impTierLabel = cmbxImpTierDD.Items[d.TouSwitches[i].ImportTierIndex].ToString();
                                 time.impTierIndex = d.TouSwitches[i].ImportTierIndex;
                             }
-                            if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ProducerTariff || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ConsumerTariff)
+                            if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Export || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport)
                             {
                                 time.expTierLabel = cmbxExpTierDD.Items[d.TouSwitches[i].ExportTierIndex].ToString();
                                 time.expTierIndex = d.TouSwitches[i].ExportTierIndex;
@@ -556,14 +556,14 @@ namespace NorriLiaMeters.Frames.Configuration
             int index = grdDayDefinitionList.Rows.Add();
             grdDayDefinitionList[colStartTime.Index, index].Value = cmbxStartTimeHH.Text + ":" + cmbxStartTimeMM.Text;
             GlobalData objdata = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
-            if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.GeneratorTariff || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ConsumerTariff)
+            if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Import || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport)
             {
                 grdDayDefinitionList[colImportTier.Index, index].Value = cmbxImpTierDD.Text;
                 // The tier's position in the picker is stored next to its label. SaveDayDefinition
                 // reads the position back as the tier index.
                 grdDayDefinitionList[ColImportIndex.Index, index].Value = cmbxImpTierDD.SelectedIndex;
             }
-            if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ProducerTariff || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ConsumerTariff)
+            if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Export || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport)
             {
                 grdDayDefinitionList[colExportTier.Index, index].Value = cmbxExpTierDD.Text;
                 grdDayDefinitionList[ColExportIndex.Index, index].Value = cmbxExpTierDD.SelectedIndex;
@@ -678,12 +678,12 @@ namespace NorriLiaMeters.Frames.Configuration
                 string[] temp = grdDayDefinitionList[colStartTime.Index, i].Value.ToString().Split(':');
                 time.starttime.Hour = (byte)Convert.ToInt32(temp[0]);
                 time.starttime.Minute = (byte)Convert.ToInt32(temp[1]);
-                if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.GeneratorTariff || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ConsumerTariff)
+                if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Import || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport)
                 {
                     time.impTierLabel = grdDayDefinitionList[colImportTier.Index, i].Value.ToString();
                     time.impTierIndex = Convert.ToByte(grdDayDefinitionList[ColImportIndex.Index, i].Value);
                 }
-                if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ProducerTariff || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ConsumerTariff)
+                if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Export || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport)
                 {
                     time.expTierLabel = grdDayDefinitionList[colExportTier.Index, i].Value.ToString();
                     time.expTierIndex = Convert.ToByte(grdDayDefinitionList[ColExportIndex.Index, i].Value);
@@ -729,12 +729,12 @@ namespace NorriLiaMeters.Frames.Configuration
                     int index = grdDayDefinitionList.Rows.Add();
                     GlobalData objdata = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
                     grdDayDefinitionList[colStartTime.Index, index].Value = data.DayDetails[i].starttime.Hour.ToString("00") + ":" + data.DayDetails[i].starttime.Minute.ToString("00");
-                    if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.GeneratorTariff || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ConsumerTariff)
+                    if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Import || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport)
                     {
                         grdDayDefinitionList[colImportTier.Index, index].Value = data.DayDetails[i].impTierLabel;
                         grdDayDefinitionList[ColImportIndex.Index, index].Value = data.DayDetails[i].impTierIndex;
                     }
-                    if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ProducerTariff || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ConsumerTariff)
+                    if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Export || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport)
                     {
                         grdDayDefinitionList[colExportTier.Index, index].Value = data.DayDetails[i].expTierLabel;
                         grdDayDefinitionList[ColExportIndex.Index, index].Value = data.DayDetails[i].expTierIndex;
@@ -755,14 +755,14 @@ namespace NorriLiaMeters.Frames.Configuration
             cmbxStartTimeHH.SelectedIndex = 0;
             cmbxStartTimeMM.SelectedIndex = 1;
             GlobalData objdata = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
-            if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.GeneratorTariff || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ConsumerTariff)
+            if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Import || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport)
             {
                 if (cmbxImpTierDD.Items != null)
                 {
                     cmbxImpTierDD.SelectedIndex = 0;
                 }
             }
-            if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ProducerTariff || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ConsumerTariff)
+            if (objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Export || objdata.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ImportExport)
             {
                 if(cmbxExpTierDD.Items != null)
                 {

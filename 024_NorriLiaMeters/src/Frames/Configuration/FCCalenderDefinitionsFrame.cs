@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using NorriLiaMeters.Classes;
-using NorriLiaMeters.Frames.Main;
 using NorriLiaMeters.Common.SharedFunctions;
 using NorriLiaMeters.Common.DataOperation;
 using NorriLia.Interpretation.ZSep;

@@ -61,11 +61,11 @@ namespace NorriLiaMeters.Frames.Configuration
             ZbTariffType _tarifftype = globaldata.MeterConfig.TariffSection.TariffInfo.TariffType;
             TariffScheme _importts = globaldata.MeterConfig.TariffSection.ImportTariffScheme;
             TariffScheme _exportts = globaldata.MeterConfig.TariffSection.ExportTariffScheme;
-            if (_tarifftype == ZbTariffType.ImportOnly)
+            if (_tarifftype == ZbTariffType.Import)
             {
                 TabConImpExp.TabPages.Remove(tpExport);
             }
-            if (_tarifftype == ZbTariffType.ExportOnly)
+            if (_tarifftype == ZbTariffType.Export)
             {
                 TabConImpExp.TabPages.Remove(tpImport);
             }
@@ -102,7 +102,7 @@ namespace NorriLiaMeters.Frames.Configuration
             {
                 TabConImpExp.TabPages.Remove(tpCalDefinitions);
             }
-            if (_tarifftype == ZbTariffType.ImportAndExport || _tarifftype == ZbTariffType.ImportOnly)
+            if (_tarifftype == ZbTariffType.ImportExport || _tarifftype == ZbTariffType.Import)
             {
                 // The import scheme is dereferenced without a null check on this path, so it must
                 // be present whenever the tariff type includes import.
@@ -112,7 +112,7 @@ namespace NorriLiaMeters.Frames.Configuration
                     (_importts.ChargingSchemeType == ZbChargingSchemeType.Block ||
                      _importts.ChargingSchemeType == ZbChargingSchemeType.Hybrid);
                 tariffschemeImport.pnlHybrid.Visible = _importts.ChargingSchemeType == ZbChargingSchemeType.Hybrid;
-                tariffschemeImport.pnlTierLabel.Visible = _importts.ChargingSchemeType == ZbChargingSchemeType.Tiers;
+                tariffschemeImport.pnlTierLabel.Visible = _importts.ChargingSchemeType == ZbChargingSchemeType.TOU;
                 if (_importts.ChargingSchemeType != ZbChargingSchemeType.Block)
                 {
                     lblImpTierDD.Visible = true;
@@ -133,7 +133,7 @@ namespace NorriLiaMeters.Frames.Configuration
                     }
                 }
             }
-            if (_tarifftype == ZbTariffType.ImportAndExport || _tarifftype == ZbTariffType.ExportOnly)
+            if (_tarifftype == ZbTariffType.ImportExport || _tarifftype == ZbTariffType.Export)
             {
                 tariffschemeExport.pnlTariffBlockThBlock.Visible = (_exportts.ChargingSchemeType ==
                                                                     ZbChargingSchemeType.Block);
@@ -141,7 +141,7 @@ namespace NorriLiaMeters.Frames.Configuration
                     (_exportts.ChargingSchemeType == ZbChargingSchemeType.Block ||
                      _exportts.ChargingSchemeType == ZbChargingSchemeType.Hybrid);
                 tariffschemeExport.pnlHybrid.Visible = _exportts.ChargingSchemeType == ZbChargingSchemeType.Hybrid;
-                tariffschemeExport.pnlTierLabel.Visible = _exportts.ChargingSchemeType == ZbChargingSchemeType.Tiers;
+                tariffschemeExport.pnlTierLabel.Visible = _exportts.ChargingSchemeType == ZbChargingSchemeType.TOU;
                 if (_exportts.ChargingSchemeType != ZbChargingSchemeType.Block)
                 {
                     lblExpTierDD.Visible = true;
@@ -190,8 +190,8 @@ namespace NorriLiaMeters.Frames.Configuration
                 Clear();
                 return;
             }
-            if ((config.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport ||
-                config.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportOnly))
+            if ((config.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport ||
+                config.TariffSection.TariffInfo.TariffType == ZbTariffType.Import))
             {
                 switch (config.TariffSection.ImportTariffScheme.ChargingSchemeType)
                 {
@@ -209,15 +209,15 @@ namespace NorriLiaMeters.Frames.Configuration
                                                                        config.TariffSection.ImportTariffScheme,
                                                                        config.PriceSection.ImportPrice);
                         break;
-                    case ZbChargingSchemeType.Tiers:
+                    case ZbChargingSchemeType.TOU:
                         bcontrolvisible = true;
                         Success &= tariffschemeImport.LoadTierTariff(config.TariffSection.ImportTierLabels, config.TariffSection.ImportTariffScheme,
                                                                      config.PriceSection.ImportPrice);
                         break;
                 }
             }
-            if ((config.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport ||
-                config.TariffSection.TariffInfo.TariffType == ZbTariffType.ExportOnly))
+            if ((config.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport ||
+                config.TariffSection.TariffInfo.TariffType == ZbTariffType.Export))
             {
                 switch (config.TariffSection.ExportTariffScheme.ChargingSchemeType)
                 {
@@ -233,13 +233,13 @@ namespace NorriLiaMeters.Frames.Configuration
                                                                        config.TariffSection.ExportTierLabels,
                                                                        config.TariffSection.ExportTariffScheme, config.PriceSection.ExportPrice);
                         break;
-                    case ZbChargingSchemeType.Tiers:
+                    case ZbChargingSchemeType.TOU:
                         bcontrolvisible = true;
                         Success &= tariffschemeExport.LoadTierTariff(config.TariffSection.ExportTierLabels, config.TariffSection.ExportTariffScheme, config.PriceSection.ExportPrice);
                         break;
                 }
             }
-            // The time-of-use calendar applies only when at least one side uses Tiers or Hybrid.
+            // The time-of-use calendar applies only when at least one side uses TOU or Hybrid.
             // Block-only tariffs do not load it.
             if (bcontrolvisible)
             {
@@ -255,8 +255,8 @@ namespace NorriLiaMeters.Frames.Configuration
         {
             bool Success = true;
             bool bcontrolvisible = false;
-            if (config.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport ||
-               config.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportOnly)
+            if (config.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport ||
+               config.TariffSection.TariffInfo.TariffType == ZbTariffType.Import)
             {
                 switch ((int)config.TariffSection.ImportTariffScheme.ChargingSchemeType)
                 {
@@ -283,7 +283,7 @@ namespace NorriLiaMeters.Frames.Configuration
                                                                        config.TariffSection.ImportTariffScheme,
                                                                        config.PriceSection.ImportPrice, "Import");
                         break;
-                    case (int)ZbChargingSchemeType.Tiers:
+                    case (int)ZbChargingSchemeType.TOU:
                         config.TariffSection.ImportTierLabels = new TierLabelInformation();
                         config.PriceSection.ImportPrice = new PriceMatrix();
                         bcontrolvisible = true;
@@ -292,8 +292,8 @@ namespace NorriLiaMeters.Frames.Configuration
                         break;
                 }
             }
-            if (config.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport ||
-                config.TariffSection.TariffInfo.TariffType == ZbTariffType.ExportOnly)
+            if (config.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport ||
+                config.TariffSection.TariffInfo.TariffType == ZbTariffType.Export)
             {
                 switch ((int)config.TariffSection.ExportTariffScheme.ChargingSchemeType)
                 {
@@ -318,7 +318,7 @@ namespace NorriLiaMeters.Frames.Configuration
                                                                        config.TariffSection.ExportTariffScheme,
                                                                        config.PriceSection.ExportPrice, "Export");
                         break;
-                    case (int)ZbChargingSchemeType.Tiers:
+                    case (int)ZbChargingSchemeType.TOU:
                         config.TariffSection.ExportTierLabels = new TierLabelInformation();
                         config.PriceSection.ExportPrice = new PriceMatrix();
                         bcontrolvisible = true;
@@ -327,7 +327,7 @@ namespace NorriLiaMeters.Frames.Configuration
                         break;
                 }
             }
-            // The calendar is saved only for Tiers or Hybrid schemes, matching LoadConfig. It
+            // The calendar is saved only for TOU or Hybrid schemes, matching LoadConfig. It
             // reads activation time and issuer from global data, not from this method's
             // parameters.
             if (bcontrolvisible)
@@ -384,7 +384,7 @@ namespace NorriLiaMeters.Frames.Configuration
                             var daydetail = new DaySwitch();
                             daydetail.starttime = new TimeInfo();
                             daydetail.starttime = toud.TouSwitches[j].StartTime;
-                            if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportOnly))
+                            if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import))
                             {
                                 if (globaldata.MeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                                 {
@@ -395,7 +395,7 @@ namespace NorriLiaMeters.Frames.Configuration
                                     daydetail.impTierIndex = toud.TouSwitches[j].ImportTierIndex;
                                 }
                             }
-                            if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ExportOnly))
+                            if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Export))
                             {
                                 if (globaldata.MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                                 {
@@ -718,14 +718,14 @@ namespace NorriLiaMeters.Frames.Configuration
 
             var indx = grdDayDefinitionList.Rows.Add();
             grdDayDefinitionList[this.colStartTime.Index, indx].Value = (cmbxStartTimeHH.Text + ":" + cmbxStartTimeMM.Text);
-            if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportOnly))
+            if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import))
             {
                 grdDayDefinitionList[this.colImportTier.Index, indx].Value = cmbxImpTierDD.Text;
                 // The stored tier index is the 1-based combo position: the first label becomes 1,
                 // the third becomes 3. LoadTOUCalenderConfig subtracts 1 to reverse this.
                 grdDayDefinitionList[this.ColImportIndex.Index, indx].Value = (cmbxImpTierDD.SelectedIndex) + 1;
             }
-            if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ExportOnly))
+            if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Export))
             {
                 grdDayDefinitionList[this.colExportTier.Index, indx].Value = cmbxExpTierDD.Text;
                 grdDayDefinitionList[this.ColExportIndex.Index, indx].Value = (cmbxExpTierDD.SelectedIndex) + 1;
@@ -814,7 +814,7 @@ namespace NorriLiaMeters.Frames.Configuration
             }
 
 
-            if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportOnly))
+            if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import))
             {
                 // A day cannot be started while a non-Block side has no tier labels, because each
                 // switch needs a tier index.
@@ -825,7 +825,7 @@ namespace NorriLiaMeters.Frames.Configuration
                     return;
                 }
             }
-            if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ExportOnly))
+            if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Export))
             {
                 if ((globaldata.MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block) && cmbxExpTierDD.Items.Count == 0)
                 {
@@ -991,7 +991,7 @@ namespace NorriLiaMeters.Frames.Configuration
 
                 GlobalData globaldata;
                 globaldata = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
-                if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportOnly))
+                if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import))
                 {
                     if (globaldata.MeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                     {
@@ -999,7 +999,7 @@ namespace NorriLiaMeters.Frames.Configuration
                         daydetail.impTierIndex = Byte.Parse(grdDayDefinitionList[this.ColImportIndex.Index, index].Value.ToString());
                     }
                 }
-                if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ExportOnly))
+                if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Export))
                 {
                     if (globaldata.MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                     {
@@ -1032,7 +1032,7 @@ namespace NorriLiaMeters.Frames.Configuration
                 GlobalData globaldata;
                 globaldata = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
                 grdDayDefinitionList[ColAuxSwitch1.Index, index].Value = data.DayDetails[i].auxSwitch1Config;
-                if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportOnly))
+                if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import))
                 {
                     if (globaldata.MeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                     {
@@ -1040,7 +1040,7 @@ namespace NorriLiaMeters.Frames.Configuration
                         grdDayDefinitionList[this.ColImportIndex.Index, index].Value = data.DayDetails[i].impTierIndex;
                     }
                 }
-                if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ExportOnly))
+                if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Export))
                 {
                     if (globaldata.MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                     {
@@ -1057,7 +1057,7 @@ namespace NorriLiaMeters.Frames.Configuration
             cmbxStartTimeMM.SelectedIndex = 0;
             GlobalData globaldata;
             globaldata = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
-            if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportOnly))
+            if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import))
             {
                 if (globaldata.MeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                 {
@@ -1067,7 +1067,7 @@ namespace NorriLiaMeters.Frames.Configuration
                     }
                 }
             }
-            if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ExportOnly))
+            if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Export))
             {
 
                 if (globaldata.MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
@@ -1400,7 +1400,7 @@ namespace NorriLiaMeters.Frames.Configuration
             // currently in the scheme controls, so changed labels appear here.
             if (TabConImpExp.SelectedTab.Name == "tpCalDefinitions")
             {
-                if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportOnly))
+                if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Import))
                 {
                     if (globaldata.MeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                     {
@@ -1427,7 +1427,7 @@ namespace NorriLiaMeters.Frames.Configuration
                         }
                     }
                 }
-                if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportAndExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ExportOnly))
+                if ((globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.ImportExport) || (globaldata.MeterConfig.TariffSection.TariffInfo.TariffType == ZbTariffType.Export))
                 {
                     if (globaldata.MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType != ZbChargingSchemeType.Block)
                     {
@@ -1494,7 +1494,7 @@ namespace NorriLiaMeters.Frames.Configuration
         {
             // The Aux Switch1 column is shown only when the meter is set to
             // AutoSwitching2CompatibilityMode. It is rechecked each time visibility changes.
-            grdDayDefinitionList.Columns["AuxSwitch1"].Visible = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption == ZbAuxSwitchingOption.AutoSwitching2CompatibilityMode;
+            grdDayDefinitionList.Columns["AuxSwitch1"].Visible = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption == ZbAuxSwitchingOption.TouCalendar;
         }
 
         private void tariffschemeImport_Load(object sender, EventArgs e)

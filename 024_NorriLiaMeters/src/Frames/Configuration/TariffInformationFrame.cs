@@ -55,18 +55,18 @@ namespace NorriLiaMeters.Frames.Configuration
             
             cmbxAuxSwOption.DisplayMember = "ASODescription";
             cmbxAuxSwOption.ValueMember = "ASOId";
-            // This mapping assumes auxswlist lists DisconnectUnit first and the auxiliary unit
+            // This mapping assumes auxswlist lists None first and the TOU calendar option
             // second. cmbxAuxSwOption_SelectedIndexChanged relies on the same order.
-            if (GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption == NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.DisconnectUnit)
+            if (GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption == NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.None)
             {
                 selectindex = 0;
             }
             else
             {
-                selectindex = 1; //ZbAuxSwitchingOption.AuxilaryUnit
+                selectindex = 1; //ZbAuxSwitchingOption.TouCalendar
             }
             // Assigning DataSource selects the first item and raises SelectedIndexChanged. That
-            // handler writes index 0 as DisconnectUnit into the global tariff info. This is why
+            // handler writes index 0 as None into the global tariff info. This is why
             // the stored option is read into selectindex above, before the binding can overwrite
             // it.
             cmbxAuxSwOption.DataSource = auxswlist;
@@ -148,7 +148,7 @@ namespace NorriLiaMeters.Frames.Configuration
             // The export and prepayment rule is checked again here, in nextBtn_Click and on each
             // meter mode change. Saving can therefore be refused even after navigation was
             // allowed.
-            if (config.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ExportTariff && (Convert.ToInt16(cmbxMeterMode.SelectedValue) == (Int16)NorriLia.Interpretation.ZSep.ZbMeterMode.PrePaymentMode))
+            if (config.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Export && (Convert.ToInt16(cmbxMeterMode.SelectedValue) == (Int16)NorriLia.Interpretation.ZSep.ZbMeterMode.Prepayment))
             {
                 MessageBox.Show("Prepayment mode not supported with Export tariff.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
@@ -172,8 +172,8 @@ namespace NorriLiaMeters.Frames.Configuration
         {
             GlobalData productData = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
             // The option stays disabled unless the import or export scheme exists and has a
-            // charging scheme type other than NotPresent.
-            if ((productData.MeterConfig.TariffSection.ImportTariffScheme != null && productData.MeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType != NorriLia.Interpretation.ZSep.ZbChargingSchemeType.NotPresent) || (productData.MeterConfig.TariffSection.ExportTariffScheme != null && productData.MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType != NorriLia.Interpretation.ZSep.ZbChargingSchemeType.NotPresent))
+            // charging scheme type other than None.
+            if ((productData.MeterConfig.TariffSection.ImportTariffScheme != null && productData.MeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType != NorriLia.Interpretation.ZSep.ZbChargingSchemeType.None) || (productData.MeterConfig.TariffSection.ExportTariffScheme != null && productData.MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType != NorriLia.Interpretation.ZSep.ZbChargingSchemeType.None))
             {
                 // Only a version reference whose first character is 1 enables the switching
                 // option. An empty or non-digit first character makes Convert.ToInt16 throw.
@@ -199,7 +199,7 @@ namespace NorriLiaMeters.Frames.Configuration
 
         private void nextBtn_Click(object sender, EventArgs e)
         {
-            if (mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ExportTariff && (Convert.ToInt16(cmbxMeterMode.SelectedValue) == (Int16)NorriLia.Interpretation.ZSep.ZbMeterMode.PrePaymentMode))
+            if (mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Export && (Convert.ToInt16(cmbxMeterMode.SelectedValue) == (Int16)NorriLia.Interpretation.ZSep.ZbMeterMode.Prepayment))
             {
                 MessageBox.Show("Prepayment mode not supported with Export tariff.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -211,7 +211,7 @@ namespace NorriLiaMeters.Frames.Configuration
         }
         private void cmbxMeterMode_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.ExportTariff && (Convert.ToInt16(cmbxMeterMode.SelectedValue) == (Int16)NorriLia.Interpretation.ZSep.ZbMeterMode.PrePaymentMode))
+            if (mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType == NorriLia.Interpretation.ZSep.ZbTariffType.Export && (Convert.ToInt16(cmbxMeterMode.SelectedValue) == (Int16)NorriLia.Interpretation.ZSep.ZbMeterMode.Prepayment))
             {
 				// This only warns. The selection is kept, and SaveConfig and Next block it later.
 				MessageBox.Show("Prepayment mode not supported with Export tariff.","Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -220,16 +220,16 @@ namespace NorriLiaMeters.Frames.Configuration
 
         private void cmbxAuxSwOption_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Index 0 maps to DisconnectUnit and any other index maps to AuxilaryUnit, matching
+            // Index 0 maps to None and any other index maps to TouCalendar, matching
             // the order assumed in Clear. The choice is written straight into the global meter
             // configuration, not only when SaveConfig runs.
             if (cmbxAuxSwOption.SelectedIndex == 0)
             {
-                mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption = NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.DisconnectUnit;
+                mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption = NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.None;
             }
             else
             {
-                mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption = NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.AuxilaryUnit;
+                mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption = NorriLia.Interpretation.ZSep.ZbAuxSwitchingOption.TouCalendar;
             }
         }
 

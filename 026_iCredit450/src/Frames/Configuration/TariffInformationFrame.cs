@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using NorriLiaMeters.Common.DataOperation.GBSMMasterData;
+using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
 using NorriLia.Interpretation.ZSep;
 using NorriLiaMeters.Common.DataOperation;
 using NorriLiaMeters.Common.SharedFunctions;
@@ -58,10 +58,10 @@ namespace iCredit450.Frames.Configuration
             cmbxAuxSwOption.DisplayMember = "ASODescription";
             cmbxAuxSwOption.ValueMember = "ASOId";
             // The selected index is picked from the config currently held, so the list order must
-            // match: index 0 is the transition-switching entry and index 1 the other one.
+            // match: index 0 is None (ASOId 0) and index 1 TouCalendar (ASOId 1).
             if (GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey]
                 .MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption ==
-                ZbAuxSwitchingOption.SwitchUponTariffTransition)
+                ZbAuxSwitchingOption.None)
             {
                 setindex = 0;//ASOId=0
             }
@@ -176,10 +176,10 @@ namespace iCredit450.Frames.Configuration
             // first character that is not a digit makes Convert.ToInt16 throw.
             cmbxAuxSwOption.Enabled = ((GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].MeterConfig.TariffSection.ImportTariffScheme != null &&
                 GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].MeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType
-                    != ZbChargingSchemeType.Undefined) ||
+                    != ZbChargingSchemeType.None) ||
                 (GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].MeterConfig.TariffSection.ExportTariffScheme != null &&
                 GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType
-                    != ZbChargingSchemeType.Undefined)) &&
+                    != ZbChargingSchemeType.None)) &&
                 Convert.ToInt16(GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].selectedversionrefno.ToString().Substring(0, 1)) == 1;
         }
 
@@ -219,15 +219,15 @@ namespace iCredit450.Frames.Configuration
 
         private void cmbxAuxSwOption_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Index 0 maps to SwitchUponTariffTransition, matching the index chosen in Clear. The
+            // Index 0 maps to None and index 1 to TouCalendar, matching the index chosen in Clear. The
             // change goes straight into the shared config without waiting for SaveConfig.
             if (cmbxAuxSwOption.SelectedIndex == 0)
             {
-                mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption = ZbAuxSwitchingOption.SwitchUponTariffTransition;
+                mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption = ZbAuxSwitchingOption.None;
             }
             else
             {
-                mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption = ZbAuxSwitchingOption.NoSwitchUponTariffTransition;
+                mGlobalData.MeterConfig.TariffSection.TariffInfo.AuxSwitchingOption = ZbAuxSwitchingOption.TouCalendar;
             }
         }
 

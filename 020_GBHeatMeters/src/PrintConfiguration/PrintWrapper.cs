@@ -1,0 +1,90 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using NorriLiaMeters.Common.SharedFunctions;
+using Spark.Extensions;
+
+namespace GBHeatMeters.PrintConfiguration
+{
+    /// <summary>
+    /// The configuration report of the selected heat meter as a PDF: its heat parameters and its
+    /// diagnostic profile, an end marker and the sign-off lines.
+    /// </summary>
+    public class PrintWrapper
+    {
+        /// <summary>
+        /// Writes the report to AFilePath with the extension ".PDF" and opens it when OpenIt is set.
+        /// Returns 0.
+        /// </summary>
+        public int SavePDFReportFile(string AFilePath, bool OpenIt)
+        {
+            Document document = new Document();
+            Style style = document.Styles["Normal"];
+            style.Font.Name = "Arial";
+            style.Font.Size = 8;
+            Section section = document.AddSection();
+            section.PageSetup.PageFormat = PageFormat.A4;
+
+            Print(section, "Heat Parameters Configuration", new PrintHeatParamConfig());
+            Print(section, "Diagnostic Parameter Profile Configuration", new PrintDiagParameterProfileConfig());
+            Banner(section, "End Of File", Colors.Gray, ParagraphAlignment.Center);
+
+            Paragraph signOff = section.AddParagraph();
+            signOff.AddLineBreak();
+            signOff.AddFormattedText("Completed By:", TextFormat.Bold);
+            signOff.AddTab();
+            signOff.AddTab();
+            signOff.AddTab();
+            signOff.AddFormattedText("Date:", TextFormat.Bold);
+            signOff.AddLineBreak();
+            signOff.AddLineBreak();
+            signOff.AddFormattedText("Customer Approval:", TextFormat.Bold);
+            signOff.AddTab();
+            signOff.AddTab();
+            signOff.AddFormattedText("Date:", TextFormat.Bold);
+
+            Paragraph footer = section.Footers.Primary.AddParagraph();
+            footer.AddFormattedText(Path.ChangeExtension(Path.GetFileName(AFilePath), ".pdf") + ", Printed on: " + DateTime.Now + "  ", TextFormat.Italic);
+            footer.AddPageField();
+
+            PdfDocumentRenderer renderer = new PdfDocumentRenderer(true);
+            renderer.Document = document;
+            renderer.RenderDocument();
+            string fileName = Path.ChangeExtension(AFilePath, ".PDF");
+            renderer.PdfDocument.Save(fileName);
+            if (OpenIt)
+            {
+                using (Process.Start(fileName))
+                {
+                }
+            }
+            return 0;
+        }
+
+        private static void Print(Section section, string header, IPrintConfiguration print)
+        {
+            Banner(section, header, Colors.LightBlue, ParagraphAlignment.Justify);
+            print.PrintData(section);
+        }
+
+        /// <summary>
+        /// A section banner: a one-cell, 12 cm table with the text in bold.
+        /// </summary>
+        private static void Banner(Section section, string text, Color shading, ParagraphAlignment alignment)
+        {
+            section.AddParagraph();
+            Table table = section.AddTable();
+            table.Borders.Width = 0.75;
+            table.AddColumn(Unit.FromCentimeter(12)).Format.Alignment = alignment;
+            Row row = table.AddRow();
+            row.Shading.Color = shading;
+            row.Cells[0].Format.Font.Size = 10;
+            row.Cells[0].Format.Font.Bold = true;
+            row.Cells[0].AddParagraph(text);
+            section.AddParagraph();
+        }
+    }
+}

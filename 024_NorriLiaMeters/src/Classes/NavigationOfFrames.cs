@@ -1,0 +1,81 @@
+using System;
+using System.Windows.Forms;
+using JalnoDor;
+using NorriLiaMeters.Common.SharedFunctions;
+using CommonLibrary = NorriLiaMeters.Common.SharedFunctions.CommonLibrary;
+
+namespace NorriLiaMeters.Classes
+{
+    /// <summary>
+    /// Previous and Next of the pages: a page's Next saves its values into the meter's GlobalData
+    /// first (and stays when that fails), then shows the following page of the tree.
+    /// </summary>
+    static class NavigationOfFrames
+    {
+        public static void PreviousBtn_Click(object sender, EventArgs e, TreeNode treeNode)
+        {
+            // Back from a page whose previous sibling has pages of its own lands on that sibling's
+            // last page.
+            if (treeNode.PrevNode != null && treeNode.PrevNode.LastNode != null)
+            {
+                (treeNode.PrevNode.LastNode.Tag as CeweMCPlugIn).DoClick(e);
+            }
+            else if (treeNode.PrevNode == null)
+            {
+                (treeNode.Parent.Tag as CeweMCPlugIn).DoClick(e);
+            }
+            else
+            {
+                (treeNode.PrevNode.Tag as CeweMCPlugIn).DoClick(e);
+            }
+        }
+
+        public static void NextBtn_Click(object sender, EventArgs e, TreeNode treeNode)
+        {
+            // A page with pages of its own goes to its first one; the last page of a group goes on
+            // to the group's next sibling.
+            if (treeNode.FirstNode != null)
+            {
+                (treeNode.FirstNode.Tag as CeweMCPlugIn).DoClick(e);
+            }
+            else if (treeNode.NextNode == null)
+            {
+                (treeNode.Parent.NextNode.Tag as CeweMCPlugIn).DoClick(e);
+            }
+            else
+            {
+                (treeNode.NextNode.Tag as CeweMCPlugIn).DoClick(e);
+            }
+        }
+
+        /// <summary>
+        /// Saves the page into the selected meter's configuration (the default configuration when
+        /// the meter has none), then moves on.
+        /// </summary>
+        public static void NextBtn_Click(object sender, EventArgs e, TreeNode treeNode, IGbsmMeterConfigFrame section)
+        {
+            GlobalData gd = GlobalDataInfo.GlobalDataDic[CommonLibrary.GetProductDictationaryKey(treeNode.TreeView.SelectedNode)];
+            if (!section.SaveConfig(gd.MeterConfig ?? gd.DefaultMeterConfig, gd.ActivationTime, gd.IssuerId))
+            {
+                return;
+            }
+            if (treeNode.NextNode == null)
+            {
+                (treeNode.Parent.NextNode.Tag as CeweMCPlugIn).DoClick(e);
+            }
+            else
+            {
+                (treeNode.NextNode.Tag as CeweMCPlugIn).DoClick(e);
+            }
+        }
+
+        /// <summary>
+        /// Truncates toward zero to the control's DecimalPlaces: with 2 places, 1.239 becomes 1.23.
+        /// </summary>
+        public static void NumericUpDownValueChangeHandler(NumericUpDown sender)
+        {
+            Int32 decimalFactor = (Int32)Math.Pow(10, sender.DecimalPlaces);
+            sender.Value = Math.Truncate(sender.Value * decimalFactor) / decimalFactor;
+        }
+    }
+}
