@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ESL.EliteConfigLibrary;
-using ESL.EliteConfigLibrary.ELT_CFG_o_GlobalDef;
+using static ESL.EliteConfigLibrary.ELT_CFG_o_GlobalDef;
 
 namespace ConfigViewSPM
 {

@@ -1,4 +1,4 @@
-using ESL.ModbusDriver.MBS_o_GlobalDeclaration;
+using static ESL.ModbusDriver.MBS_o_GlobalDeclaration;
 using ESL.ModbusDriver.DO;
 
 namespace ConfigViewSPM

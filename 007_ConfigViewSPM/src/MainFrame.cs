@@ -176,6 +176,13 @@ namespace ConfigViewSPM
                         tsmi.DropDownItems.Insert(positionIndex++, _saveConfigurationTsmi);
                     }
 
+                    // The object file frame, under the licence it was created with.
+                    if ((BaseProductCode == EliteProductCode.Factory && (_licenseInfo.Features[(int)Elite510SupportedProtocols.ModeFactory] || Debugger.IsAttached)) ||
+                        ((BaseProductCode == EliteProductCode.ESL) && (_licenseInfo.Features[60])))
+                    {
+                        tsmi.DropDownItems.Insert(positionIndex++, _saveBatchFileTsmi);
+                    }
+
                     if ((BaseProductCode == EliteProductCode.Factory && (_licenseInfo.Features[(int)Elite510SupportedProtocols.ModeS0] || _licenseInfo.Features[(int)Elite510SupportedProtocols.ModeFactory] || Debugger.IsAttached)) ||
                      ((BaseProductCode == EliteProductCode.ESL) && (_licenseInfo.Features[60] || _licenseInfo.Features[29])))
                     {

@@ -28,7 +28,7 @@ namespace ConfigAutoUnitTest.AppController
             string lPath = Path.GetDirectoryName(System.Environment.GetCommandLineArgs()[0]);
             string lLogFile = lPath + "\\" + "log";
             // Log files use the prefix "ConfigView-" and roll over monthly.
-            Logger.Start("ConfigView-", Logger.LogPeriod.Monthly, lLogFile, true);
+            Logger.Start("ConfigView-", LogPeriod.Monthly, lLogFile, true);
         }
 
         public void LoadDefaultSettings()

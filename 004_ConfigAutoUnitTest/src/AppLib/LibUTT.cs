@@ -84,7 +84,7 @@ namespace ConfigAutoUnitTest.AppLib
             // same name share a folder.
             lUnZippedPath += lFileName;
             //UnzipFile
-            ELT_Cfg_e_Utility.UnZipFile(filePath, lUnZippedPath, "ZIP_PASSWORD_PLACEHOLDER");
+            ELT_Cfg_e_Utility.UnZipFile(filePath, lUnZippedPath, "ZIP_HASHING_KEY_PLACEHOLDER");
 
             //create tar filepath
             lTarPath = lUnZippedPath + @"\" + lFileName + ".tar";
@@ -92,7 +92,7 @@ namespace ConfigAutoUnitTest.AppLib
             string[] lFiles = new string[0];
 
             //rename the .tar file
-            lFiles = System.IO.Directory.GetFiles(lUnZippedPath, "*.tar", System.IO.SearchOption.TopDirectoryOnly);
+            lFiles = System.IO.Directory.GetFiles(lUnZippedPath, "*.TAR", System.IO.SearchOption.TopDirectoryOnly);
 
             // Only the first tar found is used. It is renamed to the archive's base name so the
             // path below is predictable.

@@ -3,12 +3,12 @@ using System.Linq;
 using System.Drawing;
 using System.Diagnostics;
 using System.Windows.Forms;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
-using MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Drawing;
+using PdfSharpCore.Pdf;
+using MigraDocCore.DocumentObjectModel.Shapes;
 using Spark.Extensions;
 using Spark;
 using ConfigAutoUnitTest.AppDataObject;
@@ -46,7 +46,7 @@ namespace ConfigAutoUnitTest.AppReport
             PrintUnitTestingResult(PDFSection);
 
             // Embedding all fonts keeps Arial rendering the same on machines without it installed.
-            renderer = new PdfDocumentRenderer(true, PdfFontEmbedding.Always);
+            renderer = new PdfDocumentRenderer(true);
             renderer.Document = PDFDocument;
             // Rendering must finish before PdfDocument exists to be saved.
             renderer.RenderDocument();

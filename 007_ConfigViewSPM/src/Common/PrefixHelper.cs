@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ELRALIX.ModbusDriver;
+using ESL.ModbusDriver;
 
 namespace ConfigViewSPM.Common
 {

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml;
 using System.IO;
-using ELRALIX.ModbusDriver.DO;
-using ELRALIX.ModbusDriver;
+using ESL.ModbusDriver.DO;
+using ESL.ModbusDriver;
 using System.Windows.Forms;
 using ConfigViewSPM.Frames.Reading;
 

@@ -223,7 +223,7 @@ namespace ConfigViewSPM.Frames
             this.MinimumSize = new Size(550, 495);
             this.Name = "LoadConfigurationFrame";
             this.NoConnectionPanelVisible = false;
-            this.PlugInType = JalnoDor.TalsaviaPlugInType.Configuration;
+            this.PlugInType = JalnoDor.CewePlugInType.MENUSTRIP_PLUGIN;
             this.Size = new Size(576, 497);
             this.VisibleChanged += new EventHandler(this.LoadConfigurationFrame_VisibleChanged);
             this.noConnectionPnl.ResumeLayout(false);

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using ELRALIX.ModbusDriver.DO;
+using ESL.ModbusDriver.DO;
 
 namespace ConfigViewSPM.Frames
 {

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Diagnostics;
 using System.Windows.Forms;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using ConfigViewSPM.Common;
 using System.Collections;
 
@@ -151,7 +151,7 @@ namespace ConfigViewSPM.Frames
             if (_panelMeter.PanelMeterConfiguration.ConfigName != null || _panelMeter.PanelMeterConfiguration.InvokeTariff != 5)
             {
                 para = Section2.AddParagraph("", "Heading1");
-                para.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+                para.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
                 para.Format.Alignment = ParagraphAlignment.Center;
                 para.AddFormattedText("General", TextFormat.Bold);
                 Section2.AddParagraph();
@@ -181,7 +181,7 @@ namespace ConfigViewSPM.Frames
             {
                 Section2.AddParagraph();
                 para = Section2.AddParagraph("", "Heading1");
-                para.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+                para.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
                 para.Format.Alignment = ParagraphAlignment.Center;
                 para.AddFormattedText("Energy Definition", TextFormat.Bold);
                 Section2.AddParagraph();
@@ -196,7 +196,7 @@ namespace ConfigViewSPM.Frames
             {
                 Section2.AddParagraph();
                 para = Section2.AddParagraph("", "Heading1");
-                para.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+                para.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
                 para.Format.Alignment = ParagraphAlignment.Center;
                 para.AddFormattedText("Demand Configuration", TextFormat.Bold);
                 Section2.AddParagraph();
@@ -233,7 +233,7 @@ namespace ConfigViewSPM.Frames
             {
                 Section2.AddParagraph();
                 para = Section2.AddParagraph("", "Heading1");
-                para.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+                para.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
                 para.Format.Alignment = ParagraphAlignment.Center;
                 para.AddFormattedText("Daily Energy Snapshot", TextFormat.Bold);
                 Section2.AddParagraph();              
@@ -263,7 +263,7 @@ namespace ConfigViewSPM.Frames
             {
                 Section2.AddParagraph();
                 para = Section2.AddParagraph("", "Heading1");
-                para.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+                para.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
                 para.Format.Alignment = ParagraphAlignment.Center;
                 para.AddFormattedText("Survey Definition", TextFormat.Bold);
                 Section2.AddParagraph();
@@ -355,7 +355,7 @@ namespace ConfigViewSPM.Frames
             {
                 Section2.AddParagraph();
                 para = Section2.AddParagraph("", "Heading1");
-                para.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+                para.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
                 para.Format.Alignment = ParagraphAlignment.Center;
                 para.AddFormattedText("Billing Dates", TextFormat.Bold);
                 Section2.AddParagraph();
@@ -370,7 +370,7 @@ namespace ConfigViewSPM.Frames
                 column.Format.Alignment = ParagraphAlignment.Justify;
 
                 Row row = table.AddRow();
-                row.Shading.Color = MigraDoc.DocumentObjectModel.Colors.PaleGoldenrod;
+                row.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.PaleGoldenrod;
                 Cell cell = row.Cells[0];
                 cell.AddParagraph("Date");
                 cell = row.Cells[1];
@@ -413,7 +413,7 @@ namespace ConfigViewSPM.Frames
             {
                 Section2.AddParagraph();
                 para = Section2.AddParagraph("", "Heading1");
-                para.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+                para.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
                 para.Format.Alignment = ParagraphAlignment.Center;
                 para.AddFormattedText("DST Dates Definition", TextFormat.Bold);
                 Section2.AddParagraph();
@@ -428,7 +428,7 @@ namespace ConfigViewSPM.Frames
                 column.Format.Alignment = ParagraphAlignment.Justify;
 
                 Row row = table.AddRow();
-                row.Shading.Color = MigraDoc.DocumentObjectModel.Colors.PaleGoldenrod;
+                row.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.PaleGoldenrod;
                 Cell cell = row.Cells[0];
                 cell.AddParagraph("End Date");
                 cell = row.Cells[1];
@@ -459,7 +459,7 @@ namespace ConfigViewSPM.Frames
             {
                 Section2.AddParagraph();
                 para = Section2.AddParagraph("", "Heading1");
-                para.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+                para.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
                 para.Format.Alignment = ParagraphAlignment.Center;
                 para.AddFormattedText("Metrological LED Definition", TextFormat.Bold);
                 Section2.AddParagraph();
@@ -478,7 +478,7 @@ namespace ConfigViewSPM.Frames
             {
                 Section2.AddParagraph();
                 para = Section2.AddParagraph("", "Heading1");
-                para.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+                para.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
                 para.Format.Alignment = ParagraphAlignment.Center;
                 para.AddFormattedText("Display Configuration", TextFormat.Bold);
                 Section2.AddParagraph();
@@ -577,7 +577,7 @@ namespace ConfigViewSPM.Frames
             {
                 Section2.AddParagraph();
                 para = Section2.AddParagraph("", "Heading1");
-                para.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+                para.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
                 para.Format.Alignment = ParagraphAlignment.Center;
                 para.AddFormattedText("General Communication", TextFormat.Bold);
                 Section2.AddParagraph();
@@ -599,7 +599,7 @@ namespace ConfigViewSPM.Frames
                 ESL.EliteConfigLibrary.ELT_Cfg_o_ModuleConfiguration moduleSetting = _panelMeter.PanelMeterConfiguration.ModuleConfig;
                 Section2.AddParagraph();
                 para = Section2.AddParagraph("", "Heading1");
-                para.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+                para.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
                 para.Format.Alignment = ParagraphAlignment.Center;
                 // Product id "400" gets the demand-controller heading, and every other product
                 // gets the generic I/O heading.
@@ -792,7 +792,7 @@ namespace ConfigViewSPM.Frames
                 Section2.AddParagraph();
                 para = Section2.AddParagraph();
                 para = Section2.AddParagraph("", "Heading1");
-                para.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+                para.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
                 para.Format.Alignment = ParagraphAlignment.Center;
                 para.AddFormattedText("Ethernet Configuration", TextFormat.Bold);
                 para = Section2.AddParagraph(); 
@@ -857,7 +857,7 @@ namespace ConfigViewSPM.Frames
                     Section2.AddParagraph();
                     para = Section2.AddParagraph();
                     para = Section2.AddParagraph("", "Heading1");
-                    para.Format.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+                    para.Format.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
                     para.Format.Alignment = ParagraphAlignment.Center;
                     para.AddFormattedText("Commissioning Information", TextFormat.Bold);
                     para = Section2.AddParagraph();
@@ -1005,7 +1005,7 @@ namespace ConfigViewSPM.Frames
             Section2.Footers.EvenPage.Add(footer.Clone());
 
             // Create a renderer and prepare (=layout) the document
-            MigraDoc.Rendering.PdfDocumentRenderer pdfRenderer = new MigraDoc.Rendering.PdfDocumentRenderer(true, PdfSharp.Pdf.PdfFontEmbedding.Default);
+            MigraDocCore.Rendering.PdfDocumentRenderer pdfRenderer = new MigraDocCore.Rendering.PdfDocumentRenderer(true);
             pdfRenderer.Document = document;
             pdfRenderer.RenderDocument();
 
@@ -1086,7 +1086,7 @@ namespace ConfigViewSPM.Frames
                         Table table = CreateTableColumn(col, tableName, sec, par, widthSize);
 
                         Row row = table.AddRow();
-                        row.Shading.Color = MigraDoc.DocumentObjectModel.Colors.PaleGoldenrod;
+                        row.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.PaleGoldenrod;
                         String[] colmunHeader = { "Shift No.", "Shift Start Time", "Shift End Time", "Allowed Demand(" + enUnit + ")", "Alarm Activation Limit(" + enUnit + ")" };
                         Cell cell = CeateRowCells(colmunHeader, row);
 
@@ -1183,7 +1183,7 @@ namespace ConfigViewSPM.Frames
                             table = CreateTableColumn(col, tableName, sec, par, widthSize);
 
                             row = table.AddRow();
-                            row.Shading.Color = MigraDoc.DocumentObjectModel.Colors.PaleGoldenrod;
+                            row.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.PaleGoldenrod;
                             colmunHeader = new String[] { "Shift No.", "Load On Trip Circuit1(" + enUnit + ")", "Load On Trip Circuit2(" + enUnit + ")", "Load On Trip Circuit3(" + enUnit + ")" };
                             cell = CeateRowCells(colmunHeader, row);
 
@@ -1210,7 +1210,7 @@ namespace ConfigViewSPM.Frames
                             table = CreateTableColumn(col, tableName, sec, par, widthSize);
 
                             row = table.AddRow();
-                            row.Shading.Color = MigraDoc.DocumentObjectModel.Colors.PaleGoldenrod;
+                            row.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.PaleGoldenrod;
                             colmunHeader = new String[] { "Shift No.", "Trip Circuit1", "Trip Circuit2", "Trip Circuit3" };
                             cell = CeateRowCells(colmunHeader, row);
                             for (int j = 0; j < mdc_shifts; j++)

@@ -278,7 +278,7 @@ namespace ConfigViewSPM.Frames
             this.MinimumSize = new System.Drawing.Size(576, 451);
             this.Name = "SaveBatchFileFrame";
             this.NoConnectionPanelVisible = false;
-            this.PlugInType = JalnoDor.CewePlugInType.SPMOnly;
+            this.PlugInType = JalnoDor.CewePlugInType.MENUSTRIP_PLUGIN;
             this.Size = new System.Drawing.Size(576, 451);
             this.VisibleChanged += new System.EventHandler(this.SaveBatchFileFrame_VisibleChanged);
             this.noConnectionPnl.ResumeLayout(false);

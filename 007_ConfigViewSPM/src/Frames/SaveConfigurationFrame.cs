@@ -1836,7 +1836,7 @@ namespace ConfigViewSPM.Frames
             this.MinimumSize = new Size(550, 535);
             this.Name = "SaveConfigurationFrame";
             this.NoConnectionPanelVisible = false;
-            this.PlugInType = CewePlugInType.Configuration;
+            this.PlugInType = CewePlugInType.MENUSTRIP_PLUGIN;
             this.Size = new Size(558, 624);
             this.Load += new EventHandler(this.SaveConfigurationFrame_Load);
             this.VisibleChanged += new EventHandler(this.SaveConfigurationFrame_VisibleChanged);

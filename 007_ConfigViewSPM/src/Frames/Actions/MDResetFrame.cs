@@ -4,7 +4,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ESL.ModbusDriver.DO;
-using Evnevio.MCXML;
 
 namespace ConfigViewSPM.Frames.Actions
 {

@@ -8,20 +8,19 @@ using System.Xml.XPath;
 using System.Xml.Linq;
 using JalnoDor;
 using Evnevio.Components;
-using ELRALIX.ModbusDriver;
-using ELRALIX.ModbusDriver.DO;
+using ESL.ModbusDriver;
+using ESL.ModbusDriver.DO;
 using Evnevio.Common;
-using SEMConfigAutoUnitTest;
 using ObteVan;
 using System.Text.RegularExpressions;
 using Secure.Commissioning.Controller;
 using System.Linq;
 using ConfigViewSPM.Properties;
-using DrawingDragDrop;
 using System.Reflection;
 using System.Configuration;
 using System.Drawing;
 using Secure.Commissioning.Model;
+using Secure.Configuration.Commissioning;
 
 namespace ConfigViewSPM.Frames.Actions
 {
@@ -30,7 +29,7 @@ namespace ConfigViewSPM.Frames.Actions
         #region Member Variables
         #region Private Members
         // DI/FAC Model
-        private FacDI FD = null;
+        private FacDI FD = default(FacDI);
 
         //Enumeration for watt,kilo and mega
         enum EngPwrUnit
@@ -328,14 +327,14 @@ namespace ConfigViewSPM.Frames.Actions
         {
             // Only reachable when the button is visible, that is when the neighbouring node exists
             // (set in Load).
-            TalsaviaMCPlugIn ellplugin = this.treeNode.PrevNode.Tag as TalsaviaMCPlugIn;
+            CeweMCPlugIn ellplugin = this.treeNode.PrevNode.Tag as CeweMCPlugIn;
             ellplugin.DoClick(e);
         }
 
         // Click Event for Next Button
         private void nextBtn_Click(object sender, EventArgs e)
         {
-            TalsaviaMCPlugIn ellplugin = this.treeNode.NextNode.Tag as TalsaviaMCPlugIn;
+            CeweMCPlugIn ellplugin = this.treeNode.NextNode.Tag as CeweMCPlugIn;
             ellplugin.DoClick(e);
         }
 

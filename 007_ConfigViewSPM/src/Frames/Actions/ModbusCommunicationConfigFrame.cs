@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using JalnoDor;
 using ESL.ModbusDriver;
-using MeterDataLib;
 using ESL.ModbusDriver.DO;
 
 namespace ConfigViewSPM.Frames.Actions

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using JalnoDor;
 using ConfigViewSPM.Common;
 using System.Threading;
-using ConfigViewSPM.ConfigDO;
 using ESL.ModbusDriver;
 using ESL.ModbusDriver.DO;
 

@@ -17,19 +17,6 @@ namespace ConfigViewSPM.Frames.Config
     using Common;
     using Config;
 
-    using Secure.Communication.Services;
-    using Secure.Communication.Services.CommunicationHelpers;
-    using Secure.Commissioning.Common;
-    using Secure.Commissioning.Common.HDLCHelpers;
-    using Secure.Commissioning.Common.HDLCHelpers.Session;
-    using Secure.Commissioning.Common.MeterApplicationConfigurationHelpers;
-    using Secure.Commissioning.Common.MeterApplicationConfigurationHelpers.ManufacturerObjects;
-    using Secure.Commissioning.Common.MeterStatusHelpers;
-    using Secure.Commissioning.Common.MeterStatusHelpers.ManufacturerObjects;
-    using Secure.Commissioning.Common.MeterStatusHelpers.StandardObjects;
-    using Secure.Commissioning.Common.HDLCHelpers.HDLCObjects;
-    using Secure.Commissioning.Programming;
-    using Secure.Commissioning.Common.MeterFirmwareConfigurationHelpers;
 
     /// <summary>
     /// Groups the meter configuration pages and adds only those the meter's product supports.

@@ -1372,7 +1372,7 @@ namespace ConfigViewSPM.Frames.Config
         {
             // Moves to the previous configuration section by clicking the plug-in held in the
             // previous tree node's Tag.
-            TalsaviaMCPlugIn talsaviaPlugIn = treeNode.PrevNode.Tag as TalsaviaMCPlugIn;
+            CeweMCPlugIn talsaviaPlugIn = treeNode.PrevNode.Tag as CeweMCPlugIn;
             talsaviaPlugIn.DoClick(e);
         }
 
@@ -1382,12 +1382,12 @@ namespace ConfigViewSPM.Frames.Config
             // section.
             if (treeNode.NextNode == null)
             {
-                TalsaviaMCPlugIn talsaviaPlugIn = _panelMeterFrame.MainFrame.SaveConfigurationTsmi.Tag as TalsaviaMCPlugIn;
+                CeweMCPlugIn talsaviaPlugIn = _panelMeterFrame.MainFrame.SaveConfigurationTsmi.Tag as CeweMCPlugIn;
                 talsaviaPlugIn.DoClick(e);
             }
             else
             {
-                TalsaviaMCPlugIn talsaviaPlugIn = treeNode.NextNode.Tag as TalsaviaMCPlugIn;
+                CeweMCPlugIn talsaviaPlugIn = treeNode.NextNode.Tag as CeweMCPlugIn;
                 talsaviaPlugIn.DoClick(e);
             }
         }

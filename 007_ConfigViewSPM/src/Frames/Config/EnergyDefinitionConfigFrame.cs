@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ELRALIX.ModbusDriver;
-using ELRALIX.ModbusDriver.DO;
+using ESL.ModbusDriver;
+using ESL.ModbusDriver.DO;
 using Evnevio.Mathematics;
 using System.Drawing;
-using ELRALIX.EliteConfigLibrary;
+using ESL.EliteConfigLibrary;
 using System.Collections;
-using ELRALIX.Hawk;
+using ESL.Hawk;
 using System.Linq;
 using System.ComponentModel;
 using Secure.Commissioning;
@@ -1322,7 +1322,7 @@ namespace ConfigViewSPM.Frames.Config
         {
             // Assumes a previous tree node exists. The Previous button is hidden when there is
             // none (see the Load handler).
-            TalsaviaMCPlugIn prevNode = treeNode.PrevNode.Tag as TalsaviaMCPlugIn;
+            CeweMCPlugIn prevNode = treeNode.PrevNode.Tag as CeweMCPlugIn;
             prevNode.DoClick(e);
         }
 
@@ -1336,12 +1336,12 @@ namespace ConfigViewSPM.Frames.Config
             //Check for Next button of the page
             if (treeNode.NextNode == null)
             {
-                TalsaviaMCPlugIn nextnode = (TalsaviaMCPlugIn)_panelMeterFrame.MainFrame.SaveConfigurationTsmi.Tag;
+                CeweMCPlugIn nextnode = (CeweMCPlugIn)_panelMeterFrame.MainFrame.SaveConfigurationTsmi.Tag;
                 nextnode.DoClick(e);
             }
             else
             {
-                TalsaviaMCPlugIn nextnode = treeNode.NextNode.Tag as TalsaviaMCPlugIn;
+                CeweMCPlugIn nextnode = treeNode.NextNode.Tag as CeweMCPlugIn;
                 nextnode.DoClick(e);
             }
         }

@@ -10,12 +10,11 @@ using System.Threading;
 using System.Linq;
 
 using JalnoDor;
-using ELRALIX.EliteConfigLibrary;
-using ELRALIX.Hawk;
-using ELRALIX.ModbusDriver;
-using ELRALIX.ModbusDriver.DO;
+using ESL.EliteConfigLibrary;
+using ESL.Hawk;
+using ESL.ModbusDriver;
+using ESL.ModbusDriver.DO;
 using ConfigViewSPM.Properties;
-using ELRALIX.ModbusDriver.BO;
 
 namespace ConfigViewSPM.Frames.Config
 {
@@ -748,19 +747,19 @@ namespace ConfigViewSPM.Frames.Config
             // On the last section, Next triggers Save Configuration instead of moving on.
             if (treeNode.NextNode == null)
             {
-                TalsaviaMCPlugIn item = (TalsaviaMCPlugIn)_panelMeterFrame.MainFrame.SaveConfigurationTsmi.Tag;
+                CeweMCPlugIn item = (CeweMCPlugIn)_panelMeterFrame.MainFrame.SaveConfigurationTsmi.Tag;
                 item.DoClick(e);
             }
             else
             {
-                TalsaviaMCPlugIn plugIn = treeNode.NextNode.Tag as TalsaviaMCPlugIn;
+                CeweMCPlugIn plugIn = treeNode.NextNode.Tag as CeweMCPlugIn;
                 plugIn.DoClick(e);
             }
         }
 
         private void previousBtn_Click(object sender, EventArgs e)
         {
-            TalsaviaMCPlugIn plugIn = treeNode.PrevNode.Tag as TalsaviaMCPlugIn;
+            CeweMCPlugIn plugIn = treeNode.PrevNode.Tag as CeweMCPlugIn;
             plugIn.DoClick(e);
         }
 

@@ -4,24 +4,22 @@ using System.IO.Ports;
 using System.Resources;
 using System.Windows.Forms;
 using JalnoDor;
-using ELRALIX.ModbusDriver;
+using ESL.ModbusDriver;
 using System.Configuration;
-using Evnevio.Components.GridEdit;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Drawing;
-using ConfigViewSPM.JobHandler;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
-using ELRALIX.ModbusDriver.DO;
+using ESL.ModbusDriver.DO;
 namespace ConfigViewSPM.Frames.Config
 {
     public partial class EthernetGatewayConfigFrame : BaseConfigFrame
     {
         private PanelMeter _panelMeter = null;
         private PanelMeterFrame _panelMeterFrame = null;
-        ELRALIX.ModbusDriver.DO.MBS_o_MeterGeneralInformation objMeterInformation = null;
+        ESL.ModbusDriver.DO.MBS_o_MeterGeneralInformation objMeterInformation = null;
 
         private string _fullPathFileName = Properties.Resources.OnOffHourValuesFilename;
         
@@ -519,9 +517,9 @@ namespace ConfigViewSPM.Frames.Config
 
         private void btnPrevious_Click(object sender, EventArgs e)
         {
-            // Assumes a previous tree node exists and that its Tag is a TalsaviaMCPlugIn. If either
+            // Assumes a previous tree node exists and that its Tag is a CeweMCPlugIn. If either
             // assumption fails, the handler throws.
-            TalsaviaMCPlugIn plugIn = (treeNode.PrevNode.Tag as TalsaviaMCPlugIn);
+            CeweMCPlugIn plugIn = (treeNode.PrevNode.Tag as CeweMCPlugIn);
             plugIn.DoClick(e);
         }
 
@@ -532,8 +530,8 @@ namespace ConfigViewSPM.Frames.Config
             // frame's menu item Tag. On any other node, nothing happens.
             if (treeNode.NextNode == null)
             {
-                TalsaviaMCPlugIn plugIn =
-                (TalsaviaMCPlugIn)_panelMeterFrame.MainFrame.SaveConfigurationTsmi.Tag;
+                CeweMCPlugIn plugIn =
+                (CeweMCPlugIn)_panelMeterFrame.MainFrame.SaveConfigurationTsmi.Tag;
                
                 plugIn.DoClick(e);
             }

@@ -1,8 +1,8 @@
 using JalnoDor;
 using ConfigViewSPM.ConfigOptionProvider;
-using ELRALIX.EliteConfigLibrary;
-using ELRALIX.ModbusDriver;
-using ELRALIX.ModbusDriver.DO;
+using ESL.EliteConfigLibrary;
+using ESL.ModbusDriver;
+using ESL.ModbusDriver.DO;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -594,7 +594,7 @@ namespace ConfigViewSPM.Frames.Config
         /// </summary>
         private void previousBtn_Click(Object sender, EventArgs e)
         {
-            TalsaviaMCPlugIn previusNode = treeNode.PrevNode.Tag as TalsaviaMCPlugIn;
+            CeweMCPlugIn previusNode = treeNode.PrevNode.Tag as CeweMCPlugIn;
             previusNode.DoClick(e);
         }
 
@@ -603,12 +603,12 @@ namespace ConfigViewSPM.Frames.Config
             // On the last node, Next opens the save-configuration page instead of another section.
             if (treeNode.NextNode == null)
             {
-                TalsaviaMCPlugIn Curr = (TalsaviaMCPlugIn)_panelMeterFrame.MainFrame.SaveConfigurationTsmi.Tag;
+                CeweMCPlugIn Curr = (CeweMCPlugIn)_panelMeterFrame.MainFrame.SaveConfigurationTsmi.Tag;
                 Curr.DoClick(e);
             }
             else
             {
-                TalsaviaMCPlugIn node = treeNode.NextNode.Tag as TalsaviaMCPlugIn;
+                CeweMCPlugIn node = treeNode.NextNode.Tag as CeweMCPlugIn;
                 node.DoClick(e);
             }
         }

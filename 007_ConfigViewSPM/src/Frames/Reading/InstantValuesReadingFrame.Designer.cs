@@ -189,7 +189,7 @@ namespace ConfigViewSPM.Frames.Reading
             this.signalsVdm.CurrentFilter = 0D;
             resources.ApplyResources(this.signalsVdm, "signalsVdm");
             this.signalsVdm.ErrorMessage = global::ConfigViewSPM.Properties.Resources.InvalidLicense;
-            this.signalsVdm.MeasuringMode = Evnevio.Components.Graphic.MeasuringMode.FourWireThreePhase;
+            this.signalsVdm.MeasuringMode = Evnevio.Components.Graphic.MeasuringMode.evnevioAC_Elite165;
             this.signalsVdm.Name = "VectorDiagram";
             this.signalsVdm.Quadrant = default(Evnevio.Components.Graphic.Quadrant);
             this.signalsVdm.QuadrantColor = System.Drawing.Color.Gainsboro;

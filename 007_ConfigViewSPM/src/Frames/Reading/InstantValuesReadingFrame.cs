@@ -50,7 +50,7 @@ namespace ConfigViewSPM.Frames.Reading
         /// <summary>
         /// Parameter to hold the Measuring mode information
         /// </summary>
-        private MeasuringMode _measuringMode = MeasuringMode.FourWireThreePhase;
+        private MeasuringMode _measuringMode = MeasuringMode.evnevioAC_Elite165;
 
         /// <summary>
         /// Line categories
@@ -258,7 +258,7 @@ namespace ConfigViewSPM.Frames.Reading
             {
                 case LineCategory.LineToLineVoltage:
                 case LineCategory.LineToLinePhaseAngle:
-                    if (values[0].IntstantParamType == global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.InstParamType.Voltage)
+                    if (values[0].IntstantParamType == global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.InstParamType.VoltageInst)
                     {
                         if (_preferredVoltagePrefix == Prefix.MeterDefault)
                         {
@@ -297,7 +297,7 @@ namespace ConfigViewSPM.Frames.Reading
                 case LineCategory.LinePowerFactor:
                     // Power factor rows are not voltage, so the prefix step is skipped and only
                     // the caption is set.
-                    if (values[0].IntstantParamType == global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.InstParamType.Voltage)
+                    if (values[0].IntstantParamType == global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.InstParamType.VoltageInst)
                     {
                         if (_preferredVoltagePrefix == Prefix.MeterDefault)
                         {
@@ -334,7 +334,7 @@ namespace ConfigViewSPM.Frames.Reading
                 case LineCategory.LineCurrentActive:
                 case LineCategory.LineCurrentReactive:
                 case LineCategory.LinePhaseAngleVoltageCurrent:
-                    if (values[0].IntstantParamType == global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.InstParamType.Current)
+                    if (values[0].IntstantParamType == global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.InstParamType.CurrentInst)
                     {
                         if (_preferredCurrentPrefix == Prefix.MeterDefault)
                         {
@@ -692,7 +692,7 @@ namespace ConfigViewSPM.Frames.Reading
 
                         // In three-wire mode the line-to-neutral voltages are not meaningful, so
                         // all four are replaced with NaN before display.
-                        if (_measuringMode == MeasuringMode.ThreeWireThreePhase)
+                        if (_measuringMode == MeasuringMode.evnevio2Elem_Elite440)
                         {
                             currentValues[0].Value = Single.NaN;
                             currentValues[1].Value = Single.NaN;
@@ -708,7 +708,7 @@ namespace ConfigViewSPM.Frames.Reading
                         currentValues.Add(_panelMeter.GetPowerFactorInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.PowerFactor.PF_1));
                         currentValues.Add(_panelMeter.GetPowerFactorInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.PowerFactor.PF_2));
                         currentValues.Add(_panelMeter.GetPowerFactorInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.PowerFactor.PFt));
-                        if (_measuringMode == MeasuringMode.ThreeWireThreePhase)
+                        if (_measuringMode == MeasuringMode.evnevio2Elem_Elite440)
                         {
                             // In three-wire mode the second element is replaced with NaN so that
                             // its cell shows no value.
@@ -784,7 +784,7 @@ namespace ConfigViewSPM.Frames.Reading
                         }
                         aPhaseAngleValue.Value = aPhaseAngleValue.Value * Convert.ToSingle(180 / System.Math.PI);
                         currentValues.Add(aPhaseAngleValue);
-                        if (_measuringMode == MeasuringMode.ThreeWireThreePhase)
+                        if (_measuringMode == MeasuringMode.evnevio2Elem_Elite440)
                         {
                             currentValues[1].Value = Single.NaN;
                         }
@@ -798,7 +798,7 @@ namespace ConfigViewSPM.Frames.Reading
                         currentValues.Add(_panelMeter.GetCurrentInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.Current.IA1));
                         currentValues.Add(_panelMeter.GetCurrentInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.Current.IA2));
                         currentValues.Add(_panelMeter.GetCurrentInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.Current.IAn));
-                        if (_measuringMode == MeasuringMode.ThreeWireThreePhase)
+                        if (_measuringMode == MeasuringMode.evnevio2Elem_Elite440)
                         {
                             currentValues[1].Value = Single.NaN;
                             currentValues[3].Value = Single.NaN;
@@ -811,7 +811,7 @@ namespace ConfigViewSPM.Frames.Reading
                         currentValues.Add(_panelMeter.GetCurrentInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.Current.A1));
                         currentValues.Add(_panelMeter.GetCurrentInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.Current.A2));
                         currentValues.Add(_panelMeter.GetCurrentInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.Current.A3));
-                        if (_measuringMode == MeasuringMode.ThreeWireThreePhase)
+                        if (_measuringMode == MeasuringMode.evnevio2Elem_Elite440)
                         {
                             currentValues[1].Value = Single.NaN;
                         }
@@ -823,7 +823,7 @@ namespace ConfigViewSPM.Frames.Reading
                         currentValues.Add(_panelMeter.GetCurrentInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.Current.V1));
                         currentValues.Add(_panelMeter.GetCurrentInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.Current.V2));
                         currentValues.Add(_panelMeter.GetCurrentInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.Current.V3));
-                        if (_measuringMode == MeasuringMode.ThreeWireThreePhase)
+                        if (_measuringMode == MeasuringMode.evnevio2Elem_Elite440)
                         {
                             currentValues[1].Value = Single.NaN;
                         }
@@ -836,7 +836,7 @@ namespace ConfigViewSPM.Frames.Reading
                         currentValues.Add(_panelMeter.GetPowerFactorInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.PowerFactor.P_1));
                         currentValues.Add(_panelMeter.GetPowerFactorInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.PowerFactor.P_2));
                         currentValues.Add(_panelMeter.GetPowerFactorInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.PowerFactor.P_3));
-                        if (_measuringMode == MeasuringMode.ThreeWireThreePhase)
+                        if (_measuringMode == MeasuringMode.evnevio2Elem_Elite440)
                         {
                             currentValues[1].Value = Single.NaN;
                         }
@@ -849,7 +849,7 @@ namespace ConfigViewSPM.Frames.Reading
                         currentValues.Add(_panelMeter.GetPowerFactorInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.PowerFactor.Q_1));
                         currentValues.Add(_panelMeter.GetPowerFactorInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.PowerFactor.Q_2));
                         currentValues.Add(_panelMeter.GetPowerFactorInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.PowerFactor.Q_3));
-                        if (_measuringMode == MeasuringMode.ThreeWireThreePhase)
+                        if (_measuringMode == MeasuringMode.evnevio2Elem_Elite440)
                         {
                             currentValues[1].Value = Single.NaN;
                         }
@@ -862,7 +862,7 @@ namespace ConfigViewSPM.Frames.Reading
                         currentValues.Add(_panelMeter.GetPowerFactorInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.PowerFactor.AP_1));
                         currentValues.Add(_panelMeter.GetPowerFactorInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.PowerFactor.AP_2));
                         currentValues.Add(_panelMeter.GetPowerFactorInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.PowerFactor.AP_3));
-                        if (_measuringMode == MeasuringMode.ThreeWireThreePhase)
+                        if (_measuringMode == MeasuringMode.evnevio2Elem_Elite440)
                         {
                             currentValues[1].Value = Single.NaN;
                         }
@@ -875,7 +875,7 @@ namespace ConfigViewSPM.Frames.Reading
                         currentValues.Add(_panelMeter.GetTHDInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.THD.VTHD_0));
                         currentValues.Add(_panelMeter.GetTHDInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.THD.VTHD_1));
                         currentValues.Add(_panelMeter.GetTHDInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.THD.VTHD_2));
-                        if (_measuringMode == MeasuringMode.ThreeWireThreePhase)
+                        if (_measuringMode == MeasuringMode.evnevio2Elem_Elite440)
                         {
                             currentValues[1].Value = Single.NaN;
                         }
@@ -887,7 +887,7 @@ namespace ConfigViewSPM.Frames.Reading
                         currentValues.Add(_panelMeter.GetTHDInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.THD.ITHD_0));
                         currentValues.Add(_panelMeter.GetTHDInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.THD.ITHD_1));
                         currentValues.Add(_panelMeter.GetTHDInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.THD.ITHD_2));
-                        if (_measuringMode == MeasuringMode.ThreeWireThreePhase)
+                        if (_measuringMode == MeasuringMode.evnevio2Elem_Elite440)
                         {
                             currentValues[1].Value = Single.NaN;
                         }
@@ -899,7 +899,7 @@ namespace ConfigViewSPM.Frames.Reading
                         currentValues.Add(_panelMeter.GetTHDInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.THD.PTHD_0));
                         currentValues.Add(_panelMeter.GetTHDInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.THD.PTHD_1));
                         currentValues.Add(_panelMeter.GetTHDInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.THD.PTHD_2));
-                        if (_measuringMode == MeasuringMode.ThreeWireThreePhase)
+                        if (_measuringMode == MeasuringMode.evnevio2Elem_Elite440)
                         {
                             currentValues[1].Value = Single.NaN;
                         }
@@ -936,7 +936,7 @@ namespace ConfigViewSPM.Frames.Reading
 
                                 // Line - 1
                                 double aSignalValue = _panelMeter.GetVoltageInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.Voltage.L_0).Value;
-                                if (signalsVdm.MeasuringMode == MeasuringMode.ThreeWireThreePhase)
+                                if (signalsVdm.MeasuringMode == MeasuringMode.evnevio2Elem_Elite440)
                                 {
                                     aSignalValue = _panelMeter.GetVoltageInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.Voltage.LLL_0).Value;
                                 }
@@ -950,7 +950,7 @@ namespace ConfigViewSPM.Frames.Reading
                                 }
 
                                 double aPhaseAngleValues = 0;
-                                if (signalsVdm.MeasuringMode == MeasuringMode.ThreeWireThreePhase)
+                                if (signalsVdm.MeasuringMode == MeasuringMode.evnevio2Elem_Elite440)
                                 {
                                     // In three-wire mode the first line-to-line voltage phasor is
                                     // drawn at 30° (π/6 ≈ 0.5236 rad) instead of 0. This matches
@@ -969,7 +969,7 @@ namespace ConfigViewSPM.Frames.Reading
 
                                 // Line - 2
                                 aSignalValue = _panelMeter.GetVoltageInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.Voltage.L_1).Value;
-                                if (signalsVdm.MeasuringMode == MeasuringMode.ThreeWireThreePhase)
+                                if (signalsVdm.MeasuringMode == MeasuringMode.evnevio2Elem_Elite440)
                                 {
                                     aSignalValue = _panelMeter.GetVoltageInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.Voltage.LLL_1).Value;
                                 }
@@ -983,14 +983,14 @@ namespace ConfigViewSPM.Frames.Reading
                                 }
 
                                 aPhaseAngleValues = _panelMeter.GetPhaseAngleInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.PhaseAngle.LL_0).Value * Convert.ToSingle(System.Math.PI / 180);
-                                if (signalsVdm.MeasuringMode == MeasuringMode.ThreeWireThreePhase)
+                                if (signalsVdm.MeasuringMode == MeasuringMode.evnevio2Elem_Elite440)
                                 {
                                     aPhaseAngleValues = _panelMeter.GetPhaseAngleInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.PhaseAngle.LL_2).Value * Convert.ToSingle(System.Math.PI / 180);
                                 }
 
                                 if (!Double.IsNaN(aSignalValue))
                                 {
-                                    if (signalsVdm.MeasuringMode == MeasuringMode.ThreeWireThreePhase)
+                                    if (signalsVdm.MeasuringMode == MeasuringMode.evnevio2Elem_Elite440)
                                     {
                                         // In three-wire mode the L2 angle is built up from the L1
                                         // angle plus the measured LL_2 angle, so L1 must be
@@ -1011,7 +1011,7 @@ namespace ConfigViewSPM.Frames.Reading
 
                                 // Line - 3
                                 aSignalValue = _panelMeter.GetVoltageInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.Voltage.L_2).Value;
-                                if (signalsVdm.MeasuringMode == MeasuringMode.ThreeWireThreePhase)
+                                if (signalsVdm.MeasuringMode == MeasuringMode.evnevio2Elem_Elite440)
                                 {
                                     aSignalValue = 0;
                                 }
@@ -1025,14 +1025,14 @@ namespace ConfigViewSPM.Frames.Reading
                                 }
 
                                 aPhaseAngleValues = _panelMeter.GetPhaseAngleInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.PhaseAngle.LL_1).Value * Convert.ToSingle(System.Math.PI / 180);
-                                if (signalsVdm.MeasuringMode == MeasuringMode.ThreeWireThreePhase)
+                                if (signalsVdm.MeasuringMode == MeasuringMode.evnevio2Elem_Elite440)
                                 {
                                     aPhaseAngleValues = 0;
                                 }
 
                                 if (!Double.IsNaN(aSignalValue))
                                 {
-                                    if (signalsVdm.MeasuringMode == MeasuringMode.ThreeWireThreePhase)
+                                    if (signalsVdm.MeasuringMode == MeasuringMode.evnevio2Elem_Elite440)
                                     {
                                         signalsVdm.Voltage.Harmonic_L3.Angle = 0;
                                     }
@@ -1098,7 +1098,7 @@ namespace ConfigViewSPM.Frames.Reading
                                 }
 
                                 aSignalValue = _panelMeter.GetCurrentInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.Current.IA1).Value; ;
-                                if (signalsVdm.MeasuringMode == MeasuringMode.ThreeWireThreePhase)
+                                if (signalsVdm.MeasuringMode == MeasuringMode.evnevio2Elem_Elite440)
                                 {
                                     aSignalValue = 0;
                                 }
@@ -1139,7 +1139,7 @@ namespace ConfigViewSPM.Frames.Reading
                                 {
                                     if (signalsVdm.Current.Harmonic_L2.Angle != aPhaseAngleValues)
                                     {
-                                        if (signalsVdm.MeasuringMode == MeasuringMode.ThreeWireThreePhase)
+                                        if (signalsVdm.MeasuringMode == MeasuringMode.evnevio2Elem_Elite440)
                                         {
                                             signalsVdm.Current.Harmonic_L2.Angle = 0;
                                         }
@@ -1179,7 +1179,7 @@ namespace ConfigViewSPM.Frames.Reading
 
                                 if (x2 > 0)
                                 {
-                                    if (signalsVdm.MeasuringMode == MeasuringMode.ThreeWireThreePhase )
+                                    if (signalsVdm.MeasuringMode == MeasuringMode.evnevio2Elem_Elite440 )
                                     {
                                         // Three-wire mode has no L3 voltage phasor, since it is
                                         // forced to zero amplitude and zero angle above. The L3
@@ -1194,7 +1194,7 @@ namespace ConfigViewSPM.Frames.Reading
                                 }
                                 else
                                 {
-                                    if (signalsVdm.MeasuringMode == MeasuringMode.ThreeWireThreePhase )
+                                    if (signalsVdm.MeasuringMode == MeasuringMode.evnevio2Elem_Elite440 )
                                     {
                                         aPhaseAngleValues = signalsVdm.Voltage.Harmonic_L2.Angle + (Convert.ToSingle((System.Math.PI / 180)) * 360 - aPhaseAngleValue.Value);
                                     }
@@ -1333,7 +1333,7 @@ namespace ConfigViewSPM.Frames.Reading
 
                             col = 1;
                             aCurrentValue = _panelMeter.GetCurrentInstParam(global::ESL.ModbusDriver.MBS_o_GlobalDeclaration.Current.IA1);
-                            if (_measuringMode == MeasuringMode.ThreeWireThreePhase)
+                            if (_measuringMode == MeasuringMode.evnevio2Elem_Elite440)
                             {
                                 aCurrentValue.Value = float.NaN;
                             }
@@ -1355,7 +1355,7 @@ namespace ConfigViewSPM.Frames.Reading
                             }
                             aPhaseAngleValue.Value = aPhaseAngleValue.Value * Convert.ToSingle(180 / System.Math.PI);
 
-                            if (_measuringMode == MeasuringMode.ThreeWireThreePhase)
+                            if (_measuringMode == MeasuringMode.evnevio2Elem_Elite440)
                             {
                                 aPhaseAngleValue.Value = float.NaN;
                             }
@@ -1379,7 +1379,7 @@ namespace ConfigViewSPM.Frames.Reading
                                 aPhaseAngleValue.Value = Convert.ToSingle((System.Math.PI / 180)) * 360 - aPhaseAngleValue.Value;
                             }
                             aPhaseAngleValue.Value = aPhaseAngleValue.Value * Convert.ToSingle(180 / System.Math.PI);
-                            if (_measuringMode == MeasuringMode.ThreeWireThreePhase)
+                            if (_measuringMode == MeasuringMode.evnevio2Elem_Elite440)
                             {
                                 // This NaN goes into the list from the earlier diagram step, not
                                 // into the displayed value. The L3 angle shown below is therefore
@@ -1538,10 +1538,10 @@ namespace ConfigViewSPM.Frames.Reading
                             {
                                 case 1:
                                 case 3:
-                                    _measuringMode = MeasuringMode.FourWireThreePhase;
+                                    _measuringMode = MeasuringMode.evnevioAC_Elite165;
                                     break;
                                 case 2:
-                                    _measuringMode = MeasuringMode.ThreeWireThreePhase;
+                                    _measuringMode = MeasuringMode.evnevio2Elem_Elite440;
                                     break;
                             }
 

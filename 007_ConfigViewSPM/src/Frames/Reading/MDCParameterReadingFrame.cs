@@ -2,13 +2,9 @@ using System;
 using System.Windows.Forms;
 
 using JalnoDor;
-using ModbusDriver;
-using ESL.Packet;
 using ESL.ModbusDriver;
 using ESL.ModbusDriver.DO;
 using ConfigViewSPM.Common;
-using ConfigViewSPM.Common.Exceptions;
-using ConfigViewSPM.Common.DataObjects;
 
 namespace ConfigViewSPM.Frames.Reading
 {
@@ -324,7 +320,7 @@ namespace ConfigViewSPM.Frames.Reading
             // node names the file instead.
             if (filenamePortion == null)
             {
-                filenamePortion = ((TalsaviaMCPlugIn)MainFrame.GetMeterFrame(base.treeNode)).Caption;
+                filenamePortion = ((CeweMCPlugIn)MainFrame.GetMeterFrame(base.treeNode)).Caption;
             }
 
             string fixedPortion = Properties.Resources.MDCParamValuesFileName;

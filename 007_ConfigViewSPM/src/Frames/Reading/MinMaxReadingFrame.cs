@@ -13,8 +13,8 @@ using BrightIdeasSoftware;
 using JalnoDor;
 using ConfigViewSPM.Common;
 using ConfigViewSPM.Properties;
-using ELRALIX.ModbusDriver;
-using ELRALIX.ModbusDriver.DO;
+using ESL.ModbusDriver;
+using ESL.ModbusDriver.DO;
 using Evnevio.Components.Common;
 
 #endregion
@@ -751,7 +751,7 @@ namespace ConfigViewSPM.Frames.Reading
             {
                 // If the meter has no serial number, the frame caption is used instead, so the
                 // file name still stays unique for each meter.
-                serial = (((TalsaviaMCPlugIn)MainFrame.GetMeterFrame(treeNode))).Caption;
+                serial = (((CeweMCPlugIn)MainFrame.GetMeterFrame(treeNode))).Caption;
             }
 
             string fileName = Resources.MaxMinValuesFilename;
