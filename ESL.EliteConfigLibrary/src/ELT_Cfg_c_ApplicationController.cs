@@ -80,12 +80,13 @@ namespace ESL.EliteConfigLibrary
             return MBS_c_RegisterMap.ToEnergyTypes(block, withTimeRecord, code => DescribeEnergy(code, demand));
         }
 
-        /// <summary>Name and unit of an energy register: "Wh", "varh", "VAh", or the power units for demand.</summary>
+        /// <summary>Name and unit of an energy register: "kWh", "kvarh", "kVAh", or the power units for demand. The readings
+        /// scale the unit by its one-character prefix (k by default).</summary>
         private static string[] DescribeEnergy(int code, bool demand)
         {
             ELT_CFG_o_GlobalDef.Energy energy = (ELT_CFG_o_GlobalDef.Energy)code;
             string name = energy.ToString();
-            string unit = name.Contains("Reactive") ? "var" : name.Contains("Apparent") ? "VA" : "W";
+            string unit = name.Contains("Reactive") ? "kvar" : name.Contains("Apparent") ? "kVA" : "kW";
             if (!demand)
             {
                 unit += "h";
@@ -181,7 +182,7 @@ namespace ESL.EliteConfigLibrary
             {
                 return string.Empty;
             }
-            return name.Contains("Reactive") ? "varh" : name.Contains("Apparent") ? "VAh" : "Wh";
+            return name.Contains("Reactive") ? "kvarh" : name.Contains("Apparent") ? "kVAh" : "kWh";
         }
 
         /// <summary>Recent on/off hours, or those of history historyNum (0 the last). productID is not needed by the map.</summary>

@@ -259,7 +259,7 @@ namespace ESL.ModbusDriver
                 MBS_o_MaxMinPowerParam item = new MBS_o_MaxMinPowerParam();
                 item.PowerType = type;
                 item.ParamDescription = name;
-                item.PowerUnit = name.Contains("Reactive") ? "var" : name.Contains("Apparent") ? "VA" : "W";
+                item.PowerUnit = name.Contains("Reactive") ? "kvar" : name.Contains("Apparent") ? "kVA" : "kW";
                 item.PowerValue = MBS_c_Registers.GetFloat(r, i);
                 item.PowerDateTime = MBS_c_Registers.GetDateTime(r, i + 2);
                 values.PowerList.Add(item);
@@ -293,15 +293,15 @@ namespace ESL.ModbusDriver
         {
             if (type >= MBS_o_GlobalDeclaration.PowerFactor.AP_0)
             {
-                return "VA";
+                return "kVA";
             }
             if (type >= MBS_o_GlobalDeclaration.PowerFactor.Q_0)
             {
-                return "var";
+                return "kvar";
             }
             if (type >= MBS_o_GlobalDeclaration.PowerFactor.P_0)
             {
-                return "W";
+                return "kW";
             }
             return string.Empty;
         }

@@ -65,7 +65,7 @@ namespace ESL.EliteConfigLibrary.Tests
             Assert.Equal(2, energies.Count);
             Assert.Equal(new DateTime(2024, 4, 1), energies[0].HistoryDateTime);
             Assert.Equal("Reactive Import", energies[1].EnergyParameterType);
-            Assert.Equal("varh", energies[1].EnergyUnit);
+            Assert.Equal("kvarh", energies[1].EnergyUnit);
             Assert.Equal(1234.5, energies[1].EnergyValue);
         }
 

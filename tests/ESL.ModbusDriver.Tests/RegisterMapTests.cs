@@ -66,7 +66,7 @@ namespace ESL.ModbusDriver.Tests
             Assert.Equal(231.5f, values.VoltageList.Find(v => v.VoltageType == MBS_o_GlobalDeclaration.Voltage.L_1).VoltageValue);
             MBS_o_PowerFacterInstParam reactive = values.PowerFacterList.Find(p => p.PowerFactorType == MBS_o_GlobalDeclaration.PowerFactor.Q_2);
             Assert.Equal(-120f, reactive.PowerFactorValue);
-            Assert.Equal("var", reactive.PowerFactorUnit);
+            Assert.Equal("kvar", reactive.PowerFactorUnit);
             Assert.Equal(new DateTime(2024, 5, 6, 7, 8, 9), values.MeterRealTime.MeterTimeValue);
 
             ushort[] conditions = new ushort[8];
