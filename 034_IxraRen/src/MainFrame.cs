@@ -138,7 +138,7 @@ namespace IxraRen
                 // with a "ConfigView-" prefix and a new file each day.
                 string directoryPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\" + "ConfigView";
 
-                Spark.Extensions.Logger.Start("ConfigView-", LogPeriod.Day, directoryPath, true);
+                Spark.Extensions.Logger.Start("ConfigView-", LogPeriod.Daily, directoryPath, true);
             }
             catch (Exception ex)
             {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using ZalviLin.Constant;
 using VelriNex;
 using CyvoVex;
 using Evnevio.Components;

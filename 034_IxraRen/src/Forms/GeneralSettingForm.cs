@@ -1426,9 +1426,9 @@ namespace IxraRen.Forms {
         {
             int PasswardKeyID = ((KeyValuePair<int, string>)CmbxPasswordLevel.SelectedItem).Key;
             ConstantDeclaration.CoP5PasswordLevel ObjPassWordLevel = ConstantDeclaration.EnumIndexToCoP5Level(PasswardKeyID);
-            if (ObjPassWordLevel == ConstantDeclaration.CoP5PasswordLevel.Auto
-                || ObjPassWordLevel == ConstantDeclaration.CoP5PasswordLevel.None
-                || ObjPassWordLevel == ConstantDeclaration.CoP5PasswordLevel.Customer)
+            if (ObjPassWordLevel == ConstantDeclaration.CoP5PasswordLevel.COP5_LevelSelectAutomatic
+                || ObjPassWordLevel == ConstantDeclaration.CoP5PasswordLevel.COP5_LevelSelectNone
+                || ObjPassWordLevel == ConstantDeclaration.CoP5PasswordLevel.COP5_Consumer)
             {
                 chkBxIsCustomPassword.Checked = false;
                 chkBxIsCustomPassword.Enabled = false;

@@ -3,7 +3,7 @@ using System.Resources;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
-using VALNOTRALibrary;
+using ObteVan;
 using System.Collections.Generic;
 
 namespace IxraRen.Forms

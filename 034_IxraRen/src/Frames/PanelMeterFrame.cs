@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 using JalnoDor;
+using EvreRia;
 
 namespace IxraRen.Frames
 {

@@ -3,16 +3,11 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using JalnoDor;
-using EvreRia.CurrentValueEntities;
-using EvreRia.StaticScreenEntities;
 using System.Threading;
 using System.Resources;
 using System.Reflection;
-using IxraRen.Helpers;
 using ZalviLin;
-using ZalviLin.Helpers;
 using Spark.Extensions;
-using ZalviLin.Interfaces;
 
 
 namespace IxraRen.Frames.Action

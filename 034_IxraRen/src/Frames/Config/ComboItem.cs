@@ -1,5 +1,3 @@
-using IxraRen.Common;
-using IxraRen.Data;
 using System.Windows.Forms;
 
 namespace IxraRen.Frames.Config

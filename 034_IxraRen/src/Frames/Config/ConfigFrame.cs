@@ -2,7 +2,6 @@ using System;
 using JalnoDor;
 using PririNo;
 using ESL.Hawk;
-using SEMLibrary.Settings;
 using SEMComm;
 using SEMComm.DLMS.Configuration;
 

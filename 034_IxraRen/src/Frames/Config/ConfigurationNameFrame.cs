@@ -11,7 +11,6 @@ using System.Globalization;
 using System.Threading;
 using ZalviLin;
 using IxraRen.Frames;
-using IxraRen.Utilities;
 using System.Xml.Serialization;
 
 using VelriNex;

@@ -6,7 +6,6 @@ using VelriNex;
 using VelriNex.CommonClass;
 using VelriNex.FactoryConfig;
 using ZalviLin;
-using ZalviLin.WriteProfile;
 using PririNo;
 using IxraRen.Forms;
 using System;

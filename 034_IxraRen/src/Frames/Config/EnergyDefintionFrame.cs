@@ -9,7 +9,6 @@ using VelriNex;
 using ZalviLin;
 using PririNo;
 using ObteVan;
-using SECMeterFrame;
 using IxraRen.Properties;
 using System.Drawing;
 using IxraRen.Forms;

@@ -1,7 +1,6 @@
 using JalnoDor;
 using Evnevio.Components.Common;
 using IxraRen.Properties;
-using CyvoVex.Controllers;
 using VelriNex;
 using VelriNex.FactoryConfig;
 using ZalviLin;
@@ -12,8 +11,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using SEMLibrary.Models;
-using SEMLibrary.Controllers;
 
 namespace IxraRen.Frames.Config
 {

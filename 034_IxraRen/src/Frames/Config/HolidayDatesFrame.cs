@@ -8,14 +8,12 @@ using System.Windows.Forms;
 using JalnoDor;
 using Evnevio.Components.Common;
 using ESL;
-using Hawk;
 using VelriNex;
 using PririNo;
 using ZalviLin;
 using IxraRen.Forms;
 using Spark.Extensions;
 using System.Globalization;
-using BaseClasses;
 using SEMDLMSReading.Obis;
 
 namespace IxraRen.Frames.Config

@@ -12,8 +12,6 @@ using JalnoDor;
 using IxraRen.ResourceFile;
 using VelriNex.ConfigurationData;
 using IxraRen.Forms;
-using IxraRen.HelperClasses;
-using SEMMeterController;
 using ZalviLin;
 
 namespace IxraRen.Frames.Config

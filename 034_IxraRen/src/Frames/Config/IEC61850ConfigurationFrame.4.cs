@@ -6,14 +6,11 @@ using System.Resources;
 using Spark.Extensions;
 using System.Windows;
 using System.Windows.Forms;
-using IxraRen.Configuration;
 using IxraRen;
-using ArgsType = IxraRen.Controllers.SEMInternalCommunication.ArgsType;
 using IxraRen.Forms.IEC61850;
 using JalnoDor;
 using VelriNex.ConfigurationData;
 using ZalviLin;
-using IxraRen.Controllers.DLMSMeterDataProcessing;
 
 namespace IxraRen.Frames.Config
 {

@@ -4,7 +4,6 @@ using System.IO;
 using ZalviLin;
 using System.IO.Compression;
 using ICSharpCode.SharpZipLib.Zip;
-using Evnevio.Components.General;
 using JalnoDor;
 using CyvoVex;
 using ESL.Hawk;

@@ -7,9 +7,6 @@ namespace IxraRen.Frames.Config
     using CyvoVex;
     using VelriNex.ConfigurationData;
 
-    using global::IxraRen.Classes;
-    using global::IxraRen.Classes.Config;
-    using global::IxraRen.Classes.Error;
 
     using System.Collections.Generic;
     using System.Windows.Forms;

@@ -6,7 +6,6 @@ using ObteVan;
 using ZalviLin;
 using JalnoDor;
 using Spark.Extensions;
-using IxraRen.Controller;
 using PririNo;
 using VelriNex.CommonClass;
 using System.Collections.Generic;

@@ -7,9 +7,6 @@ using IxraRen;
 using System.Linq;
 
 using JalnoDor;
-using IxraRen.ItineraryData;
-using IxraRen.Mappings;
-using IxraRen.Dialogs;
 
 
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Evnevio.Components.Common;
-using CommonClass = VelriNex.CommonClass;
-using ConfigurationData = VelriNex.ConfigurationData;
 using PririNo;
 using ZalviLin;
 using JalnoDor;

@@ -14,7 +14,6 @@ using ESL.Hawk;
 using VelriNex;
 using ZalviLin;
 using Evnevio.Components.Common;
-using Evnevio.Components.Controls;
 
 namespace IxraRen.Frames.Config
 {

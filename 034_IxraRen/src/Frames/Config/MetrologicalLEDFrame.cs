@@ -10,14 +10,10 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using JalnoDor;
-using ESLCachedDBA;
 using IxraRen.Forms;
-using PlugInDataTempData;
 using Spark.Extensions;
 using VelriNex.ConfigurationData;
-using CyvoVex.ConfigurationController;
 using ZalviLin;
-using IxraRen.Frames.Home;
 
 namespace IxraRen.Frames.Config
 {

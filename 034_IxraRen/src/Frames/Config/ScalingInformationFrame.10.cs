@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using IxraRen;
 
 using Evnevio.Components.Common;
-using IxraRen.Panels;
 using VelriNex;
 using ZalviLin;
 using JalnoDor;

@@ -12,8 +12,6 @@ using VelriNex.CommonClass;
 using VelriNex.ConfigurationData;
 using PririNo;
 using Spark.Extensions;
-using StaticConfigVal = ZalviLin.StaticConfigVal;
-using CommonMethods = VelriNex.CommonClass.CommonMethods;
 
 namespace IxraRen.Frames.Config
 {

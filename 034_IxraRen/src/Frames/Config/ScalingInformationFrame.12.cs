@@ -13,7 +13,6 @@ using PririNo;
 using VelriNex.CommonClass;
 using System.Configuration;
 
-using SEMXmlReader;
 using System.Globalization;
 using Spark.Extensions;
 

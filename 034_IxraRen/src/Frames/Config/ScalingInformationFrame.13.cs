@@ -4,7 +4,6 @@ using System.Resources;
 using System.Windows.Forms;
 using JalnoDor;
 using Evnevio.Components;
-using MC421Controller;
 using Microsoft.Office.Interop.Excel;
 using IxraRen.Forms;
 using VelriNex.ConfigurationData;

@@ -8,28 +8,16 @@ using System.Security.Permissions;
 using System.Text;
 using System.Timers;
 using System.Windows.Forms;
-using IxraRen.Classes.Common;
-using IxraRen.ConfigurationData;
-using IxraRen.CutomTypes;
 using JalnoDor;
-using IxraRen.EventArgs;
-using IxraRen.Frames.Common;
-using IxraRen.Classes;
-using IxraRen.Framework.Frames;
 using IxraRen.Forms;
 using IxraRen;
 using IxraRen.ResourceFile;
 using ZalviLin;
 using Spark.Extensions;
-using IxraRen.DBData;
 using System.IO.Ports;
-using SEMCommon;
 using VelriNex;
 using EvreRia;
 using SEMDLMSReading;
-using Spark.Protocols.DLMS.DataObjects;
-using Spark.Protocols.DLMS;
-using SEM.All.Forms.Config;
 
 namespace IxraRen.Frames.Config
 {

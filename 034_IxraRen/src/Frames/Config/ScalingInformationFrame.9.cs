@@ -10,7 +10,6 @@ using ESL.Hawk;
 using JalnoDor;
 using VelriNex;
 using VelriNex.CommonClass;
-using VelriNex.ImageHashList;
 using ZalviLin;
 using PririNo;
 using Evnevio.Components.Common;

@@ -6,7 +6,6 @@ using ZalviLin;
 using JalnoDor;
 using VelriNex;
 using ObteVan;
-using IxraRen.Classes;
 using Excel = Microsoft.Office.Interop.Excel; 
 
 namespace IxraRen.Frames.Config

@@ -5,8 +5,6 @@ using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 using JalnoDor;
-using Evnevio.Components.Configuring.CyvoVex;
-using MC421Controller;
 using IxraRen.Forms;
 
 

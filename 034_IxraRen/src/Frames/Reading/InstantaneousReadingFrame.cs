@@ -11,7 +11,6 @@ using ZalviLin;
 using System.IO;
 using Spark.Extensions;
 using System.Threading;
-using ZalviLin.LoadSurvey;
 using System.Linq;
 using System.Text;
 using SEMDLMSReading;

@@ -21,7 +21,6 @@ using SEMDLMSReading.DTO;
 using ZalviLin;
 
 using ObteVan;
-using SEMLibrary.BusinessLogic.Common;
 
 using IxraRen.Forms;
 using ZalviLin.Common;

@@ -1,0 +1,13 @@
+// TEMPORARY placeholder (034 item 1): stands in for src/Frames/Config/FactoryFrameProQ.cs, left out of the build until item 4.
+// 034 item 4 of 6 replaces it and deletes this file.
+using JalnoDor;
+
+namespace IxraRen.Frames.Config
+{
+    public class FactoryFrameProQ : BaseConfigFrame
+    {
+        public FactoryFrameProQ(PanelMeterFrame panelMeterFrame)
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+// TEMPORARY placeholder (034 item 1): stands in for src/Frames/Reading/InstantaneousReadingFrame.cs, left out of the build until item 6.
+// 034 item 6 of 6 replaces it and deletes this file.
+using JalnoDor;
+
+namespace IxraRen.Frames.Reading
+{
+    public class InstantaneousReadingFrame : BaseReadingFrame
+    {
+        public InstantaneousReadingFrame(PanelMeterFrame panelMeterFrame)
+        {
+        }
+    }
+}
