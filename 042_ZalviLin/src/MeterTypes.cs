@@ -2,8 +2,11 @@ namespace ZalviLin
 {
     // Meter type ids, compared with the configuration's DLMS meter type (the database's meter
     // type id). No data in the repository gives them; each type has its own block of numbers so
-    // that no two names share an id. The classes hold int constants because the callers compare
-    // them with an int and use them as case labels of a switch on an int.
+    // that no two names share an id, except the ProQ: it is DLMS meter type 4, as 040 and 049
+    // read it, under three names (ProQ, PROTECTIONIEC, and NX, the one of 040's logger 2 load
+    // survey types that 040's PROTECTIONIEC branches inside that switch need to share it with).
+    // The classes hold int constants because the callers compare them with an int and use them
+    // as case labels of a switch on an int.
 
     public static class MeterTypes
     {
@@ -17,7 +20,7 @@ namespace ZalviLin
         public const int DLMSSECUREGBL = 108;
         public const int DLMSSECUREMIU = 109;
         public const int Feeder = 110;
-        public const int ProQ = 111;
+        public const int ProQ = 4;
         public const int RA3 = 112;
         public const int SM100_S3_1P = 113;
         public const int SM110_D3_3P = 114;
@@ -29,8 +32,8 @@ namespace ZalviLin
         public const int I210PLUSC = 120;
         public const int L1000 = 121;
         public const int L1000E = 122;
-        public const int NX = 123;
-        public const int PROTECTIONIEC = 124;
+        public const int NX = 4;
+        public const int PROTECTIONIEC = 4;
     }
 
     public static class DLMSMeterType

@@ -11,7 +11,8 @@
 -- IO definition 9, general comms 4), struct sections = 042 SectionNames, option and limit numbers = the
 -- numbers 038 and 037 (Cfg_LimitOptionID, Cfg_LimitTypes) test, OBIS DataID = 042 OBISCodeDataID,
 -- OperationMode = 018 OBISCode_CommunicationType (1 read, 2 write), SessionID = 018 Session.
--- Metrological LED SubOptionKey: 1 LED1 (OLED enabled), 2 LED2 (TLED), 3 flashing rate, 4 meter constant.
+-- Metrological LED SubOptionKey: 1 LED1 (OLED enabled), 2 LED2 (TLED), 3 flashing rate, 4 meter constant (its code
+-- is the constant type: 0 primary, 1 secondary; the name of a secondary constant's flashing rate is its value, 041).
 
 -- ======== Master lists (036 InitializeOptionsSupported)
 CREATE TABLE Tb_FamilyMaster (FamilyMstRefNo INT, FamilyName TEXT, ProcessorIdentifer INT, FamilyIdentifier INT);
@@ -401,12 +402,13 @@ INSERT INTO Tb_StructSubSectionMaster (StructSubSecMstRefNo, StructSubSectionID,
   (3602, 2, 'Event log sub-section 2', 36),
   (4001, 1, 'Display (4 byte) sub-section 1', 40);
 
+-- Energy sub-section 3 (203) is not supported here: 040 writes nothing at all for a supported one, and 049 skips
+-- it as unused.
 CREATE TABLE Tb_StructSubSectionDetail (StructSubSecDetRefNo INT, StructSubSecMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, MeterVariantSupported TEXT);
 INSERT INTO Tb_StructSubSectionDetail (StructSubSecDetRefNo, StructSubSecMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, MeterVariantSupported) VALUES
   (1, 101, 14, 1, ',1,', 1, ',0,1,2,'),
   (2, 201, 14, 1, ',1,', 1, ',0,1,2,'),
   (3, 202, 14, 1, ',1,', 1, ',0,1,2,'),
-  (4, 203, 14, 1, ',1,', 1, ',0,1,2,'),
   (5, 204, 14, 1, ',1,', 1, ',0,1,2,'),
   (6, 205, 14, 1, ',1,', 1, ',0,1,2,'),
   (7, 206, 14, 1, ',1,', 1, ',0,1,2,'),
@@ -451,33 +453,36 @@ INSERT INTO Tb_StructSubSectionDetail (StructSubSecDetRefNo, StructSubSecMstRefN
   (46, 3602, 14, 1, ',1,', 1, ',0,1,2,'),
   (47, 4001, 14, 1, ',1,', 1, ',0,1,2,');
 
--- Sub-sections of each section with the bytes per entry of the section data (one byte per entry).
+-- Sub-sections of each section with the bytes per entry of the section data: the width of the records 040 writes
+-- and 049 reads one by one (energy channels 4, energy instantaneous codes 2, holiday and billing dates 3, billing
+-- time 2, STOD season dates 3, season day types and switch times 4, DST dates 4, load survey instantaneous codes 2,
+-- persistent times 4); 1 where the sub-section is read as a byte string.
 CREATE TABLE Tb_SubSectionDataMaster (SubSectionDataRefNo INT, StructSectionMstRefNo INT, SubSectionNumber INT, SubSectionArraySize INT);
 INSERT INTO Tb_SubSectionDataMaster (SubSectionDataRefNo, StructSectionMstRefNo, SubSectionNumber, SubSectionArraySize) VALUES
   (1, 1, 1, 1),
-  (2, 2, 1, 1),
+  (2, 2, 1, 4),
   (3, 2, 2, 1),
   (4, 2, 3, 1),
   (5, 2, 4, 1),
   (6, 2, 5, 1),
-  (7, 2, 6, 1),
+  (7, 2, 6, 2),
   (8, 2, 7, 1),
   (9, 3, 1, 1),
-  (10, 3, 2, 1),
-  (11, 3, 3, 1),
+  (10, 3, 2, 3),
+  (11, 3, 3, 4),
   (12, 3, 4, 1),
-  (13, 3, 5, 1),
-  (14, 4, 1, 1),
-  (15, 5, 1, 1),
-  (16, 5, 2, 1),
-  (17, 6, 1, 1),
+  (13, 3, 5, 4),
+  (14, 4, 1, 3),
+  (15, 5, 1, 3),
+  (16, 5, 2, 2),
+  (17, 6, 1, 4),
   (18, 6, 2, 1),
   (19, 7, 1, 1),
   (20, 8, 1, 1),
   (21, 9, 1, 1),
   (22, 9, 2, 1),
   (23, 10, 1, 1),
-  (24, 10, 2, 1),
+  (24, 10, 2, 2),
   (25, 10, 3, 1),
   (26, 10, 4, 1),
   (27, 10, 5, 1),
@@ -495,7 +500,7 @@ INSERT INTO Tb_SubSectionDataMaster (SubSectionDataRefNo, StructSectionMstRefNo,
   (39, 17, 1, 1),
   (40, 18, 1, 1),
   (41, 30, 1, 1),
-  (42, 30, 2, 1),
+  (42, 30, 2, 4),
   (43, 33, 1, 1),
   (44, 33, 2, 1),
   (45, 36, 1, 1),
@@ -634,6 +639,7 @@ INSERT INTO Tb_OptionMaster (OptionMstRefNo, OptionName, StructSubSecMstRefNo) V
   (182, 'Header Extended Supported Apex 150', 3301),
   (183, 'Net Reactive Low Option', 202);
 
+-- Option 32 (billing set) is not supported here: without it 040 writes the 255 byte 049 skips before the flags.
 CREATE TABLE Tb_OptionDetail (OptionDetRefNo INT, OptionMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, MeterVariantSupported TEXT);
 INSERT INTO Tb_OptionDetail (OptionDetRefNo, OptionMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, MeterVariantSupported) VALUES
   (1, 1, 14, 1, ',1,', 1, ',0,1,2,'),
@@ -667,7 +673,6 @@ INSERT INTO Tb_OptionDetail (OptionDetRefNo, OptionMstRefNo, ClassTypeSupported,
   (29, 29, 14, 1, ',1,', 1, ',0,1,2,'),
   (30, 30, 14, 1, ',1,', 1, ',0,1,2,'),
   (31, 31, 14, 1, ',1,', 1, ',0,1,2,'),
-  (32, 32, 14, 1, ',1,', 1, ',0,1,2,'),
   (33, 33, 14, 1, ',1,', 1, ',0,1,2,'),
   (34, 34, 14, 1, ',1,', 1, ',0,1,2,'),
   (35, 35, 14, 1, ',1,', 1, ',0,1,2,'),
@@ -1092,13 +1097,15 @@ INSERT INTO Tb_IOEnergyPulseDetail (IOEnergyPulseDetailRefNo, Energymstrefno, Cl
   (5, 5, 14, 1, ',1,', 1, 5);
 
 -- SubOptionKey: 1 apparent, 2 active, 3 net active, 4 net reactive (high), 8 net reactive low.
+-- QuadTypeCode: the codes 040 encodes and 049 decodes: apparent 5133 or 9261, active 1 or 2, net active 3 or 4,
+-- net reactive (high, low) 1 or 2.
 CREATE TABLE Tb_QuadrantMaster (QuadrantMstRefNo INT, SubOptionKey INT, QuadTypeCode INT, QuadParamName TEXT, LanguageID INT);
 INSERT INTO Tb_QuadrantMaster (QuadrantMstRefNo, SubOptionKey, QuadTypeCode, QuadParamName, LanguageID) VALUES
-  (1, 1, 1, 'Apparent Q1+Q4', 1),
-  (2, 1, 2, 'Apparent Q1+Q2+Q3+Q4', 1),
+  (1, 1, 5133, 'Apparent Q1+Q4', 1),
+  (2, 1, 9261, 'Apparent Q1+Q2+Q3+Q4', 1),
   (3, 2, 1, 'Active Q1+Q4', 1),
   (4, 2, 2, 'Active Q2+Q3', 1),
-  (5, 3, 1, 'Net active', 1),
+  (5, 3, 3, 'Net active', 1),
   (6, 4, 1, 'Net reactive high', 1),
   (7, 8, 1, 'Net reactive low', 1);
 
@@ -1149,8 +1156,8 @@ INSERT INTO Tb_MetrologicalMaster (MetLEDMstRefNo, MetLEDParamCode, SubOptionKey
   (4, 2, 2, 0),
   (5, 1, 3, 0),
   (6, 2, 3, 1),
-  (7, 1000, 4, 0),
-  (8, 10000, 4, 0);
+  (7, 0, 4, 0),
+  (8, 1, 4, 0);
 
 CREATE TABLE Tb_MetrologicalDetail (MetLEDDetailRefNo INT, MetLEDMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
 INSERT INTO Tb_MetrologicalDetail (MetLEDDetailRefNo, MetLEDMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
@@ -1170,9 +1177,9 @@ INSERT INTO Tb_MetrologicalLangMaster (MetLEDMstRefNo, LanguageID, MetLEDParamNa
   (3, 1, 'Active energy'),
   (4, 1, 'Reactive energy'),
   (5, 1, 'Normal'),
-  (6, 1, 'Secondary'),
-  (7, 1, '1000 imp/kWh'),
-  (8, 1, '10000 imp/kWh');
+  (6, 1, '1000'),
+  (7, 1, 'Primary constant'),
+  (8, 1, 'Secondary constant');
 
 -- ======== Power quality event logger
 CREATE TABLE Tb_ChannelBitMask (ChannelBitMaskMstRefNo INT, ChannelName TEXT, ParameterCode INT, LanguageID INT);
@@ -1466,14 +1473,15 @@ INSERT INTO Tb_PTimeTypeDetail (PTimeTypeDetRefNo, PTimeTypeMstRefNo, ClassTypeS
   (2, 2, 14, 1, ',1,', 1, 15);
 
 -- ======== Holiday and billing dates, DST, STOD, data communication
--- SubOptionKey 2: date or day of week start, 3: how the date applies.
+-- SubOptionKey 2: date or day of week start, 3: how the date applies (040 keeps only the day of the year for code 1,
+-- every year, and the whole date for code 2, once; 049 reads them back so).
 CREATE TABLE Tb_HolidayMaster (HoliMstRefNo INT, SubOptionKey INT, ParameterCode INT);
 INSERT INTO Tb_HolidayMaster (HoliMstRefNo, SubOptionKey, ParameterCode) VALUES
   (1, 2, 0),
   (2, 2, 1),
-  (3, 3, 0),
+  (3, 3, 2),
   (4, 3, 1),
-  (5, 3, 2);
+  (5, 3, 1);
 
 CREATE TABLE Tb_HolidayLangMaster (HoliMstRefNo INT, LanguageID INT, HoliDescription TEXT);
 INSERT INTO Tb_HolidayLangMaster (HoliMstRefNo, LanguageID, HoliDescription) VALUES
@@ -1495,15 +1503,16 @@ INSERT INTO Tb_BillingDetail (BillingDetailRefNo, HoliMstRefNo, ClassTypeSupport
   (1, 1, 14, 1, ',1,', 1),
   (2, 2, 14, 1, ',1,', 1),
   (3, 3, 14, 1, ',1,', 1),
-  (4, 4, 14, 1, ',1,', 1);
+  (4, 5, 14, 1, ',1,', 1);
 
--- SubOptionKey 1: base time, 2: offset.
+-- SubOptionKey 1: base time, 2: offset. Both texts are "H:M" (040 and 049 read them as hours and minutes) and the
+-- codes fit the entry's fields (base time a byte, offset 4 bits).
 CREATE TABLE Tb_DstMaster (DstMstRefNo INT, SubOptionKey INT, ParameterCode INT, DstparamDesc TEXT);
 INSERT INTO Tb_DstMaster (DstMstRefNo, SubOptionKey, ParameterCode, DstparamDesc) VALUES
-  (1, 1, 0, 'Local time'),
-  (2, 1, 1, 'UTC'),
-  (3, 2, 30, '30 minutes'),
-  (4, 2, 60, '60 minutes');
+  (1, 1, 1, '1:00'),
+  (2, 1, 2, '2:00'),
+  (3, 2, 0, '00:00'),
+  (4, 2, 1, '01:00');
 
 CREATE TABLE Tb_DstDetail (DstDetRefNo INT, DstMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
 INSERT INTO Tb_DstDetail (DstDetRefNo, DstMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES

@@ -76,19 +76,17 @@ namespace JalteMex.Converter
         {
             Int32 FieldPos = 0;
             // Per-entry size of the display list, read from index 2 of this section's size table.
-            // It is used only when the meter type is not 4.
             Int32 Field = AObjCfgData.FDicSecNodicSSNoSize[AObjCfgData.FObjDisplayData.FObjSectionInfo.FStructSectionNumber][2];
             // Starts after the two leading bytes of the section.
             FieldPos = 2;
             FieldPos = FieldPos + dicSubSecData[(Int32)EnumDisplaySS.TimeOut].Count + 1;
-            if (AObjCfgData.FObjMasterConfig.DLMSMeterType != 4)
             {
                 // Display list entries are multi-byte, so the count is multiplied by the entry
                 // size. For example, 10 entries of 4 bytes at position 20 give 20 + 40 + 1 = 61.
                 FieldPos = FieldPos + (dicSubSecData[(Int32)EnumDisplaySS.DisplayListParameters].Count) * Field + 1;
                 FieldPos = FieldPos + dicSubSecData[(Int32)EnumDisplaySS.scrollListParameters].Count + 1;
-                // Only types 1 to 3 carry these extra subsections before the names. Type 4 never
-                // reaches this block, and other types skip straight to the final increment.
+                // Only types 1 to 3 carry these extra subsections before the names; other types
+                // skip straight to the final increment.
                 switch (AObjCfgData.FObjMasterConfig.DLMSMeterType)
                 {
                     case 1:

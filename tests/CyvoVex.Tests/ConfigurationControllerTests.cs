@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
 using DLMSAPI.Tests;
+using Microsoft.Win32;
 using ObteVan;
 using VelriNex;
 using VelriNex.ConfigurationData;
@@ -25,6 +27,11 @@ namespace CyvoVex.Tests
         {
             Directory.CreateDirectory(Folder);
             Environment.CurrentDirectory = Folder;
+            // The tests run in the test host's own domain (xunit.runner.json), whose base folder is not this assembly's:
+            // the data folder is set as the installer sets it, in the registry, here Mono's kept in the temporary folder.
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Folder, "Registry"));
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Entity Solutions\Common Settings"))
+                key.SetValue("Data Folder", Path.GetDirectoryName(typeof(ConfigurationControllerTests).Assembly.Location));
         }
 
         /// <summary>The shipped meter (PROMETER 100: family 1, class 2, meter type 1, version 1, clem 1) with its sections.</summary>
@@ -48,7 +55,7 @@ namespace CyvoVex.Tests
         }
 
         /// <summary>A tariff file of the shipped meter, its default values in the sections visited, saved by the controller.</summary>
-        private static string MakeTariffFile(string aFolder, string aName, bool aWithLoadSurvey)
+        private static string MakeTariffFile(string aFolder, string aName, bool aWithLoadSurvey, Action<ConfigurationController> aEdit = null)
         {
             ConfigurationController controller = ShippedMeter();
             Cfg_ConfigurationData cfg = controller.FObjConfigurationData;
@@ -57,6 +64,7 @@ namespace CyvoVex.Tests
             cfg.FObjDSTDates.FObjSectionInfo.FIsVisited = true;
             cfg.FObjLoadSurveyData.FObjSectionInfo.FIsVisited = aWithLoadSurvey;
             cfg.FObjEventEnable.FObjSectionInfo.FIsVisited = aWithLoadSurvey;
+            aEdit?.Invoke(controller);
             controller.GetValidationCode();
 
             Directory.CreateDirectory(aFolder);
@@ -65,20 +73,56 @@ namespace CyvoVex.Tests
             return file;
         }
 
-        [Fact]
-        public void LoadedConfigurationFileIsSavedBackUnchanged()
+        /// <summary>
+        /// Energy, holiday, billing, DST and data communication visited, with a holiday, a billing date and time and a
+        /// DST period, as their screens enter them.
+        /// </summary>
+        private static void FillDatedSections(ConfigurationController aController)
         {
-            string input = MakeTariffFile(Path.Combine(Folder, "RoundTrip"), "Input.TAR", true);
+            Cfg_ConfigurationData cfg = aController.FObjConfigurationData;
+            foreach (StructSectionMaster section in new[] { cfg.FObjEnergyData.FObjSectionInfo, cfg.FObjHolidayDates.FObjSectionInfo,
+                cfg.FObjBillingDates.FObjSectionInfo, cfg.FObjDataCOmmunication.FObjSectionInfo })
+                section.FIsVisited = true;
+            aController.AddUpdateHolidayRecord(new HolidayRecord { Fdtholiday = new DateTime(2024, 12, 25), FApplyYr = cfg.FObjHolidayDates.FObjListApplyType[0].FParameterName,
+                FDOW = cfg.FObjHolidayDates.FObjListDOWType[0].FParameterName, FDayType = 1, FValidationType = "Single" });
+            aController.UpdateBillingRecord(new DateTime(2024, 1, 1), cfg.FObjBillingDates.FObjListBillingApply[0].FParameterName,
+                cfg.FObjBillingDates.FObjListBillingStart[0].FParameterName, "Single");
+            cfg.FObjBillingDates.FBillingTime = 300;
+            aController.UpdateDSTdateRecord(new DSTDateRecord { FDSTStartDate = new DateTime(2024, 3, 31, 2, 0, 0), FDSTEndDate = new DateTime(2024, 10, 27, 3, 0, 0),
+                FStartOffset = "01:00", FEndOffset = "01:00", FValidationType = "Single" });
+        }
+
+        [Fact]
+        public void LoadedConfigurationFileIsSavedBackUnchangedWithItsReport()
+        {
+            string input = MakeTariffFile(Path.Combine(Folder, "RoundTrip"), "Input.TAR", true, FillDatedSections);
             string output = Path.Combine(Folder, "RoundTrip", "Output.TAR");
 
             ConfigurationController controller = ShippedMeter();
             byte[] header = controller.LoadConfigurationFile(input);
             controller.LoadSectionData();
+            Cfg_ConfigurationData cfg = controller.FObjConfigurationData;
+            HolidayRecord holiday = Assert.Single(cfg.FObjHolidayDates.FObjListHolidayRecord);
+            Assert.Equal((new DateTime(2024, 12, 25), cfg.FObjHolidayDates.FObjListApplyType[0].FParameterName), (holiday.Fdtholiday, holiday.FApplyYr));
+            BillingRecord billing = Assert.Single(cfg.FObjBillingDates.FObjListBillingrecord);
+            Assert.Equal((new DateTime(2024, 1, 1), cfg.FObjBillingDates.FObjListBillingApply[0].FParameterName, 300), (billing.FBillDate, billing.FApplyType, cfg.FObjBillingDates.FBillingTime));
+            Assert.Equal(new DateTime(2024, 10, 27, 3, 0, 0), Assert.Single(cfg.FObjDSTDates.FObjListDSTDateRecord).FDSTEndDate);
+            Assert.NotEmpty(cfg.FObjEnergyData.FObjListEnergyRecord.Where(r => r.FIsSelected));
             controller.GetValidationCode();
             Assert.Equal(0, controller.SaveConfigurationFile(output));
 
             Assert.Equal(File.ReadAllBytes(input).Take(8), header);
             Assert.Equal(File.ReadAllBytes(input), File.ReadAllBytes(output));
+            Assert.Equal(new[] { 2, 4, 5, 6, 13 }, new[] { 2, 4, 5, 6, 13 }.Intersect(Sections(output)));
+            Assert.True(new FileInfo(Path.ChangeExtension(output, "PDF")).Length > 0);
+        }
+
+        /// <summary>The section numbers of a saved tariff file, as 049 splits it.</summary>
+        private static int[] Sections(string aFile)
+        {
+            var sections = new Dictionary<int, List<int>>();
+            JalteMex.TarToConfigurationConverter.ExtractSectionNoAndSize(CommonLibrary.LoadTariffFromFile(aFile).ToArray(), sections);
+            return sections.Keys.ToArray();
         }
 
         [Fact]

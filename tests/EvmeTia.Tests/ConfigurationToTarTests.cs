@@ -156,20 +156,27 @@ namespace EvmeTia.Tests
         }
 
         [Fact]
-        public void ProQDisplayKeepsItsFeatureBitPasswordAndVectorView()
+        public void ProQDisplayKeepsItsFeatureBitPasswordVectorViewAndPageNames()
         {
             Cfg_ConfigurationData source = DisplayModel(4, 40, 2);
-            source.FObjDisplayData.FDisplayFeaturesSS1 = 1;
-            source.FObjDisplayData.FSelDisplayConfigPagePassword = "0042";
-            source.FObjDisplayData.FVectorViewProQ = 3;
-            source.FObjDisplayData.FSelDisplayLanguage = "English";
+            Cfg_DisplayData display = source.FObjDisplayData;
+            display.FDicOfDisplayList[0].AddRange(display.FListGroupMaster.Take(2).Select(g => g.FListDisplay[0]));
+            display.FdicPageSeparatorNoAndName[1] = "Day";
+            display.FdicPageSeparatorNoAndName[2] = "Night";
+            display.FDisplayFeaturesSS1 = 1;
+            display.FSelDisplayConfigPagePassword = "0042";
+            display.FVectorViewProQ = 3;
+            display.FSelDisplayLanguage = "English";
             Cfg_ConfigurationData target = DisplayModel(4, 40, 2);
 
             RoundTrip(source, target, 40);
 
-            Assert.Equal(1, target.FObjDisplayData.FDisplayFeaturesSS1);
-            Assert.Equal("0042", target.FObjDisplayData.FSelDisplayConfigPagePassword);
-            Assert.Equal(3, target.FObjDisplayData.FVectorViewProQ);
+            Cfg_DisplayData result = target.FObjDisplayData;
+            Assert.Equal(Codes(display.FDicOfDisplayList[0]), Codes(result.FDicOfDisplayList[0]));
+            Assert.Equal(new[] { "Day", "Night" }, result.FdicPageSeparatorNoAndName.OrderBy(p => p.Key).Select(p => p.Value));
+            Assert.Equal(1, result.FDisplayFeaturesSS1);
+            Assert.Equal("0042", result.FSelDisplayConfigPagePassword);
+            Assert.Equal(3, result.FVectorViewProQ);
         }
 
         static Cfg_ConfigurationData EventModel()
@@ -391,6 +398,22 @@ namespace EvmeTia.Tests
             Dictionary<int, Loggerdata> loggers = target.FObjLoadSurveyData.dicLoggerData;
             Assert.Equal(new[] { false, false, true, true }, new[] { loggers[1].FIsDisableLogger, loggers[1].FIsLogCumulativeEnergy,
                 loggers[2].FIsDisableLogger, loggers[2].FIsLogCumulativeEnergy });
+        }
+
+        [Fact]
+        public void ProQLoggerParameterDaysComeBack()
+        {
+            Cfg_ConfigurationData[] models = { LoadSurveyModel(false, false, false, false), LoadSurveyModel(false, false, false, false) };
+            foreach (Cfg_ConfigurationData model in models)
+            {
+                model.FObjMasterConfig.DLMSMeterType = ZalviLin.MeterTypes.PROTECTIONIEC;
+                model.FObjLoadSurveyData.FObjOptions.FIsHeaderParameterDaysSupportedLogger1 = true;
+            }
+            models[0].FObjLoadSurveyData.dicLoggerData[1].FLoggerParameterDay = 35;
+
+            RoundTrip(models[0], models[1], 10);
+
+            Assert.Equal(35, models[1].FObjLoadSurveyData.dicLoggerData[1].FLoggerParameterDay);
         }
     }
 }

@@ -596,6 +596,20 @@ namespace IxmeLio.Tests
         }
 
         [Fact]
+        public void AVisitedNameSectionWithoutANameStopsNoLaterSection()
+        {
+            var data = new Cfg_ConfigurationData();
+            data.FObjConfigurationName.FObjSectionInfo = new StructSectionMaster { FStructSectionNumber = 1, FIsVisited = true };
+            data.FObjButton = new Cfg_ButtonData { FObjSectionInfo = new StructSectionMaster { FStructSectionNumber = 8, FIsVisited = true } };
+            var codes = new List<KeyValuePair<int, int>>();
+
+            new SectionValidation().GetValidationCode(data, ref codes);
+
+            Assert.False(data.FObjConfigurationName.FObjSectionInfo.FIsConfigured);
+            Assert.True(data.FObjButton.FObjSectionInfo.FIsConfigured);
+        }
+
+        [Fact]
         public void VisitedSectionsGetTheirConfiguredFlagsAndCodes()
         {
             var data = BillingData();

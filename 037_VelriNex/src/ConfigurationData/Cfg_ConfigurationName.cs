@@ -13,7 +13,17 @@ namespace VelriNex.ConfigurationData
 
         public ConfigurationNameOptions FObjOptions { get; set; }
 
-        public string FConfigName { get; set; }
+        /// <summary>
+        /// Starts empty, not null: 050's name check reads its length once the section is visited,
+        /// also before a name has been typed.
+        /// </summary>
+        private string configName = string.Empty;
+
+        public string FConfigName
+        {
+            get { return configName; }
+            set { configName = value; }
+        }
 
         public int FInvokeId { get; set; }
 
