@@ -14,8 +14,11 @@ namespace IxraRen.Enumerations
         TariffNotConfigured = (int)ConstantDeclaration.StatusMessages.FAIL_PRECHECK_VALIDATION,
         TARApplicationFailure = (int)ConstantDeclaration.StatusMessages.FAIL_PRECHECK_VALIDATION,
         OperationFailed = (int)ConstantDeclaration.StatusMessages.FAIL_ACTION,
-        /// <summary>Guesses: validation codes of the scaling section no data gives; new numbers.</summary>
-        ScallingPageNotDefined = 1101,
-        CTVTPageNotDefined = 1102
+        /// <summary>
+        /// The scaling section's validation codes the scaling frame compares the pre-check result with before it
+        /// shows them: no scaling page configured, too few ProQ CT/VT rows.
+        /// </summary>
+        ScallingPageNotDefined = (int)ConstantDeclaration.ResultCodes.RC_OFLSCALINGNOTCONFIGURED,
+        CTVTPageNotDefined = (int)ConstantDeclaration.ResultCodes.RS_CTVTScaling_MINIMUM2ROWS_REQUIRED
     }
 }

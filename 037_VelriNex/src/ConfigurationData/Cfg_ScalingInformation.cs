@@ -22,6 +22,11 @@ namespace VelriNex.ConfigurationData
         public float Fsecondaryvoltage { get; set; }
 
         /// <summary>
+        /// Set when the scaling screen has been shown (034's scaling frame sets it on load).
+        /// </summary>
+        public bool FSectionConfigured { get; set; }
+
+        /// <summary>
         /// Non linear load points as configured and as entered by the user.
         /// </summary>
         public List<NonLinearLoadPoints> FNonLinearLoadPoints { get; set; }
@@ -84,6 +89,12 @@ namespace VelriNex.ConfigurationData
         public bool FDisableReadVTAdjustmentProQ { get; set; }
         public bool FDisableTransformationProQ { get; set; }
         public bool FDisableVTHarmonicsProQ { get; set; }
+
+        /// <summary>
+        /// The 7+1 secondary scaling option: the primary voltage and current follow the secondary ones (034's scaling
+        /// frame locks both primary fields when this is set and the licence has the advanced secondary scaling feature).
+        /// </summary>
+        public bool FIs7Plus1SecondaryScalingEnabled { get; set; }
     }
 
     /// <summary>

@@ -428,7 +428,7 @@ namespace IxraRen.Frames.Config
                                 else
                                 {
                                     FdgLblErrorMsg.ForeColor = Color.Red;
-                                    FdgLblErrorMsg.Text = resources.GetString("MeasuringPowerLimitValidationMessage ");
+                                    FdgLblErrorMsg.Text = resources.GetString("MeasuringPowerLimitValidationMessage");
                                     txtPCProq.Focus();
                                 }
                             }

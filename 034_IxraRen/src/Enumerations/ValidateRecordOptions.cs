@@ -1,0 +1,14 @@
+namespace IxraRen.Enumerations
+{
+    /// <summary>
+    /// Option ids of the scaling validator (ValidateScalingParameter.FOptionId) for the secondary voltage and the
+    /// maximum current.
+    /// </summary>
+    public enum ValidateRecordOptions
+    {
+        /// <summary>The maximum current: the id the frame writes as the literal 4 for the ProQ maximum current.</summary>
+        ConfigMaxCurrent = 4,
+        /// <summary>Guess: the secondary voltage option of 050's scaling validator (its CommissioningParameter.SecondaryVoltage).</summary>
+        ConfigScaling = 6
+    }
+}

@@ -1,0 +1,195 @@
+using System;
+using System.ComponentModel;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CyvoVex;
+using IxraRen.Frames;
+using IxraRen.Frames.Config;
+using JalnoDor;
+using VelriNex.ConfigurationData;
+using Xunit;
+
+namespace IxraRen.Tests
+{
+    /// <summary>
+    /// The controller is one singleton for the whole plug-in, so the scaling tests run on their own, after the others.
+    /// </summary>
+    [CollectionDefinition(nameof(ScalingInformationFrameTests), DisableParallelization = true)]
+    public class ScalingInformationFrameCollection
+    {
+    }
+
+    /// <summary>
+    /// The scaling page of a PROMETER 100 of 043's database, added under the configuration viewer's product code (12),
+    /// which needs no licence, and shown on a form with the host's status handlers so that it loads as in the host.
+    /// The meter is taken without energy register options: their roll-over note is not what these tests are about.
+    /// </summary>
+    [Collection(nameof(ScalingInformationFrameTests))]
+    public class ScalingInformationFrameTests
+    {
+        private static readonly string Folder = Path.Combine(Path.GetTempPath(), "ixraren-scaling-" + Guid.NewGuid().ToString("N"));
+
+        static ScalingInformationFrameTests()
+        {
+            Directory.CreateDirectory(Folder);
+            Environment.CurrentDirectory = Folder;
+            // A log already running keeps the stand-alone viewer's root from starting its own in the common data folder;
+            // another test class of this assembly may have started it.
+            try
+            {
+                Spark.Extensions.Logger.Start("IxraRen-", Spark.Extensions.LogPeriod.Daily, Folder, true);
+            }
+            catch (InvalidOperationException)
+            {
+            }
+        }
+
+        private static ConfigurationController Controller
+        {
+            get { return VelriNex.GenricClass.Singleton<ConfigurationController>.Instance; }
+        }
+
+        private static ScalingInformationFrame OpenScalingFrame(out Form aHost)
+        {
+            BaseListboxFrame.BaseProductCode = 12;
+            ConfigurationController controller = Controller;
+            controller.Standalone(false);
+            controller.InitializeOptionsSupported();
+            Cfg_HeaderData header = controller.FObjConfigurationData.FObjHeaderData;
+            header.FFamilyTypeID = 1;
+            header.FFamilyTypeIdentifier = 1;
+            header.FClassTypeID = 2;
+            header.FMeterTypeID = 1;
+            header.FVersionTypeID = 1;
+            header.FClemTypeID = 1;
+            header.FCLEMVariantNo = 1;
+            controller.SetMeterInformation();
+            controller.GetSupportedSectionDetails();
+            controller.MeterProductName = "PROMETER 100";
+            controller.FObjConfigurationData.FObjScalingInfo.FObjOptions.FObjEnergyRegistersOptions.FIsEnergyRegistersSupported = false;
+
+            MainFrame mainFrame = new MainFrame();
+            mainFrame.Caption = "PROMETER 100";
+            PanelMeterFrame panelMeterFrame = new PanelMeterFrame(mainFrame);
+            CeweMCPlugIn configFrame = panelMeterFrame.GetChildPlugIns().OfType<ConfigFrame>().Single();
+            ScalingInformationFrame frame = configFrame.GetChildPlugIns().OfType<ScalingInformationFrame>().Single();
+            frame.UpdateProgressStatus += aResultCode => { };
+            frame.UpdateMeterStatusDetail += aDescription => { };
+            aHost = new Form();
+            aHost.Controls.Add(frame);
+            aHost.Show();
+            Application.DoEvents();
+            return frame;
+        }
+
+        private static T Field<T>(object aObject, string aName)
+        {
+            return (T)typeof(ScalingInformationFrame).GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aObject);
+        }
+
+        private static object Call(object aObject, string aName, params object[] aArguments)
+        {
+            return typeof(ScalingInformationFrame).GetMethod(aName, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(aObject, aArguments);
+        }
+
+        [Fact]
+        public void PrimaryAndSecondaryCurrentWithTheMaxPercentageGiveTheMaxCurrent()
+        {
+            Form host;
+            ScalingInformationFrame frame = OpenScalingFrame(out host);
+            try
+            {
+                Field<ComboBox>(frame, "cmbxMaxCurrent").Text = "120";
+                TextBox primary = Field<TextBox>(frame, "txtValbCS_PI"), secondary = Field<TextBox>(frame, "txtValbCS_SI");
+                primary.Text = "200";
+                Call(frame, "txtValbCS_PI_Validating", primary, new CancelEventArgs());
+                secondary.Text = "5";
+                Call(frame, "txtValbCS_SI_Validating", secondary, new CancelEventArgs());
+
+                CommissioningParameter commissioning = Controller.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter;
+                Assert.Equal(200d, commissioning.CurrentPrimary);
+                Assert.Equal(5f, commissioning.CurrentSecondary);
+                Assert.Equal(5f, commissioning.Currentbasic);
+                // 120 % of 5 A.
+                Assert.Equal(6f, commissioning.CurrentMax);
+                Assert.Equal("6 A", Field<Label>(frame, "lblMaxCurrent").Text);
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
+        [Fact]
+        public void NewLinearAdjustmentGivesTheNetPhaseAndAppliesToAllPhases()
+        {
+            Form host;
+            ScalingInformationFrame frame = OpenScalingFrame(out host);
+            try
+            {
+                Field<CheckBox>(frame, "chkNewLinearAdjustment").Checked = true;
+                Field<CheckBox>(frame, "chkbxApplyCTCorrToAll").Checked = true;
+                Field<NumericUpDown>(frame, "numupdownCTRatio1").Value = 0.5m;
+                Field<NumericUpDown>(frame, "numupdownCTPhase1").Value = 1.25m;
+                Field<NumericUpDown>(frame, "numupdownVTPhase1").Value = 0.5m;
+
+                LinearAdjustmentOptions linear = Controller.FObjConfigurationData.FObjScalingInfo.FObjOptions.FObjLinearAdjustmentOptions;
+                Assert.Equal(0.75m.ToString("0.##"), Field<TextBox>(frame, "txtNewNetAdjus1").Text);
+                // Net phase = CT phase - VT phase; the CT values went to all three phases.
+                Assert.Equal(new[] { 0.75, 1.25, 1.25 }, new[] { linear.FVTCT1LinearPhaseAdjust, linear.FVTCT2LinearPhaseAdjust, linear.FVTCT3LinearPhaseAdjust });
+                Assert.Equal(new[] { 0.5, 0.5, 0.5 }, new[] { linear.FCT1LinearRatioAdjust, linear.FCT2LinearRatioAdjust, linear.FCT3LinearRatioAdjust });
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
+        /// <summary>
+        /// Load points on y = a·ln(x) + b for the six columns (ratio and phase of three phases): the frame's fit through
+        /// the spreadsheet gives back each a and b, also where the label is written with a decimal comma.
+        /// </summary>
+        [Theory]
+        [InlineData("en-GB")]
+        [InlineData("de-DE")]
+        public void TrendLineOfKnownPointsGivesTheirLogCoefficients(string aCulture)
+        {
+            double[] expected = { 2, 1, -0.5, 0.25, 0.125, -3, 1.5, 0, -0.75, 2.5, 0.01, -0.02 };
+            double[] loads = { 0.0325, 0.13, 0.52, 2.08, 8.33 };
+            double[,] points = new double[loads.Length, 7];
+            for (int row = 0; row < loads.Length; row++)
+            {
+                points[row, 0] = loads[row];
+                for (int column = 0; column < 6; column++)
+                {
+                    points[row, column + 1] = expected[2 * column] * Math.Log(loads[row]) + expected[2 * column + 1];
+                }
+            }
+
+            Form host;
+            ScalingInformationFrame frame = OpenScalingFrame(out host);
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo(aCulture);
+                typeof(ScalingInformationFrame).GetField("NonLinearData", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(frame, points);
+                double[] trend = (double[])Call(frame, "GetTrendLineEquationValues");
+
+                Assert.Equal(expected.Length, trend.Length);
+                for (int i = 0; i < expected.Length; i++)
+                {
+                    Assert.Equal(expected[i], trend[i], 9);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                host.Close();
+            }
+        }
+    }
+}
