@@ -250,7 +250,8 @@ namespace IxraRen.Frames.Config
                             // DataSet and ReportControl go in front of the first DOI because the
                             // SCL schema orders an LN's children as DataSet, then ReportControl,
                             // then DOI. Each AddBeforeSelf lands just ahead of that DOI, so the
-                            // output keeps insertion order: all data sets first, then all reports.
+                            // output keeps insertion order: all data sets first, then all reports. An
+                            // LN without a DOI gets them as its last children, in the same order.
                             XElement x = (from el in element.Elements() where el.Name.LocalName.Equals(NodeItems.DOI.ToString()) select el).AsEnumerable().FirstOrDefault();
 
                             foreach (var kvp in (objLN as NodeLN).DataSetDicList)
@@ -285,7 +286,7 @@ namespace IxraRen.Frames.Config
                                 }
                                 else
                                 {
-                                    element.AddAfterSelf(dataset);
+                                    element.Add(dataset);
                                 }
                             }
 
@@ -345,7 +346,7 @@ namespace IxraRen.Frames.Config
                                 }
                                 else
                                 {
-                                    element.AddAfterSelf(reportsettings);
+                                    element.Add(reportsettings);
                                 }
                             }
                         }
