@@ -179,7 +179,7 @@ namespace IxraRen.Frames.Action
                 // only then is the meter written.
                 if (!_panelMeter.FObjController.CheckComport())
                 {
-                    CommsBusyState(Convert.ToInt32(ConstantDeclaration.OperationType.TIMESET));
+                    CommsBusyState(Convert.ToInt32(ConstantDeclaration.OperationType.RC_ACTION_TIMESET));
                 }
                 else if (!_panelMeter.FObjController.IsConfigurationSupportedForAccessLevel(1, false))
                 {

@@ -960,7 +960,7 @@ namespace IxraRen.Frames.Reading
             int ColumnCount = 0; string billPeriod = string.Empty, paramVal = string.Empty, paramName = string.Empty, colHeadingString = string.Empty;
             try
             {
-                double FUnitsMultiplier = DLMSReadingConstants.GetUnitsMultiplier(ZalviLin.DLMSReadingConstants.ParamType.Main_ENERGY);
+                double FUnitsMultiplier = DLMSReadingConstants.GetUnitsMultiplier(ZalviLin.DLMSReadingConstants.ParamType.pEnergy);
                 double energyVal = 0;
                 // ElementAt(0) throws when there is no main-energy history; the outer catch logs
                 // it and this table stays empty for that DTO. The column count comes from the
@@ -1052,7 +1052,7 @@ namespace IxraRen.Frames.Reading
 
                 // The TOU tables are scaled with the same Main_ENERGY multiplier as the
                 // main-energy table.
-                double FUnitsMultiplier = DLMSReadingConstants.GetUnitsMultiplier(DLMSReadingConstants.ParamType.Main_ENERGY);
+                double FUnitsMultiplier = DLMSReadingConstants.GetUnitsMultiplier(DLMSReadingConstants.ParamType.pEnergy);
                 double energyVal = 0;
                 //Add the items.
                 for (int j = 0; j < aBillingDTO.dto_billingTODEnergy.dicTOD_HistoryToTODEnergy.Count; j++)
@@ -1096,7 +1096,7 @@ namespace IxraRen.Frames.Reading
                 Dictionary<int, DLMS_RegisterDataParam> tempDict = aBillingDTO.dto_billingMDMainEnergy.dicMDMain_HistoryToEnergyParam.ElementAt(0).Value.dicRegisterData;
                 totalMD_Params = tempDict.Count();
 
-                double FUnitsMultiplier = DLMSReadingConstants.GetUnitsMultiplier(ZalviLin.DLMSReadingConstants.ParamType.Main_ENERGY);
+                double FUnitsMultiplier = DLMSReadingConstants.GetUnitsMultiplier(ZalviLin.DLMSReadingConstants.ParamType.pEnergy);
                 string billPeriod = string.Empty, paramVal = string.Empty, MD_time = string.Empty;
                 ListViewItem tempLvi = null;
                 string val;
@@ -1169,7 +1169,7 @@ namespace IxraRen.Frames.Reading
                 Dictionary<int, DLMS_RegisterDataParam> tempDict = aBillingDTO.dto_billingMDTODEnergy.dicMDTOD_HistoryToTODEnergy.ElementAt(0).Value.dicTODNo_To_Energies.ElementAt(0).Value.dicRegisterData;
                 totalMD_Params = tempDict.Count();
 
-                double FUnitsMultiplier = DLMSReadingConstants.GetUnitsMultiplier(ZalviLin.DLMSReadingConstants.ParamType.Main_ENERGY);
+                double FUnitsMultiplier = DLMSReadingConstants.GetUnitsMultiplier(ZalviLin.DLMSReadingConstants.ParamType.pEnergy);
                 string billPeriod = string.Empty, paramVal = string.Empty, MD_time = string.Empty;
                 System.Windows.Forms.ListViewItem tempLvi = null;
                 string val;

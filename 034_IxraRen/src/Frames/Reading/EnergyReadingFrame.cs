@@ -314,7 +314,7 @@ namespace IxraRen.Frames.Reading
                 
                 // One multiplier scales all ten energy values. For example, with a multiplier of
                 // 0.001, a raw value of 1234567 becomes 1234.567, which is shown as "1234.57".
-                Double unitsMultiplier = DLMSReadingConstants.GetUnitsMultiplier(DLMSReadingConstants.ParamType.ENERGY);
+                Double unitsMultiplier = DLMSReadingConstants.GetUnitsMultiplier(DLMSReadingConstants.ParamType.pEnergy);
                 double dValue = 0.0d;
 
                 // Active Import Total

@@ -126,7 +126,7 @@ namespace IxraRen.Frames.Reading
             vectorDiag.ErrorMessage = "";
             vectorDiag.MeasuringMode = MeasuringMode.None;
             vectorDiag.Name = "VectorDiagram";
-            vectorDiag.Quadrant = Quadrant.FirstQuadrant;
+            vectorDiag.Quadrant = Quadrant.QI;
             vectorDiag.ShowQuadrantMarking = false;
             vectorDiag.VoltageFilter = 0;
         }
@@ -617,7 +617,7 @@ namespace IxraRen.Frames.Reading
                     // between.
                     if (isVisibleChanged)
                     {
-                        _panelMeter.FObjController.GetMeterType(ConstantDeclaration.OBISCodeDataID.LTorHT, out iMeterType);
+                        _panelMeter.FObjController.GetMeterType(ConstantDeclaration.OBISCodeDataID.LTorHT, ref iMeterType);
                         isVisibleChanged = false;
                     }
                     // A new delegate is stored in the field on each read, because
@@ -843,7 +843,7 @@ namespace IxraRen.Frames.Reading
                 // active, reactive and apparent power cell below. Changing it changes all twelve
                 // power values together. Example: with a multiplier of 0.001, a raw value of 1500
                 // displays as 1.50.
-                double dPowerMultiplier = DLMSReadingConstants.GetUnitsMultiplier(DLMSReadingConstants.ParamType.ACTIVE_POWER_CT_LESS_CHEKC);
+                double dPowerMultiplier = DLMSReadingConstants.GetUnitsMultiplier(DLMSReadingConstants.ParamType.pPower);
                 double dPowerValue = 0;
                 dPowerValue = Convert.ToDouble(_panelMeter.FObjController.FObjDLMSReadingData.FObjDLMSMasterData.FObjInstData.FInstData.ActivePowerTotalL1) * dPowerMultiplier;
                 listViewInstParameter.Items[ActivePower_Item_RowIndex].SubItems[1].Text =

@@ -220,7 +220,7 @@ namespace IxraRen.Frames.Reading
         {
             // Only OBIS readings that belong to the load survey session are offered as loggers.
             this.cmbLogger.DataSource =
-                this._panelMeter.FObjController.FObjConfigurationData.FObjMasterConfig.FListObisCodeReading.Where(reading=>reading.SessionID ==(int)UsageType.LoadSurveySession).ToList();
+                this._panelMeter.FObjController.FObjConfigurationData.FObjMasterConfig.FListObisCodeReading.Where(reading=>reading.SessionID ==(int)ConstantDeclaration.UsageType.LoadSurveySession).ToList();
             this.cmbLogger.DisplayMember = "Description"; this.cmbLogger.ValueMember = "OBISCodeID";
             dateTimePickerFromDate.Format = dateTimePickerToDate.Format = DateTimePickerFormat.Short;
 
@@ -497,14 +497,14 @@ namespace IxraRen.Frames.Reading
                             flagerr = true;
                         }
 
-                        _readProfileDelegate.BeginInvoke((int)UsageType.LoadSurveySession, fromDateTime, tempDate, Loggerid, new AsyncCallback(this.ReadProfileCallback), null);
+                        _readProfileDelegate.BeginInvoke((int)ConstantDeclaration.UsageType.LoadSurveySession, fromDateTime, tempDate, Loggerid, new AsyncCallback(this.ReadProfileCallback), null);
                         // Advances by one interval past the chunk end, so the next chunk does not
                         // request that boundary slot again.
                         fromDateTime = tempDate.AddMinutes(sipBlockinMinutes);
                     }
                     else if (DateTime.Compare(fromDateTime, toDateTime) == 0)
                     {
-                        _readProfileDelegate.BeginInvoke((int)UsageType.LoadSurveySession, fromDateTime, toDateTime, Loggerid, new AsyncCallback(this.ReadProfileCallback), null);
+                        _readProfileDelegate.BeginInvoke((int)ConstantDeclaration.UsageType.LoadSurveySession, fromDateTime, toDateTime, Loggerid, new AsyncCallback(this.ReadProfileCallback), null);
                         flagerr = true;
                     }
 
