@@ -993,7 +993,7 @@ INSERT INTO Tb_LimitDetail (LimitsDetailRefNo, LimitMstRefNo, ClassTypeSupported
   (26, 38, 14, 1, ',1,', 1, 8, 1, 16, 8.0),
   (27, 39, 14, 1, ',1,', 1, 30, 1, 60, 30.0),
   (28, 40, 14, 1, ',1,', 1, 30, 0, 60, 30.0),
-  (29, 44, 14, 1, ',1,', 1, 10, 1, 20, 10.0),
+  (29, 44, 14, 1, ',1,', 1, 10, 0, 3600, 10.0),
   (30, 45, 14, 1, ',1,', 1, 15, 1, 60, 15.0),
   (31, 46, 14, 1, ',1,', 1, 15, 1, 60, 15.0),
   (32, 49, 14, 1, ',1,', 1, 1, 1, 2, 1.0),
@@ -1127,17 +1127,26 @@ INSERT INTO Tb_EnergyInstParamDetail (EnergyInstParamDetRefNo, EnergyInstParamMs
 CREATE TABLE Tb_EnergyLimitMaster (EnergyLimitMstRefNo INT);
 INSERT INTO Tb_EnergyLimitMaster (EnergyLimitMstRefNo) VALUES
   (1),
+  (2),
+  (3),
+  (4),
   (5);
 
 CREATE TABLE Tb_EnergyLimitDetail (EnergyLimitDetRefNo INT, EnergyLimitMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, EnergyLimitDefault INT, EnergyMinLimit INT, EnergyMaxLimit INT);
 INSERT INTO Tb_EnergyLimitDetail (EnergyLimitDetRefNo, EnergyLimitMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, EnergyLimitDefault, EnergyMinLimit, EnergyMaxLimit) VALUES
   (1, 1, 14, 1, ',1,', 1, 10, 0, 100),
+  (3, 2, 14, 1, ',1,', 1, 10, 0, 100),
+  (4, 3, 14, 1, ',1,', 1, 10, 0, 100),
+  (5, 4, 14, 1, ',1,', 1, 2, 0, 10),
   (2, 5, 14, 1, ',1,', 1, 5, 0, 50);
 
--- Energy limit 5 is the zero voltage limit 038 looks for.
+-- Energy limit 5 is the zero voltage limit 038 looks for; the energy screen (034) reads five limits by position.
 CREATE TABLE Tb_EnergyLimitLangMaster (EnergyLimitMstRefNo INT, LanguageID INT, EnergyLimitName TEXT);
 INSERT INTO Tb_EnergyLimitLangMaster (EnergyLimitMstRefNo, LanguageID, EnergyLimitName) VALUES
   (1, 1, 'Starting current'),
+  (2, 1, 'Reactive energy low voltage'),
+  (3, 1, 'Low voltage'),
+  (4, 1, 'Hysteresis'),
   (5, 1, 'Zero voltage');
 
 -- ======== Metrological LED

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using CyvoVex;
 using IxraRen.Frames;
@@ -13,21 +11,12 @@ namespace IxraRen.Tests
     /// <summary>
     /// A meter added under the plug-in, as MainFrame does once the general settings dialog has set up the controller:
     /// the shipped PROMETER 100 of 043's database (044's DataFilter reads Settings\CommonMCubed.ini beside the test
-    /// assembly; the OleDb stand-in builds the database in the working directory, a fresh temporary folder). The
+    /// assembly; the OleDb stand-in builds the database in the working directory, the collection's temporary folder). The
     /// licence client is the refusing stand-in.
     /// </summary>
+    [Collection("IxraRen controller")]
     public class PanelMeterFrameTests
     {
-        private static readonly string Folder = Path.Combine(Path.GetTempPath(), "ixraren-" + Guid.NewGuid().ToString("N"));
-
-        static PanelMeterFrameTests()
-        {
-            Directory.CreateDirectory(Folder);
-            Environment.CurrentDirectory = Folder;
-            // A log already running keeps the stand-alone viewer's root from starting its own in the common data folder.
-            Spark.Extensions.Logger.Start("IxraRen-", Spark.Extensions.LogPeriod.Daily, Folder, true);
-        }
-
         /// <summary>The panel of a new meter under the plug-in root named by the host, with its frame names.</summary>
         private static string[] AddMeter(int aBaseProductCode, out string[] aConfigFrames)
         {

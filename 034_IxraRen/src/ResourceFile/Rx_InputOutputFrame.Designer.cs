@@ -274,5 +274,23 @@ namespace IxraRen.ResourceFile {
                 return ResourceManager.GetString("RS_OUTPUT_3_4_NotAllowed", resourceCulture);
             }
         }
+        
+        public static string ExistingIOmsg {
+            get {
+                return ResourceManager.GetString("ExistingIOmsg", resourceCulture);
+            }
+        }
+        
+        public static string Information {
+            get {
+                return ResourceManager.GetString("Information", resourceCulture);
+            }
+        }
+        
+        public static string WantContinue {
+            get {
+                return ResourceManager.GetString("WantContinue", resourceCulture);
+            }
+        }
     }
 }

@@ -851,7 +851,7 @@ namespace IxraRen.Frames.Config
             }
             else
             {
-                if (!_panelMeter.FObjController.IsConfigurationSupportedForAccessLevel((int)AccessLevels.AccessLevel2, false))
+                if (!_panelMeter.FObjController.IsConfigurationSupportedForAccessLevel((int)ConstantDeclaration.AccessLevels.AccessLevel2, false))
                 {
                     FStatusCode = (int)Result.AccessLevelNotSupported;
                     SetFailureStatus((int)OperationTypeDescription.OperationType.SetConfiguration);

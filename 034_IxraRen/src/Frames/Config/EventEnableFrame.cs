@@ -405,7 +405,7 @@ namespace IxraRen.Frames.Config
                     FPanelMeter.FObjController.FObjConfigurationData.FObjEventEnable.FPreviouslyIODisabled = FPanelMeter.FObjController.FObjConfigurationData.FObjIOTypeDefinition.FDisableIOConfiguration;
                     BindDigitalOutputForSelectedIOVariant();
                 }
-                int Helpcontext = (int)HelpContextId.EventAlarmHelp;
+                int Helpcontext = (int)ConstantDeclaration.HelpContextID.Configuring_Event;
                 BaseListboxFrame.HelpContextID = Helpcontext.ToString();
                 this.UpdateProgressStatusPlugIn(-1);
                 this.UpdateMeterStatusDetailPlugIn(this.FPanelMeter.FObjController.ReturnMeterStatusDetails(this.FPanelMeter.FObjController.FObjConfigurationData, false, false, ""));
@@ -487,7 +487,7 @@ namespace IxraRen.Frames.Config
         /// <returns>Returns resultcode.</returns>
         private int ValidateRecords(CommonClass.ValidateEventAlarmParameter ObjVSP)
         {
-            int ResultCode = this.FPanelMeter.FObjController.ValidateRecord(ObjVSP, (int)ConstantDeclaration.ConfigurationSection.CfgEventAlarmsParameters);
+            int ResultCode = this.FPanelMeter.FObjController.ValidateRecord(ObjVSP, (int)ConstantDeclaration.SectionNames.EVENTENABLE);
             try
             {
                 if (ResultCode == 0)

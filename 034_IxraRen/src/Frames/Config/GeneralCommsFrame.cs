@@ -13,6 +13,7 @@ namespace IxraRen.Frames.Config {
     using System.Linq;
     using ESL.Hawk;
     using Spark.Extensions;
+    using ZalviLin;
 
     public partial class GeneralCommsFrame : JalnoDor.BaseConfigFrame {
         #region CLASS_SCOPE_VARIABLE_DECLARATION

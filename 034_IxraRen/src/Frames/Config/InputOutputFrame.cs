@@ -1381,7 +1381,7 @@ namespace IxraRen.Frames.Config
                                     if (strTemp.Contains(resources.GetString("MS")))
                                     {
                                         this.cmbBxHzValue.SelectedIndex = this.cmbBxHzValue.Items.IndexOf(strTemp.Split(',')[0]);
-                                        var lIOPulseLengthMaster = _panelMeter.FObjController.FObjConfigurationData.FObjIOTypeDefinition.FObjListPulseLength.Where(row => row.FIOHzValue == Convert.ToInt32(strTemp.Split(',')[0].Replace(resources.GetString("HZ"), ""))
+                                        var lIOPulseLengthMaster = _panelMeter.FObjController.FObjConfigurationData.FObjIOTypeDefinition.FObjListPulseLength.Where(row => row.FIOHzValue == Convert.ToInt32(strTemp.Split(',')[0].Replace(resources.GetString("Hz"), ""))
                                                 && row.FIOPulseLengthValue == Convert.ToInt32(strTemp.Split(',')[1].Replace(resources.GetString("MS"), ""))).AsEnumerable().FirstOrDefault();
                                         cmbBxPulseLengthMS.SelectedIndex = cmbBxPulseLengthMS.Items.IndexOf(lIOPulseLengthMaster);
                                     }

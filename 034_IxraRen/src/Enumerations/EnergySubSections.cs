@@ -1,0 +1,16 @@
+namespace IxraRen.Enumerations
+{
+    /// <summary>
+    /// Sub-section numbers of the energy section (FlistSubSecSupp): 1 channels, 2 quadrants, 4 billing, 5 limits
+    /// and 7 MDC as 038's option provider reads them, 6 instantaneous values as 049's converter reads them.
+    /// </summary>
+    public enum EnergySubSections
+    {
+        EnergyChannelConfig = 1,
+        QuadrantSelection = 2,
+        SelectedRegisterForBilling = 4,
+        EnableLimits = 5,
+        InstantaneousValuesSelection = 6,
+        MDCConfig = 7
+    }
+}

@@ -1,0 +1,148 @@
+using System.Linq;
+using System.Windows.Forms;
+using CyvoVex;
+using IxraRen.Frames;
+using IxraRen.Frames.Config;
+using JalnoDor;
+using VelriNex;
+using VelriNex.ConfigurationData;
+using Xunit;
+
+namespace IxraRen.Tests
+{
+    /// <summary>
+    /// The energy, event, IO and comms pages of a meter added under the plug-in (item 3): each page opened in a form as
+    /// the host shows it, edited through its controls, the result read from the controller's configuration. The meter
+    /// is the shipped PROMETER 100 of 043's database (as in PanelMeterFrameTests); product code 12 (the configuration
+    /// viewer) gives every supported page without a licence.
+    /// </summary>
+    [Collection("IxraRen controller")]
+    public class ConfigFrameJobsTests
+    {
+        private static ConfigurationController Controller
+        {
+            get { return VelriNex.GenricClass.Singleton<ConfigurationController>.Instance; }
+        }
+
+        private static Cfg_ConfigurationData Data
+        {
+            get { return Controller.FObjConfigurationData; }
+        }
+
+        /// <summary>Adds the meter and shows its page of type T in the form; aDLMSMeterType, when given, replaces the database's type.</summary>
+        private static T Open<T>(Form aForm, int aDLMSMeterType = -1) where T : CeweMCPlugIn
+        {
+            BaseListboxFrame.BaseProductCode = 12;
+            ConfigurationController controller = Controller;
+            controller.Standalone(false);
+            controller.InitializeOptionsSupported();
+            Cfg_HeaderData header = controller.FObjConfigurationData.FObjHeaderData;
+            header.FFamilyTypeID = 1;
+            header.FFamilyTypeIdentifier = 1;
+            header.FClassTypeID = 2;
+            header.FMeterTypeID = 1;
+            header.FVersionTypeID = 1;
+            header.FClemTypeID = 1;
+            header.FCLEMVariantNo = 1;
+            controller.SetMeterInformation();
+            controller.GetSupportedSectionDetails();
+            controller.MeterProductName = "PROMETER 100";
+
+            MainFrame mainFrame = new MainFrame();
+            mainFrame.Caption = "PROMETER 100";
+            PanelMeterFrame panelMeterFrame = new PanelMeterFrame(mainFrame);
+            T frame = panelMeterFrame.GetChildPlugIns().OfType<ConfigFrame>().Single().GetChildPlugIns().OfType<T>().Single();
+            if (aDLMSMeterType >= 0)
+                controller.FObjConfigurationData.FObjMasterConfig.DLMSMeterType = aDLMSMeterType;
+            // What the host wires up for every plug-in page.
+            frame.UpdateProgressStatus += code => { };
+            frame.UpdateMeterStatusDetail += text => { };
+            frame.Dock = DockStyle.Fill;
+            aForm.Controls.Add(frame);
+            aForm.Show();
+            Application.DoEvents();
+            return frame;
+        }
+
+        private static TControl Find<TControl>(Control aFrame, string aName) where TControl : Control
+        {
+            return (TControl)aFrame.Controls.Find(aName, true).Single();
+        }
+
+        [Fact]
+        public void EnergyChannelSelectionIsStored()
+        {
+            using (Form form = new Form())
+            {
+                EnergyDefintionFrame frame = Open<EnergyDefintionFrame>(form);
+                ListView channels = Find<ListView>(frame, "lvEnergyChannel");
+                EnergyRecord first = Data.FObjEnergyData.FObjListEnergyRecord[0];
+
+                channels.Items[0].Checked = false;
+                Assert.False(first.FIsSelected);
+                channels.Items[0].Checked = true;
+                Assert.True(first.FIsSelected);
+            }
+        }
+
+        [Fact]
+        public void EventIsAddedOnlyWithAnOutput()
+        {
+            using (Form form = new Form())
+            {
+                EventEnableFrame frame = Open<EventEnableFrame>(form);
+                ComboBox condition = Find<ComboBox>(frame, "cmbCondition");
+                CheckBox logging = Find<CheckBox>(frame, "chkEvent");
+                CheckBox led1 = Find<CheckBox>(frame, "chkLED1");
+                Button add = Find<Button>(frame, "btnAdd");
+                condition.SelectedItem = condition.Items.Cast<Cfg_EventAlarms_Parameters>().Single(p => p.FParameterName == "Power failure");
+                int before = Data.FObjEventEnable.FObjListEventAlarmRecord.Count;
+
+                // Neither logging, a digital output nor an LED: the event validator refuses the record.
+                logging.Checked = false;
+                led1.Checked = false;
+                add.PerformClick();
+                Assert.Equal(before, Data.FObjEventEnable.FObjListEventAlarmRecord.Count);
+
+                logging.Checked = true;
+                add.PerformClick();
+                EventAlarmRecord added = Data.FObjEventEnable.FObjListEventAlarmRecord.Single(r => r.FEventAlarmName == "Power failure");
+                Assert.True(added.FIsEventLogging);
+                Assert.False(added.FLED1);
+            }
+        }
+
+        [Fact]
+        public void IODefinitionIsStoredForThePin()
+        {
+            using (Form form = new Form())
+            {
+                // Meter type 0: the database's type 1 gets no pulse weight limits from 038 (see the report).
+                InputOutputFrame frame = Open<InputOutputFrame>(form, 0);
+                ComboBox function = Find<ComboBox>(frame, "CmbxFuncName");
+                function.SelectedIndex = function.Items.IndexOf("Pulse output");
+                Find<Button>(frame, "btnUpdate").PerformClick();
+
+                IOConfigurationRecord pin1 = Data.FObjIOTypeDefinition.FObjListIOOutputCfgRecord.Single(r => r.FPinNo == 1);
+                Assert.Equal("Pulse output", pin1.FFunctionName);
+                Assert.Equal("Energy pulse", pin1.FSubFunctionName);
+            }
+        }
+
+        [Fact]
+        public void CommsRefusesABadSNTPAddress()
+        {
+            using (Form form = new Form())
+            {
+                GeneralCommsFrame frame = Open<GeneralCommsFrame>(form);
+                TextBox address = Find<TextBox>(frame, "txtSNTPAddress");
+
+                address.Text = "192.168.10.20";
+                Assert.Equal("192.168.10.20", Data.FObjGCommsData.FSNTPIPAddressPrimary);
+                address.Text = "192.168.300.20";
+                Assert.Equal("192.168.10.20", Data.FObjGCommsData.FSNTPIPAddressPrimary);
+                Assert.Equal(System.Drawing.Color.Red, Find<Control>(frame, "FdgLblErrorMsg").ForeColor);
+            }
+        }
+    }
+}
