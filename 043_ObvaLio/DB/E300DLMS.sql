@@ -965,7 +965,7 @@ INSERT INTO Tb_LimitMaster (LimitMstRefNo, LimitName) VALUES
 
 CREATE TABLE Tb_LimitDetail (LimitsDetailRefNo INT, LimitMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, LimitDefault INT, MinLimit INT, MaxLimit INT, LimitValue DOUBLE);
 INSERT INTO Tb_LimitDetail (LimitsDetailRefNo, LimitMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, LimitDefault, MinLimit, MaxLimit, LimitValue) VALUES
-  (1, 1, 14, 1, ',1,', 1, 1, 0, 4, 4.0),
+  (1, 1, 14, 1, ',1,', 1, 1, 1, 4, 4.0),
   (2, 2, 14, 1, ',1,', 1, 8, 0, 8, 8.0),
   (3, 3, 14, 1, ',1,', 1, 8, 0, 8, 8.0),
   (4, 4, 14, 1, ',1,', 1, 8, 1, 8, 8.0),
@@ -1515,8 +1515,8 @@ INSERT INTO Tb_DstDetail (DstDetRefNo, DstMstRefNo, ClassTypeSupported, MeterTyp
 -- SubOptionKey 1: demand integration period, 2: offset, 3: offset time, 4: season start.
 CREATE TABLE Tb_StodMaster (StodMstRefNo INT, SubOptionKey INT, ParameterCode INT, Description TEXT);
 INSERT INTO Tb_StodMaster (StodMstRefNo, SubOptionKey, ParameterCode, Description) VALUES
-  (1, 1, 15, '15 minutes'),
-  (2, 1, 30, '30 minutes'),
+  (1, 1, 15, '15'),
+  (2, 1, 30, '30'),
   (3, 2, 0, 'No offset'),
   (4, 2, 1, 'Offset'),
   (5, 3, 0, '00:00'),

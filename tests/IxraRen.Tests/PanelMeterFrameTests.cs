@@ -16,6 +16,7 @@ namespace IxraRen.Tests
     /// assembly; the OleDb stand-in builds the database in the working directory, a fresh temporary folder). The
     /// licence client is the refusing stand-in.
     /// </summary>
+    [Collection("IxraRen controller")]
     public class PanelMeterFrameTests
     {
         private static readonly string Folder = Path.Combine(Path.GetTempPath(), "ixraren-" + Guid.NewGuid().ToString("N"));

@@ -8,7 +8,8 @@ namespace IxraRen.Enumerations
     /// </summary>
     public enum Section
     {
-        BillingTariff = (int)ConstantDeclaration.SectionNames.BILLDATES,
+        /// <summary>The billing section read, written and pre-checked by its logical section number, as the controller takes it.</summary>
+        BillingTariff = (int)ConstantDeclaration.LogicalSectionOrder.Billing,
         Scaling = (int)ConstantDeclaration.SectionNames.SCALINGINFO,
         /// <summary>Guess: the ProQ meter reads its scaling from the same section.</summary>
         ProQScaling = (int)ConstantDeclaration.SectionNames.SCALINGINFO,

@@ -317,7 +317,7 @@ namespace IxraRen.Frames.Config
                 foreach (ListViewItem item in lvInstParamGlobalLogger2.SelectedItems)
                 {
                     int tSelectedIndex = item.Index;
-                    int tInstParamCode = GetSelectedInstParameterCode(_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListInstParamLogger, this.lvInstParamGlobalLogger2, tSelectedIndex, (int)LoadSurveyTreeviewItems.Lvl3INstagntPara_MAIN);
+                    ConfigurationData.InstParamGlobalRecord tInstParamCode = GetSelectedInstParameterCode(_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListInstParamLogger, this.lvInstParamGlobalLogger2, tSelectedIndex, (int)LoadSurveyTreeviewItems.Lvl3INstagntPara_MAIN);
 
                     ValidateLoggerParameter tValidateLoggerPara = AssignValidateLoggerParameter(tInstParamCode, (int)LoadSurveyTreeviewItems.Lvl3INstagntPara_MAIN);
                     _panelMeter.FObjController.DeleteInstParamLoggerRecord(tValidateLoggerPara, 2);
@@ -345,7 +345,7 @@ namespace IxraRen.Frames.Config
                 foreach (ListViewItem item in lvIndvHarmonicLogger2.SelectedItems)
                 {
                     int tSelectedIndex = item.Index;
-                    int tIndvInstParamCode = GetSelectedInstParameterCode(_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListIndvHarmonicsLogger, this.lvIndvHarmonicLogger2, tSelectedIndex, (int)LoadSurveyTreeviewItems.Lvl3INSTNGPARAM_INDVHARMONICS);
+                    ConfigurationData.InstParamGlobalRecord tIndvInstParamCode = GetSelectedInstParameterCode(_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListIndvHarmonicsLogger, this.lvIndvHarmonicLogger2, tSelectedIndex, (int)LoadSurveyTreeviewItems.Lvl3INSTNGPARAM_INDVHARMONICS);
                     ValidateLoggerParameter tValidateLoggerPara = AssignValidateLoggerParameter(tIndvInstParamCode, (int)LoadSurveyTreeviewItems.Lvl3INSTNGPARAM_INDVHARMONICS);
                     _panelMeter.FObjController.DeleteInstParamLoggerRecord(tValidateLoggerPara, 2);
                 }
@@ -376,7 +376,7 @@ namespace IxraRen.Frames.Config
                 // failed update leaves the list unchanged.
                 int tSelectedIndex = GetSelectedIndexofListView(this.lvInstParamGlobalLogger2);
                 ValidateLoggerParameter tValidateLoggerparameter = CreateRecord(2);
-                int tInstParamCode = GetSelectedInstParameterCode(_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListInstParamLogger, this.lvInstParamGlobalLogger2, tSelectedIndex, (int)LoadSurveyTreeviewItems.Lvl3INstagntPara_MAIN);
+                ConfigurationData.InstParamGlobalRecord tInstParamCode = GetSelectedInstParameterCode(_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListInstParamLogger, this.lvInstParamGlobalLogger2, tSelectedIndex, (int)LoadSurveyTreeviewItems.Lvl3INstagntPara_MAIN);
                 ValidateLoggerParameter tDelValidateLoggerPara = AssignValidateLoggerParameter(tInstParamCode, (int)LoadSurveyTreeviewItems.Lvl3INstagntPara_MAIN);
 
 
@@ -417,7 +417,7 @@ namespace IxraRen.Frames.Config
 
                 int tSelectedIndex = GetSelectedIndexofListView(this.lvIndvHarmonicLogger2);
                 ValidateLoggerParameter tValidateLoggerParameter = CreateRecordIndvHarmonics(2);
-                int tIndvInstParamCode = GetSelectedInstParameterCode(_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListIndvHarmonicsLogger, this.lvIndvHarmonicLogger2, tSelectedIndex, (int)LoadSurveyTreeviewItems.Lvl3INSTNGPARAM_INDVHARMONICS);
+                ConfigurationData.InstParamGlobalRecord tIndvInstParamCode = GetSelectedInstParameterCode(_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListIndvHarmonicsLogger, this.lvIndvHarmonicLogger2, tSelectedIndex, (int)LoadSurveyTreeviewItems.Lvl3INSTNGPARAM_INDVHARMONICS);
                 ValidateLoggerParameter tIndvDelValidateLoggerPara = AssignValidateLoggerParameter(tIndvInstParamCode, (int)LoadSurveyTreeviewItems.Lvl3INSTNGPARAM_INDVHARMONICS);
 
                 // Same update flow as btnUpdateLogger2_Click, for individual harmonics.

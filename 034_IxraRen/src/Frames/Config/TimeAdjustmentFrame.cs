@@ -244,7 +244,7 @@ namespace IxraRen.Frames.Config
             int opncode = _SetConfigurationDelegate.EndInvoke(ar);
             FStatusCode = opncode;
             // Zero means success here; the read callback compares against
-            // ZalviLin.Type.Success instead.
+            // ZalviLin.ConstantDeclaration.SUCCESS instead.
             if (opncode == 0)
             {
                 this.UpdateProgressFormDelegate = SetSuccessStatus;
@@ -347,7 +347,7 @@ namespace IxraRen.Frames.Config
             int opncode = 0;
             opncode = _GetConfigurationDelegate.EndInvoke(ar);
             FStatusCode = opncode;
-            if (opncode == (int)ZalviLin.Type.Success)
+            if (opncode == (int)ZalviLin.ConstantDeclaration.SUCCESS)
             {
                 this.UpdateProgressFormDelegate = SetSuccessStatus;
                 this.Invoke(this.UpdateProgressFormDelegate, (int)ZalviLin.OperationType.ReadSingleSectionFlag);
@@ -373,7 +373,7 @@ namespace IxraRen.Frames.Config
         {
             if (this.Visible == true)
             {
-                int szhelp = (int)ZalviLin.HelpContextID.TimeAdjustment;
+                int szhelp = (int)ZalviLin.ConstantDeclaration.HelpContextID.Configuring_Clock_Adjustment_Limit;
                 BaseListboxFrame.HelpContextID = szhelp.ToString();
                
                 this.UpdateProgressStatusPlugIn(-1);
