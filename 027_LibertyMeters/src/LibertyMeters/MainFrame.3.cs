@@ -4,12 +4,10 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Diagnostics;
 using LibertyMeters.ConfigurationData;
-using LibertyMeters.Generic;
 using JalnoDor;
 using LibertyMeters.Common;
 using System.Xml;
 using Spark.Extensions;
-using SEMLibraryUniCode;
 
 namespace LibertyMeters
 {

@@ -4,24 +4,18 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
 
-using Microsoft.Win32;
 using JalnoDor;
-using LibertyMetersDataView;
-using LibertyConfigurationDataInterpretation;
-using LibertyTransientReportGenerator;
 using LibertyMeters;
 using Spark.Extensions;
 using LibertyMeters.Common;
 using ObteVan;
 using ESL.Hawk;
-using ESL.Hawk.Configuration;
 
 using System.Windows.Forms;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 using System.Xml;
-using MigraDoc.DocumentObjectModel.Shapes.Charts;
-using MigraDoc.Rendering;
-using LibertySTSReport;
+using MigraDocCore.DocumentObjectModel.Shapes.Charts;
+using MigraDocCore.Rendering;
 using RalleRex.Common.UTRN;
 using RalleRex.Common.Contracts;
 

@@ -1,15 +1,10 @@
-using ESL;
 using JalnoDor;
-using Communication;
 using Spark.Extensions;
-using MeterData;
 using ObteVan;
 using System.Xml;
 using System.Collections.Generic;
 using VelriNex;
-using MeriStar5EL;
 using LibertyMeters.Common;
-using Utilities;
 using System;
 using System.Security.Cryptography;
 

@@ -10,24 +10,21 @@ using System.Linq;
 using System.Threading;
 using LibertyMeters.Forms;
 using LibertyMeters.Frames;
-using ManagerSEMLibrary;
 using iTextSharp.text;
 using System.Drawing.Drawing2D;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.Rendering;
-using MigraDoc.DocumentObjectModel.Shapes.Charts;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.Rendering;
+using MigraDocCore.DocumentObjectModel.Shapes.Charts;
 using iTextSharp.text.pdf;
 using System.Drawing;
-using batchNode = LibertyMeters.Common.BatchUploadFileDefinition;
 using System.Xml.Serialization;
 
 namespace LibertyMeters
 {
     public partial class MainFrame : BaseListboxFrame
     {
-        delegate void ShowProgress();
 
         #region overridden base  class virtual methods
 
@@ -151,7 +148,7 @@ namespace LibertyMeters
                 {
                     panelMeterFrame = null;
 
-                    TalsaviaMCPlugIn plugin = (sender as ToolStripMenuItem).Tag as TalsaviaMCPlugIn;
+                    CeweMCPlugIn plugin = (sender as ToolStripMenuItem).Tag as CeweMCPlugIn;
                     List<string> ExistingMeterList = new List<string>();
                     foreach (TreeNode nodes in treeNode.TreeView.Nodes)
                     {
@@ -346,7 +343,7 @@ namespace LibertyMeters
 
                 try
                 {
-                    TalsaviaMCPlugIn plugin = (sender as ToolStripMenuItem).Tag as TalsaviaMCPlugIn;
+                    CeweMCPlugIn plugin = (sender as ToolStripMenuItem).Tag as CeweMCPlugIn;
                     List<string> ExistingMeterList = new List<string>();
                     foreach (TreeNode nodes in treeNode.TreeView.Nodes)
                     {
@@ -412,7 +409,7 @@ namespace LibertyMeters
 
                 try
                 {
-                    TalsaviaMCPlugIn plugin = (sender as ToolStripMenuItem).Tag as TalsaviaMCPlugIn;
+                    CeweMCPlugIn plugin = (sender as ToolStripMenuItem).Tag as CeweMCPlugIn;
                     List<string> ExistingMeterList = new List<string>();
                     foreach (TreeNode nodes in treeNode.TreeView.Nodes)
                     {
@@ -660,7 +657,7 @@ namespace LibertyMeters
             // The whole input is read into memory first, so fileOut may be the same path as
             // fileIn.
             byte[] bytes = File.ReadAllBytes(fileIn);
-            iTextSharp.text.Font MyFont = FontFactory.GetFont("Arial", 7, iTextSharp.text.BaseColor.BLACK);
+            iTextSharp.text.Font MyFont = FontFactory.GetFont("Arial", 7, iTextSharp.text.BaseColor.Black);
             using (MemoryStream ms = new MemoryStream())
             {
                 PdfReader reader = new PdfReader(bytes);

@@ -9,7 +9,7 @@ using System.Globalization;
 using System.Xml.Serialization;
 using System.Reflection;
 using LibertyMeters.DataOperation;
-using LibertyMeters.DataOperation.LibertyMetersMasterData;
+using static LibertyMeters.DataOperation.LibertyMetersMasterData;
 using System.Drawing;
 using System.Threading;
 
@@ -24,13 +24,13 @@ using iTextSharp.text;
 using JalnoDor;
 
 #endregion Using Directives
+using CommonLibrary = LibertyMeters.Common.CommonLibrary;
 
 namespace LibertyMeters
 {
     public partial class MainFrame : BaseListboxFrame
     {
         #region Delegate Functions
-        public delegate void ShowProgress();
         #endregion Delegate Functions
         #region Exposed Instance Parameters
 
@@ -74,7 +74,7 @@ namespace LibertyMeters
                 iTextSharp.text.pdf.PdfWriter.GetInstance(mdoc, new FileStream(fname + "_TempDisplays.PDF", FileMode.Create));
                 mdoc.Open();
 
-                iTextSharp.text.Font blackFont = FontFactory.GetFont("Arial", 9, BaseColor.BLACK);
+                iTextSharp.text.Font blackFont = FontFactory.GetFont("Arial", 9, BaseColor.Black);
 
                 ObjDataFilter = new LibertyMeters.DataOperation.DataFilter();
 
@@ -91,7 +91,7 @@ namespace LibertyMeters
                     System.DateTime.Now.ToString() + ")";
 
                 plogo = new Paragraph();
-                plogo.Add(new Phrase(sMeterRange, FontFactory.GetFont("Arial", 8, BaseColor.BLACK)));
+                plogo.Add(new Phrase(sMeterRange, FontFactory.GetFont("Arial", 8, BaseColor.Black)));
                 plogo.Alignment = Element.ALIGN_RIGHT;
                 mdoc.Add(plogo);
 
@@ -108,7 +108,7 @@ namespace LibertyMeters
 
                 PdfPCell cellWithColspan2 = new PdfPCell(new Phrase("Product Details", blackFont));
                 cellWithColspan2.Colspan = 2;
-                cellWithColspan2.BackgroundColor = BaseColor.CYAN;
+                cellWithColspan2.BackgroundColor = BaseColor.Cyan;
                 cellWithColspan2.HorizontalAlignment = 1;
                 tblDetails.AddCell(cellWithColspan2);
 
@@ -140,7 +140,7 @@ namespace LibertyMeters
                 PdfPCell cellWithColspan3 = new PdfPCell(new Phrase("Selected Display Count on Each Key", blackFont));
                 cellWithColspan3.Colspan = 2;
                 cellWithColspan3.HorizontalAlignment = 1;
-                cellWithColspan3.BackgroundColor = BaseColor.CYAN;
+                cellWithColspan3.BackgroundColor = BaseColor.Cyan;
                 tblOnEachkey.AddCell(cellWithColspan3);
 
                 tblOnEachkey.AddCell(new Phrase("Auto Displays", blackFont));
@@ -202,7 +202,7 @@ namespace LibertyMeters
                 PdfPCell cellWithColspanAuto = new PdfPCell(new Phrase("Auto Displays List", blackFont));
                 cellWithColspanAuto.Colspan = 2;
                 cellWithColspanAuto.HorizontalAlignment = 1;
-                cellWithColspanAuto.BackgroundColor = BaseColor.CYAN;
+                cellWithColspanAuto.BackgroundColor = BaseColor.Cyan;
                 tblkeyWise.AddCell(cellWithColspanAuto);
 
                 for (int i = 0; i < iobiscount; i++)
@@ -241,7 +241,7 @@ namespace LibertyMeters
                     cellWithColspanAuto = new PdfPCell(new Phrase("Key " + k.ToString() + " Displays List", blackFont));
                     cellWithColspanAuto.Colspan = 2;
                     cellWithColspanAuto.HorizontalAlignment = 1;
-                    cellWithColspanAuto.BackgroundColor = BaseColor.CYAN;
+                    cellWithColspanAuto.BackgroundColor = BaseColor.Cyan;
                     tblkeyWise.AddCell(cellWithColspanAuto);
 
                     switch (k)

@@ -12,12 +12,13 @@ using LibertyMeters.DataOperation;
 using LibertyMeters.PrintConfiguration;
 using LibertyMeters.Common;
 using ObteVan;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 using System.Threading;
 using LibertyMeters.Properties;
 using System.Linq;
 using VelriNex.GenricClass;
 using System.Resources;
+using CommonLibrary = LibertyMeters.Common.CommonLibrary;
 
 namespace LibertyMeters
 {

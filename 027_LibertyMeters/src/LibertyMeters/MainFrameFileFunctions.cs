@@ -12,9 +12,6 @@ namespace LibertyMeters
     #region Framework Includes
     using JalnoDor;
     using ESL.Hawk;
-    using ESL.Hawk.SmartCard;
-    using ESL.Hawk.Transport;
-    using ESL.Hawk.Transport.Serial;
     using global::LibertyMeters.Common;
     using global::LibertyMeters.DataOperation;
     using global::LibertyMeters.ConfigurationData;
@@ -22,6 +19,8 @@ namespace LibertyMeters
     using global::RalleRex.Common.UTRN;
     using Spark.Extensions;
     using ObteVan;
+    using PrepaymentInfo = global::LibertyMeters.ConfigurationData.PrepaymentInfo;
+    using CommonLibrary = global::LibertyMeters.Common.CommonLibrary;
 #endregion
 
     public partial class MainFrame : BaseListboxFrame
@@ -66,11 +65,11 @@ namespace LibertyMeters
                 System.Buffer.BlockCopy(Data, 0, AEventArigne, 0, data_Bytes);
 
                 // Events.Pack takes no endianness argument, unlike the other Pack calls.
-                data_Bytes = Events.Pack(Data, 0, tempGlobalData.EventConfig);
+                data_Bytes = ConfigurationData.Events.Pack(Data, 0, tempGlobalData.EventConfig);
                 byte[] Event = new byte[data_Bytes];
                 System.Buffer.BlockCopy(Data, 0, Event, 0, data_Bytes);
 
-                data_Bytes = Events.PackEventsBitMask(Data, 0, tempGlobalData.EventConfig, tempGlobalData.IsLittleEndean);
+                data_Bytes = ConfigurationData.Events.PackEventsBitMask(Data, 0, tempGlobalData.EventConfig, tempGlobalData.IsLittleEndean);
                 byte[] EventBitMask = new byte[data_Bytes];
                 System.Buffer.BlockCopy(Data, 0, EventBitMask, 0, data_Bytes);
 
@@ -278,7 +277,7 @@ namespace LibertyMeters
                             {
                                 MiniSlabvalues = tempGlobalData.LMCh[MinChargKey].LMC[LimitKey].Slab.ToString();
                                 MiniLimitsvalues = tempGlobalData.LMCh[MinChargKey].LMC[LimitKey].MinChValue.ToString();
-                                MiniValues_Type = tempGlobalData.LMCh[MinChargKey].LMC[LimitKey].ValueType.ToString();
+                                MiniValues_Type = tempGlobalData.LMCh[MinChargKey].LMC[LimitKey].MinimumChargeValueType.ToString();
                             }
                             else
                             {
@@ -288,7 +287,7 @@ namespace LibertyMeters
                                 if (tempGlobalData.LMCh[MinChargKey].LMC[LimitKey].Slab != 0)
                                     MiniSlabvalues = MiniSlabvalues + "," + tempGlobalData.LMCh[MinChargKey].LMC[LimitKey].Slab.ToString();
                                 MiniLimitsvalues = MiniLimitsvalues + "," + tempGlobalData.LMCh[MinChargKey].LMC[LimitKey].MinChValue.ToString();
-                                MiniValues_Type = MiniValues_Type + "," + tempGlobalData.LMCh[MinChargKey].LMC[LimitKey].ValueType.ToString();
+                                MiniValues_Type = MiniValues_Type + "," + tempGlobalData.LMCh[MinChargKey].LMC[LimitKey].MinimumChargeValueType.ToString();
                             }
                         }
 
@@ -324,7 +323,7 @@ namespace LibertyMeters
                         xmlTextWriter.WriteElementString("SlabDefType", tempGlobalData.LFixCh[FixChargeKey].LFixedChargeInfo.SlabDefType.ToString());
                         // The minimum and maximum limits apply only to slab types other than a
                         // plain fixed charge.
-                        if (tempGlobalData.LFixCh[FixChargeKey].LFixedChargeInfo.SlabDefType != FixedChargeSlabType.FixedCharge)
+                        if (tempGlobalData.LFixCh[FixChargeKey].LFixedChargeInfo.SlabDefType != FixedChargeSlabType.Flat)
                         {
                             xmlTextWriter.WriteElementString("MaxFixedCharge", tempGlobalData.LFixCh[FixChargeKey].LFixedChargeInfo.MaxFixedCharge.ToString());
                             xmlTextWriter.WriteElementString("MinFixedCharge", tempGlobalData.LFixCh[FixChargeKey].LFixedChargeInfo.MinFixedCharge.ToString());

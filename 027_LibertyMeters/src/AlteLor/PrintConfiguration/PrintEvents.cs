@@ -1,14 +1,14 @@
-using AlteLor.Common;
-using AlteLor.DataOperation;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using LibertyMeters.Common;
+using LibertyMeters.DataOperation;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using EventLogMaster = AlteLor.DataOperation.AlteLorMasterData.EventLogMaster;
-using EventsMaster = AlteLor.DataOperation.AlteLorMasterData.EventsMaster;
+using EventLogMaster = LibertyMeters.DataOperation.LibertyMetersMasterData.EventLogMaster;
+using EventsMaster = LibertyMeters.DataOperation.LibertyMetersMasterData.EventsMaster;
 
-namespace AlteLor.PrintConfiguration
+namespace LibertyMeters.PrintConfiguration
 {
     /// <summary>
     /// Prints the event-log summary table, the per-event notification table and a closing note into
@@ -23,7 +23,7 @@ namespace AlteLor.PrintConfiguration
         /// still runs when no product has been loaded; any exception from the lookup or printing is
         /// logged, not thrown.
         /// </summary>
-        void IPrintConfiguration.PrintData(MigraDoc.DocumentObjectModel.Section PdfSection)
+        void IPrintConfiguration.PrintData(MigraDocCore.DocumentObjectModel.Section PdfSection)
         {
             try
             {
@@ -72,7 +72,7 @@ namespace AlteLor.PrintConfiguration
                 // The header cell order must match the cell indexes used for data rows in
                 // PrintEventInfo: 0 id, 1 name, 2 count, 3 snapshots.
                 Row nnRow = table.AddRow();
-                nnRow.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightYellow;
+                nnRow.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightYellow;
                 Cell nnCell = nnRow.Cells[0];
                 nnCell.Format.Font.Bold = true;
                 nnCell.AddParagraph("Log Id");
@@ -136,7 +136,7 @@ namespace AlteLor.PrintConfiguration
 
 
                 Row nnRow = table.AddRow();
-                nnRow.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightYellow;
+                nnRow.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightYellow;
                 Cell nnCell = nnRow.Cells[0];
                 nnCell.Format.Font.Bold = true;
                 nnCell.AddParagraph("Log Id");
@@ -175,7 +175,7 @@ namespace AlteLor.PrintConfiguration
             /// Writes one summary row per supported event log, then one row per configured event
             /// definition, then a note explaining the "---" marker.
             /// </summary>
-            public void PrintEventInfo(MigraDoc.DocumentObjectModel.Section section)
+            public void PrintEventInfo(MigraDocCore.DocumentObjectModel.Section section)
         {
             Cell nRow;
             try
@@ -371,8 +371,8 @@ namespace AlteLor.PrintConfiguration
                 // Frame width equals the Letter page width in points minus the default left and
                 // right margins, so the note spans the printable width; a different page size in
                 // the document still uses Letter here.
-                double width = PdfSharp.PageSizeConverter.ToSize(PdfSharp.PageSize.Letter).Width - section.Document.DefaultPageSetup.LeftMargin.Point - section.Document.DefaultPageSetup.RightMargin.Point;
-                MigraDoc.DocumentObjectModel.Shapes.TextFrame textFrame = section.AddTextFrame();
+                double width = PdfSharpCore.PageSizeConverter.ToSize(PdfSharpCore.PageSize.Letter).Width - section.Document.DefaultPageSetup.LeftMargin.Point - section.Document.DefaultPageSetup.RightMargin.Point;
+                MigraDocCore.DocumentObjectModel.Shapes.TextFrame textFrame = section.AddTextFrame();
                 textFrame.Width = width;
                 textFrame.Add(paragraph);
             }

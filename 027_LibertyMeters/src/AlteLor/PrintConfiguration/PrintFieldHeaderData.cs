@@ -1,9 +1,9 @@
-using AlteLor.Common;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using LibertyMeters.Common;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System;
 
-namespace AlteLor.PrintConfiguration
+namespace LibertyMeters.PrintConfiguration
 {
     /// <summary>
     /// Prints product name and, outside field mode, program name, hardware type and meter type as a
@@ -38,7 +38,7 @@ namespace AlteLor.PrintConfiguration
             }
             return table;
         }
-        public void PrintFieldHeaderInfo(MigraDoc.DocumentObjectModel.Section section)
+        public void PrintFieldHeaderInfo(MigraDocCore.DocumentObjectModel.Section section)
         {
             string strPropertyValue, tVal,strHType;
             try
@@ -92,7 +92,7 @@ namespace AlteLor.PrintConfiguration
                 Spark.Extensions.Logger.Log("PrintFieldHeaderData", " PrintFieldHeaderInfo " + ex.Message);
             }
         }
-        void IPrintConfiguration.PrintData(MigraDoc.DocumentObjectModel.Section PDFSection)
+        void IPrintConfiguration.PrintData(MigraDocCore.DocumentObjectModel.Section PDFSection)
         {
             try
             {

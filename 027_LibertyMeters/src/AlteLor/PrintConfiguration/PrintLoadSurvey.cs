@@ -1,9 +1,9 @@
-using AlteLor.Common;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using LibertyMeters.Common;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System;
 
-namespace AlteLor.PrintConfiguration
+namespace LibertyMeters.PrintConfiguration
 {
     /// <summary>
     /// Prints load-survey settings: integration period, day count, then the instantaneous and
@@ -12,7 +12,7 @@ namespace AlteLor.PrintConfiguration
     public class PrintLoadSurvey : IPrintConfiguration
     {
         private GlobalData mGlobalData;
-        void IPrintConfiguration.PrintData(MigraDoc.DocumentObjectModel.Section PdfSection)
+        void IPrintConfiguration.PrintData(MigraDocCore.DocumentObjectModel.Section PdfSection)
         {
             try
             {
@@ -53,7 +53,7 @@ namespace AlteLor.PrintConfiguration
             }
             return table;
         }
-        public void PrintLSInfo(MigraDoc.DocumentObjectModel.Section section)
+        public void PrintLSInfo(MigraDocCore.DocumentObjectModel.Section section)
         {
             try
             {

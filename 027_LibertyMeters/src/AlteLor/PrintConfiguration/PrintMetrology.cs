@@ -1,9 +1,9 @@
-using AlteLor.Common;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using LibertyMeters.Common;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using System;
 
-namespace AlteLor.PrintConfiguration
+namespace LibertyMeters.PrintConfiguration
 {
     /// <summary>
     /// Prints the primary LED energy, the secondary LED mode and either its energy or its reset
@@ -12,7 +12,7 @@ namespace AlteLor.PrintConfiguration
     public class PrintMetrology : IPrintConfiguration
     {
         private GlobalData mGlobalData;
-        void IPrintConfiguration.PrintData(MigraDoc.DocumentObjectModel.Section PdfSection)
+        void IPrintConfiguration.PrintData(MigraDocCore.DocumentObjectModel.Section PdfSection)
         {
             try
             {
@@ -53,7 +53,7 @@ namespace AlteLor.PrintConfiguration
             }
             return table;
         }
-        public void PrintMetroLEDInfo(MigraDoc.DocumentObjectModel.Section section)
+        public void PrintMetroLEDInfo(MigraDocCore.DocumentObjectModel.Section section)
         {
             try
             {

@@ -1,12 +1,12 @@
 using System;
 
-using AlteLor.Common;
+using LibertyMeters.Common;
 
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using Spark.Extensions;
 
-namespace AlteLor.PrintConfiguration
+namespace LibertyMeters.PrintConfiguration
 {
     /// <summary>
     /// Prints the event persistence-time table. Each event has an occurrence and a restoration row,

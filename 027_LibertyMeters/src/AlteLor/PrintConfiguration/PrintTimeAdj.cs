@@ -1,12 +1,12 @@
 using System;
 
-using AlteLor.Common;
+using LibertyMeters.Common;
 
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using Spark.Extensions;
 
-namespace AlteLor.PrintConfiguration
+namespace LibertyMeters.PrintConfiguration
 {
    /// <summary>
    /// Prints a single row holding the clock adjustment value in seconds.

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Hawk;
 using LibertyMeters.ConfigurationData;
 
 namespace LibertyMeters.Common

@@ -5,6 +5,7 @@ using LibertyMeters.ConfigurationData;
 using RalleRex.Common.UTRN;
 using VelriNex;
 using ObteVan;
+using PrepaymentInfo = LibertyMeters.ConfigurationData.PrepaymentInfo;
 
 namespace LibertyMeters.Common
 {
@@ -987,7 +988,7 @@ namespace LibertyMeters.Common
         /// Shares the single process-wide command line arguments instance; it is not a copy for
         /// each product.
         /// </summary>
-        public ObteVan.LibraryCommandLineArguments gSetArguments = GenricClass.Singleton<LibraryCommandLineArguments>.Instance;
+        public ObteVan.LibraryCommandLineArguments gSetArguments = VelriNex.GenricClass.Singleton<LibraryCommandLineArguments>.Instance;
         public List<string> DefaultDisplayLst = new List<string>();
         public Dictionary<string, string> DefaultDisplays = new Dictionary<string, string>();
         /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Spark.Extensions;
-using LibertyMeters.DataOperation.LibertyMetersMasterData;
+using static LibertyMeters.DataOperation.LibertyMetersMasterData;
 
 namespace LibertyMeters.Common
 {

@@ -1,5 +1,5 @@
 using LibertyMeters.ConfigurationData;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel;
 using System;
 using System.Windows.Forms;
 

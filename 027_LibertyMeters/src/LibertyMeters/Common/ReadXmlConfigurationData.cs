@@ -74,7 +74,7 @@ namespace LibertyMeters.Common
 
                 // When the tariff save name is "PP", the product name is fixed instead of read
                 // from the file.
-                if (GenricClass.Singleton<ObteVan.LibraryCommandLineArguments>.Instance.FPATSaveTariffFileName != "PP")
+                if (VelriNex.GenricClass.Singleton<ObteVan.LibraryCommandLineArguments>.Instance.FPATSaveTariffFileName != "PP")
                 {
                     // If there are several Productinformation nodes, the last readable one sets
                     // the name. A node with no productinfo attribute is skipped silently.

@@ -2,11 +2,9 @@ using System;
 using System.Data.OleDb;
 using LibertyMeters.DataOperation;
 using LibertyMeters.ConfigurationData;
-using System.Windows;
 using System.Windows.Forms;
-using MigraDoc.DocumentObjectModel.Tables;
-using PdfSharp.Pdf.AcroForms;
-using LibertyMeters.Communication.Serial;
+using MigraDocCore.DocumentObjectModel.Tables;
+using PdfSharpCore.Pdf.AcroForms;
 using Spark.Extensions;
 
 namespace LibertyMeters.ConfigurationData

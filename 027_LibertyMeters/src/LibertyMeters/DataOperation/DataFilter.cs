@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using LibertyMetersMasterData;
+using static LibertyMeters.DataOperation.LibertyMetersMasterData;
 using System.IO;
 using LibertyMeters.Common;
 

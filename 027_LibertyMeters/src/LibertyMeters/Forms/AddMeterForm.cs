@@ -16,11 +16,15 @@ using Spark.Extensions;
 
 using LibertyMeters.ConfigurationData;
 using LibertyMeters.Common;
-using LibertyMeters.DataOperation.LibertyMetersMasterData;
+using static LibertyMeters.DataOperation.LibertyMetersMasterData;
 using LibertyMeters.Properties;
 
 using ObteVan;
 using VelriNex.GenricClass;
+using PrepaymentInfo = LibertyMeters.ConfigurationData.PrepaymentInfo;
+using TokenType = LibertyMeters.ConfigurationData.TokenType;
+using CommonLibrary = LibertyMeters.Common.CommonLibrary;
+using CommonFunctions = LibertyMeters.Common.CommonFunctions;
 
 namespace LibertyMeters.Forms
 {
@@ -588,9 +592,8 @@ namespace LibertyMeters.Forms
                     bytestring = mGlobalData.mXmlFileDatadic["AutoDisplay" + (i + 1)];
                     string tmpStrg = null;
                     // Each stored display entry is expected to be exactly 2 bytes and becomes 4
-                    // uppercase hex characters. The byte cast keeps only the low 8 bits of each
-                    // 16-bit read. "X" does not pad, which is why the "0" is added by hand. Low
-                    // bytes 0x05 and 0x3C give "053C".
+                    // uppercase hex characters, first byte first. "X" does not pad, which is why
+                    // the "0" is added by hand. Bytes 0x05 and 0x3C give "053C".
                     if (bytestring.Length == 2)
                     {
                         string tmpStr1 = "";
@@ -603,13 +606,13 @@ namespace LibertyMeters.Forms
                         {
                             tmpStr1 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 0)).ToString("X");
                         }
-                        if (Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X").Length == 1)
+                        if (Convert.ToUInt16(bytestring[1]).ToString("X").Length == 1)
                         {
-                            tmpStr2 = "0" + Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = "0" + Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         else
                         {
-                            tmpStr2 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         tmpStrg = tmpStr1 + tmpStr2;
                     }
@@ -642,13 +645,13 @@ namespace LibertyMeters.Forms
                         {
                             tmpStr1 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 0)).ToString("X");
                         }
-                        if (Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X").Length == 1)
+                        if (Convert.ToUInt16(bytestring[1]).ToString("X").Length == 1)
                         {
-                            tmpStr2 = "0" + Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = "0" + Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         else
                         {
-                            tmpStr2 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         tmpStrg = tmpStr1 + tmpStr2;
 
@@ -677,13 +680,13 @@ namespace LibertyMeters.Forms
                         {
                             tmpStr1 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 0)).ToString("X");
                         }
-                        if (Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X").Length == 1)
+                        if (Convert.ToUInt16(bytestring[1]).ToString("X").Length == 1)
                         {
-                            tmpStr2 = "0" + Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = "0" + Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         else
                         {
-                            tmpStr2 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         tmpStrg = tmpStr1 + tmpStr2;
 
@@ -713,13 +716,13 @@ namespace LibertyMeters.Forms
                         {
                             tmpStr1 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 0)).ToString("X");
                         }
-                        if (Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X").Length == 1)
+                        if (Convert.ToUInt16(bytestring[1]).ToString("X").Length == 1)
                         {
-                            tmpStr2 = "0" + Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = "0" + Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         else
                         {
-                            tmpStr2 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         tmpStrg = tmpStr1 + tmpStr2;
 
@@ -749,13 +752,13 @@ namespace LibertyMeters.Forms
                         {
                             tmpStr1 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 0)).ToString("X");
                         }
-                        if (Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X").Length == 1)
+                        if (Convert.ToUInt16(bytestring[1]).ToString("X").Length == 1)
                         {
-                            tmpStr2 = "0" + Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = "0" + Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         else
                         {
-                            tmpStr2 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         tmpStrg = tmpStr1 + tmpStr2;
 
@@ -784,13 +787,13 @@ namespace LibertyMeters.Forms
                         {
                             tmpStr1 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 0)).ToString("X");
                         }
-                        if (Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X").Length == 1)
+                        if (Convert.ToUInt16(bytestring[1]).ToString("X").Length == 1)
                         {
-                            tmpStr2 = "0" + Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = "0" + Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         else
                         {
-                            tmpStr2 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         tmpStrg = tmpStr1 + tmpStr2;
 
@@ -819,13 +822,13 @@ namespace LibertyMeters.Forms
                         {
                             tmpStr1 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 0)).ToString("X");
                         }
-                        if (Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X").Length == 1)
+                        if (Convert.ToUInt16(bytestring[1]).ToString("X").Length == 1)
                         {
-                            tmpStr2 = "0" + Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = "0" + Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         else
                         {
-                            tmpStr2 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         tmpStrg = tmpStr1 + tmpStr2;
 
@@ -855,13 +858,13 @@ namespace LibertyMeters.Forms
                         {
                             tmpStr1 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 0)).ToString("X");
                         }
-                        if (Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X").Length == 1)
+                        if (Convert.ToUInt16(bytestring[1]).ToString("X").Length == 1)
                         {
-                            tmpStr2 = "0" + Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = "0" + Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         else
                         {
-                            tmpStr2 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         tmpStrg = tmpStr1 + tmpStr2;
 
@@ -891,13 +894,13 @@ namespace LibertyMeters.Forms
                         {
                             tmpStr1 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 0)).ToString("X");
                         }
-                        if (Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X").Length == 1)
+                        if (Convert.ToUInt16(bytestring[1]).ToString("X").Length == 1)
                         {
-                            tmpStr2 = "0" + Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = "0" + Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         else
                         {
-                            tmpStr2 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         tmpStrg = tmpStr1 + tmpStr2;
 
@@ -927,13 +930,13 @@ namespace LibertyMeters.Forms
                         {
                             tmpStr1 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 0)).ToString("X");
                         }
-                        if (Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X").Length == 1)
+                        if (Convert.ToUInt16(bytestring[1]).ToString("X").Length == 1)
                         {
-                            tmpStr2 = "0" + Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = "0" + Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         else
                         {
-                            tmpStr2 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         tmpStrg = tmpStr1 + tmpStr2;
 
@@ -963,13 +966,13 @@ namespace LibertyMeters.Forms
                         {
                             tmpStr1 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 0)).ToString("X");
                         }
-                        if (Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X").Length == 1)
+                        if (Convert.ToUInt16(bytestring[1]).ToString("X").Length == 1)
                         {
-                            tmpStr2 = "0" + Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = "0" + Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         else
                         {
-                            tmpStr2 = Convert.ToUInt16((byte)BufferUtils.ReadUInt16(bytestring, 1)).ToString("X");
+                            tmpStr2 = Convert.ToUInt16(bytestring[1]).ToString("X");
                         }
                         tmpStrg = tmpStr1 + tmpStr2;
 

@@ -1,11 +1,9 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Cewe.Liberty.Devices;
 using JalnoDor;
 using ESL.Hawk;
 using LibertyMeters.Frames.Configuration;
-using LibertyMeters.Frames.MeterInfo;
 using ObteVan;
 using VelriNex;
 
@@ -46,7 +44,7 @@ namespace LibertyMeters.Frames
             InitializeComponent();
             // The command-line argument value "PP" selects a prepayment-only view: no credit frame
             // and no context menu are created, and the general frame is always added.
-            LibraryCommandLineArguments cla = GenricClass.Singleton<LibraryCommandLineArguments>.Instance;
+            LibraryCommandLineArguments cla = VelriNex.GenricClass.Singleton<LibraryCommandLineArguments>.Instance;
 
             try
             {

@@ -1,8 +1,8 @@
 using Spark.Extensions;
 using System;
 using System.Windows.Forms;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using LibertyMeters.Common;
 
 namespace LibertyMeters.PrintConfiguration

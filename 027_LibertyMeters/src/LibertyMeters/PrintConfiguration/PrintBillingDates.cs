@@ -2,8 +2,8 @@ using Spark.Extensions;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 using LibertyMeters.Common;
 using LibertyMeters.ConfigurationData;
 

@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using LibertyMeters.Common;
 using LibertyMeters.DataOperation;
 namespace LibertyMeters.PrintConfiguration

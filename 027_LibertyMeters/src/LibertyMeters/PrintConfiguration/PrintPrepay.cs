@@ -6,11 +6,13 @@ using LibertyMeters.Common;
 
 using Spark.Extensions;
 
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 
 using RalleRex.Common.UTRN;
 using RalleRex.Common.Contracts;
+using TimeZoneResolution = RalleRex.Common.UTRN.TimeZoneResolution;
+using EDType = RalleRex.Common.UTRN.EDType;
 
 
 namespace LibertyMeters.PrintConfiguration
@@ -256,15 +258,15 @@ namespace LibertyMeters.PrintConfiguration
 
                 cell = row.Cells[1];
 
-                if (tempC.mConsumerCategory.AccountingEnergy == AccountingEnergy.Active1)
+                if (tempC.mConsumerCategory.AccountingEnergy == AccountingEnergy.ActiveType1)
                 {
                     cell.AddParagraph("Active 1");
                 }
-                else if (tempC.mConsumerCategory.AccountingEnergy == AccountingEnergy.Active2)
+                else if (tempC.mConsumerCategory.AccountingEnergy == AccountingEnergy.ActiveType2)
                 {
                     cell.AddParagraph("Active 2");
                 }
-                else if (tempC.mConsumerCategory.AccountingEnergy == AccountingEnergy.Apparent)
+                else if (tempC.mConsumerCategory.AccountingEnergy == AccountingEnergy.Apparant)
                 {
                     cell.AddParagraph("Apparent");
                 }
@@ -291,7 +293,7 @@ namespace LibertyMeters.PrintConfiguration
                 {
                     cell.AddParagraph("Monthly");
                 }
-                else if (tempC.mConsumerCategory.SlabResetPeriod == SlabResetPeriod.BiMonthly)
+                else if (tempC.mConsumerCategory.SlabResetPeriod == SlabResetPeriod.Bimonthly)
                 {
                     cell.AddParagraph("BiMonthly");
                 }
@@ -454,16 +456,16 @@ namespace LibertyMeters.PrintConfiguration
                     double RatePriceResolution = 0;
                     switch (tempBasicSlab.mRatePrice.PriceResolution)
                     {
-                        case D1AmountResolution.INR_0Decimal:
+                        case D1AmountResolution.LC1:
                             RatePriceResolution = Math.Pow(10, 0);
                             break;
-                        case D1AmountResolution.INR_1Decimal:
+                        case D1AmountResolution.LC10:
                             RatePriceResolution = Math.Pow(10, 1);
                             break;
-                        case D1AmountResolution.INR_2Decimal:
+                        case D1AmountResolution.LC100:
                             RatePriceResolution = Math.Pow(10, 2);
                             break;
-                        case D1AmountResolution.INR_3Decimal:
+                        case D1AmountResolution.LC1000:
                             RatePriceResolution = Math.Pow(10, 3);
                             break;
                         default:
@@ -509,7 +511,7 @@ namespace LibertyMeters.PrintConfiguration
                 cell.AddParagraph("Minimum Charge Applicable On");
 
                 cell = row.Cells[1];
-                if (tempBasicSlab.mMinimumCharge.MinimumChargeFormula == MinimumChargeFormula.OnEnergyCharges)
+                if (tempBasicSlab.mMinimumCharge.MinimumChargeFormula == MinimumChargeFormula.OnEC)
                 {
                     cell.AddParagraph("Energy Charges");
                 }
@@ -642,19 +644,19 @@ namespace LibertyMeters.PrintConfiguration
                     cell.Format.Font.Bold = true;
                     cell.AddParagraph("Fixed Charge Type");
                     cell = row.Cells[1];
-                    if (tempBasicSlab.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.kW_or_kVA_Slab_Reset_Period)
+                    if (tempBasicSlab.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.Currency_kWORkVA_Billingperiod)
                     {
                         cell.AddParagraph("High Currency/(kW or kVA)/Slab Reset Period");
                     }
-                    else if (tempBasicSlab.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.kW_or_kVA_month)
+                    else if (tempBasicSlab.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.Currency_kWORkVA_Month)
                     {
                         cell.AddParagraph("High Currency/(kW or kVA)/month");
                     }
-                    else if (tempBasicSlab.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.Slab_Reset_Period)
+                    else if (tempBasicSlab.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.Currency_Slab_Billingperiod)
                     {
                         cell.AddParagraph("High Currency/Slab Reset Period");
                     }
-                    else if (tempBasicSlab.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.month)
+                    else if (tempBasicSlab.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.Currency_Slab_Month)
                     {
                         cell.AddParagraph("High Currency/month");
                     }
@@ -801,19 +803,19 @@ namespace LibertyMeters.PrintConfiguration
                     if (mGlobalData.LFixCh[setid].LFixedChargeInfo.SlabDefType != FixedChargeSlabType.Flat)
                     {
                         cell = row.Cells[4];
-                        if (mGlobalData.LFixCh[setid].LFixedChargeInfo.SlabValueType[i] == FixedChargeUnit.kW_or_kVA_Slab_Reset_Period)
+                        if (mGlobalData.LFixCh[setid].LFixedChargeInfo.SlabValueType[i] == FixedChargeUnit.HigherCurrencyPerDemandPerSlabResetPeriod)
                         {
                             cell.AddParagraph("High Currency/(kW or kVA)/Slab Reset Period");
                         }
-                        else if (mGlobalData.LFixCh[setid].LFixedChargeInfo.SlabValueType[i] == FixedChargeUnit.kW_or_kVA_month)
+                        else if (mGlobalData.LFixCh[setid].LFixedChargeInfo.SlabValueType[i] == FixedChargeUnit.HigherCurrencyPerDemandPerMonth)
                         {
                             cell.AddParagraph("High Currency/(kW or kVA)/month");
                         }
-                        else if (mGlobalData.LFixCh[setid].LFixedChargeInfo.SlabValueType[i] == FixedChargeUnit.Slab_Reset_Period)
+                        else if (mGlobalData.LFixCh[setid].LFixedChargeInfo.SlabValueType[i] == FixedChargeUnit.HigherCurrencyPerSlabResetPeriod)
                         {
                             cell.AddParagraph("High Currency/Slab Reset Period");
                         }
-                        else if (mGlobalData.LFixCh[setid].LFixedChargeInfo.SlabValueType[i] == FixedChargeUnit.month)
+                        else if (mGlobalData.LFixCh[setid].LFixedChargeInfo.SlabValueType[i] == FixedChargeUnit.HigherCurrencyPerMonth)
                         {
                             cell.AddParagraph("High Currency/month");
                         }
@@ -1044,9 +1046,9 @@ namespace LibertyMeters.PrintConfiguration
                     // boundary.
                     if (i != 0)
                     {
-                        if (tempTOU.mTimeZoneSettings.mTimeZoneResolution == TimeZoneResolution.Minute)
+                        if (tempTOU.mTimeZoneSettings.mTimeZoneResolution == TimeZoneResolution.SixtyMinute)
                         {
-                            // With Minute resolution the value is multiplied by 60, so 13 becomes
+                            // With SixtyMinute resolution the value is multiplied by 60, so 13 becomes
                             // 13:00. Otherwise each step is 30 minutes, so 13 becomes 06:30.
                             timespan = TimeSpan.FromMinutes(Convert.ToDouble(tempTOU.mTimeZoneSettings.TimeZoneValues[i - 1]) * 60);
                         }
@@ -1064,7 +1066,7 @@ namespace LibertyMeters.PrintConfiguration
                     // The last zone ends at 00:00, which closes the day back at midnight.
                     if ((i + 1) < (int)tempTOU.mTimeZoneSettings.TimeZoneCount + 1)
                     {
-                        if (tempTOU.mTimeZoneSettings.mTimeZoneResolution == TimeZoneResolution.Minute)
+                        if (tempTOU.mTimeZoneSettings.mTimeZoneResolution == TimeZoneResolution.SixtyMinute)
                         {
                             timespan = TimeSpan.FromMinutes(Convert.ToDouble(tempTOU.mTimeZoneSettings.TimeZoneValues[i]) * 60);
                         }
@@ -1082,7 +1084,7 @@ namespace LibertyMeters.PrintConfiguration
                     // Rate registers are stored zero-based and printed one-based, so 0 is shown as
                     // R1.
                     cell.AddParagraph("R" + (Convert.ToInt32(tempTOU.mTimeZoneSettings.TimeZoneRateReg1[i]) + 1).ToString());
-                    if (tempTOU.mTimeZoneSettings.NumofDayType != D2DayType.WeekdaysWeekendsDontUseSpecialDays)
+                    if (tempTOU.mTimeZoneSettings.NumofDayType != D2DayType.One)
                     {
                         cell = row.Cells[4];
                         cell.AddParagraph("R" + (Convert.ToInt32(tempTOU.mTimeZoneSettings.TimeZoneRateReg2[i]) + 1).ToString());
@@ -1114,16 +1116,16 @@ namespace LibertyMeters.PrintConfiguration
                     double RatePriceResolution = 0;
                     switch (tempBasicSlab.mRatePrice.PriceResolution)
                     {
-                        case D1AmountResolution.INR_0Decimal:
+                        case D1AmountResolution.LC1:
                             RatePriceResolution = Math.Pow(10, 0);
                             break;
-                        case D1AmountResolution.INR_1Decimal:
+                        case D1AmountResolution.LC10:
                             RatePriceResolution = Math.Pow(10, 1);
                             break;
-                        case D1AmountResolution.INR_2Decimal:
+                        case D1AmountResolution.LC100:
                             RatePriceResolution = Math.Pow(10, 2);
                             break;
-                        case D1AmountResolution.INR_3Decimal:
+                        case D1AmountResolution.LC1000:
                             RatePriceResolution = Math.Pow(10, 3);
                             break;
                         default:
@@ -1380,15 +1382,15 @@ namespace LibertyMeters.PrintConfiguration
                 cell.AddParagraph("Rebate Amount");
 
                 cell = row.Cells[1];
-                if (tempGS.mRebateOnGS.GSRebateECType == GSECType.EC_Unit)
+                if (tempGS.mRebateOnGS.GSRebateECType == GSECType.LowCurrency_kWhorkVAh)
                 {
                     cell.AddParagraph((RebateAmount).ToString() + " Low Currency/Unit");
                 }
-                else if (tempGS.mRebateOnGS.GSRebateECType == GSECType.EC_month)
+                else if (tempGS.mRebateOnGS.GSRebateECType == GSECType.HighCurrency_Month)
                 {
                     cell.AddParagraph(RebateAmount.ToString() + " High Currency/Month");
                 }
-                else if (tempGS.mRebateOnGS.GSRebateECType == GSECType.EC_EnergyCharges)
+                else if (tempGS.mRebateOnGS.GSRebateECType == GSECType.PercentOnEC)
                 {
                     // A percentage rebate is stored in hundredths of a percent. For example, 250
                     // prints as 2.5 %.
@@ -1418,19 +1420,19 @@ namespace LibertyMeters.PrintConfiguration
                 // Only the first fixed charge subsidy slab value is printed.
                 double FCDCAmount = tempGS.mFixedChargeGS.FCDCSlabValue[0];
 
-                if (tempGS.mFixedChargeGS.FCDCGovtSubsidyType == FCDCGovtSubsidyType.FC_month)
+                if (tempGS.mFixedChargeGS.FCDCGovtSubsidyType == FCDCGovtSubsidyType.high_currency_month)
                 {
                     cell.AddParagraph(FCDCAmount + " High Currency/month");
                 }
-                else if (tempGS.mFixedChargeGS.FCDCGovtSubsidyType == FCDCGovtSubsidyType.FC_PerKWperMonth)
+                else if (tempGS.mFixedChargeGS.FCDCGovtSubsidyType == FCDCGovtSubsidyType.high_currencyPer_kWorkVA_PerMonth)
                 {
                     cell.AddParagraph(FCDCAmount + " High Currency/(kW or kVA)/month");
                 }
-                else if (tempGS.mFixedChargeGS.FCDCGovtSubsidyType == FCDCGovtSubsidyType.FC_SlabResetPeriod)
+                else if (tempGS.mFixedChargeGS.FCDCGovtSubsidyType == FCDCGovtSubsidyType.high_currencyPer_Billing_Period)
                 {
                     cell.AddParagraph(FCDCAmount + " High Currency/Slab Reset Period");
                 }
-                else if (tempGS.mFixedChargeGS.FCDCGovtSubsidyType == FCDCGovtSubsidyType.FC_PerKWperSlabResetPeriod)
+                else if (tempGS.mFixedChargeGS.FCDCGovtSubsidyType == FCDCGovtSubsidyType.high_currencyPer_kWorkVA_PerBilling_Period)
                 {
                     cell.AddParagraph(FCDCAmount + " High Currency/(kW or kVA)/Slab Reset Period");
                 }
@@ -1508,16 +1510,16 @@ namespace LibertyMeters.PrintConfiguration
                 double RatePriceResolution = 0;
                 switch (tempBasicSlab.mRatePrice.PriceResolution)
                 {
-                    case D1AmountResolution.INR_0Decimal:
+                    case D1AmountResolution.LC1:
                         RatePriceResolution = Math.Pow(10, 0);
                         break;
-                    case D1AmountResolution.INR_1Decimal:
+                    case D1AmountResolution.LC10:
                         RatePriceResolution = Math.Pow(10, 1);
                         break;
-                    case D1AmountResolution.INR_2Decimal:
+                    case D1AmountResolution.LC100:
                         RatePriceResolution = Math.Pow(10, 2);
                         break;
-                    case D1AmountResolution.INR_3Decimal:
+                    case D1AmountResolution.LC1000:
                         RatePriceResolution = Math.Pow(10, 3);
                         break;
                     default:
@@ -1547,22 +1549,22 @@ namespace LibertyMeters.PrintConfiguration
                     // More stored decimals mean a smaller multiplier. For example, a value of 2
                     // prints as 2 with Scale_3Decimal and as 2000 with Scale_0Decimal. An unlisted
                     // resolution prints the raw value.
-                    if (tempGS.mEnergyChargeGS.mEngyChGSResolution == FCDCResolution.Scale_3Decimal)
+                    if (tempGS.mEnergyChargeGS.mEngyChGSResolution == FCDCResolution.LC1)
                     {
                         double resolution = Math.Pow(10, 0);
                             cell.AddParagraph((tempGS.mEnergyChargeGS.ECSlabValues[i] * resolution).ToString());
                     }
-                    else if (tempGS.mEnergyChargeGS.mEngyChGSResolution == FCDCResolution.Scale_2Decimal)
+                    else if (tempGS.mEnergyChargeGS.mEngyChGSResolution == FCDCResolution.LC10)
                     {
                         double resolution = Math.Pow(10, 1);
                             cell.AddParagraph((tempGS.mEnergyChargeGS.ECSlabValues[i] * resolution).ToString());
                     }
-                    else if (tempGS.mEnergyChargeGS.mEngyChGSResolution == FCDCResolution.Scale_1Decimal)
+                    else if (tempGS.mEnergyChargeGS.mEngyChGSResolution == FCDCResolution.LC100)
                     {
                         double resolution = Math.Pow(10, 2);
                             cell.AddParagraph((tempGS.mEnergyChargeGS.ECSlabValues[i] * resolution).ToString());
                     }
-                    else if (tempGS.mEnergyChargeGS.mEngyChGSResolution == FCDCResolution.Scale_0Decimal)
+                    else if (tempGS.mEnergyChargeGS.mEngyChGSResolution == FCDCResolution.LC1000)
                     {
                         double resolution = Math.Pow(10, 3);
                             cell.AddParagraph((tempGS.mEnergyChargeGS.ECSlabValues[i] * resolution).ToString());
@@ -1587,7 +1589,7 @@ namespace LibertyMeters.PrintConfiguration
             Cell cell = null;
             if (Convert.ToBoolean(tempUrbancess.HasUrbanCess))
             {
-                if (tempUrbancess.mUrbanCess.mUrbanCessType == UrbanCessType.Urbancess)
+                if (tempUrbancess.mUrbanCess.mUrbanCessType == UrbanCessType.UrbanCess_Applied_as_Rate)
                 {
                     row = new Row();
                     cell = new Cell();
@@ -1599,7 +1601,7 @@ namespace LibertyMeters.PrintConfiguration
                     cell = row.Cells[1];
                     cell.AddParagraph(tempUrbancess.mUrbanCess.UrbanCessValue.ToString());
                 }
-                else if (tempUrbancess.mUrbanCess.mUrbanCessType == UrbanCessType.EnergyChargePercentage_EC_Percentage)
+                else if (tempUrbancess.mUrbanCess.mUrbanCessType == UrbanCessType.UrbanCess_Applied_as_Fixed_Amount)
                 {
                     row = new Row();
                     cell = new Cell();
@@ -1678,12 +1680,12 @@ namespace LibertyMeters.PrintConfiguration
                 cell.AddParagraph("ED Unit");
 
                 cell = row.Cells[1];
-                if (tempED.mED.mEDType == EDType.EC_Unit)
+                if (tempED.mED.mEDType == EDType.Multiply)
                 {
                     validate = " (Low Currency/Unit)";
                     cell.AddParagraph("Low Currency/Unit");
                 }
-                else if (tempED.mED.mEDType == EDType.EC_Percentage)
+                else if (tempED.mED.mEDType == EDType.Divide)
                 {
                     validate = " %";
                     cell.AddParagraph("%");
@@ -1691,7 +1693,7 @@ namespace LibertyMeters.PrintConfiguration
 
                 // The minimum and fixed charge applicability rows are shown only for a percentage
                 // duty.
-                if (tempED.mED.mEDType == EDType.EC_Percentage)
+                if (tempED.mED.mEDType == EDType.Divide)
                 {
                     row = new Row();
                     cell = new Cell();
@@ -1855,7 +1857,7 @@ namespace LibertyMeters.PrintConfiguration
                         cell.AddParagraph(" ");
                     }
                     cell = row.Cells[3];
-                    if (tempED.mED.mEDType == EDType.EC_Percentage)
+                    if (tempED.mED.mEDType == EDType.Divide)
                     {
                         // Percentage duty is stored in hundredths of a percent. Duty per unit is
                         // printed as stored.
@@ -1893,7 +1895,7 @@ namespace LibertyMeters.PrintConfiguration
             Cell cell = null;
             if (Convert.ToBoolean(tempUrbancess.HasWaterConsrvtnCess))
             {
-                if (tempUrbancess.mWaterConsrvtnCess.mWaterCessType == WaterCessType.water_cess)
+                if (tempUrbancess.mWaterConsrvtnCess.mWaterCessType == WaterCessType.Cess_Applied_as_Rate)
                 {
                     row = new Row();
                     cell = new Cell();
@@ -1905,7 +1907,7 @@ namespace LibertyMeters.PrintConfiguration
                     cell = row.Cells[1];
                     cell.AddParagraph(tempUrbancess.mWaterConsrvtnCess.WaterConsrvtnCessValue.ToString());
                 }
-                else if (tempUrbancess.mWaterConsrvtnCess.mWaterCessType == WaterCessType.cess_percentage)
+                else if (tempUrbancess.mWaterConsrvtnCess.mWaterCessType == WaterCessType.Cess_Applied_As_Fixed_Amount)
                 {
                     row = new Row();
                     cell = new Cell();
@@ -1988,7 +1990,7 @@ namespace LibertyMeters.PrintConfiguration
             {
                 cell.AddParagraph("Monthly");
             }
-            else if (tempRetrospective.DebtRecoveryFrequency == AdjustmentDuration.SlabResetPeriod)
+            else if (tempRetrospective.DebtRecoveryFrequency == AdjustmentDuration.AtSlabResetDuration)
             {
                 cell.AddParagraph("Slab Reset Period");
             }
@@ -2001,7 +2003,7 @@ namespace LibertyMeters.PrintConfiguration
             cell.AddParagraph("Arrear Recovery Unit");
 
             cell = row.Cells[1];
-            if (tempRetrospective.DebtRecoveryType == AdjustmentType.INR)
+            if (tempRetrospective.DebtRecoveryType == AdjustmentType.Fixed)
             {
                 cell.AddParagraph("Low Currency");
             }
@@ -2022,21 +2024,21 @@ namespace LibertyMeters.PrintConfiguration
 
             // A currency amount is multiplied by 10^decimals of its resolution. For example, 3
             // with INR_2Decimal prints 300. A percentage is printed as stored.
-            if (tempRetrospective.DebtRecoveryType == AdjustmentType.INR)
+            if (tempRetrospective.DebtRecoveryType == AdjustmentType.Fixed)
             {
-                if (tempRetrospective.DebtRecoveryTypeUnit == Lib150AmountResolution.INR_0Decimal)
+                if (tempRetrospective.DebtRecoveryTypeUnit == Lib150AmountResolution.LC1)
                 {
                     cell.AddParagraph(((tempRetrospective.DebtRecoveryAmount*1)).ToString());
                 }
-                else if (tempRetrospective.DebtRecoveryTypeUnit == Lib150AmountResolution.INR_1Decimal)
+                else if (tempRetrospective.DebtRecoveryTypeUnit == Lib150AmountResolution.LC10)
                 {
                     cell.AddParagraph(((tempRetrospective.DebtRecoveryAmount*10)).ToString());
                 }
-                else if (tempRetrospective.DebtRecoveryTypeUnit == Lib150AmountResolution.INR_2Decimal)
+                else if (tempRetrospective.DebtRecoveryTypeUnit == Lib150AmountResolution.LC100)
                 {
                     cell.AddParagraph(((tempRetrospective.DebtRecoveryAmount*100)).ToString());
                 }
-                else if (tempRetrospective.DebtRecoveryTypeUnit == Lib150AmountResolution.INR_3Decimal)
+                else if (tempRetrospective.DebtRecoveryTypeUnit == Lib150AmountResolution.LC1000)
                 {
                     cell.AddParagraph(((tempRetrospective.DebtRecoveryAmount * 1000)).ToString());
                 }
@@ -2151,7 +2153,7 @@ namespace LibertyMeters.PrintConfiguration
                 cell.AddParagraph("Emergency Credit Limit (High Currency)");
 
                 cell = row.Cells[1];
-                if (tempC.mMonetoryLimits.ECType == ECType.Negative)
+                if (tempC.mMonetoryLimits.ECType == ECType.NegativeEC)
                 {
                     // The emergency credit limit is stored in hundredths and without sign. The
                     // minus sign comes only from ECType being Negative.

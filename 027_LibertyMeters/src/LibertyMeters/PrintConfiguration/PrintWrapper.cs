@@ -5,25 +5,25 @@ using System.IO;
 using ESL.Hawk;
 using ObteVan;
 using RalleRex.Common.Contracts;
-using MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Shapes;
 using LibertyMeters.Common;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
 using System.Diagnostics;
 using VelriNex;
 
 
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
 namespace LibertyMeters.PrintConfiguration
 {
     public class PrintWrapper
     {
         #region Declarations
         LibertyMeters.Common.IPrintConfiguration IObjPrint;
-        MigraDoc.DocumentObjectModel.Document PDFDocument;
-        MigraDoc.DocumentObjectModel.Section PDFSection;
-        MigraDoc.DocumentObjectModel.Paragraph PDFParagraph;
+        MigraDocCore.DocumentObjectModel.Document PDFDocument;
+        MigraDocCore.DocumentObjectModel.Section PDFSection;
+        MigraDocCore.DocumentObjectModel.Paragraph PDFParagraph;
         GlobalData mGlobalData;
         #endregion
         #region framework
@@ -39,8 +39,8 @@ namespace LibertyMeters.PrintConfiguration
             int lReturn = 0;
             try
             {
-                PDFDocument = new MigraDoc.DocumentObjectModel.Document();
-                MigraDoc.DocumentObjectModel.Style style = PDFDocument.Styles["Normal"];
+                PDFDocument = new MigraDocCore.DocumentObjectModel.Document();
+                MigraDocCore.DocumentObjectModel.Style style = PDFDocument.Styles["Normal"];
                 style.Font.Name = "Arial";
                 style.Font.Size = 6;
 
@@ -73,7 +73,7 @@ namespace LibertyMeters.PrintConfiguration
                 // Headers and footers are set on the section before rendering; setting them after
                 // RenderDocument would not reach the saved PDF.
                 InsertHeaderFooter(PDFSection, Path.ChangeExtension(Path.GetFileName(AFilePath), ".PDF"));
-                MigraDoc.Rendering.PdfDocumentRenderer renderer = new MigraDoc.Rendering.PdfDocumentRenderer(true, PdfSharp.Pdf.PdfFontEmbedding.Default);
+                MigraDocCore.Rendering.PdfDocumentRenderer renderer = new MigraDocCore.Rendering.PdfDocumentRenderer(true);
                 renderer.Document = PDFDocument;
                 renderer.RenderDocument();
                 // This paragraph is added after rendering, so it does not appear in the saved
@@ -109,20 +109,20 @@ namespace LibertyMeters.PrintConfiguration
             return lReturn;
         }
 
-        private void InsertHeaderFooter(MigraDoc.DocumentObjectModel.Section section, string AFileName)
+        private void InsertHeaderFooter(MigraDocCore.DocumentObjectModel.Section section, string AFileName)
         {
             // Odd and even pages get separate headers and footers, so each one is filled from a
             // clone of the same paragraph; a paragraph object can belong to only one parent.
             section.PageSetup.OddAndEvenPagesHeaderFooter = true;
             section.PageSetup.StartingNumber = 1;
-            section.PageSetup.PageFormat = MigraDoc.DocumentObjectModel.PageFormat.A4;
+            section.PageSetup.PageFormat = MigraDocCore.DocumentObjectModel.PageFormat.A4;
             Paragraph headerText = new Paragraph();
-            MigraDoc.DocumentObjectModel.HeaderFooter header = section.Headers.Primary;
+            MigraDocCore.DocumentObjectModel.HeaderFooter header = section.Headers.Primary;
             // The header shows the file name, the assembly version, the Windows user name and the
             // local time of creation.
             string Text = AFileName + " (Tool Used: ConfigView " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version + "  || Created By: " + System.Environment.UserName + " || On: " + DateTime.Now.ToString() + ")";
-            headerText.AddFormattedText(Text, MigraDoc.DocumentObjectModel.TextFormat.Bold);
-            headerText.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Right;
+            headerText.AddFormattedText(Text, MigraDocCore.DocumentObjectModel.TextFormat.Bold);
+            headerText.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Right;
             headerText.Format.Font.Name = "Arial";
             headerText.Format.Font.Size = 6;
             header.Add(headerText);
@@ -130,13 +130,13 @@ namespace LibertyMeters.PrintConfiguration
             header.Add(headerText.Clone());
             string footerText = "";
             Paragraph footer = new Paragraph();
-            footer.AddFormattedText(footerText + "  ", MigraDoc.DocumentObjectModel.TextFormat.Bold | MigraDoc.DocumentObjectModel.TextFormat.Italic);
+            footer.AddFormattedText(footerText + "  ", MigraDocCore.DocumentObjectModel.TextFormat.Bold | MigraDocCore.DocumentObjectModel.TextFormat.Italic);
             // The two tabs push the page number towards the right edge, after the bold, italic
             // label text.
             footer.AddTab();
             footer.AddTab();
             footer.AddPageField();
-            footer.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Right;
+            footer.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Right;
             section.Footers.Primary.Add(footer);
             section.Footers.EvenPage.Add(footer.Clone());
 
@@ -147,7 +147,7 @@ namespace LibertyMeters.PrintConfiguration
         /// numbers select cases in AssignObject; numbers with no case, such as 9 and 16, add
         /// nothing. One exception stops the remaining sections.
         /// </summary>
-        private void PrintFieldData(MigraDoc.DocumentObjectModel.Section section, string AFilePath)
+        private void PrintFieldData(MigraDocCore.DocumentObjectModel.Section section, string AFilePath)
         {
             try
             {
@@ -172,7 +172,7 @@ namespace LibertyMeters.PrintConfiguration
         /// Field-mode variant: only sections 17 and 18 are printed, and each one prints only when
         /// its save flag is set.
         /// </summary>
-        private void PrintActualFieldData(MigraDoc.DocumentObjectModel.Section section, string AFilePath)
+        private void PrintActualFieldData(MigraDocCore.DocumentObjectModel.Section section, string AFilePath)
         {
             try
             {
@@ -197,7 +197,7 @@ namespace LibertyMeters.PrintConfiguration
         /// Adds two blank lines, a one-cell 12 cm shaded title table and one more blank line. The
         /// removed-displays title is shaded yellow; every other title is light blue.
         /// </summary>
-        private void CreateSectionHeader(string AHeaderName, MigraDoc.DocumentObjectModel.Section section)
+        private void CreateSectionHeader(string AHeaderName, MigraDocCore.DocumentObjectModel.Section section)
         {
             try
             {
@@ -207,14 +207,14 @@ namespace LibertyMeters.PrintConfiguration
                 table = section.AddTable();
                 table.Borders.Width = 0.75;
                 Column column = table.AddColumn(Unit.FromCentimeter(12));
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Justify;
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Justify;
                 Row row = table.AddRow();
-                row.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightBlue;
+                row.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightBlue;
                 // The match is exact, so only a caller that passes this exact text gets the yellow
                 // shading.
                 if (AHeaderName == "Missing Default Displays Information")
                 {
-                    row.Shading.Color = MigraDoc.DocumentObjectModel.Colors.Yellow;
+                    row.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.Yellow;
                 }
                 Cell titleCell = row.Cells[0];
                 titleCell.Format.Font.Size = 10;
@@ -229,7 +229,7 @@ namespace LibertyMeters.PrintConfiguration
 
         }
 
-        private void InsertEOFMarker(MigraDoc.DocumentObjectModel.Section section)
+        private void InsertEOFMarker(MigraDocCore.DocumentObjectModel.Section section)
         {
             try
             {
@@ -239,9 +239,9 @@ namespace LibertyMeters.PrintConfiguration
                 table = section.AddTable();
                 table.Borders.Width = 0.75;
                 Column column = table.AddColumn(Unit.FromCentimeter(12));
-                column.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+                column.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
                 Row row = table.AddRow();
-                row.Shading.Color = MigraDoc.DocumentObjectModel.Colors.Gray;
+                row.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.Gray;
                 Cell titleCell = row.Cells[0];
                 titleCell.Format.Font.Size = 10;
                 titleCell.Format.Font.Bold = true;
@@ -260,7 +260,7 @@ namespace LibertyMeters.PrintConfiguration
         /// printed with the labels "Key 0" to "Key 9" (the label is the index minus one). The block
         /// appears only when at least one entry is non-null.
         /// </summary>
-        public void PrintMissingDisplayInfo(MigraDoc.DocumentObjectModel.Section section)
+        public void PrintMissingDisplayInfo(MigraDocCore.DocumentObjectModel.Section section)
         {
             try
             {
@@ -325,7 +325,7 @@ namespace LibertyMeters.PrintConfiguration
         /// </summary>
         /// <param name="section"></param>
         /// <returns>Table:Returns the created table</returns>
-        private Table CreateTableFieldHeader(MigraDoc.DocumentObjectModel.Section section)
+        private Table CreateTableFieldHeader(MigraDocCore.DocumentObjectModel.Section section)
         {
             Table table = null;
             try

@@ -4,13 +4,13 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using JalnoDor;
-using AlteLor.Common;
-using AlteLor.ConfigurationData;
+using LibertyMeters.Common;
+using LibertyMeters.ConfigurationData;
 using Spark.Extensions;
 
 #endregion
 
-namespace AlteLor.Frames.Configuration
+namespace LibertyMeters.Frames.Configuration
 {
     public class Config_ABCCodeFrame : BaseConfigFrame, ILiberty150ABCCodeFrame
     {

@@ -3,17 +3,11 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using JalnoDor;
 using VelriNex;
-using AlteLor.Common;
-using AlteLor.ConfigurationData;
-using AlteLor.Conversion;
+using LibertyMeters.Common;
+using LibertyMeters.ConfigurationData;
 using System.Drawing;
-using AlteLor.Common.UTRN;
-using AlteLor.Communication;
-using INTF_OPERATIONS.LibertyXmlReader;
-using System.Deployment.Application;
-using INTF_OPERATIONS.SEMPXmlDispatch;
 
-namespace AlteLor.Frames.Configuration
+namespace LibertyMeters.Frames.Configuration
 {
     /// <summary>
     /// Persistence Time and Limit Threshold configuration frame.
@@ -433,110 +427,110 @@ namespace AlteLor.Frames.Configuration
             // Null Validation for Persistence Time Limit
             if (cmbxHVOcc.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.HVOccNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.HVOccNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (cmbxHVRes.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.HVResNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.HVResNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (cmbxLVOcc.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.LVOccNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.LVOccNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (cmbxLVRes.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.LVResNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.LVResNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (cmbxEarthLoadOcc.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.ELOccNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.ELOccNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (cmbxEarthLoadRes.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.ELResNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.ELResNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (cmbxCTReversalOcc.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.CTROccNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.CTROccNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (cmbxCTReversalRes.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.CTRResNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.CTRResNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (cmbxPowerFailOcc.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.PFOccNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.PFOccNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (cmbxMagnetOcc.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.MIOccNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.MIOccNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (cmbxMagnetRes.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.MIResNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.MIResNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             // Null Validation for Limit Threshold
             if (cmbxHVOccth.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.HVOccthNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.HVOccthNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (cmbxHVResth.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.HVResthNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.HVResthNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (cmbxLVOccth.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.LVOccthNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.LVOccthNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (cmbxLVResth.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.LVResthNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.LVResthNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (cmbxEarthLoad.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.ELthNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.ELthNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (cmbxCTReversal.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.CTRthNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.CTRthNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (cmbxHLWarning.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.HLWarnNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.HLWarnNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (cmbxHCWarning.Text == "")
             {
-                MessageBox.Show(AlteLor.Properties.Resources.HCWarnNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.HCWarnNull.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
             // Resolution Validation for Persistence Time Limit 
             if (this.cmbxEarthLoadOcc.Value % 5 != 0)
             {
-                MessageBox.Show(AlteLor.Properties.Resources.CurrImOResolution.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.CurrImOResolution.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (this.cmbxEarthLoadRes.Value % 5 != 0)
             {
-                MessageBox.Show(AlteLor.Properties.Resources.CurrImRResolution.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.CurrImRResolution.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             // The warning levels are percentages, yet they share the same rule of multiples of 5.
@@ -562,42 +556,42 @@ namespace AlteLor.Frames.Configuration
             }
             if (this.cmbxLVOcc.Value % 5 != 0)
             {
-                MessageBox.Show(AlteLor.Properties.Resources.LVOResolution.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.LVOResolution.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             if (this.cmbxLVRes.Value % 5 != 0)
             {
-                MessageBox.Show(AlteLor.Properties.Resources.LVRResolution.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.LVRResolution.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
             if (this.cmbxCTReversalOcc.Value % 5 != 0)
             {
-                MessageBox.Show(AlteLor.Properties.Resources.CTReversalOResoluion.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.CTReversalOResoluion.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
             if (this.cmbxCTReversalRes.Value % 5 != 0)
             {
-                MessageBox.Show(AlteLor.Properties.Resources.CTReversalRResoluion.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.CTReversalRResoluion.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
             if (this.cmbxPowerFailOcc.Value % 5 != 0)
             {
-                MessageBox.Show(AlteLor.Properties.Resources.PwrOResolution.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.PwrOResolution.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
             if (this.cmbxHVOcc.Value % 5 != 0)
             {
-                MessageBox.Show(AlteLor.Properties.Resources.HVOResolution.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.HVOResolution.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
             if (this.cmbxHVRes.Value % 5 != 0)
             {
-                MessageBox.Show(AlteLor.Properties.Resources.HVRResolution.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LibertyMeters.Properties.Resources.HVRResolution.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             return true;

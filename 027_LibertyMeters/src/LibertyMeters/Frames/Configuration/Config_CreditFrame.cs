@@ -3,7 +3,6 @@ using LibertyMeters.Common;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using LibertyMeters.ConfigurationData;
-using LibertyMeters.ConfigurationData.CreditMeter;
 using VelriNex;
 using ObteVan;
 

@@ -5,8 +5,7 @@ using System.Windows.Forms;
 using LibertyMeters.Common;
 using LibertyMeters.ConfigurationData;
 using LibertyMeters.DataOperation;
-using LibertyMeters.DataOperation.LibertyMetersMasterData;
-using LibertyMeters.TransactionBlock;
+using static LibertyMeters.DataOperation.LibertyMetersMasterData;
 using JalnoDor;
 
 namespace LibertyMeters.Frames.Configuration

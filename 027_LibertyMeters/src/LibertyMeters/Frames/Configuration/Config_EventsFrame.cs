@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using JalnoDor;
 using System.Linq;
 using LibertyMeters.DataOperation;
-using LibertyMeters.DataOperation.LibertyMetersMasterData;
+using static LibertyMeters.DataOperation.LibertyMetersMasterData;
 using System.Xml.Linq;
 using System.Drawing;
 using LibertyMeters.ConfigurationData;

@@ -4,7 +4,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using LibertyMeters.ConfigurationData;
-using LibertyMeters.ConfigurationData.CreditMeter;
 using VelriNex;
 using ObteVan; 
 

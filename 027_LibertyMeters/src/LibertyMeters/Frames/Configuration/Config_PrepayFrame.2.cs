@@ -3,12 +3,10 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using JalnoDor;
-using LibertyMeters.AdapterComm;
 using LibertyMeters.Common;
 using LibertyMeters.ConfigurationData;
 using RalleRex.Common.UTRN;
-using LibertyMeters.Frames.Configuration.LiberyDialogBox;
-
+using PrepaymentInfo = LibertyMeters.ConfigurationData.PrepaymentInfo;
 
 namespace LibertyMeters.Frames.Configuration
 {
@@ -221,7 +219,7 @@ namespace LibertyMeters.Frames.Configuration
                     dgvTarrifInfo[1, row].Value = tempCRequest.mMonetoryLimits.MaxCurrentLimitValue;
                     row = dgvTarrifInfo.Rows.Add();
                     dgvTarrifInfo[0, row].Value = "Emergency Credit Limit (High Currency)";
-                    if (tempCRequest.mMonetoryLimits.ECType == RalleRex.Common.UTRN.ECType.Deduct)
+                    if (tempCRequest.mMonetoryLimits.ECType == RalleRex.Common.UTRN.ECType.NegativeEC)
                     {
                         // ECLimitValue is divided by 100 for display. If it is an integer type,
                         // the division truncates, so 1250 shows as 12, not 12.5. A Deduct
@@ -339,15 +337,15 @@ namespace LibertyMeters.Frames.Configuration
                     row = dgvTarrifInfo.Rows.Add();
 
                     dgvTarrifInfo[0, row].Value = "Energy Type";
-                    if (tempCRequest.mConsumerCategory.AccountingEnergy == AccountingEnergy.Active1Energy)
+                    if (tempCRequest.mConsumerCategory.AccountingEnergy == AccountingEnergy.ActiveType1)
                     {
                         dgvTarrifInfo[1, row].Value = "Active 1";
                     }
-                    else if (tempCRequest.mConsumerCategory.AccountingEnergy == AccountingEnergy.Active2Energy)
+                    else if (tempCRequest.mConsumerCategory.AccountingEnergy == AccountingEnergy.ActiveType2)
                     {
                         dgvTarrifInfo[1, row].Value = "Active 2";
                     }
-                    else if (tempCRequest.mConsumerCategory.AccountingEnergy == AccountingEnergy.ApparentEnergy)
+                    else if (tempCRequest.mConsumerCategory.AccountingEnergy == AccountingEnergy.Apparant)
                     {
                         dgvTarrifInfo[1, row].Value = "Apparent";
                     }
@@ -366,7 +364,7 @@ namespace LibertyMeters.Frames.Configuration
                     {
                         dgvTarrifInfo[3, row].Value = "Monthly";
                     }
-                    else if (tempCRequest.mConsumerCategory.SlabResetPeriod == RalleRex.Common.UTRN.SlabResetPeriod.BiMonthly)
+                    else if (tempCRequest.mConsumerCategory.SlabResetPeriod == RalleRex.Common.UTRN.SlabResetPeriod.Bimonthly)
                     {
                         dgvTarrifInfo[3, row].Value = "BiMonthly";
                     }
@@ -508,10 +506,10 @@ namespace LibertyMeters.Frames.Configuration
                         // 1000, in that order.
                         switch (tempD1Request.mRatePrice.PriceResolution)
                         {
-                            case D1AmountResolution.TenThousandsDecimal: DResolution = (double)(Math.Pow(10, 0)); break;
-                            case D1AmountResolution.ThousandsDecimal: DResolution = (double)(Math.Pow(10, 1)); break;
-                            case D1AmountResolution.HundredsDecimal: DResolution = (double)(Math.Pow(10, 2)); break;
-                            case D1AmountResolution.IntegerDecimal: DResolution = (double)(Math.Pow(10, 3)); break;
+                            case D1AmountResolution.LC1: DResolution = (double)(Math.Pow(10, 0)); break;
+                            case D1AmountResolution.LC10: DResolution = (double)(Math.Pow(10, 1)); break;
+                            case D1AmountResolution.LC100: DResolution = (double)(Math.Pow(10, 2)); break;
+                            case D1AmountResolution.LC1000: DResolution = (double)(Math.Pow(10, 3)); break;
 
                         }
 

@@ -103,15 +103,15 @@ namespace LibertyMeters.Frames.Configuration
 
                     // An AccountingEnergy value not listed here leaves the cell blank. The same
                     // applies to SlabResetPeriod below.
-                    if (tempCRequest.mConsumerCategory.AccountingEnergy == AccountingEnergy.Active_1)
+                    if (tempCRequest.mConsumerCategory.AccountingEnergy == AccountingEnergy.ActiveType1)
                     {
                         dgv1[1, index].Value = "Active 1";
                     }
-                    else if (tempCRequest.mConsumerCategory.AccountingEnergy == AccountingEnergy.Active_2)
+                    else if (tempCRequest.mConsumerCategory.AccountingEnergy == AccountingEnergy.ActiveType2)
                     {
                         dgv1[1, index].Value = "Active 2";
                     }
-                    else if (tempCRequest.mConsumerCategory.AccountingEnergy == AccountingEnergy.Apparent)
+                    else if (tempCRequest.mConsumerCategory.AccountingEnergy == AccountingEnergy.Apparant)
                     {
                         dgv1[1, index].Value = "Apparent";
                     }
@@ -130,7 +130,7 @@ namespace LibertyMeters.Frames.Configuration
                     {
                         dgv1[3, index].Value = "Monthly";
                     }
-                    else if (tempCRequest.mConsumerCategory.SlabResetPeriod == SlabResetPeriod.Bi_monthly)
+                    else if (tempCRequest.mConsumerCategory.SlabResetPeriod == SlabResetPeriod.Bimonthly)
                     {
                         dgv1[3, index].Value = "Bi-Monthly";
                     }
@@ -328,7 +328,7 @@ namespace LibertyMeters.Frames.Configuration
                     // With a uniform day type there is only one register set, so the weekend
                     // column is left out. The column count then differs between 4 and 5, and later
                     // indexes depend on it.
-                    if (tempD2Request.mTimeZoneSettings.NumofDayType != D2DayType.Uniform)
+                    if (tempD2Request.mTimeZoneSettings.NumofDayType != D2DayType.One)
                     {
                         dgv2.Columns.Add("colreg2", "Weekends Rate Register");
                     }
@@ -347,13 +347,13 @@ namespace LibertyMeters.Frames.Configuration
                     // first zone starts at 00:00 and the last ends at 00:00, wrapping to midnight.
                     // Example at hour resolution with boundaries [6, 18]: 00:00-06:00,
                     // 06:00-18:00, 18:00-00:00.
-                    for (int i = 0; i < tempD2Request.mTimeZoneSettings.TimeZoneCount + 1; i++)
+                    for (int i = 0; i < (int)tempD2Request.mTimeZoneSettings.TimeZoneCount + 1; i++)
                     {
                         index = dgv2.Rows.Add();
                         dgv2[0, index].Value = (i + 1).ToString();
                         if (i != 0)
                         {
-                            if (tempD2Request.mTimeZoneSettings.mTimeZoneResolution == TimeZoneResolution.HourResolution)
+                            if (tempD2Request.mTimeZoneSettings.mTimeZoneResolution == TimeZoneResolution.SixtyMinute)
                             {
                                 // At hour resolution each boundary step is 60 minutes, so a value
                                 // of 6 gives 06:00.
@@ -374,9 +374,9 @@ namespace LibertyMeters.Frames.Configuration
                         {
                             dgv2[1, index].Value = "00:00";
                         }
-                        if ((i + 1) < (tempD2Request.mTimeZoneSettings.TimeZoneCount + 1))
+                        if ((i + 1) < ((int)tempD2Request.mTimeZoneSettings.TimeZoneCount + 1))
                         {
-                            if (tempD2Request.mTimeZoneSettings.mTimeZoneResolution == TimeZoneResolution.HourResolution)
+                            if (tempD2Request.mTimeZoneSettings.mTimeZoneResolution == TimeZoneResolution.SixtyMinute)
                             {
                                 tss = TimeSpan.FromMinutes(Convert.ToDouble(tempD2Request.mTimeZoneSettings.TimeZoneValues[i]) * 60);
                             }
@@ -395,7 +395,7 @@ namespace LibertyMeters.Frames.Configuration
                         dgv2[3, index].Value = "R" + (Convert.ToInt32(tempD2Request.mTimeZoneSettings.TimeZoneRateReg1[i]) + 1);
                         // This must use the same condition as the column creation above, or column
                         // 4 would not exist.
-                        if (tempD2Request.mTimeZoneSettings.NumofDayType != D2DayType.Uniform)
+                        if (tempD2Request.mTimeZoneSettings.NumofDayType != D2DayType.One)
                         {
                             dgv2[4, index].Value = "R" + (Convert.ToInt32(tempD2Request.mTimeZoneSettings.TimeZoneRateReg2[i]) + 1);
                         }
@@ -456,22 +456,22 @@ namespace LibertyMeters.Frames.Configuration
                     // price shows as 0.
                     switch (tempD1Request.mRatePrice.PriceResolution)
                     {
-                        case D1AmountResolution.Amount_Resolution_0_0001:
+                        case D1AmountResolution.LC1:
                             {
                                 multipversion = Math.Pow(10, 0);
                                 break;
                             }
-                        case D1AmountResolution.Amount_Resolution_0_001:
+                        case D1AmountResolution.LC10:
                             {
                                 multipversion = Math.Pow(10, 1);
                                 break;
                             }
-                        case D1AmountResolution.Amount_Resolution_0_01:
+                        case D1AmountResolution.LC100:
                             {
                                 multipversion = Math.Pow(10, 2);
                                 break;
                             }
-                        case D1AmountResolution.Amount_Resolution_0_1:
+                        case D1AmountResolution.LC1000:
                             {
                                 multipversion = Math.Pow(10, 3);
                                 break;

@@ -4,12 +4,9 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ESLCharts;
-using LibertyMeters.MessageLib;
 
 using CommonFrames = JalnoDor;
 using LibertyMeters.Common;
-using SDO = LibertyMeters.Common.Contracts;
 using RalleRex.Common;
 using RalleRex.Common.UTRN;
 using RalleRex.Common.Contracts;
@@ -134,19 +131,19 @@ namespace LibertyMeters.Frames.Configuration
                     // swallowed.
                     if (globaldata.LFixCh != null && globaldata.LFixCh[m].LFixedChargeInfo.SlabDefType == FixedChargeSlabType.ByPowerSlabs)
                     {
-                        if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.ByCombinedPowerandSlabsPerSlab) //bycombined and power
+                        if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.Currency_kWORkVA_Billingperiod) //bycombined and power
                         {
                             TabRow1.Columns.Add("colRate", "Fixed Charge (High Currency/(kW or kVA)/Slab Reset Period)");
                         }
-                        else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.ByPowerandPriceMonthly) //bypower/month
+                        else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.Currency_kWORkVA_Month) //bypower/month
                         {
                             TabRow1.Columns.Add("colRate", "Fixed Charge (High Currency/(kW or kVA)/month)");
                         }
-                        else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.ByPowerandPricePerSlab) //bypowerslab
+                        else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.Currency_Slab_Billingperiod) //bypowerslab
                         {
                             TabRow1.Columns.Add("colRate", "Fixed Charge (High Currency/Slab Reset Period)");
                         }
-                        else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.ByPrice) //byprice
+                        else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.Currency_Slab_Month) //byprice
                         {
                             TabRow1.Columns.Add("colRate", "Fixed Charge (High Currency/month)");
                         }
@@ -212,19 +209,19 @@ namespace LibertyMeters.Frames.Configuration
                         if (globaldata.LFixCh[m].LFixedChargeInfo.SlabDefType == FixedChargeSlabType.ByPowerSlabs)
                         {
                             TabRow[2, n].Value = "Charge Unit";
-                            if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.ByCombinedPowerandSlabsPerSlab) //bycombined and power
+                            if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.Currency_kWORkVA_Billingperiod) //bycombined and power
                             {
                                 TabRow[3, n].Value = "High Currency/(kW or kVA)/Slab Reset Period";
                             }
-                            else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.ByPowerandPriceMonthly) //bypower/month
+                            else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.Currency_kWORkVA_Month) //bypower/month
                             {
                                 TabRow[3, n].Value = "High Currency/(kW or kVA)/month";
                             }
-                            else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.ByPowerandPricePerSlab) //bypowerslab
+                            else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.Currency_Slab_Billingperiod) //bypowerslab
                             {
                                 TabRow[3, n].Value = "High Currency/Slab Reset Period";
                             }
-                            else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.ByPrice) //byprice
+                            else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.Currency_Slab_Month) //byprice
                             {
                                 TabRow[3, n].Value = "High Currency/month";
                             }
@@ -312,19 +309,19 @@ namespace LibertyMeters.Frames.Configuration
                             // SlabValueType at the same index.
                             if (globaldata.LFixCh[m].LFixedChargeInfo.SlabDefType != FixedChargeSlabType.ByPowerSlabs)
                             {
-                                if (globaldata.LFixCh[m].LFixedChargeInfo.SlabValueType[i] == FixedChargeUnit.PowerPeriodBased)
+                                if (globaldata.LFixCh[m].LFixedChargeInfo.SlabValueType[i] == FixedChargeUnit.HigherCurrencyPerDemandPerSlabResetPeriod)
                                 {
                                     TabRow1[5, n].Value = "High Currency/(kW or kVA)/Slab Reset Period";
                                 }
-                                else if (globaldata.LFixCh[m].LFixedChargeInfo.SlabValueType[i] == FixedChargeUnit.PowerBased)
+                                else if (globaldata.LFixCh[m].LFixedChargeInfo.SlabValueType[i] == FixedChargeUnit.HigherCurrencyPerDemandPerMonth)
                                 {
                                     TabRow1[5, n].Value = "High Currency/(kW or kVA)/Month";
                                 }
-                                else if (globaldata.LFixCh[m].LFixedChargeInfo.SlabValueType[i] == FixedChargeUnit.PeriodBased)
+                                else if (globaldata.LFixCh[m].LFixedChargeInfo.SlabValueType[i] == FixedChargeUnit.HigherCurrencyPerSlabResetPeriod)
                                 {
                                     TabRow1[5, n].Value = "High Currency/Slab Reset Period";
                                 }
-                                else if (globaldata.LFixCh[m].LFixedChargeInfo.SlabValueType[i] == FixedChargeUnit.UnitBased)
+                                else if (globaldata.LFixCh[m].LFixedChargeInfo.SlabValueType[i] == FixedChargeUnit.HigherCurrencyPerMonth)
                                 {
                                     TabRow1[5, n].Value = "High Currency/month";
                                 }
@@ -341,19 +338,19 @@ namespace LibertyMeters.Frames.Configuration
                         
                         
                         
-                        if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.ByCombinedPowerandSlabsPerSlab) //bycombined and power
+                        if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.Currency_kWORkVA_Billingperiod) //bycombined and power
                         {
                             TabRow[1, j].Value = "High Currency/(kW or kVA)/Slab Reset Period";
                         }
-                        else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.ByPowerandPriceMonthly) //bypower/month
+                        else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.Currency_kWORkVA_Month) //bypower/month
                         {
                             TabRow[1, j].Value = "High Currency/(kW or kVA)/month";
                         }
-                        else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.ByPowerandPricePerSlab) //bypowerslab
+                        else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.Currency_Slab_Billingperiod) //bypowerslab
                         {
                             TabRow[1, j].Value = "High Currency/Slab Reset Period";
                         }
-                        else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.ByPrice) //byprice
+                        else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeType == FCType.Currency_Slab_Month) //byprice
                         {
                             TabRow[1, j].Value = "High Currency/month";
                         }
@@ -369,27 +366,27 @@ namespace LibertyMeters.Frames.Configuration
                             // 10^-2, two 10^0, three 10^1, four 10^2 and five 10^3. For example, a
                             // raw value of 1234 at resolution one gives 12.34. An unmatched
                             // resolution leaves Rate at 0.
-                            if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeResolution == D1FCResolution.zero)
+                            if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeResolution == D1FCResolution.LCP001)
                             {
                                 Rate = ru * Math.Pow(10, -3);
                             }
-                            if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeResolution == D1FCResolution.one)
+                            if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeResolution == D1FCResolution.LCP01)
                             {
                                 Rate = ru * Math.Pow(10, -2);
                             }
-                            if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeResolution == D1FCResolution.two)
+                            if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeResolution == D1FCResolution.LC1)
                             {
                                 Rate = ru  * Math.Pow(10, 0);
                             }
-                            else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeResolution == D1FCResolution.three)
+                            else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeResolution == D1FCResolution.LC10)
                             {
                                 Rate = ru  * Math.Pow(10, 1);
                             }
-                            else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeResolution == D1FCResolution.four)
+                            else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeResolution == D1FCResolution.LC100)
                             {
                                 Rate = ru * Math.Pow(10, 2);
                             }
-                            else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeResolution == D1FCResolution.five)
+                            else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeResolution == D1FCResolution.LC1000)
                             {
                                 Rate = ru  * Math.Pow(10, 3);
                             }                        

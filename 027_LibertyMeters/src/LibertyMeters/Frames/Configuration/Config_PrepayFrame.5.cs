@@ -5,12 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using JalnoDor;
 using LibertyMeters.Common;
-using RalleRex.Common.Contracts.Enums;
-using RalleRex.Common.Contracts.RequestResults;
 using RalleRex.Common.UTRN;
 using ObteVan;
-using LibertyMeters.Database;
-using LibertyMeters.Database.DBOperations;
 
 namespace LibertyMeters.Frames.Configuration
 {
@@ -154,7 +150,7 @@ namespace LibertyMeters.Frames.Configuration
 
                 // Only EnergyChargeSOnly is shown as "Energy Charges". Every other formula value
                 // falls through to "Energy and Fixed Charges".
-                if (tempD1Request.mMinimumCharge.MinimumChargeFormula == MinimumChargeFormula.EnergyChargeSOnly)
+                if (tempD1Request.mMinimumCharge.MinimumChargeFormula == MinimumChargeFormula.OnEC)
                 {
                     dgvGenMCD1[1, i].Value = "Energy Charges";
                 }
@@ -239,7 +235,7 @@ namespace LibertyMeters.Frames.Configuration
 
                     // For a flat charge the unit is given per kW or kVA; any other type is quoted
                     // per Slab Reset Period only.
-                    if (tempD1Request.mMinimumCharge.MinimumChargeType == MinChargeType.FlatChargeBased)
+                    if (tempD1Request.mMinimumCharge.MinimumChargeType == MinChargeType.HighcurrencPerkW_or_KVAPerBillingPeriod)
                     {
                         dgvGenMCD1[1, i].Value = tempD1Request.mMinimumCharge.MinimumChargeValue + " High Currency/(kW or kVA)/Slab Reset Period";
                     }
@@ -464,19 +460,19 @@ namespace LibertyMeters.Frames.Configuration
                     // rate cell empty.
                     double SubsidyResolution = tempGRequest.mFixedChargeGS.FCDCSlabValue[0];
 
-                    if (tempGRequest.mFixedChargeGS.FCDCGovtSubsidyType == FCDCGovtSubsidyType.FlatOnly)
+                    if (tempGRequest.mFixedChargeGS.FCDCGovtSubsidyType == FCDCGovtSubsidyType.high_currency_month)
                     {
                         dgvGS[3, i].Value = SubsidyResolution.ToString() + " High Currency/month";
                     }
-                    else if (tempGRequest.mFixedChargeGS.FCDCGovtSubsidyType == FCDCGovtSubsidyType.WithSlabsOnly)
+                    else if (tempGRequest.mFixedChargeGS.FCDCGovtSubsidyType == FCDCGovtSubsidyType.high_currencyPer_kWorkVA_PerMonth)
                     {
                         dgvGS[3, i].Value = SubsidyResolution.ToString() + " High Currency/(kW or kVA)/month";
                     }
-                    else if (tempGRequest.mFixedChargeGS.FCDCGovtSubsidyType == FCDCGovtSubsidyType.FlatWithSlabs)
+                    else if (tempGRequest.mFixedChargeGS.FCDCGovtSubsidyType == FCDCGovtSubsidyType.high_currencyPer_Billing_Period)
                     {
                         dgvGS[3, i].Value = SubsidyResolution.ToString() + " High Currency/Slab Reset Period";
                     }
-                    else if (tempGRequest.mFixedChargeGS.FCDCGovtSubsidyType == FCDCGovtSubsidyType.WithSlabsOnlyWithSlabs)
+                    else if (tempGRequest.mFixedChargeGS.FCDCGovtSubsidyType == FCDCGovtSubsidyType.high_currencyPer_kWorkVA_PerBilling_Period)
                     {
                         dgvGS[3, i].Value = SubsidyResolution.ToString() + " High Currency/(kW or kVA)/Slab Reset Period";
                     }
@@ -518,15 +514,15 @@ namespace LibertyMeters.Frames.Configuration
                     // The rebate's unit depends on its type. Percent values are stored in
                     // hundredths, so a stored 1250 shows as "12.5 %". A type matching none of the
                     // three branches leaves the amount cell empty.
-                    if (tempGRequest.mRebateOnGS.GSRebateECType == GSECType.High)
+                    if (tempGRequest.mRebateOnGS.GSRebateECType == GSECType.HighCurrency_Month)
                     {
                         dgvGsGen[3, i].Value = tempGRequest.mRebateOnGS.GSRebateValue.ToString() + " High Currency/Month";
                     }
-                    else if (tempGRequest.mRebateOnGS.GSRebateECType == GSECType.Low)
+                    else if (tempGRequest.mRebateOnGS.GSRebateECType == GSECType.LowCurrency_kWhorkVAh)
                     {
                         dgvGsGen[3, i].Value = tempGRequest.mRebateOnGS.GSRebateValue.ToString() + " Low Currency/Unit";
                     }
-                    else if (tempGRequest.mRebateOnGS.GSRebateECType == GSECType.Percent)
+                    else if (tempGRequest.mRebateOnGS.GSRebateECType == GSECType.PercentOnEC)
                     {
                         dgvGsGen[3, i].Value = (tempGRequest.mRebateOnGS.GSRebateValue / 100.0).ToString() + " %";
                     }
@@ -584,19 +580,19 @@ namespace LibertyMeters.Frames.Configuration
 
                     switch (tempD1Request.mRatePrice.PriceResolution)
                     {
-                        case D1AmountResolution.ValueResolution:
+                        case D1AmountResolution.LC1:
                             D1Divisor = Math.Pow(10, 0);
                             break;
 
-                        case D1AmountResolution.OneTenthResolution:
+                        case D1AmountResolution.LC10:
                             D1Divisor = Math.Pow(10, 1);
                             break;
 
-                        case D1AmountResolution.HundredthResoluion:
+                        case D1AmountResolution.LC100:
                             D1Divisor = Math.Pow(10, 2);
                             break;
 
-                        case D1AmountResolution.OneThousandthResoluion:
+                        case D1AmountResolution.LC1000:
                             D1Divisor = Math.Pow(10, 3);
                             break;
 
@@ -617,19 +613,19 @@ namespace LibertyMeters.Frames.Configuration
                         // Subsidy values are multiplied by 10 raised to the number of decimal
                         // places of their resolution, so a stored 25 at OneTenthResolution shows
                         // as 250. An unmatched resolution shows the raw value.
-                        if (tempGRequest.mEnergyChargeGS.mEngyChGSResolution == FCDCResolution.ValueResolution)
+                        if (tempGRequest.mEnergyChargeGS.mEngyChGSResolution == FCDCResolution.LC1)
                         {
                             dgvSlabs[2, templast].Value = (tempGRequest.mEnergyChargeGS.ECSlabValues[j] * Math.Pow(10,0)).ToString();
                         }
-                        else if (tempGRequest.mEnergyChargeGS.mEngyChGSResolution == FCDCResolution.OneTenthResolution)
+                        else if (tempGRequest.mEnergyChargeGS.mEngyChGSResolution == FCDCResolution.LC10)
                         {
                             dgvSlabs[2, templast].Value = (tempGRequest.mEnergyChargeGS.ECSlabValues[j] * Math.Pow(10, 1)).ToString();
                         }
-                        else if (tempGRequest.mEnergyChargeGS.mEngyChGSResolution == FCDCResolution.HundredthResoluion)
+                        else if (tempGRequest.mEnergyChargeGS.mEngyChGSResolution == FCDCResolution.LC100)
                         {
                             dgvSlabs[2, templast].Value = (tempGRequest.mEnergyChargeGS.ECSlabValues[j] * Math.Pow(10, 2)).ToString();
                         }
-                        else if (tempGRequest.mEnergyChargeGS.mEngyChGSResolution == FCDCResolution.OneThousandthResoluion)
+                        else if (tempGRequest.mEnergyChargeGS.mEngyChGSResolution == FCDCResolution.LC1000)
                         {
                             dgvSlabs[2, templast].Value = (tempGRequest.mEnergyChargeGS.ECSlabValues[j] * Math.Pow(10, 3)).ToString();
                         }

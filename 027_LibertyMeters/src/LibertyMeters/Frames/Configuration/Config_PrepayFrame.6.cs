@@ -475,14 +475,14 @@ namespace LibertyMeters.Frames.Configuration
                         // unit. A percentage is shown divided by 100; if UrbanCessValue is an
                         // integer type this is integer division, so 250 shows as 2. Any other type
                         // adds no value row.
-                        if (tempERequest.mUrbanCess.mUrbanCessType == UrbanCessType.CESS_VAL)
+                        if (tempERequest.mUrbanCess.mUrbanCessType == UrbanCessType.UrbanCess_Applied_as_Rate)
                         {
                             index = tbl1.Rows.Add();
                             tbl1[0, index].Value = "Cess Value (Low Currency/Unit)";
                             tbl1[1, index].Value = tempERequest.mUrbanCess.UrbanCessValue;
                         }
 
-                        else if (tempERequest.mUrbanCess.mUrbanCessType == UrbanCessType.CESS_PER)
+                        else if (tempERequest.mUrbanCess.mUrbanCessType == UrbanCessType.UrbanCess_Applied_as_Fixed_Amount)
                         {
                             index = tbl1.Rows.Add();
                             tbl1[0, index].Value = "Cess Value (%)";
@@ -631,14 +631,14 @@ namespace LibertyMeters.Frames.Configuration
                     {
                         int index;
 
-                        if (tempERequest.mWaterConsrvtnCess.mWaterCessType == WaterCessType.CESS_VAL)
+                        if (tempERequest.mWaterConsrvtnCess.mWaterCessType == WaterCessType.Cess_Applied_as_Rate)
                         {
                             index = tbl3.Rows.Add();
                             tbl3[0, index].Value = "Cess Value (Low Currency/Unit)";
                             tbl3[1, index].Value = tempERequest.mWaterConsrvtnCess.WaterConsrvtnCessValue;
                         }
 
-                        else if (tempERequest.mWaterConsrvtnCess.mWaterCessType == WaterCessType.CESS_PER)
+                        else if (tempERequest.mWaterConsrvtnCess.mWaterCessType == WaterCessType.Cess_Applied_As_Fixed_Amount)
                         {
                             index = tbl3.Rows.Add();
                             tbl3[0, index].Value = "Cess Value (%)";

@@ -92,12 +92,12 @@ namespace LibertyMeters.Frames.Configuration
                         dgED[0, _rowId].Value = "ED Unit";
                         // This row's value cell is left blank for an ED type other than the two
                         // checked here.
-                        if (tempERequest.mED.mEDType == RalleRex.Common.UTRN.EDType.LowCurrencyPerUnit)
+                        if (tempERequest.mED.mEDType == RalleRex.Common.UTRN.EDType.Multiply)
                         {
                             _UnitValue = " (Low Currency/Unit) ";
                             dgED[1, _rowId].Value = "Low Currency/Unit";
                         }
-                        else if (tempERequest.mED.mEDType == RalleRex.Common.UTRN.EDType.Percentage)
+                        else if (tempERequest.mED.mEDType == RalleRex.Common.UTRN.EDType.Divide)
                         {
                             _UnitValue = " ( % )";
                             dgED[1, _rowId].Value = "%";
@@ -105,7 +105,7 @@ namespace LibertyMeters.Frames.Configuration
                         // The minimum and fixed charge flags are shown only for percentage duty.
                         // The row below, for fuel adjustment and energy charges, is shown for both
                         // types.
-                        if (tempERequest.mED.mEDType == RalleRex.Common.UTRN.EDType.Percentage)
+                        if (tempERequest.mED.mEDType == RalleRex.Common.UTRN.EDType.Divide)
                         {
                             _rowId = dgED.Rows.Add();
                             dgED[0, _rowId].Value = "Applicable On Minimum Charges";
@@ -187,7 +187,7 @@ namespace LibertyMeters.Frames.Configuration
                         // Each pass builds one slab row. Slabs[i] is the end of slab i and also
                         // the start of slab i+1, so the last row reads Slabs[SlabCount - 1] and
                         // never reads past the boundary array.
-                        for (int i = 0; i < tempERequest.mED.SlabCount + 1; i++)
+                        for (int i = 0; i < (int)tempERequest.mED.SlabCount + 1; i++)
                         {
                             _rowId = dgEDSlab.Rows.Add();
                             DataGridViewCell cell = dgEDSlab[0, _rowId];
@@ -200,7 +200,7 @@ namespace LibertyMeters.Frames.Configuration
                                 // as the previous boundary value.
                                 if (tempERequest.mED.Telescopic[i - 1] == 1)
                                 {
-                                    if (i == tempERequest.mED.SlabCount)
+                                    if (i == (int)tempERequest.mED.SlabCount)
                                     {
                                         dgEDSlab[1, _rowId].Value = "> 0";
                                     }
@@ -214,7 +214,7 @@ namespace LibertyMeters.Frames.Configuration
                                     // Only the last slab is open-ended and is shown as "Above" its
                                     // start. With SlabCount 2 and Slabs {100, 200}, the rows read
                                     // 0 to 100, "> 100" to 200, and "Above 200".
-                                    if (i + 1 >= (tempERequest.mED.SlabCount + 1))
+                                    if (i + 1 >= ((int)tempERequest.mED.SlabCount + 1))
                                     {
                                         dgEDSlab[1, _rowId].Value = "Above " + tempERequest.mED.Slabs[i - 1];
                                     }
@@ -232,7 +232,7 @@ namespace LibertyMeters.Frames.Configuration
                                 dgEDSlab[1, _rowId].Value = 0;
                             }
                             // The last slab has no upper bound, so its End cell is left empty.
-                            if (i + 1 < (tempERequest.mED.SlabCount + 1))
+                            if (i + 1 < ((int)tempERequest.mED.SlabCount + 1))
                             {
                                 dgEDSlab[2, _rowId].Value = tempERequest.mED.Slabs[i];
                             }
@@ -240,7 +240,7 @@ namespace LibertyMeters.Frames.Configuration
                             {
                                 dgEDSlab[2, _rowId].Value = null;
                             }
-                            if (tempERequest.mED.mEDType == RalleRex.Common.UTRN.EDType.Percentage)
+                            if (tempERequest.mED.mEDType == RalleRex.Common.UTRN.EDType.Divide)
                             {
                                 // In percentage mode, EDValues holds the rate times 100. A stored
                                 // 1250 is shown as 12.5.
@@ -390,7 +390,7 @@ namespace LibertyMeters.Frames.Configuration
                 {
                     dg[1, _rowId].Value = "Monthly";
                 }
-                else if (tempRRequest.DebtRecoveryFrequency == RalleRex.Common.UTRN.AdjustmentDuration.SlabReset)
+                else if (tempRRequest.DebtRecoveryFrequency == RalleRex.Common.UTRN.AdjustmentDuration.AtSlabResetDuration)
                 {
                     dg[1, _rowId].Value = "Slab Reset Period";
                 }
@@ -405,7 +405,7 @@ namespace LibertyMeters.Frames.Configuration
                 dg[0, _rowId].Value = "Arrear Recovery Unit";
                 // Amount-type recovery is shown in the low currency unit. Percentage-type recovery
                 // is shown as "%".
-                if (tempRRequest.DebtRecoveryType == RalleRex.Common.UTRN.AdjustmentType.Amount)
+                if (tempRRequest.DebtRecoveryType == RalleRex.Common.UTRN.AdjustmentType.Fixed)
                 {
                     dg[1, _rowId].Value = "Low Currency";
                 }
@@ -420,21 +420,21 @@ namespace LibertyMeters.Frames.Configuration
                 // An amount is stored in the step set by DebtRecoveryTypeUnit and shown as low
                 // currency units by multiplying by that step. With USD_1, a stored 5 is shown as
                 // 500.
-                if (tempRRequest.DebtRecoveryType == RalleRex.Common.UTRN.AdjustmentType.Amount)
+                if (tempRRequest.DebtRecoveryType == RalleRex.Common.UTRN.AdjustmentType.Fixed)
                 {
-                    if (tempRRequest.DebtRecoveryTypeUnit == RalleRex.Common.UTRN.Lib150AmountResolution.USD_001)
+                    if (tempRRequest.DebtRecoveryTypeUnit == RalleRex.Common.UTRN.Lib150AmountResolution.LC1)
                     {
                         dg[1, _rowId].Value = tempRRequest.DebtRecoveryAmount * (1.0);
                     }
-                    else if (tempRRequest.DebtRecoveryTypeUnit == RalleRex.Common.UTRN.Lib150AmountResolution.USD_01)
+                    else if (tempRRequest.DebtRecoveryTypeUnit == RalleRex.Common.UTRN.Lib150AmountResolution.LC10)
                     {
                         dg[1, _rowId].Value = tempRRequest.DebtRecoveryAmount * (10.0);
                     }
-                    else if (tempRRequest.DebtRecoveryTypeUnit == RalleRex.Common.UTRN.Lib150AmountResolution.USD_1)
+                    else if (tempRRequest.DebtRecoveryTypeUnit == RalleRex.Common.UTRN.Lib150AmountResolution.LC100)
                     {
                         dg[1, _rowId].Value = tempRRequest.DebtRecoveryAmount * (100.0);
                     }
-                    else if (tempRRequest.DebtRecoveryTypeUnit == RalleRex.Common.UTRN.Lib150AmountResolution.USD_10)
+                    else if (tempRRequest.DebtRecoveryTypeUnit == RalleRex.Common.UTRN.Lib150AmountResolution.LC1000)
                     {
                         dg[1, _rowId].Value = tempRRequest.DebtRecoveryAmount * (1000.0);
                     }

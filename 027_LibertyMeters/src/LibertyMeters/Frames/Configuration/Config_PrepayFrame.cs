@@ -3,16 +3,13 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using JalnoDor;
 using RalleRex.Common.UTRN;
-using LibertyMeters.SPL;
 using ObteVan;
 using VelriNex;
 using Common = LibertyMeters.Common;
-using LibertyMeters.Core.Tokens;
 using LibertyMeters.ConfigurationData;
-using ESL;
 using LibertyMeters.Common;
-using LibertyMeters.XmlGenerator;
-
+using PrepaymentInfo = LibertyMeters.ConfigurationData.PrepaymentInfo;
+using TokenType = LibertyMeters.ConfigurationData.TokenType;
 
 namespace LibertyMeters.Frames.Configuration
 {
@@ -232,14 +229,14 @@ namespace LibertyMeters.Frames.Configuration
                     byte[] tokenBytes = null;
                     // The request type and TxnType are set before generation, so the controller
                     // sees the Tariff_C type whatever the stored request carried.
-                    tempCRequest.Lib150TokenRequestType = Lib150TokenRequestType.Tariff_C;
-                    tempCRequest.TxnType = (byte)Lib150TokenRequestType.Tariff_C;
+                    tempCRequest.Lib150TokenRequestType = Lib150TokenRequestType.TariffC;
+                    tempCRequest.TxnType = (byte)Lib150TokenRequestType.TariffC;
                     // Tokens are generated only for a load operation. Otherwise the tabs are still
                     // built, but the set's token array receives nothing for this tariff.
                     if (globaldata.IsOperationTypeLoad)
                     {
                         tokenController.GenerateLib150VendCode(tempCRequest, out keyCode, out tokenBytes);
-                        FillSetDetails(set, (int)Lib150TokenRequestType.Tariff_C, Lib150TokenRequestType.Tariff_C, tokenBytes);
+                        FillSetDetails(set, (int)Lib150TokenRequestType.TariffC, Lib150TokenRequestType.TariffC, tokenBytes);
                     }
                 }
                 else
@@ -415,14 +412,14 @@ namespace LibertyMeters.Frames.Configuration
                         // off. The other tariff sections do not set these flags here.
                         tempD1Request.PerformLib150Authentication = false;
                         tempD1Request.PerformEncryption = false;
-                        tempD1Request.Lib150TokenRequestType = Lib150TokenRequestType.Tariff_D1;
-                        tempD1Request.TxnType = (byte)Lib150TokenRequestType.Tariff_D1;
+                        tempD1Request.Lib150TokenRequestType = Lib150TokenRequestType.TariffD1;
+                        tempD1Request.TxnType = (byte)Lib150TokenRequestType.TariffD1;
                         // On load, the D1 token is produced once per set, even when only some of
                         // its tabs are shown.
                         if (globaldata.IsOperationTypeLoad)
                         {
                             tokenController.GenerateLib150VendCode(tariffRequest, out keyCode, out tokenBytes);
-                            FillSetDetails(set, (int)Lib150TokenRequestType.Tariff_D1, Lib150TokenRequestType.Tariff_D1, tokenBytes);
+                            FillSetDetails(set, (int)Lib150TokenRequestType.TariffD1, Lib150TokenRequestType.TariffD1, tokenBytes);
                         }
                     }
                     else
@@ -520,7 +517,7 @@ namespace LibertyMeters.Frames.Configuration
                     if (globaldata.IsOperationTypeLoad)
                     {
                         tokenController.GenerateLib150VendCode(tariffRequest, out keyCode, out tokenBytes);
-                        FillSetDetails(set, (int)Lib150TokenRequestType.Tariff_D2, Lib150TokenRequestType.Tariff_D2, tokenBytes);
+                        FillSetDetails(set, (int)Lib150TokenRequestType.TariffD2, Lib150TokenRequestType.TariffD2, tokenBytes);
                     }
                 }
                 else
@@ -564,7 +561,7 @@ namespace LibertyMeters.Frames.Configuration
                     if (globaldata.IsOperationTypeLoad)
                     {
                         tokenController.GenerateLib150VendCode(tariffRequest, out keyCode, out tokenBytes);
-                        FillSetDetails(set, (int)Lib150TokenRequestType.Tariff_G, Lib150TokenRequestType.Tariff_G, tokenBytes);
+                        FillSetDetails(set, (int)Lib150TokenRequestType.TariffG, Lib150TokenRequestType.TariffG, tokenBytes);
                     }
                 }
                 else
@@ -611,7 +608,7 @@ namespace LibertyMeters.Frames.Configuration
                     if (globaldata.IsOperationTypeLoad)
                     {
                         tokenController.GenerateLib150VendCode(tariffRequest, out keyCode, out tokenBytes);
-                        FillSetDetails(set, (int)Lib150TokenRequestType.Tariff_F, Lib150TokenRequestType.Tariff_F, tokenBytes);
+                        FillSetDetails(set, (int)Lib150TokenRequestType.TariffF, Lib150TokenRequestType.TariffF, tokenBytes);
                     }
                 }
                 #endregion
@@ -721,7 +718,7 @@ namespace LibertyMeters.Frames.Configuration
                     if (globaldata.IsOperationTypeLoad)
                     {
                         tokenController.GenerateLib150VendCode(tariffRequest, out keyCode, out tokenBytes);
-                        FillSetDetails(set, (int)Lib150TokenRequestType.Tariff_E, Lib150TokenRequestType.Tariff_E, tokenBytes);
+                        FillSetDetails(set, (int)Lib150TokenRequestType.TariffE, Lib150TokenRequestType.TariffE, tokenBytes);
                     }
                 }
                 else
@@ -779,7 +776,7 @@ namespace LibertyMeters.Frames.Configuration
                     if (globaldata.IsOperationTypeLoad)
                     {
                         tokenController.GenerateLib150VendCode(tariffRequest, out keyCode, out tokenBytes);
-                        FillSetDetails(set, (int)Lib150TokenRequestType.Tariff_R, Lib150TokenRequestType.Tariff_R, tokenBytes);
+                        FillSetDetails(set, (int)Lib150TokenRequestType.TariffR, Lib150TokenRequestType.TariffR, tokenBytes);
                     }
                 }
                 else

@@ -4,7 +4,6 @@ using JalnoDor;
 using LibertyMeters.Common;
 using LibertyMeters.ConfigurationData;
 using LibertyMeters.DataOperation;
-using LibertyMeters.Logging;
 using LibertyMeters.Properties;
 using System.Data.SqlClient;
 

@@ -6,7 +6,6 @@ using JalnoDor;
 using LibertyMeters.ConfigurationData;
 using LibertyMeters.Common;
 using LibertyMeters.Properties;
-using SEMLibrary.MtrManager;  
 
 
 namespace LibertyMeters.Frames.Configuration
