@@ -114,10 +114,10 @@ namespace CeweMC
             string folderName = "05-CommLogFolder";
             string strLogFilePath = ObteVan.LibraryRegistery.GetDatabasePath("", folderName) + @"\" + ProductName;
             Spark.Extensions.Logger.Start(
-                productName: "ConfigView-",
-                rolloverPeriod: Spark.Extensions.LogPeriod.OnMonth,
-                logFileLocation: strLogFilePath,
-                isTracingEnabled: true);
+                "ConfigView-",
+                Spark.Extensions.LogPeriod.Monthly,
+                strLogFilePath,
+                true);
         }
         #region ProductGroup
         private List<string> _handledPlugIns = new List<string>();
@@ -765,11 +765,11 @@ namespace CeweMC
                     {
                         foreach (JalnoDor.CeweMCPlugIn childPlugIn in childPlugIns)
                         {
-                            if (childPlugIn.PlugInType == JalnoDor.CewePlugInType.PlugIn)
+                            if (childPlugIn.PlugInType == JalnoDor.CewePlugInType.TREEVIEW_PLUGIN)
                             {
                                 AddChildPlugIn(childPlugIn, newNode.Nodes);
                             }
-                            else if (childPlugIn.PlugInType == JalnoDor.CewePlugInType.OtherForm)
+                            else if (childPlugIn.PlugInType == JalnoDor.CewePlugInType.MENUSTRIP_PLUGIN)
                             {
                                 AddChildPlugIn(childPlugIn);
                             }
@@ -844,7 +844,7 @@ namespace CeweMC
             plugIn.Dock = DockStyle.Fill;
             plugIn.Visible = false;
 
-            if (plugIn.PlugInType == JalnoDor.CewePlugInType.PlugIn)
+            if (plugIn.PlugInType == JalnoDor.CewePlugInType.TREEVIEW_PLUGIN)
             {
                 if (plugIn.PlugInImage == null)
                 {
@@ -1021,7 +1021,7 @@ namespace CeweMC
             if (sender is JalnoDor.CeweMCPlugIn)
             {
                 JalnoDor.CeweMCPlugIn plugIn = sender as JalnoDor.CeweMCPlugIn;
-                if (plugIn.PlugInType == JalnoDor.CewePlugInType.PlugIn)
+                if (plugIn.PlugInType == JalnoDor.CewePlugInType.TREEVIEW_PLUGIN)
                 {
                     if (plugIn.treeNode == null)
                     {
@@ -1030,7 +1030,7 @@ namespace CeweMC
                     treeView.SelectedNode = plugIn.treeNode;
 
                 }
-                else if (plugIn.PlugInType == JalnoDor.CewePlugInType.OtherForm)
+                else if (plugIn.PlugInType == JalnoDor.CewePlugInType.MENUSTRIP_PLUGIN)
                 {
                     bool userWantsToSaveUnappliedData = HasUnsavedDataAndShouldSave(plugIn);
 
@@ -1173,7 +1173,7 @@ namespace CeweMC
             {
                 if (_currentPlugIn != null
                     && treeView.SelectedNode != _currentPlugIn.treeNode
-                    && _currentPlugIn.PlugInType == JalnoDor.CewePlugInType.OtherForm)
+                    && _currentPlugIn.PlugInType == JalnoDor.CewePlugInType.MENUSTRIP_PLUGIN)
                 {
                     treeView_AfterSelect(sender, null);
                 }
@@ -1527,7 +1527,7 @@ namespace CeweMC
 
         public static void LogInformationString(string logMessage)
         {
-            LogString(logMessage, LoggingLevels.Informational);
+            LogString(logMessage, LoggingLevels.Information);
         }
 
 
@@ -1548,7 +1548,7 @@ namespace CeweMC
                     case LoggingLevels.Error:
                         _logDriver.LogError(logMessage);
                         break;
-                    case LoggingLevels.Informational:
+                    case LoggingLevels.Information:
                         _logDriver.LogInformation(logMessage);
                         break;
                     case LoggingLevels.Warning:
