@@ -72,6 +72,10 @@ class Register
         };
         Type plugInBase = Assembly.LoadFrom(Path.Combine(app, "JalnoDor.dll")).GetType("JalnoDor.CeweMCPlugIn");
         string version = AssemblyName.GetAssemblyName(Path.Combine(app, "CeweMC.exe")).Version.ToString();
+        XmlDocument exeConfig = new XmlDocument();
+        exeConfig.Load(Path.Combine(app, "CeweMC.exe.config"));
+        XmlNode brandSetting = exeConfig.SelectSingleNode("//appSettings/add[@key='Brand']/@value");
+        string brand = brandSetting == null ? "" : brandSetting.Value.ToUpper();
         XmlDocument products = new XmlDocument();
         products.Load(Path.Combine(app, "SupportedProducts.xml"));
         XmlDocument config = new XmlDocument();
@@ -88,22 +92,29 @@ class Register
             Type mainFrame = assembly.GetType(name + ".MainFrame");
             if (mainFrame == null || !plugInBase.IsAssignableFrom(mainFrame))
                 continue;
-            XmlElement entry = (XmlElement)plugInsNode.SelectSingleNode("Plug-In[@Name='" + name + ".MainFrame']");
-            if (entry == null && installed.Contains("|" + name + "|"))
-                continue;
-            if (entry == null)
+            // One entry per product of the plug-in, as the installer of each product would add it; the PT products
+            // go by brand, as Add product offers them.
+            foreach (XmlNode product in products.SelectNodes("/SupportedProducts/Product[@Name='" + name + "']"))
             {
-                XmlNode product = products.SelectSingleNode("/SupportedProducts/Product[substring(@Path, string-length(@Path) - string-length('" + name + ".dll') + 1) = '" + name + ".dll']");
-                entry = config.CreateElement("Plug-In");
-                entry.SetAttribute("Location", "");
-                entry.SetAttribute("Name", name + ".MainFrame");
-                entry.SetAttribute("Version", assembly.GetName().Version.ToString());
-                entry.SetAttribute("ProductGroup", product == null ? name : product.Attributes["Description"].Value);
-                plugInsNode.AppendChild(entry);
-                installed += "|" + name + "|";
-                Console.WriteLine("Registered " + name + " (" + entry.GetAttribute("ProductGroup") + ")");
+                string group = product.Attributes["Description"].Value;
+                if ((brand == "CEWE" && group == "PT1/ PT3") || (brand == "SECURE" && group == "DPT100/ DPT300"))
+                    continue;
+                XmlElement entry = (XmlElement)plugInsNode.SelectSingleNode("Plug-In[@Name='" + name + ".MainFrame' and @ProductGroup='" + group + "']");
+                if (entry == null && installed.Contains("|" + name + "/" + group + "|"))
+                    continue;
+                if (entry == null)
+                {
+                    entry = config.CreateElement("Plug-In");
+                    entry.SetAttribute("Location", "");
+                    entry.SetAttribute("Name", name + ".MainFrame");
+                    entry.SetAttribute("Version", assembly.GetName().Version.ToString());
+                    entry.SetAttribute("ProductGroup", group);
+                    plugInsNode.AppendChild(entry);
+                    installed += "|" + name + "/" + group + "|";
+                    Console.WriteLine("Registered " + name + " (" + group + ")");
+                }
+                entry.SetAttribute("Location", args[i]);
             }
-            entry.SetAttribute("Location", args[i]);
         }
         config.Save(userConfig);
         File.WriteAllText(installedList, installed);
