@@ -130,9 +130,12 @@ namespace ZalviLin
         L_T = 804
     }
 
+    /// <summary>
+    /// The meter type whose scaling fields take the ProQ checks: the ProQ's DLMS meter type (4, as 034's screens test it).
+    /// </summary>
     public enum MasterConfigurationType
     {
-        E650_RMY = 250
+        E650_RMY = 4
     }
 
     public enum EnumDLMSMeterType
@@ -245,9 +248,13 @@ namespace ZalviLin
         BillingSnap = 1
     }
 
+    /// <summary>
+    /// Scaling validator option beside IxmeLio's commissioning ids (1-4 and 6, which 034's scaling frame writes):
+    /// the compensation factor takes the free id 5.
+    /// </summary>
     public enum ScallingParameter
     {
-        CompensationFactor = 1
+        CompensationFactor = 5
     }
 
     public enum CommModuleType

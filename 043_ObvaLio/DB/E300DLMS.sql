@@ -1385,7 +1385,8 @@ INSERT INTO Tb_ProtocolMaster (ProtMstRefNo, ProtocolCode) VALUES
   (3, 3),
   (4, 4);
 
--- One row per channel: SubOptionKey is the channel (037 Cfg_SubOptionID: A 1, B 2, C 3, TCP1 4, TCP2 5); the row
+-- One row per channel: SubOptionKey is the channel (037 Cfg_SubOptionID: A 1, B 2, C 3, TCP1 4, TCP2 5, TCP 6,
+-- whose default 038 sets for the DLMS meter types 1 to 4); the row
 -- whose DefaultBehaviour equals its channel's key is that channel's default (038 OptGCommsProvider).
 CREATE TABLE Tb_ProtocolDetail (ProtDetRefNo INT, ProtMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT, ChannelTypeSupported INT, SubOptionKey INT, SubOptionOrder INT);
 INSERT INTO Tb_ProtocolDetail (ProtDetRefNo, ProtMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour, ChannelTypeSupported, SubOptionKey, SubOptionOrder) VALUES
@@ -1408,7 +1409,11 @@ INSERT INTO Tb_ProtocolDetail (ProtDetRefNo, ProtMstRefNo, ClassTypeSupported, M
   (17, 1, 14, 1, ',1,', 1, 0, 31, 5, 1),
   (18, 2, 14, 1, ',1,', 1, 5, 31, 5, 2),
   (19, 3, 14, 1, ',1,', 1, 0, 31, 5, 3),
-  (20, 4, 14, 1, ',1,', 1, 0, 31, 5, 4);
+  (20, 4, 14, 1, ',1,', 1, 0, 31, 5, 4),
+  (21, 1, 14, 1, ',1,', 1, 0, 31, 6, 1),
+  (22, 2, 14, 1, ',1,', 1, 6, 31, 6, 2),
+  (23, 3, 14, 1, ',1,', 1, 0, 31, 6, 3),
+  (24, 4, 14, 1, ',1,', 1, 0, 31, 6, 4);
 
 CREATE TABLE Tb_ProtocolLangMaster (ProtMstRefNo INT, LanguageID INT, ProtocolName TEXT);
 INSERT INTO Tb_ProtocolLangMaster (ProtMstRefNo, LanguageID, ProtocolName) VALUES
@@ -1483,10 +1488,12 @@ INSERT INTO Tb_PTimeTypeDetail (PTimeTypeDetRefNo, PTimeTypeMstRefNo, ClassTypeS
 
 -- ======== Holiday and billing dates, DST, STOD, data communication
 -- SubOptionKey 2: date or day of week start, 3: how the date applies (040 keeps only the day of the year for code 1,
--- every year, and the whole date for code 2, once; 049 reads them back so).
+-- every year, and the whole date for code 2, selected year; 049 reads them back so). The date start is day of week
+-- 15, none: 050 takes a selected-year holiday only with it, and a selected-year billing date only with its
+-- billing-aware start (037 StartFromType); 050 knows the apply types by the names 'Every year' and 'Selected year'.
 CREATE TABLE Tb_HolidayMaster (HoliMstRefNo INT, SubOptionKey INT, ParameterCode INT);
 INSERT INTO Tb_HolidayMaster (HoliMstRefNo, SubOptionKey, ParameterCode) VALUES
-  (1, 2, 0),
+  (1, 2, 15),
   (2, 2, 1),
   (3, 3, 2),
   (4, 3, 1),
@@ -1496,7 +1503,7 @@ CREATE TABLE Tb_HolidayLangMaster (HoliMstRefNo INT, LanguageID INT, HoliDescrip
 INSERT INTO Tb_HolidayLangMaster (HoliMstRefNo, LanguageID, HoliDescription) VALUES
   (1, 1, 'Date'),
   (2, 1, 'Day of week'),
-  (3, 1, 'Once'),
+  (3, 1, 'Selected year'),
   (4, 1, 'Every month'),
   (5, 1, 'Every year');
 
@@ -1610,10 +1617,11 @@ INSERT INTO Tb_IOPulseSubLangMaster (IOPulseSubMstNo, LanguageID, SubFunctionNam
   (1, 1, 'Energy pulse'),
   (2, 1, 'Alarm');
 
+-- The names are numbers (or fractions such as 1/2): 041 divides the pulse weight by them.
 CREATE TABLE Tb_IOMultiplierMaster (IOMultMstRefNo INT, IOMultCode INT, IOMultName TEXT);
 INSERT INTO Tb_IOMultiplierMaster (IOMultMstRefNo, IOMultCode, IOMultName) VALUES
-  (1, 1, 'x1'),
-  (2, 10, 'x10');
+  (1, 1, '1'),
+  (2, 10, '10');
 
 CREATE TABLE Tb_IOMultiplierDetail (IOMultDetRefNo INT, IOMultMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
 INSERT INTO Tb_IOMultiplierDetail (IOMultDetRefNo, IOMultMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
@@ -1673,15 +1681,30 @@ INSERT INTO Tb_IOEnergyPulseLengthDetail (PulseLengthDetRefNo, PulseLengthMstRef
   (1, 1, 14, 1, ',1,', 1),
   (2, 2, 14, 1, ',1,', 1);
 
+-- One row for each FAC the scaling tables (Common/ScalingDetails*.xml) give, -3 to 5; FAC 0 also before any scaling.
 CREATE TABLE Tb_IOPulseDivisorMaster (IOPulseDivisorMstNo INT, FACID INT, IOPulseDivisor INT, IOPulseDivisorUnit TEXT);
 INSERT INTO Tb_IOPulseDivisorMaster (IOPulseDivisorMstNo, FACID, IOPulseDivisor, IOPulseDivisorUnit) VALUES
   (1, 1, 1, 'Wh'),
-  (2, 2, 1000, 'kWh');
+  (2, 2, 1000, 'kWh'),
+  (3, -3, 1, 'Wh'),
+  (4, -2, 1, 'Wh'),
+  (5, -1, 1, 'Wh'),
+  (6, 0, 1, 'Wh'),
+  (7, 3, 1000, 'kWh'),
+  (8, 4, 1000, 'kWh'),
+  (9, 5, 1000, 'kWh');
 
 CREATE TABLE Tb_IOPulseDivisorDetail (IOPulseDivisorDetNo INT, IOPulseDivisorMstNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
 INSERT INTO Tb_IOPulseDivisorDetail (IOPulseDivisorDetNo, IOPulseDivisorMstNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
   (1, 1, 14, 1, ',1,', 1),
-  (2, 2, 14, 1, ',1,', 1);
+  (2, 2, 14, 1, ',1,', 1),
+  (3, 3, 14, 1, ',1,', 1),
+  (4, 4, 14, 1, ',1,', 1),
+  (5, 5, 14, 1, ',1,', 1),
+  (6, 6, 14, 1, ',1,', 1),
+  (7, 7, 14, 1, ',1,', 1),
+  (8, 8, 14, 1, ',1,', 1),
+  (9, 9, 14, 1, ',1,', 1);
 
 -- ======== Display, display languages, buttons
 CREATE TABLE Tb_GroupMaster (GroupMstRefNo INT, GroupCode INT, GroupName TEXT, FramingDesc TEXT, FramingOrder TEXT, FramingDesc4Byte TEXT, FramingOrder4Byte TEXT);
@@ -1736,10 +1759,13 @@ INSERT INTO Tb_ButtonActionDetail (BtnActionDetRefNo, BtnActionMstRefNo, BtnEvtM
   (3, 3, 2, 14, 1, ',1,', 1);
 
 -- ======== Scaling (energy registers), IEC 61850
+-- The unit divisor and the FAC multiplier are powers of ten: 041 scales the reference power by 10^divisor and takes
+-- the bucket portion as multiplier - (divisor - decimals), which 040 writes as a signed byte. The multiplier has a
+-- row for each FAC of the scaling tables, -3 to 5 (0 also before any scaling).
 CREATE TABLE Tb_EnergyRegisterUnitsMaster (UnitMstRefNo INT, EnergyRegsUnitID INT, EnergyRegsUnitName TEXT, EnergyRegsUnitDivisor INT);
 INSERT INTO Tb_EnergyRegisterUnitsMaster (UnitMstRefNo, EnergyRegsUnitID, EnergyRegsUnitName, EnergyRegsUnitDivisor) VALUES
-  (1, 0, 'Wh', 1),
-  (2, 1, 'kWh', 1000);
+  (1, 0, 'Wh', 0),
+  (2, 1, 'kWh', 3);
 
 CREATE TABLE Tb_EnergyRegisterUnitsDetail (UnitDetRefNo INT, UnitMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
 INSERT INTO Tb_EnergyRegisterUnitsDetail (UnitDetRefNo, UnitMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
@@ -1749,12 +1775,26 @@ INSERT INTO Tb_EnergyRegisterUnitsDetail (UnitDetRefNo, UnitMstRefNo, ClassTypeS
 CREATE TABLE Tb_EnergyRegisterDerivedValueMaster (DerivedValueMstRefNo INT, EnergyRegsFACID INT, EnergyRegsActualMultiplier INT);
 INSERT INTO Tb_EnergyRegisterDerivedValueMaster (DerivedValueMstRefNo, EnergyRegsFACID, EnergyRegsActualMultiplier) VALUES
   (1, 1, 1),
-  (2, 2, 10);
+  (2, 2, 2),
+  (3, -3, -3),
+  (4, -2, -2),
+  (5, -1, -1),
+  (6, 0, 0),
+  (7, 3, 3),
+  (8, 4, 4),
+  (9, 5, 5);
 
 CREATE TABLE Tb_EnergyRegisterDerivedValueDetail (DerivedValueDetRefNo INT, DerivedValueMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
 INSERT INTO Tb_EnergyRegisterDerivedValueDetail (DerivedValueDetRefNo, DerivedValueMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
   (1, 1, 14, 1, ',1,', 1),
-  (2, 2, 14, 1, ',1,', 1);
+  (2, 2, 14, 1, ',1,', 1),
+  (3, 3, 14, 1, ',1,', 1),
+  (4, 4, 14, 1, ',1,', 1),
+  (5, 5, 14, 1, ',1,', 1),
+  (6, 6, 14, 1, ',1,', 1),
+  (7, 7, 14, 1, ',1,', 1),
+  (8, 8, 14, 1, ',1,', 1),
+  (9, 9, 14, 1, ',1,', 1);
 
 CREATE TABLE Tb_IEC61850TimeSyncSourceMaster (TimeSyncSourceMstRefNo INT, IEC61850SourceValue INT, IEC61850SourceName TEXT);
 INSERT INTO Tb_IEC61850TimeSyncSourceMaster (TimeSyncSourceMstRefNo, IEC61850SourceValue, IEC61850SourceName) VALUES

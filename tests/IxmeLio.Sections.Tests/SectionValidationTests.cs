@@ -88,7 +88,11 @@ namespace IxmeLio.Tests
             data.FObjBillingDates = new Cfg_BillingData
             {
                 FObjListBillingApply = Parameters("Every year", "Selected year"),
-                FObjListBillingStart = Parameters("Billing aware", "Other"),
+                FObjListBillingStart = new List<Cfg_Parameters>
+                {
+                    new Cfg_Parameters { FParameterCode = (int)Cfg_BillingData.StartFromType.Billingawarecurrenttime, FParameterName = "Billing aware" },
+                    new Cfg_Parameters { FParameterCode = 1, FParameterName = "Other" }
+                },
                 FObjListBillingrecord = records.ToList(),
                 FObjBillingNoofDatesLimit = Limit(2)
             };

@@ -29,31 +29,11 @@ namespace IxraRen.Tests
             get { return Controller.FObjConfigurationData; }
         }
 
-        /// <summary>Adds the meter and shows its page of type T in the form; aDLMSMeterType, when given, replaces the database's type.</summary>
-        private static T Open<T>(Form aForm, int aDLMSMeterType = -1) where T : CeweMCPlugIn
+        /// <summary>Adds the meter and shows its page of type T in the form.</summary>
+        private static T Open<T>(Form aForm) where T : CeweMCPlugIn
         {
-            BaseListboxFrame.BaseProductCode = 12;
-            ConfigurationController controller = Controller;
-            controller.Standalone(false);
-            controller.InitializeOptionsSupported();
-            Cfg_HeaderData header = controller.FObjConfigurationData.FObjHeaderData;
-            header.FFamilyTypeID = 1;
-            header.FFamilyTypeIdentifier = 1;
-            header.FClassTypeID = 2;
-            header.FMeterTypeID = 1;
-            header.FVersionTypeID = 1;
-            header.FClemTypeID = 1;
-            header.FCLEMVariantNo = 1;
-            controller.SetMeterInformation();
-            controller.GetSupportedSectionDetails();
-            controller.MeterProductName = "PROMETER 100";
-
-            MainFrame mainFrame = new MainFrame();
-            mainFrame.Caption = "PROMETER 100";
-            PanelMeterFrame panelMeterFrame = new PanelMeterFrame(mainFrame);
+            PanelMeterFrame panelMeterFrame = IxraRenFolder.AddMeter(12, "PROMETER 100");
             T frame = panelMeterFrame.GetChildPlugIns().OfType<ConfigFrame>().Single().GetChildPlugIns().OfType<T>().Single();
-            if (aDLMSMeterType >= 0)
-                controller.FObjConfigurationData.FObjMasterConfig.DLMSMeterType = aDLMSMeterType;
             // What the host wires up for every plug-in page.
             frame.UpdateProgressStatus += code => { };
             frame.UpdateMeterStatusDetail += text => { };
@@ -117,8 +97,9 @@ namespace IxraRen.Tests
         {
             using (Form form = new Form())
             {
-                // Meter type 0: the database's type 1 gets no pulse weight limits from 038 (see the report).
-                InputOutputFrame frame = Open<InputOutputFrame>(form, 0);
+                InputOutputFrame frame = Open<InputOutputFrame>(form);
+                // The DLMS meter types 1 to 4 open with the IO configuration disabled (038).
+                Find<CheckBox>(frame, "chkBxDisableIO").Checked = false;
                 ComboBox function = Find<ComboBox>(frame, "CmbxFuncName");
                 function.SelectedIndex = function.Items.IndexOf("Pulse output");
                 Find<Button>(frame, "btnUpdate").PerformClick();

@@ -20,13 +20,6 @@ namespace IxraRen.Tests
     [Collection("IxraRen controller")]
     public class DatesTariffLoggingFramesTests
     {
-        static DatesTariffLoggingFramesTests()
-        {
-            // The working folder (where the OleDb stand-in builds the database) and the log of this collection, which
-            // keeps the stand-alone viewer's root from starting its own, are set up once by PanelMeterFrameTests.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(PanelMeterFrameTests).TypeHandle);
-        }
-
         private static Cfg_ConfigurationData Configuration
         {
             get { return VelriNex.GenricClass.Singleton<ConfigurationController>.Instance.FObjConfigurationData; }
@@ -35,25 +28,7 @@ namespace IxraRen.Tests
         /// <summary>The page of a new meter, shown in a form (which loads it) with the host's status handlers.</summary>
         private static T OpenFrame<T>(Func<PanelMeterFrame, T> create = null) where T : BaseConfigFrame
         {
-            BaseListboxFrame.BaseProductCode = 12;
-            ConfigurationController controller = VelriNex.GenricClass.Singleton<ConfigurationController>.Instance;
-            controller.Standalone(false);
-            controller.InitializeOptionsSupported();
-            Cfg_HeaderData header = controller.FObjConfigurationData.FObjHeaderData;
-            header.FFamilyTypeID = 1;
-            header.FFamilyTypeIdentifier = 1;
-            header.FClassTypeID = 2;
-            header.FMeterTypeID = 1;
-            header.FVersionTypeID = 1;
-            header.FClemTypeID = 1;
-            header.FCLEMVariantNo = 1;
-            controller.SetMeterInformation();
-            controller.GetSupportedSectionDetails();
-            controller.MeterProductName = "PROMETER 100";
-
-            MainFrame mainFrame = new MainFrame();
-            mainFrame.Caption = "PROMETER 100";
-            PanelMeterFrame panelMeterFrame = new PanelMeterFrame(mainFrame);
+            PanelMeterFrame panelMeterFrame = IxraRenFolder.AddMeter(12, "PROMETER 100");
             T frame = create != null ? create(panelMeterFrame) : panelMeterFrame.GetChildPlugIns().OfType<ConfigFrame>().Single().GetChildPlugIns().OfType<T>().Single();
             frame.UpdateProgressStatus += code => { };
             frame.UpdateMeterStatusDetail += text => { };

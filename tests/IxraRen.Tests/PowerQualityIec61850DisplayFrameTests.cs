@@ -17,23 +17,15 @@ using Xunit;
 namespace IxraRen.Tests
 {
     /// <summary>
-    /// The controller is one singleton for the whole plug-in, so these tests run on their own.
-    /// </summary>
-    [CollectionDefinition(nameof(PowerQualityIec61850DisplayFrameTests), DisableParallelization = true)]
-    public class PowerQualityIec61850DisplayFrameCollection
-    {
-    }
-
-    /// <summary>
     /// The display, IEC 61850, IEEE 519 and power quality event pages of a meter added as PanelMeterFrameTests adds
     /// it (the PROMETER 100 of 043's database, under the configuration viewer's product code 12). The database holds
     /// the display section only; the other sections are given the values the option providers would load. Each page
     /// is shown on a form, so that it loads as it does in the host.
     /// </summary>
-    [Collection(nameof(PowerQualityIec61850DisplayFrameTests))]
+    [Collection("IxraRen controller")]
     public class PowerQualityIec61850DisplayFrameTests
     {
-        private static readonly string Folder = Path.Combine(Path.GetTempPath(), "ixraren-pq-" + Guid.NewGuid().ToString("N"));
+        private readonly string Folder;
 
         private const string SampleCid = @"<?xml version=""1.0"" encoding=""utf-8""?>
 <SCL xmlns=""http://www.iec.ch/61850/2003/SCL"" version=""2007"" revision=""B"">
@@ -55,18 +47,9 @@ namespace IxraRen.Tests
   </DataTypeTemplates>
 </SCL>";
 
-        static PowerQualityIec61850DisplayFrameTests()
+        public PowerQualityIec61850DisplayFrameTests(IxraRenFolder aFolder)
         {
-            Directory.CreateDirectory(Folder);
-            Environment.CurrentDirectory = Folder;
-            try
-            {
-                Spark.Extensions.Logger.Start("IxraRen-", Spark.Extensions.LogPeriod.Daily, Folder, true);
-            }
-            catch (InvalidOperationException)
-            {
-                // Another test class has started the log already; it serves these tests too.
-            }
+            Folder = aFolder.Folder;
         }
 
         private static Cfg_ConfigurationData Data
@@ -76,26 +59,8 @@ namespace IxraRen.Tests
 
         private static PanelMeterFrame AddMeter()
         {
-            BaseListboxFrame.BaseProductCode = 12;
-            ConfigurationController controller = VelriNex.GenricClass.Singleton<ConfigurationController>.Instance;
-            controller.Standalone(false);
-            controller.InitializeOptionsSupported();
-            Cfg_HeaderData header = controller.FObjConfigurationData.FObjHeaderData;
-            header.FFamilyTypeID = 1;
-            header.FFamilyTypeIdentifier = 1;
-            header.FClassTypeID = 2;
-            header.FMeterTypeID = 1;
-            header.FVersionTypeID = 1;
-            header.FClemTypeID = 1;
-            header.FCLEMVariantNo = 1;
-            controller.SetMeterInformation();
-            controller.GetSupportedSectionDetails();
-            controller.MeterProductName = "PROMETER 100";
             // The meter's own address, where the IEC 61850 page sends its files.
-            controller.FObjConfigurationData.FObjComSettings.FIPAddress = "127.0.0.1";
-            MainFrame mainFrame = new MainFrame();
-            mainFrame.Caption = "PROMETER 100";
-            return new PanelMeterFrame(mainFrame);
+            return IxraRenFolder.AddMeter(12, "PROMETER 100", controller => controller.FObjConfigurationData.FObjComSettings.FIPAddress = "127.0.0.1");
         }
 
         /// <summary>Hosts the page on a form, wired to the host's events, and lets it load.</summary>

@@ -20,9 +20,6 @@ using Xunit;
 using ZalviLin;
 using static DLMS.DataStructure;
 
-// The frames share the controller singleton and the static product code, and WinForms wants one thread.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace IxraRen.Tests
 {
     /// <summary>
@@ -31,18 +28,11 @@ namespace IxraRen.Tests
     /// connection settings point at a listener on 127.0.0.1 that only counts connections: the port check before an
     /// operation opens one, a meter transaction would open another.
     /// </summary>
+    [Collection("IxraRen controller")]
     public class ReadingAndActionFrameTests : IDisposable
     {
-        private static readonly string Folder = Path.Combine(Path.GetTempPath(), "ixraren-item6-" + Guid.NewGuid().ToString("N"));
-
         private readonly TcpListener _meterPort = new TcpListener(IPAddress.Loopback, 0);
         private int _connections;
-
-        static ReadingAndActionFrameTests()
-        {
-            Directory.CreateDirectory(Folder);
-            Environment.CurrentDirectory = Folder;
-        }
 
         public ReadingAndActionFrameTests()
         {
@@ -76,32 +66,16 @@ namespace IxraRen.Tests
         /// <summary>The meter panel as MainFrame adds it once the general settings dialog has connected.</summary>
         private PanelMeterFrame AddMeter()
         {
-            BaseListboxFrame.BaseProductCode = (int)EvreRia.MasterList.ProdCode.SelectorMiniSEM;
-            ConfigurationController controller = Controller;
-            controller.Standalone(false);
-            controller.InitializeOptionsSupported();
-            Cfg_HeaderData header = controller.FObjConfigurationData.FObjHeaderData;
-            header.FFamilyTypeID = 1;
-            header.FFamilyTypeIdentifier = 1;
-            header.FClassTypeID = 2;
-            header.FMeterTypeID = 1;
-            header.FVersionTypeID = 1;
-            header.FClemTypeID = 1;
-            header.FCLEMVariantNo = 1;
-            controller.SetMeterInformation();
-            controller.GetSupportedSectionDetails();
-            controller.MeterProductName = "PROQ 100";
-            controller.IsOfflineMode = false;
-            controller.IsPasswordLevelOnConnectionGUI = false;
-            controller.FObjConfigurationData.FObjMasterConfig.DLMSMeterType = (int)EvreRia.MasterList.SelDLMSMeterType.ProQ;
-            Cfg_ComSettings comSettings = controller.FObjConfigurationData.FObjComSettings;
-            comSettings.FConnectionType = eConnectionType.TCPIP;
-            comSettings.FIPAddress = "127.0.0.1";
-            comSettings.FPort = (ushort)((IPEndPoint)_meterPort.LocalEndpoint).Port;
-
-            MainFrame mainFrame = new MainFrame();
-            mainFrame.Caption = "PROQ 100";
-            return new PanelMeterFrame(mainFrame);
+            return IxraRenFolder.AddMeter((int)EvreRia.MasterList.ProdCode.SelectorMiniSEM, "PROQ 100", controller =>
+            {
+                controller.IsOfflineMode = false;
+                controller.IsPasswordLevelOnConnectionGUI = false;
+                controller.FObjConfigurationData.FObjMasterConfig.DLMSMeterType = (int)EvreRia.MasterList.SelDLMSMeterType.ProQ;
+                Cfg_ComSettings comSettings = controller.FObjConfigurationData.FObjComSettings;
+                comSettings.FConnectionType = eConnectionType.TCPIP;
+                comSettings.FIPAddress = "127.0.0.1";
+                comSettings.FPort = (ushort)((IPEndPoint)_meterPort.LocalEndpoint).Port;
+            });
         }
 
         /// <summary>A child frame, with the host's status handlers attached as the host attaches them.</summary>

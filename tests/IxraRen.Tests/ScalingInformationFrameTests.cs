@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -16,38 +15,13 @@ using Xunit;
 namespace IxraRen.Tests
 {
     /// <summary>
-    /// The controller is one singleton for the whole plug-in, so the scaling tests run on their own, after the others.
-    /// </summary>
-    [CollectionDefinition(nameof(ScalingInformationFrameTests), DisableParallelization = true)]
-    public class ScalingInformationFrameCollection
-    {
-    }
-
-    /// <summary>
     /// The scaling page of a PROMETER 100 of 043's database, added under the configuration viewer's product code (12),
     /// which needs no licence, and shown on a form with the host's status handlers so that it loads as in the host.
     /// The meter is taken without energy register options: their roll-over note is not what these tests are about.
     /// </summary>
-    [Collection(nameof(ScalingInformationFrameTests))]
+    [Collection("IxraRen controller")]
     public class ScalingInformationFrameTests
     {
-        private static readonly string Folder = Path.Combine(Path.GetTempPath(), "ixraren-scaling-" + Guid.NewGuid().ToString("N"));
-
-        static ScalingInformationFrameTests()
-        {
-            Directory.CreateDirectory(Folder);
-            Environment.CurrentDirectory = Folder;
-            // A log already running keeps the stand-alone viewer's root from starting its own in the common data folder;
-            // another test class of this assembly may have started it.
-            try
-            {
-                Spark.Extensions.Logger.Start("IxraRen-", Spark.Extensions.LogPeriod.Daily, Folder, true);
-            }
-            catch (InvalidOperationException)
-            {
-            }
-        }
-
         private static ConfigurationController Controller
         {
             get { return VelriNex.GenricClass.Singleton<ConfigurationController>.Instance; }
@@ -55,26 +29,8 @@ namespace IxraRen.Tests
 
         private static ScalingInformationFrame OpenScalingFrame(out Form aHost)
         {
-            BaseListboxFrame.BaseProductCode = 12;
-            ConfigurationController controller = Controller;
-            controller.Standalone(false);
-            controller.InitializeOptionsSupported();
-            Cfg_HeaderData header = controller.FObjConfigurationData.FObjHeaderData;
-            header.FFamilyTypeID = 1;
-            header.FFamilyTypeIdentifier = 1;
-            header.FClassTypeID = 2;
-            header.FMeterTypeID = 1;
-            header.FVersionTypeID = 1;
-            header.FClemTypeID = 1;
-            header.FCLEMVariantNo = 1;
-            controller.SetMeterInformation();
-            controller.GetSupportedSectionDetails();
-            controller.MeterProductName = "PROMETER 100";
-            controller.FObjConfigurationData.FObjScalingInfo.FObjOptions.FObjEnergyRegistersOptions.FIsEnergyRegistersSupported = false;
-
-            MainFrame mainFrame = new MainFrame();
-            mainFrame.Caption = "PROMETER 100";
-            PanelMeterFrame panelMeterFrame = new PanelMeterFrame(mainFrame);
+            PanelMeterFrame panelMeterFrame = IxraRenFolder.AddMeter(12, "PROMETER 100",
+                controller => controller.FObjConfigurationData.FObjScalingInfo.FObjOptions.FObjEnergyRegistersOptions.FIsEnergyRegistersSupported = false);
             CeweMCPlugIn configFrame = panelMeterFrame.GetChildPlugIns().OfType<ConfigFrame>().Single();
             ScalingInformationFrame frame = configFrame.GetChildPlugIns().OfType<ScalingInformationFrame>().Single();
             frame.UpdateProgressStatus += aResultCode => { };

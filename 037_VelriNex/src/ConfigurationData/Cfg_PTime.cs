@@ -97,11 +97,12 @@ namespace VelriNex.ConfigurationData
         }
 
         /// <summary>
-        /// Codes of the start (day of week) list.
+        /// Codes of the start (day of week) list: the billing-aware start is the date itself, day of
+        /// week 15 (none), the code 050's holiday check also takes for a selected-year date.
         /// </summary>
         public enum StartFromType
         {
-            Billingawarecurrenttime = 1
+            Billingawarecurrenttime = 15
         }
     }
 

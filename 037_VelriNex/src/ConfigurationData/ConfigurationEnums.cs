@@ -110,14 +110,16 @@ namespace VelriNex.ConfigurationData
 
     /// <summary>
     /// Meter types of the communication and IO option providers (pulse, battery, physical ID
-    /// and Modbus limits).
+    /// and Modbus limits): the DLMS meter types 1 to 4, for which 034's IO screen shows the
+    /// pulse weight and offset limits these types load (Union, with channels B and C, is the
+    /// ProQ's type 4).
     /// </summary>
     public enum Cfg_DLMSMeterType
     {
-        Secure = 41,
-        FeatureSecure = 42,
-        BasicSecure = 43,
-        Union = 44
+        Secure = 1,
+        FeatureSecure = 2,
+        BasicSecure = 3,
+        Union = 4
     }
 
     /// <summary>
@@ -282,11 +284,12 @@ namespace VelriNex.ConfigurationData
     }
 
     /// <summary>
-    /// Section numbers of the tariff sections read and written on their own.
+    /// Section numbers of the tariff sections read and written on their own: the logical section
+    /// numbers the controller's read and write take (042 LogicalSectionOrder, GCOMMS = 4).
     /// </summary>
     public enum TARCode
     {
-        GeneralComms = 14
+        GeneralComms = 4
     }
 
     /// <summary>
