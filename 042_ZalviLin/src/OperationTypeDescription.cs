@@ -760,6 +760,12 @@ namespace ZalviLin
                     aStatusMsg = Rx_OperationTypeDescription.RC_UPLOAD_FIRMWARE_UPGRADE_StatusMessage;
                     aResultMsg = Rx_OperationTypeDescription.RC_UPLOAD_FIRMWARE_UPGRADE_ResultMessage;
                     break; 
+                // Offline, the upgrade only prepares the file; it has its own status and result.
+                case (int)ConstantDeclaration.OperationType.RC_UPLOAD_FIRMWARE_UPGRADE_InProgress_OfflineMode:
+                    aOpnMsg = Rx_OperationTypeDescription.RC_Firmware_Upgrade;
+                    aStatusMsg = Rx_OperationTypeDescription.RC_UPLOAD_FIRMWARE_UPGRADE_StatusMessage_OfflineMode;
+                    aResultMsg = Rx_OperationTypeDescription.RC_UPLOAD_FIRMWARE_UPGRADE_ResultMessage_OfflineMode;
+                    break;
                 // Time set success uses the shared completed status with its own result line.
                 case OperationTypeConstants.RC_ACTION_TIMESET:
                     aOpnMsg = Rx_OperationTypeDescription.RC_ACTION_TIMESET;

@@ -426,7 +426,7 @@ namespace IxmeLio.Tests
             };
             Assert.Equal(0, Offline(data, ESectionNumber.ePQ_Event));
             data.FObjPowerQualityEvent.ObjListPowerQualityEvent[0].FIsSelected = false;
-            Assert.Equal(285, Offline(data, ESectionNumber.ePQ_Event));
+            Assert.Equal(284, Offline(data, ESectionNumber.ePQ_Event));
             data.FObjPowerQualityEvent.FDisablePQSection = true;
             Assert.Equal(0, Offline(data, ESectionNumber.ePQ_Event));
         }

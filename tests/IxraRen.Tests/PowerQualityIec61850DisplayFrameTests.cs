@@ -216,7 +216,7 @@ namespace IxraRen.Tests
                 grid.Rows[0].Cells[0].Value = true;
                 Assert.True(sag.FIsSelected);
                 grid.Rows[0].Cells[0].Value = false;
-                Assert.Equal(ZalviLin.ResultCodeDesc.GetResultCodeMessage(285), status.Text);
+                Assert.Equal(ZalviLin.ResultCodeDesc.GetResultCodeMessage((int)ZalviLin.ConstantDeclaration.ResultCodes.RC_PQEVENT_NOEVENT), status.Text);
 
                 grid.CurrentCell = grid.Rows[0].Cells[2];
                 grid.BeginEdit(true);

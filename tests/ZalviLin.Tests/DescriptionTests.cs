@@ -41,6 +41,10 @@ namespace ZalviLin.Tests
             Assert.Equal("kept", op);
             OperationTypeDescription.SetUpFailure(60, ref op, ref status, ref result);
             Assert.Equal(new[] { "Read Energy Profile", "Failed...", "Profile reading action failed..." }, new[] { op, status, result });
+
+            // The firmware screen reports an offline upgrade (file prepared) under its own code.
+            OperationTypeDescription.SetUpSuccess((int)ConstantDeclaration.OperationType.RC_UPLOAD_FIRMWARE_UPGRADE_InProgress_OfflineMode, ref op, ref status, ref result);
+            Assert.Equal(new[] { "Firmware Upgrade", "Prepared...", "Firmware upgrade file prepared successfully..." }, new[] { op, status, result });
         }
 
         [Fact]

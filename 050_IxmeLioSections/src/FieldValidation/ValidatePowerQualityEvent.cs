@@ -10,7 +10,7 @@ namespace IxmeLio.Sections.FieldValidation
 {
     /// <summary>
     /// Validates that at least one power-quality event is selected unless the power-quality section
-    /// is disabled; error 285 means nothing is selected while the section is enabled.
+    /// is disabled; error 284 means no event is selected while the section is enabled.
     /// </summary>
     public class ValidatePowerQualityEvent : IValidateSections
     {
@@ -24,11 +24,11 @@ namespace IxmeLio.Sections.FieldValidation
                 // list from the configuration data, not from Obj.
                 ObjSelectedPowerQualityEvent = AObjCfgData.FObjPowerQualityEvent;
                 // FirstOrDefault returns null on an empty list as well, so an empty event list
-                // also yields 285 when the section is enabled.
+                // also yields 284 when the section is enabled.
                 if (ObjSelectedPowerQualityEvent.ObjListPowerQualityEvent.Where(m => m.FIsSelected == true).FirstOrDefault() == null)
                 {
                     if (ObjSelectedPowerQualityEvent.FDisablePQSection == false)
-                        ObjError = 285;
+                        ObjError = 284;
                 }
                 return ObjError;
             }
@@ -52,7 +52,7 @@ namespace IxmeLio.Sections.FieldValidation
                 if (ObjSelectedPowerQualityEvent.ObjListPowerQualityEvent.Where(m => m.FIsSelected == true).FirstOrDefault() == null)
                 {
                     if (ObjSelectedPowerQualityEvent.FDisablePQSection == false)
-                        ObjError = 285;
+                        ObjError = 284;
                 }
                 return ObjError;
             }
