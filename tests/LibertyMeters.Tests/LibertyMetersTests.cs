@@ -1,27 +1,92 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.IO;
 using System.Windows.Forms;
 using JalnoDor;
 using LibertyMeters.Frames;
 using LibertyMeters.Forms;
+using RalleRex.Common.UTRN;
 using Xunit;
+using PrepaymentInfo = LibertyMeters.ConfigurationData.PrepaymentInfo;
 
 namespace LibertyMeters.Tests
 {
     /// <summary>
     /// The plug-in as the host runs it: a tree holding the plug-in's node (text = the Config.xml product group), the
     /// host adding the child plug-ins a plug-in announces, and the modal dialogs answered while they are open.
+    /// The menu's add, load, save and print show a progress window on a second thread and end it with Thread.Abort;
+    /// Mono's WinForms leaves an aborted thread's modal window open (keeping the main window disabled) and hangs when
+    /// the abort lands while it paints, so these tests take those handlers' own steps without the progress window.
+    /// Files are named with '\' as the code cuts them (MONO_IOMAP maps them).
     /// </summary>
     public class LibertyMetersTests
     {
         const string Product = "Liberty 150";
-        static readonly string Dir = System.IO.Path.GetDirectoryName(typeof(LibertyMetersTests).Assembly.Location);
-        static readonly string Clem = System.IO.Path.Combine(Dir, "LIB150V1.V2D");
+        static readonly string Dir = Path.GetDirectoryName(typeof(LibertyMetersTests).Assembly.Location);
+        static readonly string Clem = Win(Path.Combine(Dir, "LIB150V1.V2D"));
+        static readonly string Tariff = Win(Path.Combine(Dir, "LIB150Tariff.xml"));
+        static readonly Assembly Plugin = typeof(MainFrame).Assembly;
+
+        static string Win(string path) => path.Replace('/', '\\');
+
+        static string TempFolder(string name)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "LibertyMeters.Tests", name);
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
 
         static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
+
+        static object Get(object target, string name)
+        {
+            Type type = target as Type ?? target.GetType();
+            object instance = target is Type ? null : target;
+            const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+            for (; type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, all);
+                if (field != null) return field.GetValue(instance);
+                PropertyInfo property = type.GetProperty(name, all);
+                if (property != null) return property.GetValue(instance);
+            }
+            throw new MissingMemberException(name);
+        }
+
+        static void Set(object target, string name, object value)
+        {
+            Type type = target as Type ?? target.GetType();
+            object instance = target is Type ? null : target;
+            const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+            FieldInfo field = type.GetField(name, all);
+            if (field != null) field.SetValue(instance, value);
+            else type.GetProperty(name, all).SetValue(instance, value);
+        }
+
+        static object Call(object target, string name, params object[] args) =>
+            target.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
+
+        static readonly Type GlobalDataInfo = Plugin.GetType("LibertyMeters.Common.GlobalDataInfo");
+        static object Data(string key) => ((IDictionary)Get(GlobalDataInfo, "GlobalDataDic"))[key];
+
+        static string Text(string resource) => (string)Get(Plugin.GetType("LibertyMeters.Properties.Resources"), resource);
+
+        static void WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
 
         /// <summary>The host's part: the tree, the plug-in node, and the nodes of plug-ins added at run time.</summary>
         sealed class Host
@@ -57,16 +122,31 @@ namespace LibertyMeters.Tests
 
             public void Click(string menuText) =>
                 Main.ContextMenuStripItem.Items.Cast<ToolStripItem>().Single(i => i.Text == menuText).PerformClick();
+
+            /// <summary>The meter the add and load handlers hang under the plug-in once their dialog says OK.</summary>
+            public PanelMeterFrame AddMeter()
+            {
+                var meter = new PanelMeterFrame(Main);
+                typeof(CeweMCPlugIn).GetMethod("AddDynamicChildPlugIn", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Main, new object[] { meter, Main.treeNode });
+                Tree.SelectedNode = meter.treeNode;
+                return meter;
+            }
         }
 
-        /// <summary>Answers the modal windows of a step: the given dialog action, and any message box (kept).</summary>
+        /// <summary>
+        /// Answers the modal windows of a step: each answer in turn to the next window that opens (run from the
+        /// window's message loop, so an answer may open further windows), and any message box (kept).
+        /// </summary>
         sealed class Dialogs : IDisposable
         {
             readonly Timer timer = new Timer { Interval = 50 };
+            readonly Queue<Action<Form>> answers;
+            readonly HashSet<Form> answered = new HashSet<Form>();
             public readonly List<string> Messages = new List<string>();
 
-            public Dialogs(Action<Form> answer)
+            public Dialogs(params Action<Form>[] answers)
             {
+                this.answers = new Queue<Action<Form>>(answers);
                 timer.Tick += (s, e) =>
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
@@ -76,11 +156,11 @@ namespace LibertyMeters.Tests
                             Messages.Add(form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as string ?? form.Text);
                             form.Close();
                         }
-                        else if (form.Modal && form.Visible && answer != null)
+                        else if (form.Modal && form.Visible && !answered.Contains(form) && this.answers.Count > 0)
                         {
-                            var a = answer;
-                            answer = null;
-                            a(form);
+                            answered.Add(form);
+                            Action<Form> answer = this.answers.Dequeue();
+                            form.BeginInvoke((Action)(() => answer(form)));
                         }
                     }
                 };
@@ -90,56 +170,211 @@ namespace LibertyMeters.Tests
             public void Dispose() => timer.Dispose();
         }
 
+        /// <summary>A file dialog's answer: the file typed into its name box and Open/Save pressed.</summary>
+        static Action<Form> Pick(string file) => form =>
+        {
+            object dialog = Get(form, "owner");
+            ((ComboBox)Get(dialog, "fileNameComboBox")).Text = file;
+            ((Button)Get(dialog, "openSaveButton")).PerformClick();
+        };
 
         /// <summary>
-        /// "New Configuration - Factory Mode": the parameter (CLEM) file read against LibertyMeters.mdb, the wizard pages
-        /// built with the file's defaults, checked into the configuration and saved as the address/data file and its XML.
-        /// The handler's own steps are taken here without its progress window: that window runs ShowDialog on a second
-        /// thread and is ended with Thread.Abort, which hangs Mono's WinForms at random.
+        /// What the parameter file's "..." does once the file is chosen (its hash-file check looks for the upper-cased
+        /// path, which only a case-blind file system finds): the folder kept, the file read, OK offered.
         /// </summary>
-        [Fact]
-        public void NewConfigurationBuildsThePagesFromTheParameterFileAndSaves()
+        static void ChooseParameterFile(AddMeterForm add)
         {
-            var host = new Host();
-            var types = typeof(MainFrame).Assembly;
-            object data = Activator.CreateInstance(types.GetType("LibertyMeters.Common.GlobalData"));
-            data.GetType().GetProperty("IsOperationTypeAdd").SetValue(data, true);
-            types.GetType("LibertyMeters.Common.GlobalDataInfo").GetField("gGlobalData").SetValue(null, data);
+            object data = Get(add, "mGlobalData");
+            Set(data, "selectedHWtype", "2D");
+            Set(add, "VarFolder", Clem);
+            Assert.True(add.FillVarFileGlobalData(Clem, 1));
+            add.FillVarFileGuiData(Path.GetFileName(Clem.Replace('\\', '/')));
+            Find<Button>(add, "btnSelectPrepayFile").Enabled = true;
+            Find<Button>(add, "btnOk").Enabled = true;
+        }
+
+        /// <summary>The configuration data the add and load handlers start the dialog with.</summary>
+        static object NewData(string operation)
+        {
+            object data = Activator.CreateInstance(Plugin.GetType("LibertyMeters.Common.GlobalData"));
+            Set(data, operation, true);
+            Set(GlobalDataInfo, "gGlobalData", data);
+            return data;
+        }
+
+        /// <summary>
+        /// "New Configuration - Factory Mode": the parameter file and the prepayment tariff file chosen, the meter and
+        /// its pages built, the name typed in.
+        /// </summary>
+        static PanelMeterFrame NewConfiguration(Host host, string name)
+        {
+            NewData("IsOperationTypeAdd");
             using (var add = new AddMeterForm(host.Main.treeNode))
             using (var dialogs = new Dialogs(form =>
-            {
-                // What "..." of the parameter file does once the file is chosen.
-                Assert.True(add.FillVarFileGlobalData(Clem, 1));
-                add.FillVarFileGuiData(Path.GetFileName(Clem));
-                Find<Button>(add, "btnOk").Enabled = true;
-                Find<Button>(add, "btnOk").PerformClick();
-            }))
+                {
+                    ChooseParameterFile(add);
+                    Find<Button>(add, "btnSelectPrepayFile").PerformClick();
+                    Find<Button>(add, "btnOk").PerformClick();
+                }, Pick(Tariff)))
             {
                 Assert.Equal(DialogResult.OK, add.ShowDialog());
                 Assert.Empty(dialogs.Messages);
             }
-            var meter = new PanelMeterFrame(host.Main);
-            typeof(CeweMCPlugIn).GetMethod("AddDynamicChildPlugIn", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(host.Main, new object[] { meter, host.Main.treeNode });
+            PanelMeterFrame meter = host.AddMeter();
+            Find<TextBox>(meter._CreditFrame._ConfigurationNameFrame, "txtConfigName").Text = name;
+            return meter;
+        }
 
+        static string Key => Product + "_LIB150V1";
+
+        /// <summary>What save and print do first: every page checked into the configuration.</summary>
+        static void Validate(Host host, PanelMeterFrame meter)
+        {
+            using (var dialogs = new Dialogs())
+            {
+                Assert.True((bool)typeof(MainFrame).GetMethod("ValidateConfiguredData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(host.Main, new object[] { meter, Key }));
+                Assert.Empty(dialogs.Messages);
+            }
+        }
+
+        /// <summary>"Save configuration": the pages checked, the address/data file written with its XML, then its CRC.</summary>
+        static void Save(Host host, PanelMeterFrame meter, string file)
+        {
+            Validate(host, meter);
+            Assert.Equal(0, host.Main.SaveConfigurationFile(file, Key));
+            Plugin.GetType("LibertyMeters.Common.CommonLibrary").GetMethod("AppendCRCToFile").Invoke(null, new object[] { file });
+        }
+
+        [Fact]
+        public void NewConfigurationBuildsThePagesFromTheParameterFileAndSaves()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15001");
             TreeNode meterNode = host.Main.treeNode.Nodes.Cast<TreeNode>().Single();
             Assert.Equal("LIB150V1", meterNode.Text);
             Assert.Equal(new[] { "Configuration Name", "Energy Definition", "Metrology LED", "Load Survey", "Events", "Persistence Time and Limits", "Display",
-                "Switch Operation", "Token Entry", "ABC Code Generation", "Alarms", "Test Mode Validity" }, meterNode.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                "Switch Operation", "Token Entry", "ABC Code Generation", "Alarms", "Default Tariff Index", "Test Mode Validity" }, meterNode.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
 
-            Find<TextBox>(meter._CreditFrame._ConfigurationNameFrame, "txtConfigName").Text = "CFG15001";
-            host.Tree.SelectedNode = meterNode;
-            string key = Product + "_LIB150V1";
-            using (var dialogs = new Dialogs(null))
-            {
-                Assert.True((bool)typeof(MainFrame).GetMethod("ValidateConfiguredData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(host.Main, new object[] { meter, key }));
-                Assert.Empty(dialogs.Messages);
-            }
-            string file = Path.Combine(Path.GetTempPath(), "LibertyMeters.Tests.CFG15001.J2D");
-            Assert.Equal(0, host.Main.SaveConfigurationFile(file, key));
+            string file = Path.Combine(TempFolder("New"), "CFG15001.J2D");
+            Save(host, meter, Win(file));
             // The name goes to the meter at acfCfgName (0x001D00 in the parameter file) as ASCII.
             Assert.Contains("001D00 " + BitConverter.ToString(System.Text.Encoding.ASCII.GetBytes("CFG15001")).Replace("-", ""), File.ReadAllLines(file));
             var xml = System.Xml.Linq.XDocument.Load(Path.ChangeExtension(file, ".xml"));
             Assert.Equal("LIB150V1.V2D", xml.Root.Element("Productinformation").Attribute("cleminfo").Value);
+            Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(file), "Prepayment_CFG15001.xml")));
+        }
+
+        [Fact]
+        public void SavedConfigurationLoadsBackTheSame()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15002");
+            string folder = TempFolder("Load");
+            string first = Path.Combine(folder, "CFG15002.J2D");
+            Save(host, meter, Win(first));
+
+            // "Load Configuration - Factory Mode" on a fresh plug-in: the saved XML chosen, then the parameter file.
+            host = new Host();
+            object data = NewData("IsOperationTypeLoad");
+            Set(data, "LoadTariffFileName", Win(Path.ChangeExtension(first, ".xml")));
+            using (var load = new AddMeterForm(host.Main.treeNode))
+            using (var dialogs = new Dialogs(form =>
+                {
+                    ChooseParameterFile(load);
+                    Find<Button>(load, "btnOk").PerformClick();
+                }))
+            {
+                Assert.Equal(DialogResult.OK, load.ShowDialog());
+                // The file's CRC is checked with Windows line ends (\r\n) cut from around it; Mono writes \n, so the
+                // check calls the file corrupt here, and the load goes on as the code lets it.
+                Assert.Equal(new[] { Text("LoadFileError") }, dialogs.Messages);
+            }
+            meter = host.AddMeter();
+            typeof(MainFrame).GetMethod("LoadConfigurationData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(host.Main, new object[] { meter });
+            Assert.Equal("CFG15002", Find<TextBox>(meter._CreditFrame._ConfigurationNameFrame, "txtConfigName").Text);
+
+            string second = Path.Combine(folder, "Again.J2D");
+            Save(host, meter, Win(second));
+            Assert.Equal(File.ReadAllLines(first).Where(l => !l.StartsWith(";CRC=")), File.ReadAllLines(second).Where(l => !l.StartsWith(";CRC=")));
+        }
+
+        [Fact]
+        public void TariffSetTokensDecodeBackToTheTariff()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15003");
+            // The Tariff Sets page makes the set's tokens (029) from the requests the tariff file gave.
+            Validate(host, meter);
+            object data = Data(Key);
+            var requests = (Dictionary<string, object>)Get(data, "mPrepayXmlValues");
+            var sentC = (Lib150TariffCCodeRequest)requests["SET1_TariffC"];
+            var sentD1 = (Lib150TariffD1CodeRequest)requests["SET1_TariffD1"];
+
+            // Set 1 packed as the save writes it, unpacked as the load reads it back: each token decoded (029).
+            byte[] packed = new byte[4096];
+            PrepaymentInfo.Pack(packed, 0, (PrepaymentInfo)Get(data, "PrepayConfig"));
+            PrepaymentInfo.UnpackSet1(packed.Take(2 + (packed[0] << 8 | packed[1])).ToArray(), 2, out PrepaymentInfo unpacked);
+            var decoded = (Dictionary<string, object>)Get(data, "DecodedTokenValues");
+            var c = (Lib150TariffCCodeRequest)decoded["SET1_TariffC"];
+            Assert.Equal(5, c.mElectricalLimits.SanctionedLoad);
+            Assert.Equal(sentC.mElectricalLimits.MaxCurrentLimit, c.mElectricalLimits.MaxCurrentLimit);
+            Assert.Equal(5000, c.mMonetoryLimits.MaxCurrentLimitValue);
+            var d1 = (Lib150TariffD1CodeRequest)decoded["SET1_TariffD1"];
+            Assert.Equal(new[] { 100, 200 }, d1.mSlabs.SlabValues);
+            Assert.Equal(sentD1.mRatePrice.Prices, d1.mRatePrice.Prices);
+            Assert.Equal(50, d1.mMinimumCharge.MinimumChargeValue);
+        }
+
+        [Fact]
+        public void PrintWritesTheReportOfTheConfiguration()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15004");
+            // "Print configuration": the pages checked, the report written (into the user's Documents\ConfigViewPDF;
+            // here a temporary folder, under a name of its own). The handler then opens it in the PDF viewer, which this
+            // machine lacks, and writes the display-images report, whose images folder sits beside the program.
+            Set(host.Main, "PrintOperation", true);
+            Validate(host, meter);
+            string report = Path.Combine(TempFolder("Print"), "Report.PDF");
+            Assert.Equal(0, new LibertyMeters.PrintConfiguration.PrintWrapper().SavePDFReportFile(Win(report), false));
+            Assert.Contains("CFG15004", PdfText(report));
+        }
+
+        /// <summary>The text a PDF shows: its strings of glyph numbers (&lt;0026...&gt; Tj) read through the fonts' ToUnicode maps.</summary>
+        static string PdfText(string file)
+        {
+            List<string> streams = PdfSharpCore.Pdf.IO.PdfReader.Open(file, PdfSharpCore.Pdf.IO.PdfDocumentOpenMode.ReadOnly).Internals.GetAllObjects()
+                .OfType<PdfSharpCore.Pdf.PdfDictionary>().Where(d => d.Stream != null).Select(d => System.Text.Encoding.ASCII.GetString(d.Stream.UnfilteredValue)).ToList();
+            Dictionary<string, char> glyphs = streams.SelectMany(s => Regex.Matches(s, @"<(\w{4})><\1><(\w{4})>").Cast<Match>())
+                .GroupBy(m => m.Groups[1].Value).ToDictionary(g => g.Key, g => (char)Convert.ToInt32(g.First().Groups[2].Value, 16));
+            return string.Concat(streams.SelectMany(s => Regex.Matches(s, @"<((?:\w{4})+)> Tj").Cast<Match>())
+                .Select(m => string.Concat(Enumerable.Range(0, m.Groups[1].Length / 4).Select(i => glyphs[m.Groups[1].Value.Substring(i * 4, 4)]))));
+        }
+
+        [Fact]
+        public void PrepaymentFileWithAWrongCrcIsRefused()
+        {
+            string tariff = Path.Combine(TempFolder("Crc"), "LIB150Tariff.xml");
+            var xml = System.Xml.Linq.XDocument.Load(Path.Combine(Dir, "LIB150Tariff.xml"));
+            xml.Root.Element("CRC").Value = (int.Parse(xml.Root.Element("CRC").Value) + 1).ToString();
+            xml.Save(tariff);
+
+            var host = new Host();
+            NewData("IsOperationTypeAdd");
+            bool okOffered = true;
+            using (var add = new AddMeterForm(host.Main.treeNode))
+            using (var dialogs = new Dialogs(form =>
+                {
+                    ChooseParameterFile(add);
+                    Find<Button>(add, "btnSelectPrepayFile").PerformClick();
+                    okOffered = Find<Button>(add, "btnOk").Enabled;
+                    add.Close();
+                }, Pick(Win(tariff))))
+            {
+                add.ShowDialog();
+                Assert.Equal(new[] { Text("CRCError") }, dialogs.Messages);
+            }
+            Assert.False(okOffered);
         }
 
         [Fact]

@@ -55,6 +55,10 @@ namespace LibertyMeters.Common
                     request.MeterNo = string.IsNullOrEmpty(group.GroupCode) ? "0" : group.GroupCode;
                     request.TxnType = (byte)request.Lib150TokenRequestType;
                     request.GroupNo = (uint)(group.GroupId ?? 0);
+                    // A tariff set's tokens are kept in the configuration unsigned and in clear, the
+                    // form Lib150TokenDecodeController reads them back in (its fixed switches).
+                    request.PerformLib150Authentication = false;
+                    request.PerformEncryption = false;
                     values[prefix + request.Lib150TokenRequestType] = request;
                     tokenRequestType = request.Lib150TokenRequestType;
                 }

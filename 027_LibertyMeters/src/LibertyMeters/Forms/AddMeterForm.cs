@@ -1884,9 +1884,9 @@ namespace LibertyMeters.Forms
                         case "eliSnpLog1":
                             {
                                 bytestring = kvp.Value;
-                                // Only zero against non-zero is tested, so reading little-endian
-                                // regardless of IsLittleEndean gives the same result.
-                                if (BufferUtils.ReadUInt16_LE(bytestring, 0) == 0)
+                                // The save writes each snapshot flag as one byte (0xFF or 0), like
+                                // the log counts below.
+                                if (bytestring[0] == 0)
                                 {
                                     mGlobalData.EventConfig.ConfiguredSnapshots.blnSSCurrentRelated = false;
                                 }
@@ -1899,7 +1899,7 @@ namespace LibertyMeters.Forms
                         case "eliSnpLog4":
                             {
                                 bytestring = kvp.Value;
-                                if (BufferUtils.ReadUInt16_LE(bytestring, 0) == 0)
+                                if (bytestring[0] == 0)
                                 {
                                     mGlobalData.EventConfig.ConfiguredSnapshots.blnSSOthers = false;
                                 }
@@ -1912,7 +1912,7 @@ namespace LibertyMeters.Forms
                         case "eliSnpLog7":
                             {
                                 bytestring = kvp.Value;
-                                if (BufferUtils.ReadUInt16_LE(bytestring, 0) == 0)
+                                if (bytestring[0] == 0)
                                 {
                                     mGlobalData.EventConfig.ConfiguredSnapshots.blnSSManuSpSnapshot = false;
                                 }
