@@ -175,7 +175,6 @@ namespace DLMS
                     read_index = 3;
                     break;
                 case ConnectionTypeDLMS.TCPCONNECTION:
-                case ConnectionTypeDLMS.eTCP:
                     read_index = 0;
                     break;
             }
@@ -396,7 +395,7 @@ namespace DLMS
             {
                 write_index = 0;
                 hdr_index = 0;
-                if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION && ConnectionType != ConnectionTypeDLMS.eTCP)
+                if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION)
                 {
                     cosemOutBuf[write_index++] = 0xE6;
                     cosemOutBuf[write_index++] = 0xE6;
@@ -536,7 +535,7 @@ namespace DLMS
             write_index = 0;
 
 
-            if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION && ConnectionType != ConnectionTypeDLMS.eTCP)
+            if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION)
             {
                 cosemOutHdrBuf[hdr_index++] = 0xE6;
                 cosemOutHdrBuf[hdr_index++] = 0xE6;

@@ -32,7 +32,6 @@ namespace DLMS
             /// The configuration controller's names: two password levels, then key levels with
             /// the values of the twin names in ZalviLin.ConstantDeclaration.CoP5PasswordLevel.
             /// </summary>
-            Auto = COP5_LevelSelectAutomatic,
             LowLevelPassword = 0,
             HighLevelPassword = 1,
             Public = 2,

@@ -369,7 +369,7 @@ namespace DLMS
 
         private bool IsTCPWrapper()
         {
-            return ConnectionType == ConnectionTypeDLMS.TCPCONNECTION || ConnectionType == ConnectionTypeDLMS.eTCP;
+            return ConnectionType == ConnectionTypeDLMS.TCPCONNECTION;
         }
 
         private void Put(byte aValue)

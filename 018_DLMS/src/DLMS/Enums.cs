@@ -59,9 +59,9 @@ namespace DLMS
     }
 
     /// <summary>
-    /// Link framing. Serial, emulator and the TCP gateway carry HDLC frames; TCPCONNECTION and
-    /// eTCP carry the DLMS TCP wrapper. eOPTICAL and eTCPIP are the callers' names for the first
-    /// two.
+    /// Link framing. Serial, emulator and the TCP gateway carry HDLC frames; TCPCONNECTION carries
+    /// the DLMS TCP wrapper. eOPTICAL is the callers' name for the first, eTCPIP and eTCP for the
+    /// second.
     /// </summary>
     public enum ConnectionTypeDLMS
     {
@@ -69,9 +69,9 @@ namespace DLMS
         TCPCONNECTION,
         EMULATORCONNECTION,
         eTCPIP_GATEWAY,
-        eTCP,
         eOPTICAL = SERIALCONNECTION,
-        eTCPIP = TCPCONNECTION
+        eTCPIP = TCPCONNECTION,
+        eTCP = TCPCONNECTION
     }
 
     /// <summary>

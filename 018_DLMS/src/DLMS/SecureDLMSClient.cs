@@ -205,7 +205,7 @@ namespace DLMS
 
             // SNRM/DISC belong to the HDLC link layer and are only used on non-TCP links. Over TCP
             // the client id is handed to the wrapper profile instead.
-            if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION && ConnectionType != ConnectionTypeDLMS.eTCP)
+            if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION)
             {
                 ret_val = objDLMSClient.sendSNRM(AddressSize, clientID, ServerID, deviceaddr, negoParams, windowRx, windowTx, infoFieldLenRx, infoFieldLenTx);
 
@@ -294,13 +294,13 @@ namespace DLMS
                         // On AARQ failure the association is torn down with the call matching the
                         // link type and the code is returned. It does not fall through to the
                         // common release at the end.
-                        if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION && ConnectionType != ConnectionTypeDLMS.eTCP)
+                        if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION)
                         {
                             objDLMSClient.sendDISC(AddressSize, clientID, ServerID, deviceaddr);
                             return ret_val;
                         }
 
-                        if (ConnectionType == ConnectionTypeDLMS.TCPCONNECTION || ConnectionType == ConnectionTypeDLMS.eTCP)
+                        if (ConnectionType == ConnectionTypeDLMS.TCPCONNECTION)
                         {
                             objDLMSClient.sendRLRQ(0);
                             return ret_val;
@@ -349,14 +349,14 @@ namespace DLMS
                         if (ret_val != (byte)Errors.OK)
                         {
                             //ACTION Failure
-                            if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION && ConnectionType != ConnectionTypeDLMS.eTCP)
+                            if (ConnectionType != ConnectionTypeDLMS.TCPCONNECTION)
                             {
                                 objDLMSClient.sendDISC(AddressSize, clientID, ServerID, deviceaddr);
 
                                 return ret_val;
                             }
 
-                            if (ConnectionType == ConnectionTypeDLMS.TCPCONNECTION || ConnectionType == ConnectionTypeDLMS.eTCP)
+                            if (ConnectionType == ConnectionTypeDLMS.TCPCONNECTION)
                             {
                                 objDLMSClient.sendRLRQ(0);
                                 return ret_val;
@@ -400,7 +400,6 @@ namespace DLMS
                     switch (ConnectionType)
                     {
                         case ConnectionTypeDLMS.TCPCONNECTION:
-                        case ConnectionTypeDLMS.eTCP:
                             sendRLRQ();
                             break;
 
