@@ -16,19 +16,7 @@ namespace PTransducer
         /// </summary>
         public static ushort GetV41CRC(byte[] data)
         {
-            ushort crc = 0;
-            foreach (byte b in data)
-            {
-                crc ^= (ushort)(b << 8);
-                for (int bit = 0; bit < 8; bit++)
-                {
-                    if ((crc & 0x8000) != 0)
-                        crc = (ushort)((crc << 1) ^ 0x1021);
-                    else
-                        crc = (ushort)(crc << 1);
-                }
-            }
-            return crc;
+            return Spark.Security.V41Crc.Calculate(data, 0, data.Length);
         }
 
         /// <summary>
