@@ -23,8 +23,6 @@ namespace GBHeatMeters.Forms
     /// </summary>
     public partial class AddMeterForm : Form
     {
-        private const ZbCurrencyCode CurrencyCodeUnitedKingdom = (ZbCurrencyCode)826;
-
         private string mProductName;
         private GlobalData mGlobalData;
         private DataFilter ObjDataFilter = new DataFilter();
@@ -214,7 +212,7 @@ namespace GBHeatMeters.Forms
             mGlobalData.EnbaledEventsConfig = EventMasks(var, "CnVEnb");
 
             mGlobalData.CurrConfig = new CurrencyConfiguration();
-            mGlobalData.CurrConfig.CCode = CurrencyCodeUnitedKingdom;
+            mGlobalData.CurrConfig.CCode = ZbCurrencyCode.Pound;
             mGlobalData.CurrConfig.highsymbol = Convert.ToChar(0xFF);
             mGlobalData.CurrConfig.lowsymbol = 'p';
             mGlobalData.CurrencyExponent = 2;
