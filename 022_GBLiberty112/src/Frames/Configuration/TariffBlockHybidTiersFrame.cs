@@ -367,6 +367,34 @@ namespace GBLiberty112.Frames.Configuration
             return value == null || value.ToString().Trim() == string.Empty;
         }
 
+        /// <summary>
+        /// Adds the thresholds of a run of blocks to thresholds: every block but the last needs
+        /// one, the last none; false at the first block that breaks this.
+        /// </summary>
+        private static bool ReadBlockThresholds(List<DataGridViewRow> blockRows, List<uint> thresholds)
+        {
+            for (int i = 0; i < blockRows.Count; i++)
+            {
+                object cell = blockRows[i].Cells["colThreshold"].Value;
+                bool last = i == blockRows.Count - 1;
+                uint threshold;
+                if (last != IsEmpty(cell))
+                {
+                    return false;
+                }
+                if (last)
+                {
+                    continue;
+                }
+                if (!ReadThousandths(cell, out threshold))
+                {
+                    return false;
+                }
+                thresholds.Add(threshold);
+            }
+            return true;
+        }
+
         private bool SaveBlockPeriod(SchemePage scheme, BlockPeriod period)
         {
             if (Convert.ToInt32(scheme.Resolution.SelectedValue) == (int)ZbTariffResolutionPeriod.BillingPeriod && !mGlobalData.isbillingEnb[_mTariffIndex])
@@ -421,19 +449,9 @@ namespace GBLiberty112.Frames.Configuration
             switch (scheme.SchemeType)
             {
                 case ZbChargingSchemeType.Block:
-                    for (int i = 0; i < rows.Count; i++)
+                    if (!ReadBlockThresholds(rows, thresholdList))
                     {
-                        uint threshold;
-                        bool last = i == rows.Count - 1;
-                        if (last != IsEmpty(rows[i].Cells["colThreshold"].Value) || (!last && !ReadThousandths(rows[i].Cells["colThreshold"].Value, out threshold)))
-                        {
-                            return Fail("Every block but the last needs a threshold, the last block none, in " + scheme.Name + ".");
-                        }
-                        if (!last)
-                        {
-                            ReadThousandths(rows[i].Cells["colThreshold"].Value, out threshold);
-                            thresholdList.Add(threshold);
-                        }
+                        return Fail("Every block but the last needs a threshold, the last block none, in " + scheme.Name + ".");
                     }
                     if (rows.Count > mGlobalData.MaxBlock)
                     {
@@ -471,19 +489,9 @@ namespace GBLiberty112.Frames.Configuration
                         {
                             return Fail(string.Format("Maximum {0} blocks per tier are allowed for {1}.", mGlobalData.MaxBlock_Hybrid, scheme.Name));
                         }
-                        for (int block = 0; block < tierRows.Count; block++)
+                        if (!ReadBlockThresholds(tierRows, thresholdList))
                         {
-                            uint threshold;
-                            bool last = block == tierRows.Count - 1;
-                            if (last != IsEmpty(tierRows[block].Cells["colThreshold"].Value) || (!last && !ReadThousandths(tierRows[block].Cells["colThreshold"].Value, out threshold)))
-                            {
-                                return Fail("Every block of tier " + labels[tier] + " but its last needs a threshold, the last block none, in " + scheme.Name + ".");
-                            }
-                            if (!last)
-                            {
-                                ReadThousandths(tierRows[block].Cells["colThreshold"].Value, out threshold);
-                                thresholdList.Add(threshold);
-                            }
+                            return Fail("Every block of tier " + labels[tier] + " but its last needs a threshold, the last block none, in " + scheme.Name + ".");
                         }
                         // Bit n of the mask marks tier n + 1 as a summation tier.
                         if (Convert.ToBoolean(tierRows[0].Cells["colSummation"].Value))
@@ -554,7 +562,7 @@ namespace GBLiberty112.Frames.Configuration
                     continue;
                 }
                 byte dayId;
-                TimeInfo start;
+                TimeInfo start = null;
                 byte[] tiers = new byte[3];
                 bool valid = CalendarGrids.ReadByte(row.Cells[colTouDayId.Index].Value, out dayId) && CalendarGrids.ReadTime(row.Cells[colTouStartTime.Index].Value, out start);
                 DataGridViewColumn[] tierColumns = { colImportTierE1, colExportTierE1, colImportTierE2 };
@@ -567,7 +575,6 @@ namespace GBLiberty112.Frames.Configuration
                 {
                     return Fail(string.Format("Enter a day ID, a start time (HH:mm) and existing tier numbers in TOU day row {0}.", row.Index + 1));
                 }
-                CalendarGrids.ReadTime(row.Cells[colTouStartTime.Index].Value, out start);
                 if (!days.ContainsKey(dayId))
                 {
                     days.Add(dayId, new List<TouSwitchMultiElement>());
