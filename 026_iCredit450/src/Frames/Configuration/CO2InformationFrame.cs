@@ -36,12 +36,13 @@ namespace iCredit450.Frames.Configuration
         private void PopulateControls()
         {
             ObjDataFilter = new DataFilter();
+            List<CO2Unit> units = ObjDataFilter.GetGBSMCO2UnitSupported();
             cmbxCO2Unitimp.DisplayMember = "UnitDescription";
             cmbxCO2Unitimp.ValueMember = "UnitId";
-            cmbxCO2Unitimp.DataSource = new List<CO2Unit>(ObjDataFilter.GetGBSMCO2UnitSupported());
+            cmbxCO2Unitimp.DataSource = new List<CO2Unit>(units);
             cmbxCO2Unitexp.DisplayMember = "UnitDescription";
             cmbxCO2Unitexp.ValueMember = "UnitId";
-            cmbxCO2Unitexp.DataSource = new List<CO2Unit>(ObjDataFilter.GetGBSMCO2UnitSupported());
+            cmbxCO2Unitexp.DataSource = new List<CO2Unit>(units);
 
             ZbTariffType tariffType = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].MeterConfig.TariffSection.TariffInfo.TariffType;
             grpbxCO2ImpInfo.Visible = tariffType == ZbTariffType.Import || tariffType == ZbTariffType.ImportExport;
@@ -99,8 +100,7 @@ namespace iCredit450.Frames.Configuration
 
         /// <summary>
         /// Writes the shown sides into the CO2 section and, as the default page does, sets the
-        /// default CO2 section the tariff file carries (1.36 for Sprint215WithAux hardware or a UK
-        /// variant, 0.536 otherwise, unit id 1).
+        /// default CO2 section the tariff file carries (0.536, unit id 1).
         /// </summary>
         public bool SaveConfig(MeterConfiguration config, DateTime activationTime, uint issuerId)
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 using JalnoDor;
 using NorriLiaMeters.Common.ConfigurationData;
@@ -88,23 +87,24 @@ namespace iCredit450.Frames.Configuration
                 NewRow<LimitsConfiguration>(ntxtLimReconnectLim, lblLimReconnectLim, "CnVaSftyLmtThd1", c => c.reconnectloadlimit, (c, v) => c.reconnectloadlimit = v),
             };
             GlobalData globalData = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
-            grpbxPTime.Height = ShowRows(mPTimeRows.Select(r => new Tuple<Control, Control, bool>(r.Box, r.Caption, IsShown(r.Key, globalData))));
-            grpbxLimits.Height = ShowRows(mLimitRows.Select(r => new Tuple<Control, Control, bool>(r.Box, r.Caption, IsShown(r.Key, globalData))));
+            grpbxPTime.Height = ShowRows(mPTimeRows, globalData);
+            grpbxLimits.Height = ShowRows(mLimitRows, globalData);
         }
 
         /// <summary>
         /// Shows the rows that apply, one under the other, and returns the height of their group.
         /// </summary>
-        private static int ShowRows(IEnumerable<Tuple<Control, Control, bool>> rows)
+        private static int ShowRows<T>(List<FieldRow<T>> rows, GlobalData globalData)
         {
             int top = 28;
             foreach (var row in rows)
             {
-                row.Item1.Visible = row.Item2.Visible = row.Item3;
-                if (row.Item3)
+                bool shown = IsShown(row.Key, globalData);
+                row.Box.Visible = row.Caption.Visible = shown;
+                if (shown)
                 {
-                    row.Item1.Top = top;
-                    row.Item2.Top = top + 3;
+                    row.Box.Top = top;
+                    row.Caption.Top = top + 3;
                     top += 30;
                 }
             }
