@@ -1121,6 +1121,9 @@ namespace CeweMC
 
             _basePlugIn.InsertMenuItems(mainMenuStrip);
             _basePlugIn.InsertToolBarItems(mainToolStrip);
+            if (!mainToolStrip.Items.Contains(this.btn_ShowHide))
+                this.mainToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.btn_ShowHide});
             EnableDisableLanguages(_basePlugIn.SupportedLanguages);
             selectedPlugIn.SetInstanceParameters();
             ShowPlugIn(selectedPlugIn);
