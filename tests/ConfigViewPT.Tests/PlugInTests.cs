@@ -104,6 +104,11 @@ namespace ConfigViewPT.Tests
             Field<OutputFrame>(frame, "outputFrame2").SetIOConfigObject(current);
             Assert.Equal(new double[] { 0, 400, 4, 20, 200, 12 },
                 new[] { current.InputMinValue, current.InputMaxValue, current.OutputMinValue, current.OutputMaxValue, current.InputBreakpoint, current.OutputBreakpoint });
+
+            // The active power follows the current too: 11 kV x 400 A x sqrt(3) = 7.621 MW.
+            AnalogueOutputs activePower = new AnalogueOutputs();
+            power.SetIOConfigObject(activePower);
+            Assert.Equal(new double[] { -7.621, 7.621 }, new[] { activePower.InputMinValue, activePower.InputMaxValue });
         }
 
         [Fact]

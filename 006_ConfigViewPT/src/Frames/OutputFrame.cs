@@ -209,7 +209,7 @@ namespace ConfigViewPT.Frames
             // returns early.
             if (updateFrameFlag == ConfigViewPT.Enumerations.Enum_UpdateFrame.ValueIChange)
             {
-                if (measurand == Enum_Measurand.ActivePower || measurand == Enum_Measurand.Voltage || measurand == Enum_Measurand.PowerFactor || measurand == Enum_Measurand.Frequency)
+                if (measurand == Enum_Measurand.Voltage || measurand == Enum_Measurand.PowerFactor || measurand == Enum_Measurand.Frequency)
                 {
                     _isSettingDefaultParamtr = false;
                     return;
@@ -219,7 +219,7 @@ namespace ConfigViewPT.Frames
             // When only the voltage changes, these measurands keep their settings.
             if (updateFrameFlag == ConfigViewPT.Enumerations.Enum_UpdateFrame.ValueVChange)
             {
-                if (measurand == Enum_Measurand.ReactivePower || measurand == Enum_Measurand.Current || measurand == Enum_Measurand.PowerFactor || measurand == Enum_Measurand.Frequency)
+                if (measurand == Enum_Measurand.Current || measurand == Enum_Measurand.PowerFactor || measurand == Enum_Measurand.Frequency)
                 {
                     _isSettingDefaultParamtr = false;
                     return;
