@@ -669,7 +669,8 @@ namespace ValneVik.Forms
 
         private void SetPort(string portName)
         {
-            portCbo.SelectedItem = portName;
+            if (portCbo.Items.Contains(portName))
+                portCbo.SelectedItem = portName;
         }
 
         private void SetBaudRate(string baudRate)
