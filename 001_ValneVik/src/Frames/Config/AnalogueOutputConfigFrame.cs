@@ -257,6 +257,12 @@ namespace ValneVik.Frames.Config
         {
             config.Quantity = SelectedQuantity;
             config.BreakPointList = config.Quantity > AnalogueOutputQuantity.RemoteControl ? GetBreakPoints() : new List<BreakPoint>();
+            if (config.BreakPointList.Count > 0)
+            {
+                // The first and last breakpoints are the output's end points (the virtual breakpoints).
+                config.VirtualBreakpointMin = new BreakPoint(config.BreakPointList[0].X, config.BreakPointList[0].Y);
+                config.VirtualBreakpointMax = new BreakPoint(config.BreakPointList[config.BreakPointList.Count - 1].X, config.BreakPointList[config.BreakPointList.Count - 1].Y);
+            }
             config.ResponseTime = (uint)responseTimeNud.Value;
         }
 
