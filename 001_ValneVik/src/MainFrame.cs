@@ -405,7 +405,6 @@ namespace ValneVik
         }
         /// <summary>
         /// Logging is stopped before disconnecting, so the disconnect itself is no longer logged.
-        /// This uses treeNode.TreeView, which must still exist when Dispose runs.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -416,7 +415,8 @@ namespace ValneVik
                 _logDriver.RemoveLoggers();
             }
             // We need to disconnect transducer manually if no parent frames are connected for some reason.
-            if (GetTransducerFrame(this.treeNode.TreeView.SelectedNode) == null)
+            if (disposing && this.treeNode.TreeView != null && this.treeNode.TreeView.SelectedNode != null
+                && GetTransducerFrame(this.treeNode.TreeView.SelectedNode) == null)
             {
                 this.DoDisconnectTransducer();
             }
