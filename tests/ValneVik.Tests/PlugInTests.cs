@@ -5,6 +5,8 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 using Evnevio.EvviFen.Communication;
@@ -12,6 +14,7 @@ using Evnevio.EvviFen.Configuration;
 using Evnevio.EvviFen.Tests;
 using JalnoDor;
 using ObteVan;
+using ValneVik.Forms;
 using ValneVik.Frames;
 using ValneVik.Frames.Config;
 using VelriNex.GenricClass;
@@ -74,10 +77,14 @@ namespace ValneVik.Tests
             saved.Transducer.GeneralConfig.Description = "Feeder 7";
             saved.Transducer.InputConfig.MeasuringMethod = MeasuringMethod.TwoElementAsymetricalD;
             saved.Transducer.InputConfig.CurrentPrimary = new float[] { 400, 400, 400 };
-            AnalogueOutputControlConfig output = saved.Transducer.AnalogueOutputConfig.AnalogueOutput[0];
-            output.Quantity = AnalogueOutputQuantity.ActivePower;
-            output.BreakPointList.Add(new BreakPoint(-1000, -20));
-            output.BreakPointList.Add(new BreakPoint(1000, 20));
+            // Active power with a breakpoint at each end, entered on the output's page.
+            AnalogueOutputConfigFrame page = ((AnalogueOutputsConfigFrame)saved.GetChildPlugIns()[0].GetChildPlugIns()[1]).AnalogueFrame1;
+            Invoke(page, "UpdateParameters");
+            ComboBox quantityCbo = Field<ComboBox>(page, "quantityCbo");
+            quantityCbo.SelectedIndex = quantityCbo.Items.Cast<object>().ToList().FindIndex(item => item.ToString() == "Active power");
+            Field<DataGridView>(page, "breakPointsDgv").Rows.Add("-1000", "-20");
+            Field<DataGridView>(page, "breakPointsDgv").Rows.Add("1000", "20");
+            Invoke(page, "applyBtn_Click", null, EventArgs.Empty);
 
             string file = Path.Combine(Path.GetTempPath(), "valnevik-" + Guid.NewGuid().ToString("N") + ".xml");
             files.Add(file);
@@ -95,7 +102,10 @@ namespace ValneVik.Tests
                 host.FormClosing -= stayOpen;
             }
             arguments.FISPATLaunchCorrectly = false;
-            Assert.True(File.Exists(Path.ChangeExtension(file, ".pdf")));
+            // The output's hardware drives a current, so the report prints Out in mA.
+            string pdf = PdfText(Path.ChangeExtension(file, ".pdf"));
+            Assert.Contains("BreakPoint1(In:Out)In:-1000,Out:-20000", pdf);
+            Assert.Contains("BreakPoint2(In:Out)In:1000,Out:20000", pdf);
 
             TransducerFrame opened = new TransducerFrame(1, mainFrame);
             List<object> work = new List<object> { file, opened, CultureInfo.CurrentCulture, CultureInfo.CurrentUICulture };
@@ -141,6 +151,17 @@ namespace ValneVik.Tests
             }
         }
 
+        /// <summary>The text a PDF shows, without spaces: its strings of glyph numbers read through the fonts' ToUnicode maps.</summary>
+        private static string PdfText(string file)
+        {
+            List<string> streams = PdfSharpCore.Pdf.IO.PdfReader.Open(file, PdfSharpCore.Pdf.IO.PdfDocumentOpenMode.ReadOnly).Internals.GetAllObjects()
+                .OfType<PdfSharpCore.Pdf.PdfDictionary>().Where(d => d.Stream != null).Select(d => Encoding.ASCII.GetString(d.Stream.UnfilteredValue)).ToList();
+            Dictionary<string, char> glyphs = streams.SelectMany(s => Regex.Matches(s, @"<(\w{4})><\1><(\w{4})>").Cast<Match>())
+                .GroupBy(m => m.Groups[1].Value).ToDictionary(g => g.Key, g => (char)Convert.ToInt32(g.First().Groups[2].Value, 16));
+            return string.Concat(streams.SelectMany(s => Regex.Matches(s, @"<((?:\w{4})+)> Tj").Cast<Match>())
+                .Select(m => string.Concat(Enumerable.Range(0, m.Groups[1].Length / 4).Select(i => glyphs[m.Groups[1].Value.Substring(i * 4, 4)]))));
+        }
+
         private static void Invoke(object target, string method, params object[] arguments)
         {
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, arguments);
@@ -151,10 +172,36 @@ namespace ValneVik.Tests
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
 
+        [Fact]
+        public void ConnectDialogOpensWithTheListedPortsWhenTheTransducersPortIsNotListed()
+        {
+            TreeView treeView = new TreeView();
+            MainFrame mainFrame = AddPlugIn(treeView);
+            mainFrame.ContextMenuStripItem.Items[0].PerformClick();
+            TreeNode transducerNode = mainFrame.treeNode.Nodes[0];
+            // Mono lists serial ports by their device names (/dev/ttyS0, ...), never as COM1.
+            ((TransducerFrame)transducerNode.Tag).Transducer.Port = "COM1";
+            treeView.SelectedNode = transducerNode;
+
+            string[] listed = null;
+            object selected = null;
+            CloseDialogs(() => Invoke(mainFrame, "connectTransducer_Click", null, EventArgs.Empty), dialog =>
+            {
+                if (dialog is ConnectForm)
+                {
+                    listed = Field<ComboBox>(dialog, "portCbo").Items.Cast<string>().ToArray();
+                    selected = Field<ComboBox>(dialog, "portCbo").SelectedItem;
+                }
+            });
+
+            Assert.NotNull(listed);
+            Assert.Equal(listed.FirstOrDefault(), selected);
+        }
+
         /// <summary>
-        /// Runs the action and closes every dialog it opens.
+        /// Runs the action and closes every dialog it opens, each after showing it to seen.
         /// </summary>
-        private static void CloseDialogs(Action action)
+        private static void CloseDialogs(Action action, Action<Form> seen = null)
         {
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
@@ -162,6 +209,7 @@ namespace ValneVik.Tests
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
+                        seen?.Invoke(form);
                         form.Close();
                     }
                 };
