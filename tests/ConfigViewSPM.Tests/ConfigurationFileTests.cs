@@ -94,9 +94,9 @@ namespace ConfigViewSPM.Tests
             Assert.Equal(2, run.FDataBankTariffs.Length);
             Assert.True(run.FResult[Array.FindIndex(run.FDataBankTariffs, f => f.EndsWith("Same.zip"))]);
             Assert.False(run.FResult[Array.FindIndex(run.FDataBankTariffs, f => f.EndsWith("Modbus.zip"))]);
-            // The report is written, then opened with the desktop's PDF viewer (none here: opening throws).
+            // The report is written, then opened with the desktop's PDF viewer (none here: the failure is logged).
             string report = Path.Combine(_folder, "Report.pdf");
-            Record.Exception(() => new ConfigAutoUnitTest.AppReport.Report().PublishReport(report));
+            new ConfigAutoUnitTest.AppReport.Report().PublishReport(report);
             Assert.True(new FileInfo(report).Length > 0);
         }
 

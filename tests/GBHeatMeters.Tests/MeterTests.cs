@@ -100,7 +100,8 @@ namespace GBHeatMeters.Tests
                 Assert.True(main.ValidateConfiguredData(panel, GlobalDataInfo.ProductInfoKey));
                 string pdf = Path.Combine(Meter.Dir, "print.PDF");
 
-                Assert.Equal(0, new PrintConfiguration.PrintWrapper().SavePDFReportFile(pdf, false));
+                // Opened as the Print menu does: with no PDF viewer here, opening fails and the print still returns.
+                Assert.Equal(0, new PrintConfiguration.PrintWrapper().SavePDFReportFile(pdf, true));
 
                 // The heat parameters as the page shows them: 1 hour, above 30, 1 kWh per pulse.
                 string text = PdfText(pdf);

@@ -52,10 +52,18 @@ namespace ConfigAutoUnitTest.AppReport
             renderer.RenderDocument();
             string filename = aReportName;
             renderer.PdfDocument.Save(filename);
-            // Process.Start opens the file through its shell association, so a PDF viewer must be
-            // registered for .pdf.
-            using (Process process = Process.Start(filename)) //start the PDF application
-                process.WaitForExit(); //wait for PDF to exit
+            // Process.Start opens the file through its shell association; without a PDF viewer
+            // registered for .pdf the file stays saved, unopened.
+            try
+            {
+                using (Process process = Process.Start(filename)) //start the PDF application
+                    process.WaitForExit(); //wait for PDF to exit
+            }
+            catch (System.ComponentModel.Win32Exception ex)
+            {
+                // No PDF viewer: the file is saved all the same.
+                Logger.Log("ConfigAutoUnitTest.AppReport.Report", "PublishReport" + ex.Message);
+            }
         }
 
         /// <summary>

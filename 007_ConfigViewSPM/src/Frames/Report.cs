@@ -1016,8 +1016,16 @@ namespace ConfigViewSPM.Frames
             if (FilePathWithName == "")
             {
                 // The using statement releases the process handle that Process.Start returns.
-                using (Process.Start(TempPath))
+                try
                 {
+                    using (Process.Start(TempPath))
+                    {
+                    }
+                }
+                catch (System.ComponentModel.Win32Exception ex)
+                {
+                    // No PDF viewer: the file is saved all the same.
+                    Spark.Extensions.Logger.Log("Report", "GenerateReport open :" + ex.Message);
                 }
             }
         }

@@ -57,8 +57,16 @@ namespace GBHeatMeters.PrintConfiguration
             renderer.PdfDocument.Save(fileName);
             if (OpenIt)
             {
-                using (Process.Start(fileName))
+                try
                 {
+                    using (Process.Start(fileName))
+                    {
+                    }
+                }
+                catch (System.ComponentModel.Win32Exception ex)
+                {
+                    // No PDF viewer: the file is saved all the same.
+                    Logger.Log("PrintWrapper", "SavePDFReportFile open :" + ex.Message);
                 }
             }
             return 0;

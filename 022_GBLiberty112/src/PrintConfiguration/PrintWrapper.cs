@@ -78,9 +78,17 @@ namespace GBLiberty112.PrintConfiguration
                 // it. The using block only releases the handle and does not wait for the viewer.
                 // Process.Start can return null when an already running viewer takes the file, and
                 // the using block accepts that.
-                using (Process proc = Process.Start(PdfPath))
+                try
                 {
+                    using (Process proc = Process.Start(PdfPath))
+                    {
 
+                    }
+                }
+                catch (System.ComponentModel.Win32Exception ex)
+                {
+                    // No PDF viewer: the file is saved all the same.
+                    Logger.Log("PrintWrapper", "SavePDFReportFile open :" + ex.Message);
                 }
             }
 

@@ -59,8 +59,16 @@ namespace NorriLiaMeters.PrintConfiguration
             renderer.PdfDocument.Save(fileName);
             if (OpenIt)
             {
-                using (Process.Start(fileName))
+                try
                 {
+                    using (Process.Start(fileName))
+                    {
+                    }
+                }
+                catch (System.ComponentModel.Win32Exception ex)
+                {
+                    // No PDF viewer: the file is saved all the same.
+                    Logger.Log("PrintWrapper", "SavePDFReportFile open :" + ex.Message);
                 }
             }
             return 0;

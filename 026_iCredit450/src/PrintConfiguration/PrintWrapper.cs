@@ -74,8 +74,16 @@ namespace iCredit450.PrintConfiguration
             {
                 // The file opens in the viewer associated with PDF files. Process.Start can return
                 // null, and a using block skips Dispose on null.
-                using (Process p = Process.Start(FileName))
+                try
                 {
+                    using (Process p = Process.Start(FileName))
+                    {
+                    }
+                }
+                catch (System.ComponentModel.Win32Exception ex)
+                {
+                    // No PDF viewer: the file is saved all the same.
+                    Logger.Log("PrintWrapper", "SavePDFReportFile open :" + ex.Message);
                 }
             }
             return val;

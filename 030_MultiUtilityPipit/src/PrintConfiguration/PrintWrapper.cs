@@ -71,8 +71,16 @@ namespace MultiUtilityPipit.PrintConfiguration
             {   //Open the saved file in the Editor.
                 // Opens the file with the shell's default PDF handler. The using only disposes the
                 // Process handle and does not wait for the viewer.
-                using (System.Diagnostics.Process.Start(PdfFileName))
+                try
                 {
+                    using (System.Diagnostics.Process.Start(PdfFileName))
+                    {
+                    }
+                }
+                catch (System.ComponentModel.Win32Exception ex)
+                {
+                    // No PDF viewer: the file is saved all the same.
+                    Logger.Log("PrintWrapper", "SavePDFReportFile open :" + ex.Message);
                 }
             }
 

@@ -67,8 +67,16 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
             {
                 // The saved file is opened with its associated application. The using block only
                 // releases the Process handle and does not wait for the viewer.
-                using (Process process = Process.Start(f))
+                try
                 {
+                    using (Process process = Process.Start(f))
+                    {
+                    }
+                }
+                catch (System.ComponentModel.Win32Exception ex)
+                {
+                    // No PDF viewer: the file is saved all the same.
+                    Logger.Log("PrintWrapper", "SavePDFReportFile open :" + ex.Message);
                 }
             }            
             return ret;

@@ -92,7 +92,15 @@ namespace LibertyMeters.PrintConfiguration
                 {
                     // Opens the saved PDF in the default viewer; the Process handle is disposed at
                     // once and the viewer keeps running.
-                    using (Process p = Process.Start(fileName)) { }
+                    try
+                    {
+                        using (Process p = Process.Start(fileName)) { }
+                    }
+                    catch (System.ComponentModel.Win32Exception ex)
+                    {
+                        // No PDF viewer: the file is saved all the same.
+                        Spark.Extensions.Logger.Log("PrintWrapper", "SavePDFReportFile open :" + ex.Message);
+                    }
                 }
                 return lReturn;
             }
