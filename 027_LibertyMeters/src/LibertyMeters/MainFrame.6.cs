@@ -143,7 +143,7 @@ namespace LibertyMeters
             GlobalDataInfo.UpdatedOnLoad = false;
             if (sender is ToolStripMenuItem)
             {
-                Thread th = null;
+                FrmProgress th = null;
                 try
                 {
                     panelMeterFrame = null;
@@ -201,11 +201,9 @@ namespace LibertyMeters
                             {
 
                                 Issave = false;
-                                // The progress dialog runs on its own thread so it can show while
-                                // the meter frame is built on the UI thread; the thread is aborted
-                                // as soon as the frame is built and the tree expanded.
-                                th = new Thread(new ThreadStart(ThreadProc));
-                                th.Start();
+                                // The progress window shows while the meter frame is built; it is
+                                // closed as soon as the frame is built and the tree expanded.
+                                th = ShowWaitWindow(new FrmProgress(Issave));
                                 panelMeterFrame = new PanelMeterFrame(this);
                                 AddDynamicChildPlugIn(panelMeterFrame, plugin.treeNode);
                                 LoadConfigurationData(panelMeterFrame);
@@ -215,7 +213,7 @@ namespace LibertyMeters
                                 _addMeterContextTsmi.Enabled = false;
                                 _ConfigurationModeContextTsmi.Enabled = false;
                                 plugin.treeNode.ExpandAll();
-                                th.Abort();
+                                th.Close();
                             }
                             else if (SetArguments.FPATSaveTariffFileName == "PP")
                             {
@@ -252,8 +250,7 @@ namespace LibertyMeters
                             if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                             {
                                 Issave = false;
-                                th = new Thread(new ThreadStart(ThreadProc));
-                                th.Start();
+                                th = ShowWaitWindow(new FrmProgress(Issave));
                                 panelMeterFrame = new PanelMeterFrame(this);
                                 AddDynamicChildPlugIn(panelMeterFrame, plugin.treeNode);
                                 LoadConfigurationData(panelMeterFrame);
@@ -261,7 +258,7 @@ namespace LibertyMeters
                                 _addMeterContextTsmi.Enabled = false;
                                 _ConfigurationModeContextTsmi.Enabled = false;
                                 plugin.treeNode.ExpandAll();
-                                th.Abort();
+                                th.Close();
                             }
                             else
                                 return;
@@ -274,10 +271,10 @@ namespace LibertyMeters
                 }
                 catch (Exception Ex)
                 {
-                    // Stops the progress dialog if it was started, so a failed load does not leave
+                    // Closes the progress window if it was shown, so a failed load does not leave
                     // it open; any exception is reported as a bad load-file format.
                     if (th != null)
-                        th.Abort();
+                        th.Close();
                     MessageBox.Show(LibertyMeters.Properties.Resources.IncorrectLoadFileFrmt.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
@@ -339,7 +336,7 @@ namespace LibertyMeters
         {
             if (sender is ToolStripMenuItem)
             {
-                Thread th = null;
+                FrmProgress th = null;
 
                 try
                 {
@@ -372,8 +369,7 @@ namespace LibertyMeters
                     {
                         Issave = false;
 
-                        th = new Thread(new ThreadStart(ThreadProc));
-                        th.Start();
+                        th = ShowWaitWindow(new FrmProgress(Issave));
                         // The add entry is disabled before the frame is built, so a second click
                         // cannot start another add; on failure the catch enables all three entries
                         // again.
@@ -382,7 +378,7 @@ namespace LibertyMeters
                         AddDynamicChildPlugIn(panelMeterFrame, plugin.treeNode);
 
                         plugin.treeNode.ExpandAll();
-                        th.Abort();
+                        th.Close();
                         _loadMeterContextTsmi.Enabled = false;
                         _addMeterContextTsmi.Enabled = false;
                         _ConfigurationModeContextTsmi.Enabled = false;
@@ -395,7 +391,7 @@ namespace LibertyMeters
                     _addMeterContextTsmi.Enabled = true;
                     _ConfigurationModeContextTsmi.Enabled = true;
                     if (th != null)
-                        th.Abort();
+                        th.Close();
                 }
             }
         }
@@ -405,7 +401,7 @@ namespace LibertyMeters
         {
             if (sender is ToolStripMenuItem)
             {
-                Thread th = null;
+                FrmProgress th = null;
 
                 try
                 {
@@ -465,29 +461,20 @@ namespace LibertyMeters
                     _addMeterContextTsmi.Enabled = true;
                     _ConfigurationModeContextTsmi.Enabled = true;
                     if (th != null)
-                        th.Abort();
+                        th.Close();
                 }
             }
         }
 
         /// <summary>
-        /// Thread Method
+        /// Shows the progress window on the UI thread, drawn at once, while the caller works;
+        /// the caller closes it when the work is done.
         /// </summary>
-        private void ThreadProc()
+        private FrmProgress ShowWaitWindow(FrmProgress f)
         {
-            // Runs on a worker thread; ShowDialog blocks that thread until the dialog closes or
-            // the thread is aborted by the caller.
-            FrmProgress f = new FrmProgress(Issave);
-            f.ShowDialog();
-        }
-
-        /// <summary>
-        /// Thread Method
-        /// </summary>
-        private void pdfThreadProc()
-        {
-            FrmProgress f = new FrmProgress(1);
-            f.ShowDialog();
+            f.Show();
+            Application.DoEvents();
+            return f;
         }
         /// <summary>
         /// This method is for Rename the Meter Name.
@@ -577,13 +564,12 @@ namespace LibertyMeters
         /// <param name="e">Event Arguments</param>
         private void PrintClick_Click(object sender, EventArgs e)
         {
-            Thread th = null;
+            FrmProgress th = null;
             try
             {
-                // The progress thread starts before the sender check, so it is aborted on every
+                // The progress window shows before the sender check, so it is closed on every
                 // path, including when the sender is not a menu item.
-                th = new Thread(new ThreadStart(pdfThreadProc));
-                th.Start();
+                th = ShowWaitWindow(new FrmProgress(1));
                 if (sender is ToolStripMenuItem)
                 {
                     string dictionaryKey = CommonFunctions.GetProductDictationaryKey(treeNode.TreeView.SelectedNode);
@@ -636,13 +622,13 @@ namespace LibertyMeters
 
                     }
                 }
-                th.Abort();
+                th.Close();
             }
             catch (Exception ex)
             {
                 // A failure anywhere after the thread starts, including a failed save, is reported
                 // with the generic PDF error message.
-                th.Abort();
+                th.Close();
                 MessageBox.Show(LibertyMeters.Properties.Resources.PDFerror.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally

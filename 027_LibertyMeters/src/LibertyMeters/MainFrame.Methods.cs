@@ -368,8 +368,7 @@ namespace LibertyMeters
                                 Directory.CreateDirectory(Path.GetDirectoryName(SetArguments.FPATSaveTariffFileName));
                             }
                             Issave = true;
-                            Thread tDisplayMessage = new Thread(new ThreadStart(ThreadProc));
-                            tDisplayMessage.Start();
+                            FrmProgress tDisplayMessage = ShowWaitWindow(new FrmProgress(Issave));
 
                             if (SaveFieldConfigurationFile(SetArguments.FPATSaveTariffFileName, sProductDictationaryKey) == 0)
                             {
@@ -377,11 +376,11 @@ namespace LibertyMeters
                                 // is then written to "field.PDF" beside the saved file.
                                 CommonLibrary.AppendCRCToFile(SetArguments.FPATSaveTariffFileName);
                                 int iReturnvalue = objPrint.SavePDFReportFile(Path.Combine(Path.GetDirectoryName(SetArguments.FPATSaveTariffFileName), "field.PDF"), false);
-                                // The progress thread is aborted on every path once saving ends,
+                                // The progress window is closed on every path once saving ends,
                                 // so the message does not stay open; 99 from the report writer is
                                 // shown as the PDF-open message, other non-zero values as an
                                 // error.
-                                tDisplayMessage.Abort();
+                                tDisplayMessage.Close();
                                 if (iReturnvalue == 99)
                                 {
                                     MessageBox.Show(Properties.Resources.PDFOpen.ToString(), "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -396,7 +395,7 @@ namespace LibertyMeters
                             }
                             else
                             {
-                                tDisplayMessage.Abort();
+                                tDisplayMessage.Close();
                                 MessageBox.Show(Properties.Resources.SaveError.ToString(), "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             }
                             // Returns after the command-line save so the dialog branch never runs;
@@ -412,13 +411,12 @@ namespace LibertyMeters
                         if (ObjSaveDlg.ShowDialog() == DialogResult.OK)
                         {
                             Issave = true;
-                            Thread tDisplayMessage = new Thread(new ThreadStart(ThreadProc));
-                            tDisplayMessage.Start();
+                            FrmProgress tDisplayMessage = ShowWaitWindow(new FrmProgress(Issave));
 
                             if (SaveFieldConfigurationFile(ObjSaveDlg.FileName, sProductDictationaryKey) == 0)
                             {
                                 int iReturnvalue = objPrint.SavePDFReportFile(Path.Combine(Path.GetDirectoryName(ObjSaveDlg.FileName), ObjSaveDlg.FileName.ToString() + ".PDF"), false);
-                                tDisplayMessage.Abort();
+                                tDisplayMessage.Close();
                                 if (iReturnvalue == 99)
                                 {
                                     MessageBox.Show(Properties.Resources.PDFOpen.ToString(), "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -433,7 +431,7 @@ namespace LibertyMeters
                             }
                             else
                             {
-                                tDisplayMessage.Abort();
+                                tDisplayMessage.Close();
                                 MessageBox.Show(Properties.Resources.SaveError.ToString(), "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             }
                         }
@@ -477,15 +475,16 @@ namespace LibertyMeters
         public void PerformBatchSOAutomation(int aSetNumber)
         {
             // The set number is embedded in the folder name, so set 3 reads "...\Temp\Set 3\Input"
-            // and writes to the matching "...\Set 3\Output" used by ExecuteLoadAndSaveTARFile.
-            string strInputPath = "C:\\ProgramData\\Config Master\\Temp\\Set " + aSetNumber.ToString() + "\\Input";
-            string[] xmlFiles = Directory.GetFiles(strInputPath, "*.XML", SearchOption.AllDirectories);
+            // and writes to the matching "...\Set 3\Output" used by ExecuteLoadAndSaveTARFile. The
+            // folders lie in CommonApplicationData (C:\ProgramData on Windows).
+            string strInputPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Config Master", "Temp", "Set " + aSetNumber.ToString(), "Input");
+            string[] xmlFiles = Directory.GetFiles(strInputPath, "*.xml", SearchOption.AllDirectories);
             foreach (string xmlfile in xmlFiles)
             {
                 // Files whose name starts with "Prepayment_" are companions read by
                 // PerformUnitTest for the meter range, so they are skipped here rather than
                 // processed as configurations of their own.
-                if (!xmlfile.Substring(xmlfile.LastIndexOf("\\") + 1).StartsWith("Prepayment_"))
+                if (!Path.GetFileName(xmlfile).StartsWith("Prepayment_"))
                 {
                     ExecuteLoadAndSaveTARFile(aSetNumber, xmlfile);
                 }
@@ -496,14 +495,14 @@ namespace LibertyMeters
         {
             string strVarFile, strBPDFile;
             string strNewFileNameWithPath;
-            String outputpath = "C:\\ProgramData\\Config Master\\Temp\\Set " + aSetNumber.ToString() + "\\Output";
-            String Inputpath = "C:\\ProgramData\\Config Master\\Temp\\Set " + aSetNumber.ToString() + "\\Clem";
+            String outputpath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Config Master", "Temp", "Set " + aSetNumber.ToString(), "Output");
+            String Inputpath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Config Master", "Temp", "Set " + aSetNumber.ToString(), "Clem");
 
             // Status.txt is recreated for each configuration, so after a batch it holds only the
             // result of the last file processed.
-            string outFile = outputpath + "\\Status.txt";
+            string outFile = Path.Combine(outputpath, "Status.txt");
 
-            strNewFileNameWithPath = outputpath + "\\" + Path.GetFileName(aConfigFilePath);
+            strNewFileNameWithPath = Path.Combine(outputpath, Path.GetFileName(aConfigFilePath));
             // Takes the first "*.V*" file in the Clem folder; if that folder holds none, indexing
             // [0] throws before the try block, so no Status.txt is written for this configuration.
             strVarFile = System.IO.Directory.GetFiles(Inputpath, "*.V*", SearchOption.TopDirectoryOnly)[0].ToString();
@@ -584,7 +583,7 @@ namespace LibertyMeters
                 objDoc.XmlResolver = null;
                 // The companion file sits in the same folder with "Prepayment_" prefixed to the
                 // name, e.g. "Input\A.xml" gives "Input\Prepayment_A.xml".
-                string sPrePayTariffFile = xmlFile.Substring(0, xmlFile.LastIndexOf("\\")) + @"\Prepayment_" + xmlFile.Substring(xmlFile.LastIndexOf("\\") + 1);
+                string sPrePayTariffFile = Path.Combine(Path.GetDirectoryName(xmlFile), "Prepayment_" + Path.GetFileName(xmlFile));
 
                 objDoc.Load(sPrePayTariffFile);
 

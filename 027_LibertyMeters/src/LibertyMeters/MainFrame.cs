@@ -13,7 +13,7 @@ using LibertyMeters.PrintConfiguration;
 using LibertyMeters.Common;
 using ObteVan;
 using MigraDocCore.DocumentObjectModel;
-using System.Threading;
+using LibertyMeters.Forms;
 using LibertyMeters.Properties;
 using System.Linq;
 using VelriNex.GenricClass;
@@ -233,8 +233,7 @@ namespace LibertyMeters
                                 }
 
                                 Issave = true;
-                                Thread loadingThread = new Thread(ThreadProc);
-                                loadingThread.Start();
+                                FrmProgress loadingThread = ShowWaitWindow(new FrmProgress(Issave));
 
                                 // A return of 0 means the tariff file was written; only then are
                                 // the checksum and PDF produced.
@@ -249,9 +248,9 @@ namespace LibertyMeters
                                     string filePath = SetArguments.FPATSaveTariffFileName.Substring(0, SetArguments.FPATSaveTariffFileName.LastIndexOf('.')) +  ".PDF";
                                     int result = ObjPrintWrapper.SavePDFReportFile(Path.Combine(filePath), false);
                                     DisplayImagesInPDF(Path.Combine(SetArguments.FPATSaveTariffFileName.Substring(0, SetArguments.FPATSaveTariffFileName.LastIndexOf('.'))));
-                                    // The progress thread is stopped only after the PDF and images
+                                    // The progress window is closed only after the PDF and images
                                     // are written, so it stays visible for the whole save.
-                                    loadingThread.Abort();
+                                    loadingThread.Close();
 
                                     // A PDF result of 99 is reported as information, any other
                                     // non-zero value as an error; either way the tariff save
@@ -273,7 +272,7 @@ namespace LibertyMeters
                                 }
                                 else
                                 {
-                                    loadingThread.Abort();
+                                    loadingThread.Close();
                                     MessageBox.Show(Resources.SaveError.ToString(), "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 }
                                 return;
@@ -301,8 +300,7 @@ namespace LibertyMeters
                             if (sfd.ShowDialog() == DialogResult.OK)
                             {
                                 Issave = true;
-                                Thread loadingThread = new Thread(ThreadProc);
-                                loadingThread.Start();
+                                FrmProgress loadingThread = ShowWaitWindow(new FrmProgress(Issave));
 
                                 if (SaveConfigurationFile(sfd.FileName, dicKeyName) == 0)
                                 {
@@ -312,7 +310,7 @@ namespace LibertyMeters
                                     // which the catch only logs.
                                     int result = ObjPrintWrapper.SavePDFReportFile(Path.Combine(sfd.FileName.Substring(0, sfd.FileName.LastIndexOf('.')) + ".PDF"), false);
                                     DisplayImagesInPDF(Path.Combine(sfd.FileName.Substring(0, sfd.FileName.LastIndexOf('.'))));
-                                    loadingThread.Abort();
+                                    loadingThread.Close();
 
                                     if (result == 99)
                                     {
@@ -327,7 +325,7 @@ namespace LibertyMeters
                                 }
                                 else
                                 {
-                                    loadingThread.Abort();
+                                    loadingThread.Close();
                                     MessageBox.Show(Resources.SaveError.ToString(), "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 }
                             }

@@ -499,9 +499,8 @@ namespace LibertyMeters
                     newElement.InnerText = prepayCrc.ToString();
                     cTariffdoc.SelectSingleNode("TariffExportDataSet").AppendChild(newElement);
                     // The tariff file goes into the same folder with a "Prepayment_" prefix, so
-                    // "C:\cfg\A" becomes "C:\cfg\Prepayment_A.xml". The path must contain a
-                    // backslash, otherwise Substring throws and the method returns 1.
-                    cTariffdoc.Save(AFileName.Substring(0, AFileName.LastIndexOf("\\")) + "\\Prepayment_" + AFileName.Substring(AFileName.LastIndexOf("\\") + 1) + ".xml");
+                    // "C:\cfg\A" becomes "C:\cfg\Prepayment_A.xml".
+                    cTariffdoc.Save(Path.Combine(Path.GetDirectoryName(AFileName), "Prepayment_" + Path.GetFileName(AFileName) + ".xml"));
                 }
             }
             catch (Exception err)

@@ -122,9 +122,9 @@ namespace LibertyMeters.Common
 
             try
             {
-                // The whole path is upper-cased before the extension is swapped, so the lookup
-                // also works for a lower-case ".v2d".
-                Filename = Filename.ToUpper().Replace(".V2D", ".J2D");
+                // The extension is swapped in any case, so the lookup also works for a
+                // lower-case ".v2d".
+                Filename = System.Text.RegularExpressions.Regex.Replace(Filename, @"\.V2D", ".J2D", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                     if (File.Exists(Filename))
                     {
                         StreamReader bb = new StreamReader(Filename);

@@ -119,12 +119,8 @@ namespace LibertyMeters.Forms
                 if (mGlobalData.IsOperationTypeLoad)
                 {
                     string tmp = mGlobalData.LoadTariffFileName;
-                    // Keeps only the file name: everything from the last backslash on, with the
-                    // backslash removed. "C:\cfg\A.xml" becomes "A.xml". LoadTariffFileName must
-                    // contain a backslash; otherwise LastIndexOf gives -1 and Substring throws
-                    // outside the try below.
-                    tmp = tmp.Substring(tmp.LastIndexOf("\\"));
-                    tmp = tmp.Replace("\\", "");
+                    // Keeps only the file name: "C:\cfg\A.xml" becomes "A.xml".
+                    tmp = Path.GetFileName(tmp);
                     txtLoadFileName.Text = tmp;
 
                     txtLoadFileName.Text = tmp;
@@ -542,13 +538,13 @@ namespace LibertyMeters.Forms
 
                 // Looks for a companion file named "Prepayment_" plus the load file name in the
                 // same folder. C:\cfg\A.xml gives C:\cfg\Prepayment_A.xml.
-                if (System.IO.File.Exists(mGlobalData.LoadTariffFileName.Substring(0, mGlobalData.LoadTariffFileName.LastIndexOf("\\") + 1) + "Prepayment_" + mGlobalData.LoadTariffFileName.Substring(mGlobalData.LoadTariffFileName.LastIndexOf("\\") + 1)))
+                if (System.IO.File.Exists(Path.Combine(Path.GetDirectoryName(mGlobalData.LoadTariffFileName), "Prepayment_" + Path.GetFileName(mGlobalData.LoadTariffFileName))))
                 {
                     try
                     {
                         XmlDocument doc = new XmlDocument();
                         doc.XmlResolver = null;
-                        doc.Load(mGlobalData.LoadTariffFileName.Substring(0, mGlobalData.LoadTariffFileName.LastIndexOf("\\") + 1) + "Prepayment_" + mGlobalData.LoadTariffFileName.Substring(mGlobalData.LoadTariffFileName.LastIndexOf("\\") + 1));
+                        doc.Load(Path.Combine(Path.GetDirectoryName(mGlobalData.LoadTariffFileName), "Prepayment_" + Path.GetFileName(mGlobalData.LoadTariffFileName)));
                         XmlNode node;
                         // All four nodes must exist. The first missing one throws, the empty catch
                         // absorbs it, and StrPrepayxmlDoc keeps its earlier value because it is
@@ -1054,8 +1050,7 @@ namespace LibertyMeters.Forms
                 // The default name is the file name with ".j2D.xml" removed; acfCfgName below
                 // replaces it when present. "\cfg\Cfg1.j2D.xml" gives "Cfg1". The match is
                 // case-sensitive, so "Cfg1.J2D.XML" keeps its extension.
-                string tmpConfigName = mGlobalData.LoadTariffFileName.Substring(mGlobalData.LoadTariffFileName.LastIndexOf("\\")).Replace(".j2D.xml", "");
-                tmpConfigName = tmpConfigName.Replace("\\", "");
+                string tmpConfigName = Path.GetFileName(mGlobalData.LoadTariffFileName).Replace(".j2D.xml", "");
                 mGlobalData.ConfigurationNameConfig.configname = tmpConfigName;
 
                 // Several cases depend on the order in which mXmlFileDatadic yields its keys.
@@ -3006,9 +3001,7 @@ namespace LibertyMeters.Forms
             // is not OK.
             mGlobalData.IsOperationTypeLoad = false;
             mGlobalData.IsOperationTypeAdd = false;
-            // ActiveForm is whichever form of the application is active at this moment. When this
-            // dialog has focus, that is this form.
-            ActiveForm.Close();
+            this.Close();
         }
 
         private void btnSelectVarFile_Click(object sender, EventArgs e)
@@ -3029,9 +3022,8 @@ namespace LibertyMeters.Forms
                     string varFileName = Path.GetFileNameWithoutExtension(varFilePath);
                     VarFolder = varFilePath;
                     // The hash information file must sit next to the var file with the extension
-                    // J2D. The whole path is uppercased, so "C:\m\x.v2d" is checked as
-                    // "C:\M\X.J2D"; the Windows file system ignores the case.
-                    string strhashinfo = varFilePath.ToUpper().Replace(".V2D", ".J2D");
+                    // J2D, so "C:\m\x.v2d" is checked as "C:\m\x.J2D".
+                    string strhashinfo = System.Text.RegularExpressions.Regex.Replace(varFilePath, @"\.V2D", ".J2D", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                     mGlobalData.selectedHWtype = "2D";
 
                     if (!System.IO.File.Exists(strhashinfo))
@@ -3075,7 +3067,7 @@ namespace LibertyMeters.Forms
 
                         string varFileName = Path.GetFileNameWithoutExtension(varFilePath);
 
-                        if (!System.IO.File.Exists(varFilePath.ToUpper().Replace(".V2D", ".J2D")))
+                        if (!System.IO.File.Exists(System.Text.RegularExpressions.Regex.Replace(varFilePath, @"\.V2D", ".J2D", System.Text.RegularExpressions.RegexOptions.IgnoreCase)))
                         {
                             MessageBox.Show("Hash Information File '" + varFileName + ".j2d' Missing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
@@ -3538,11 +3530,11 @@ namespace LibertyMeters.Forms
                 OpenFileDialog xmlDialog = new OpenFileDialog();
                 xmlDialog.Title = "Select Prepayment xml File";
                 xmlDialog.Multiselect = false;
-                // VarFolder holds the full var file path, and the folder is the part before its
-                // last backslash. Before a var file is picked, VarFolder is "", Substring(0, -1)
-                // throws, and the catch below reports an incorrect prepay file.
-                xmlDialog.InitialDirectory = VarFolder.Substring(0, VarFolder.LastIndexOf("\\"));
-                xmlDialog.Filter = "XML files (*.xml)|*.XML"; 
+                // VarFolder holds the full var file path, and the dialog starts in its folder.
+                // Before a var file is picked, VarFolder is "", GetDirectoryName throws, and the
+                // catch below reports an incorrect prepay file.
+                xmlDialog.InitialDirectory = Path.GetDirectoryName(VarFolder);
+                xmlDialog.Filter = "XML files (*.xml)|*.xml"; 
                 if (xmlDialog.ShowDialog() == DialogResult.OK)
                 {
                     if (!string.IsNullOrEmpty(txtbxSelectVarFile.Text))
@@ -3657,7 +3649,7 @@ namespace LibertyMeters.Forms
                 OpenFileDialog xmlDialog = new OpenFileDialog();
                 xmlDialog.Title = "Select Prepayment xml File";
                 xmlDialog.Multiselect = false;
-                xmlDialog.Filter = "XML files (*.xml)|*.XML"; 
+                xmlDialog.Filter = "XML files (*.xml)|*.xml"; 
                 if (xmlDialog.ShowDialog() == DialogResult.OK)
                 {
                     // Checked before the text box is filled below, so it is false on the first
