@@ -18,20 +18,15 @@ namespace LibertyMeters.Tests
     /// <summary>
     /// The plug-in as the host runs it: a tree holding the plug-in's node (text = the Config.xml product group), the
     /// host adding the child plug-ins a plug-in announces, and the modal dialogs answered while they are open.
-    /// The menu's add, load, save and print show a progress window on a second thread and end it with Thread.Abort;
-    /// Mono's WinForms leaves an aborted thread's modal window open (keeping the main window disabled) and hangs when
-    /// the abort lands while it paints, so these tests take those handlers' own steps without the progress window.
-    /// Files are named with '\' as the code cuts them (MONO_IOMAP maps them).
+    /// The menu's add, load, save and print are taken here as those handlers' own steps.
     /// </summary>
     public class LibertyMetersTests
     {
         const string Product = "Liberty 150";
         static readonly string Dir = Path.GetDirectoryName(typeof(LibertyMetersTests).Assembly.Location);
-        static readonly string Clem = Win(Path.Combine(Dir, "LIB150V1.V2D"));
-        static readonly string Tariff = Win(Path.Combine(Dir, "LIB150Tariff.xml"));
+        static readonly string Clem = Path.Combine(Dir, "LIB150V1.V2D");
+        static readonly string Tariff = Path.Combine(Dir, "LIB150Tariff.xml");
         static readonly Assembly Plugin = typeof(MainFrame).Assembly;
-
-        static string Win(string path) => path.Replace('/', '\\');
 
         static string TempFolder(string name)
         {
@@ -179,8 +174,7 @@ namespace LibertyMeters.Tests
         };
 
         /// <summary>
-        /// What the parameter file's "..." does once the file is chosen (its hash-file check looks for the upper-cased
-        /// path, which only a case-blind file system finds): the folder kept, the file read, OK offered.
+        /// What the parameter file's "..." does once the file is chosen: the folder kept, the file read, OK offered.
         /// </summary>
         static void ChooseParameterFile(AddMeterForm add)
         {
@@ -188,7 +182,7 @@ namespace LibertyMeters.Tests
             Set(data, "selectedHWtype", "2D");
             Set(add, "VarFolder", Clem);
             Assert.True(add.FillVarFileGlobalData(Clem, 1));
-            add.FillVarFileGuiData(Path.GetFileName(Clem.Replace('\\', '/')));
+            add.FillVarFileGuiData(Path.GetFileName(Clem));
             Find<Button>(add, "btnSelectPrepayFile").Enabled = true;
             Find<Button>(add, "btnOk").Enabled = true;
         }
@@ -256,7 +250,7 @@ namespace LibertyMeters.Tests
                 "Switch Operation", "Token Entry", "ABC Code Generation", "Alarms", "Default Tariff Index", "Test Mode Validity" }, meterNode.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
 
             string file = Path.Combine(TempFolder("New"), "CFG15001.J2D");
-            Save(host, meter, Win(file));
+            Save(host, meter, file);
             // The name goes to the meter at acfCfgName (0x001D00 in the parameter file) as ASCII.
             Assert.Contains("001D00 " + BitConverter.ToString(System.Text.Encoding.ASCII.GetBytes("CFG15001")).Replace("-", ""), File.ReadAllLines(file));
             var xml = System.Xml.Linq.XDocument.Load(Path.ChangeExtension(file, ".xml"));
@@ -271,12 +265,12 @@ namespace LibertyMeters.Tests
             PanelMeterFrame meter = NewConfiguration(host, "CFG15002");
             string folder = TempFolder("Load");
             string first = Path.Combine(folder, "CFG15002.J2D");
-            Save(host, meter, Win(first));
+            Save(host, meter, first);
 
             // "Load Configuration - Factory Mode" on a fresh plug-in: the saved XML chosen, then the parameter file.
             host = new Host();
             object data = NewData("IsOperationTypeLoad");
-            Set(data, "LoadTariffFileName", Win(Path.ChangeExtension(first, ".xml")));
+            Set(data, "LoadTariffFileName", Path.ChangeExtension(first, ".xml"));
             using (var load = new AddMeterForm(host.Main.treeNode))
             using (var dialogs = new Dialogs(form =>
                 {
@@ -285,16 +279,14 @@ namespace LibertyMeters.Tests
                 }))
             {
                 Assert.Equal(DialogResult.OK, load.ShowDialog());
-                // The file's CRC is checked with Windows line ends (\r\n) cut from around it; Mono writes \n, so the
-                // check calls the file corrupt here, and the load goes on as the code lets it.
-                Assert.Equal(new[] { Text("LoadFileError") }, dialogs.Messages);
+                Assert.Empty(dialogs.Messages);
             }
             meter = host.AddMeter();
             typeof(MainFrame).GetMethod("LoadConfigurationData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(host.Main, new object[] { meter });
             Assert.Equal("CFG15002", Find<TextBox>(meter._CreditFrame._ConfigurationNameFrame, "txtConfigName").Text);
 
             string second = Path.Combine(folder, "Again.J2D");
-            Save(host, meter, Win(second));
+            Save(host, meter, second);
             Assert.Equal(File.ReadAllLines(first).Where(l => !l.StartsWith(";CRC=")), File.ReadAllLines(second).Where(l => !l.StartsWith(";CRC=")));
         }
 
@@ -336,7 +328,7 @@ namespace LibertyMeters.Tests
             Set(host.Main, "PrintOperation", true);
             Validate(host, meter);
             string report = Path.Combine(TempFolder("Print"), "Report.PDF");
-            Assert.Equal(0, new LibertyMeters.PrintConfiguration.PrintWrapper().SavePDFReportFile(Win(report), false));
+            Assert.Equal(0, new LibertyMeters.PrintConfiguration.PrintWrapper().SavePDFReportFile(report, false));
             Assert.Contains("CFG15004", PdfText(report));
         }
 
@@ -369,7 +361,7 @@ namespace LibertyMeters.Tests
                     Find<Button>(add, "btnSelectPrepayFile").PerformClick();
                     okOffered = Find<Button>(add, "btnOk").Enabled;
                     add.Close();
-                }, Pick(Win(tariff))))
+                }, Pick(tariff)))
             {
                 add.ShowDialog();
                 Assert.Equal(new[] { Text("CRCError") }, dialogs.Messages);
@@ -396,6 +388,41 @@ namespace LibertyMeters.Tests
             Assert.Equal(new[] { "Billing Dates", "SIP and DIP Configuration" }, general.Nodes.Cast<TreeNode>().Select(n => n.Text));
             // One configuration at a time: the three entries stay off until it is removed.
             Assert.All(host.Main.ContextMenuStripItem.Items.Cast<ToolStripItem>(), item => Assert.False(item.Enabled));
+        }
+
+        [Fact]
+        public void BatchOverASetFolderSavesItsConfigurationAgainAndWritesTheStatus()
+        {
+            // "CeweMC.exe x PAT "LIBERTY 150" Auto <set>" works in CommonApplicationData\Config Master\Temp\Set <set> (Mono:
+            // /usr/share): Input holds saved configurations beside their Prepayment_ files, Clem the parameter file and its
+            // hash file. The folders this test makes there are removed again.
+            string configMaster = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Config Master");
+            string temp = Path.Combine(configMaster, "Temp");
+            string ours = Directory.Exists(configMaster) ? Directory.Exists(temp) ? null : temp : configMaster;
+            const int set = 9027;
+            string folder = Path.Combine(temp, "Set " + set);
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+            try
+            {
+                foreach (string file in new[] { "LIB150V1.V2D", "LIB150V1.J2D" })
+                    File.Copy(Path.Combine(Dir, file), Path.Combine(Directory.CreateDirectory(Path.Combine(folder, "Clem")).FullName, file));
+                var host = new Host();
+                Save(host, NewConfiguration(host, "CFG15005"), Path.Combine(Directory.CreateDirectory(Path.Combine(folder, "Input")).FullName, "CFG15005.j2D"));
+
+                using (var dialogs = new Dialogs())
+                {
+                    new MainFrame().PerformBatchSOAutomation(set);
+                    Assert.Empty(dialogs.Messages);
+                }
+                string output = Path.Combine(folder, "Output");
+                Assert.Equal("Success&" + Path.Combine(output, "CFG15005.j2d"), File.ReadAllText(Path.Combine(output, "Status.txt")).Trim());
+                Assert.True(File.Exists(Path.Combine(output, "Prepayment_CFG15005.xml")));
+            }
+            finally
+            {
+                Directory.Delete(ours ?? folder, true);
+            }
         }
     }
 }

@@ -151,10 +151,11 @@ namespace LibertyMeters.Forms
                             // Removing the element leaves a line of two spaces before the closing
                             // tag. These two replaces collapse it so the checksummed text has no
                             // trace of the CRC line. One covers a self-closing last element and
-                            // one covers a normal end tag. Any other indentation or line ending
-                            // leaves the blank line in place and changes the checksum.
-                            str = str.Replace("/>\r\n  \r\n</Configuration>", "/>\r\n</Configuration>");
-                            str = str.Replace(">\r\n  \r\n</Configuration>", ">\r\n</Configuration>");
+                            // one covers a normal end tag. Any other indentation, or a line ending
+                            // other than the one this system writes, leaves the blank line in
+                            // place and changes the checksum.
+                            str = str.Replace("/>" + Environment.NewLine + "  " + Environment.NewLine + "</Configuration>", "/>" + Environment.NewLine + "</Configuration>");
+                            str = str.Replace(">" + Environment.NewLine + "  " + Environment.NewLine + "</Configuration>", ">" + Environment.NewLine + "</Configuration>");
                            
                             uint calcrc = CommonLibrary.GetByteCrc(str, ref crc);
                             // A mismatch only shows a message. The configuration is still read
