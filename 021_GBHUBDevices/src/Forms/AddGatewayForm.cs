@@ -95,7 +95,7 @@ namespace GBHUBDevices.Forms
 		}
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{
-			System.Windows.Forms.Form.ActiveForm.Close();
+			this.Close();
 		}
 		private void AddMeterForm_Load(object sender, System.EventArgs e)
 		{

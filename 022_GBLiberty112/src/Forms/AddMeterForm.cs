@@ -744,7 +744,7 @@ namespace GBLiberty112.Forms
             // operation is active.
             mGlobalData.IsOperationTypeLoad = false;
             mGlobalData.IsOperationTypeAdd = false;
-            Form.ActiveForm.Close();
+            this.Close();
 
         }
 

@@ -869,7 +869,7 @@ namespace NorriLiaMeters.Forms
         {
             mGlobalData.IsOperationTypeLoad = false;
             mGlobalData.IsOperationTypeAdd = false;
-            AddMeterForm.ActiveForm.Close();
+            this.Close();
         }
 
         /// <summary>

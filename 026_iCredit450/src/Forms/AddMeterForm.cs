@@ -869,7 +869,7 @@ namespace iCredit450.Forms
         {
             mGlobalData.IsOperationTypeLoad = false;
             mGlobalData.IsOperationTypeAdd = false;
-            AddMeterForm.ActiveForm.Close();
+            this.Close();
         }
 
         /// <summary>

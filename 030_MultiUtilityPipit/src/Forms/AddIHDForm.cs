@@ -97,7 +97,7 @@ namespace MultiUtilityPipit.Forms
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            ActiveForm.Close();
+            this.Close();
         }
 
         /// <summary>

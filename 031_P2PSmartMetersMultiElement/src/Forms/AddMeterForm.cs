@@ -755,10 +755,10 @@ namespace P2PSmartMetersMultiElement.Forms
         }
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            // Cancel clears both operation flags, and the close goes to whichever form is active.
+            // Cancel clears both operation flags and closes this dialog.
             mGlobalData.IsOperationTypeLoad = false;
             mGlobalData.IsOperationTypeAdd = false;
-            Form.ActiveForm.Close();
+            this.Close();
         }
 
         private void AddMeterForm_Load(object sender, EventArgs e)
