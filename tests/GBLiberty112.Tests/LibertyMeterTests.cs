@@ -85,7 +85,8 @@ namespace GBLiberty112.Tests
                         {
                             var f = fill;
                             fill = null;
-                            f(add);
+                            // Run from the message loop, not this tick, so that the timer still closes a message box it opens.
+                            add.BeginInvoke(new Action(() => f(add)));
                         }
                         else if (form.GetType().Name == "MessageBoxForm")
                         {
@@ -111,12 +112,25 @@ namespace GBLiberty112.Tests
             Find<ComboBox>(add, "cmbxNoOfTariff").SelectedIndex = 1;
             var grid = Find<DataGridView>(add, "dgTariff");
             grid["colTariffCode", 0].Value = "11";
-            grid["colTariffType", 0].Value = 0;
-            grid["colChargingSchemeImp", 0].Value = 0;
+            Pick(grid, "colTariffType", 0, "Import");
+            Pick(grid, "colChargingSchemeImp", 0, "Block");
             grid["colTariffCode", 1].Value = "12";
-            grid["colTariffType", 1].Value = 0;
-            grid["colChargingSchemeImp", 1].Value = 1;
+            Pick(grid, "colTariffType", 1, "Import");
+            Pick(grid, "colChargingSchemeImp", 1, "TOU");
             Find<Button>(add, "btnOk").PerformClick();
+            if (add.DialogResult != DialogResult.OK)
+                add.Close(); // a failed OK: the dialog is left as Cancel leaves it
+        }
+
+        /// <summary>A choice in a combo cell of the grid as a user makes it: the cell's list opened, an entry chosen, the cell left.</summary>
+        static void Pick(DataGridView grid, string column, int row, string text)
+        {
+            grid.CurrentCell = grid[column, row];
+            grid.BeginEdit(true);
+            var combo = (ComboBox)grid.EditingControl;
+            combo.SelectedIndex = combo.FindStringExact(text);
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { EventArgs.Empty });
+            grid.EndEdit();
         }
 
         /// <summary>"Add meter..." on the plug-in node, answered by <see cref="FillAddMeter"/>.</summary>

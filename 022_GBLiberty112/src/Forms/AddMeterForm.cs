@@ -140,9 +140,7 @@ namespace GBLiberty112.Forms
                             MessageBox.Show("Enter Tariff Type details for Stored Tariff " + (i + 1).ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                         }
-                        // The unboxing cast requires the cell to hold a boxed int. A value of
-                        // another type throws InvalidCastException, which the catch below shows.
-                        int ttype = (int)this.dgTariff.Rows[i].Cells["colTariffType"].Value;
+                        int ttype = CellId("colTariffType", i);
 
                         switch (ttype)
                         {
@@ -282,19 +280,29 @@ namespace GBLiberty112.Forms
             mGlobalData.EnbaledEventsConfig = EvtCnfmask1;
         }
 
+        /// <summary>
+        /// The ValueMember id of a combo cell of the grid. Under Mono the cell holds the text it
+        /// shows, so that text is looked up in the column's DataSource; an empty cell gives 0.
+        /// </summary>
+        private int CellId(string column, int row)
+        {
+            var col = (DataGridViewComboBoxColumn)this.dgTariff.Columns[column];
+            object value = this.dgTariff[column, row].Value;
+            object item = ((System.Collections.IList)col.DataSource).Cast<object>().FirstOrDefault(o => Equals(TypeDescriptor.GetProperties(o).Find(col.DisplayMember, true).GetValue(o), value));
+            return Convert.ToInt32(item == null ? value : TypeDescriptor.GetProperties(item).Find(col.ValueMember, true).GetValue(item));
+        }
+
         private void FillBtnOkGlobalData()
         {
 
             int versionRefNo = Convert.ToInt32(this.CmbxVersionInfo.SelectedValue);
-            // DialogResult is set to OK first, so that AddMeterForm_FormClosing leaves
-            // IsOperationTypeLoad and IsOperationTypeAdd as they are.
-            DialogResult = DialogResult.OK;
 
 
             mGlobalData.selectedproducttype = Convert.ToInt32(this.CmbxMeterTypeList.SelectedValue);
-            // The combo index is zero-based, so index 2 means 3 tariffs. Under default
-            // configuration the index is -1, which gives 0 tariffs and empty per-tariff arrays.
-            mGlobalData.NoOfTariff = Convert.ToInt32(this.cmbxNoOfTariff.SelectedIndex + 1);
+            // The combo index is zero-based, so index 2 means 3 tariffs. Default configuration
+            // gives 0 tariffs and empty per-tariff arrays (under Mono the combo cleared by
+            // ckbxSetDefaultConfig_CheckedChanged can fall back to its first entry).
+            mGlobalData.NoOfTariff = GBLiberty112.Classes.GlobalDataInfo.blnSetDefaultConfig ? 0 : Convert.ToInt32(this.cmbxNoOfTariff.SelectedIndex + 1);
             mGlobalData.DefaultTariff = Convert.ToInt32(this.cmbxDefaultConf.SelectedIndex + 1);
             mGlobalData.selectedtarifftype = new int[mGlobalData.NoOfTariff];
             mGlobalData.selectedimpCScheme = new int[mGlobalData.NoOfTariff];
@@ -309,9 +317,9 @@ namespace GBLiberty112.Forms
             for (int cnt = 0; cnt < mGlobalData.NoOfTariff; ++cnt)
             {
                 mGlobalData.IsAuxSwitchSupport[cnt] = true;
-                mGlobalData.selectedtarifftype[cnt] = Convert.ToInt32(this.dgTariff["colTariffType", cnt].Value);
-                mGlobalData.selectedimpCScheme[cnt] = Convert.ToInt32(this.dgTariff["colChargingSchemeImp", cnt].Value);
-                mGlobalData.selectedexpCScheme[cnt] = Convert.ToInt32(this.dgTariff["colChargingSchemeExp", cnt].Value);
+                mGlobalData.selectedtarifftype[cnt] = CellId("colTariffType", cnt);
+                mGlobalData.selectedimpCScheme[cnt] = CellId("colChargingSchemeImp", cnt);
+                mGlobalData.selectedexpCScheme[cnt] = CellId("colChargingSchemeExp", cnt);
                 mGlobalData.IsMultiElement[cnt] = Convert.ToBoolean(this.dgTariff["colismultielement", cnt].Value);
 
             }
@@ -458,7 +466,9 @@ namespace GBLiberty112.Forms
             }
             GBLiberty112.Classes.GlobalDataInfo.ProductInfoKey = mGlobalData.selectedproductname + "_" + mGlobalData.selectedproductversion;
             GBLiberty112.Classes.GlobalDataInfo.FillNewMeterInfo(GBLiberty112.Classes.GlobalDataInfo.ProductInfoKey, mGlobalData);
-
+            // DialogResult is set to OK once the work is done, so that AddMeterForm_FormClosing
+            // leaves IsOperationTypeLoad and IsOperationTypeAdd as they are.
+            DialogResult = DialogResult.OK;
         }
 
         /// <summary>
@@ -744,7 +754,7 @@ namespace GBLiberty112.Forms
             // operation is active.
             mGlobalData.IsOperationTypeLoad = false;
             mGlobalData.IsOperationTypeAdd = false;
-            Form.ActiveForm.Close();
+            this.Close();
 
         }
 
