@@ -22,7 +22,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using NorriLia.Interpretation.ZSep;
@@ -216,13 +215,12 @@ namespace GBLiberty112
                             if (!string.IsNullOrEmpty(filename))
                             {
                                 int ret = -1;
-                                // Issave must be set before the progress thread starts, because
-                                // ThreadProc reads it to pick the dialog mode.
+                                // Issave picks the save form of the progress window.
                                 Issave = true;
                                 Cursor.Current = Cursors.WaitCursor;
-                                // The progress dialog runs modally on its own thread while the
-                                // save runs on the UI thread. Every path below aborts it.
-                                Thread t = new Thread(new ThreadStart(ThreadProc)); t.Start();
+                                // The progress window shows while the save runs. Every path
+                                // below closes it.
+                                FrmProgress t = ShowWaitWindow(new FrmProgress(Issave));
 
                                 // The flag was set by ValidateConfiguredData just above, so the
                                 // save format always follows the outcome of that check.
@@ -240,7 +238,7 @@ namespace GBLiberty112
                                     // written successfully.
                                     NorriLiaMeters.Common.SharedFunctions.CommonLibrary.AppendCRCToFile(filename);
                                     Cursor.Current = Cursors.Default;
-                                    t.Abort();
+                                    t.Close();
 
                                     if (SetArguments.FISPATLaunchCorrectly)
                                     {
@@ -259,7 +257,7 @@ namespace GBLiberty112
                                 else
                                 {
                                     Cursor.Current = Cursors.Default;
-                                    t.Abort();
+                                    t.Close();
                                     MessageBox.Show("Tariff file not saved,Reconfigure", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 }
                             }
@@ -1405,7 +1403,7 @@ namespace GBLiberty112
             if (sender is ToolStripMenuItem)
             {
 
-                Thread t = null;
+                FrmProgress t = null;
                 try
                 {
                     panelMeterFrame = null;
@@ -1478,8 +1476,7 @@ namespace GBLiberty112
                     {
                         Issave = false;
                         Cursor.Current = Cursors.WaitCursor;
-                        t = new Thread(new ThreadStart(ThreadProc));
-                        t.Start();
+                        t = ShowWaitWindow(new FrmProgress(Issave));
                         panelMeterFrame = new PanelMeterFrame(this);
                         this.AddDynamicChildPlugIn((CeweMCPlugIn)panelMeterFrame, frame.treeNode);
                         if (GlobalDataInfo.blnSetDefaultConfig)
@@ -1490,9 +1487,9 @@ namespace GBLiberty112
                         {
                             LoadConfigurationData(panelMeterFrame);
                         }
-                        // The progress thread is aborted only after the meter frame has been built
+                        // The progress window is closed only after the meter frame has been built
                         // and its configuration loaded.
-                        t.Abort();
+                        t.Close();
                         Cursor.Current = Cursors.Default;
                         panelMeterFrame.StatusPanel = StatusPanel;
                     }
@@ -1501,7 +1498,7 @@ namespace GBLiberty112
                 {
                     if (t != null)
                     {
-                        t.Abort();
+                        t.Close();
                     }
                     Cursor.Current = Cursors.Default;
                     MessageBox.Show(ex.Message.ToString());
@@ -1598,7 +1595,7 @@ namespace GBLiberty112
             if (sender is ToolStripMenuItem)
             {
 
-                Thread t = null;
+                FrmProgress t = null;
                 try
                 {
                     CeweMCPlugIn frame = (sender as ToolStripMenuItem).Tag as CeweMCPlugIn;
@@ -1633,11 +1630,10 @@ namespace GBLiberty112
                     {
                         Issave = false;
                         Cursor.Current = Cursors.WaitCursor;
-                        t = new Thread(new ThreadStart(ThreadProc));
-                        t.Start();
+                        t = ShowWaitWindow(new FrmProgress(Issave));
                         panelMeterFrame = new PanelMeterFrame(this);
                         this.AddDynamicChildPlugIn(panelMeterFrame, frame.treeNode);
-                        t.Abort();
+                        t.Close();
                         Cursor.Current = Cursors.Default;
 
                     }
@@ -1647,7 +1643,7 @@ namespace GBLiberty112
                 {
                     if (t != null)
                     {
-                        t.Abort();
+                        t.Close();
                     }
                     Cursor.Current = Cursors.Default;
                     MessageBox.Show(ex.StackTrace, ex.Message);
@@ -1655,22 +1651,12 @@ namespace GBLiberty112
 
             }
         }
-        private void ThreadProc()
+        private FrmProgress ShowWaitWindow(FrmProgress fmrProgress)
         {
-            // Shown modally, so this thread stays alive until it is aborted. Issave selects the
-            // save or load form of the dialog.
-            FrmProgress fmrProgress = new FrmProgress(Issave);
-            fmrProgress.ShowDialog();
-        }
-        private void pdfThreadProc()
-        {
-            if (!SetArguments.FISPATLaunchCorrectly)
-            {
-                // The PDF progress dialog is shown only outside FPAT mode.
-                FrmProgress fmrProgress = new FrmProgress(1);
-                fmrProgress.ShowDialog();
-            }
-
+            // Shown on the UI thread and drawn at once while the caller works; the caller closes it.
+            fmrProgress.Show();
+            Application.DoEvents();
+            return fmrProgress;
         }
         private void NameMeter(PanelMeterFrame panelMeterFrame)
         {
@@ -1801,7 +1787,7 @@ namespace GBLiberty112
         }
         private void PrintClick_Click(object sender, EventArgs e)
         {
-            Thread t2 = null;
+            FrmProgress t2 = null;
             try
             {
                 if (sender is ToolStripMenuItem)
@@ -1834,8 +1820,8 @@ namespace GBLiberty112
                     {
                         Cursor.Current = Cursors.WaitCursor;
 
-                        t2 = new Thread(new ThreadStart(pdfThreadProc));
-                        t2.Start();
+                        // The PDF progress window is shown only outside FPAT mode.
+                        t2 = SetArguments.FISPATLaunchCorrectly ? null : ShowWaitWindow(new FrmProgress(1));
 
 
                         PrintConfiguration.PrintWrapper pW = new PrintWrapper();
@@ -1853,7 +1839,7 @@ namespace GBLiberty112
                         {
                             if (ret != 0)
                             {
-                                t2.Abort();
+                                t2.Close();
                                 Cursor.Current = Cursors.Default;
                                 MessageBox.Show("Error in file generation", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
@@ -1861,7 +1847,7 @@ namespace GBLiberty112
                             {
                                 Cursor.Current = Cursors.Default;
 
-                                t2.Abort();
+                                t2.Close();
                                 MessageBox.Show("PDF file has been saved at " + path, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             }
                         }
@@ -1870,12 +1856,12 @@ namespace GBLiberty112
             }
             catch (Exception ex)
             {
-                // Failures here only reset the cursor and stop the progress thread. Nothing is
+                // Failures here only reset the cursor and close the progress window. Nothing is
                 // shown or logged.
                 Cursor.Current = Cursors.Default;
                 if (t2 != null)
                 {
-                    t2.Abort();
+                    t2.Close();
                 }
             }
         }

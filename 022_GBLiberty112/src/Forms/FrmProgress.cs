@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace GBLiberty112.Forms
 {
     /// <summary>
-    /// Small "please wait" window shown modally on a worker thread while the main frame saves,
-    /// loads or prints a configuration; the main frame ends that thread when the work is done.
+    /// Small "please wait" window the main frame shows while it saves, loads or prints a
+    /// configuration, and closes when the work is done.
     /// </summary>
     public class FrmProgress : Form
     {
