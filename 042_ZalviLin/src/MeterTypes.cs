@@ -54,12 +54,15 @@ namespace ZalviLin
         public const int TS3Meter = 214;
     }
 
+    // The DLMS meter types of 034's E_MeterInformation (037's DLMSMeterType): PROMETER 100 1,
+    // APEX 200 2, PROQ 100 4; APEX_150 takes the one left, 3 (the Summator's, which 034's product
+    // selection treats with the Apex 150). eHEC has none there: its own number, a guess.
     public enum EDLMSMeterType
     {
-        PROMETER_100_STANDALONEMETER = 301,
-        APEX_150 = 302,
-        APEX_200 = 303,
-        PROQ_POWERQUALITYMETER = 304,
+        PROMETER_100_STANDALONEMETER = 1,
+        APEX_150 = 3,
+        APEX_200 = 2,
+        PROQ_POWERQUALITYMETER = 4,
         eHEC = 305
     }
 

@@ -4,6 +4,8 @@
 -- The content is invented, in the plainest form the jobs need:
 --   one meter: family 1, meter type 1, version type 1 (VersionMstRefNo 1), clem 1 (ClemMstRefNo 1),
 --   product 'PROMETER 100', DLMSType 1; classes 1-3 (ClassTypeSupported 14 = bits 1, 2, 3);
+--   the plug-in's other products on the same meter data, each with its own clem (ClemMstRefNo 2-5, clem ID 1) and
+--   version (VersionMstRefNo 2-5, version type 1): the version a saved file's header carries tells the products apart;
 --   meter variants 0 (normal), 1 (IO) and 2 (NSE); texts in language 1 (English).
 -- Filters: *TypeSupported are bit masks tested as (column \ divisor) mod 2 = 1: class by 2^ClassID,
 -- meter type and clem by their ID; VersionTypeSupported and MeterVariantSupported are lists ',n,m,'.
@@ -30,7 +32,19 @@ CREATE TABLE Tb_ClassDetail (ClassDetailRefNo INT, ClassMstRefNo INT, ClemMstRef
 INSERT INTO Tb_ClassDetail (ClassDetailRefNo, ClassMstRefNo, ClemMstRefNo) VALUES
   (1, 1, 1),
   (2, 2, 1),
-  (3, 3, 1);
+  (3, 3, 1),
+  (4, 1, 2),
+  (5, 2, 2),
+  (6, 3, 2),
+  (7, 1, 3),
+  (8, 2, 3),
+  (9, 3, 3),
+  (10, 1, 4),
+  (11, 2, 4),
+  (12, 3, 4),
+  (13, 1, 5),
+  (14, 2, 5),
+  (15, 3, 5);
 
 CREATE TABLE Tb_MeterTypeMaster (MeterTypeMstRefNo INT, MeterTypeID INT, MeterTypeName TEXT);
 INSERT INTO Tb_MeterTypeMaster (MeterTypeMstRefNo, MeterTypeID, MeterTypeName) VALUES
@@ -38,16 +52,31 @@ INSERT INTO Tb_MeterTypeMaster (MeterTypeMstRefNo, MeterTypeID, MeterTypeName) V
 
 CREATE TABLE Tb_VersionTypeMaster (VersionMstRefNo INT, VersionID INT, VersionName TEXT);
 INSERT INTO Tb_VersionTypeMaster (VersionMstRefNo, VersionID, VersionName) VALUES
-  (1, 1, 'Version 1');
+  (1, 1, 'Version 1'),
+  (2, 2, 'Version 2'),
+  (3, 3, 'Version 3'),
+  (4, 4, 'Version 4'),
+  (5, 5, 'Version 5');
 
--- GetClemListSupported joins products and clems; DLMSType is 037's DLMSMeterType (1 here).
+-- GetClemListSupported joins products and clems; DLMSType is 037's DLMSMeterType: the types 034's E_MeterInformation
+-- gives (PROMETER 100 1, APEX 200 2, PROQ 100 4); APEX 100 and APEX 150 have none there and take 2 and 1.
 CREATE TABLE Tb_ProductTypeMaster (ProductMstID INT, ProductName TEXT COLLATE NOCASE, ClemMstRefNo INT, DLMSType INT);
 INSERT INTO Tb_ProductTypeMaster (ProductMstID, ProductName, ClemMstRefNo, DLMSType) VALUES
-  (1, 'PROMETER 100', 1, 1);
+  (1, 'PROMETER 100', 1, 1),
+  (2, 'APEX 100', 2, 2),
+  (3, 'APEX 150', 3, 1),
+  (4, 'APEX 200', 4, 2),
+  (5, 'PROQ 100', 5, 4);
 
+-- CLEMVariantNo 0 and SubProductSupported 0: what a saved file's header gives back when it is loaded (034's
+-- GeneralSettingForm takes variant 0; 040 writes no sub product bits for these clems).
 CREATE TABLE Tb_ClemMaster (ClemMstRefNo INT, ClemID INT, ClemName TEXT, VersionMstRefNo INT, CLEMVariantNo INT, FamilyMstRefNo INT, VersionTypeID INT, SubProductSupported INT, MeterVariantSupported TEXT);
 INSERT INTO Tb_ClemMaster (ClemMstRefNo, ClemID, ClemName, VersionMstRefNo, CLEMVariantNo, FamilyMstRefNo, VersionTypeID, SubProductSupported, MeterVariantSupported) VALUES
-  (1, 1, 'CLEM 1', 1, 1, 1, 1, 1, ',0,1,2,');
+  (1, 1, 'CLEM 1', 1, 0, 1, 1, 0, ',0,1,2,'),
+  (2, 1, 'CLEM 2', 2, 0, 1, 1, 0, ',0,1,2,'),
+  (3, 1, 'CLEM 3', 3, 0, 1, 1, 0, ',0,1,2,'),
+  (4, 1, 'CLEM 4', 4, 0, 1, 1, 0, ',0,1,2,'),
+  (5, 1, 'CLEM 5', 5, 0, 1, 1, 0, ',0,1,2,');
 
 -- Meter variants = 037 MeterVariantCode.
 CREATE TABLE Tb_VariantMaster (MVariantVal INT, MVariantDesc TEXT);

@@ -34,13 +34,14 @@ namespace CyvoVex.Tests
                 key.SetValue("Data Folder", Path.GetDirectoryName(typeof(ConfigurationControllerTests).Assembly.Location));
         }
 
-        /// <summary>The shipped meter (PROMETER 100: family 1, class 2, meter type 1, version 1, clem 1) with its sections.</summary>
+        /// <summary>The shipped meter (PROMETER 100: family 1, class 2, meter type 1, version 1, clem 1, variant 0) with its sections.</summary>
         private static ConfigurationController ShippedMeter()
         {
             Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
             ConfigurationController controller = new ConfigurationController();
             controller.Standalone(false);
-            controller.InitializeOptionsSupported();
+            controller.MeterProductName = "PROMETER 100";
+            controller.InitializeOptionsSupported(true);
             Cfg_HeaderData header = controller.FObjConfigurationData.FObjHeaderData;
             header.FFamilyTypeID = 1;
             header.FFamilyTypeIdentifier = 1;
@@ -48,7 +49,7 @@ namespace CyvoVex.Tests
             header.FMeterTypeID = 1;
             header.FVersionTypeID = 1;
             header.FClemTypeID = 1;
-            header.FCLEMVariantNo = 1;
+            header.FCLEMVariantNo = 0;
             controller.SetMeterInformation();
             controller.GetSupportedSectionDetails();
             return controller;

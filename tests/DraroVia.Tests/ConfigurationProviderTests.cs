@@ -39,7 +39,7 @@ namespace DraroVia.Tests
             var cfg = new Cfg_ConfigurationData();
             cfg.FObjHeaderData.FClassTypeID = 2;
             var provider = new Cfg_ConfigurationProvider { FObjConfigurationData_SCO = cfg, FObjDataFilter = filter };
-            provider.FObj_MasterData.FetchClemInformationFromDataSet(filter.GetClemListSupported(), cfg.FObjMasterConfig);
+            provider.FObj_MasterData.FetchClemInformationFromDataSet(filter.GetClemListSupportedByProductName("PROMETER 100"), cfg.FObjMasterConfig);
             cfg.FObjMasterConfig.DLMSMeterType = cfg.FObjMasterConfig.FListClemDetailMaster[0].DLMSType;
 
             cfg.FObjListSectionInformation = provider.FObj_SectionData.FetchSectionSupportedData(filter.GetLogicalSectionSupported(0),

@@ -44,7 +44,8 @@ namespace IxraRen.Tests
             BaseListboxFrame.BaseProductCode = aBaseProductCode;
             ConfigurationController controller = VelriNex.GenricClass.Singleton<ConfigurationController>.Instance;
             controller.Standalone(false);
-            controller.InitializeOptionsSupported();
+            controller.MeterProductName = "PROMETER 100";
+            controller.InitializeOptionsSupported(true);
             Cfg_HeaderData header = controller.FObjConfigurationData.FObjHeaderData;
             header.FFamilyTypeID = 1;
             header.FFamilyTypeIdentifier = 1;
@@ -52,7 +53,7 @@ namespace IxraRen.Tests
             header.FMeterTypeID = 1;
             header.FVersionTypeID = 1;
             header.FClemTypeID = 1;
-            header.FCLEMVariantNo = 1;
+            header.FCLEMVariantNo = 0;
             controller.SetMeterInformation();
             controller.GetSupportedSectionDetails();
             controller.MeterProductName = aProductName;
