@@ -111,6 +111,8 @@ INSERT INTO Tb_SupportedLanguages (LanguageID, LanguageName, LanguageCulture) VA
   (5, 'Spanish', 'es-ES');
 
 -- ======== OBIS codes: DataID rows (SectionID 0) and configuration section rows (DataID 0)
+-- DataID 24 (configuration packing with header) is the script table a saved XML names (036 WriteTariffToXMLFile):
+-- 018 packs the tariff as its one script's parameter, whose 27 bytes before the length 046 skips when loading.
 CREATE TABLE Tb_OBISCodeMaster (OBISCodeID INT, OBISCode TEXT, ClassID INT, AttributeID INT, DATAID INT, SectionID INT, OperationMode INT, Description TEXT);
 INSERT INTO Tb_OBISCodeMaster (OBISCodeID, OBISCode, ClassID, AttributeID, DATAID, SectionID, OperationMode, Description) VALUES
   (1, '0.0.96.1.0.255', 1, 2, 1, 0, 1, 'Serial number'),
@@ -144,7 +146,7 @@ INSERT INTO Tb_OBISCodeMaster (OBISCodeID, OBISCode, ClassID, AttributeID, DATAI
   (29, '0.128.97.8.0.255', 1, 2, 21, 0, 2, 'FTP SSH password'),
   (30, '0.128.96.6.0.255', 1, 2, 22, 0, 1, 'Meter type'),
   (31, '0.128.96.7.0.255', 1, 2, 23, 0, 1, 'Handshake'),
-  (32, '0.128.96.8.0.255', 1, 2, 24, 0, 1, 'Configuration packing with header'),
+  (32, '0.0.10.1.132.255', 9, 2, 24, 0, 1, 'Configuration packing with header'),
   (33, '0.128.96.9.0.255', 1, 2, 25, 0, 1, 'Billing order'),
   (34, '0.128.96.10.0.255', 1, 2, 26, 0, 1, 'Billing order (hex)'),
   (35, '0.128.98.1.0.255', 1, 2, 0, 1, 1, 'Read configuration section 1'),
