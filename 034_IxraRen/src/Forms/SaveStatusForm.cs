@@ -280,9 +280,14 @@ namespace IxraRen.Forms
                     }
                 }
             }
-            // The list is rebuilt so that group-wide changes and new greying show up.
-            SetUpList();
-            lvSelSection.Refresh();
+            // The list is rebuilt so that group-wide changes and new greying show up, once the
+            // check under way is done: this runs inside ItemCheck, and the ListView still sets the
+            // clicked item after it.
+            BeginInvoke(new MethodInvoker(delegate
+            {
+                SetUpList();
+                lvSelSection.Refresh();
+            }));
         }
 
         /// <summary>
