@@ -1616,8 +1616,9 @@ namespace IxraRen.Forms {
         }
 
         /// <summary>
-        /// btnLoadConfiguration carries DialogResult Cancel from the designer. Every path must
-        /// reset it to None, or the form closes when the click returns.
+        /// btnLoadConfiguration carries no DialogResult: every path leaves the form open, with
+        /// DialogResult None. (Mono closes a modal form once a button gives it a DialogResult,
+        /// even when the Click handler sets None again.)
         /// </summary>
         private void btnLoadConfiguration_Click(object sender, EventArgs e)
         {
@@ -2370,7 +2371,7 @@ namespace IxraRen.Forms {
             // btnLoadConfiguration
             // 
             resources.ApplyResources(this.btnLoadConfiguration, "btnLoadConfiguration");
-            this.btnLoadConfiguration.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnLoadConfiguration.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnLoadConfiguration.Name = "btnLoadConfiguration";
             this.btnLoadConfiguration.UseVisualStyleBackColor = true;
             this.btnLoadConfiguration.Click += new System.EventHandler(this.btnLoadConfiguration_Click);
