@@ -31,6 +31,10 @@ namespace DraroVia
         CS_PQEN50160 = 45,
         CS_IEEE519 = 46,
         CS_SUM = 47,
-        CS_HTI = 100
+        /// <summary>
+        /// The factory configuration section (042 SectionNames.FactoryConfiguration): the options
+        /// AssignFactoryModeInformation loads for the ProQ (type 4) set up its factory data object.
+        /// </summary>
+        CS_HTI = 126
     }
 }
