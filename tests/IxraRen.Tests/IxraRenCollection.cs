@@ -3,6 +3,7 @@ using System.IO;
 using CyvoVex;
 using IxraRen.Frames;
 using JalnoDor;
+using Microsoft.Win32;
 using VelriNex.ConfigurationData;
 using Xunit;
 
@@ -28,6 +29,11 @@ namespace IxraRen.Tests
             Folder = Path.Combine(Path.GetTempPath(), "ixraren-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
             Environment.CurrentDirectory = Folder;
+            // The tests run in the test host's own domain (xunit.runner.json), whose base folder is not this assembly's:
+            // the data folder is set as the installer sets it, in the registry, here Mono's kept in the temporary folder.
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Folder, "Registry"));
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Entity Solutions\Common Settings"))
+                key.SetValue("Data Folder", Path.GetDirectoryName(typeof(IxraRenFolder).Assembly.Location));
             // A log already running keeps the stand-alone viewer's root from starting its own in the common data folder.
             Spark.Extensions.Logger.Start("IxraRen-", Spark.Extensions.LogPeriod.Daily, Folder, true);
         }

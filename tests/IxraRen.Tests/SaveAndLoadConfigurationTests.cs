@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using CyvoVex;
+using IxraRen.Forms;
+using JalnoDor;
+using Xunit;
+
+namespace IxraRen.Tests
+{
+    /// <summary>
+    /// A configuration saved and loaded back as the plug-in does it: the general settings dialog adds the meter offline
+    /// and sets up the controller, the controller saves the edited configuration, and the dialog, opened to load that file
+    /// (as Load Configuration opens it), gives the controller it loads into. The host's product code (2); the licence
+    /// client is the refusing stand-in.
+    /// </summary>
+    [Collection("IxraRen controller")]
+    public class SaveAndLoadConfigurationTests : IDisposable
+    {
+        private readonly IxraRenFolder _folder;
+
+        public SaveAndLoadConfigurationTests(IxraRenFolder aFolder)
+        {
+            _folder = aFolder;
+        }
+
+        /// <summary>The next test's meter starts with a new controller, as the next dialog starts one.</summary>
+        public void Dispose()
+        {
+            ConfigurationController cleared = VelriNex.GenricClass.Singleton<ConfigurationController>.ClearInstance;
+        }
+
+        /// <summary>The controller of the general settings dialog of the product, closed with OK.</summary>
+        private static ConfigurationController Dialog(string aProduct, string aLoadFile)
+        {
+            BaseListboxFrame.BaseProductCode = 2;
+            using (GeneralSettingForm form = new GeneralSettingForm(new List<string> { aProduct }))
+            {
+                form.IsOperationTypeLoad = aLoadFile != null;
+                form.LoadTariffFileName = aLoadFile;
+                form.Show();
+                Application.DoEvents();
+                ((CheckBox)form.Controls.Find("chkBxNo", true)[0]).Checked = true;
+                ((Button)form.Controls.Find("BtnOK", true)[0]).PerformClick();
+                Assert.Equal(0, form.FStatusCode);
+                return form.ObjController;
+            }
+        }
+
+        /// <summary>Adds the meter offline, names its configuration and sets its time adjustment limit, and saves it.</summary>
+        private string Save(string aProduct, string aFile)
+        {
+            ConfigurationController controller = Dialog(aProduct, null);
+            controller.FObjConfigurationData.FObjConfigurationName.FConfigName = "EDITED01";
+            controller.FObjConfigurationData.FObjConfigurationName.FObjSectionInfo.FIsVisited = true;
+            controller.FObjConfigurationData.FObjTimeAdjustment.FTimeAdjustmentValue = 30;
+            controller.FObjConfigurationData.FObjTimeAdjustment.FObjSectionInfo.FIsVisited = true;
+            controller.GetValidationCode();
+            string file = Path.Combine(_folder.Folder, aFile);
+            Assert.Equal(0, controller.SaveConfigurationFile(file));
+            return file;
+        }
+
+        private static void AssertEditsLoaded(ConfigurationController aController)
+        {
+            Assert.Equal("EDITED01", aController.FObjConfigurationData.FObjConfigurationName.FConfigName);
+            Assert.Equal(30, aController.FObjConfigurationData.FObjTimeAdjustment.FTimeAdjustmentValue);
+        }
+
+        [Fact]
+        public void TarFileLoadsBackWithTheEdits()
+        {
+            AssertEditsLoaded(Dialog("ProQ 100", Save("ProQ 100", "ProQ100.TAR")));
+        }
+
+        [Fact]
+        public void XmlFileLoadsBackWithTheEdits()
+        {
+            AssertEditsLoaded(Dialog("Prometer 100", Save("Prometer 100", "Prometer100.XML")));
+        }
+    }
+}
