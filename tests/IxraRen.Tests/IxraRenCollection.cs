@@ -3,6 +3,7 @@ using System.IO;
 using CyvoVex;
 using IxraRen.Frames;
 using JalnoDor;
+using Microsoft.Win32;
 using VelriNex.ConfigurationData;
 using Xunit;
 
@@ -28,6 +29,11 @@ namespace IxraRen.Tests
             Folder = Path.Combine(Path.GetTempPath(), "ixraren-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
             Environment.CurrentDirectory = Folder;
+            // The tests run in the test host's own domain (xunit.runner.json), whose base folder is not this assembly's:
+            // the data folder is set as the installer sets it, in the registry, here Mono's kept in the temporary folder.
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Folder, "Registry"));
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Entity Solutions\Common Settings"))
+                key.SetValue("Data Folder", Path.GetDirectoryName(typeof(IxraRenFolder).Assembly.Location));
             // A log already running keeps the stand-alone viewer's root from starting its own in the common data folder.
             Spark.Extensions.Logger.Start("IxraRen-", Spark.Extensions.LogPeriod.Daily, Folder, true);
         }
@@ -44,7 +50,8 @@ namespace IxraRen.Tests
             BaseListboxFrame.BaseProductCode = aBaseProductCode;
             ConfigurationController controller = VelriNex.GenricClass.Singleton<ConfigurationController>.Instance;
             controller.Standalone(false);
-            controller.InitializeOptionsSupported();
+            controller.MeterProductName = "PROMETER 100";
+            controller.InitializeOptionsSupported(true);
             Cfg_HeaderData header = controller.FObjConfigurationData.FObjHeaderData;
             header.FFamilyTypeID = 1;
             header.FFamilyTypeIdentifier = 1;
@@ -52,7 +59,7 @@ namespace IxraRen.Tests
             header.FMeterTypeID = 1;
             header.FVersionTypeID = 1;
             header.FClemTypeID = 1;
-            header.FCLEMVariantNo = 1;
+            header.FCLEMVariantNo = 0;
             controller.SetMeterInformation();
             controller.GetSupportedSectionDetails();
             controller.MeterProductName = aProductName;
