@@ -385,8 +385,9 @@ namespace IxraRen.Frames.Action
                     for (int index = 0; index < sPackageFileLst.Length; index++)
                     {
                         // Removes the index files from wherever they fall in the directory
-                        // listing, so that the next loop can add them back at the end.
-                        lstArrayFiles.Remove(firmwareDefaultPath.TrimEnd(new char[] { '\\' }) + "\\" + sPackageFileLst[index]);
+                        // listing (by name: Mono lists them as <folder>\/<name>), so that the
+                        // next loop can add them back at the end.
+                        lstArrayFiles.RemoveAll(file => Path.GetFileName(file) == sPackageFileLst[index]);
                     }
 
                     // Package index files are moved to the end so that they are uploaded last.
