@@ -63,12 +63,15 @@ namespace IxraRen.Tests
             get { return VelriNex.GenricClass.Singleton<ConfigurationController>.Instance; }
         }
 
-        /// <summary>The meter panel as MainFrame adds it once the general settings dialog has connected.</summary>
-        private PanelMeterFrame AddMeter()
+        /// <summary>
+        /// The meter panel as MainFrame adds it once the general settings dialog has connected (or, offline, set it up), under
+        /// the selector product or the product code the host's no-argument start gives (12).
+        /// </summary>
+        private PanelMeterFrame AddMeter(int aBaseProductCode = (int)EvreRia.MasterList.ProdCode.SelectorMiniSEM, bool aOffline = false)
         {
-            return IxraRenFolder.AddMeter((int)EvreRia.MasterList.ProdCode.SelectorMiniSEM, "PROQ 100", controller =>
+            return IxraRenFolder.AddMeter(aBaseProductCode, "PROQ 100", controller =>
             {
-                controller.IsOfflineMode = false;
+                controller.IsOfflineMode = aOffline;
                 controller.IsPasswordLevelOnConnectionGUI = false;
                 controller.FObjConfigurationData.FObjMasterConfig.DLMSMeterType = (int)EvreRia.MasterList.SelDLMSMeterType.ProQ;
                 Cfg_ComSettings comSettings = controller.FObjConfigurationData.FObjComSettings;
@@ -92,7 +95,10 @@ namespace IxraRen.Tests
             return (T)aFrame.Controls.Find(aName, true).Single();
         }
 
-        /// <summary>Clicks the button and returns the status line of the result dialog the click shows, closing it.</summary>
+        /// <summary>
+        /// Clicks the button, answers Yes to a question it asks, and returns the status line of the result dialog the
+        /// click shows (once its OK is enabled), closing it.
+        /// </summary>
         private static string ClickForStatus(Control aFrame, string aButton)
         {
             string status = null;
@@ -100,7 +106,12 @@ namespace IxraRen.Tests
             closer.Interval = 50;
             closer.Tick += delegate
             {
-                ConnectionStatusForm dialog = Application.OpenForms.OfType<ConnectionStatusForm>().FirstOrDefault(f => f.Visible);
+                Form question = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                if (question != null)
+                {
+                    question.DialogResult = DialogResult.Yes;
+                }
+                ConnectionStatusForm dialog = Application.OpenForms.OfType<ConnectionStatusForm>().FirstOrDefault(f => f.Visible && f.FButtonOK.Enabled);
                 if (dialog != null)
                 {
                     closer.Stop();
@@ -192,15 +203,56 @@ namespace IxraRen.Tests
             }
         }
 
+        [Fact]
+        public void FirmwarePackageOfALowerRevisionThanTheMetersIsRefusedBeforeUpload()
+        {
+            // The frame extracts the package in CommonApplicationData\My Entity\Config View\Firmware (Mono: /usr/share): what
+            // this test makes there is removed again.
+            string entity = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "My Entity");
+            string ours = Directory.Exists(entity) ? Path.Combine(entity, "Config View", "Firmware") : entity;
+            Assert.False(Directory.Exists(ours));
+            FirmwareUpgrdeFrame frame = Child<FirmwareUpgrdeFrame>(Child<ActionFrame>(AddMeter(12, true)));
+            string package = Path.Combine(Path.GetTempPath(), "ProQ100_FW_1.2.2.0-" + Guid.NewGuid().ToString("N") + ".zip");
+            using (ICSharpCode.SharpZipLib.Zip.ZipOutputStream zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(package)) { Password = "<zip-password>" })
+            {
+                foreach (string[] entry in new[] { new[] { "Packages", "Package: proqsystemdependency\nVersion: 1.2.2.0\n" }, new[] { "Packages.stamps", "1.2.2.0\n" } })
+                {
+                    zip.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry(entry[0]));
+                    byte[] text = Encoding.ASCII.GetBytes(entry[1]);
+                    zip.Write(text, 0, text.Length);
+                }
+            }
+            using (FtpServer meter = new FtpServer())
+            using (Form host = new Form())
+            {
+                meter.Files["version"] = "proqsystemdependency-1.2.3.4\r\n";
+                host.Controls.Add(frame);
+                host.Show();
+                Application.DoEvents();
+                // What Browse keeps of the chosen package; the meter's FTP server on its own port.
+                typeof(FirmwareUpgrdeFrame).GetField("strBrowseFilePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(frame, package);
+                Find<TextBox>(frame, "txtIPAddress").Text = "127.0.0.1:" + meter.Port;
+
+                Assert.Equal(StatusMessageDescription.GetStatusMessages((int)ConstantDeclaration.StatusMessages.FAIL_FirmwareUpgrade_RevisionLower),
+                    ClickForStatus(frame, "btnUploadFirmwareFile"));
+                Assert.Contains(meter.Received(), c => c == "RETR version" || c == "RETR /version");
+                Assert.DoesNotContain(meter.Received(), c => c.StartsWith("STOR"));
+            }
+            File.Delete(package);
+            Directory.Delete(ours, true);
+        }
+
         /// <summary>
-        /// An FTP server on 127.0.0.1 for one session: signs in anyone and lists its names (NLST) over an active data
-        /// connection (PORT), as the frame asks for.
+        /// An FTP server on 127.0.0.1: signs in anyone, lists its names (NLST) over an active data connection (PORT), as
+        /// the diagnostics frame asks for, and gives its files' sizes and contents (SIZE, RETR) over a passive one (PASV).
         /// </summary>
         private sealed class FtpServer : IDisposable
         {
             private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
             private readonly string[] _names;
             private readonly System.Collections.Generic.List<string> _commands = new System.Collections.Generic.List<string>();
+
+            public readonly System.Collections.Generic.Dictionary<string, string> Files = new System.Collections.Generic.Dictionary<string, string>();
 
             public FtpServer(params string[] aNames)
             {
@@ -226,11 +278,27 @@ namespace IxraRen.Tests
             {
                 try
                 {
-                    using (TcpClient client = _listener.AcceptTcpClient())
+                    while (true)
+                    {
+                        TcpClient client = _listener.AcceptTcpClient();
+                        new Thread(() => Session(client)) { IsBackground = true }.Start();
+                    }
+                }
+                catch (SocketException)
+                {
+                }
+            }
+
+            private void Session(TcpClient aClient)
+            {
+                try
+                {
+                    using (TcpClient client = aClient)
                     using (StreamReader reader = new StreamReader(client.GetStream(), Encoding.ASCII))
                     using (StreamWriter writer = new StreamWriter(client.GetStream(), Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" })
                     {
                         IPEndPoint dataEndPoint = null;
+                        TcpListener passive = null;
                         writer.WriteLine("220 ready");
                         string line;
                         while ((line = reader.ReadLine()) != null)
@@ -249,6 +317,32 @@ namespace IxraRen.Tests
                                 string[] parts = argument.Split(',');
                                 dataEndPoint = new IPEndPoint(IPAddress.Parse(string.Join(".", parts, 0, 4)), int.Parse(parts[4]) * 256 + int.Parse(parts[5]));
                                 writer.WriteLine("200 port");
+                            }
+                            else if (command == "PASV")
+                            {
+                                passive = new TcpListener(IPAddress.Loopback, 0);
+                                passive.Start();
+                                int port = ((IPEndPoint)passive.LocalEndpoint).Port;
+                                writer.WriteLine("227 passive (127,0,0,1," + port / 256 + "," + port % 256 + ")");
+                            }
+                            else if ((command == "SIZE" || command == "RETR") && !Files.ContainsKey(argument.TrimStart('/')))
+                            {
+                                writer.WriteLine("550 no such file");
+                            }
+                            else if (command == "SIZE")
+                            {
+                                writer.WriteLine("213 " + Files[argument.TrimStart('/')].Length);
+                            }
+                            else if (command == "RETR")
+                            {
+                                writer.WriteLine("150 sending");
+                                using (TcpClient data = passive.AcceptTcpClient())
+                                {
+                                    byte[] file = Encoding.ASCII.GetBytes(Files[argument.TrimStart('/')]);
+                                    data.GetStream().Write(file, 0, file.Length);
+                                }
+                                passive.Stop();
+                                writer.WriteLine("226 done");
                             }
                             else if (command == "NLST")
                             {
