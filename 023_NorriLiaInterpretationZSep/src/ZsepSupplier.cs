@@ -132,10 +132,9 @@ namespace NorriLia.Interpretation.ZSep
 
             if (ChargingSchemeType != ZbChargingSchemeType.TOU)
             {
-                // A Block scheme carries one count byte; other non-TOU schemes carry one per tier.
-                // Packing writes the whole array without this rule, so the array length must
-                // already match it.
-                if (ChargingSchemeType == ZbChargingSchemeType.Block)
+                // A Hybrid scheme carries one count byte per tier; a Block scheme, and the unset
+                // scheme of a default configuration (one zero count), carry one.
+                if (ChargingSchemeType != ZbChargingSchemeType.Hybrid)
                     BlockThresholdCountForTiers = new byte[1];
                 else
                     BlockThresholdCountForTiers = new byte[TierCount];

@@ -133,11 +133,11 @@ namespace GBLiberty112.Tests
             grid.EndEdit();
         }
 
-        /// <summary>"Add meter..." on the plug-in node, answered by <see cref="FillAddMeter"/>.</summary>
-        static Host AddMeter()
+        /// <summary>"Add meter..." on the plug-in node, answered by <see cref="FillAddMeter"/> or the given fill.</summary>
+        static Host AddMeter(Action<AddMeterForm> fill = null)
         {
             var host = new Host();
-            using (var dialogs = new Dialogs(FillAddMeter))
+            using (var dialogs = new Dialogs(fill ?? FillAddMeter))
             {
                 host.Click("Add meter...");
                 Assert.Empty(dialogs.Messages);
@@ -202,6 +202,23 @@ namespace GBLiberty112.Tests
 
         static string Temp(string name) => Path.Combine(Path.GetTempPath(), "GBLiberty112.Tests." + name);
 
+        /// <summary>The sections of a saved XML copy: tag name to hex data.</summary>
+        static Dictionary<string, string> Configs(string xml) => XDocument.Load(xml).Descendants("Config")
+            .ToDictionary(c => (string)c.Attribute("TagName"), c => (string)c.Attribute("Data"));
+
+        /// <summary>
+        /// The automation path: the saved XML copy loaded with the CLEM file, new pages filled, checked and saved again.
+        /// </summary>
+        static void LoadAndSaveAgain(Host host, string file, string again)
+        {
+            using (var dialogs = new Dialogs())
+            {
+                bool loaded = host.Main.PerformUnitTest(Clem, file + ".xml", again + ".xml", Product);
+                Assert.Empty(dialogs.Messages);
+                Assert.True(loaded);
+            }
+        }
+
         [Fact]
         public void AddMeterBuildsTheMeterFromMasterDataAndTheClemFile()
         {
@@ -233,24 +250,39 @@ namespace GBLiberty112.Tests
             string file = Temp("saved.JL12");
             Save(host, file);
 
-            // The automation path: load the XML copy with the CLEM file, fill new pages, check and save again.
             string again = Temp("again.JL12");
-            using (var dialogs = new Dialogs())
-            {
-                bool loaded = host.Main.PerformUnitTest(Clem, file + ".xml", again + ".xml", Product);
-                Assert.Empty(dialogs.Messages);
-                Assert.True(loaded);
-            }
+            LoadAndSaveAgain(host, file, again);
 
-            Func<string, Dictionary<string, string>> configs = xml => XDocument.Load(xml).Descendants("Config")
-                .ToDictionary(c => (string)c.Attribute("TagName"), c => (string)c.Attribute("Data"));
-            var first = configs(file + ".xml");
-            var second = configs(again + ".xml");
+            var first = Configs(file + ".xml");
+            var second = Configs(again + ".xml");
             Assert.Contains("CnVStoredTar2", first.Keys);
             Assert.Equal(first, second);
             // The tariff ID and the price entered reach the file: 0x000C is tariff 12; 30.5 p is stored as 30500.
             Assert.Equal("0C00", first["CnVStoredTar2ID"]);
             Assert.Contains(BitConverter.ToString(BitConverter.GetBytes(30500u)).Replace("-", ""), first["CnVStoredTar2"]);
+        }
+
+        [Fact]
+        public void SavedDefaultConfigurationLoadsBackAndSavesTheSame()
+        {
+            var host = AddMeter(add =>
+            {
+                if (add.FillVarFileGlobalData(Clem, 2))
+                    add.FillVarFileGuiData(Path.GetFileName(Clem), 2);
+                Find<CheckBox>(add, "ckbxSetDefaultConfig").Checked = true;
+                Find<Button>(add, "btnOk").PerformClick();
+            });
+            var fc = host.Meter._PrepaymentFrame._FCCalenderDefinitionsFrame;
+            Find<TextBox>(fc, "txtbxCalName").Text = "Friendly";
+            Find<DataGridView>(fc, "grdDayDefinitionList").Rows.Add("1", "16:00", true);
+            Validate(host);
+            string file = Temp("default.JL12");
+            Assert.Equal(0, host.Main.SaveDefaultConfigurationFile(file, Key));
+
+            // The default tariff's unset charging scheme (one zero count) reads back whole, so the sections after it do too.
+            string again = Temp("default-again.JL12");
+            LoadAndSaveAgain(host, file, again);
+            Assert.Equal(Configs(file + ".xml"), Configs(again + ".xml"));
         }
 
         [Fact]
