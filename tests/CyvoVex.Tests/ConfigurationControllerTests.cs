@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using DLMSAPI.Tests;
+using DLMSMeter;
 using Microsoft.Win32;
 using ObteVan;
 using VelriNex;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using DLMS;
+using DLMSMeter;
 using Spark.Connections;
 using Xunit;
 using static DLMS.DataStructure;

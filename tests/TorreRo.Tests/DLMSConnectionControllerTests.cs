@@ -6,7 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using DLMS;
-using DLMSAPI.Tests;
+using DLMSMeter;
 using SEMDLMSReading.Transaction;
 using TorreRo;
 using VelriNex.ConfigurationData;

@@ -1,7 +1,8 @@
-// Stand-in for a DLMS/COSEM meter (test code): a small responder on 127.0.0.1 that answers, over
-// the TCP wrapper or HDLC frames over TCP, the handshake (SNRM/UA, AARQ/AARE with no, low and
-// high level authentication, the HLS reply ACTION), GET and SET of the objects the test puts in
-// Objects (with block transfer), RLRQ and DISC. Passwords and keys come from the test.
+// Stand-in for a DLMS/COSEM meter: a small responder on 127.0.0.1 that answers, over the TCP
+// wrapper or HDLC frames over TCP, the handshake (SNRM/UA, AARQ/AARE with no, low and high level
+// authentication, the HLS reply ACTION), GET and SET of the objects in Objects (with block
+// transfer), RLRQ and DISC, one connection after another. Passwords, keys and objects come from
+// its user: the DLMSMeter program (its data file) or the tests.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,9 +12,9 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Threading;
 
-namespace DLMSAPI.Tests
+namespace DLMSMeter
 {
-    internal sealed class MeterResponder : IDisposable
+    public sealed class MeterResponder : IDisposable
     {
         private readonly TcpListener listener;
         private readonly Thread thread;
@@ -44,12 +45,13 @@ namespace DLMSAPI.Tests
 
         public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
 
-        public MeterResponder(bool aHdlc, byte[] aPassword, byte[] aKey)
+        /// <summary>Listens on aPort of 127.0.0.1, or on a free port when 0.</summary>
+        public MeterResponder(bool aHdlc, byte[] aPassword, byte[] aKey, int aPort = 0)
         {
             hdlc = aHdlc;
             password = aPassword;
             key = aKey;
-            listener = new TcpListener(IPAddress.Loopback, 0);
+            listener = new TcpListener(IPAddress.Loopback, aPort);
             listener.Start();
             thread = new Thread(Serve) { IsBackground = true };
             thread.Start();
@@ -63,15 +65,22 @@ namespace DLMSAPI.Tests
 
         private void Serve()
         {
-            try
+            while (true)
             {
-                using (TcpClient client = listener.AcceptTcpClient())
+                TcpClient client;
+                try { client = listener.AcceptTcpClient(); }
+                catch (Exception) { return; }           // stopped
+                try
                 {
-                    stream = client.GetStream();
-                    while (hdlc ? ServeHdlcFrame() : ServeWrapperFrame()) { }
+                    using (client)
+                    {
+                        stream = client.GetStream();
+                        associated = false;
+                        while (hdlc ? ServeHdlcFrame() : ServeWrapperFrame()) { }
+                    }
                 }
+                catch (Exception) { }                   // the client closed the connection
             }
-            catch (Exception) { }
         }
 
         #region Framing

@@ -1,0 +1,48 @@
+// Stand-in for a DLMS meter reached over TCP/IP (the TCP wrapper, as the add-meter dialog connects on port 4059):
+// listens on 127.0.0.1:4059 and answers from the objects of its data file, keeping what it is sent (SET).
+//   DLMSMeter.exe [data file]      (default Prometer100.txt beside the program)
+// The data file, one entry a line ('#' starts a comment):
+//   password <text>                          the low-level password it accepts
+//   key <hex>                                the high-level key (AES-128)
+//   <OBIS> <class> <attribute> <hex>         an object's attribute, its value A-XDR encoded (type tag first)
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+
+namespace DLMSMeter
+{
+    internal static class Program
+    {
+        private const int Port = 4059;
+
+        private static void Main(string[] args)
+        {
+            string file = args.Length > 0 ? args[0] : "Prometer100.txt";
+            if (!File.Exists(file))
+                file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
+
+            byte[] password = new byte[0], key = new byte[16];
+            string[][] objects = File.ReadAllLines(file).Select(l => l.Split('#')[0].Split((char[])null, StringSplitOptions.RemoveEmptyEntries))
+                .Where(f => f.Length > 0).ToArray();
+            foreach (string[] fields in objects.Where(f => f.Length == 2))
+            {
+                if (fields[0] == "password") password = Encoding.ASCII.GetBytes(fields[1]);
+                if (fields[0] == "key") key = Hex(fields[1]);
+            }
+
+            MeterResponder meter = new MeterResponder(false, password, key, Port);
+            foreach (string[] fields in objects.Where(f => f.Length == 4))
+                meter.Objects[fields[1] + "/" + fields[0] + "/" + fields[2]] = Hex(fields[3]);
+            Console.WriteLine("DLMS meter stand-in on 127.0.0.1:{0}, {1} objects from {2}", Port, meter.Objects.Count, file);
+            Thread.Sleep(Timeout.Infinite);
+        }
+
+        private static byte[] Hex(string aText)
+        {
+            return Enumerable.Range(0, aText.Length / 2).Select(i => byte.Parse(aText.Substring(2 * i, 2), NumberStyles.HexNumber)).ToArray();
+        }
+    }
+}
