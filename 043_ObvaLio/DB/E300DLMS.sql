@@ -182,7 +182,10 @@ INSERT INTO Tb_OBISCodeMaster (OBISCodeID, OBISCode, ClassID, AttributeID, DATAI
   (67, '0.128.98.33.0.255', 1, 2, 0, 33, 1, 'Read configuration section 33'),
   (68, '0.128.98.33.0.255', 1, 2, 0, 33, 2, 'Write configuration section 33'),
   (69, '0.128.98.36.0.255', 1, 2, 0, 36, 1, 'Read configuration section 36'),
-  (70, '0.128.98.36.0.255', 1, 2, 0, 36, 2, 'Write configuration section 36');
+  (70, '0.128.98.36.0.255', 1, 2, 0, 36, 2, 'Write configuration section 36'),
+  (71, '0.128.98.34.0.255', 1, 2, 0, 34, 1, 'Read configuration section 34'),
+  (72, '0.128.98.40.0.255', 1, 2, 0, 40, 1, 'Read configuration section 40'),
+  (73, '0.128.98.40.0.255', 1, 2, 0, 40, 2, 'Write configuration section 40');
 
 -- Reading OBIS codes; SessionID = 018 Session, ProductDLMSType a list of DLMS types.
 CREATE TABLE Tb_ObisCodeReading (OBISCodeID INT, OBISCode TEXT, ScalarOBISCode TEXT, ClassID INT, AttributeID INT, SessionID INT, ProductDLMSType TEXT);

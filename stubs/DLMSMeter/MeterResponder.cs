@@ -42,6 +42,8 @@ namespace DLMSMeter
         public int MaxPduSize = 1024;
         public int GetBlockSize = 1024;
         public int HdlcInfoLength = 128;
+        /// <summary>Where each request and its answer are written, one line each (none when null).</summary>
+        public TextWriter Log;
 
         public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
 
@@ -203,6 +205,20 @@ namespace DLMSMeter
         private byte[] Process(byte[] aApdu)
         {
             Requests.Add(aApdu);
+            byte[] response = Answer(aApdu);
+            if (Log != null)
+                Log.WriteLine("{0:HH:mm:ss} {1} -> {2}", DateTime.Now, Describe(aApdu), Describe(response));
+            return response;
+        }
+
+        private static string Describe(byte[] aApdu)
+        {
+            string text = BitConverter.ToString(aApdu.Take(16).ToArray()).Replace("-", "");
+            return aApdu.Length > 16 ? text + "... (" + aApdu.Length + " bytes)" : text;
+        }
+
+        private byte[] Answer(byte[] aApdu)
+        {
             switch (aApdu[0])
             {
                 case 0x60: return Associate(aApdu);

@@ -1,5 +1,6 @@
 // Stand-in for a DLMS meter reached over TCP/IP (the TCP wrapper, as the add-meter dialog connects on port 4059):
-// listens on 127.0.0.1:4059 and answers from the objects of its data file, keeping what it is sent (SET).
+// listens on 127.0.0.1:4059 and answers from the objects of its data file, keeping what it is sent (SET);
+// each request and its answer are shown, one line each.
 //   DLMSMeter.exe [data file]      (default Prometer100.txt beside the program)
 // The data file, one entry a line ('#' starts a comment):
 //   password <text>                          the low-level password it accepts
@@ -34,6 +35,7 @@ namespace DLMSMeter
             }
 
             MeterResponder meter = new MeterResponder(false, password, key, Port);
+            meter.Log = Console.Out;
             foreach (string[] fields in objects.Where(f => f.Length == 4))
                 meter.Objects[fields[1] + "/" + fields[0] + "/" + fields[2]] = Hex(fields[3]);
             Console.WriteLine("DLMS meter stand-in on 127.0.0.1:{0}, {1} objects from {2}", Port, meter.Objects.Count, file);
