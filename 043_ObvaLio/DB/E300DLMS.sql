@@ -189,7 +189,9 @@ INSERT INTO Tb_OBISCodeMaster (OBISCodeID, OBISCode, ClassID, AttributeID, DATAI
   (70, '0.128.98.36.0.255', 1, 2, 0, 36, 2, 'Write configuration section 36'),
   (71, '0.128.98.34.0.255', 1, 2, 0, 34, 1, 'Read configuration section 34'),
   (72, '0.128.98.40.0.255', 1, 2, 0, 40, 1, 'Read configuration section 40'),
-  (73, '0.128.98.40.0.255', 1, 2, 0, 40, 2, 'Write configuration section 40');
+  (73, '0.128.98.40.0.255', 1, 2, 0, 40, 2, 'Write configuration section 40'),
+  (74, '0.128.98.126.0.255', 1, 2, 0, 126, 1, 'Read configuration section 126'),
+  (75, '0.128.98.126.0.255', 1, 2, 0, 126, 2, 'Write configuration section 126');
 
 -- Reading OBIS codes; SessionID = 018 Session, ProductDLMSType a list of DLMS types.
 CREATE TABLE Tb_ObisCodeReading (OBISCodeID INT, OBISCode TEXT, ScalarOBISCode TEXT, ClassID INT, AttributeID INT, SessionID INT, ProductDLMSType TEXT);
