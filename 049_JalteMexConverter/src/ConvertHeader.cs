@@ -22,7 +22,9 @@ namespace JalteMex.Converter
                 if (ACfgObjData.FObjMasterConfig.DLMSMeterType == 4)
                 {
                     // Meter type 4 uses byte 5 shifted right by one as the billing-date flag; only
-                    // values 0 and 1 change the invoke settings.
+                    // values 0 and 1 change the invoke settings. The class is taken from the same
+                    // byte, as for the other types, so a meter read later matches it.
+                    ACfgObjData.FObjHeaderData.FClassTypeID = CommonLibrary.GetCategoryTypeId((int)temp[5]);
                     int ACFlag = (int)temp[5] >> 1;
 
                     if (ACFlag == 0)
