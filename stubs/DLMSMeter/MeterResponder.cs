@@ -19,7 +19,6 @@ namespace DLMSMeter
         private readonly TcpListener listener;
         private readonly Thread thread;
         private readonly bool hdlc;
-        private readonly byte[] password;
         private readonly byte[] key;
         private Stream stream;
 
@@ -35,6 +34,8 @@ namespace DLMSMeter
         private int sendCount;
         private int receiveCount;
 
+        /// <summary>The low level passwords accepted (the one given first).</summary>
+        public readonly List<byte[]> Passwords = new List<byte[]>();
         /// <summary>Encoded values by "class/a.b.c.d.e.f/attribute".</summary>
         public readonly Dictionary<string, byte[]> Objects = new Dictionary<string, byte[]>();
         /// <summary>Every APDU received, LLC header removed.</summary>
@@ -51,7 +52,7 @@ namespace DLMSMeter
         public MeterResponder(bool aHdlc, byte[] aPassword, byte[] aKey, int aPort = 0)
         {
             hdlc = aHdlc;
-            password = aPassword;
+            Passwords.Add(aPassword);
             key = aKey;
             listener = new TcpListener(IPAddress.Loopback, aPort);
             listener.Start();
@@ -248,7 +249,7 @@ namespace DLMSMeter
             byte result = 0, diagnostic = 0;
             List<byte> extra = new List<byte>();
             serverChallenge = null;
-            if (mechanism == 1 && !secret.SequenceEqual(password))
+            if (mechanism == 1 && !Passwords.Any(p => secret.SequenceEqual(p)))
             {
                 result = 1; diagnostic = 13;            // rejected: authentication failure
             }

@@ -3,19 +3,18 @@
 // each request and its answer are shown, one line each.
 //   DLMSMeter.exe [data file]      (default Prometer100.txt beside the program)
 // The data file, one entry a line ('#' starts a comment):
-//   password <text>                          the low-level password it accepts
+//   password <hex>                           a low-level password it accepts (one line each)
 //   key <hex>                                the high-level key (AES-128)
 //   <OBIS> <class> <attribute> <hex>         an object's attribute, its value A-XDR encoded (type tag first)
 using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Threading;
 
 namespace DLMSMeter
 {
-    internal static class Program
+    public static class Program
     {
         private const int Port = 4059;
 
@@ -24,22 +23,25 @@ namespace DLMSMeter
             string file = args.Length > 0 ? args[0] : "Prometer100.txt";
             if (!File.Exists(file))
                 file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
-
-            byte[] password = new byte[0], key = new byte[16];
-            string[][] objects = File.ReadAllLines(file).Select(l => l.Split('#')[0].Split((char[])null, StringSplitOptions.RemoveEmptyEntries))
-                .Where(f => f.Length > 0).ToArray();
-            foreach (string[] fields in objects.Where(f => f.Length == 2))
-            {
-                if (fields[0] == "password") password = Encoding.ASCII.GetBytes(fields[1]);
-                if (fields[0] == "key") key = Hex(fields[1]);
-            }
-
-            MeterResponder meter = new MeterResponder(false, password, key, Port);
+            MeterResponder meter = Start(file, Port);
             meter.Log = Console.Out;
-            foreach (string[] fields in objects.Where(f => f.Length == 4))
-                meter.Objects[fields[1] + "/" + fields[0] + "/" + fields[2]] = Hex(fields[3]);
             Console.WriteLine("DLMS meter stand-in on 127.0.0.1:{0}, {1} objects from {2}", Port, meter.Objects.Count, file);
             Thread.Sleep(Timeout.Infinite);
+        }
+
+        /// <summary>A meter on 127.0.0.1:aPort (a free port when 0) with the passwords, key and objects of aFile.</summary>
+        public static MeterResponder Start(string aFile, int aPort)
+        {
+            string[][] lines = File.ReadAllLines(aFile).Select(l => l.Split('#')[0].Split((char[])null, StringSplitOptions.RemoveEmptyEntries))
+                .Where(f => f.Length > 0).ToArray();
+            byte[][] passwords = lines.Where(f => f[0] == "password").Select(f => Hex(f[1])).ToArray();
+            byte[] key = lines.Where(f => f[0] == "key").Select(f => Hex(f[1])).Single();
+
+            MeterResponder meter = new MeterResponder(false, passwords[0], key, aPort);
+            meter.Passwords.AddRange(passwords.Skip(1));
+            foreach (string[] fields in lines.Where(f => f.Length == 4))
+                meter.Objects[fields[1] + "/" + fields[0] + "/" + fields[2]] = Hex(fields[3]);
+            return meter;
         }
 
         private static byte[] Hex(string aText)
