@@ -158,6 +158,26 @@ namespace CyvoVex.Tests
         }
 
         [Fact]
+        public void AddMeterReadsThePrometer100OfTheMeterStandIn()
+        {
+            string data = Path.Combine(Path.GetDirectoryName(typeof(ConfigurationControllerTests).Assembly.Location), "Prometer100.txt");
+            using (MeterResponder meter = DLMSMeter.Program.Start(data, 0))
+            {
+                ConfigurationController controller = ShippedMeter();
+                controller.FObjConfigurationData.FObjComSettings = new Cfg_ComSettings { FConnectionType = eConnectionType.TCPIP, FIPAddress = "127.0.0.1", FPort = (ushort)meter.Port };
+                // As the add-meter dialog reads: the identity section, then every section (its ReadAllConfiguration, 0).
+                Assert.Equal(0, controller.GetConfigurationData((int)SectionNumber.HEADER_CD));
+                controller.IsReadAllConfiguration = true;
+                Assert.Equal(0, controller.GetConfigurationData(0));
+
+                Cfg_ConfigurationData cfg = controller.FObjConfigurationData;
+                Assert.Equal("P100000057", cfg.FObjMasterConfig.SerialNumber);
+                Assert.Equal("STANDIN1", cfg.FObjConfigurationName.FConfigName);
+                Assert.Equal(12, cfg.FObjBillingDates.FObjListBillingrecord.Count);
+            }
+        }
+
+        [Fact]
         public void FreeLicenceRefusesAMeterWhoseLicenceTypeIsNotLicensed()
         {
             using (MeterResponder meter = new MeterResponder(false, new byte[0], new byte[0]))
