@@ -1,7 +1,8 @@
-// Stand-in for a DLMS/COSEM meter (test code): a small responder on 127.0.0.1 that answers, over
-// the TCP wrapper or HDLC frames over TCP, the handshake (SNRM/UA, AARQ/AARE with no, low and
-// high level authentication, the HLS reply ACTION), GET and SET of the objects the test puts in
-// Objects (with block transfer), RLRQ and DISC. Passwords and keys come from the test.
+// Stand-in for a DLMS/COSEM meter: a small responder on 127.0.0.1 that answers, over the TCP
+// wrapper or HDLC frames over TCP, the handshake (SNRM/UA, AARQ/AARE with no, low and high level
+// authentication, the HLS reply ACTION), GET and SET of the objects in Objects (with block
+// transfer), RLRQ and DISC, one connection after another. Passwords, keys and objects come from
+// its user: the DLMSMeter program (its data file) or the tests.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,14 +12,13 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Threading;
 
-namespace DLMSAPI.Tests
+namespace DLMSMeter
 {
-    internal sealed class MeterResponder : IDisposable
+    public sealed class MeterResponder : IDisposable
     {
         private readonly TcpListener listener;
         private readonly Thread thread;
         private readonly bool hdlc;
-        private readonly byte[] password;
         private readonly byte[] key;
         private Stream stream;
 
@@ -34,6 +34,8 @@ namespace DLMSAPI.Tests
         private int sendCount;
         private int receiveCount;
 
+        /// <summary>The low level passwords accepted (the one given first).</summary>
+        public readonly List<byte[]> Passwords = new List<byte[]>();
         /// <summary>Encoded values by "class/a.b.c.d.e.f/attribute".</summary>
         public readonly Dictionary<string, byte[]> Objects = new Dictionary<string, byte[]>();
         /// <summary>Every APDU received, LLC header removed.</summary>
@@ -41,15 +43,18 @@ namespace DLMSAPI.Tests
         public int MaxPduSize = 1024;
         public int GetBlockSize = 1024;
         public int HdlcInfoLength = 128;
+        /// <summary>Where each request and its answer are written, one line each (none when null).</summary>
+        public TextWriter Log;
 
         public int Port { get { return ((IPEndPoint)listener.LocalEndpoint).Port; } }
 
-        public MeterResponder(bool aHdlc, byte[] aPassword, byte[] aKey)
+        /// <summary>Listens on aPort of 127.0.0.1, or on a free port when 0.</summary>
+        public MeterResponder(bool aHdlc, byte[] aPassword, byte[] aKey, int aPort = 0)
         {
             hdlc = aHdlc;
-            password = aPassword;
+            Passwords.Add(aPassword);
             key = aKey;
-            listener = new TcpListener(IPAddress.Loopback, 0);
+            listener = new TcpListener(IPAddress.Loopback, aPort);
             listener.Start();
             thread = new Thread(Serve) { IsBackground = true };
             thread.Start();
@@ -63,15 +68,22 @@ namespace DLMSAPI.Tests
 
         private void Serve()
         {
-            try
+            while (true)
             {
-                using (TcpClient client = listener.AcceptTcpClient())
+                TcpClient client;
+                try { client = listener.AcceptTcpClient(); }
+                catch (Exception) { return; }           // stopped
+                try
                 {
-                    stream = client.GetStream();
-                    while (hdlc ? ServeHdlcFrame() : ServeWrapperFrame()) { }
+                    using (client)
+                    {
+                        stream = client.GetStream();
+                        associated = false;
+                        while (hdlc ? ServeHdlcFrame() : ServeWrapperFrame()) { }
+                    }
                 }
+                catch (Exception) { }                   // the client closed the connection
             }
-            catch (Exception) { }
         }
 
         #region Framing
@@ -194,6 +206,20 @@ namespace DLMSAPI.Tests
         private byte[] Process(byte[] aApdu)
         {
             Requests.Add(aApdu);
+            byte[] response = Answer(aApdu);
+            if (Log != null)
+                Log.WriteLine("{0:HH:mm:ss} {1} -> {2}", DateTime.Now, Describe(aApdu), Describe(response));
+            return response;
+        }
+
+        private static string Describe(byte[] aApdu)
+        {
+            string text = BitConverter.ToString(aApdu.Take(16).ToArray()).Replace("-", "");
+            return aApdu.Length > 16 ? text + "... (" + aApdu.Length + " bytes)" : text;
+        }
+
+        private byte[] Answer(byte[] aApdu)
+        {
             switch (aApdu[0])
             {
                 case 0x60: return Associate(aApdu);
@@ -223,7 +249,7 @@ namespace DLMSAPI.Tests
             byte result = 0, diagnostic = 0;
             List<byte> extra = new List<byte>();
             serverChallenge = null;
-            if (mechanism == 1 && !secret.SequenceEqual(password))
+            if (mechanism == 1 && !Passwords.Any(p => secret.SequenceEqual(p)))
             {
                 result = 1; diagnostic = 13;            // rejected: authentication failure
             }
