@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using DLMSAPI.Tests;
+using DLMSMeter;
 using Microsoft.Win32;
 using ObteVan;
 using VelriNex;
@@ -155,6 +155,26 @@ namespace CyvoVex.Tests
             controller.FIsFreeLicense = true;
             controller.FObjConfigurationData.FObjComSettings = new Cfg_ComSettings { FConnectionType = eConnectionType.TCPIP, FIPAddress = "127.0.0.1", FPort = (ushort)aMeter.Port };
             return controller.GetConfigurationData((int)SectionNumber.HEADER_CD);
+        }
+
+        [Fact]
+        public void AddMeterReadsThePrometer100OfTheMeterStandIn()
+        {
+            string data = Path.Combine(Path.GetDirectoryName(typeof(ConfigurationControllerTests).Assembly.Location), "Prometer100.txt");
+            using (MeterResponder meter = DLMSMeter.Program.Start(data, 0))
+            {
+                ConfigurationController controller = ShippedMeter();
+                controller.FObjConfigurationData.FObjComSettings = new Cfg_ComSettings { FConnectionType = eConnectionType.TCPIP, FIPAddress = "127.0.0.1", FPort = (ushort)meter.Port };
+                // As the add-meter dialog reads: the identity section, then every section (its ReadAllConfiguration, 0).
+                Assert.Equal(0, controller.GetConfigurationData((int)SectionNumber.HEADER_CD));
+                controller.IsReadAllConfiguration = true;
+                Assert.Equal(0, controller.GetConfigurationData(0));
+
+                Cfg_ConfigurationData cfg = controller.FObjConfigurationData;
+                Assert.Equal("P100000057", cfg.FObjMasterConfig.SerialNumber);
+                Assert.Equal("STANDIN1", cfg.FObjConfigurationName.FConfigName);
+                Assert.Equal(12, cfg.FObjBillingDates.FObjListBillingrecord.Count);
+            }
         }
 
         [Fact]
