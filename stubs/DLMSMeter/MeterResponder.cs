@@ -31,11 +31,14 @@ namespace DLMSMeter
         private string pendingSetKey;
         private byte[] serverAddress;
         private byte clientAddress;
+        private int wrapperClient;
         private int sendCount;
         private int receiveCount;
 
         /// <summary>The low level passwords accepted (the one given first).</summary>
         public readonly List<byte[]> Passwords = new List<byte[]>();
+        /// <summary>The high level keys by client address (each access level has its own); the constructor's key for the others.</summary>
+        public readonly Dictionary<int, byte[]> Keys = new Dictionary<int, byte[]>();
         /// <summary>Encoded values by "class/a.b.c.d.e.f/attribute".</summary>
         public readonly Dictionary<string, byte[]> Objects = new Dictionary<string, byte[]>();
         /// <summary>Every APDU received, LLC header removed.</summary>
@@ -103,6 +106,7 @@ namespace DLMSMeter
         private bool ServeWrapperFrame()
         {
             byte[] header = ReadExact(8);
+            wrapperClient = (header[2] << 8) | header[3];
             byte[] apdu = ReadExact((header[6] << 8) | header[7]);
             byte[] response = Process(apdu);
             byte[] frame = new byte[] { 0, 1, header[4], header[5], header[2], header[3], (byte)(response.Length >> 8), (byte)response.Length };
@@ -276,17 +280,20 @@ namespace DLMSMeter
         {
             byte invoke = aApdu[2];
             byte[] proof = aApdu.Skip(15).Take(aApdu[14]).ToArray();
-            if (serverChallenge == null || !proof.SequenceEqual(Encrypt(serverChallenge)))
+            byte[] clientKey;
+            if (!Keys.TryGetValue(hdlc ? clientAddress >> 1 : wrapperClient, out clientKey))
+                clientKey = key;
+            if (serverChallenge == null || clientKey.Length != 16 || !proof.SequenceEqual(Encrypt(clientKey, serverChallenge)))
                 return new byte[] { 0xC7, 0x01, invoke, 0xFA, 0x00 };     // other reason
             associated = true;
-            return new byte[] { 0xC7, 0x01, invoke, 0x00, 0x01, 0x00, 0x09, 0x10 }.Concat(Encrypt(clientChallenge)).ToArray();
+            return new byte[] { 0xC7, 0x01, invoke, 0x00, 0x01, 0x00, 0x09, 0x10 }.Concat(Encrypt(clientKey, clientChallenge)).ToArray();
         }
 
-        private byte[] Encrypt(byte[] aBlock)
+        private static byte[] Encrypt(byte[] aKey, byte[] aBlock)
         {
             using (Aes aes = Aes.Create())
             {
-                aes.Key = key;
+                aes.Key = aKey;
                 aes.Mode = CipherMode.ECB;
                 aes.Padding = PaddingMode.None;
                 return aes.CreateEncryptor().TransformFinalBlock(aBlock, 0, 16);

@@ -4,7 +4,8 @@
 //   DLMSMeter.exe [data file]      (default Prometer100.txt beside the program)
 // The data file, one entry a line ('#' starts a comment):
 //   password <hex>                           a low-level password it accepts (one line each)
-//   key <hex>                                the high-level key (AES-128)
+//   key <client address> <hex>               the high-level key (AES-128) of the association of that client
+//                                            address, i.e. of one access level (one line each)
 //   <OBIS> <class> <attribute> <hex>         an object's attribute, its value A-XDR encoded (type tag first)
 using System;
 using System.Globalization;
@@ -29,16 +30,17 @@ namespace DLMSMeter
             Thread.Sleep(Timeout.Infinite);
         }
 
-        /// <summary>A meter on 127.0.0.1:aPort (a free port when 0) with the passwords, key and objects of aFile.</summary>
+        /// <summary>A meter on 127.0.0.1:aPort (a free port when 0) with the passwords, keys and objects of aFile.</summary>
         public static MeterResponder Start(string aFile, int aPort)
         {
             string[][] lines = File.ReadAllLines(aFile).Select(l => l.Split('#')[0].Split((char[])null, StringSplitOptions.RemoveEmptyEntries))
                 .Where(f => f.Length > 0).ToArray();
             byte[][] passwords = lines.Where(f => f[0] == "password").Select(f => Hex(f[1])).ToArray();
-            byte[] key = lines.Where(f => f[0] == "key").Select(f => Hex(f[1])).Single();
 
-            MeterResponder meter = new MeterResponder(false, passwords[0], key, aPort);
+            MeterResponder meter = new MeterResponder(false, passwords[0], new byte[0], aPort);
             meter.Passwords.AddRange(passwords.Skip(1));
+            foreach (string[] fields in lines.Where(f => f[0] == "key"))
+                meter.Keys[int.Parse(fields[1])] = Hex(fields[2]);
             foreach (string[] fields in lines.Where(f => f.Length == 4))
                 meter.Objects[fields[1] + "/" + fields[0] + "/" + fields[2]] = Hex(fields[3]);
             return meter;
