@@ -1415,11 +1415,18 @@ INSERT INTO Tb_BaudRateMasterProQ (BdRtMstRefNo, BaudRateCode, BaudRate) VALUES
   (2, 2, '19200'),
   (3, 3, '38400');
 
+-- As Tb_BaudRateDetail: one row per channel A, B, C (034's comms page fills all three lists).
 CREATE TABLE Tb_BaudRateDetailProQ (BdRtDetRefNo INT, BdRtMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, DefaultBehaviour INT, ChannelTypeSupported INT, SubOptionKey INT);
 INSERT INTO Tb_BaudRateDetailProQ (BdRtDetRefNo, BdRtMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, DefaultBehaviour, ChannelTypeSupported, SubOptionKey) VALUES
-  (1, 1, 15, 1, ',1,', 1, 7, 7, 1),
+  (1, 1, 15, 1, ',1,', 1, 1, 7, 1),
   (2, 2, 15, 1, ',1,', 1, 0, 7, 1),
-  (3, 3, 15, 1, ',1,', 1, 0, 7, 1);
+  (3, 3, 15, 1, ',1,', 1, 0, 7, 1),
+  (4, 1, 15, 1, ',1,', 1, 2, 7, 2),
+  (5, 2, 15, 1, ',1,', 1, 0, 7, 2),
+  (6, 3, 15, 1, ',1,', 1, 0, 7, 2),
+  (7, 1, 15, 1, ',1,', 1, 3, 7, 3),
+  (8, 2, 15, 1, ',1,', 1, 0, 7, 3),
+  (9, 3, 15, 1, ',1,', 1, 0, 7, 3);
 
 -- Protocol codes = 037 CommsModeCode.
 CREATE TABLE Tb_ProtocolMaster (ProtMstRefNo INT, ProtocolCode INT);

@@ -32,7 +32,7 @@ namespace IxraRen.Tests
         }
 
         /// <summary>The controller of the general settings dialog of the product, closed with OK.</summary>
-        private static ConfigurationController Dialog(string aProduct, string aLoadFile)
+        internal static ConfigurationController Dialog(string aProduct, string aLoadFile)
         {
             BaseListboxFrame.BaseProductCode = 2;
             using (GeneralSettingForm form = new GeneralSettingForm(new List<string> { aProduct }))

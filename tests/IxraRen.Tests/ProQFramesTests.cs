@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CyvoVex;
+using IxraRen.Frames;
+using IxraRen.Frames.Config;
+using JalnoDor;
+using Xunit;
+
+namespace IxraRen.Tests
+{
+    /// <summary>
+    /// The ProQ 100 added offline through the general settings dialog (as SaveAndLoadConfigurationTests adds it), a page of
+    /// it opened as the host opens it, edited through its controls, saved as a TAR and loaded back through the dialog.
+    /// </summary>
+    [Collection("IxraRen controller")]
+    public class ProQFramesTests : IDisposable
+    {
+        private readonly IxraRenFolder _folder;
+
+        public ProQFramesTests(IxraRenFolder aFolder)
+        {
+            _folder = aFolder;
+        }
+
+        public void Dispose()
+        {
+            ConfigurationController cleared = VelriNex.GenricClass.Singleton<ConfigurationController>.ClearInstance;
+        }
+
+        /// <summary>The page of type T of the meter the dialog set up, shown in a form with the host's handlers.</summary>
+        private static T Open<T>(Form aForm) where T : BaseConfigFrame
+        {
+            // The configuration viewer's product code gives every supported page without a licence.
+            BaseListboxFrame.BaseProductCode = 12;
+            MainFrame mainFrame = new MainFrame();
+            mainFrame.Caption = "ProQ 100";
+            T frame = new PanelMeterFrame(mainFrame).GetChildPlugIns().OfType<ConfigFrame>().Single().GetChildPlugIns().OfType<T>().Single();
+            frame.UpdateProgressStatus += code => { };
+            frame.UpdateMeterStatusDetail += text => { };
+            frame.Dock = DockStyle.Fill;
+            aForm.Controls.Add(frame);
+            aForm.Show();
+            Application.DoEvents();
+            return frame;
+        }
+
+        private static TControl Find<TControl>(Control aFrame, string aName) where TControl : Control
+        {
+            return (TControl)aFrame.Controls.Find(aName, true).Single();
+        }
+
+        private string SaveAndLoad(ConfigurationController aController)
+        {
+            aController.GetValidationCode();
+            string file = Path.Combine(_folder.Folder, "ProQ100-" + Guid.NewGuid().ToString("N") + ".TAR");
+            Assert.Equal(0, aController.SaveConfigurationFile(file));
+            return file;
+        }
+
+        [Fact]
+        public void CommsBaudRateOfChannelBIsSavedAndLoaded()
+        {
+            ConfigurationController controller = SaveAndLoadConfigurationTests.Dialog("ProQ 100", null);
+            using (Form form = new Form())
+            {
+                GeneralCommsFrame frame = Open<GeneralCommsFrame>(form);
+                ComboBox baudRate = Find<ComboBox>(frame, "CmbxBdRtChnB");
+                baudRate.SelectedItem = "19200";
+                // What a pick in the list raises.
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(baudRate, new object[] { EventArgs.Empty });
+            }
+            Assert.Equal("19200", controller.FObjConfigurationData.FObjGCommsData.FBaudRateChnB);
+
+            string file = SaveAndLoad(controller);
+            Assert.Equal("19200", SaveAndLoadConfigurationTests.Dialog("ProQ 100", file).FObjConfigurationData.FObjGCommsData.FBaudRateChnB);
+        }
+    }
+}
