@@ -1579,14 +1579,16 @@ INSERT INTO Tb_DstMaster (DstMstRefNo, SubOptionKey, ParameterCode, DstparamDesc
   (1, 1, 1, '1:00'),
   (2, 1, 2, '2:00'),
   (3, 2, 0, '00:00'),
-  (4, 2, 1, '01:00');
+  (4, 2, 1, '01:00'),
+  (5, 1, 0, '0:00');
 
 CREATE TABLE Tb_DstDetail (DstDetRefNo INT, DstMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
 INSERT INTO Tb_DstDetail (DstDetRefNo, DstMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
   (1, 1, 15, 1, ',1,', 1),
   (2, 2, 15, 1, ',1,', 1),
   (3, 3, 15, 1, ',1,', 1),
-  (4, 4, 15, 1, ',1,', 1);
+  (4, 4, 15, 1, ',1,', 1),
+  (5, 5, 15, 1, ',1,', 1);
 
 -- SubOptionKey 1: demand integration period, 2: offset, 3: offset time, 4: season start.
 CREATE TABLE Tb_StodMaster (StodMstRefNo INT, SubOptionKey INT, ParameterCode INT, Description TEXT);

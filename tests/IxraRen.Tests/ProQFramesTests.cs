@@ -77,5 +77,28 @@ namespace IxraRen.Tests
             string file = SaveAndLoad(controller);
             Assert.Equal("19200", SaveAndLoadConfigurationTests.Dialog("ProQ 100", file).FObjConfigurationData.FObjGCommsData.FBaudRateChnB);
         }
+
+        [Fact]
+        public void DstPeriodStartingAtMidnightIsSavedAndLoaded()
+        {
+            ConfigurationController controller = SaveAndLoadConfigurationTests.Dialog("ProQ 100", null);
+            using (Form form = new Form())
+            {
+                DSTDatesFrame frame = Open<DSTDatesFrame>(form);
+                Find<CheckBox>(frame, "chkBxDisableDST").Checked = false;
+                Find<DateTimePicker>(frame, "dTPDSTStartDate").Value = new DateTime(2031, 3, 30);
+                Find<DateTimePicker>(frame, "dTPDSTEndDate").Value = new DateTime(2031, 10, 26);
+                Find<ComboBox>(frame, "CmbxStartTimeHour").SelectedItem = "00";
+                Find<ComboBox>(frame, "CmbxStartTimeMins").SelectedItem = "00";
+                Find<ComboBox>(frame, "CmbxEndTimeHour").SelectedItem = "01";
+                Find<ComboBox>(frame, "CmbxEndTimeMins").SelectedItem = "00";
+                Find<Button>(frame, "btnAdd").PerformClick();
+            }
+
+            string file = SaveAndLoad(controller);
+            VelriNex.ConfigurationData.DSTDateRecord period = SaveAndLoadConfigurationTests.Dialog("ProQ 100", file).FObjConfigurationData.FObjDSTDates.FObjListDSTDateRecord.Single();
+            Assert.Equal(new DateTime(2031, 3, 30, 0, 0, 0), period.FDSTStartDate);
+            Assert.Equal(new DateTime(2031, 10, 26, 1, 0, 0), period.FDSTEndDate);
+        }
     }
 }
