@@ -1804,10 +1804,10 @@ namespace IxraRen.Frames.Config {
             else {
                 List<KeyValuePair<int, int>> lSectionsToLoadBeforeApplydetails = new List<KeyValuePair<int, int>>();
 
-                // When this returns true, sections must be loaded before applying; the status
+                // When this returns false, sections must be loaded before applying; the status
                 // recorded for this section's number then picks the failure message and nothing is
                 // written.
-                if (!_panelMeter.FObjController.SectionStatusBeforeApplyingTar((int)ConfigurationData.TARCode.GeneralComms, ref lSectionsToLoadBeforeApplydetails))
+                if (_panelMeter.FObjController.SectionStatusBeforeApplyingTar((int)ConfigurationData.TARCode.GeneralComms, ref lSectionsToLoadBeforeApplydetails))
                 {
                     _SetConfigurationDelegate = _panelMeter.FObjController.SetConfigurationData;
                     // The write runs on a thread-pool thread through BeginInvoke;
