@@ -100,5 +100,46 @@ namespace IxraRen.Tests
             Assert.Equal(new DateTime(2031, 3, 30, 0, 0, 0), period.FDSTStartDate);
             Assert.Equal(new DateTime(2031, 10, 26, 1, 0, 0), period.FDSTEndDate);
         }
+    
+        /// <summary>
+        /// The ProQ added on line through the dialog (TCP/IP to the DLMS meter stand-in with ProQ100.txt) and its comms
+        /// page's Apply clicked, each status dialog closed once done.
+        /// </summary>
+        [Fact]
+        public void CommsApplyWritesToTheMeter()
+        {
+            using (DLMSMeter.MeterResponder meter = DLMSMeter.Program.Start(Path.Combine(Path.GetDirectoryName(typeof(DLMSMeter.Program).Assembly.Location), "ProQ100.txt"), 0))
+            {
+                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
+                closer.Tick += delegate
+                {
+                    IxraRen.Forms.ConnectionStatusForm dialog = Application.OpenForms.OfType<IxraRen.Forms.ConnectionStatusForm>().FirstOrDefault(f => f.Visible && f.FButtonOK.Enabled);
+                    if (dialog != null)
+                    {
+                        dialog.Close();
+                    }
+                };
+                closer.Start();
+                BaseListboxFrame.BaseProductCode = 2;
+                using (IxraRen.Forms.GeneralSettingForm settings = new IxraRen.Forms.GeneralSettingForm(new System.Collections.Generic.List<string> { "ProQ 100" }))
+                {
+                    settings.Show();
+                    Application.DoEvents();
+                    Find<ComboBox>(settings, "cmbxConnectUsing").SelectedIndex = 1;
+                    Find<TextBox>(settings, "txtIpAddress").Text = "127.0.0.1";
+                    Find<TextBox>(settings, "txtPortNumber").Text = meter.Port.ToString();
+                    Find<Button>(settings, "BtnOK").PerformClick();
+                    Assert.Equal(0, settings.FStatusCode);
+                }
+                using (Form form = new Form())
+                {
+                    GeneralCommsFrame frame = Open<GeneralCommsFrame>(form);
+                    typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<Button>(frame, "applyBtn"), new object[] { EventArgs.Empty });
+                }
+                closer.Stop();
+                // A set-request (tag 0xC1) reached the meter; a refused Apply shows the pre-check failure and sends none.
+                Assert.Contains(meter.Requests, r => r[0] == 0xC1);
+            }
+        }
     }
 }
