@@ -100,7 +100,7 @@ namespace IxraRen.Tests
             Assert.Equal(new DateTime(2031, 3, 30, 0, 0, 0), period.FDSTStartDate);
             Assert.Equal(new DateTime(2031, 10, 26, 1, 0, 0), period.FDSTEndDate);
         }
-    
+
         /// <summary>
         /// The ProQ added on line through the dialog (TCP/IP to the DLMS meter stand-in with ProQ100.txt) and its comms
         /// page's Apply clicked, each status dialog closed once done.
