@@ -565,11 +565,12 @@ namespace DraroVia
 
                 if (ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType == (Int32)MeterType.DLMS || ObjConfigurationData_SCO.FObjMasterConfig.DLMSMeterType == (Int32)MeterType.DLMSDirect)
                 {
-                    // For MRI or MRIProQ meters whose variant code equals the AntiTheft value,
-                    // LOGGER2 is added with empty lists, SIP selection 1, the logger enabled and
-                    // cumulative logging off. Dictionary.Add throws if LOGGER2 is already present,
-                    // and the catch below would then skip the rest of the section.
-                    if (MeterVariantCode == (int)VelriNex.ConfigurationData.MeterVariantCode.AntiTheft)
+                    // For MRI or MRIProQ meters other than the AntiTheft variant, LOGGER2 is
+                    // added with empty lists, SIP selection 1, the logger enabled and cumulative
+                    // logging off (the providers below fill logger 2 of these types). Dictionary.Add
+                    // throws if LOGGER2 is already present, and the catch below would then skip the
+                    // rest of the section.
+                    if (MeterVariantCode != (int)VelriNex.ConfigurationData.MeterVariantCode.AntiTheft)
                     {
                         ObjConfigurationData_SCO.FObjLoadSurveyData.dicLoggerData.Add((Int32)LoggerType.LOGGER2, new VelriNex.ConfigurationData.Loggerdata());
                         ObjConfigurationData_SCO.FObjLoadSurveyData.dicLoggerData[(Int32)LoggerType.LOGGER2].FListSIPValues = new List<int>();

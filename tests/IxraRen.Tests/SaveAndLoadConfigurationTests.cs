@@ -75,6 +75,19 @@ namespace IxraRen.Tests
         }
 
         [Fact]
+        public void ProQLoadSurveyKeepsItsSecondLogger()
+        {
+            ConfigurationController controller = Dialog("ProQ 100", null);
+            controller.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FSIPSelValue = 5;
+            controller.FObjConfigurationData.FObjLoadSurveyData.FObjSectionInfo.FIsVisited = true;
+            controller.GetValidationCode();
+            string file = Path.Combine(_folder.Folder, "ProQ100Loggers.TAR");
+            Assert.Equal(0, controller.SaveConfigurationFile(file));
+
+            Assert.Equal(5, Dialog("ProQ 100", file).FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FSIPSelValue);
+        }
+
+        [Fact]
         public void XmlFileLoadsBackWithTheEdits()
         {
             AssertEditsLoaded(Dialog("Prometer 100", Save("Prometer 100", "Prometer100.XML")));

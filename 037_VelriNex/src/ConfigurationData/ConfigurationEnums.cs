@@ -66,7 +66,7 @@ namespace VelriNex.ConfigurationData
         BM_CL = 13,
         Non_Communicable = 14,
         C370 = 15,
-        // The variant whose DLMS meters keep a second load survey logger (039 AssignLoadSurveySection).
+        // The variant whose DLMS meters keep no second load survey logger (039 AssignLoadSurveySection).
         AntiTheft = 16
     }
 
