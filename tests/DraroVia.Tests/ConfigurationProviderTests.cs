@@ -74,16 +74,16 @@ namespace DraroVia.Tests
         }
 
         [Fact]
-        public void OnlyTheAntiTheftVariantGetsTheSecondLoadSurveyLogger()
+        public void AllButTheAntiTheftVariantGetTheSecondLoadSurveyLogger()
         {
             Cfg_ConfigurationProvider provider = ShippedMeter();
             Cfg_ConfigurationData cfg = provider.FObjConfigurationData_SCO;
 
-            provider.AssignDataToSections((int)ConfigSection.CS_LOADSUR, 0);
+            provider.AssignDataToSections((int)ConfigSection.CS_LOADSUR, (int)MeterVariantCode.AntiTheft);
             Assert.False(cfg.FObjLoadSurveyData.dicLoggerData.ContainsKey(2));
             Assert.NotEmpty(cfg.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam);
 
-            provider.AssignDataToSections((int)ConfigSection.CS_LOADSUR, (int)MeterVariantCode.AntiTheft);
+            provider.AssignDataToSections((int)ConfigSection.CS_LOADSUR, 0);
             Assert.Equal(cfg.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam.Select(p => p.FParameterName),
                 cfg.FObjLoadSurveyData.dicLoggerData[2].FObjListEnergyParam.Select(p => p.FParameterName));
             Assert.NotEmpty(cfg.FObjLoadSurveyData.dicLoggerData[2].FListSIPValues);
