@@ -500,7 +500,9 @@ INSERT INTO Tb_StructSubSectionDetail (StructSubSecDetRefNo, StructSubSecMstRefN
 -- Sub-sections of each section with the bytes per entry of the section data: the width of the records 040 writes
 -- and 049 reads one by one (energy channels 4, energy instantaneous codes 2, holiday and billing dates 3, billing
 -- time 2, STOD season dates 3, season day types and switch times 4, DST dates 4, load survey instantaneous codes 2,
--- persistent times 4); 1 where the sub-section is read as a byte string.
+-- persistent times 4, display codes 2 in section 9 and 4 in section 40: time-outs, display list, scroll list,
+-- (section 40: six more lists), page separator names, the sub-sections 040 writes and 049 reads);
+-- 1 where the sub-section is read as a byte string.
 CREATE TABLE Tb_SubSectionDataMaster (SubSectionDataRefNo INT, StructSectionMstRefNo INT, SubSectionNumber INT, SubSectionArraySize INT);
 INSERT INTO Tb_SubSectionDataMaster (SubSectionDataRefNo, StructSectionMstRefNo, SubSectionNumber, SubSectionArraySize) VALUES
   (1, 1, 1, 1),
@@ -524,7 +526,7 @@ INSERT INTO Tb_SubSectionDataMaster (SubSectionDataRefNo, StructSectionMstRefNo,
   (19, 7, 1, 1),
   (20, 8, 1, 1),
   (21, 9, 1, 1),
-  (22, 9, 2, 1),
+  (22, 9, 2, 2),
   (23, 10, 1, 1),
   (24, 10, 2, 2),
   (25, 10, 3, 1),
@@ -549,7 +551,18 @@ INSERT INTO Tb_SubSectionDataMaster (SubSectionDataRefNo, StructSectionMstRefNo,
   (44, 33, 2, 1),
   (45, 36, 1, 1),
   (46, 36, 2, 1),
-  (47, 40, 1, 1);
+  (47, 40, 1, 1),
+  (48, 9, 3, 1),
+  (49, 9, 4, 1),
+  (50, 40, 2, 4),
+  (51, 40, 3, 1),
+  (52, 40, 4, 1),
+  (53, 40, 5, 1),
+  (54, 40, 6, 1),
+  (55, 40, 7, 1),
+  (56, 40, 8, 1),
+  (57, 40, 9, 1),
+  (58, 40, 10, 1);
 
 -- Option numbers are the numbers 038's option providers test.
 CREATE TABLE Tb_OptionMaster (OptionMstRefNo INT, OptionName TEXT, StructSubSecMstRefNo INT);
@@ -1756,12 +1769,14 @@ INSERT INTO Tb_GroupMaster (GroupMstRefNo, GroupCode, GroupName, FramingDesc, Fr
   (1, 1, 'Energy', 'Type 1', '1', 'Type 1', '1'),
   (2, 2, 'Instantaneous', 'Type 1', '1', 'Type 1', '1');
 
+-- A code a group does not use is -1, as 049 gives it when it reads a saved display list back (group 1: the item
+-- code only; group 2: the item code and type 1 code).
 CREATE TABLE Tb_DisplayMaster (DisplayMstRefNo INT, GroupMstRefNo INT, DisplayName TEXT, ItemCode INT, Type1Code INT, Type2Code INT, Type3Code INT, HistoryTypeCode INT, ExcludeChannelCode TEXT);
 INSERT INTO Tb_DisplayMaster (DisplayMstRefNo, GroupMstRefNo, DisplayName, ItemCode, Type1Code, Type2Code, Type3Code, HistoryTypeCode, ExcludeChannelCode) VALUES
-  (1, 1, 'Active energy import', 1, 1, 0, 0, 0, ''),
-  (2, 1, 'Active energy export', 2, 2, 0, 0, 0, ''),
-  (3, 2, 'Voltage L1', 3, 10, 0, 0, 0, ''),
-  (4, 2, 'Current L1', 4, 11, 0, 0, 0, '');
+  (1, 1, 'Active energy import', 1, -1, -1, -1, 0, ''),
+  (2, 1, 'Active energy export', 2, -1, -1, -1, 0, ''),
+  (3, 2, 'Voltage L1', 3, 10, -1, -1, 0, ''),
+  (4, 2, 'Current L1', 4, 11, -1, -1, 0, '');
 
 CREATE TABLE Tb_DisplayDetail (DisplayDetRefNo INT, DisplayMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT, MeterVariantSupported TEXT);
 INSERT INTO Tb_DisplayDetail (DisplayDetRefNo, DisplayMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported, MeterVariantSupported) VALUES

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using CyvoVex;
 using IxraRen.Forms;
@@ -85,6 +86,29 @@ namespace IxraRen.Tests
             Assert.Equal(0, controller.SaveConfigurationFile(file));
 
             Assert.Equal(5, Dialog("ProQ 100", file).FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FSIPSelValue);
+        }
+
+        [Theory]
+        [InlineData("Prometer 100", "Prometer100Display.TAR")]
+        [InlineData("ProQ 100", "ProQ100Display.XML")]
+        public void DisplayListLoadsBack(string aProduct, string aFile)
+        {
+            ConfigurationController controller = Dialog(aProduct, null);
+            VelriNex.ConfigurationData.Cfg_DisplayData display = controller.FObjConfigurationData.FObjDisplayData;
+            // The offline check wants the first two pages filled.
+            for (int page = 0; page < 2; page++)
+            {
+                display.FDicOfDisplayList[page].Clear();
+                foreach (string name in new[] { "Current L1", "Voltage L1" })
+                    display.FDicOfDisplayList[page].Add(display.FListGroupMaster.SelectMany(g => g.FListDisplay).First(d => d.FDisplayName == name));
+            }
+            display.FObjSectionInfo.FIsVisited = true;
+            controller.GetValidationCode();
+            string file = Path.Combine(_folder.Folder, aFile);
+            Assert.Equal(0, controller.SaveConfigurationFile(file));
+
+            List<VelriNex.ConfigurationData.Display> loaded = Dialog(aProduct, file).FObjConfigurationData.FObjDisplayData.FDicOfDisplayList[1];
+            Assert.Equal(new[] { "Current L1", "Voltage L1" }, loaded.ConvertAll(d => d.FDisplayName));
         }
 
         [Fact]
