@@ -1486,10 +1486,12 @@ INSERT INTO Tb_ProtocolLangMaster (ProtMstRefNo, LanguageID, ProtocolName) VALUE
   (3, 1, 'Modbus slave'),
   (4, 1, 'Modbus master');
 
+-- TCPMappingCode: the protocol codes of TCP channels 1 and 2 joined by a comma (049 ConvertGComms, 041
+-- SetTCPChnlValuefromMapping); DLMS gives the TCP1 and TCP2 defaults above (both DLMS).
 CREATE TABLE Tb_ProtocolTCPMappingMaster (ProtMstRefNo INT, TCPMappingCode TEXT);
 INSERT INTO Tb_ProtocolTCPMappingMaster (ProtMstRefNo, TCPMappingCode) VALUES
-  (2, '4059'),
-  (3, '502');
+  (2, '1,1'),
+  (3, '3,3');
 
 CREATE TABLE Tb_HWSecurityLevelMaster (HWAccessLevelMstRefNo INT, HWAccessLevelBit INT, HWAccessLevelTitle TEXT);
 INSERT INTO Tb_HWSecurityLevelMaster (HWAccessLevelMstRefNo, HWAccessLevelBit, HWAccessLevelTitle) VALUES

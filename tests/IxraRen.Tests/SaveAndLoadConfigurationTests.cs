@@ -111,6 +111,20 @@ namespace IxraRen.Tests
             Assert.Equal(new[] { "Current L1", "Voltage L1" }, loaded.ConvertAll(d => d.FDisplayName));
         }
 
+        [Theory]
+        [InlineData("ProQ100Tcp.TAR")]
+        [InlineData("ProQ100Tcp.XML")]
+        public void ProQTcpChannelLoadsBack(string aFile)
+        {
+            ConfigurationController controller = Dialog("ProQ 100", null);
+            controller.FObjConfigurationData.FObjGCommsData.FObjSectionInfo.FIsVisited = true;
+            controller.GetValidationCode();
+            string file = Path.Combine(_folder.Folder, aFile);
+            Assert.Equal(0, controller.SaveConfigurationFile(file));
+
+            Assert.Equal("DLMS", Dialog("ProQ 100", file).FObjConfigurationData.FObjGCommsData.FProtocolChnTCP);
+        }
+
         [Fact]
         public void XmlFileLoadsBackWithTheEdits()
         {
