@@ -44,7 +44,7 @@ namespace IxraRen.Tests
             return frame;
         }
 
-        private static TControl Find<TControl>(Control aFrame, string aName) where TControl : Control
+        internal static TControl Find<TControl>(Control aFrame, string aName) where TControl : Control
         {
             return (TControl)aFrame.Controls.Find(aName, true).Single();
         }

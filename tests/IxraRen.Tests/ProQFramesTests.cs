@@ -8,6 +8,7 @@ using IxraRen.Frames;
 using IxraRen.Frames.Config;
 using JalnoDor;
 using Xunit;
+using static IxraRen.Tests.ConfigFrameJobsTests;
 
 namespace IxraRen.Tests
 {
@@ -47,17 +48,9 @@ namespace IxraRen.Tests
             return frame;
         }
 
-        private static TControl Find<TControl>(Control aFrame, string aName) where TControl : Control
+        private string Save(ConfigurationController aController)
         {
-            return (TControl)aFrame.Controls.Find(aName, true).Single();
-        }
-
-        private string SaveAndLoad(ConfigurationController aController)
-        {
-            aController.GetValidationCode();
-            string file = Path.Combine(_folder.Folder, "ProQ100-" + Guid.NewGuid().ToString("N") + ".TAR");
-            Assert.Equal(0, aController.SaveConfigurationFile(file));
-            return file;
+            return SaveAndLoadConfigurationTests.Saved(aController, Path.Combine(_folder.Folder, "ProQ100-" + Guid.NewGuid().ToString("N") + ".TAR"));
         }
 
         [Fact]
@@ -74,7 +67,7 @@ namespace IxraRen.Tests
             }
             Assert.Equal("19200", controller.FObjConfigurationData.FObjGCommsData.FBaudRateChnB);
 
-            string file = SaveAndLoad(controller);
+            string file = Save(controller);
             Assert.Equal("19200", SaveAndLoadConfigurationTests.Dialog("ProQ 100", file).FObjConfigurationData.FObjGCommsData.FBaudRateChnB);
         }
 
@@ -95,7 +88,7 @@ namespace IxraRen.Tests
                 Find<Button>(frame, "btnAdd").PerformClick();
             }
 
-            string file = SaveAndLoad(controller);
+            string file = Save(controller);
             VelriNex.ConfigurationData.DSTDateRecord period = SaveAndLoadConfigurationTests.Dialog("ProQ 100", file).FObjConfigurationData.FObjDSTDates.FObjListDSTDateRecord.Single();
             Assert.Equal(new DateTime(2031, 3, 30, 0, 0, 0), period.FDSTStartDate);
             Assert.Equal(new DateTime(2031, 10, 26, 1, 0, 0), period.FDSTEndDate);

@@ -57,10 +57,15 @@ namespace IxraRen.Tests
             controller.FObjConfigurationData.FObjConfigurationName.FObjSectionInfo.FIsVisited = true;
             controller.FObjConfigurationData.FObjTimeAdjustment.FTimeAdjustmentValue = 30;
             controller.FObjConfigurationData.FObjTimeAdjustment.FObjSectionInfo.FIsVisited = true;
-            controller.GetValidationCode();
-            string file = Path.Combine(_folder.Folder, aFile);
-            Assert.Equal(0, controller.SaveConfigurationFile(file));
-            return file;
+            return Saved(controller, Path.Combine(_folder.Folder, aFile));
+        }
+
+        /// <summary>The controller's configuration validated and saved as aPath, as Save Configuration does it.</summary>
+        internal static string Saved(ConfigurationController aController, string aPath)
+        {
+            aController.GetValidationCode();
+            Assert.Equal(0, aController.SaveConfigurationFile(aPath));
+            return aPath;
         }
 
         private static void AssertEditsLoaded(ConfigurationController aController)
@@ -81,9 +86,7 @@ namespace IxraRen.Tests
             ConfigurationController controller = Dialog("ProQ 100", null);
             controller.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FSIPSelValue = 5;
             controller.FObjConfigurationData.FObjLoadSurveyData.FObjSectionInfo.FIsVisited = true;
-            controller.GetValidationCode();
-            string file = Path.Combine(_folder.Folder, "ProQ100Loggers.TAR");
-            Assert.Equal(0, controller.SaveConfigurationFile(file));
+            string file = Saved(controller, Path.Combine(_folder.Folder, "ProQ100Loggers.TAR"));
 
             Assert.Equal(5, Dialog("ProQ 100", file).FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FSIPSelValue);
         }
@@ -103,9 +106,7 @@ namespace IxraRen.Tests
                     display.FDicOfDisplayList[page].Add(display.FListGroupMaster.SelectMany(g => g.FListDisplay).First(d => d.FDisplayName == name));
             }
             display.FObjSectionInfo.FIsVisited = true;
-            controller.GetValidationCode();
-            string file = Path.Combine(_folder.Folder, aFile);
-            Assert.Equal(0, controller.SaveConfigurationFile(file));
+            string file = Saved(controller, Path.Combine(_folder.Folder, aFile));
 
             List<VelriNex.ConfigurationData.Display> loaded = Dialog(aProduct, file).FObjConfigurationData.FObjDisplayData.FDicOfDisplayList[1];
             Assert.Equal(new[] { "Current L1", "Voltage L1" }, loaded.ConvertAll(d => d.FDisplayName));
@@ -118,9 +119,7 @@ namespace IxraRen.Tests
         {
             ConfigurationController controller = Dialog("ProQ 100", null);
             controller.FObjConfigurationData.FObjGCommsData.FObjSectionInfo.FIsVisited = true;
-            controller.GetValidationCode();
-            string file = Path.Combine(_folder.Folder, aFile);
-            Assert.Equal(0, controller.SaveConfigurationFile(file));
+            string file = Saved(controller, Path.Combine(_folder.Folder, aFile));
 
             Assert.Equal("DLMS", Dialog("ProQ 100", file).FObjConfigurationData.FObjGCommsData.FProtocolChnTCP);
         }
