@@ -146,6 +146,10 @@ namespace NorriLiaMeters
         {
             GlobalData globalData = GlobalDataInfo.GlobalDataDic[key];
             MeterConfiguration config = globalData.MeterConfig ?? globalData.DefaultMeterConfig;
+            // This plug-in has no events or DST page: the meter keeps what they give untouched,
+            // the CLEM file's enabled events and no DST change.
+            globalData.EventsConfig.Events = globalData.EventsConfig.Events ?? globalData.EnbaledEventsConfig.Events;
+            globalData.DSTConfig.DstSets = globalData.DSTConfig.DstSets ?? new DstDefinition[0];
             if (panelMeterFrame._MeterTariffConfigFrame != null)
             {
                 if (!panelMeterFrame._MeterTariffConfigFrame._TariffInformationFrame.SaveConfig(config, globalData.ActivationTime, globalData.IssuerId)
@@ -194,9 +198,11 @@ namespace NorriLiaMeters
         /// Writes the tariff file: the CLEM name and hash lines, then for each section a ";(Tag)"
         /// line and its bytes as address/data lines of up to 32 bytes at the tag's address in the
         /// CLEM variable file. The same sections go whole into an XML copy (AFileName + ".xml"),
-        /// which "Load configuration..." reads: the meter configuration (CnVBufAddr), the currency
-        /// (CnVCcyChar), the prepayment section (CnVPayGSec) and the friendly-credit special days
-        /// (CnVFCSpclDtSec).
+        /// which "Load configuration..." reads: the meter configuration (CnVBufAddr), DST (its first
+        /// byte at CnVDSTDates, the rest at CnVDSTBuf, whole in the XML copy, as 026 writes it), the
+        /// time synchronisation, time zone and demand limit, the currency (CnVCcyChar), the events
+        /// (CnVLogMask), the supply number check (CnVVldtChk), the prepayment section (CnVPayGSec)
+        /// and the friendly-credit special days (CnVFCSpclDtSec).
         /// Returns 0, or 1 when packing or writing fails.
         /// </summary>
         public int SaveConfigurationFile(string AFileName, string key)
@@ -244,6 +250,16 @@ namespace NorriLiaMeters
                 length = CurrencyConfiguration.Pack(buffer, 0, globalData.CurrConfig);
                 byte[] currencyBytes = new byte[length];
                 Buffer.BlockCopy(buffer, 0, currencyBytes, 0, length);
+                // DST and events are packed as their requests are, less the same 5-byte header.
+                length = PerformTask.PackRequest(buffer, 0, globalData.IssuerId, ZbTaskType.DSTConfiguration, globalData.DSTConfig);
+                byte[] dstBytes = buffer.Skip(5).Take(length - 5).ToArray();
+                length = PerformTask.PackRequest(buffer, 0, globalData.IssuerId, ZbTaskType.EventConfiguration, globalData.EventsConfig);
+                byte[] eventsBytes = buffer.Skip(5).Take(length - 5).ToArray();
+                byte[] timeSyncBytes = buffer.Take(TimeSyncConfiguration.Pack(buffer, 0, globalData.TimeSyncConfig)).ToArray();
+                byte[] timeSyncLogBytes = buffer.Take(TimeSyncLogThresholdConfiguration.Pack(buffer, 0, globalData.TimeSyncLogThConfig)).ToArray();
+                byte[] timeZoneBytes = buffer.Take(TimeZoneConfiguration.Pack(buffer, 0, globalData.TimeZoneConfig)).ToArray();
+                byte[] demandLimitBytes = buffer.Take(DemandLimitConfiguration.Pack(buffer, 0, globalData.DemandLimitConfig)).ToArray();
+                byte[] mpanMprnBytes = buffer.Take(MpanAndMpranConfiguration.Pack(buffer, 0, globalData.MpanMprnConfig)).ToArray();
 
                 StringWriter stringWriter = new StringWriter();
                 XmlTextWriter xmlTextWriter = new XmlTextWriter(stringWriter);
@@ -266,8 +282,27 @@ namespace NorriLiaMeters
                 fileContents.Add(globalData.HashInformation);
                 fileContents.Add(";(CnVBufAddr)");
                 fileContents.AddRange(WriteFileSection("CnVBufAddr", meterConfigBytes, xmlTextWriter, globalData));
+                fileContents.Add(";(CnVDSTDates)");
+                fileContents.AddRange(WriteFileSection("CnVDSTDates", new[] { dstBytes[0] }, xmlTextWriter, globalData));
+                fileContents.Add(";(CnVDSTBuf)");
+                fileContents.AddRange(WriteFileSection("CnVDSTBuf", dstBytes, xmlTextWriter, globalData, 1));
+                fileContents.Add(";(CnVTimSynArr)");
+                fileContents.AddRange(WriteFileSection("CnVTimSynArr", timeSyncBytes, xmlTextWriter, globalData));
+                fileContents.Add(";(CnVaTmSyncEvtThd)");
+                fileContents.AddRange(WriteFileSection("CnVaTmSyncEvtThd", timeSyncLogBytes, xmlTextWriter, globalData));
+                fileContents.Add(";(CnVTimeZone)");
+                fileContents.AddRange(WriteFileSection("CnVTimeZone", timeZoneBytes, xmlTextWriter, globalData));
+                if (globalData.selectedproducttype == (int)NorriLiaMeters.Common.SharedFunctions.ProductType.Standard)
+                {
+                    fileContents.Add(";(CnVaDmLmtCfg)");
+                    fileContents.AddRange(WriteFileSection("CnVaDmLmtCfg", demandLimitBytes, xmlTextWriter, globalData));
+                }
                 fileContents.Add(";(CnVCcyChar)");
                 fileContents.AddRange(WriteFileSection("CnVCcyChar", currencyBytes, xmlTextWriter, globalData));
+                fileContents.Add(";(CnVLogMask)");
+                fileContents.AddRange(WriteFileSection("CnVLogMask", eventsBytes, xmlTextWriter, globalData));
+                fileContents.Add(";(CnVVldtChk)");
+                fileContents.AddRange(WriteFileSection("CnVVldtChk", mpanMprnBytes, xmlTextWriter, globalData));
                 if (prepaymentBytes != null)
                 {
                     fileContents.Add(";(CnVPayGSec)");
@@ -311,10 +346,10 @@ namespace NorriLiaMeters
         }
 
         /// <summary>
-        /// The section's address/data lines, and its XML Config element; nothing when the CLEM
-        /// variable file has no address for the tag.
+        /// The section's address/data lines (from its byte startIndex on), and its XML Config
+        /// element (the whole section); nothing when the CLEM variable file has no address for the tag.
         /// </summary>
-        private static List<string> WriteFileSection(string addressTag, byte[] data, XmlTextWriter xmlTextWriter, GlobalData globalData)
+        private static List<string> WriteFileSection(string addressTag, byte[] data, XmlTextWriter xmlTextWriter, GlobalData globalData, int startIndex = 0)
         {
             List<string> fileContents = new List<string>();
             if (!globalData.mVarFileParametersdic.ContainsKey(addressTag))
@@ -329,7 +364,6 @@ namespace NorriLiaMeters
             xmlTextWriter.WriteAttributeString("Address", BufferUtils.ToHex(addressBytes, 1, 3));
             xmlTextWriter.WriteAttributeString("Data", BufferUtils.ToHex(data));
             xmlTextWriter.WriteEndElement();
-            int startIndex = 0;
             while (startIndex < data.Length)
             {
                 BufferUtils.WriteInt32_BE(addressBytes, 0, (int)address);

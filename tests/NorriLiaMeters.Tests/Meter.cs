@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using NorriLia.Interpretation.ZSep;
 using NorriLiaMeters.Classes;
 using NorriLiaMeters.Common.DataOperation;
 using NorriLiaMeters.Forms;
@@ -75,6 +76,33 @@ namespace NorriLiaMeters.Tests
             var panel = new PanelMeterFrame(main);
             main.LoadConfigurationData(panel);
             return panel;
+        }
+
+        /// <summary>
+        /// What a user enters on the pages: the tariff's description, label and prepayment mode, a PEAK tier at
+        /// 20.5, a TOU calendar and a friendly-credit calendar.
+        /// </summary>
+        public static void EnterPages(PanelMeterFrame panel)
+        {
+            var tariff = panel._MeterTariffConfigFrame;
+            Find<TextBox>(tariff._TariffInformationFrame, "txtbxTariffDescription").Text = "TEST PLAN";
+            Find<TextBox>(tariff._TariffInformationFrame, "txtbxTariffLabel").Text = "TEST1";
+            Find<ComboBox>(tariff._TariffInformationFrame, "cmbxMeterMode").SelectedValue = (int)ZbMeterMode.Prepayment;
+            var scheme = Shown(tariff._TariffBlockHybidTiersFrame);
+            var tiers = Find<Control>(scheme, "tariffschemeImport");
+            Find<TextBox>(tiers, "txtbxTierLabel").Text = "PEAK";
+            Find<NumericUpDown>(tiers, "txtbxPriceTier").Value = 20.5m;
+            Click(tiers, "btnAddTier");
+            Find<TabControl>(scheme, "TabConImpExp").SelectedTab = (TabPage)Find<Control>(scheme, "tpCalDefinitions");
+            Find<TextBox>(scheme, "txtbxCalName").Text = "TOU CAL";
+            Click(scheme, "btnAddNewDay");
+            Click(scheme, "btnAddDD");
+            Click(scheme, "btnSaveDay");
+            var friendlyCredit = Shown(panel._PrepaymentFrame._FCCalenderDefinitionsFrame);
+            Find<TextBox>(friendlyCredit, "txtbxCalName").Text = "FC CAL";
+            Click(friendlyCredit, "btnAddNewDay");
+            Click(friendlyCredit, "btnAddDD");
+            Click(friendlyCredit, "btnSaveDay");
         }
 
         public static GlobalData Data => GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -35,25 +36,7 @@ namespace NorriLiaMeters.Tests
             {
                 var main = new MainFrame();
                 var panel = Meter.Add(main);
-                var tariff = panel._MeterTariffConfigFrame;
-                Meter.Find<TextBox>(tariff._TariffInformationFrame, "txtbxTariffDescription").Text = "TEST PLAN";
-                Meter.Find<TextBox>(tariff._TariffInformationFrame, "txtbxTariffLabel").Text = "TEST1";
-                Meter.Find<ComboBox>(tariff._TariffInformationFrame, "cmbxMeterMode").SelectedValue = (int)ZbMeterMode.Prepayment;
-                var scheme = Meter.Shown(tariff._TariffBlockHybidTiersFrame);
-                var tiers = Meter.Find<Control>(scheme, "tariffschemeImport");
-                Meter.Find<TextBox>(tiers, "txtbxTierLabel").Text = "PEAK";
-                Meter.Find<NumericUpDown>(tiers, "txtbxPriceTier").Value = 20.5m;
-                Meter.Click(tiers, "btnAddTier");
-                Meter.Find<TabControl>(scheme, "TabConImpExp").SelectedTab = (TabPage)Meter.Find<Control>(scheme, "tpCalDefinitions");
-                Meter.Find<TextBox>(scheme, "txtbxCalName").Text = "TOU CAL";
-                Meter.Click(scheme, "btnAddNewDay");
-                Meter.Click(scheme, "btnAddDD");
-                Meter.Click(scheme, "btnSaveDay");
-                var friendlyCredit = Meter.Shown(panel._PrepaymentFrame._FCCalenderDefinitionsFrame);
-                Meter.Find<TextBox>(friendlyCredit, "txtbxCalName").Text = "FC CAL";
-                Meter.Click(friendlyCredit, "btnAddNewDay");
-                Meter.Click(friendlyCredit, "btnAddDD");
-                Meter.Click(friendlyCredit, "btnSaveDay");
+                Meter.EnterPages(panel);
 
                 Assert.True(main.ValidateConfiguredData(panel, GlobalDataInfo.ProductInfoKey));
                 string saved = Path.Combine(Meter.Dir, "saved.J0B"), again = Path.Combine(Meter.Dir, "again.J0B");
@@ -78,6 +61,36 @@ namespace NorriLiaMeters.Tests
             }
         }
     
+        [Fact]
+        public void TheDstDemandLimitAndEventsSectionsAreSavedAndLoadedBack()
+        {
+            using (var boxes = new MessageBoxes())
+            {
+                var main = new MainFrame();
+                var panel = Meter.Add(main);
+                Meter.EnterPages(panel);
+                // No page of this plug-in sets them: what the meter holds is saved.
+                var dst = new DstDefinition { DstStartTime = new DateTime(2027, 3, 28, 1, 0, 0), DstEndTime = new DateTime(2027, 10, 31, 1, 0, 0), DstShift = 3600 };
+                Meter.Data.DSTConfig.DstSets = new[] { dst };
+                Meter.Data.DemandLimitConfig.DemandLimit = 12345;
+                Meter.Data.DemandLimitConfig.DemandIntegrationPeriod = 900;
+                Assert.True(main.ValidateConfiguredData(panel, GlobalDataInfo.ProductInfoKey));
+                string saved = Path.Combine(Meter.Dir, "sections.J0B");
+                Assert.Equal(0, main.SaveConfigurationFile(saved, GlobalDataInfo.ProductInfoKey));
+                var events = Meter.Data.EnbaledEventsConfig.Events.Select(e => new { e.EventCode, e.LogEvent, e.NotifyHan, e.NotifyWan, e.DisconnectSupply }).ToList();
+
+                Meter.Load(main, saved + ".xml");
+                var data = Meter.Data;
+                Assert.Equal(new[] { dst.DstStartTime, dst.DstEndTime }, new[] { data.DSTConfig.DstSets.Single().DstStartTime, data.DSTConfig.DstSets.Single().DstEndTime });
+                Assert.Equal(3600, data.DSTConfig.DstSets.Single().DstShift);
+                Assert.Equal(12345u, data.DemandLimitConfig.DemandLimit);
+                Assert.Equal(900, data.DemandLimitConfig.DemandIntegrationPeriod);
+                Assert.Equal(events, data.EventsConfig.Events.Select(e => new { e.EventCode, e.LogEvent, e.NotifyHan, e.NotifyWan, e.DisconnectSupply }).ToList());
+                Assert.Contains(events, e => e.LogEvent);
+                Assert.Empty(boxes.Texts);
+            }
+        }
+
         [Fact]
         public void PrintWritesThePdfReport()
         {
