@@ -263,6 +263,32 @@ namespace GBLiberty112.Tests
         }
 
         [Fact]
+        public void LoadDialogShowsTheTariffTypesAndSchemesByName()
+        {
+            var host = AddMeter();
+            EnterSettings(host.Meter);
+            string file = Temp("names.JL12");
+            Save(host, file);
+
+            // "Load configuration..." past its file dialog (the meter it starts): the dialog reads the XML copy with the CLEM file.
+            object loading = Activator.CreateInstance(typeof(MainFrame).Assembly.GetType("GBLiberty112.Classes.GlobalData"));
+            loading.GetType().GetProperty("IsOperationTypeLoad").SetValue(loading, true);
+            loading.GetType().GetProperty("LoadTariffFileName").SetValue(loading, file + ".xml");
+            typeof(MainFrame).Assembly.GetType("GBLiberty112.Classes.GlobalDataInfo").GetField("gGlobalData").SetValue(null, loading);
+            using (var dialogs = new Dialogs())
+            using (var load = new AddMeterForm(host.Main.treeNode))
+            {
+                load.Show();
+                Assert.True(load.FillVarFileGlobalData(Clem, 2));
+                load.FillVarFileGuiData(Path.GetFileName(Clem), 2);
+                var grid = Find<DataGridView>(load, "dgTariff");
+                Assert.Equal(new object[] { "Import", "Block", "Import", "TOU" },
+                             new[] { grid["colTariffType", 0], grid["colChargingSchemeImp", 0], grid["colTariffType", 1], grid["colChargingSchemeImp", 1] }.Select(c => c.FormattedValue));
+                Assert.Empty(dialogs.Messages);
+            }
+        }
+
+        [Fact]
         public void SavedDefaultConfigurationLoadsBackAndSavesTheSame()
         {
             var host = AddMeter(add =>

@@ -292,6 +292,22 @@ namespace GBLiberty112.Forms
             return Convert.ToInt32(item == null ? value : TypeDescriptor.GetProperties(item).Find(col.ValueMember, true).GetValue(item));
         }
 
+        /// <summary>
+        /// A combo cell of the grid holding a ValueMember id (the load puts ids in) shows its
+        /// DisplayMember name: Mono's combo cell shows the value it holds. A name (Windows maps the
+        /// id to it, Mono keeps the one picked) is shown as it is.
+        /// </summary>
+        private void dgTariff_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            var col = e.ColumnIndex < 0 ? null : this.dgTariff.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
+            object item = col?.DataSource == null ? null : ((System.Collections.IList)col.DataSource).Cast<object>().FirstOrDefault(o => Equals(TypeDescriptor.GetProperties(o).Find(col.ValueMember, true).GetValue(o), e.Value));
+            if (item != null)
+            {
+                e.Value = TypeDescriptor.GetProperties(item).Find(col.DisplayMember, true).GetValue(item);
+                e.FormattingApplied = true;
+            }
+        }
+
         private void FillBtnOkGlobalData()
         {
 
@@ -1623,6 +1639,7 @@ namespace GBLiberty112.Forms
 
             dgTariff.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(dgTariff_EditingControlShowing);
             dgTariff.CellContentClick += new DataGridViewCellEventHandler(dgTariff_CellContentClick);
+            dgTariff.CellFormatting += new DataGridViewCellFormattingEventHandler(dgTariff_CellFormatting);
 
             List<int> tariffcount = new List<int>();
             // The choice runs from 1 to the var file's maximum stored tariffs. For example, "0A"
