@@ -10,20 +10,22 @@ namespace PririNo
         /// <summary>
         /// Display group numbers (Display.FGroupNo / GroupDisplay.FGroupNo). The five register-matrix groups are
         /// 4 to 8, the numbers GetInitDisplayName names (TOU register, MD register, MD time, MD date, CMD register);
-        /// which of those five each name takes, and the numbers of the other groups, are guesses.
+        /// the energy register, (item, history) and graphical parameter groups take the numbers 049's
+        /// ConvertDisplayData gives those layouts (3; 2 and 10; 12). Which of the five each name takes, which of
+        /// CumulativeEnergy and IndividualDemand takes 2 and which 10, and ScalingFactor's number are guesses.
         /// </summary>
         public enum DisplayGroup
         {
             ScalingFactor = 0,
-            InstantaneousEnergy = 1,
+            InstantaneousEnergy = 3,
             CumulativeEnergy = 2,
-            IndividualDemand = 3,
+            IndividualDemand = 10,
             Profiles = 4,
             Events = 5,
             BillingHistory = 6,
             LoadProfileParameters = 7,
             Summary = 8,
-            GraphicalParameters = 9
+            GraphicalParameters = 12
         }
 
         /// <summary>

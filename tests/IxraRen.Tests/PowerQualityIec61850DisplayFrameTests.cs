@@ -110,6 +110,18 @@ namespace IxraRen.Tests
         }
 
         [Fact]
+        public void EnergyGroupListsItsDisplays()
+        {
+            DisplayFrame frame = new DisplayFrame(AddMeter());
+            using (Form host = Show(frame))
+            {
+                TreeNode energy = Get<TreeView>(frame, "tvMstDispList").Nodes.Cast<TreeNode>().Single(group => group.Text == "Energy");
+
+                Assert.Equal(new[] { "Active energy import", "Active energy export" }, energy.Nodes.Cast<TreeNode>().Select(node => node.Text));
+            }
+        }
+
+        [Fact]
         public void Iec61850DataSetAddedAndSavedToTheCidFile()
         {
             PanelMeterFrame panelMeterFrame = AddMeter();

@@ -112,6 +112,19 @@ namespace IxraRen.Tests
             Assert.Equal(new[] { "Current L1", "Voltage L1" }, loaded.ConvertAll(d => d.FDisplayName));
         }
 
+        [Fact]
+        public void DstEndOffTheHourLoadsBack()
+        {
+            ConfigurationController controller = Dialog("Prometer 100", null);
+            DateTime end = new DateTime(2030, 10, 20, 0, 30, 0);
+            controller.FObjConfigurationData.FObjDSTDates.FObjListDSTDateRecord.Add(new VelriNex.ConfigurationData.DSTDateRecord
+                { FDSTStartDate = new DateTime(2030, 3, 10, 1, 0, 0), FDSTEndDate = end, FStartOffset = "00:00", FEndOffset = "01:00" });
+            controller.FObjConfigurationData.FObjDSTDates.FObjSectionInfo.FIsVisited = true;
+            string file = Saved(controller, Path.Combine(_folder.Folder, "Prometer100Dst.TAR"));
+
+            Assert.Equal(end, Dialog("Prometer 100", file).FObjConfigurationData.FObjDSTDates.FObjListDSTDateRecord.Single().FDSTEndDate);
+        }
+
         [Theory]
         [InlineData("ProQ100Tcp.TAR")]
         [InlineData("ProQ100Tcp.XML")]
