@@ -1989,8 +1989,10 @@ namespace LibertyMeters.Frames.Configuration
         private void dgvCompartment_Enter(object sender, EventArgs e)
         {
             // Focus starts on row 0, column 5 (colSS). Log 1 supports snapshots, so this cell is a
-            // checkbox.
-            dgvCompartment.CurrentCell = dgvCompartment.Rows[0].Cells[5];
+            // checkbox. Mono raises Enter again inside BeginEdit, as a count cell's editor takes
+            // the focus; that cell is then in edit mode and stays current.
+            if (!dgvCompartment.IsCurrentCellInEditMode)
+                dgvCompartment.CurrentCell = dgvCompartment.Rows[0].Cells[5];
         }
 
         private void grdvwEventsConfiguration_Enter(object sender, EventArgs e)
