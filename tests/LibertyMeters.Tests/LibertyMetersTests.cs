@@ -200,7 +200,7 @@ namespace LibertyMeters.Tests
         /// "New Configuration - Factory Mode": the parameter file and the prepayment tariff file chosen, the meter and
         /// its pages built, the name typed in.
         /// </summary>
-        static PanelMeterFrame NewConfiguration(Host host, string name)
+        static PanelMeterFrame NewConfiguration(Host host, string name, string tariff = null)
         {
             NewData("IsOperationTypeAdd");
             using (var add = new AddMeterForm(host.Main.treeNode))
@@ -209,7 +209,7 @@ namespace LibertyMeters.Tests
                     ChooseParameterFile(add);
                     Find<Button>(add, "btnSelectPrepayFile").PerformClick();
                     Find<Button>(add, "btnOk").PerformClick();
-                }, Pick(Tariff)))
+                }, Pick(tariff ?? Tariff)))
             {
                 Assert.Equal(DialogResult.OK, add.ShowDialog());
                 Assert.Empty(dialogs.Messages);
@@ -237,6 +237,29 @@ namespace LibertyMeters.Tests
             Validate(host, meter);
             Assert.Equal(0, host.Main.SaveConfigurationFile(file, Key));
             Plugin.GetType("LibertyMeters.Common.CommonLibrary").GetMethod("AppendCRCToFile").Invoke(null, new object[] { file });
+        }
+
+        /// <summary>
+        /// "Load Configuration - Factory Mode" on a fresh plug-in: the saved XML chosen, then the parameter file, the
+        /// meter built and its pages filled.
+        /// </summary>
+        static PanelMeterFrame Load(Host host, string file)
+        {
+            object data = NewData("IsOperationTypeLoad");
+            Set(data, "LoadTariffFileName", Path.ChangeExtension(file, ".xml"));
+            using (var load = new AddMeterForm(host.Main.treeNode))
+            using (var dialogs = new Dialogs(form =>
+                {
+                    ChooseParameterFile(load);
+                    Find<Button>(load, "btnOk").PerformClick();
+                }))
+            {
+                Assert.Equal(DialogResult.OK, load.ShowDialog());
+                Assert.Empty(dialogs.Messages);
+            }
+            PanelMeterFrame meter = host.AddMeter();
+            typeof(MainFrame).GetMethod("LoadConfigurationData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(host.Main, new object[] { meter });
+            return meter;
         }
 
         [Fact]
@@ -267,27 +290,46 @@ namespace LibertyMeters.Tests
             string first = Path.Combine(folder, "CFG15002.J2D");
             Save(host, meter, first);
 
-            // "Load Configuration - Factory Mode" on a fresh plug-in: the saved XML chosen, then the parameter file.
             host = new Host();
-            object data = NewData("IsOperationTypeLoad");
-            Set(data, "LoadTariffFileName", Path.ChangeExtension(first, ".xml"));
-            using (var load = new AddMeterForm(host.Main.treeNode))
-            using (var dialogs = new Dialogs(form =>
-                {
-                    ChooseParameterFile(load);
-                    Find<Button>(load, "btnOk").PerformClick();
-                }))
-            {
-                Assert.Equal(DialogResult.OK, load.ShowDialog());
-                Assert.Empty(dialogs.Messages);
-            }
-            meter = host.AddMeter();
-            typeof(MainFrame).GetMethod("LoadConfigurationData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(host.Main, new object[] { meter });
+            meter = Load(host, first);
             Assert.Equal("CFG15002", Find<TextBox>(meter._CreditFrame._ConfigurationNameFrame, "txtConfigName").Text);
 
             string second = Path.Combine(folder, "Again.J2D");
             Save(host, meter, second);
             Assert.Equal(File.ReadAllLines(first).Where(l => !l.StartsWith(";CRC=")), File.ReadAllLines(second).Where(l => !l.StartsWith(";CRC=")));
+        }
+
+        [Fact]
+        public void EnergyDefinitionListsEveryTariffSetsEnergyAfterALoad()
+        {
+            // The tariff export with a second set: the first set's tariff under another code, on the second active energy.
+            string folder = TempFolder("TwoSets");
+            string tariff = Path.Combine(folder, "LIB150Tariff.xml");
+            var export = System.Xml.Linq.XDocument.Load(Tariff);
+            export.Root.Element("ConfigurationGroupInfo").Element("TariffCodes").Add(new System.Xml.Linq.XElement("string", "DOM2"));
+            var second = new System.Xml.Linq.XElement(export.Root.Element("TariffDataSet").Element("SubmitTariffInfo"));
+            foreach (var code in second.Descendants("TariffCode"))
+                code.Value = "DOM2";
+            second.Descendants("EnergyType").Single().Value = "Active2";
+            export.Root.Element("TariffDataSet").Add(second);
+            export.Root.Element("CRC").Remove();
+            export.Save(tariff);
+            // Its CRC as the tariff file's Browse checks it: over the document as XmlDocument reads it back.
+            var doc = new System.Xml.XmlDocument();
+            doc.Load(tariff);
+            export.Root.Add(new System.Xml.Linq.XElement("CRC", Plugin.GetType("LibertyMeters.Common.CommonLibrary").GetMethod("GetByteCrc").Invoke(null, new object[] { doc.InnerXml, (ushort)0 })));
+            export.Save(tariff);
+
+            var host = new Host();
+            string saved = Path.Combine(folder, "CFG15006.J2D");
+            Save(host, NewConfiguration(host, "CFG15006", tariff), saved);
+
+            host = new Host();
+            var energies = Load(host, saved)._CreditFrame._EnergyDefintionFrame;
+            // The page shown, as the host shows the selected node's page.
+            host.Window.Controls.Add(energies);
+            Assert.True(Find<GroupBox>(energies, "groupBox1").Visible);
+            Assert.Equal(new[] { "Tariff Set 1 : Active Energy 1", "Tariff Set 2 : Active Energy 2", "" }, new[] { 1, 2, 3 }.Select(n => Find<Label>(energies, "lblEngy" + n).Text));
         }
 
         [Fact]

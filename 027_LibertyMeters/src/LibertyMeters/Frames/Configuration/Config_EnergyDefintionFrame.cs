@@ -539,8 +539,9 @@ namespace LibertyMeters.Frames.Configuration
                 rdo240.Checked = true;
             }
 
-            // The prepayment energy summary is shown only when a prepayment file has been set.
-            if (mGlobalData.prepayFilename == null)
+            // The prepayment energy summary is shown only when a prepayment file has been set, or
+            // a loaded configuration brought its tariff sets (the configuration bit mask).
+            if (mGlobalData.prepayFilename == null && mGlobalData.ConfigurationBitMask == null)
             {
                 groupBox1.Visible = false;
             }
