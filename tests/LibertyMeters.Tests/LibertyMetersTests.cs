@@ -286,6 +286,9 @@ namespace LibertyMeters.Tests
         {
             var host = new Host();
             PanelMeterFrame meter = NewConfiguration(host, "CFG15002");
+            // The Events page's Snapshots boxes (logs 1, 4 and 7) saved on, off, on.
+            int ss = ((DataGridViewColumn)Get(meter._CreditFrame._EventsFrame, "colSS")).Index;
+            Find<DataGridView>(meter._CreditFrame._EventsFrame, "dgvCompartment")[ss, 3].Value = false;
             string folder = TempFolder("Load");
             string first = Path.Combine(folder, "CFG15002.J2D");
             Save(host, meter, first);
@@ -293,6 +296,9 @@ namespace LibertyMeters.Tests
             host = new Host();
             meter = Load(host, first);
             Assert.Equal("CFG15002", Find<TextBox>(meter._CreditFrame._ConfigurationNameFrame, "txtConfigName").Text);
+            // Drawn back on, off, on.
+            var snapshots = Find<DataGridView>(meter._CreditFrame._EventsFrame, "dgvCompartment");
+            Assert.Equal(new object[] { true, false, true }, new[] { 0, 3, 6 }.Select(row => snapshots[ss, row].FormattedValue));
 
             string second = Path.Combine(folder, "Again.J2D");
             Save(host, meter, second);

@@ -305,11 +305,11 @@ namespace LibertyMeters.Frames.Configuration
                 // row = log id − 1.
                 if (config.ConfiguredSnapshots != null)
                 {
-                    // The snapshot cells take 1 or 0, which Convert.ToBoolean reads back as true
-                    // or false in SaveConfig.
-                    dgvCompartment[colSS.Index, 0].Value = config.ConfiguredSnapshots.blnSSCurrentRelated == true ? 1 : 0;
-                    dgvCompartment[colSS.Index, 3].Value = config.ConfiguredSnapshots.blnSSOthers == true ? 1 : 0;
-                    dgvCompartment[colSS.Index, 6].Value = config.ConfiguredSnapshots.blnSSManuSpSnapshot == true ? 1 : 0;
+                    // The snapshot cells take true or false (drawn ticked or not), which Convert.ToBoolean
+                    // reads back in SaveConfig.
+                    dgvCompartment[colSS.Index, 0].Value = config.ConfiguredSnapshots.blnSSCurrentRelated == true ? true : false;
+                    dgvCompartment[colSS.Index, 3].Value = config.ConfiguredSnapshots.blnSSOthers == true ? true : false;
+                    dgvCompartment[colSS.Index, 6].Value = config.ConfiguredSnapshots.blnSSManuSpSnapshot == true ? true : false;
                 }
                 #endregion ConfiguredSnapshots Section
 
