@@ -89,7 +89,7 @@ namespace IxraRen.Tests
         }
 
         [Fact]
-        public void DisplayAddedToTheAutoScrollList()
+        public void DisplayAddedToTheAutoScrollListAndDeletedAgain()
         {
             DisplayFrame frame = new DisplayFrame(AddMeter());
             using (Form host = Show(frame))
@@ -106,6 +106,13 @@ namespace IxraRen.Tests
 
                 Assert.Contains(Data.FObjDisplayData.FDicOfDisplayList[0], row => row.FDisplayName == display.Text);
                 Assert.Contains(selected.Nodes[0].Nodes.Cast<TreeNode>(), node => node.Text == display.Text);
+
+                // << Delete takes it out of the list again, on screen as in the data.
+                selected.SelectedNode = selected.Nodes[0].Nodes.Cast<TreeNode>().Single(node => node.Text == display.Text);
+                Get<Button>(frame, "btnDelete").PerformClick();
+
+                Assert.DoesNotContain(Data.FObjDisplayData.FDicOfDisplayList[0], row => row.FDisplayName == display.Text);
+                Assert.DoesNotContain(selected.Nodes[0].Nodes.Cast<TreeNode>(), node => node.Text == display.Text);
             }
         }
 

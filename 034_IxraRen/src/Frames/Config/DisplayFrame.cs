@@ -1248,7 +1248,7 @@ namespace IxraRen.Frames.Config
                         }
                         foreach (TreeNode node in nodeList)
                         {
-                            tvSelDispList.Nodes.Remove(node);
+                            node.Remove();
                         }
                         SetStatusMessage(false);
                     }
