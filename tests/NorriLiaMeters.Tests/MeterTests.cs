@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using NorriLia.Interpretation.ZSep;
 using NorriLiaMeters.Classes;
 using NorriLiaMeters.Common.SharedFunctions;
@@ -54,6 +55,19 @@ namespace NorriLiaMeters.Tests
                 Assert.Equal("FC CAL", data.MeterConfig.PrepaymentSection.FcCalendar.CalendarName);
                 // The pages show the loaded values: saved again from them, the file is the same.
                 Assert.True(main.ValidateConfiguredData(loaded, GlobalDataInfo.ProductInfoKey));
+                Assert.Equal(0, main.SaveConfigurationFile(again, GlobalDataInfo.ProductInfoKey));
+                CommonLibrary.AppendCRCToFile(again);
+                Assert.Equal(File.ReadAllText(saved), File.ReadAllText(again));
+
+                // A file saved before the save wrote the DST, time sync, time zone, demand limit, events and supply
+                // check sections loads without them, prints, and saves as the meter added: the same file.
+                var older = XDocument.Load(saved + ".xml");
+                older.Root.Elements("Config").Where(c => new[] { "CnVDSTDates", "CnVDSTBuf", "CnVTimSynArr", "CnVaTmSyncEvtThd", "CnVTimeZone", "CnVaDmLmtCfg", "CnVLogMask", "CnVVldtChk" }
+                    .Contains((string)c.Attribute("TagName"))).Remove();
+                older.Save(again + ".xml");
+                loaded = Meter.Load(main, again + ".xml");
+                Assert.True(main.ValidateConfiguredData(loaded, GlobalDataInfo.ProductInfoKey));
+                Assert.Equal(0, new PrintConfiguration.PrintWrapper().SavePDFReportFile(Path.Combine(Meter.Dir, "older.PDF"), false));
                 Assert.Equal(0, main.SaveConfigurationFile(again, GlobalDataInfo.ProductInfoKey));
                 CommonLibrary.AppendCRCToFile(again);
                 Assert.Equal(File.ReadAllText(saved), File.ReadAllText(again));

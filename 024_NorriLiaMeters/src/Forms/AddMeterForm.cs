@@ -114,6 +114,16 @@ namespace NorriLiaMeters.Forms
                     byte[] tagtou = new byte[16];
                     LimitsConfiguration limitConfig = new LimitsConfiguration();
                     PTimeConfiguration ptConfig = new PTimeConfiguration();
+                    // A section the file lacks (one saved before its save wrote it) stays as a
+                    // freshly added meter has it (FillBtnOkGlobalData); the file's sections replace them.
+                    mGlobalData.PPConfig = new PProfileConfiguration();
+                    mGlobalData.DSTConfig = new DstConfiguration();
+                    mGlobalData.TimeSyncConfig = new TimeSyncConfiguration();
+                    mGlobalData.TimeSyncLogThConfig = new TimeSyncLogThresholdConfiguration();
+                    mGlobalData.EventsConfig = new EventConfiguration();
+                    mGlobalData.DemandLimitConfig = new DemandLimitConfiguration();
+                    mGlobalData.MpanMprnConfig = new MpanAndMpranConfiguration();
+                    mGlobalData.TimeZoneConfig = new TimeZoneConfiguration();
 
                     // Keys not listed below are ignored. CnVPayGSec and CnVFCSpclDtSec write into
                     // mGlobalData.MeterConfig, so a MeterConfig must already exist when they are
