@@ -85,6 +85,7 @@ class Register
             config.LoadXml("<ConfigViewMC Version=\"" + version + "\"><Configuration><Language>en-GB</Language><Plug-Ins /></Configuration></ConfigViewMC>");
         string installed = File.Exists(userConfig) && File.Exists(installedList) ? File.ReadAllText(installedList) : "";
         XmlNode plugInsNode = config.SelectSingleNode("/ConfigViewMC/Configuration/Plug-Ins");
+        XmlNode firstKept = plugInsNode.FirstChild;
         for (int i = 3; i < args.Length; i++)
         {
             Assembly assembly = Assembly.LoadFrom(args[i]);
@@ -100,7 +101,12 @@ class Register
                 if ((brand == "CEWE" && group == "PT1/ PT3") || (brand == "SECURE" && group == "DPT100/ DPT300"))
                     continue;
                 XmlElement entry = (XmlElement)plugInsNode.SelectSingleNode("Plug-In[@Name='" + name + ".MainFrame' and @ProductGroup='" + group + "']");
-                if (entry == null && installed.Contains("|" + name + "/" + group + "|"))
+                // The host leaves these products out of Config.xml at exit (it adds them when their launcher starts it):
+                // they are added again at every start, ahead of the kept entries, so Liberty 150 stays after them as
+                // on the first start.
+                string upper = group.ToUpper();
+                bool notKept = upper == "PROMETER 100" || upper.StartsWith("APEX ") || upper == "PROQ 100" || upper.Contains("SUMMATOR");
+                if (entry == null && installed.Contains("|" + name + "/" + group + "|") && !notKept)
                     continue;
                 if (entry == null)
                 {
@@ -109,8 +115,9 @@ class Register
                     entry.SetAttribute("Name", name + ".MainFrame");
                     entry.SetAttribute("Version", assembly.GetName().Version.ToString());
                     entry.SetAttribute("ProductGroup", group);
-                    plugInsNode.AppendChild(entry);
-                    installed += "|" + name + "/" + group + "|";
+                    plugInsNode.InsertBefore(entry, notKept ? firstKept : null);
+                    if (!installed.Contains("|" + name + "/" + group + "|"))
+                        installed += "|" + name + "/" + group + "|";
                     Console.WriteLine("Registered " + name + " (" + group + ")");
                 }
                 entry.SetAttribute("Location", args[i]);
