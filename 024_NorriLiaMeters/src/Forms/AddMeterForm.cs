@@ -115,15 +115,8 @@ namespace NorriLiaMeters.Forms
                     LimitsConfiguration limitConfig = new LimitsConfiguration();
                     PTimeConfiguration ptConfig = new PTimeConfiguration();
                     // A section the file lacks (one saved before its save wrote it) stays as a
-                    // freshly added meter has it (FillBtnOkGlobalData); the file's sections replace them.
-                    mGlobalData.PPConfig = new PProfileConfiguration();
-                    mGlobalData.DSTConfig = new DstConfiguration();
-                    mGlobalData.TimeSyncConfig = new TimeSyncConfiguration();
-                    mGlobalData.TimeSyncLogThConfig = new TimeSyncLogThresholdConfiguration();
-                    mGlobalData.EventsConfig = new EventConfiguration();
-                    mGlobalData.DemandLimitConfig = new DemandLimitConfiguration();
-                    mGlobalData.MpanMprnConfig = new MpanAndMpranConfiguration();
-                    mGlobalData.TimeZoneConfig = new TimeZoneConfiguration();
+                    // freshly added meter has it; the file's sections replace them.
+                    NewMeterSections();
 
                     // Keys not listed below are ignored. CnVPayGSec and CnVFCSpclDtSec write into
                     // mGlobalData.MeterConfig, so a MeterConfig must already exist when they are
@@ -404,6 +397,19 @@ namespace NorriLiaMeters.Forms
             {
                 MessageBox.Show(ex.StackTrace, ex.Message);
             }
+        }
+
+        // The sections a freshly added meter starts with, empty.
+        private void NewMeterSections()
+        {
+            mGlobalData.PPConfig = new PProfileConfiguration();
+            mGlobalData.DSTConfig = new DstConfiguration();
+            mGlobalData.TimeSyncConfig = new TimeSyncConfiguration();
+            mGlobalData.TimeSyncLogThConfig = new TimeSyncLogThresholdConfiguration();
+            mGlobalData.EventsConfig = new EventConfiguration();
+            mGlobalData.DemandLimitConfig = new DemandLimitConfiguration();
+            mGlobalData.MpanMprnConfig = new MpanAndMpranConfiguration();
+            mGlobalData.TimeZoneConfig = new TimeZoneConfiguration();
         }
 
         /// <summary>
@@ -687,12 +693,7 @@ namespace NorriLiaMeters.Forms
                     mGlobalData.MeterConfig.GeneralSection = new GeneralSection(mGlobalData.ActivationTime, mGlobalData.IssuerId);
                 }
 
-                mGlobalData.PPConfig = new PProfileConfiguration();
-                mGlobalData.DSTConfig = new DstConfiguration();
-                mGlobalData.TimeSyncConfig = new TimeSyncConfiguration();
-                mGlobalData.TimeSyncLogThConfig = new TimeSyncLogThresholdConfiguration();
-                mGlobalData.EventsConfig = new EventConfiguration();
-                mGlobalData.DemandLimitConfig = new DemandLimitConfiguration();
+                NewMeterSections();
                 // Limits and PTime configurations are created only for product type 1. Product
                 // type 2 instead receives a GasMeterSection.
                 if (mGlobalData.selectedproducttype == 1)
@@ -700,8 +701,6 @@ namespace NorriLiaMeters.Forms
                     mGlobalData.LimitsConfig = new LimitsConfiguration();
                     mGlobalData.PTimeConfig = new PTimeConfiguration();
                 }
-                mGlobalData.MpanMprnConfig = new MpanAndMpranConfiguration();
-                mGlobalData.TimeZoneConfig = new TimeZoneConfiguration();
             }
             else
             {
