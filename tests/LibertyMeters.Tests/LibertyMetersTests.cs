@@ -173,6 +173,15 @@ namespace LibertyMeters.Tests
             ((Button)Get(dialog, "openSaveButton")).PerformClick();
         };
 
+        /// <summary>A left click in the middle of a grid cell, as the grid takes it from the window system.</summary>
+        static void Click(DataGridView grid, int column, int row)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+            var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(DataGridView).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { click });
+        }
+
         /// <summary>
         /// What the parameter file's "..." does once the file is chosen: the folder kept, the file read, OK offered.
         /// </summary>
@@ -286,9 +295,11 @@ namespace LibertyMeters.Tests
         {
             var host = new Host();
             PanelMeterFrame meter = NewConfiguration(host, "CFG15002");
-            // The Events page's Snapshots boxes (logs 1, 4 and 7) saved on, off, on.
+            // The Events page's Snapshots boxes (logs 1, 4 and 7) saved on, off, on: log 4's box clicked last, on the
+            // page shown (as the host shows the selected node's page), and the save taken at once from the menu.
+            host.Window.Controls.Add(meter._CreditFrame._EventsFrame);
             int ss = ((DataGridViewColumn)Get(meter._CreditFrame._EventsFrame, "colSS")).Index;
-            Find<DataGridView>(meter._CreditFrame._EventsFrame, "dgvCompartment")[ss, 3].Value = false;
+            Click(Find<DataGridView>(meter._CreditFrame._EventsFrame, "dgvCompartment"), ss, 3);
             string folder = TempFolder("Load");
             string first = Path.Combine(folder, "CFG15002.J2D");
             Save(host, meter, first);

@@ -455,6 +455,7 @@ namespace LibertyMeters.Frames.Configuration
             this.dgvCompartment.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
             this.dgvCompartment.Size = new System.Drawing.Size(535, 223);
             this.dgvCompartment.TabIndex = 1;
+            this.dgvCompartment.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvCompartment_CellContentClick);
             this.dgvCompartment.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvCompartment_CellEnter);
             this.dgvCompartment.Enter += new System.EventHandler(this.dgvCompartment_Enter);
             // 

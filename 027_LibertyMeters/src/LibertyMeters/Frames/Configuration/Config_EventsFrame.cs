@@ -1830,7 +1830,8 @@ namespace LibertyMeters.Frames.Configuration
         /// </summary>
         private void dgvCompartment_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (dgvCompartment.IsCurrentCellDirty)
+            // Mono's check-box cell marks a click in its EditingCellValueChanged only, never the grid as dirty.
+            if (dgvCompartment.IsCurrentCellDirty || (dgvCompartment.CurrentCell as IDataGridViewEditingCell)?.EditingCellValueChanged == true)
             {
                 dgvCompartment.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
