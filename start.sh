@@ -46,6 +46,13 @@ cp -r 005_CeweMC/bin/Debug/. "$app"/
 for picture in "$app"/Branding/*.jpg; do
   cp "$picture" "$root/run/ConfigViewMC\\Branding\\$(basename "$picture")"
 done
+# Liberty 150's display-images PDF opens its pictures in "<program folder's parent>\LibertyMeters\Images\DisplayImages\",
+# where the installer puts them.
+if [ -d "$app/LibertyMeters/Images/DisplayImages" ]; then
+  rm -rf "$root/run/LibertyMeters"
+  mkdir -p "$root/run/LibertyMeters"
+  cp -r "$app/LibertyMeters/Images" "$root/run/LibertyMeters"/
+fi
 
 # The installer's part: one Plug-In per plug-in in the user Config.xml of CommonApplicationData (Mono: /usr/share),
 # added once; an entry already there keeps its state and gets the plug-in's current location.
