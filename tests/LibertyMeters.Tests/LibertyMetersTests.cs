@@ -483,5 +483,31 @@ namespace LibertyMeters.Tests
                 Directory.Delete(ours ?? folder, true);
             }
         }
+
+        [Fact]
+        public void EventEnableClickLocksOrUnlocksTheEventsRowAtOnce()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15007");
+            // The Events page shown, as the host shows the selected node's page.
+            var events = meter._CreditFrame._EventsFrame;
+            host.Window.Controls.Add(events);
+            var grid = Find<DataGridView>(events, "grdvwEventsConfiguration");
+            int enable = ((DataGridViewColumn)Get(events, "colEnDisEvent")).Index;
+            DataGridViewCell display = grid[((DataGridViewColumn)Get(events, "colDisplay")).Index, 0];
+            // Each click also runs the page's other checks, whose messages are answered.
+            using (new Dialogs())
+            {
+                // EARTH LOAD (enabled) clicked off: its meter display box is unticked, locked and grey.
+                Click(grid, enable, 0);
+                Assert.False((bool)grid[enable, 0].FormattedValue);
+                Assert.True(display.ReadOnly);
+                Assert.Equal(System.Drawing.Color.LightGray, display.Style.BackColor);
+                // Clicked on again: unlocked and white.
+                Click(grid, enable, 0);
+                Assert.False(display.ReadOnly);
+                Assert.Equal(System.Drawing.Color.White, display.Style.BackColor);
+            }
+        }
     }
 }

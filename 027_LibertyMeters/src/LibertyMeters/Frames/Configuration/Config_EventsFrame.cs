@@ -1417,7 +1417,8 @@ namespace LibertyMeters.Frames.Configuration
             bool blnFraudRowSelected = false;
             // CellContentClick fires before the checkbox value is committed, so the edit is
             // committed first to make Value reflect the click.
-            if (grdvwEventsConfiguration.IsCurrentCellDirty)
+            // Mono's check-box cell marks a click in its EditingCellValueChanged only, never the grid as dirty.
+            if (grdvwEventsConfiguration.IsCurrentCellDirty || (grdvwEventsConfiguration.CurrentCell as IDataGridViewEditingCell)?.EditingCellValueChanged == true)
             {
                 grdvwEventsConfiguration.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
