@@ -509,5 +509,28 @@ namespace LibertyMeters.Tests
                 Assert.Equal(System.Drawing.Color.White, display.Style.BackColor);
             }
         }
+
+        [Fact]
+        public void LoadSurveyDaysFollowEachClickedParameter()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15008");
+            var survey = meter._CreditFrame._LoadSurveyFrame;
+            host.Window.Controls.Add(survey);
+            DataGridView instantaneous = Find<DataGridView>(survey, "dgInstantaneousPmt"), energies = Find<DataGridView>(survey, "dgSurveyChannels");
+            var days = Find<NumericUpDown>(survey, "NUpDLoadSurveyDays");
+            Func<int> ticked = () => new[] { instantaneous, energies }.Sum(grid => grid.Rows.Cast<DataGridViewRow>().Count(row => Convert.ToBoolean(row.Cells[0].Value)));
+            using (var dialogs = new Dialogs())
+            {
+                // At the 30 min SIP the days are 360 parameter-days shared among the ticked parameters, the one
+                // just clicked (Current, then Reactive Import Energy) counted.
+                int before = ticked();
+                Click(instantaneous, 0, 1);
+                Assert.Equal(360 / (before + 1), days.Value);
+                Click(energies, 0, 2);
+                Assert.Equal(360 / (before + 2), days.Value);
+                Assert.Empty(dialogs.Messages);
+            }
+        }
     }
 }

@@ -459,7 +459,8 @@ namespace LibertyMeters.Frames.Configuration
             {
                 // A checkbox click stays as an uncommitted edit until it is committed. Without
                 // this commit the counts below would read the old tick state.
-                if (dgSurveyChannels.IsCurrentCellDirty)
+                // Mono's check-box cell marks a click in its EditingCellValueChanged only, never the grid as dirty.
+                if (dgSurveyChannels.IsCurrentCellDirty || (dgSurveyChannels.CurrentCell as IDataGridViewEditingCell)?.EditingCellValueChanged == true)
                 {
                     dgSurveyChannels.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 }
@@ -480,7 +481,8 @@ namespace LibertyMeters.Frames.Configuration
         {
             try
             {
-                if (dgInstantaneousPmt.IsCurrentCellDirty)
+                // Mono's check-box cell marks a click in its EditingCellValueChanged only, never the grid as dirty.
+                if (dgInstantaneousPmt.IsCurrentCellDirty || (dgInstantaneousPmt.CurrentCell as IDataGridViewEditingCell)?.EditingCellValueChanged == true)
                 {
                     dgInstantaneousPmt.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 }
