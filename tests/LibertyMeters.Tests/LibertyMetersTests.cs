@@ -532,5 +532,25 @@ namespace LibertyMeters.Tests
                 Assert.Empty(dialogs.Messages);
             }
         }
+
+        [Fact]
+        public void EnergyChannelOverTheMaximumIsRefusedAtItsClick()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15009");
+            var energies = meter._CreditFrame._EnergyDefintionFrame;
+            host.Window.Controls.Add(energies);
+            var grid = Find<DataGridView>(energies, "dgEnergyChannels");
+            // Five channels ticked by default; the parameter file allows seven (CnVMxChDef). The third tick is refused.
+            int[] unticked = Enumerable.Range(0, grid.RowCount).Where(row => !Convert.ToBoolean(grid[0, row].Value)).ToArray();
+            Assert.Equal(grid.RowCount - 5, unticked.Length);
+            using (var dialogs = new Dialogs())
+            {
+                foreach (int row in unticked.Take(3))
+                    Click(grid, 0, row);
+                Assert.Equal(new[] { string.Format(Text("MaxEngyAllowd"), 7) }, dialogs.Messages);
+            }
+            Assert.Equal(new[] { true, true, false }, unticked.Take(3).Select(row => Convert.ToBoolean(grid[0, row].Value)));
+        }
     }
 }

@@ -816,7 +816,8 @@ namespace LibertyMeters.Frames.Configuration
             bool blnManditEngyCheck = false;
             // Without CommitEdit the checkbox Value would still hold the state from before the
             // click, and every count below would be off by one.
-            if (dgEnergyChannels.IsCurrentCellDirty)
+            // Mono's check-box cell marks a click in its EditingCellValueChanged only, never the grid as dirty.
+            if (dgEnergyChannels.IsCurrentCellDirty || (dgEnergyChannels.CurrentCell as IDataGridViewEditingCell)?.EditingCellValueChanged == true)
             {
                 dgEnergyChannels.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
