@@ -483,5 +483,74 @@ namespace LibertyMeters.Tests
                 Directory.Delete(ours ?? folder, true);
             }
         }
+
+        [Fact]
+        public void EventEnableClickLocksOrUnlocksTheEventsRowAtOnce()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15007");
+            // The Events page shown, as the host shows the selected node's page.
+            var events = meter._CreditFrame._EventsFrame;
+            host.Window.Controls.Add(events);
+            var grid = Find<DataGridView>(events, "grdvwEventsConfiguration");
+            int enable = ((DataGridViewColumn)Get(events, "colEnDisEvent")).Index;
+            DataGridViewCell display = grid[((DataGridViewColumn)Get(events, "colDisplay")).Index, 0];
+            // Each click also runs the page's other checks, whose messages are answered.
+            using (new Dialogs())
+            {
+                // EARTH LOAD (enabled) clicked off: its meter display box is unticked, locked and grey.
+                Click(grid, enable, 0);
+                Assert.False((bool)grid[enable, 0].FormattedValue);
+                Assert.True(display.ReadOnly);
+                Assert.Equal(System.Drawing.Color.LightGray, display.Style.BackColor);
+                // Clicked on again: unlocked and white.
+                Click(grid, enable, 0);
+                Assert.False(display.ReadOnly);
+                Assert.Equal(System.Drawing.Color.White, display.Style.BackColor);
+            }
+        }
+
+        [Fact]
+        public void LoadSurveyDaysFollowEachClickedParameter()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15008");
+            var survey = meter._CreditFrame._LoadSurveyFrame;
+            host.Window.Controls.Add(survey);
+            DataGridView instantaneous = Find<DataGridView>(survey, "dgInstantaneousPmt"), energies = Find<DataGridView>(survey, "dgSurveyChannels");
+            var days = Find<NumericUpDown>(survey, "NUpDLoadSurveyDays");
+            Func<int> ticked = () => new[] { instantaneous, energies }.Sum(grid => grid.Rows.Cast<DataGridViewRow>().Count(row => Convert.ToBoolean(row.Cells[0].Value)));
+            using (var dialogs = new Dialogs())
+            {
+                // At the 30 min SIP the days are 360 parameter-days shared among the ticked parameters, the one
+                // just clicked (Current, then Reactive Import Energy) counted.
+                int before = ticked();
+                Click(instantaneous, 0, 1);
+                Assert.Equal(360 / (before + 1), days.Value);
+                Click(energies, 0, 2);
+                Assert.Equal(360 / (before + 2), days.Value);
+                Assert.Empty(dialogs.Messages);
+            }
+        }
+
+        [Fact]
+        public void EnergyChannelOverTheMaximumIsRefusedAtItsClick()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15009");
+            var energies = meter._CreditFrame._EnergyDefintionFrame;
+            host.Window.Controls.Add(energies);
+            var grid = Find<DataGridView>(energies, "dgEnergyChannels");
+            // Five channels ticked by default; the parameter file allows seven (CnVMxChDef). The third tick is refused.
+            int[] unticked = Enumerable.Range(0, grid.RowCount).Where(row => !Convert.ToBoolean(grid[0, row].Value)).ToArray();
+            Assert.Equal(grid.RowCount - 5, unticked.Length);
+            using (var dialogs = new Dialogs())
+            {
+                foreach (int row in unticked.Take(3))
+                    Click(grid, 0, row);
+                Assert.Equal(new[] { string.Format(Text("MaxEngyAllowd"), 7) }, dialogs.Messages);
+            }
+            Assert.Equal(new[] { true, true, false }, unticked.Take(3).Select(row => Convert.ToBoolean(grid[0, row].Value)));
+        }
     }
 }
