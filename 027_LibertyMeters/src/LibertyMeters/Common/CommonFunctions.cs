@@ -360,6 +360,15 @@ namespace LibertyMeters.Common
         }
 
         /// <summary>
+        /// Whether the grid's current cell holds a click not yet committed. Mono's check-box cell marks a click in its
+        /// EditingCellValueChanged only, never the grid as dirty; on Windows a click sets both.
+        /// </summary>
+        public static bool IsCurrentCellDirty(DataGridView grid)
+        {
+            return grid.IsCurrentCellDirty || (grid.CurrentCell as IDataGridViewEditingCell)?.EditingCellValueChanged == true;
+        }
+
+        /// <summary>
         /// Maps an energy channel code to its display label. Codes not listed return an empty
         /// string, not null.
         /// </summary>

@@ -816,8 +816,7 @@ namespace LibertyMeters.Frames.Configuration
             bool blnManditEngyCheck = false;
             // Without CommitEdit the checkbox Value would still hold the state from before the
             // click, and every count below would be off by one.
-            // Mono's check-box cell marks a click in its EditingCellValueChanged only, never the grid as dirty.
-            if (dgEnergyChannels.IsCurrentCellDirty || (dgEnergyChannels.CurrentCell as IDataGridViewEditingCell)?.EditingCellValueChanged == true)
+            if (CommonFunctions.IsCurrentCellDirty(dgEnergyChannels))
             {
                 dgEnergyChannels.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }

@@ -1417,8 +1417,7 @@ namespace LibertyMeters.Frames.Configuration
             bool blnFraudRowSelected = false;
             // CellContentClick fires before the checkbox value is committed, so the edit is
             // committed first to make Value reflect the click.
-            // Mono's check-box cell marks a click in its EditingCellValueChanged only, never the grid as dirty.
-            if (grdvwEventsConfiguration.IsCurrentCellDirty || (grdvwEventsConfiguration.CurrentCell as IDataGridViewEditingCell)?.EditingCellValueChanged == true)
+            if (CommonFunctions.IsCurrentCellDirty(grdvwEventsConfiguration))
             {
                 grdvwEventsConfiguration.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
@@ -1831,8 +1830,7 @@ namespace LibertyMeters.Frames.Configuration
         /// </summary>
         private void dgvCompartment_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Mono's check-box cell marks a click in its EditingCellValueChanged only, never the grid as dirty.
-            if (dgvCompartment.IsCurrentCellDirty || (dgvCompartment.CurrentCell as IDataGridViewEditingCell)?.EditingCellValueChanged == true)
+            if (CommonFunctions.IsCurrentCellDirty(dgvCompartment))
             {
                 dgvCompartment.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }

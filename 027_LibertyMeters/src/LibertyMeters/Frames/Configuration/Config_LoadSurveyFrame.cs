@@ -459,8 +459,7 @@ namespace LibertyMeters.Frames.Configuration
             {
                 // A checkbox click stays as an uncommitted edit until it is committed. Without
                 // this commit the counts below would read the old tick state.
-                // Mono's check-box cell marks a click in its EditingCellValueChanged only, never the grid as dirty.
-                if (dgSurveyChannels.IsCurrentCellDirty || (dgSurveyChannels.CurrentCell as IDataGridViewEditingCell)?.EditingCellValueChanged == true)
+                if (CommonFunctions.IsCurrentCellDirty(dgSurveyChannels))
                 {
                     dgSurveyChannels.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 }
@@ -481,8 +480,7 @@ namespace LibertyMeters.Frames.Configuration
         {
             try
             {
-                // Mono's check-box cell marks a click in its EditingCellValueChanged only, never the grid as dirty.
-                if (dgInstantaneousPmt.IsCurrentCellDirty || (dgInstantaneousPmt.CurrentCell as IDataGridViewEditingCell)?.EditingCellValueChanged == true)
+                if (CommonFunctions.IsCurrentCellDirty(dgInstantaneousPmt))
                 {
                     dgInstantaneousPmt.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 }
