@@ -1,7 +1,8 @@
 -- LibertyMeters.mdb, the master data of the Liberty 150 plug-in (027), as a SQLite script.
 -- The OleDb stand-in (stubs/System.Data.OleDb, BUILD.md decision 6) builds LibertyMeters.mdb beside the program from it.
 -- Schema: every table and column the SQL of DataOperation/DataFilter.cs names. Rows: the section and event numbers follow
--- ConstantDeclaration (Common/CommonFunctions.cs), the energy codes and texts CommonFunctions.GetEnergyCodeString; the
+-- ConstantDeclaration (Common/CommonFunctions.cs), the energy codes and texts CommonFunctions.GetEnergyCodeString, the
+-- instantaneous parameter codes (Tb_InstParamMaster) the ones CommonFunctions.GetIPCodeString names; the
 -- family, version, display items, groups, logs and the parameter-file variable list are INVENTED (no copy of the real
 -- database is in the repository); the variable list is every name the plug-in looks up in a parameter (CLEM) file.
 
@@ -368,9 +369,9 @@ INSERT INTO Tb_EnergyChannelsMaster VALUES (9, 'Apparent Lag only Energy', '3', 
 INSERT INTO Tb_EnergyChannelsMaster VALUES (10, 'Apparent while Active Import Energy', '3', '161', 3);
 INSERT INTO Tb_EnergyChannelsMaster VALUES (11, 'Apparent while Active Export Energy', '3', '165', 3);
 INSERT INTO Tb_EnergyChannelsMaster VALUES (12, 'Defrauded Energy', '4', '208', 4);
-INSERT INTO Tb_InstParamMaster VALUES (1, 'Voltage', '1');
-INSERT INTO Tb_InstParamMaster VALUES (2, 'Current', '2');
-INSERT INTO Tb_InstParamMaster VALUES (3, 'Power Factor', '3');
+INSERT INTO Tb_InstParamMaster VALUES (1, 'Voltage', '0');
+INSERT INTO Tb_InstParamMaster VALUES (2, 'Current', '13');
+INSERT INTO Tb_InstParamMaster VALUES (3, 'Power Factor', '10');
 INSERT INTO Tb_DIPMaster VALUES (1, '15');
 INSERT INTO Tb_SIPMaster VALUES (1, '15');
 INSERT INTO Tb_DIPMaster VALUES (2, '30');

@@ -388,7 +388,10 @@ namespace LibertyMeters.Tests
             Validate(host, meter);
             string report = Path.Combine(TempFolder("Print"), "Report.PDF");
             Assert.Equal(0, new LibertyMeters.PrintConfiguration.PrintWrapper().SavePDFReportFile(report, false));
-            Assert.Contains("CFG15004", PdfText(report));
+            string text = PdfText(report);
+            Assert.Contains("CFG15004", text);
+            // The load survey's instantaneous parameter (Voltage, locked on) named under its heading (words run together).
+            Assert.Contains("LoadSurveyLoggingInstantaneousParameterPhaseVoltageLoadSurveyLoggingEnergyParameter", text);
         }
 
         /// <summary>The text a PDF shows: its strings of glyph numbers (&lt;0026...&gt; Tj) read through the fonts' ToUnicode maps.</summary>
