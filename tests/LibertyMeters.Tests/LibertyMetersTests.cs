@@ -525,15 +525,21 @@ namespace LibertyMeters.Tests
             Func<int> ticked = () => new[] { instantaneous, energies }.Sum(grid => grid.Rows.Cast<DataGridViewRow>().Count(row => Convert.ToBoolean(row.Cells[0].Value)));
             using (var dialogs = new Dialogs())
             {
-                // At the 30 min SIP the days are 360 parameter-days shared among the ticked parameters, the one
-                // just clicked (Current, then Reactive Import Energy) counted.
-                int before = ticked();
+                // At the 30 min SIP the days are 360 parameter-days shared among the ticked parameters: Voltage (locked
+                // on) and the two default energies, then Current, then Reactive Import Energy clicked. Each click comes
+                // as a user's does, the focus entering the grid first (its Enter handler runs).
+                Assert.Equal(3, ticked());
+                Assert.True(instantaneous.Focus());
                 Click(instantaneous, 0, 1);
-                Assert.Equal(360 / (before + 1), days.Value);
+                Assert.Equal(90, days.Value);
+                Assert.True(energies.Focus());
                 Click(energies, 0, 2);
-                Assert.Equal(360 / (before + 2), days.Value);
+                Assert.Equal(72, days.Value);
                 Assert.Empty(dialogs.Messages);
             }
+            // The locked row 0 of each grid (Voltage, Total Forwarded Active Energy) stays ticked.
+            Assert.True(Convert.ToBoolean(instantaneous[0, 0].Value));
+            Assert.True(Convert.ToBoolean(energies[0, 0].Value));
         }
 
         [Fact]

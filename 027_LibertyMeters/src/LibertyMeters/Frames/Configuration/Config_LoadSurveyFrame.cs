@@ -407,6 +407,10 @@ namespace LibertyMeters.Frames.Configuration
                     dgInstantaneousPmt.Rows[k].ReadOnly = true;
                 }
             }
+            // Under Mono each grid's first row, added with its box still empty, became the current cell in edit mode
+            // (EditOnEnter), and Mono's EndEdit writes that empty edit back when the edit ends (at the latest at the first
+            // click, unticking the locked row 0); Windows writes back only a changed cell. The untouched edit is dropped.
+            if (Type.GetType("Mono.Runtime") != null) { dgSurveyChannels.CancelEdit(); dgInstantaneousPmt.CancelEdit(); }
 
             if (globalData.DfSIP == 15)
             {
@@ -756,6 +760,8 @@ namespace LibertyMeters.Frames.Configuration
                             }
                         }
                     }
+                    // Under Mono the untouched edit of row 0's box is dropped, as in PopulateControl.
+                    if (Type.GetType("Mono.Runtime") != null) { dgSurveyChannels.CancelEdit(); dgInstantaneousPmt.CancelEdit(); }
                 }
 
             }
