@@ -407,10 +407,7 @@ namespace LibertyMeters.Frames.Configuration
                     dgInstantaneousPmt.Rows[k].ReadOnly = true;
                 }
             }
-            // Under Mono each grid's first row, added with its box still empty, became the current cell in edit mode
-            // (EditOnEnter), and Mono's EndEdit writes that empty edit back when the edit ends (at the latest at the first
-            // click, unticking the locked row 0); Windows writes back only a changed cell. The untouched edit is dropped.
-            if (Type.GetType("Mono.Runtime") != null) { dgSurveyChannels.CancelEdit(); dgInstantaneousPmt.CancelEdit(); }
+            DropUntouchedEdits();
 
             if (globalData.DfSIP == 15)
             {
@@ -760,8 +757,7 @@ namespace LibertyMeters.Frames.Configuration
                             }
                         }
                     }
-                    // Under Mono the untouched edit of row 0's box is dropped, as in PopulateControl.
-                    if (Type.GetType("Mono.Runtime") != null) { dgSurveyChannels.CancelEdit(); dgInstantaneousPmt.CancelEdit(); }
+                    DropUntouchedEdits();
                 }
 
             }
@@ -844,6 +840,16 @@ namespace LibertyMeters.Frames.Configuration
             // The description column is read-only, so focus entering it is passed on with a tab to
             // the next cell.
             if (dgInstantaneousPmt.CurrentCell.ColumnIndex == 1) { SendKeys.Send("{tab}"); }
+        }
+
+        /// <summary>
+        /// Under Mono each grid's first row, added with its box still empty, became the current cell in edit mode
+        /// (EditOnEnter), and Mono's EndEdit writes that empty edit back when the edit ends (at the latest at the first
+        /// click, unticking the locked row 0); Windows writes back only a changed cell. The untouched edit is dropped.
+        /// </summary>
+        private void DropUntouchedEdits()
+        {
+            if (Type.GetType("Mono.Runtime") != null) { dgSurveyChannels.CancelEdit(); dgInstantaneousPmt.CancelEdit(); }
         }
 
         private void dgInstantaneousPmt_Enter(object sender, EventArgs e)
