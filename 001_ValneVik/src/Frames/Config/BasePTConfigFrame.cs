@@ -129,9 +129,12 @@ namespace ValneVik.Frames.Config
 		{
 			// UpdateParameters runs before the status check, so the page shows what was read even
 			// when a warning follows.
-			UpdateParameters();
+			if (e.Error == null)
+			{
+				UpdateParameters();
 
-			CheckReadSuccess();
+				CheckReadSuccess();
+			}
 
 			// Reset the graphical status
 			Cursor.Current = Cursors.Default;
