@@ -194,14 +194,15 @@ namespace ValneVik.Frames.Config
             communicationFrameEpr.SetError(responseDelayEdt, errorMessage);
             if (IsDirty)
             {
-                // Only the port 1 and security fields are compared here. A change that touches
-                // only the USB baud rate or the USB address is judged not dirty.
+                // The port 1, security and USB fields are compared here.
                 IsDirty = !(Config.BaudRateRS422.Equals(baudRatePort1Cbo.Text) &&
                             Config.ParityRS422 == GetParityFromCombo() &&
                             Config.StopBitsRS422 == GetStopBitsFromCombo() &&
                             Config.ModBusAddressRS422.Equals(Decimal.ToUInt16(modbusSlaveIdPort1Num.Value)) &&
                             Config.AllowConfigurationOnRS422.Equals(allowRs422ConfigurationChk.Checked) &&
-                            Config.ResponseDelayRS422.Equals(UInt16.Parse(responseDelayEdt.Text)));
+                            Config.ResponseDelayRS422.Equals(UInt16.Parse(responseDelayEdt.Text)) &&
+                            Config.BaudRateUSB.Equals(baudRatePort2Cbo.Text) &&
+                            Config.ModBusAddressUSB.Equals(Decimal.ToUInt16(modbusSlaveIdPort2Num.Value)));
             }
         }
 
