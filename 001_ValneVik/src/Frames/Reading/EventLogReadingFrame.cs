@@ -151,8 +151,9 @@ namespace ValneVik.Frames.Reading
                     dataString.Append(" ");
                 }
                 // Drops the trailing space. If the entry has no data the builder is empty and
-                // Remove throws.
-                dataString.Remove(dataString.Length - 1, 1);
+                // nothing is removed.
+                if (dataString.Length > 0)
+                    dataString.Remove(dataString.Length - 1, 1);
                 subItem = new ListViewItem.ListViewSubItem(item, dataString.ToString());
                 item.SubItems.Add(subItem);
                 this.eventsLvw.Items.Add(item);
@@ -193,7 +194,8 @@ namespace ValneVik.Frames.Reading
                 }
                 // Same trailing-space removal as the list view, so the file and the screen show
                 // identical data strings.
-                dataString.Remove(dataString.Length - 1, 1);
+                if (dataString.Length > 0)
+                    dataString.Remove(dataString.Length - 1, 1);
                 writer.WriteAttributeString("Data", dataString.ToString());
                 writer.WriteEndElement();
             }
