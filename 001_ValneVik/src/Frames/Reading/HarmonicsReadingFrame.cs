@@ -103,8 +103,8 @@ namespace ValneVik.Frames.Reading
             barChart1.Clear();
 
             // Pixels per amplitude unit. Example: chart height 200, fundamental 230, 1% full scale
-            // gives 200/2.3, about 87 px per unit. A zero fundamental divides to infinity.
-            float pointToHeigth = barChart1.GetChartHeight() / (fundamental * m_maxShownError);
+            // gives 200/2.3, about 87 px per unit. A zero fundamental gives zero-height bars.
+            float pointToHeigth = fundamental != 0 ? barChart1.GetChartHeight() / (fundamental * m_maxShownError) : 0f;
             // Harmonics 1 to 30 are drawn; column 0 is the fundamental and is left out.
             for (int i = 1; i < MAX_HARMONICS; i++)
             {
