@@ -162,9 +162,9 @@ namespace ValneVik.Frames.RemoteControl_and_Simulation
             }
 
             currentValueLbl.Text = MainFrame.GetDisplayFormat(value) + " " + valueUnitLbl.Text;
-            // UpdateParameters does no clamping, so a value outside the bounds set by Initialize
-            // throws here. Setting Value also raises ChangeControlEvent through ValueChanged.
-            outputValueNud.Value = Convert.ToDecimal(value);
+            // A value outside the bounds set by Initialize is clamped to them here. Setting Value
+            // also raises ChangeControlEvent through ValueChanged.
+            outputValueNud.Value = Math.Max(outputValueNud.Minimum, Math.Min(outputValueNud.Maximum, Convert.ToDecimal(value)));
 
             ResumeLayout();
         }
