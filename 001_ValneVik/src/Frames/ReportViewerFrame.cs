@@ -195,6 +195,8 @@ namespace ValneVik.Frames
                     // Any failure while preparing the view, including a missing report path, shows
                     // the same reload message and then asks the viewer to render the report again.
                     MessageBox.Show(Properties.Resources.ReloadReportMessage, "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+                    this.reportViewer.ResumeLayout();
+                    this.ResumeLayout();
                     this.reportViewer.RefreshReport();
                 }
             }
