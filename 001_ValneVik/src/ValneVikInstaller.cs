@@ -293,6 +293,21 @@ namespace ValneVik
 
             if (parentNode != null)
             {
+                List<System.Xml.XmlNode> oldNodes = new List<System.Xml.XmlNode>();
+                foreach (System.Xml.XmlNode oldNode in parentNode.SelectNodes("Plug-In"))
+                {
+                    System.Xml.XmlAttribute oldName = oldNode.Attributes["Name"];
+                    if (oldName != null && oldName.Value == newNode.Attributes["Name"].Value)
+                    {
+                        oldNodes.Add(oldNode);
+                    }
+                }
+
+                foreach (System.Xml.XmlNode oldNode in oldNodes)
+                {
+                    parentNode.RemoveChild(oldNode);
+                }
+
                 parentNode.AppendChild(newNode);
             }
         }

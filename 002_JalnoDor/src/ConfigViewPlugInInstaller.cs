@@ -239,6 +239,21 @@ namespace JalnoDor
       // unchanged.
       if (plugInsNode != null)
       {
+        List<XmlNode> oldNodes = new List<XmlNode>();
+        foreach (XmlNode oldNode in plugInsNode.SelectNodes("Plug-In"))
+        {
+          XmlAttribute oldName = oldNode.Attributes["Name"];
+          if (oldName != null && oldName.Value == plugInNode.Attributes["Name"].Value)
+          {
+            oldNodes.Add(oldNode);
+          }
+        }
+
+        foreach (XmlNode oldNode in oldNodes)
+        {
+          plugInsNode.RemoveChild(oldNode);
+        }
+
         plugInsNode.AppendChild(plugInNode);
       }
     }
