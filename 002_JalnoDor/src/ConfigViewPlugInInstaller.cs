@@ -50,7 +50,7 @@ namespace JalnoDor
 
     protected virtual string GetDllName()
     {
-      string name = Assembly.GetExecutingAssembly().GetName().Name;
+      string name = this.GetType().Assembly.GetName().Name;
       return Path.GetFileName(name) + ".dll";
     }
     protected abstract string GetContextParameter(InstallContext context, string parameter);
