@@ -107,7 +107,7 @@ namespace JalnoDor
     {
       get
       {
-        string s = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase);
+        string s = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).LocalPath);
         return s;
       }
 
