@@ -191,8 +191,14 @@ namespace CommandLineLib
 
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // The dialog closes after a full run or a failed connection. If DoWork ends any other
-            // way, it stays open.
+            // The dialog closes after a full run, a failed connection or an error thrown in DoWork.
+            // If DoWork ends any other way, it stays open.
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                Close();
+                return;
+            }
             if (progressBar1.Value == 100 || TransducerObj.IsConnected == false)
                 {
                     Close();
