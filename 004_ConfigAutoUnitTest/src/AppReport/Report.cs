@@ -57,7 +57,7 @@ namespace ConfigAutoUnitTest.AppReport
             try
             {
                 using (Process process = Process.Start(filename)) //start the PDF application
-                    process.WaitForExit(); //wait for PDF to exit
+                    if (process != null) process.WaitForExit(); //wait for PDF to exit
             }
             catch (System.ComponentModel.Win32Exception ex)
             {
