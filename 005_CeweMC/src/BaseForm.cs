@@ -290,7 +290,8 @@ namespace CeweMC
                             if (args.Length > 6)
                             {
                                 CommandLineArguments.FPATLib150StartMeterNo = args[6];
-                                CommandLineArguments.FPATLib150EndMeterNo = args[7];
+                                if (args.Length > 7)
+                                    CommandLineArguments.FPATLib150EndMeterNo = args[7];
                             }
                         }
                     }
@@ -1263,7 +1264,7 @@ namespace CeweMC
         private void languageToolStripMenuItem_Click(object sender, EventArgs e)
         {
             TreeNodeCollection rootPlugInNodes = this.treeView.Nodes;
-            if (rootPlugInNodes.Count > 0)
+            if (rootPlugInNodes.Count > 0 && sender == this.removePlugInTsmi)
             {
                 CeweMC.Forms.RemovePluginForm removePlugInForm = new CeweMC.Forms.RemovePluginForm(rootPlugInNodes, treeView.SelectedNode.Text);
                 if (removePlugInForm.ShowDialog() == DialogResult.OK)
