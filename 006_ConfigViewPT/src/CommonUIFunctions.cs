@@ -806,7 +806,8 @@ namespace ConfigViewPT
 
         /// <summary>
         /// Shows a localized message for the pending transducer error. Returns false only when the
-        /// user cancels the FILE_NOT_BACKWARD_COMPATIBLE warning, and true in every other case,
+        /// user cancels the FILE_NOT_BACKWARD_COMPATIBLE or DEVICE_NOT_BACKWARD_COMPATIBLE warning,
+        /// and true in every other case,
         /// including when there is no error.
         /// </summary>
         public static bool ShowErrorMessage(CultureInfo _cultureInfo, Transducer _transducer)
@@ -848,16 +849,16 @@ namespace ConfigViewPT
                     System.Windows.Forms.MessageBox.Show(rm.GetString("NewFileOldConfigViewError", _cultureInfo), rm.GetString("ErrorMsg", _cultureInfo));
                     break;
                 case Enum_ErrorCode.BackwardCompatiblityWarning:
-                    // Only this case lets the user stop the operation, and Cancel is the one path
-                    // that returns false.
+                    // This case and the next let the user stop the operation, and Cancel returns
+                    // false.
                     if (MessageBox.Show(rm.GetString("BackwardCompatiblityWarning", _cultureInfo), rm.GetString("WarningMsg", _cultureInfo), System.Windows.Forms.MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.OK)
                         return true;
                     else
                         return false;
                 case Enum_ErrorCode.NewConfigurationOldFirmwareWarning:
-                    // The button pressed here does not change the return value, which is still
-                    // true.
-                    MessageBox.Show(rm.GetString("NewConfigurationOldFirmwareWarning", _cultureInfo), rm.GetString("WarningMsg", _cultureInfo), System.Windows.Forms.MessageBoxButtons.OKCancel);
+                    // Cancel here also stops the operation and returns false.
+                    if (MessageBox.Show(rm.GetString("NewConfigurationOldFirmwareWarning", _cultureInfo), rm.GetString("WarningMsg", _cultureInfo), System.Windows.Forms.MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.Cancel)
+                        return false;
                     break;
             }
 
