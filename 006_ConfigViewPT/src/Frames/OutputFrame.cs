@@ -357,9 +357,9 @@ namespace ConfigViewPT.Frames
             else
             {
                 lblOutputType.Text = resources.GetString("lblOut") + "(" + EnumCommonFunctions.GetEnumDescription(opType) + ")";
+                lblRemoteUnit.Text = EnumCommonFunctions.GetEnumDescription(opType);
             }
             lblInputUnit.Text = resources.GetString("lblIn") + "(" + _prefix + CommonUIFunctions.GetMeasurandUnit(_measurand, _lineParameter) + ")";
-            lblRemoteUnit.Text = EnumCommonFunctions.GetEnumDescription(opType);
         }
 
         public void SetMeasuringMethodWithWiring(Enum_MeasuringMethodWithWiring value)
@@ -1406,7 +1406,7 @@ namespace ConfigViewPT.Frames
             // origin stays on the drawn axes.
             breakPointGraph.GraphQuadrant = GetQudrantsToDisplay();
 
-            if (breakPointGraph.GraphQuadrant == GraphQudrantsToDisplay.none)
+            if (breakPointGraph.GraphQuadrant == GraphQudrantsToDisplay.none || breakPointGraph.GraphQuadrant == GraphQudrantsToDisplay.first)
             {
                 var pointMin = new BreakPoint();
                 pointMin.X = 0;
