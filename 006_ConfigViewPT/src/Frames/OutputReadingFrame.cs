@@ -197,6 +197,7 @@ namespace ConfigViewPT.Frames
                         }
                         noConnectionPnl.Visible = true;
                         contentPanel.Visible = false;
+                        return;
                     }
 
 
