@@ -1364,9 +1364,11 @@ namespace ConfigViewPT.Frames
             else
             {
                 var inputPoint = new BreakPoint(inputValue, outputValue);
+                bool hasUnderRange = _breakPointList[0].X < _virtualBreakpointMin.X;
                 // Here the breakpoint lies between the stored ends. Both range points are dropped,
                 // the breakpoint and the two stored ends are put back, and both range points are
-                // recomputed. The list ends as under-range point, breakpoint, over-range point.
+                // recomputed. The list ends as under-range point (if AdjustRange added one),
+                // breakpoint, over-range point.
                 // The nominal ends survive only in the _virtualBreakpoint fields that
                 // LoadBreakPointGraph hands to the graph.
                 _breakPointList.RemoveAt(_breakPointList.Count - 1);
@@ -1379,7 +1381,10 @@ namespace ConfigViewPT.Frames
                 _virtualBreakpointMax = _breakPointList[_breakPointList.Count - 1];
                 _virtualBreakpointMin = _breakPointList[0];
                 AdjustOverRange();
-                AdjustUnderRange();
+                if (hasUnderRange)
+                {
+                    AdjustUnderRange();
+                }
             }
         }
 

@@ -385,6 +385,7 @@ namespace ConfigViewPT.Frames
                 // [user], then [vMin, user, vMax]. The over-range step leaves [vMin, user, over]
                 // and the under-range step leaves [under, user, over], so the nominal ends remain
                 // only in the virtual fields.
+                bool hasUnderRange = _breakPointList[0].X < _virtualBreakpointMin.X;
                 _breakPointList.RemoveAt(_breakPointList.Count - 1);
                 _breakPointList.RemoveAt(0);
 
@@ -399,7 +400,10 @@ namespace ConfigViewPT.Frames
                 _virtualBreakpointMin = _breakPointList[0];
 
                 AdjustOverRange();
-                AdjustUnderRange();
+                if (hasUnderRange)
+                {
+                    AdjustUnderRange();
+                }
             }
         }
 
