@@ -139,6 +139,8 @@ namespace ConfigViewPT.Frames
                 }
                 catch (Exception)
                 {
+                    this.reportViewer.ResumeLayout();
+                    this.ResumeLayout();
                     ///When the frame is not visible, reseting the report causes errors. Thus, reloading 
                     ///the report when visible is changed to true
                     MessageBox.Show(Resources.ReloadReportMessage, "Information",MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
