@@ -111,7 +111,7 @@ namespace ConfigViewSPM.Common
                 case 0x06:
                     return WeekDay.Sunday;
                 case 0x0F:
-                    return WeekDay.Monday;
+                    return WeekDay.InvalidDay;
             }
             throw new System.Exception("Invalid week day number specified!");
         }
