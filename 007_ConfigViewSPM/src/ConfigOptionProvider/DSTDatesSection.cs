@@ -24,9 +24,9 @@ namespace ConfigViewSPM.ConfigOptionProvider
         public DSTDatesSection(XmlNode sectionNode)
             : base(sectionNode)
         {
-            // The "//" path searches the whole owning document, not just this section, so the
-            // first MaximumDSTDateSupported anywhere is used.
-            XmlNode MaximumDSTDateSupportedNode = sectionNode.SelectSingleNode("//MaximumDSTDateSupported");
+            // The ".//" path searches only within this section, so the section's own
+            // MaximumDSTDateSupported is used.
+            XmlNode MaximumDSTDateSupportedNode = sectionNode.SelectSingleNode(".//MaximumDSTDateSupported");
             if (MaximumDSTDateSupportedNode != null)
             {
                 _maximumDSTDateSupported = int.Parse(MaximumDSTDateSupportedNode.InnerText.Trim());
