@@ -21,9 +21,9 @@ namespace ConfigViewSPM.ConfigOptionProvider
         public EnergyChannelSnapshotsSection(XmlNode sectionNode)
             : base(sectionNode)
         {
-            // The "//" path searches the whole document from its root, so the first matching
-            // element in any product or section is taken.
-            XmlNode MaximumEnergyChannelsSupportedNode = sectionNode.SelectSingleNode("//MaximumEnergyChannelsSupported");
+            // The ".//" path searches only beneath this section node, so the matching
+            // element of this product's section is taken.
+            XmlNode MaximumEnergyChannelsSupportedNode = sectionNode.SelectSingleNode(".//MaximumEnergyChannelsSupported");
             if (MaximumEnergyChannelsSupportedNode != null)
             {
                 _maximumEnergyChannelsSupported = int.Parse(MaximumEnergyChannelsSupportedNode.InnerText.Trim());
