@@ -35,8 +35,8 @@ namespace ConfigViewSPM.ConfigOptionProvider
         /// </summary>
         public EnergyRegisterSection(XmlNode sectionNode) : base(sectionNode)
         {
-            // The "//" path looks across the whole document, not only inside this section.
-            XmlNode maximumEnergyChannelSupportedNode = sectionNode.SelectSingleNode("//MaximumEnergyChannelSupported");
+            // The ".//" path looks only inside this section, not across the whole document.
+            XmlNode maximumEnergyChannelSupportedNode = sectionNode.SelectSingleNode(".//MaximumEnergyChannelSupported");
             if (maximumEnergyChannelSupportedNode != null)
             {
                 _maximumEnergyChannelSupported = int.Parse(maximumEnergyChannelSupportedNode.InnerText.Trim());
