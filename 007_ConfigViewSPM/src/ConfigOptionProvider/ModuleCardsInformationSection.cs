@@ -316,8 +316,8 @@ namespace ConfigViewSPM.ConfigOptionProvider
                 }
             }
 
-            // Each ControlOutput searches the whole document for its limits, so every entry here
-            // gets the first FractionLimitLow and FractionLimitHigh found.
+            // Each ControlOutput reads its own FractionLimitLow and FractionLimitHigh from under
+            // its entry.
             XmlNodeList ControlOutputNodeList = CardNode.SelectNodes("Card2ControlOutput/Card2COParameterType");
             foreach (XmlNode ControlOutputNode in ControlOutputNodeList)
             {
@@ -573,16 +573,16 @@ namespace ConfigViewSPM.ConfigOptionProvider
                 _description = attributeList["Description"].InnerText;
             }
 
-            // The "//" path starts from the document root, not from this node; if no
-            // FractionLimitLow exists anywhere, the next line throws a NullReferenceException.
-            XmlNode FractionLimitLowNode = ControlOutputNode.SelectSingleNode("//FractionLimitLow");
-            XmlAttributeCollection attributeList1 = FractionLimitLowNode.Attributes;
+            // The ".//" path searches only under this node; a missing limit element leaves the
+            // value at int.MinValue.
+            XmlNode FractionLimitLowNode = ControlOutputNode.SelectSingleNode(".//FractionLimitLow");
+            XmlAttributeCollection attributeList1 = FractionLimitLowNode != null ? FractionLimitLowNode.Attributes : null;
             if (attributeList1 != null)
             {
                 _valueLow = int.Parse(attributeList1["Value"].InnerText);
             }
-            XmlNode FractionLimitHighNode = ControlOutputNode.SelectSingleNode("//FractionLimitHigh");
-            XmlAttributeCollection attributeList2 = FractionLimitHighNode.Attributes;
+            XmlNode FractionLimitHighNode = ControlOutputNode.SelectSingleNode(".//FractionLimitHigh");
+            XmlAttributeCollection attributeList2 = FractionLimitHighNode != null ? FractionLimitHighNode.Attributes : null;
             if (attributeList2 != null)
             {
                 _valueHigh = int.Parse(attributeList2["Value"].InnerText);
@@ -696,8 +696,8 @@ namespace ConfigViewSPM.ConfigOptionProvider
                 _description = attributeList["Description"].InnerText;
             }
 
-            // As with ControlOutput, these paths search the whole document and a missing element
-            // gives a NullReferenceException on the next line.
+            // These paths search the whole document and a missing element gives a
+            // NullReferenceException on the next line.
             XmlNode cardAFractionLimitLowNode = AlarmOutputNode.SelectSingleNode("//Card4AFractionLimitLow");
 
             XmlAttributeCollection attributeList1 = cardAFractionLimitLowNode.Attributes;
