@@ -185,7 +185,7 @@ namespace ConfigViewSPM.ConfigOptionProvider
                 this.ProductGroup = nodeAttributeCollection["ProductGroup"].InnerText;
                 
                 ///Retrieve the header options
-                XmlNode headerOptionNode = productNode.SelectSingleNode("//HeaderInformation");
+                XmlNode headerOptionNode = productNode.SelectSingleNode(".//HeaderInformation");
                 ///Create an instance of header option provider
                 _headerOptionProvider = new HeaderOptionProvider(headerOptionNode);
 
@@ -261,7 +261,7 @@ namespace ConfigViewSPM.ConfigOptionProvider
                 }
 
                 ///Retrieve and create Commissioning Options
-                XmlNode commissioningOptionNode = productNode.SelectSingleNode("//Commissioning");
+                XmlNode commissioningOptionNode = productNode.SelectSingleNode(".//Commissioning");
                 ///Create an instance of commissioning option provider
                 _commissioningOptionProvider = new CommissioningOptionProvider(commissioningOptionNode);
 
@@ -480,11 +480,11 @@ namespace ConfigViewSPM.ConfigOptionProvider
         public SurveyDefinitionSection(XmlNode sectionNode)
             : base(sectionNode)
         {
-            // The "//" queries here and below search the whole document, not just this section, so
-            // they find the first such element anywhere in the file. The
-            // "SurveyIntegrationPeriod/..." style paths, by contrast, are relative to this
-            // section.
-            XmlNode maxEnergyParamsNode = sectionNode.SelectSingleNode("//MaximumEnergyParametersSupported");
+            // The ".//" queries here and below search anywhere within this section, so they find
+            // the first such element inside this section. The
+            // "SurveyIntegrationPeriod/..." style paths, by contrast, follow direct children of
+            // this section.
+            XmlNode maxEnergyParamsNode = sectionNode.SelectSingleNode(".//MaximumEnergyParametersSupported");
             if (maxEnergyParamsNode != null)
             {
                 _maximumEnergyParametersSupported = int.Parse(maxEnergyParamsNode.InnerText.Trim());
@@ -505,14 +505,14 @@ namespace ConfigViewSPM.ConfigOptionProvider
                 }
             }
             ///Retrieve node for instantaneous parameters
-            XmlNode instantaneousNode = sectionNode.SelectSingleNode("//InstantaneousParameters");
+            XmlNode instantaneousNode = sectionNode.SelectSingleNode(".//InstantaneousParameters");
             // The maximum is read only when an InstantaneousParameters element exists somewhere in
-            // the document. Without it, the maximum stays int.MinValue and both instantaneous
+            // this section. Without it, the maximum stays int.MinValue and both instantaneous
             // lists stay empty.
             if (instantaneousNode != null)
             {
                 ///Get the maximum number of instantaneous parameters supported
-                XmlNode maxInstParamNode = sectionNode.SelectSingleNode("//MaximumInstParametersSupported");
+                XmlNode maxInstParamNode = sectionNode.SelectSingleNode(".//MaximumInstParametersSupported");
                 if (maxInstParamNode != null)
                 {
                     _maximumInstantaneousParameters = int.Parse(maxInstParamNode.InnerText.Trim());
@@ -548,11 +548,11 @@ namespace ConfigViewSPM.ConfigOptionProvider
             }
 
             ///Retrieve node for non electrical parameters
-            XmlNode nonElectricalNode = sectionNode.SelectSingleNode("//NonElectricalParameters");
+            XmlNode nonElectricalNode = sectionNode.SelectSingleNode(".//NonElectricalParameters");
             if (nonElectricalNode != null)
             {
                 ///Get the maximum number of Non Elect parameters supported
-                XmlNode maxNonElecParamNode = sectionNode.SelectSingleNode("//MaximumNonElecParametersSupported");
+                XmlNode maxNonElecParamNode = sectionNode.SelectSingleNode(".//MaximumNonElecParametersSupported");
                 if (maxNonElecParamNode != null)
                 {
                     _maximumNonElecParameters = int.Parse(maxNonElecParamNode.InnerText.Trim());
