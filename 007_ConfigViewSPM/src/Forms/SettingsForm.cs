@@ -57,6 +57,11 @@ namespace ConfigViewSPM.Forms
           currentUnitCbo.SelectedItem = Properties.Settings.Default.PreferredCurrentUnit;
       else
       currentUnitCbo.SelectedIndex = 5; //Defaults to Unit Unchanged
+      // A stored preference that matches no entry also falls back to index 5.
+      if (energyUnitcbo.SelectedIndex < 0) energyUnitcbo.SelectedIndex = 5;
+      if (demandUnitCbo.SelectedIndex < 0) demandUnitCbo.SelectedIndex = 5;
+      if (voltageUnitCbo.SelectedIndex < 0) voltageUnitCbo.SelectedIndex = 5;
+      if (currentUnitCbo.SelectedIndex < 0) currentUnitCbo.SelectedIndex = 5;
     }
 
     private void okBtn_Click(object sender, EventArgs e)
