@@ -43,11 +43,13 @@ namespace ConfigViewSPM.Frames.Actions
             readingErrorFLl.Visible = false;
             try
             {
-                // A failed read keeps the earlier objMeterInformation, so the reset below can run
+                // A failed read clears objMeterInformation, so the reset below never runs
                 // against a stale result.
+                objMeterInformation = null;
                 objMeterInformation = meterGeneralInfoForm.GetMeterGeneralInformation(_panelMeter);
                 if (!string.IsNullOrEmpty(meterGeneralInfoForm.exceptionMsg))
                 {
+                    objMeterInformation = null;
                     readingErrorFLl.Text = meterGeneralInfoForm.exceptionMsg;
                     // Shown only if the page is visible, so an error raised while hidden stays
                     // hidden.
@@ -65,8 +67,10 @@ namespace ConfigViewSPM.Frames.Actions
             {
                 // Takes the three characters after the first '-' of the product code, e.g.
                 // "ABC-123-X" gives "123". With no '-', IndexOf gives -1 and it reads from index
-                // 0. Fewer than three characters after the dash throws outside any catch.
-                if (objMeterInformation.ProductCode.Substring(objMeterInformation.ProductCode.IndexOf('-') + 1, 3) == _panelMeter.ProductId)
+                // 0. Fewer than three characters after the dash is treated as a mismatch.
+                int productIdStart = objMeterInformation.ProductCode.IndexOf('-') + 1;
+                if (objMeterInformation.ProductCode.Length >= productIdStart + 3 &&
+                    objMeterInformation.ProductCode.Substring(productIdStart, 3) == _panelMeter.ProductId)
                 {
                     try
                     {
