@@ -1501,7 +1501,7 @@ namespace ConfigViewSPM.Frames.Actions
             {
                 // OK
             }
-            else if (facPowerUnit < -2 && (unitIndex == EngPwrUnit.Watt || unitIndex == EngPwrUnit.Kilo || unitIndex == EngPwrUnit.DefaultUnt))
+            else if (facPowerUnit < -2 && facPowerUnit != Int32.MinValue && (unitIndex == EngPwrUnit.Watt || unitIndex == EngPwrUnit.Kilo || unitIndex == EngPwrUnit.DefaultUnt))
             {
                 // OK
             }
