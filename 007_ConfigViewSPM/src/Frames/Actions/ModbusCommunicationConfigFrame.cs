@@ -219,8 +219,10 @@ namespace ConfigViewSPM.Frames.Actions
                 readingErrorFLl.ForeColor = Color.Red;
             }
 
-            // Unlike btnSet_Click, the product check here has no outer try, so an exception from
-            // the Substring call is not caught in this method.
+            // As in btnSet_Click, the product check here has an outer try, so an exception from
+            // the Substring call is reported in the status line.
+            try
+            {
             if (objMeterInformation != null)
             {
                 if (objMeterInformation.ProductCode.Substring(objMeterInformation.ProductCode.IndexOf('-') + 1, 3) == this._panelMeter.ProductId)
@@ -257,6 +259,13 @@ namespace ConfigViewSPM.Frames.Actions
                     readingErrorFLl.Visible = true;
                     readingErrorFLl.ForeColor = Color.Red;
                 }
+            }
+            }
+            catch (Exception ex)
+            {
+                readingErrorFLl.Text = ex.Message;
+                readingErrorFLl.Visible = true;
+                readingErrorFLl.ForeColor = Color.Red;
             }
         }
 
