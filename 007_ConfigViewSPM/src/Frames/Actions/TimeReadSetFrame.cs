@@ -75,8 +75,12 @@ namespace ConfigViewSPM.Frames.Actions
             }
             catch (Exception exception)
             {
-                this.readingErrorFLl.Text = exception.Message;
-                this.readingErrorFLl.Visible = true;
+                string message = exception.Message;
+                this.BeginInvoke((MethodInvoker)delegate
+                {
+                    this.readingErrorFLl.Text = message;
+                    this.readingErrorFLl.Visible = true;
+                });
                 // Cancel is the flag RunWorkerCompleted checks to choose between showing the time
                 // and showing the unable-to-read text. Without it, a failed read would redisplay
                 // the previous _meterTime.
