@@ -373,6 +373,7 @@ namespace ConfigViewSPM.Frames.Config
                     myItem.SubItems[2].Text = temp[2];
                     myItem.Tag = newDST;
                     DoSortDates();
+                    _hasChanges = true;
                 }
                 else
                 {
@@ -463,6 +464,7 @@ namespace ConfigViewSPM.Frames.Config
             }
             catch (Exception ex)
             {
+                objMeterInformation = null;
                 readingErrorMessageLbl.Text = ex.Message;
                 readingErrorMessageLbl.Visible = true;
                 readingErrorMessageLbl.ForeColor = System.Drawing.Color.Red;
@@ -536,6 +538,7 @@ namespace ConfigViewSPM.Frames.Config
         protected override void applyBtn_Click(object sender, EventArgs e)
         {
             readingErrorMessageLbl.Visible = false;
+            objMeterInformation = null;
 
             // Error message regarding meter generation information
             try
@@ -544,6 +547,7 @@ namespace ConfigViewSPM.Frames.Config
 
                 if (!String.IsNullOrEmpty(meterGeneralInfoForm.exceptionMsg))
                 {
+                    objMeterInformation = null;
                     readingErrorMessageLbl.Text = meterGeneralInfoForm.exceptionMsg;
                     readingErrorMessageLbl.Visible = this.Visible;
                     readingErrorMessageLbl.ForeColor = System.Drawing.Color.Red;
