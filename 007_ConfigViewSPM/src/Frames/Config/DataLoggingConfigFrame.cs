@@ -960,6 +960,7 @@ namespace ConfigViewSPM.Frames.Config
 
                     List<int> bitpositions = new List<int>();
                     bool TimeEnergyIdentificationFlag = false;
+                    bool writeAttempted = false;
                     int Parameterbitmask = 0;
                     UInt16 EnergyDefbitmask = 0;
                     UInt16 SnapshotBitmask = 0;
@@ -1126,9 +1127,9 @@ namespace ConfigViewSPM.Frames.Config
                         // nor needed.
                         if (!(words.Contains("3")))
                         {
-                            if (_panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask != 0
+                            if ((words.Contains("2") || _panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask != 0)
                                 && _panelMeter.EnergyDefModbusConfiguration.MbsMDConfig.MDApplyBitMask != 0
-                                && _panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask != 0
+                                && (words.Contains("33") || _panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask != 0)
                                 && _panelMeter.EnergyDefModbusConfiguration.MbsLoadSurveyConfig.ParameterBitmask != 0
                                 && _panelMeter.LedModbusConfiguration.MetroLEDCode != "FF")
                             {
@@ -1150,19 +1151,20 @@ namespace ConfigViewSPM.Frames.Config
                                 }
                                 if (_diaResult == DialogResult.Yes)
                                 {
+                                    writeAttempted = true;
                                     TimeEnergyIdentificationFlag =  _panelMeter.ApplicationController.PerformEnergyConfig(_panelMeter.EnergyDefModbusConfiguration);
                                 Thread.Sleep(500);
-                                    // Only the LED write result is kept; the energy write result
-                                    // is overwritten, so the success message reflects the LED
-                                    // write alone.
-                                    TimeEnergyIdentificationFlag = _panelMeter.ApplicationController.PerformLEDConfig(_panelMeter.LedModbusConfiguration);
+                                    // The LED write result is combined with the energy write
+                                    // result, so the success message needs both writes to
+                                    // succeed.
+                                    TimeEnergyIdentificationFlag &= _panelMeter.ApplicationController.PerformLEDConfig(_panelMeter.LedModbusConfiguration);
                                 }
                             }
                         }
                         else
                         {
-                            if (_panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask != 0
-                                 && _panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask != 0
+                            if ((words.Contains("2") || _panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask != 0)
+                                 && (words.Contains("33") || _panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask != 0)
                                  && _panelMeter.EnergyDefModbusConfiguration.MbsLoadSurveyConfig.ParameterBitmask != 0
                                  && _panelMeter.LedModbusConfiguration.MetroLEDCode != "FF")
                             {
@@ -1183,9 +1185,10 @@ namespace ConfigViewSPM.Frames.Config
                                 
                                 if (_diaResult == DialogResult.Yes)
                                 {
+                                    writeAttempted = true;
                                     TimeEnergyIdentificationFlag = _panelMeter.ApplicationController.PerformEnergyConfig(_panelMeter.EnergyDefModbusConfiguration);
                                     Thread.Sleep(500);
-                                    TimeEnergyIdentificationFlag = _panelMeter.ApplicationController.PerformLEDConfig(_panelMeter.LedModbusConfiguration);
+                                    TimeEnergyIdentificationFlag &= _panelMeter.ApplicationController.PerformLEDConfig(_panelMeter.LedModbusConfiguration);
                                 }
                             }
                         }
@@ -1202,9 +1205,11 @@ namespace ConfigViewSPM.Frames.Config
                             readingErrorMessageLbl.ForeColor = Color.Red;
                             readingErrorMessageLbl.Text = Properties.Resources.EnergyConfigFailed +
                                 DateTime.Now.ToString();
-                            // On failure the energy mask is cleared, which blocks the next Apply
-                            // until energy definition is set again.
-                            _panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask = 0;
+                            readingErrorMessageLbl.Visible = true;
+                            // After a failed write the energy mask is cleared, which blocks the
+                            // next Apply until energy definition is set again.
+                            if (writeAttempted)
+                                _panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask = 0;
                         }
                     }
                     catch (Exception ex)
