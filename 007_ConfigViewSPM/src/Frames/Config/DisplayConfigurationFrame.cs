@@ -1138,7 +1138,8 @@ namespace ConfigViewSPM.Frames.Config
             {
                 // The first minCount children of a list cannot be removed or moved: 1 for Auto and
                 // Favourite, 5 for Manual.
-                if (selectedDisplaysMtw.SelectedNode.Parent.Name == "autoNode" || selectedDisplaysMtw.SelectedNode.Parent.Name == "favouriteNode")
+                TreeNode listNode = selectedDisplaysMtw.SelectedNode.Parent ?? selectedDisplaysMtw.SelectedNode;
+                if (listNode.Name == "autoNode" || listNode.Name == "favouriteNode")
                 {
                     minCount = 1;
                 }
@@ -1165,7 +1166,11 @@ namespace ConfigViewSPM.Frames.Config
 
                     if (selectedDisplaysMtw.SelectedNode == null)
                         return;
-                    if (selectedDisplaysMtw.SelectedNode.Parent.Name == "autoNode" || selectedDisplaysMtw.SelectedNode.Parent.Name == "manualNode"
+                    if (selectedDisplaysMtw.SelectedNode.Level == 0)
+                    {
+                        //the child nodes of a root node are removed above
+                    }
+                    else if (selectedDisplaysMtw.SelectedNode.Parent.Name == "autoNode" || selectedDisplaysMtw.SelectedNode.Parent.Name == "manualNode"
                          || selectedDisplaysMtw.SelectedNode.Parent.Name == "favouriteNode")
                     {
                         if (this.selectedDisplaysMtw.SelectedNode.Index < minCount)
@@ -1350,6 +1355,7 @@ namespace ConfigViewSPM.Frames.Config
                 parent.Nodes.Insert(index, displayItem);
                 selectedDisplaysMtw.SelectedNode = parent.Nodes[index];
                 selectedDisplaysMtw.Focus();
+                CheckForChanges();
             }
             catch (Exception ex)
             {
