@@ -635,10 +635,11 @@ namespace ConfigViewSPM.Frames.Config
             {
                 // Reading the general information first checks that a meter answers, and gives the
                 // product code for the variant check below. An error text or an exception is shown
-                // in red, and objMeterInformation keeps its previous value.
+                // in red, and objMeterInformation is cleared so no read follows.
                 objMeterInformation = meterGeneralInfoForm.GetMeterGeneralInformation(_panelMeter);
                 if (!string.IsNullOrEmpty(meterGeneralInfoForm.exceptionMsg))
                 {
+                    objMeterInformation = null;
                     readingErrorMessageLbl.Text = meterGeneralInfoForm.exceptionMsg;
                     readingErrorMessageLbl.Visible = Visible;
                     readingErrorMessageLbl.ForeColor = System.Drawing.Color.Red;
@@ -647,6 +648,7 @@ namespace ConfigViewSPM.Frames.Config
             }
             catch (Exception ex)
             {
+                objMeterInformation = null;
                 readingErrorMessageLbl.Text = ex.Message;
                 readingErrorMessageLbl.Visible = true;
                 readingErrorMessageLbl.ForeColor = System.Drawing.Color.Red;
@@ -781,7 +783,7 @@ namespace ConfigViewSPM.Frames.Config
         /// <param name="e">Event args carrying additional arguments</param>
         protected override void applyBtn_Click(object sender, EventArgs e)
         {
-            // applyEnergyDef holds the result of the last controller call made below, and stays
+            // applyEnergyDef is true only when every controller call made below succeeds, and stays
             // false if the user declines a dialog.
             bool applyEnergyDef = false; //variable to check if Apply Energy Definition configuration was completed successfully
             ushort energybitMask = 0;//variable to hold bitmask resulting from the Energies selected
@@ -801,6 +803,7 @@ namespace ConfigViewSPM.Frames.Config
             }
             catch (Exception ex)
             {
+                objMeterInformation = null;
                 readingErrorMessageLbl.Text = ex.Message;
                 readingErrorMessageLbl.Visible = true;
                 readingErrorMessageLbl.ForeColor = System.Drawing.Color.Red;
@@ -909,7 +912,7 @@ namespace ConfigViewSPM.Frames.Config
                         {
                             // Same conditions as the checks above, gathered in one place. If any
                             // of them fails, no dialog is shown and nothing is written.
-                            if (_panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask != 0 && _panelMeter.EnergyDefModbusConfiguration.MbsMDConfig.MDApplyBitMask != 0 && _panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask != 0 && _panelMeter.EnergyDefModbusConfiguration.MbsLoadSurveyConfig.ParameterBitmask != 0 && _panelMeter.LedModbusConfiguration.MetroLEDCode != "FF")
+                            if (_panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask != 0 && _panelMeter.EnergyDefModbusConfiguration.MbsMDConfig.MDApplyBitMask != 0 && (words.Contains("33") || _panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask != 0) && (words.Contains("10") || _panelMeter.EnergyDefModbusConfiguration.MbsLoadSurveyConfig.ParameterBitmask != 0) && _panelMeter.LedModbusConfiguration.MetroLEDCode != "FF")
                             {
                                 // Products "000", "447" and "448" ask for a second confirmation
                                 // after the general warning. Both answers must be Yes before
@@ -934,7 +937,7 @@ namespace ConfigViewSPM.Frames.Config
                                     // the two requests.
                                     applyEnergyDef = _panelMeter.ApplicationController.PerformEnergyConfig(_panelMeter.EnergyDefModbusConfiguration);
                                     Thread.Sleep(500);
-                                    applyEnergyDef = _panelMeter.ApplicationController.PerformLEDConfig(_panelMeter.LedModbusConfiguration);
+                                    applyEnergyDef &= _panelMeter.ApplicationController.PerformLEDConfig(_panelMeter.LedModbusConfiguration);
                                 }
                             }
                         }
@@ -943,7 +946,7 @@ namespace ConfigViewSPM.Frames.Config
                             // Used when section "3" is unsupported. The maximum demand mask is
                             // left out of the conditions, and the supported-sections warning text
                             // is shown instead.
-                            if (_panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask != 0 && _panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask != 0 && _panelMeter.EnergyDefModbusConfiguration.MbsLoadSurveyConfig.ParameterBitmask != 0 && _panelMeter.LedModbusConfiguration.MetroLEDCode != "FF")
+                            if (_panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask != 0 && (words.Contains("33") || _panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask != 0) && (words.Contains("10") || _panelMeter.EnergyDefModbusConfiguration.MbsLoadSurveyConfig.ParameterBitmask != 0) && _panelMeter.LedModbusConfiguration.MetroLEDCode != "FF")
                             {
                                 if (_panelMeter.ProductId != "000" && _panelMeter.ProductId != "447" && _panelMeter.ProductId != "448")
                                 {
@@ -961,12 +964,10 @@ namespace ConfigViewSPM.Frames.Config
                                 {
                                     applyEnergyDef = _panelMeter.ApplicationController.PerformEnergyConfig(_panelMeter.EnergyDefModbusConfiguration);
                                     Thread.Sleep(500);
-                                    applyEnergyDef = _panelMeter.ApplicationController.PerformLEDConfig(_panelMeter.LedModbusConfiguration);
+                                    applyEnergyDef &= _panelMeter.ApplicationController.PerformLEDConfig(_panelMeter.LedModbusConfiguration);
                                 }
                             }
                         }
-                        // The failure branch does not set Visible, so the label's current
-                        // visibility is kept.
                         if (applyEnergyDef) // Displays success message only when the consolidated configuration values are configured towards the meter successfully
                         {
                             readingErrorMessageLbl.ForeColor = System.Drawing.Color.Green;
@@ -977,6 +978,7 @@ namespace ConfigViewSPM.Frames.Config
                         {
                             readingErrorMessageLbl.ForeColor = System.Drawing.Color.Red;
                             readingErrorMessageLbl.Text = Properties.Resources.EnergyConfigFailed + DateTime.Now;
+                            readingErrorMessageLbl.Visible = true;
                         }
                     }
 
