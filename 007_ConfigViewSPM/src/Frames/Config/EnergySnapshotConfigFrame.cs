@@ -369,6 +369,7 @@ namespace ConfigViewSPM.Frames.Config
             }
             catch (Exception exec)
             {
+                objMeterInformation = null;
                 readingErrorMessageLbl.Text = exec.Message;
                 readingErrorMessageLbl.Visible = true;
                 readingErrorMessageLbl.ForeColor = System.Drawing.Color.Red;
@@ -432,6 +433,7 @@ namespace ConfigViewSPM.Frames.Config
         protected override void applyBtn_Click(object sender, EventArgs e)
         {
             bool returnValue = false;
+            bool writeAttempted = false;
             // Apply rebuilds every mask from the current page state, then checks each section that
             // this product supports. It writes only if every required mask is nonzero, the LED
             // code is not "FF", and the user confirms.
@@ -454,6 +456,7 @@ namespace ConfigViewSPM.Frames.Config
             }
             catch (Exception exec)
             {
+                objMeterInformation = null;
                 readingErrorMessageLbl.Text = exec.Message;
                 readingErrorMessageLbl.Visible = true;
                 readingErrorMessageLbl.ForeColor = System.Drawing.Color.Red;
@@ -481,6 +484,20 @@ namespace ConfigViewSPM.Frames.Config
                     }
                     _panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask = _snapshotApplyMask;
                     _panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotTime = (short)(Convert.ToInt16(Convert.ToInt64((dataLoggingTimeDtp.Value.Subtract(Convert.ToDateTime("00:00:00 AM")).TotalMinutes))) / 30);
+
+                    ushort _snapshotMask = 0;
+                    foreach (EnergyRegisterHelper item in energySelectionLbx.CheckedItems)
+                    {
+                        for (int i = 0; i < 16; i++)
+                        {
+                            if (item.EnergyType.ModbusBitMask == i)
+                            {
+                                _snapshotMask = (ushort)(_snapshotMask | 1 << i);
+                                break;
+                            }
+                        }
+                    }
+                    _panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotBitmask = _snapshotMask;
 
                     foreach (ELT_Cfg_o_EnergyRegisterChannels _naeType in _panelMeter.PanelMeterConfiguration.EnergyDef.SelectedEnergies)
                     {
@@ -572,7 +589,7 @@ namespace ConfigViewSPM.Frames.Config
                     {
                         if (!words.Contains("3"))
                         {
-                            if ((_panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask != 0) && (_panelMeter.EnergyDefModbusConfiguration.MbsMDConfig.MDApplyBitMask != 0) && (_panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask != 0) && (_panelMeter.EnergyDefModbusConfiguration.MbsLoadSurveyConfig.ParameterBitmask != 0) && (_panelMeter.LedModbusConfiguration.MetroLEDCode != "FF"))
+                            if ((_panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask != 0) && (_panelMeter.EnergyDefModbusConfiguration.MbsMDConfig.MDApplyBitMask != 0) && (_panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask != 0) && (words.Contains("10") || _panelMeter.EnergyDefModbusConfiguration.MbsLoadSurveyConfig.ParameterBitmask != 0) && (_panelMeter.LedModbusConfiguration.MetroLEDCode != "FF"))
                             {
                                 DialogResult dialogResult;
                                 // Products "000", "447" and "448" require a second confirmation
@@ -592,17 +609,18 @@ namespace ConfigViewSPM.Frames.Config
 
                                 if (dialogResult == DialogResult.Yes)
                                 {
-                                    // returnValue ends up holding only the LED result, because it
-                                    // overwrites the energy result.
+                                    // returnValue is true only when both the energy and the LED
+                                    // writes succeed.
+                                    writeAttempted = true;
                                     returnValue = _panelMeter.ApplicationController.PerformEnergyConfig(_panelMeter.EnergyDefModbusConfiguration);
                                     Thread.Sleep(500);
-                                    returnValue = _panelMeter.ApplicationController.PerformLEDConfig(_panelMeter.LedModbusConfiguration);
+                                    returnValue &= _panelMeter.ApplicationController.PerformLEDConfig(_panelMeter.LedModbusConfiguration);
                                 }
                             }
                         }
                         else
                         {
-                            if ((_panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask != 0) && (_panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask != 0) && (_panelMeter.EnergyDefModbusConfiguration.MbsLoadSurveyConfig.ParameterBitmask != 0) && (_panelMeter.LedModbusConfiguration.MetroLEDCode != "FF"))
+                            if ((_panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask != 0) && (_panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask != 0) && (words.Contains("10") || _panelMeter.EnergyDefModbusConfiguration.MbsLoadSurveyConfig.ParameterBitmask != 0) && (_panelMeter.LedModbusConfiguration.MetroLEDCode != "FF"))
                             {
                                 DialogResult dialogResult;
                                 if (_panelMeter.ProductId != "000" && _panelMeter.ProductId != "447" && _panelMeter.ProductId != "448")
@@ -620,9 +638,10 @@ namespace ConfigViewSPM.Frames.Config
 
                                 if (dialogResult == DialogResult.Yes)
                                 {
+                                    writeAttempted = true;
                                     returnValue = _panelMeter.ApplicationController.PerformEnergyConfig(_panelMeter.EnergyDefModbusConfiguration);
                                     Thread.Sleep(500);
-                                    returnValue = _panelMeter.ApplicationController.PerformLEDConfig(_panelMeter.LedModbusConfiguration);
+                                    returnValue &= _panelMeter.ApplicationController.PerformLEDConfig(_panelMeter.LedModbusConfiguration);
                                 }
                             }
                         }
@@ -643,7 +662,8 @@ namespace ConfigViewSPM.Frames.Config
                             readingErrorMessageLbl.Text = "Configuration could not be performed";
                             // This zeroes the energy mask stored on the panel after a failed
                             // write.
-                            _panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask = 0;
+                            if (writeAttempted)
+                                _panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask = 0;
                             readingErrorMessageLbl.Visible = true;
                         }
                     }
@@ -712,11 +732,11 @@ namespace ConfigViewSPM.Frames.Config
                     if ((dataLoggingTimeDtp.Value.Minute > _currentDatetimeValue.Minute) && (_currentDatetimeValue.Minute == 0) && (dataLoggingTimeDtp.Value.Minute == 59))
                     {
                         dataLoggingTimeDtp.Value = _currentDatetimeValue.AddMinutes(-30);
-                        // Going past midnight wraps to 00:00 today. This compares against today's
-                        // date, so it assumes the picker's date part is today.
-                        if (dataLoggingTimeDtp.Value >= DateTime.Today.AddDays(1))
+                        // Going back past midnight wraps to 23:30 today. This compares against
+                        // today's date, so it assumes the picker's date part is today.
+                        if (dataLoggingTimeDtp.Value < DateTime.Today)
                         {
-                            dataLoggingTimeDtp.Value = new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day, 0, 0, 0);
+                            dataLoggingTimeDtp.Value = dataLoggingTimeDtp.Value.AddDays(1);
                         }
                     }
                     else if (dataLoggingTimeDtp.Value.Minute > _currentDatetimeValue.Minute)
