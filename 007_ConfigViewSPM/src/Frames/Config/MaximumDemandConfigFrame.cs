@@ -442,9 +442,8 @@ namespace ConfigViewSPM.Frames.Config
                             return;
                         }
                     }
-                    // Any checked item marks a change here, so editing the selection always
-                    // enables Apply.
-                    if (energySelectionLbx.CheckedItems.Count > 0)
+                    // A selection that differs from the stored indices marks a change here.
+                    if (!_panelMeter.PanelMeterConfiguration.MaxDemand.IndexValue.SequenceEqual(energySelectionLbx.CheckedIndices.Cast<int>()))
                     {
                         _panelMeter.PanelMeterConfiguration.ModuleConfig.AlarmAndControlOutput.Clear();
                         applyBtn.Enabled = true;
@@ -665,6 +664,7 @@ namespace ConfigViewSPM.Frames.Config
         {
 
             bool response = false;
+            bool writeAttempted = false;
             ushort controllerSelectBitMask = 0;
             ushort demandApplyBitmask = 0;
             ushort snapshotApplyBitMask = 0;
@@ -828,9 +828,10 @@ namespace ConfigViewSPM.Frames.Config
                     }
                     try
                     {
-                        // Writing happens only when all masks are nonzero and the LED code is not
-                        // "FF". Otherwise response stays false and the failure message is shown.
-                        if ((_panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask != 0) & (_panelMeter.EnergyDefModbusConfiguration.MbsMDConfig.MDApplyBitMask != 0) & (_panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask != 0) & (_panelMeter.EnergyDefModbusConfiguration.MbsLoadSurveyConfig.ParameterBitmask != 0) && _panelMeter.LedModbusConfiguration.MetroLEDCode != "FF")
+                        // Writing happens only when the masks of all supported sections are nonzero
+                        // and the LED code is not "FF". Otherwise response stays false and the
+                        // failure message is shown.
+                        if ((_panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask != 0) & (_panelMeter.EnergyDefModbusConfiguration.MbsMDConfig.MDApplyBitMask != 0) & (words.Contains("33") || _panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask != 0) & (words.Contains("10") || _panelMeter.EnergyDefModbusConfiguration.MbsLoadSurveyConfig.ParameterBitmask != 0) && _panelMeter.LedModbusConfiguration.MetroLEDCode != "FF")
                         {
                             var confirm = DialogResult.Yes;
                             // Products 000, 447 and 448 need a second confirmation about the
@@ -853,11 +854,12 @@ namespace ConfigViewSPM.Frames.Config
                             if (confirm == DialogResult.Yes)
                             {
                                 // The energy configuration is written before the LED
-                                // configuration, with a pause between them. response reflects only
-                                // the LED write.
+                                // configuration, with a pause between them. response reflects both
+                                // writes.
+                                writeAttempted = true;
                                 response = _panelMeter.ApplicationController.PerformEnergyConfig(_panelMeter.EnergyDefModbusConfiguration);
                                 Thread.Sleep(500);
-                                response = _panelMeter.ApplicationController.PerformLEDConfig(_panelMeter.LedModbusConfiguration);
+                                response = _panelMeter.ApplicationController.PerformLEDConfig(_panelMeter.LedModbusConfiguration) && response;
                             }
                         }
                         if (response)
@@ -871,8 +873,10 @@ namespace ConfigViewSPM.Frames.Config
 
                             readingErrorMessageLbl.ForeColor = Color.Red;
                             readingErrorMessageLbl.Text = "Configuration could not be performed";
+                            readingErrorMessageLbl.Visible = true;
                             // The energy mask is zeroed after a failed write.
-                            _panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask = 0; // To reset configuration parameters to original state 
+                            if (writeAttempted)
+                                _panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask = 0; // To reset configuration parameters to original state 
                                                                                                     
                         }
                     }
