@@ -357,6 +357,13 @@ namespace ConfigViewSPM.Frames.Config
 
                     try
                     {
+                        if (cmbBoxMetroLed.SelectedItem == null)
+                        {
+                            readingErrorMessageLbl.Text = "Select the energy for metrological led";
+                            readingErrorMessageLbl.Visible = true;
+                            readingErrorMessageLbl.ForeColor = Color.Red;
+                            return;
+                        }
                         res = ConfigureEnergy();
                         // ConfigureEnergy reports the outcome as text, and only the exact string
                         // "Configured" lets the LED write go ahead.
@@ -513,8 +520,8 @@ namespace ConfigViewSPM.Frames.Config
                 {
                     if ((_panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask != 0)
                     && (_panelMeter.EnergyDefModbusConfiguration.MbsMDConfig.MDApplyBitMask != 0)
-                    && (_panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask != 0)
-                    && (_panelMeter.EnergyDefModbusConfiguration.MbsLoadSurveyConfig.ParameterBitmask != 0))
+                    && (words.Contains("33") || _panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask != 0)
+                    && (words.Contains("10") || _panelMeter.EnergyDefModbusConfiguration.MbsLoadSurveyConfig.ParameterBitmask != 0))
                     {
                         // Products "000", "447" and "448" get a second confirmation after the
                         // first one. Any answer other than Yes leaves isConfiged false, so the
@@ -543,8 +550,8 @@ namespace ConfigViewSPM.Frames.Config
                     // Same flow as above, but without the maximum-demand requirement, because that
                     // section is listed as not supported.
                     if ((_panelMeter.EnergyDefModbusConfiguration.MbsEDConfig.EnergyBitMask != 0)
-                    && (_panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask != 0)
-                    && (_panelMeter.EnergyDefModbusConfiguration.MbsLoadSurveyConfig.ParameterBitmask != 0))
+                    && (words.Contains("33") || _panelMeter.EnergyDefModbusConfiguration.MbsSnapshotConfig.SnapshotApplyBitMask != 0)
+                    && (words.Contains("10") || _panelMeter.EnergyDefModbusConfiguration.MbsLoadSurveyConfig.ParameterBitmask != 0))
                     {
                         if (_panelMeter.ProductId != "000" && _panelMeter.ProductId != "447" && _panelMeter.ProductId != "448")
                         {
