@@ -1524,6 +1524,7 @@ namespace ConfigViewSPM.Frames.Reading
                 // throw, and nothing here catches that.
                 if (objMeterInformation.ProductCode.Substring(objMeterInformation.ProductCode.IndexOf('-') + 1, 3) == _panelMeter.ProductId)
                 {
+                    _commissioningInformation = null;
                     try
                     {
                         _commissioningInformation = _panelMeter.GetCommissioning();
@@ -1567,8 +1568,11 @@ namespace ConfigViewSPM.Frames.Reading
 
                     // The first read is triggered right away instead of waiting one full timer
                     // interval.
-                    this.upDatetimer_Tick(this, null);
-                    upDatetimer.Start();
+                    if (_commissioningInformation != null)
+                    {
+                        this.upDatetimer_Tick(this, null);
+                        upDatetimer.Start();
+                    }
                 }
                 else
                 {
