@@ -69,15 +69,14 @@ namespace ConfigViewSPM.Frames.Reading
             DisplayValue displayValue = null;
             foreach (MBS_o_DataLoggingParamInfo loadSurveyParamInfo in loadSurveyDate.ParamValues)
             {
-                // This writes the converted unit back into the shared MBS_o_DataLoggingParamInfo,
-                // not into a local copy. The same object is reused for every index of the date, so
-                // later records start from the unit this call already rewrote. The prefix
-                // conversion is therefore applied again to its own output on each record.
-                loadSurveyParamInfo.Unit = GetConfiguredReadingUnit(loadSurveyParamInfo.Unit, loadSurveyParamInfo.ParamType,
+                // The converted unit is kept in a local, not written back into the shared
+                // MBS_o_DataLoggingParamInfo. The same object is reused for every index of the
+                // date, so each record starts from the unit as logged.
+                string unit = GetConfiguredReadingUnit(loadSurveyParamInfo.Unit, loadSurveyParamInfo.ParamType,
                     configuredReadingEnergyUnit,isReadingUnitSupported);
                 // A fresh DisplayValue is built for each parameter. A prefix set for one parameter
                 // type therefore never carries over to the next.
-                displayValue = new DisplayValue(loadSurveyParamInfo.SipValues[index].ParamValue, loadSurveyParamInfo.Unit);
+                displayValue = new DisplayValue(loadSurveyParamInfo.SipValues[index].ParamValue, unit);
                 // The outer switch groups parameters by which preferred prefix applies. The inner
                 // switch then picks the property to fill. Parameter types matched by neither level
                 // are skipped silently, and their property stays null.
