@@ -225,7 +225,7 @@ namespace ConfigViewSPM.Frames.Reading
             MBS_o_Config_MDC_AlarmAndControlOutput mdcEnergyTypeIndex  = _panelMeter.GetMDCEnergyTypeInfo();
 
             //The 0th index value corresponds to Energy Type KWH and the 12th index value corresponds to Energy Type KVAH
-            if (mdcEnergyTypeIndex.EnergyTypeIndex == 0 || mdcEnergyTypeIndex.EnergyTypeIndex == 12)
+            if (mdcEnergyTypeIndex.EnergyTypeIndex == 0)
             {
                 unit += "W";
             }
