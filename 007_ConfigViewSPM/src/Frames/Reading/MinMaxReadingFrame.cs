@@ -679,6 +679,10 @@ namespace ConfigViewSPM.Frames.Reading
                     readValuesBtn.Enabled = true;
                 }
             }
+            else
+            {
+                readValuesBtn.Enabled = true;
+            }
         }
 
         private void saveSnapshotBtn_Click(object sender, EventArgs e)//SaveSnapshot
