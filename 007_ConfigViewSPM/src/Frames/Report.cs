@@ -709,11 +709,11 @@ namespace ConfigViewSPM.Frames
                                 for (int k = 0; k < moduleSetting.CounterPulseInputs.Count; k++)
                                 {
                                     Section2.AddParagraph("Input pin number: " + moduleSetting.CounterPulseInputs[k].InputNum);
-                                    for (int z = 0; z < objPulseIOCard.InputIdentifierList.Count; z++)
+                                    for (int z = 0; z < objPICOCard.InputIdentifierList.Count; z++)
                                     {
-                                        if (moduleSetting.CounterPulseInputs[k].Identifier.ToString("X2") == objPulseIOCard.InputIdentifierList[z].Code)
+                                        if (moduleSetting.CounterPulseInputs[k].Identifier.ToString("X2") == objPICOCard.InputIdentifierList[z].Code)
                                         {
-                                            Section2.AddParagraph("Counter Initialisation: " + objPulseIOCard.InputIdentifierList[z].Description);
+                                            Section2.AddParagraph("Counter Initialisation: " + objPICOCard.InputIdentifierList[z].Description);
                                             break;
                                         }
                                     }
@@ -775,7 +775,7 @@ namespace ConfigViewSPM.Frames
 
                     }
                 }
-                for (int i = 0; i < moduleSetting.AlarmAndControlOutput.Count; i++)
+                if (moduleSetting.AlarmAndControlOutput.Count != 0)
                 {
                     PrintMDCConfigReport(moduleSetting, document, Section2, para); 
                 }
