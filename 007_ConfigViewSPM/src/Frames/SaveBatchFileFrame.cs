@@ -109,7 +109,8 @@ namespace ConfigViewSPM.Frames
                     Result = frame.PanelMeter.ApplicationController.GenerateObjFile(frame.PanelMeter.ProductId, txtSelectClemVariableFile.Text, txtSelectHashFile.Text, txtSelectTariffFile.Text, filePath, mainEnergySuppBitMask, suppFeaturesBitMask, suppConfigBitMask, suppMinMaxReadingParam, suppInstReadingParam, suppOOnOffParam, mdResetCount, exportImportType,lstScanNumber);
 
                     //Append CRC 
-                    CommonLibrary.AppendCRCToFile(filePath);
+                    if (Result)
+                        CommonLibrary.AppendCRCToFile(filePath);
                     if (Result)
                     {
                         readingErrorFLl.Text = "Object file created successfully";
