@@ -126,7 +126,7 @@ namespace ConfigViewSPM
             }
             catch
             {
-
+                throw;
             }
         }
 
