@@ -254,9 +254,9 @@ namespace Evnevio.EvviFen
             {
                 return false;
             }
-            // Only the argument is checked for NoHardware, so a.Equals(b) can differ from
-            // b.Equals(a).
-            if (ah._analogueHardwareType == AnalogueHardwareType.NoHardware)
+            // Both sides are checked for NoHardware, so a.Equals(b) matches b.Equals(a).
+            if (ah._analogueHardwareType == AnalogueHardwareType.NoHardware
+                || this._analogueHardwareType == AnalogueHardwareType.NoHardware)
             {
                 // does not matter. Use this case, so empty or not existing hardware will always be equal
                 return true;
