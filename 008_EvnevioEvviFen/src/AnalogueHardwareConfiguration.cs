@@ -88,12 +88,16 @@ namespace Evnevio.EvviFen
 
             // Compares the first NumberOfOutputs channels of this instance by position, not the
             // channels that have hardware. E.g. with channel 0 empty and channels 2 and 3 present,
-            // only channels 0 and 1 are compared. The other list must hold at least that many
-            // channels.
+            // only channels 0 and 1 are compared. An other list holding fewer channels is not
+            // equal.
+            if (ahc._analogueChannels.Count < this.NumberOfOutputs)
+            {
+                return false;
+            }
             for (UInt16 idx = 0; idx < this.NumberOfOutputs; idx++)
             {
-                // This uses the channel equality, so a channel without hardware in the other
-                // configuration matches any channel here.
+                // This uses the channel equality, so a channel without hardware on either side
+                // matches any channel.
                 if (this._analogueChannels[idx] != ahc._analogueChannels[idx])
                 {
                     return false;
