@@ -239,10 +239,9 @@ namespace Evnevio.EvviFen.Common
         {
             switch (positions)
             {
-                // A single-part string is rejected by the Version constructor, so this case throws
-                // ArgumentException.
+                // System.Version needs at least two parts, so the minor part is given as 0.
                 case 1:
-                    return new Version(_major.ToString());
+                    return new Version(_major, 0);
                 case 2:
                     return new Version(_major, _minor);
                 //the 0 case shouldn't happen, but just in case let 3 be the default
