@@ -292,14 +292,14 @@ namespace Evnevio.EvviFen.Configuration
         {
             // Copies every instance field of rhs by reflection, including private fields and the
             // backing fields of auto-properties. Reference fields are copied as references, so the
-            // copy and rhs share one breakpoint list and one transducer, and editing or clearing
-            // the list through either one changes both.
+            // copy and rhs share one transducer, while the breakpoint list is given its own copy.
             foreach (var fi in this.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))
             {
                 fi.SetValue(this, fi.GetValue(rhs));
             }
             // Runs after the loop so the output number copied from rhs is replaced.
             _outputNumber = outputNumber;
+            _breakPointList = new List<BreakPoint>(rhs._breakPointList);
         }
 
         /// <summary>
@@ -346,8 +346,7 @@ namespace Evnevio.EvviFen.Configuration
             // through it.
             Transducer = transducer;
             _quantity = AnalogueOutputQuantity.Inactive;
-            // Clears the list in place, so an instance that shares this list through the copying
-            // constructor loses its breakpoints too.
+            // Clears the list in place.
             _breakPointList.Clear();
             ReadInitialization(_outputNumber);
             _responseTime = DefaultResponseTime;
