@@ -141,9 +141,10 @@ namespace Evnevio.EvviFen.Configuration
             get { return _responseDelayRS422; }
             set 
             {
-                // This setter does not set HasChanges, so changing only the response delay does
-                // not mark the block as modified.
+                // This setter sets HasChanges, so changing only the response delay marks the
+                // block as modified.
                 _responseDelayRS422 = value;
+                HasChanges = true;
             }
         }
 
