@@ -258,10 +258,6 @@ namespace Evnevio.EvviFen.Configuration
                 transmitResult.Add(TransmitResults.trNotConnected);
                 return transmitResult;
             }
-            else
-            {
-                return transmitResult;
-            }
             // Method and integration time occupy two consecutive holding registers starting at
             // MeasuringMethod.
             TransducerMessage transducerMessage = 
@@ -350,10 +346,6 @@ namespace Evnevio.EvviFen.Configuration
             else if (persist == null && !Transducer.IsConnected)
             {
                 transmitResult.Add(TransmitResults.trNotConnected);
-                return transmitResult;
-            }
-            else
-            {
                 return transmitResult;
             }
             //Reads measuring method and integration time
