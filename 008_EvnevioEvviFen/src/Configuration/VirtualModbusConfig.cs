@@ -82,10 +82,6 @@ namespace Evnevio.EvviFen.Configuration
                 transmitResult.Add(TransmitResults.trNotConnected);
                 return transmitResult;
             }
-            else
-            {
-                return transmitResult;
-            }
             TransducerMessage transducerMessage =
                 new TransducerMessage(ModBusHoldingRegister.VirtualHoldingRegisters);
 
@@ -114,10 +110,6 @@ namespace Evnevio.EvviFen.Configuration
             else if (persist == null && !Transducer.IsConnected)
             {
                 transmitResult.Add(TransmitResults.trNotConnected);
-                return transmitResult;
-            }
-            else
-            {
                 return transmitResult;
             }
             // Reads twice the map size in registers, because every entry occupies two.
