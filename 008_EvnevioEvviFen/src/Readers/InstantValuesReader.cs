@@ -84,8 +84,6 @@ namespace Evnevio.EvviFen.Readers
                 transmitResult.Add(TransmitResults.trNotConnected, 0);
                 return transmitResult;
             }
-            else
-                return transmitResult;
 
             // Firmware 1.1.0 and later exposes 212 registers instead of 196.
             ushort registerCount = 196;
@@ -137,8 +135,6 @@ namespace Evnevio.EvviFen.Readers
                 transmitResult.Add(TransmitResults.trNotConnected, 0);
                 return transmitResult;
             }
-            else
-                return transmitResult;
 
             // Each value spans two registers, so count values need count*2 registers.
             var readmessage = new TransducerReadMessage(firstRegister, (ushort) (count*2));
@@ -186,8 +182,6 @@ namespace Evnevio.EvviFen.Readers
                 transmitResult.Add(TransmitResults.trNotConnected, 0);
                 return transmitResult;
             }
-            else
-                return transmitResult;
 
             lock (_values)
             {
