@@ -549,9 +549,9 @@ namespace Evnevio.EvviFen.Readers
 			#endregion	
 
 			#region Read Product Type
-			// Minor is tested on its own against 4, so version 1.5 reads the product type and 1.4
+			// Versions after 1.4 read the product type, so 1.5 and 2.0 read it and 1.4
 			// does not. Without the read, the type falls back to the Normal declaration mode.
-			if((_firmwareVersion.Major >= 1) && (_firmwareVersion.Minor > 4))
+			if((_firmwareVersion.Major > 1) || ((_firmwareVersion.Major == 1) && (_firmwareVersion.Minor > 4)))
 			{
 				try
 				{
