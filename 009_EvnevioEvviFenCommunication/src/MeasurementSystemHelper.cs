@@ -104,12 +104,13 @@ namespace Evnevio.EvviFen.Communication
 				case ModBusInputRegister.DCurrentL1:
 					return MeasurementSystem.GroupK;
 
-				// CurrentL1 and CurrentL3 share GroupN, so any method that shows L1 current also
-				// shows L3 current for registers. The analogue output map gives CurrentL3 its own
-				// GroupR instead.
+				// CurrentL1 sits in GroupN and CurrentL3 in its own GroupR, as in the analogue
+				// output map.
 				case ModBusInputRegister.CurrentL1:
-				case ModBusInputRegister.CurrentL3:
 					return MeasurementSystem.GroupN;
+
+				case ModBusInputRegister.CurrentL3:
+					return MeasurementSystem.GroupR;
 
 				case ModBusInputRegister.CurrentL2:
 					return MeasurementSystem.GroupP;
@@ -172,8 +173,8 @@ namespace Evnevio.EvviFen.Communication
 
 		/// <summary>
 		/// Same grouping idea as the register overload, but the two maps differ and must be kept
-		/// apart: here CurrentL3 maps to GroupR and VoltageL3N to GroupQ, while the register
-		/// overload puts them in GroupN and GroupO. PhaseAngleCurrentL1 lands in GroupB here but
+		/// apart: here VoltageL3N maps to GroupQ, while the register
+		/// overload puts it in GroupO. PhaseAngleCurrentL1 lands in GroupB here but
 		/// GroupK there, and PhaseAngleCurrentL3 in GroupC here but GroupD there.
 		/// </summary>
 		public static MeasurementSystem GetMeasurementSystem(AnalogueOutputQuantity quantity)
@@ -284,7 +285,7 @@ namespace Evnevio.EvviFen.Communication
 				case AnalogueOutputQuantity.CurrentL2:
 					return MeasurementSystem.GroupP;
 
-				// GroupR is produced only by this overload. In ShouldShow it is listed for
+				// GroupR holds CurrentL3 in both overloads. In ShouldShow it is listed for
 				// Independent, TwoElementAsymetricalD and ThreeElementAsymetricalY.
 				case AnalogueOutputQuantity.CurrentL3:
 					return MeasurementSystem.GroupR;
