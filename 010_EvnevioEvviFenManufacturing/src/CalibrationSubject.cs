@@ -637,11 +637,11 @@ namespace Evnevio.EvviFen.Manufacturing
         {
             CalibrationConfig config = Transducer.CalibrationConfig;
 
-            // The rounded corrections are cast to ushort before they are stored.
-            config.CalibrationAnalogOutput1Offset = (ushort)(Math.Round(_outputOffsetCorrection[0]));
-            config.CalibrationAnalogOutput2Offset = (ushort)(Math.Round(_outputOffsetCorrection[1]));
-            config.CalibrationAnalogOutput3Offset = (ushort)(Math.Round(_outputOffsetCorrection[2]));
-            config.CalibrationAnalogOutput4Offset = (ushort)(Math.Round(_outputOffsetCorrection[3]));
+            // The rounded corrections are cast to short and then to ushort before they are stored.
+            config.CalibrationAnalogOutput1Offset = (ushort)(short)(Math.Round(_outputOffsetCorrection[0]));
+            config.CalibrationAnalogOutput2Offset = (ushort)(short)(Math.Round(_outputOffsetCorrection[1]));
+            config.CalibrationAnalogOutput3Offset = (ushort)(short)(Math.Round(_outputOffsetCorrection[2]));
+            config.CalibrationAnalogOutput4Offset = (ushort)(short)(Math.Round(_outputOffsetCorrection[3]));
 
             // Each list holds at most sixteen gain values per output, in the order
             // CalibrateAnalogOutputGain was called. Missing slots are written as 0.
