@@ -922,6 +922,7 @@ namespace Evnevio.EvviFen.Manufacturing
                 }
                 // Each breakpoint is measured, corrected and written, then measured again before
                 // the next breakpoint is set.
+                transientDelegate();
                 OffsetResult = AnalogInputInstrument.Read(activeAnalogOutputs.ToArray());
                 outputIx = 0;
                 foreach (CalibrationSubject calibrationSubject in _calibrationSubjects)
