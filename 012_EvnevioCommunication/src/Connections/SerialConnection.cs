@@ -94,7 +94,14 @@ namespace Evnevio.Communication.Connections
 
         public override int ReadByte()
         {
-            return Port.ReadByte();
+            try
+            {
+                return Port.ReadByte();
+            }
+            catch (TimeoutException)
+            {
+                return -1;
+            }
         }
 
         public override void Write(byte[] buffer)
