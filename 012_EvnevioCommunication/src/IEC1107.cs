@@ -149,7 +149,7 @@ namespace Evnevio.Communication
             }
 
 
-            if ((this._deviceId != "") && (this._deviceId != m.Groups[2].Value))
+            if ((this._deviceId != "") && (this._deviceId != m.Groups[2].Value.Trim()))
             {
                 throw new IOException(Evnevio.Communication.Properties.Resources.GetString("IllegalDeviceID", new object[] { m.Groups[2].Value }));
             }
