@@ -91,8 +91,8 @@ namespace Evnevio.Communication.Protocols
             }
 
             // Group 1 is the single baud digit 0..6 and group 2 is the identification after it,
-            // e.g. "/ABC5XYZ\r\n" gives "5" and "XYZ\r\n".
-            Match m = Regex.Match(sb.ToString(), @"/[A-Z]{3}([0-6]{1})(.*)", RegexOptions.Compiled);
+            // e.g. "/ABC5XYZ\r\n" gives "5" and "XYZ".
+            Match m = Regex.Match(sb.ToString(), @"/[A-Z]{3}([0-6]{1})([^\r\n]*)", RegexOptions.Compiled);
 
             if (m.Groups.Count < 3)
             {
