@@ -90,9 +90,10 @@ namespace Evnevio.Components.Common
 				IsValid = true;
 				return IsValid;
 			}
+			int parsed;
 			// Comparing int with uint promotes both to long, so a negative Value is ordered
 			// correctly against MaxValue, e.g. -5 <= 10 holds.
-			if((Value >= minValue) && (Value <= maxValue))
+			if(System.Int32.TryParse(Text, out parsed) && (Value >= minValue) && (Value <= maxValue))
 			{
 				IsValid = true;
 			}
