@@ -90,7 +90,8 @@ namespace Evnevio.Components.Common
 			}
 			// Bounds are inclusive: with MinValue 1 and MaxValue 10, "10" is valid and "0" turns
 			// red.
-			if((Value >= minValue) && (Value <= maxValue))
+			uint parsed;
+			if(uint.TryParse(Text, out parsed) && (parsed >= minValue) && (parsed <= maxValue))
 			{
 				IsValid = true;
 			}
