@@ -253,7 +253,7 @@ namespace Evnevio.Components.Graphic
 			Point computedCenter = new Point(Width/2, Height/2);
 			int radius = Math.Min(Width - BORDER_WIDTH, Height - BORDER_WIDTH)/2;
 
-			Graphics canvas = CreateGraphics();
+			Graphics canvas = e.Graphics;
 			Rectangle rect = new Rectangle(computedCenter.X - radius, computedCenter.Y - radius, radius*2, radius*2);
 			Pen p = new Pen(new SolidBrush(ForeColor), 1.0f);
 			canvas.DrawEllipse(p, rect);
