@@ -57,10 +57,12 @@ namespace Evnevio.Logging
 				}
 			}
 
-			// MachineName is never set on this EventLog, so entries go to the local machine even
-			// when the source was created remotely.
+			// MachineName is set for a remote server so entries go to the machine where the
+			// source was created.
 			myLog = new EventLog();
 			myLog.Source = _EventSource;
+			if (!_ServerName.Equals("LOCALHOST"))
+				myLog.MachineName = _ServerName;
 		}
 	
 #endregion
