@@ -472,7 +472,7 @@ namespace Evnevio.MeasuringEquipment
 			return intermediate;
 		}
 		/// <summary>
-		/// compars the signal against uMax
+		/// compars the voltages against uMax and the currents against uMin
 		/// </summary>
 		/// <returns>true on overload</returns>
 		public bool IsOverload(double uMax,double uMin, out TSignalUnit signalUnit)
@@ -496,17 +496,17 @@ namespace Evnevio.MeasuringEquipment
 				signalUnit = TSignalUnit.SIGNAL_VOLTAGE;
 			}
 			//currents
-			if ((isOverload == false)&&(_signalList[3].IsOverload(uMax)))
+			if ((isOverload == false)&&(_signalList[3].IsOverload(uMin)))
 			{
 				isOverload = true;
 				signalUnit = TSignalUnit.SIGNAL_CURRENT;
 			}
-			if ((isOverload == false)&&(_signalList[4].IsOverload(uMax)))
+			if ((isOverload == false)&&(_signalList[4].IsOverload(uMin)))
 			{
 				isOverload = true;
 				signalUnit = TSignalUnit.SIGNAL_CURRENT;
 			}
-			if ((isOverload == false)&&(_signalList[5].IsOverload(uMax)))
+			if ((isOverload == false)&&(_signalList[5].IsOverload(uMin)))
 			{
 				isOverload = true;
 				signalUnit = TSignalUnit.SIGNAL_CURRENT;
