@@ -103,9 +103,9 @@ namespace DLMS
 
             // The abbreviated month and two-digit year are appended, giving one file per month
             // ("Comm.log" becomes "Comm-Mmm yy.log"), and the month text follows the current
-            // culture. Trimming backslashes from both ends leaves exactly one separator before the
+            // culture. Trimming trailing backslashes leaves exactly one separator before the
             // file name.
-            result = startupPath.Trim(new char[] { '\\' }) + @"\" + proposedCommLogFileOnly + proposedCommLogExtension;
+            result = startupPath.TrimEnd(new char[] { '\\' }) + @"\" + proposedCommLogFileOnly + proposedCommLogExtension;
 
             return result;
         }
