@@ -1028,13 +1028,17 @@ namespace DLMS
                             break;
                         case 7:
                             //Read Entries in Use
-                            cosemOutBuf[write_index++] = 0x12;
+                            cosemOutBuf[write_index++] = 0x06;
+                            cosemOutBuf[write_index++] = (byte)(ASetData.Profile.entries_in_use >> 24);
+                            cosemOutBuf[write_index++] = (byte)(ASetData.Profile.entries_in_use >> 16);
                             cosemOutBuf[write_index++] = (byte)(ASetData.Profile.entries_in_use >> 8);
                             cosemOutBuf[write_index++] = (byte)(ASetData.Profile.entries_in_use);
                             break;
                         case 8:
                             //Profile Entries
-                            cosemOutBuf[write_index++] = 0x12;
+                            cosemOutBuf[write_index++] = 0x06;
+                            cosemOutBuf[write_index++] = (byte)(ASetData.Profile.max_entries >> 24);
+                            cosemOutBuf[write_index++] = (byte)(ASetData.Profile.max_entries >> 16);
                             cosemOutBuf[write_index++] = (byte)(ASetData.Profile.max_entries >> 8);
                             cosemOutBuf[write_index++] = (byte)(ASetData.Profile.max_entries);
                             break;
@@ -1087,7 +1091,7 @@ namespace DLMS
                                 else
                                     cosemOutBuf[write_index++] = (byte)(count);
 
-                            for (int i = 0; i <= (ASetData.ScriptTable.numScripts - 1); i++)
+                            for (int i = 0; i < ASetData.ScriptTable.numScripts; i++)
                             {
                                 //Array of Struct containing :Script_ID; Actions
                                 cosemOutBuf[write_index++] = 0x02;
@@ -1116,7 +1120,7 @@ namespace DLMS
                                     else
                                         cosemOutBuf[write_index++] = (byte)(count);
 
-                                for (int j = 0; j <= (ASetData.ScriptTable.scripts[i].numActions - 1); j++)
+                                for (int j = 0; j < ASetData.ScriptTable.scripts[i].numActions; j++)
                                 {
                                     //Action item:type,class id,link,params
                                     cosemOutBuf[write_index++] = 0x02;
@@ -1556,7 +1560,7 @@ namespace DLMS
 
                             dlmsData.ScriptTable.numScripts = tmpSeq;
                             Array.Resize(ref dlmsData.ScriptTable.scripts, (int)tmpSeq);
-                            for (uint i = 0; i <= (dlmsData.ScriptTable.numScripts - 1); i++)
+                            for (uint i = 0; i < dlmsData.ScriptTable.numScripts; i++)
                             {
                                 if (cosemInBuf[read_index++] != 0x02) return 111;
                                 if (cosemInBuf[read_index++] != 0x02) return 111;
@@ -1584,7 +1588,7 @@ namespace DLMS
                                     }
                                 dlmsData.ScriptTable.scripts[i].numActions = tmpSeq;
                                 Array.Resize(ref dlmsData.ScriptTable.scripts[i].actions, (int)tmpSeq);
-                                for (uint j = 0; j <= (dlmsData.ScriptTable.scripts[i].numActions - 1); j++)
+                                for (uint j = 0; j < dlmsData.ScriptTable.scripts[i].numActions; j++)
                                 {
                                     if (cosemInBuf[read_index++] != 0x02) return 111;
                                     if (cosemInBuf[read_index++] != 0x05) return 111;
@@ -1739,10 +1743,10 @@ namespace DLMS
                     varValue.valLength = (ushort)(numBytes);
                     varValue.value = new byte[varValue.valLength];
                     varValue.valType = 4;
-                    numBytes = (byte)(varValue.valLength / 8);
+                    numBytes = (uint)((varValue.valLength + 7) / 8);
 
-                    cosem_MemCpy(ref varValue, read_index, varValue.valLength);
-                    read_index += varValue.valLength;
+                    cosem_MemCpy(ref varValue, read_index, (int)numBytes);
+                    read_index += numBytes;
 
                     break;
                 case 5:
@@ -1932,12 +1936,9 @@ namespace DLMS
                 //can also contain different data-types
                 numBytesTmp = cosemInBuf[tempIndex];
                 numBytes = 0;
-                if (numBytesTmp != 2)
-                {
-                    numBytes = calculate_NumBytes(tempIndex);
-                    aNumBytes += numBytes;
-                    tempIndex += numBytes;
-                }
+                numBytes = calculate_NumBytes(tempIndex);
+                aNumBytes += numBytes;
+                tempIndex += numBytes;
             }
             return aNumBytes;
         }
@@ -1966,10 +1967,9 @@ namespace DLMS
             int index = startIndex;
             if (this.FEndian == 0)
             {
-                dest = new byte[len];
                 i = len - 1;
                 for (; i >= 0; i--)
-                    dest[i] = src[index++];
+                    dest[index++] = src[i];
 
             }
             else
@@ -2091,6 +2091,22 @@ namespace DLMS
 
                 case 0x09:	//Octet String
                     numBytes += (byte)(cosemInBuf[AtempIndex] + 1);
+                    break;
+
+                case 0x0A:  //Visible String
+                    numBytes += (byte)(cosemInBuf[AtempIndex] + 1);
+                    break;
+
+                case 0x19:  //Date-Time
+                    numBytes += 12;
+                    break;
+
+                case 0x1A:  //Date
+                    numBytes += 5;
+                    break;
+
+                case 0x1B:  //Time
+                    numBytes += 4;
                     break;
 
                 default:
