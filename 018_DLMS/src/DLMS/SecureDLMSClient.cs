@@ -77,7 +77,7 @@ namespace DLMS
             infoFieldLenTx = 512;
             app_ctxt = 1;
             passwd_len = 0;
-            Password = new byte[8];
+            Password = new byte[0];
             conformance = 0x1D1800;
             max_apdu_size_recv = 0xffff;
             S_To_C_Challenge = new byte[16];
@@ -632,7 +632,9 @@ namespace DLMS
                     // ProfileMeterData.
                     if (PQ_EventDataList != null)
                     {
-                        InterpretPQEvents(profileData, PQ_EventDataList);
+                        ret = InterpretPQEvents(profileData, PQ_EventDataList);
+                        if (ret != (byte)Errors.OK)
+                            return ret;
                     }
                     else
                     {
@@ -665,13 +667,13 @@ namespace DLMS
                         }
                     }
 
-                    // History numbers count from the selective-access fromEntry, or from 1 without
-                    // a selector. For example, fromEntry 5 and three rows give 5, 6, 7.
+                    // History numbers count from the entry-wise fromEntry, or from 1 for any
+                    // other selector. For example, fromEntry 5 and three rows give 5, 6, 7.
                     // Load-survey sessions and scaler requests are not numbered.
                     startEntryCount = 0;
                     if ((ret == (byte)Errors.OK) && aDlmsRequiredInput.IsScaler == false && (aSessiond != Session.LoadSurvey))
                     {
-                        if (aDlmsRequiredInput.SelParams.selector > 0)
+                        if (aDlmsRequiredInput.SelParams.selector == 2)
                             startEntryCount = (int)aDlmsRequiredInput.SelParams.obj7attr2Params.entryParams.fromEntry;
                         else
                             startEntryCount = 1;
@@ -713,7 +715,8 @@ namespace DLMS
         /// <summary>
         /// Reads capture objects (attribute 3) before the buffer (attribute 2). The buffer rows are
         /// matched to columns by position, so both must come from the same profile. Any failure
-        /// returns DATA_ACCESS_ERR, except that an exception returns the last code from the read.
+        /// returns DATA_ACCESS_ERR, except that an exception during the capture-object read
+        /// returns the last code from that read.
         /// </summary>
         private byte CommonReadProfileData(DLMSRequiredInput aDLMSRequiredInput, ref PROFILE profileData)
         {
@@ -754,7 +757,7 @@ namespace DLMS
             catch (Exception)
             {
                 //Return error if there is an exception
-                return ret;
+                return (byte)Errors.DATA_ACCESS_ERR;
             }
 
             int retCode = 0;
@@ -1189,7 +1192,7 @@ namespace DLMS
         /// </summary>
         public byte InterpretPQEvents(PROFILE profile, List<DLMSPQEvents_DTO.PQ_EventsData> PQ_EventDataList)
         {
-            byte ret = 1;
+            byte ret = (byte)Errors.OK;
             int entry = 0;
             int item = 0;
 
