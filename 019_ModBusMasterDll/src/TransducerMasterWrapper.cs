@@ -26,8 +26,13 @@ namespace ModBusMasterDll
         /// </summary>
         private unsafe void dm()
         {
+            if (this.m_transMaster == null)
+            {
+                return;
+            }
             ModBusMasterDll.Module1.TransducerMaster_Destruct(this.m_transMaster);
             ModBusMasterDll.Module1.delete(this.m_transMaster);
+            this.m_transMaster = null;
         }
         #endregion
 
