@@ -63,9 +63,9 @@ namespace GBHeatMeters.Frames.Configuration
 
             var list = new List<ProfileParameterMst>(ObjDataFilter.GetGBSMProfileParametersSupported(""));
 
-            // This lookup has no fallback, so it throws when ProductInfoKey is null or absent,
-            // even though the block above allows for that case.
-            var defmst = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
+            // This uses the global data chosen above, including its fallback when
+            // ProductInfoKey is null or absent.
+            var defmst = this.mGlobalData;
             // Only parameters 17, 18 and 19 are offered on this frame. Any other parameter
             // supported by the meter is never shown or saved.
             proparalist = list.Where(p => p.ProfileParameterId == 17
