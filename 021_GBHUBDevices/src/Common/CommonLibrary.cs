@@ -37,6 +37,8 @@ namespace GBHUBDevices.Common
                     tr = new StreamReader(aFileName);
                     while ((str = tr.ReadLine()) != null)
                     {
+                        if (str.StartsWith(CRC_STRING, StringComparison.Ordinal))
+                            continue;
                         strbFileData.AppendLine(str);
                         if (!First)
                             str = (Environment.NewLine) + str;
