@@ -1,5 +1,3 @@
-using System.Threading;
-
 using Spark.Protocols.Thrift;
 
 using GBHUBDevices.Common;
@@ -61,22 +59,27 @@ namespace GBHUBDevices.GatewayContracts
         public static ThriftMethod LockConf { get; private set; }
         public const string ServiceName = "GatewaySvc";
         static int IsRegistered;
+        static readonly object RegisterLock = new object();
         public static void Register()
         {
-            // Atomic flag so concurrent callers register the methods only once; later callers
-            // return at once.
-            if (Interlocked.CompareExchange(ref IsRegistered, 1, 0) != 0)
+            // Lock so concurrent callers register the methods only once; later callers
+            // return once registration has completed.
+            lock (RegisterLock)
             {
-                return;
-            }
+                if (IsRegistered != 0)
+                {
+                    return;
+                }
 
-            SetCfg = Thrift.Register(ServiceName, null, "SetCfg",
-                typeof(Args<GatewayConfiguration>), typeof(GatewayException));
-            // GetCfg has a configuration result and no arguments, unlike SetCfg.
-            GetCfg = Thrift.Register(ServiceName, typeof(GatewayConfiguration), "GetCfg",
-               null, typeof(GatewayException));
-            LockConf = Thrift.Register(ServiceName, null, "LockConf",
-               null, typeof(GatewayException));
+                SetCfg = Thrift.Register(ServiceName, null, "SetCfg",
+                    typeof(Args<GatewayConfiguration>), typeof(GatewayException));
+                // GetCfg has a configuration result and no arguments, unlike SetCfg.
+                GetCfg = Thrift.Register(ServiceName, typeof(GatewayConfiguration), "GetCfg",
+                   null, typeof(GatewayException));
+                LockConf = Thrift.Register(ServiceName, null, "LockConf",
+                   null, typeof(GatewayException));
+                IsRegistered = 1;
+            }
         }
 
     }
