@@ -204,6 +204,7 @@ namespace GBLiberty112.Forms
 
                 // The stack trace is shown as the message text and the exception message as the
                 // caption.
+                DialogResult = DialogResult.None;
                 MessageBox.Show(ex.StackTrace, ex.Message);
             }
 
@@ -1534,7 +1535,7 @@ namespace GBLiberty112.Forms
             catch (Exception ex)
             {
                 Spark.Extensions.Logger.Log("MainFrame", "LoadConfigurationfromXMLFile - On Exe: " + ex.Message);
-                return true;
+                return false;
             }
 
 
