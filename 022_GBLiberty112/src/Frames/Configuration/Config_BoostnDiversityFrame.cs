@@ -13,6 +13,7 @@ namespace GBLiberty112.Frames.Configuration
         /// Read once at construction; a missing product key throws here, before the frame exists.
         /// </summary>
         private GlobalData globalData = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
+        private bool configLoaded = false;
         public Config_BoostnDiversityFrame()
         {
             InitializeComponent();
@@ -39,6 +40,7 @@ namespace GBLiberty112.Frames.Configuration
 
             // A null configuration leaves the page unchanged.
             if (boostndiversityconfig == null) { return; }
+            configLoaded = true;
             ntxtbxBoostCount.Value = boostndiversityconfig.boostcount;
 
             // seconds to minutes
@@ -139,9 +141,9 @@ namespace GBLiberty112.Frames.Configuration
         /// <param name="e"></param>
         private void Config_BoostnDiversityFrame_Load(object sender, EventArgs e)
         {
-            // Load fires on first display, so a LoadConfig made before then has its radio choices
-            // reset here.
-            Clear();
+            // Load fires on first display; defaults are applied here only when no LoadConfig
+            // has been made before then.
+            if (!configLoaded) { Clear(); }
         }
     }
 }
