@@ -64,7 +64,7 @@ namespace GBLiberty112.Frames.Configuration
           
           //Profile Paramaters
           List<ProfileParameterMst> list = new System.Collections.Generic.List<ProfileParameterMst>(ObjDataFilter.GetGBSMProfileParametersMultiElementSupported());
-          GlobalData data = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
+          GlobalData data = mGlobalData;
           // Product type 1 lists every parameter. Type 2 lists only ids 0 and 16, so only id 0
           // starts enabled there.
           if (data.selectedproducttype == 1)
