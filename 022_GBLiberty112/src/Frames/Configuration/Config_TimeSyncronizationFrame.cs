@@ -198,6 +198,11 @@ namespace GBLiberty112.Frames.Configuration
             }
 
             string temp=this.cmbtimezone.Text;
+            if (temp.Trim() == "")
+            {
+                MessageBox.Show("Please select Time Zone.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return false;
+            }
             bool isMinus = false;
             if (temp.Contains("-"))
             {
