@@ -96,13 +96,13 @@ namespace GBLiberty112.Frames.Configuration
             _gasmeterSection.ConversionFactorConfig = new CfConfiguration();
             _gasmeterSection.ConversionFactorConfig.TrailingDigit = 6;
             _gasmeterSection.CalorificValueConfig.TrailingDigit = 3;
-            // 39.3 scales to about 39300; the uint cast truncates any fraction rather than
-            // rounding.
-            _gasmeterSection.CalorificValueConfig.CalorificValue = (uint)((double)this.txtbxCalorificValue.Value * Math.Pow(10, _gasmeterSection.CalorificValueConfig.TrailingDigit));
+            // 39.3 scales to about 39300; the product is rounded to the nearest whole number
+            // before the uint cast.
+            _gasmeterSection.CalorificValueConfig.CalorificValue = (uint)Math.Round((double)this.txtbxCalorificValue.Value * Math.Pow(10, _gasmeterSection.CalorificValueConfig.TrailingDigit));
             // Requires a selected unit whose value is a boxed int, otherwise the unboxing cast
             // throws.
             _gasmeterSection.CalorificValueConfig.CalorificValueUnit = (ZbCalorificValueUnit)Convert.ToByte((int)this.cmbxCalorificUnit.SelectedValue);
-            _gasmeterSection.ConversionFactorConfig.ConversionFactor = (uint)((double)this.txtbxConversionFactor.Value * Math.Pow(10, _gasmeterSection.ConversionFactorConfig.TrailingDigit));
+            _gasmeterSection.ConversionFactorConfig.ConversionFactor = (uint)Math.Round((double)this.txtbxConversionFactor.Value * Math.Pow(10, _gasmeterSection.ConversionFactorConfig.TrailingDigit));
             // The result goes to the global default configuration, not the config argument,
             // stamped with the global activation time and issuer id.
             _gd.DefaultMeterConfig.GasMeterSection = _gasmeterSection;
