@@ -76,10 +76,10 @@ namespace NorriLia.Interpretation.ZSep
 				
 				ChangePassword = new ChangePasswordConfiguration();
 				ChangePassword.PasswordLevel = buffer[offset++];
-				// The length byte written by Pack is skipped here, and exactly 16 bytes are always
-				// read whatever that byte says.
-				offset++; 
-				ChangePassword.Password = BufferUtils.ReadArray(buffer, ref offset, 16);
+				// The length byte written by Pack gives the number of password bytes
+				// to read.
+				int passwordLength = buffer[offset++]; 
+				ChangePassword.Password = BufferUtils.ReadArray(buffer, ref offset, passwordLength);
 				
 				return offset - length;
 			}
