@@ -142,7 +142,7 @@ namespace NorriLia.Interpretation.ZSep
                     profileData.Data[i].Time = startTime;
                     // Each sample is a 3-byte field, so the data block is 3 × IntervalCount bytes.
                     profileData.Data[i].Value = buffer.ReadInt24(ref offset);
-                    profileData.Data[i].IsAvailable = (profileData.Data[i].Value == INVALID_VALUE ? false : true);
+                    profileData.Data[i].IsAvailable = ((profileData.Data[i].Value & INVALID_VALUE) == INVALID_VALUE ? false : true);
                     // Stepping backward happens after the sample is stored, so the first sample
                     // keeps the exact end time.
                     startTime = startTime.AddSeconds(-intervalPeriod);
