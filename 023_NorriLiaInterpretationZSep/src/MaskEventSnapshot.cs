@@ -481,6 +481,8 @@ namespace NorriLia.Interpretation.ZSep
                         Events[iEvent] = new Log4MaskEventSnapshot(); break;
                     case MaskEventLogType.Log5:
                         Events[iEvent] = new Log5MaskEventSnapshot(); break;
+                    default:
+                        offset += eventSize; continue;
                 }
 
                 Events[iEvent].HardwareType = hardwareType;
