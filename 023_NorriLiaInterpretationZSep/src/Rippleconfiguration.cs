@@ -65,8 +65,8 @@ namespace NorriLia.Interpretation.ZSep
             RippleConfig.ConfigurationData=new byte[lenghtOfRipple];
             Buffer.BlockCopy(buffer, offset, RippleConfig.ConfigurationData, 0, lenghtOfRipple);        
                         
-            // The returned count covers only the payload bytes, not the 2 byte length prefix.
-            return lenghtOfRipple;
+            // The returned count covers the 2 byte length prefix and the payload bytes.
+            return lenghtOfRipple + sizeof(ushort);
         }
     }
 }
