@@ -139,8 +139,8 @@ namespace NorriLia.Interpretation.ZSep
             for (int i = 0; i < systemParameterSetting.NoOfParameters; i++)
             {
                 systemParameterSetting.ParameterInfo[i] = new ParameterInformation();
-                // The type byte picks the payload shape; the size byte is read but not used to
-                // skip.
+                // The type byte picks the payload shape; the size byte is used to skip only
+                // unknown types.
                 systemParameterSetting.ParameterInfo[i].ParameterType = (ZbSystemParameterType)buffer[offset++];
                 switch (systemParameterSetting.ParameterInfo[i].ParameterType)
                 {
@@ -202,6 +202,10 @@ namespace NorriLia.Interpretation.ZSep
                         systemParameterSetting.ParameterInfo[i].settingPayloadType6 = new SettingPayloadType6();
                         systemParameterSetting.ParameterInfo[i].settingPayloadType6.Value1 = BufferUtils.ReadUInt32(buffer, ref offset);
                         systemParameterSetting.ParameterInfo[i].settingPayloadType6.Value2 = BufferUtils.ReadUInt32(buffer, ref offset);
+                        break;
+                    default:
+                        systemParameterSetting.ParameterInfo[i].PmtConfigurationSize = buffer[offset++];
+                        offset += systemParameterSetting.ParameterInfo[i].PmtConfigurationSize;
                         break;
                 }
             }
