@@ -26,8 +26,7 @@ namespace NorriLia.Interpretation.ZSep
             dataset.NumberOfCounters = buffer[offset++];
             
             dataset.CounterInformation = new CountersInfo[dataset.NumberOfCounters];
-            // A read failure ends the loop silently; the entries not reached stay null, and the
-            // returned length covers only the bytes actually read.
+            // A read failure is passed on to the caller.
             try
             {
                 for (int i = 0; i < dataset.NumberOfCounters; i++)
@@ -39,6 +38,7 @@ namespace NorriLia.Interpretation.ZSep
             }
             catch (Exception)
             {
+                throw;
             }
             return offset - originalOffset;
         }

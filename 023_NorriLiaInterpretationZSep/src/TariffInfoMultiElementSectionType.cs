@@ -26,8 +26,7 @@ namespace NorriLia.Interpretation.ZSep
             dataset.NumberOfTariffInfoSets = buffer[offset++];
             
             dataset.TariffInformation = new TariffInfoMultiElmnt[dataset.NumberOfTariffInfoSets];
-            // On a read failure the remaining entries stay null and the returned length counts
-            // only the bytes read.
+            // A read failure is passed on to the caller.
             try
             {
                 for (int i = 0; i < dataset.NumberOfTariffInfoSets; i++)
@@ -39,6 +38,7 @@ namespace NorriLia.Interpretation.ZSep
             }
             catch (Exception)
             {
+                throw;
             }
             return offset - originalOffset;
         }
