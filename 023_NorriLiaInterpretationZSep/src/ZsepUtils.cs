@@ -77,9 +77,9 @@ namespace NorriLia.Interpretation.ZSep
         /// </summary>
         public static void WriteShortString(this byte[] array, ref int offset, string value)
         {
-            // Throws on null only if GetByteCount does; over 255 bytes would not fit the length
+            // Null is not counted; over 255 bytes would not fit the length
             // byte.
-            if (System.Text.Encoding.UTF8.GetByteCount(value) > 255)
+            if (value != null && System.Text.Encoding.UTF8.GetByteCount(value) > 255)
                 throw new ArgumentOutOfRangeException("value", "Zigbee supports short string upto 255 bytes.");
 
             if (!string.IsNullOrEmpty(value))
