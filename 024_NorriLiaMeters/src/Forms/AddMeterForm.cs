@@ -93,8 +93,8 @@ namespace NorriLiaMeters.Forms
         #endregion
     
         /// <summary>
-        /// This copies each known buffer from the saved XML into mGlobalData. It returns false only
-        /// when the file is not for this product.
+        /// This copies each known buffer from the saved XML into mGlobalData. It returns false when
+        /// the file is not for this product or cannot be read.
         /// </summary>
         public bool LoadConfigurationfromXMLFile(string tariff_file)
         {
@@ -359,7 +359,7 @@ namespace NorriLiaMeters.Forms
             catch (Exception ex)
             {
                 Logger.Log("MainFrame", "LoadConfigurationfromXMLFile - On Exe: " + ex.Message);
-                return true;
+                return false;
             }
             
         }
@@ -1025,9 +1025,8 @@ namespace NorriLiaMeters.Forms
             if (mGlobalData.IsOperationTypeLoad)
             {
                 // The loaded tariff type's numeric value is compared with the combo's
-                // SelectedIndex. This only detects a change correctly while the list order matches
-                // the enum values.
-                if (mGlobalData.MeterConfig != null && (int)mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType != cmbxTariffType.SelectedIndex)
+                // SelectedValue, the tariff type id of the selected entry.
+                if (mGlobalData.MeterConfig != null && (int)mGlobalData.MeterConfig.TariffSection.TariffInfo.TariffType != Convert.ToInt32(cmbxTariffType.SelectedValue))
                     GlobalDataInfo.UpdatedOnLoad = true;
                 else
                     GlobalDataInfo.UpdatedOnLoad = false;
