@@ -607,6 +607,7 @@ namespace NorriLiaMeters.Frames.Configuration
             if (grdDayList.Rows.Count == 0 || grdDayList.SelectedRows == null)
                 return;
 
+            mDayDefdic.Remove(grdDayList.SelectedRows[0].Cells[ColDayName.Index].Value.ToString());
             grdDayList.Rows.Remove(grdDayList.SelectedRows[0]);
             grdDayList.ClearSelection();
             if (grdDayList.Rows.Count > 0)
@@ -646,7 +647,11 @@ namespace NorriLiaMeters.Frames.Configuration
             if (day == null)
                 return;  
             // Add row to Day list.
-            String dayName = "Day"+ (grdDayList.Rows.Count +1) + "" ;
+            int dayNo = grdDayList.Rows.Count + 1;
+            while (mDayDefdic.ContainsKey("Day" + dayNo))
+                dayNo++;
+            day.DayID = dayNo;
+            String dayName = "Day"+ dayNo + "" ;
             
             grdDayList.Rows.Add(dayName);   
 
