@@ -780,14 +780,14 @@ namespace NorriLiaMeters.Frames.Configuration
             }
             for (int i = 0; i < grdSeasonDefinitionList.Rows.Count; i++)
             {
-                if (dttmepckrSeasonStrtDte.Text == grdSeasonDefinitionList[colStartTime.Index, i].Value.ToString())
+                if (dttmepckrSeasonStrtDte.Text == grdSeasonDefinitionList[ColStartDate.Index, i].Value.ToString())
                 {
                     MessageBox.Show("Entry for selected season start date already exists.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
             }
             int rownum = grdSeasonDefinitionList.Rows.Add();
-            grdSeasonDefinitionList[colStartTime.Index, rownum].Value = dttmepckrSeasonStrtDte.Text;
+            grdSeasonDefinitionList[ColStartDate.Index, rownum].Value = dttmepckrSeasonStrtDte.Text;
             // The hidden value uses year 2000 so seasons sort by month and day alone.
             grdSeasonDefinitionList[StartDateValue.Index, rownum].Value = new DateTime(2000, dttmepckrSeasonStrtDte.Value.Month, dttmepckrSeasonStrtDte.Value.Day);
             grdSeasonDefinitionList[ColWeekID.Index, rownum].Value = cmbxWeekID.Text;

@@ -1252,9 +1252,7 @@ namespace iCredit450.Frames.Configuration
 
             for (int index = 0; index < grdSeasonDefinitionList.Rows.Count; index++)
             {
-                // colStartTime belongs to the day-definition grid. Using its column index against
-                // the season grid only lines up by position.
-                if ((dttmepckrSeasonStrtDte.Text) == grdSeasonDefinitionList[this.colStartTime.Index, index].Value.ToString())
+                if ((dttmepckrSeasonStrtDte.Text) == grdSeasonDefinitionList[this.ColStartDate.Index, index].Value.ToString())
                 {
                     MessageBox.Show("Entry for selected season start time already exists.", "Error", MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
@@ -1263,7 +1261,7 @@ namespace iCredit450.Frames.Configuration
             }
 
             var indx = grdSeasonDefinitionList.Rows.Add();
-            grdSeasonDefinitionList[this.colStartTime.Index, indx].Value = dttmepckrSeasonStrtDte.Text;
+            grdSeasonDefinitionList[this.ColStartDate.Index, indx].Value = dttmepckrSeasonStrtDte.Text;
             // Year 2000 is used only as a sort key, so seasons are ordered by month and day. Being
             // a leap year, it also accepts any day of any month.
             grdSeasonDefinitionList[this.StartDateValue.Index, indx].Value = new DateTime(2000,
