@@ -175,9 +175,9 @@ namespace NorriLiaMeters.Frames.Configuration
                         }
                     }
                     grdDayList.ClearSelection();
-                    // This throws if the day list is empty, and the catch below then shows it as a
-                    // load error.
-                    grdDayList.Rows[grdDayList.Rows.Count - 1].Selected = true;
+                    // The last day is selected only when the meter holds at least one day.
+                    if (grdDayList.Rows.Count != 0)
+                        grdDayList.Rows[grdDayList.Rows.Count - 1].Selected = true;
 
                 }
                 #endregion
@@ -220,6 +220,7 @@ namespace NorriLiaMeters.Frames.Configuration
                             year = ss.StartDate.Year;
                         DateTime date = new DateTime(year, ss.StartDate.Month, ss.StartDate.Day);
                         grdSeasonDefinitionList[ColStartDate.Index, rownum].Value = date.ToString(datedisplayformat);
+                        grdSeasonDefinitionList[StartDateValue.Index, rownum].Value = new DateTime(2000, date.Month, date.Day);
                     }
                 }
                 #endregion

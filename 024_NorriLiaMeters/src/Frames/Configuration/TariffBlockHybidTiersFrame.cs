@@ -411,9 +411,9 @@ namespace NorriLiaMeters.Frames.Configuration
                             mDayDefdic.Add(newdefstore);
                     }
                     grdDayList.ClearSelection();
-                    // This throws when the meter holds a TouDays object with no days, because row
-                    // index -1 does not exist.
-                    grdDayList.Rows[grdDayList.Rows.Count - 1].Selected = true;
+                    // The last day is selected only when the meter holds at least one day.
+                    if (grdDayList.Rows.Count != 0)
+                        grdDayList.Rows[grdDayList.Rows.Count - 1].Selected = true;
                     ClearDDGrid();
                 }
                 if (config.TariffSection.TouCalendar.Weeks != null)
@@ -451,6 +451,7 @@ namespace NorriLiaMeters.Frames.Configuration
                         }
                         DateTime dt = new DateTime(yr, toud.StartDate.Month, toud.StartDate.Day);
                         grdSeasonDefinitionList[this.ColStartDate.Index, index].Value = dt.ToString(format2);
+                        grdSeasonDefinitionList[this.StartDateValue.Index, index].Value = new DateTime(2000, dt.Month, dt.Day);
                     }
                 }
                 if (config.TouSpeicalDaySection.SpecialDays.SpecialDays != null)
@@ -1120,9 +1121,8 @@ namespace NorriLiaMeters.Frames.Configuration
             if ((e.KeyValue == 38) | (e.KeyValue == 40))
             {
                 DayDefinition data = new DayDefinition();
-                // Reading CurrentCell throws when the grid has no current cell, and this check
-                // does not guard against that.
-                if (grdDayList.CurrentCell.RowIndex < 0)
+                // Nothing is loaded when the grid has no current cell.
+                if (grdDayList.CurrentCell == null || grdDayList.CurrentCell.RowIndex < 0)
                 {
                     return;
                 }
