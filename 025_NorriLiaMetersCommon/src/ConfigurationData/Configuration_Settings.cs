@@ -463,7 +463,8 @@ namespace NorriLiaMeters.Common.ConfigurationData
         }
 
         /// <summary>
-        /// Any first byte other than 0xAA yields an empty list after consuming one byte; with 0xAA
+        /// A first byte of 0xFF yields an empty list after consuming the three bytes Pack writes;
+        /// any other first byte than 0xAA yields an empty list after consuming one byte; with 0xAA
         /// the two following bytes are skipped unread before the count.
         /// </summary>
         public static int DiplayCodeUnpack(byte[] buffer, int offset, out ConfigDisplaySettings displayConfig)
@@ -496,6 +497,11 @@ namespace NorriLiaMeters.Common.ConfigurationData
                         }
                     }
                 }
+            }
+            else if (buffer[initial_offset] == 0xFF)
+            {
+                // Jumps past the three 0xFF bytes Pack writes for an empty list.
+                offset = initial_offset + 3;
             }
 
             // The result is never null on return, even when the marker was missing.
