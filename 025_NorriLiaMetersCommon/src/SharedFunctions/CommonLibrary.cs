@@ -160,6 +160,12 @@ namespace NorriLiaMeters.Common.SharedFunctions
                     reader = new StreamReader(aFileName);
                     while ((strRead = reader.ReadLine()) != null)
                     {
+                        // An existing CRC line is left out of both the hash and the rewritten text,
+                        // matching the way CheckCRC recognises it.
+                        if (strRead.StartsWith(strCRC, StringComparison.Ordinal))
+                        {
+                            continue;
+                        }
                         // Each line is stored with the platform newline, which normalises the line
                         // endings of the rewritten file.
                         strbHolder.AppendLine(strRead);
@@ -191,8 +197,7 @@ namespace NorriLiaMeters.Common.SharedFunctions
                 //replace the existing CRC with new CRC value
                 int loc = strReplace.IndexOf(strCRC);
                 // Only the first ";CRC=" marker is removed, and the old digits after it stay in
-                // the text. An old line ";CRC=1234" therefore becomes "1234" followed by a
-                // newline.
+                // the text. Lines starting with the marker were already skipped while reading.
                 if (loc >= 0)
                 {
                     strReplace = strReplace.Remove(loc, strCRC.Length);
