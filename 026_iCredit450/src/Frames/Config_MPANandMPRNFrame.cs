@@ -96,8 +96,13 @@ namespace iCredit450.Frames
         {
             if (mpanmprncconfig == null) throw new ArgumentNullException("mpanmprncconfig");
             // The boxed value must be unboxed as int before narrowing to byte; a direct byte cast
-            // throws. With no selection, SelectedValue is null and the unboxing throws. Values
+            // throws. With no selection, SelectedValue is null and the save is refused. Values
             // above 255 are truncated.
+            if (cmbxValidityChk.SelectedValue == null)
+            {
+                MessageBox.Show("Please select Service Point Validity Check.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
             mpanmprncconfig.MPANandMPRNvaliditycheck = (byte)(int)cmbxValidityChk.SelectedValue;
             return true;
         }
