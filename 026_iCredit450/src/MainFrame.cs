@@ -1699,8 +1699,7 @@ namespace iCredit450
         /// <summary>
         /// Runs load, validation and save without any dialogs. The last 4 characters of
         /// NewFileNameWithPath are cut off, for example "a.xyz" becomes "a", and the CRC is
-        /// appended to that file. The result code of the save call is not checked before the CRC is
-        /// appended.
+        /// appended to that file only when the save call returns 0.
         /// </summary>
         public bool PerformUnitTest(string varfile, string xmlFile,string NewFileNameWithPath,string productName)
         {
@@ -1728,13 +1727,18 @@ namespace iCredit450
                
                 if (ValidateConfiguredData(panelMeterFrame, GlobalDataInfo.ProductInfoKey))
                 {
+                    int retVal = 0;
                     if (GlobalDataInfo.blnSetDefaultConfig)
                     {
-                        SaveDefaultConfigurationFile(NewFileNameWithPath.Remove(NewFileNameWithPath.Length-4), GlobalDataInfo.ProductInfoKey);
+                        retVal = SaveDefaultConfigurationFile(NewFileNameWithPath.Remove(NewFileNameWithPath.Length-4), GlobalDataInfo.ProductInfoKey);
                     }
                     else
                     {
-                        SaveConfigurationFile(NewFileNameWithPath.Remove(NewFileNameWithPath.Length - 4), GlobalDataInfo.ProductInfoKey);
+                        retVal = SaveConfigurationFile(NewFileNameWithPath.Remove(NewFileNameWithPath.Length - 4), GlobalDataInfo.ProductInfoKey);
+                    }
+                    if (retVal != 0)
+                    {
+                        return false;
                     }
                     CommonLibrary.AppendCRCToFile(NewFileNameWithPath.Remove(NewFileNameWithPath.Length - 4));
                     return true;
