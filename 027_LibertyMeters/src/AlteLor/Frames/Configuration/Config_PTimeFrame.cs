@@ -130,11 +130,12 @@ namespace LibertyMeters.Frames.Configuration
                 // range must be in place before the value is written.
                 cmbxEarthLoadOcc.Maximum = (decimal)(globaldata.MaxELPTime * globaldata.DfResolution);
                 cmbxEarthLoadOcc.Minimum = (decimal)(globaldata.MinELPTime * globaldata.DfResolution);
-                // A stored value below the minimum is raised to the minimum. Nothing clamps a
-                // value above the maximum, so such a value throws and is reported by the catch at
-                // the end. Any controls after it keep their earlier contents.
+                // A stored value below the minimum is raised to the minimum, and a value above
+                // the maximum is lowered to the maximum.
                 if ((decimal)(config.EarthLoadOcc * globaldata.DfResolution) < cmbxEarthLoadOcc.Minimum)
                     cmbxEarthLoadOcc.Value = (decimal)(UInt16)(cmbxEarthLoadOcc.Minimum);
+                else if ((decimal)(config.EarthLoadOcc * globaldata.DfResolution) > cmbxEarthLoadOcc.Maximum)
+                    cmbxEarthLoadOcc.Value = cmbxEarthLoadOcc.Maximum;
                 else
                     cmbxEarthLoadOcc.Value = (decimal)(config.EarthLoadOcc * globaldata.DfResolution);
 
@@ -142,6 +143,8 @@ namespace LibertyMeters.Frames.Configuration
                 cmbxEarthLoadRes.Minimum = (decimal)(globaldata.MinELPTime * globaldata.DfResolution);
                 if ((decimal)(config.EarthLoadRes * globaldata.DfResolution) < cmbxEarthLoadRes.Minimum)
                     cmbxEarthLoadRes.Value = (decimal)(UInt16)(cmbxEarthLoadRes.Minimum);
+                else if ((decimal)(config.EarthLoadRes * globaldata.DfResolution) > cmbxEarthLoadRes.Maximum)
+                    cmbxEarthLoadRes.Value = cmbxEarthLoadRes.Maximum;
                 else
                     cmbxEarthLoadRes.Value = (decimal)(config.EarthLoadRes * globaldata.DfResolution);
 
@@ -149,6 +152,8 @@ namespace LibertyMeters.Frames.Configuration
                 cmbxCTReversalOcc.Minimum = (decimal)(globaldata.MinCTPTime * globaldata.DfResolution);
                 if ((decimal)(config.CTReversalOcc * globaldata.DfResolution) < cmbxCTReversalOcc.Minimum)
                     cmbxCTReversalOcc.Value = (decimal)(UInt16)(cmbxCTReversalOcc.Minimum);
+                else if ((decimal)(config.CTReversalOcc * globaldata.DfResolution) > cmbxCTReversalOcc.Maximum)
+                    cmbxCTReversalOcc.Value = cmbxCTReversalOcc.Maximum;
                 else
                     cmbxCTReversalOcc.Value = (decimal)(config.CTReversalOcc * globaldata.DfResolution);
 
@@ -156,6 +161,8 @@ namespace LibertyMeters.Frames.Configuration
                 cmbxCTReversalRes.Minimum = (decimal)(globaldata.MinCTPTime * globaldata.DfResolution);
                 if ((decimal)(config.CTReversalRes * globaldata.DfResolution) < cmbxCTReversalRes.Minimum)
                     cmbxCTReversalRes.Value = (decimal)(UInt16)(cmbxCTReversalRes.Minimum);
+                else if ((decimal)(config.CTReversalRes * globaldata.DfResolution) > cmbxCTReversalRes.Maximum)
+                    cmbxCTReversalRes.Value = cmbxCTReversalRes.Maximum;
                 else
                     cmbxCTReversalRes.Value = (decimal)(config.CTReversalRes * globaldata.DfResolution);
 
@@ -163,6 +170,8 @@ namespace LibertyMeters.Frames.Configuration
                 cmbxHVOcc.Minimum = (decimal)(globaldata.MinHVPTime * globaldata.DfResolution);
                 if ((decimal)(config.HVOcc * globaldata.DfResolution) < cmbxHVOcc.Minimum)
                     cmbxHVOcc.Value = (decimal)(UInt16)(cmbxHVOcc.Minimum);
+                else if ((decimal)(config.HVOcc * globaldata.DfResolution) > cmbxHVOcc.Maximum)
+                    cmbxHVOcc.Value = cmbxHVOcc.Maximum;
                 else
                     cmbxHVOcc.Value = (decimal)(config.HVOcc * globaldata.DfResolution);
 
@@ -170,6 +179,8 @@ namespace LibertyMeters.Frames.Configuration
                 cmbxHVRes.Minimum = (decimal)(globaldata.MinHVPTime * globaldata.DfResolution);
                 if ((decimal)(config.HVRes * globaldata.DfResolution) < cmbxHVRes.Minimum)
                     cmbxHVRes.Value = (decimal)(UInt16)(cmbxHVRes.Minimum);
+                else if ((decimal)(config.HVRes * globaldata.DfResolution) > cmbxHVRes.Maximum)
+                    cmbxHVRes.Value = cmbxHVRes.Maximum;
                 else
                     cmbxHVRes.Value = (decimal)(config.HVRes * globaldata.DfResolution);
 
@@ -177,6 +188,8 @@ namespace LibertyMeters.Frames.Configuration
                 cmbxLVOcc.Minimum = (decimal)(globaldata.MinLVPTime * globaldata.DfResolution);
                 if ((decimal)(config.LVOcc * globaldata.DfResolution) < cmbxLVOcc.Minimum)
                     cmbxLVOcc.Value = (decimal)(UInt16)(cmbxLVOcc.Minimum);
+                else if ((decimal)(config.LVOcc * globaldata.DfResolution) > cmbxLVOcc.Maximum)
+                    cmbxLVOcc.Value = cmbxLVOcc.Maximum;
                 else
                     cmbxLVOcc.Value = (decimal)(config.LVOcc * globaldata.DfResolution);
 
@@ -185,6 +198,8 @@ namespace LibertyMeters.Frames.Configuration
                 cmbxLVRes.Minimum = (decimal)(globaldata.MinLVPTime * globaldata.DfResolution);
                 if ((decimal)(config.LVRes * globaldata.DfResolution) < cmbxLVRes.Minimum)
                     cmbxLVRes.Value = (decimal)(UInt16)(cmbxLVRes.Minimum);
+                else if ((decimal)(config.LVRes * globaldata.DfResolution) > cmbxLVRes.Maximum)
+                    cmbxLVRes.Value = cmbxLVRes.Maximum;
                 else
                     cmbxLVRes.Value = (decimal)(config.LVRes * globaldata.DfResolution);
 
@@ -192,6 +207,8 @@ namespace LibertyMeters.Frames.Configuration
                 cmbxMagnetOcc.Minimum = (decimal)(globaldata.MinMagnetPTime * globaldata.DfResolution);
                 if ((decimal)(config.MagnetOcc * globaldata.DfResolution) < cmbxMagnetOcc.Minimum)
                     cmbxMagnetOcc.Value = (decimal)(UInt16)(cmbxMagnetOcc.Minimum);
+                else if ((decimal)(config.MagnetOcc * globaldata.DfResolution) > cmbxMagnetOcc.Maximum)
+                    cmbxMagnetOcc.Value = cmbxMagnetOcc.Maximum;
                 else
                     cmbxMagnetOcc.Value = (decimal)(config.MagnetOcc * globaldata.DfResolution);
 
@@ -199,6 +216,8 @@ namespace LibertyMeters.Frames.Configuration
                 cmbxMagnetRes.Minimum = (decimal)(globaldata.MinMagnetPTime * globaldata.DfResolution);
                 if ((decimal)(config.MagnetRes * globaldata.DfResolution) < cmbxMagnetRes.Minimum)
                     cmbxMagnetRes.Value = (decimal)(UInt16)(cmbxMagnetRes.Minimum);
+                else if ((decimal)(config.MagnetRes * globaldata.DfResolution) > cmbxMagnetRes.Maximum)
+                    cmbxMagnetRes.Value = cmbxMagnetRes.Maximum;
                 else
                     cmbxMagnetRes.Value = (decimal)(config.MagnetRes * globaldata.DfResolution);
 
@@ -206,6 +225,8 @@ namespace LibertyMeters.Frames.Configuration
                 cmbxPowerFailOcc.Minimum = (decimal)(globaldata.MinPFPTime* globaldata.DfResolution);
                 if ((decimal)(config.PowerFailOcc * globaldata.DfResolution) < cmbxPowerFailOcc.Minimum)
                     cmbxPowerFailOcc.Value = (decimal)(UInt16)(cmbxPowerFailOcc.Minimum);
+                else if ((decimal)(config.PowerFailOcc * globaldata.DfResolution) > cmbxPowerFailOcc.Maximum)
+                    cmbxPowerFailOcc.Value = cmbxPowerFailOcc.Maximum;
                 else
                     cmbxPowerFailOcc.Value = (decimal)(config.PowerFailOcc * globaldata.DfResolution);
 
