@@ -143,10 +143,9 @@ namespace LibertyMeters.Common
                                 if (variblename[1] == "010044")
                                 {
                                     varvalue = variblename[2];
-                                   // The digit at index 38 goes through Convert.ToInt32 as
-                                   // decimal, so only 0-9 parse; a hex letter A-F throws. With the
+                                   // The digit at index 38 is parsed as hex. With the
                                    // 4-bit padding below, "5" becomes "0101".
-                                   Str1 = Convert.ToString(Convert.ToInt32(varvalue.Substring(38, 1)), 2);
+                                   Str1 = Convert.ToString(Convert.ToInt32(varvalue.Substring(38, 1), 16), 2);
                                     while (Str1.Length < 4)
                                         Str1 = "0" + Str1;
 
@@ -183,7 +182,7 @@ namespace LibertyMeters.Common
                                    
                                    
                                     varvalue = FinalValue;
-                                    Str2 = Convert.ToString(Convert.ToInt32(varvalue.Substring(43, 1)), 2);
+                                    Str2 = Convert.ToString(Convert.ToInt32(varvalue.Substring(43, 1), 16), 2);
                                     while (Str2.Length < 4)
                                         Str2 = "0" + Str2;
 
@@ -272,6 +271,8 @@ namespace LibertyMeters.Common
                     TR = new StreamReader(aFileName);
                     while ((S = TR.ReadLine()) != null)
                     {
+                        if (S.StartsWith(CRCString, StringComparison.Ordinal))
+                            continue;
                         SB.AppendLine(S);
                         if (LineBreak == false)
                             S = Environment.NewLine + S;
@@ -289,9 +290,8 @@ namespace LibertyMeters.Common
                 }
 
                 Str = SB.ToString();
-                // An existing ";CRC=" line is not left out of the CRC, and only its marker is
-                // removed, so the old number stays in the file as plain text above the new CRC
-                // line.
+                // An existing ";CRC=" line is skipped while reading, so it is left out of the CRC
+                // and replaced by the new CRC line.
                 int Ind = Str.IndexOf(CRCString);
                 if (Ind >= 0)
                     Str = Str.Remove(Ind, CRCString.Length);
@@ -336,6 +336,8 @@ namespace LibertyMeters.Common
                     TR = new StreamReader(aFileName);
                     while ((S = TR.ReadLine()) != null)
                     {
+                        if (S.StartsWith(CRCString, StringComparison.Ordinal))
+                            continue;
                         SB.AppendLine(S);
                         if (LineBreak == false)
                             S = Environment.NewLine + S;
