@@ -51,9 +51,9 @@ namespace LibertyMeters.Common
             {
                 mGlobalData = new GlobalData(); 
             }
-            // Only the byte dictionary is cleared. LoadCategoryInfo keeps its entries from earlier
-            // loads.
+            // Both the byte dictionary and LoadCategoryInfo are cleared before each load.
             mGlobalData.mXmlFileDatadic.Clear();
+            mGlobalData.LoadCategoryInfo.Clear();
             try
             {
                 string strPath = filePath;
@@ -68,7 +68,7 @@ namespace LibertyMeters.Common
                 catch (XmlException xmlEx)
                 {
                     // A malformed XML file ends up in the outer catch, which swallows it.
-                    // Iscorrectxml is then left unchanged rather than set to false.
+                    // Iscorrectxml is then set to false.
                     throw xmlEx;
                 }
 
@@ -201,7 +201,9 @@ namespace LibertyMeters.Common
                 }
             }
             catch
-            { }
+            {
+                mGlobalData.Iscorrectxml = false;
+            }
         }
     }
 }
