@@ -96,79 +96,91 @@ namespace LibertyMeters.ConfigurationData
             int tmpStartIdx = startindex;
             config = new Display();
             config.displaytimeouts = new DisplayTimeOuts();
+            config.displayOneachKey = new DisplayOnEachKey();
             if (IsLittleEndean == 0)
             {
-                config.displaytimeouts.AutoTimeOut = BufferUtils.ReadUInt16_BE(buff, tmpStartIdx);
-                config.displaytimeouts.ManualTimeOut = BufferUtils.ReadUInt16_BE(buff, tmpStartIdx);
-                config.displaytimeouts.HeaderTimeOut = BufferUtils.ReadUInt16_BE(buff, tmpStartIdx);
-                config.displaytimeouts.OffTimeOut = BufferUtils.ReadUInt16_BE(buff, tmpStartIdx);
-                config.displaytimeouts.FreedomOffTimeOut = BufferUtils.ReadUInt16_BE(buff, tmpStartIdx);
-                config.DisplayFormat = BufferUtils.ReadUInt16_BE(buff, tmpStartIdx);
-                config.FreedomDisplay = BufferUtils.ReadUInt16_BE(buff, tmpStartIdx);
-                config.Tamper = BufferUtils.ReadUInt16_BE(buff, tmpStartIdx);
-                config.TamperSticky = BufferUtils.ReadUInt16_BE(buff, tmpStartIdx);
+                config.displaytimeouts.AutoTimeOut = BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.displaytimeouts.ManualTimeOut = BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.displaytimeouts.HeaderTimeOut = BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.displaytimeouts.OffTimeOut = BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.displaytimeouts.FreedomOffTimeOut = BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.DisplayFormat = BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.FreedomDisplay = BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.Tamper = BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.TamperSticky = BufferUtils.ReadUInt16_BE(buff, ref startindex);
 
                 config.displayOneachKey.AutokeyDispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.displayOneachKey.AutoKeyDisplays = new string[config.displayOneachKey.AutokeyDispCount];
                 for (int i = 0; i < config.displayOneachKey.AutokeyDispCount; i++)
                 {
                     config.displayOneachKey.AutoKeyDisplays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K0DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.displayOneachKey.K0Displays = new string[config.displayOneachKey.K0DispCount];
                 for (int i = 0; i < config.displayOneachKey.K0DispCount; i++)
                 {
                     config.displayOneachKey.K0Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K1DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.displayOneachKey.K1Displays = new string[config.displayOneachKey.K1DispCount];
                 for (int i = 0; i < config.displayOneachKey.K1DispCount; i++)
                 {
                     config.displayOneachKey.K1Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K2DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.displayOneachKey.K2Displays = new string[config.displayOneachKey.K2DispCount];
                 for (int i = 0; i < config.displayOneachKey.K2DispCount; i++)
                 {
                     config.displayOneachKey.K2Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K3DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.displayOneachKey.K3Displays = new string[config.displayOneachKey.K3DispCount];
                 for (int i = 0; i < config.displayOneachKey.K3DispCount; i++)
                 {
                     config.displayOneachKey.K3Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K4DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.displayOneachKey.K4Displays = new string[config.displayOneachKey.K4DispCount];
                 for (int i = 0; i < config.displayOneachKey.K4DispCount; i++)
                 {
                     config.displayOneachKey.K4Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K5DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.displayOneachKey.K5Displays = new string[config.displayOneachKey.K5DispCount];
                 for (int i = 0; i < config.displayOneachKey.K5DispCount; i++)
                 {
                     config.displayOneachKey.K5Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K6DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.displayOneachKey.K6Displays = new string[config.displayOneachKey.K6DispCount];
                 for (int i = 0; i < config.displayOneachKey.K6DispCount; i++)
                 {
                     config.displayOneachKey.K6Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K7DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.displayOneachKey.K7Displays = new string[config.displayOneachKey.K7DispCount];
                 for (int i = 0; i < config.displayOneachKey.K7DispCount; i++)
                 {
                     config.displayOneachKey.K7Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K8DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.displayOneachKey.K8Displays = new string[config.displayOneachKey.K8DispCount];
                 for (int i = 0; i < config.displayOneachKey.K8DispCount; i++)
                 {
                     config.displayOneachKey.K8Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K9DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
+                config.displayOneachKey.K9Displays = new string[config.displayOneachKey.K9DispCount];
                 for (int i = 0; i < config.displayOneachKey.K9DispCount; i++)
                 {
                     config.displayOneachKey.K9Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
@@ -176,83 +188,94 @@ namespace LibertyMeters.ConfigurationData
             }
             else
             {
-                config.displaytimeouts.AutoTimeOut = BufferUtils.ReadUInt16_LE(buff, tmpStartIdx);
-                config.displaytimeouts.ManualTimeOut = BufferUtils.ReadUInt16_LE(buff, tmpStartIdx);
-                config.displaytimeouts.HeaderTimeOut = BufferUtils.ReadUInt16_LE(buff, tmpStartIdx);
-                config.displaytimeouts.OffTimeOut = BufferUtils.ReadUInt16_LE(buff, tmpStartIdx);
-                config.displaytimeouts.FreedomOffTimeOut = BufferUtils.ReadUInt16_LE(buff, tmpStartIdx);
-                config.DisplayFormat = BufferUtils.ReadUInt16_LE(buff, tmpStartIdx);
-                config.FreedomDisplay = BufferUtils.ReadUInt16_LE(buff, tmpStartIdx);
-                config.Tamper = BufferUtils.ReadUInt16_LE(buff, tmpStartIdx);
-                config.TamperSticky = BufferUtils.ReadUInt16_LE(buff, tmpStartIdx);
+                config.displaytimeouts.AutoTimeOut = BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.displaytimeouts.ManualTimeOut = BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.displaytimeouts.HeaderTimeOut = BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.displaytimeouts.OffTimeOut = BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.displaytimeouts.FreedomOffTimeOut = BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.DisplayFormat = BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.FreedomDisplay = BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.Tamper = BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.TamperSticky = BufferUtils.ReadUInt16_LE(buff, ref startindex);
 
                 config.displayOneachKey.AutokeyDispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.displayOneachKey.AutoKeyDisplays = new string[config.displayOneachKey.AutokeyDispCount];
                 for (int i = 0; i < config.displayOneachKey.AutokeyDispCount; i++)
                 {
                     config.displayOneachKey.AutoKeyDisplays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K0DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.displayOneachKey.K0Displays = new string[config.displayOneachKey.K0DispCount];
                 for (int i = 0; i < config.displayOneachKey.K0DispCount; i++)
                 {
                     config.displayOneachKey.K0Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K1DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.displayOneachKey.K1Displays = new string[config.displayOneachKey.K1DispCount];
                 for (int i = 0; i < config.displayOneachKey.K1DispCount; i++)
                 {
                     config.displayOneachKey.K1Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K2DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.displayOneachKey.K2Displays = new string[config.displayOneachKey.K2DispCount];
                 for (int i = 0; i < config.displayOneachKey.K2DispCount; i++)
                 {
                     config.displayOneachKey.K2Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K3DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.displayOneachKey.K3Displays = new string[config.displayOneachKey.K3DispCount];
                 for (int i = 0; i < config.displayOneachKey.K3DispCount; i++)
                 {
                     config.displayOneachKey.K3Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K4DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.displayOneachKey.K4Displays = new string[config.displayOneachKey.K4DispCount];
                 for (int i = 0; i < config.displayOneachKey.K4DispCount; i++)
                 {
                     config.displayOneachKey.K4Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K5DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.displayOneachKey.K5Displays = new string[config.displayOneachKey.K5DispCount];
                 for (int i = 0; i < config.displayOneachKey.K5DispCount; i++)
                 {
                     config.displayOneachKey.K5Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K6DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.displayOneachKey.K6Displays = new string[config.displayOneachKey.K6DispCount];
                 for (int i = 0; i < config.displayOneachKey.K6DispCount; i++)
                 {
                     config.displayOneachKey.K6Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K7DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.displayOneachKey.K7Displays = new string[config.displayOneachKey.K7DispCount];
                 for (int i = 0; i < config.displayOneachKey.K7DispCount; i++)
                 {
                     config.displayOneachKey.K7Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K8DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.displayOneachKey.K8Displays = new string[config.displayOneachKey.K8DispCount];
                 for (int i = 0; i < config.displayOneachKey.K8DispCount; i++)
                 {
                     config.displayOneachKey.K8Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
                 }
 
                 config.displayOneachKey.K9DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
+                config.displayOneachKey.K9Displays = new string[config.displayOneachKey.K9DispCount];
                 for (int i = 0; i < config.displayOneachKey.K9DispCount; i++)
                 {
                     config.displayOneachKey.K9Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
                 }
             }
-            return tmpStartIdx - startindex;
+            return startindex - tmpStartIdx;
         }
     }
 
