@@ -113,7 +113,7 @@ namespace LibertyMeters.ConfigurationData
                 }
             }
 
-            return tmpStartIdx;
+            return tmpStartIdx - startindex;
         }
 
         /// <summary>
