@@ -57,39 +57,32 @@ namespace LibertyMeters.ConfigurationData
             int offset = startindex;
             config = new LoadSurvey();
 
-				if(IsLittleEndean == 0)
-				{
-					config.IPcount = (byte)buff.ReadUInt32_BE(ref startindex);
-					config.LScount = (byte)buff.ReadUInt32_BE(ref startindex);
-				}
-				else
-				{
-					config.IPcount = (byte)buff.ReadUInt32_LE(ref startindex);
-					config.LScount = (byte)buff.ReadUInt32_LE(ref startindex);
-				}
-
-            for (int i = 0; i < config.ConfiguredEngiesCode.Length; i++)
-            {
-                config.ConfiguredEngiesCode[i] = buff[startindex++];
-            }
             for (int i = 0; i < config.ConfiguredIPCode.Length; i++)
             {
                 config.ConfiguredIPCode[i] = buff[startindex++];
             }
+            for (int i = 0; i < config.ConfiguredEngiesCode.Length; i++)
+            {
+                config.ConfiguredEngiesCode[i] = buff[startindex++];
+            }
 
 				if(IsLittleEndean == 0)
 				{
-					config.SIP = (byte)buff.ReadUInt32_BE(ref startindex);
-					config.NoOfDaysIndex = (byte)buff.ReadUInt32_BE(ref startindex);
+					config.IPcount = buff.ReadUInt32_BE(ref startindex);
+					config.LScount = buff.ReadUInt32_BE(ref startindex);
+					config.SIP = buff.ReadUInt32_BE(ref startindex);
+					config.NoOfDaysIndex = buff.ReadUInt32_BE(ref startindex);
 				}
 				else
 				{
-					config.SIP = (byte)buff.ReadUInt32_LE(ref startindex);
-					config.NoOfDaysIndex = (byte)buff.ReadUInt32_LE(ref startindex);
+					config.IPcount = buff.ReadUInt32_LE(ref startindex);
+					config.LScount = buff.ReadUInt32_LE(ref startindex);
+					config.SIP = buff.ReadUInt32_LE(ref startindex);
+					config.NoOfDaysIndex = buff.ReadUInt32_LE(ref startindex);
 				}
 
 
-            return offset - startindex;
+            return startindex - offset;
 
         }
     }
