@@ -57,23 +57,35 @@ namespace LibertyMeters.ConfigurationData
             // secLEDconfig is created here so callers can read its fields without a null check.
             config = new MetrologicalLED();
             config.secLEDconfig = new SecondaryLEDConfig();
-				// Always reads four 16-bit words, whatever the configuration type is.
+				// Reads three 16-bit words; the third one depends on the configuration type.
 				if(IsLittleEndean == 0)
 				{
 					config.PrimaryLEDEngyIndex = (byte)buff.ReadUInt16_BE(ref startindex);
 					config.secLEDconfig.SecondaryLEDConfigtype = (byte)buff.ReadUInt16_BE(ref startindex);
-					config.secLEDconfig.SecondaryLEDEngyIndex = (byte)buff.ReadUInt16_BE(ref startindex);
-					config.secLEDconfig.ResetMethod = (byte)buff.ReadUInt16_BE(ref startindex);
+					if (config.secLEDconfig.SecondaryLEDConfigtype == 0)
+					{
+						config.secLEDconfig.SecondaryLEDEngyIndex = (byte)buff.ReadUInt16_BE(ref startindex);
+					}
+					else
+					{
+						config.secLEDconfig.ResetMethod = (byte)buff.ReadUInt16_BE(ref startindex);
+					}
 				}
 				else
 				{
 					config.PrimaryLEDEngyIndex = (byte)buff.ReadUInt16_LE(ref startindex);
 					config.secLEDconfig.SecondaryLEDConfigtype = (byte)buff.ReadUInt16_LE(ref startindex);
-					config.secLEDconfig.SecondaryLEDEngyIndex = (byte)buff.ReadUInt16_LE(ref startindex);
-					config.secLEDconfig.ResetMethod = (byte)buff.ReadUInt16_LE(ref startindex);
+					if (config.secLEDconfig.SecondaryLEDConfigtype == 0)
+					{
+						config.secLEDconfig.SecondaryLEDEngyIndex = (byte)buff.ReadUInt16_LE(ref startindex);
+					}
+					else
+					{
+						config.secLEDconfig.ResetMethod = (byte)buff.ReadUInt16_LE(ref startindex);
+					}
 				}
 
-            return offset - startindex;
+            return startindex - offset;
 
         }
     }
