@@ -53,19 +53,19 @@ namespace LibertyMeters.ConfigurationData
 
             config = new PersistenceTime();
 
-            config.EarthLoadOcc = (byte)buff.ReadUInt16(ref startindex);
-            config.EarthLoadRes = (byte)buff.ReadUInt16(ref startindex);
-            config.CTReversalOcc = (byte)buff.ReadUInt16(ref startindex);
-            config.CTReversalRes = (byte)buff.ReadUInt16(ref startindex);
-            config.PowerFailOcc = (byte)buff.ReadUInt16(ref startindex);
-            config.MagnetOcc = (byte)buff.ReadUInt16(ref startindex);
-            config.MagnetRes = (byte)buff.ReadUInt16(ref startindex);
-            config.HVOcc = (byte)buff.ReadUInt16(ref startindex);
-            config.HVRes = (byte)buff.ReadUInt16(ref startindex);
-            config.LVOcc = (byte)buff.ReadUInt16(ref startindex);
-            config.LVRes = (byte)buff.ReadUInt16(ref startindex);
+            config.EarthLoadOcc = buff.ReadUInt16(ref startindex);
+            config.EarthLoadRes = buff.ReadUInt16(ref startindex);
+            config.CTReversalOcc = buff.ReadUInt16(ref startindex);
+            config.CTReversalRes = buff.ReadUInt16(ref startindex);
+            config.PowerFailOcc = buff.ReadUInt16(ref startindex);
+            config.MagnetOcc = buff.ReadUInt16(ref startindex);
+            config.MagnetRes = buff.ReadUInt16(ref startindex);
+            config.HVOcc = buff.ReadUInt16(ref startindex);
+            config.HVRes = buff.ReadUInt16(ref startindex);
+            config.LVOcc = buff.ReadUInt16(ref startindex);
+            config.LVRes = buff.ReadUInt16(ref startindex);
 
-            return offset - startindex;
+            return startindex - offset;
 
         }
     }
