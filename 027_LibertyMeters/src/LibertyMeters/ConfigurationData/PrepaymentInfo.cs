@@ -249,8 +249,8 @@ namespace LibertyMeters.ConfigurationData
             int curindex = startindex;
             // When the save file name is "PP", buff is replaced by a new array holding length
             // bytes. The length comes from the 16-bit big-endian header at startindex, and the
-            // copy takes bytes from offset 2 of the original. startindex is not moved past the
-            // header, so the loop below starts reading the new array at startindex.
+            // copy takes the bytes that follow the header. startindex is reset to 0, so the loop
+            // below starts reading the new array at its first byte.
             if (gDataSet.gSetArguments.FPATSaveTariffFileName == "PP")
             {
                 byte[] buffnew;
@@ -260,7 +260,8 @@ namespace LibertyMeters.ConfigurationData
                 Buffer.BlockCopy(buff, 0, buffnew, 0, buff.Length);
                 int length = BufferUtils.ReadInt16_BE(buffnew, ref curindex);
                 buff = new byte[length];
-                Buffer.BlockCopy(buffnew, 2, buff, 0, length);
+                Buffer.BlockCopy(buffnew, curindex, buff, 0, length);
+                startindex = 0;
             }
 
             config = new PrepaymentInfo();
@@ -407,7 +408,7 @@ namespace LibertyMeters.ConfigurationData
             Lib150TokenDecodeController decodercontroller150 = new Lib150TokenDecodeController();
             int curindex = startindex;
             // In "PP" mode the 16-bit header at startindex gives the size of the new buffer, and
-            // the copy starts from offset 2, as in UnpackSet1.
+            // the copy starts right after that header, as in UnpackSet1.
             if (gDataSet.gSetArguments.FPATSaveTariffFileName == "PP")
             {
                 byte[] buffnew;
@@ -415,7 +416,8 @@ namespace LibertyMeters.ConfigurationData
                 Buffer.BlockCopy(buff, 0, buffnew, 0, buff.Length);
                 int length = BufferUtils.ReadInt16_BE(buffnew, ref curindex);
                 buff = new byte[length];
-                Buffer.BlockCopy(buffnew, 2, buff, 0, length);
+                Buffer.BlockCopy(buffnew, curindex, buff, 0, length);
+                startindex = 0;
             }
 
             config = new PrepaymentInfo();
@@ -541,7 +543,8 @@ namespace LibertyMeters.ConfigurationData
                 Buffer.BlockCopy(buff, 0, buffnew, 0, buff.Length);
                 int length = BufferUtils.ReadInt16_BE(buffnew, ref curindex);
                 buff = new byte[length];
-                Buffer.BlockCopy(buffnew, 2, buff, 0, length);
+                Buffer.BlockCopy(buffnew, curindex, buff, 0, length);
+                startindex = 0;
             }
             config = new PrepaymentInfo();
             // Entry type bytes index this array, so they must be below 21.
@@ -664,7 +667,8 @@ namespace LibertyMeters.ConfigurationData
                 Buffer.BlockCopy(buff, 0, buffnew, 0, buff.Length);
                 int length = BufferUtils.ReadInt16_BE(buffnew, ref curindex);
                 buff = new byte[length];
-                Buffer.BlockCopy(buffnew, 2, buff, 0, length);
+                Buffer.BlockCopy(buffnew, curindex, buff, 0, length);
+                startindex = 0;
             }
             config = new PrepaymentInfo();
             // Entry type bytes index this array, so they must be below 21.
@@ -787,7 +791,8 @@ namespace LibertyMeters.ConfigurationData
                 Buffer.BlockCopy(buff, 0, buffnew, 0, buff.Length);
                 int length = BufferUtils.ReadInt16_BE(buffnew, ref curindex);
                 buff = new byte[length];
-                Buffer.BlockCopy(buffnew, 2, buff, 0, length);
+                Buffer.BlockCopy(buffnew, curindex, buff, 0, length);
+                startindex = 0;
             }
             config = new PrepaymentInfo();
             // Entry type bytes index this array, so they must be below 21.
@@ -912,7 +917,8 @@ namespace LibertyMeters.ConfigurationData
                 Buffer.BlockCopy(buff, 0, buffnew, 0, buff.Length);
                 int length = BufferUtils.ReadInt16_BE(buffnew, ref curindex);
                 buff = new byte[length];
-                Buffer.BlockCopy(buffnew, 2, buff, 0, length);
+                Buffer.BlockCopy(buffnew, curindex, buff, 0, length);
+                startindex = 0;
             }
             config = new PrepaymentInfo();
             // Entry type bytes index this array, so they must be below 21.
