@@ -37,8 +37,8 @@ namespace LibertyMeters.ConfigurationData
             return startindex1 - startindex;
         }
         /// <summary>
-        /// Reads from fixed offsets without moving the cursor, so the return value is always 0, not
-        /// the 4 bytes read; callers cannot use it to step through the buffer.
+        /// Reads from fixed offsets and returns the 4 bytes read, so callers can step through the
+        /// buffer.
         /// </summary>
         public static int Unpack(byte[] buff, int startindex, int IsLittleEndean, out ABCCodeGeneration config)
         {
@@ -60,6 +60,7 @@ namespace LibertyMeters.ConfigurationData
                 config.BCSupport = BufferUtils.ReadUInt16_LE(buff, startindex1 + 2);
 
             }
+            startindex1 += 4;
             return startindex1 - startindex;
         }
     }
@@ -102,8 +103,7 @@ namespace LibertyMeters.ConfigurationData
             return d - startindex;
         }
         /// <summary>
-        /// As with ABCCodeGeneration.Unpack, d is never moved, so this returns 0 even though 6
-        /// bytes are read.
+        /// As with ABCCodeGeneration.Unpack, this returns the 6 bytes read.
         /// </summary>
         public static int Unpack(byte[] buff, int startindex, int IsLittleEndean, out Alarms config)
         {
@@ -130,7 +130,7 @@ namespace LibertyMeters.ConfigurationData
 
             }
 
-
+            d += 6;
             return d - startindex;
         }
     }
@@ -311,7 +311,7 @@ namespace LibertyMeters.ConfigurationData
             return d - startindex;
         }
         /// <summary>
-        /// The cursor is never moved, so this returns 0 rather than 2.
+        /// This returns the 2 bytes read.
         /// </summary>
         public static int Unpack(byte[] buff, int startindex, int IsLittleEndean, out TestModeValidity config)
         {
@@ -330,7 +330,7 @@ namespace LibertyMeters.ConfigurationData
 
             }
 
-
+            d += 2;
             return d - startindex;
         }
     }
@@ -352,7 +352,7 @@ namespace LibertyMeters.ConfigurationData
         }
 
         /// <summary>
-        /// Returns 0, since i is never moved past the 2 bytes read.
+        /// Returns the 2 bytes read.
         /// </summary>
         public static int Unpack(byte[] buff, int startindex, out DefaultTarIndex config)
         {
@@ -363,7 +363,7 @@ namespace LibertyMeters.ConfigurationData
 
             config.DefTarIndex = BufferUtils.ReadUInt16_BE(buff, i);
 
-
+            i += 2;
             return i - startindex;
         }
     }

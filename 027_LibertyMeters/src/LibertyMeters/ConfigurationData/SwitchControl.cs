@@ -30,9 +30,8 @@ namespace LibertyMeters.ConfigurationData
         }
 
         /// <summary>
-        /// Reads the same 4-byte layout Pack writes, with the same rule for the order flag. The
-        /// index is never advanced, so the returned count is always 0; callers cannot use it to
-        /// step past these bytes.
+        /// Reads the same 4-byte layout Pack writes, with the same rule for the order flag, and
+        /// returns the 4 bytes consumed, as Pack does.
         /// </summary>
         public static int Unpack(byte[] buff, int startindex, int IsLittleEndean, out SwitchControl config)
         {
@@ -51,6 +50,7 @@ namespace LibertyMeters.ConfigurationData
                     config.SwitchState = BufferUtils.ReadUInt16_LE(buff, startindex1 + 2);
                     break;
             }
+            startindex1 += 4;
             return startindex1 - startindex;
         }
     }

@@ -27,8 +27,8 @@ namespace LibertyMeters.ConfigurationData
         }
 
         /// <summary>
-        /// Reads the 2 bytes at startindex using the same order rule as Pack. The index is not
-        /// advanced, so the returned count is always 0.
+        /// Reads the 2 bytes at startindex using the same order rule as Pack, and returns the 2
+        /// bytes consumed, as Pack does.
         /// </summary>
         public static int Unpack(byte[] buff, int startindex, int IsLittleEndean, out TokenEntry config)
         {
@@ -43,6 +43,7 @@ namespace LibertyMeters.ConfigurationData
                     config.KeyPadTimeOut = BufferUtils.ReadUInt16_LE(buff, startindex1);
                     break;
             }
+            startindex1 += 2;
             return startindex1 - startindex;
         }
     }
