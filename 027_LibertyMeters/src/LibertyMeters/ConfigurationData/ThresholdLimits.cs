@@ -34,7 +34,7 @@ namespace LibertyMeters.ConfigurationData
 
         /// <summary>
         /// Reads the 16-byte layout Pack writes. The reads advance the startindex parameter rather
-        /// than startindex1, so the returned startindex1 - startindex is negative, -16 for a full
+        /// than startindex1, so the returned startindex - startindex1 is the bytes consumed, 16 for a full
         /// read.
         /// </summary>
         public static int Unpack(byte[] buff, int startindex, out ThresholdLimits config)
@@ -49,7 +49,7 @@ namespace LibertyMeters.ConfigurationData
             config.EarthLoad = BufferUtils.ReadUInt16(buff, ref startindex);
             config.HLWarning = BufferUtils.ReadUInt16(buff, ref startindex);
             config.HCWarning = BufferUtils.ReadUInt16(buff, ref startindex);
-            return startindex1 - startindex;
+            return startindex - startindex1;
         }
     }
 }
