@@ -420,9 +420,9 @@ namespace LibertyMeters.DataOperation
                     }
 
                     // The ID list is spliced into the SQL text as read from the database. If no
-                    // version row is found, the list stays empty, producing "not in ()", which the
-                    // provider rejects.
-                    String SQLString = "Select * from Tb_VarFileParameters where ParameterID not in (" + varParameterids + ")";
+                    // version row is found, or the list is blank, no filter is applied and every
+                    // parameter is returned.
+                    String SQLString = "Select * from Tb_VarFileParameters" + (varParameterids.Trim().Length == 0 ? "" : " where ParameterID not in (" + varParameterids + ")");
                     using (objCommand = objDBConnection.CreateCommand(CommandType.Text, SQLString))
                     {
                         odbReader = objCommand.ExecuteReader();
