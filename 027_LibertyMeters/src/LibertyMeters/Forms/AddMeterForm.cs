@@ -47,6 +47,7 @@ namespace LibertyMeters.Forms
         private string productname;
         LoadDataFromVarFileDelegate loadDataFromVarFileDelegate;
         MainFrame.ShowProgress showProgressBar;
+        private ManualResetEvent varFileLoaded = new ManualResetEvent(true);
         
         /// <summary>
         /// Values passed on the command line. The FPAT and FISPAT members decide which controls are
@@ -527,9 +528,10 @@ namespace LibertyMeters.Forms
                 mGlobalData.DfResolution   = CommonLibrary.ConvertHextoint(CommonLibrary.ExtractVarValueFromClemFile("CnVEvtReso", varfile));
                 mGlobalData.IsLittleEndean = CommonLibrary.ConvertHextoint(CommonLibrary.ExtractVarValueFromClemFile("CnVEndean", varfile));
 
-                // On this return blnCorrectVarFile keeps whatever value it had before.
+                // On this return the var file is marked as not usable.
                 if (!LoadConfigurationfromXMLFile(mGlobalData.LoadTariffFileName))
                 {
+                    mGlobalData.blnCorrectVarFile = false;
                     return false;
                 }
 
@@ -2529,9 +2531,20 @@ namespace LibertyMeters.Forms
         /// </summary>
         public void LoadVarFileComplete(IAsyncResult result)
         {
-            if (result.IsCompleted)
+            try
             {
-                loadDataFromVarFileDelegate.EndInvoke(result);
+                if (result.IsCompleted)
+                {
+                    loadDataFromVarFileDelegate.EndInvoke(result);
+                }
+            }
+            catch (System.Exception)
+            {
+                mGlobalData.blnCorrectVarFile = false;
+            }
+            finally
+            {
+                varFileLoaded.Set();
             }
         }
 
@@ -2676,7 +2689,9 @@ namespace LibertyMeters.Forms
                     }
 
                     // This flag is set by FillVarFileGlobalData, which may run on a pool thread.
-                    // It holds the result of the last load that reached it.
+                    // It holds the result of the last load that reached it. OK waits for that
+                    // load to finish first.
+                    varFileLoaded.WaitOne();
                     if (!mGlobalData.blnCorrectVarFile)
                     {
                         MessageBox.Show(Resources.VarFileIncomplete.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -3043,6 +3058,7 @@ namespace LibertyMeters.Forms
                     // FillVarFileGlobalData runs on a thread-pool thread. FillVarFileGuiData runs
                     // right after without waiting, so the name and OK state can change before the
                     // file has been validated.
+                    varFileLoaded.Reset();
                     loadDataFromVarFileDelegate.BeginInvoke(varFilePath, familyid, new AsyncCallback(LoadVarFileComplete), null);
                     FillVarFileGuiData(tempPath);
                 }
@@ -3077,6 +3093,7 @@ namespace LibertyMeters.Forms
                         int familyid = mProductLst[0].FamilyId;
                         loadDataFromVarFileDelegate = new LoadDataFromVarFileDelegate(FillVarFileGlobalData);
                         tempPath = openFileDialogVarFile.SafeFileName;
+                        varFileLoaded.Reset();
                         loadDataFromVarFileDelegate.BeginInvoke(openFileDialogVarFile.FileName, familyid, new AsyncCallback(LoadVarFileComplete), null);
                         FillVarFileGuiData(tempPath);
 
@@ -3136,9 +3153,8 @@ namespace LibertyMeters.Forms
 
             mGlobalData.DfResolution = CommonLibrary.ConvertHextoint(CommonLibrary.ExtractVarValueFromClemFile("CnVEvtReso", varfile));
             mGlobalData.IsLittleEndean = CommonLibrary.ConvertHextoint(CommonLibrary.ExtractVarValueFromClemFile("CnVEndean", varfile));
-            // The decimal text of ConfigNamelength is parsed as hex. A length of 9 stays 9, but 16
-            // becomes 0x16 = 22, and 20 becomes 32.
-            mGlobalData.MaxNameLength = int.Parse(Convert.ToString(GlobalDataInfo.gGlobalData.ConfigNamelength), nstyle);
+            // The maximum name length is ConfigNamelength as it stands.
+            mGlobalData.MaxNameLength = GlobalDataInfo.gGlobalData.ConfigNamelength;
             // Every value below is parsed as hex, so "1F4" gives 500. Each key must be in the
             // supported parameter list for this var file version. A missing key throws
             // KeyNotFoundException, and the assignments before it are kept.
