@@ -454,8 +454,8 @@ namespace LibertyMeters.Frames.Configuration
         public void PopulateControl()
         {
             mGlobalData = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
-            // The bound is Count() - 1, so the last logical section is never looked at.
-            for (int i = 0; i < GlobalDataInfo.lstLogicalSections.Count() - 1; i++)
+            // Every logical section is examined, including the last one.
+            for (int i = 0; i < GlobalDataInfo.lstLogicalSections.Count(); i++)
             {
                 if (GlobalDataInfo.lstLogicalSections[i].MainSectionId == Convert.ToInt32(ConstantDeclaration.SectionNames.EnergyRegisters))
                 {
