@@ -1371,7 +1371,8 @@ namespace LibertyMeters.Frames.Configuration
             int selectedEventsCount = 0;
             for (int i = 0; i < grdvwEventsConfiguration.RowCount; i++)
             {
-                if (Convert.ToBoolean(grdvwEventsConfiguration[colEnDisEvent.Index, i].Value))
+                if (grdvwEventsConfiguration[colEnDisEvent.Index, i].Value != ""
+                    && Convert.ToBoolean(grdvwEventsConfiguration[colEnDisEvent.Index, i].Value))
                 {
                     selectedEventsCount++;
                 }
@@ -1389,7 +1390,8 @@ namespace LibertyMeters.Frames.Configuration
 
             for (int i = 0; i < grdvwEventsConfiguration.RowCount; i++)
             {
-                if (Convert.ToBoolean(grdvwEventsConfiguration[colEnDisEvent.Index, i].Value))
+                if (grdvwEventsConfiguration[colEnDisEvent.Index, i].Value != ""
+                    && Convert.ToBoolean(grdvwEventsConfiguration[colEnDisEvent.Index, i].Value))
                 {
                     mGlobalData.Events[newIndex] = grdvwEventsConfiguration[colEvents.Index, i].Value.ToString();
                     newIndex++;
@@ -1598,6 +1600,9 @@ namespace LibertyMeters.Frames.Configuration
                 if (grdvwEventsConfiguration[colEvents.Index, Counter].Value.ToString().ToUpper() == "MAGNETIC INFLUENCE"
                    && grdvwEventsConfiguration[colFraud.Index, Counter].Value != ""
                    && grdvwEventsConfiguration[colSwitchOperation.Index, Counter].Value != ""
+                   && grdvwEventsConfiguration[colEnDisEvent.Index, Counter].Value != ""
+                   && grdvwEventsConfiguration.CurrentRow.Index == Counter
+                   && Convert.ToBoolean(grdvwEventsConfiguration[colEnDisEvent.Index, Counter].Value) == true
                    && Convert.ToBoolean(grdvwEventsConfiguration[colFraud.Index, Counter].Value) == Convert.ToBoolean(grdvwEventsConfiguration[colSwitchOperation.Index, Counter].Value))
                 {
                     MessageBox.Show(Resources.MagnetError.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
