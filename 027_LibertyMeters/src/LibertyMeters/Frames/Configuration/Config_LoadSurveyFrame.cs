@@ -381,7 +381,7 @@ namespace LibertyMeters.Frames.Configuration
                     // The defaults are counted once above. Mandatory energies add to Count only
                     // when neither of them is one of the two default energies, so the cap does not
                     // count the same channel twice.
-                    if (globalData.ManditLSEngy1.ToString() != globalData.DfLSPmt1.ToString() && globalData.ManditLSEngy1.ToString() != globalData.DfLSPmt2.ToString() &&
+                    if (i == 0 && globalData.ManditLSEngy1.ToString() != globalData.DfLSPmt1.ToString() && globalData.ManditLSEngy1.ToString() != globalData.DfLSPmt2.ToString() &&
                         globalData.ManditLSEngy2.ToString() != globalData.DfLSPmt1.ToString() && globalData.ManditLSEngy2.ToString() != globalData.DfLSPmt2.ToString())
                     {
                         Count++;
