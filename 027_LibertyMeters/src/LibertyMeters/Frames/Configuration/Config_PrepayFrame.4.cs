@@ -286,9 +286,9 @@ namespace LibertyMeters.Frames.Configuration
                             // The telescopic marker is shown only from the second slab onward and
                             // only for power slabs. A flag of 1 shows "x" and any other value
                             // shows "√", which is the opposite sense from the start-at-0 test
-                            // above. No null check is done on TelescopicorNot here, unlike the
+                            // above. Nothing is shown when TelescopicorNot is null, as in the
                             // boundary step.
-                            if (i > 0 && globaldata.LFixCh[m].LFixedChargeInfo.SlabDefType == FixedChargeSlabType.ByPowerSlabs)
+                            if (i > 0 && globaldata.LFixCh[m].LFixedChargeInfo.SlabDefType == FixedChargeSlabType.ByPowerSlabs && tempD1Request.mMinimumCharge.mFixedCharge.TelescopicorNot != null)
                             {
                                 if (tempD1Request.mMinimumCharge.mFixedCharge.TelescopicorNot[i - 1].ToString() == "1")
                                 {
