@@ -429,9 +429,8 @@ namespace LibertyMeters
             int freedomSize = (int)(globalData.mVarFileParametersdic[FreedomSizeTag]).HexToByteArray().ReadUInt32_BE(0);
             int tamperSize = (int)(globalData.mVarFileParametersdic[TamperSizeTag]).HexToByteArray().ReadUInt32_BE(0);
             // The tamper message address uses the dictionary value of "gliTmpMsgOnDisp" directly.
-            // That key is read before its ContainsKey check below, so a missing key throws here
-            // before any header is written.
-            int tamperMessage = (int)(globalData.mVarFileParametersdic["gliTmpMsgOnDisp"]).HexToByteArray().ReadUInt32_BE(0);
+            // That key is read only when present; otherwise its entry below is skipped.
+            int tamperMessage = globalData.mVarFileParametersdic.ContainsKey("gliTmpMsgOnDisp") ? (int)(globalData.mVarFileParametersdic["gliTmpMsgOnDisp"]).HexToByteArray().ReadUInt32_BE(0) : 0;
 
             // Each of the four headers is added even when its tag is absent, so the text output
             // can contain a header with no data line beneath it.
