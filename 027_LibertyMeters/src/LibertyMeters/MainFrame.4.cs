@@ -126,8 +126,8 @@ namespace LibertyMeters
 
             int Pos = 0;
             int PriAddress = 0;
-            uint lsAdd = globalData.mVarFileParametersdic[addressTag].HexToByteArray().ReadUInt32_BE(0);
-            int size1 = (int)globalData.mVarFileParametersdic[sizeTag].HexToByteArray().ReadUInt32_BE(0);
+            uint lsAdd = globalData.mVarFileParametersdic.ContainsKey(addressTag) ? globalData.mVarFileParametersdic[addressTag].HexToByteArray().ReadUInt32_BE(0) : 0;
+            int size1 = globalData.mVarFileParametersdic.ContainsKey(sizeTag) ? (int)globalData.mVarFileParametersdic[sizeTag].HexToByteArray().ReadUInt32_BE(0) : 0;
 
             PriAddress = (int)lsAdd;
 
@@ -349,17 +349,18 @@ namespace LibertyMeters
                     if (globalData.IsLittleEndean == 0)
                         ConfigbyteAddrs.WriteUInt16_BE(Pos, (ushort)logcount[i]);
                     else ConfigbyteAddrs.WriteUInt16_LE(Pos, (ushort)logcount[i]);
+                    byte[] entryData = List2Size == 2 ? ConfigbyteAddrs.ReadArray(Pos, List2Size) : logcount.ReadArray(i, List2Size);
                     // The address is the base from addressTag plus List2Size times the index
                     // stored under this entry's key.
                     PriAddress = (int)List1 + (List2Size * List2);
                     configbyteArray.WriteInt32_BE(0, PriAddress);
                     // Data is read from logcount starting at byte i, so each entry takes its own
                     // single byte when List2Size is 1.
-                    hexLines.Add(string.Format("{0} {1}", configbyteArray.ToHex(1, 3), logcount.ReadArray(i, List2Size).ToHex()));
+                    hexLines.Add(string.Format("{0} {1}", configbyteArray.ToHex(1, 3), entryData.ToHex()));
                     xmlTextWriter.WriteStartElement("Config");
                     xmlTextWriter.WriteAttributeString("TagName", LOGCount[i]);
                     xmlTextWriter.WriteAttributeString("Address", configbyteArray.ToHex(1, 3));
-                    xmlTextWriter.WriteAttributeString("Data", logcount.ReadArray(i, List2Size).ToHex());
+                    xmlTextWriter.WriteAttributeString("Data", entryData.ToHex());
                     xmlTextWriter.WriteEndElement();
                 }
             }
