@@ -520,7 +520,8 @@ namespace LibertyMeters
                 // selection.
                 IsAutoSave = true;
 
-                if (PerformUnitTest(strVarFile, aConfigFilePath, strNewFileNameWithPath, "LIBERTY 150"))
+                bool bSaved = PerformUnitTest(strVarFile, aConfigFilePath, strNewFileNameWithPath, "LIBERTY 150");
+                if (bSaved)
                 {
                     // Strips the extension at the last dot, so "Output\A.xml" gives the report
                     // "Output\A.PDF" and the displays report "Output\A_Displays.PDF".
@@ -537,9 +538,10 @@ namespace LibertyMeters
                 // instead of the saved .j2d files.
                 str1 = aConfigFilePath.Replace(".xml", ".j2d");
                 str2 = strNewFileNameWithPath.Replace(".xml", ".j2d");
-                // Runs even when PerformUnitTest returned false; if the output .j2d was not
+                // Compares only when PerformUnitTest returned true, so an output file from an
+                // earlier run is not taken as this run's result; if the output .j2d was not
                 // written, ReadAllLines throws and the catch records "Fail".
-                bool bRes = CompareFiles(str1, str2);
+                bool bRes = bSaved && CompareFiles(str1, str2);
 
                 using (StreamWriter sw = new StreamWriter(outFile))
                 {
