@@ -4,11 +4,11 @@ namespace RalleRex.Common.Contracts.Export
     [DataContract]
     public enum ExportStatus
     {
-        Pending = 0,
-        InProgress = 1,
-        Exported = 2,
-        Failed = 3,
-        Cancelled = 4
+        [EnumMember] Pending = 0,
+        [EnumMember] InProgress = 1,
+        [EnumMember] Exported = 2,
+        [EnumMember] Failed = 3,
+        [EnumMember] Cancelled = 4
     }
 
     [DataContract]
@@ -17,10 +17,10 @@ namespace RalleRex.Common.Contracts.Export
         /// <summary>
         /// Unknown is -1 so that 0 stays free for Web_FrontEnd.
         /// </summary>
-        Unknown = -1,
-        Web_FrontEnd = 0,
-        Internal = 1,
-        External = 2
+        [EnumMember] Unknown = -1,
+        [EnumMember] Web_FrontEnd = 0,
+        [EnumMember] Internal = 1,
+        [EnumMember] External = 2
     }
 
     [DataContract]
