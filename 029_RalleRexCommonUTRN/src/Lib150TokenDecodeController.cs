@@ -36,7 +36,7 @@ namespace RalleRex.Common.UTRN
             // codes "10" to "15", not "0A" to "0F".
             Lib150TokenRequestType TT = GetTokenType(token.Substring(0, 2));//Select Command class from first byte
 
-            // The second byte holds a bit count, which sets how many 64-bit words are read from
+            // The second byte holds a byte count, which sets how many 64-bit words are read from
             // the payload.
             byte[] Pattern = new byte[1];
             Pattern = BufferUtils.HexToByteArray(token.Substring(2, 2));
@@ -323,9 +323,8 @@ namespace RalleRex.Common.UTRN
             Lib150VendCodeRequest v = new Lib150VendCodeRequest();
             v.TxnType = Convert.ToByte((Convert.ToUInt64(Tokens[0]) >> 0) & ((1 << 5) - 1));
             Tokens[0] = Tokens[0] >> 5;
-            // The 10-bit field is cast to byte, so only its low 8 bits reach TxnNo. For example, a
-            // field of 300 becomes 44.
-            v.TxnNo = (byte)((Convert.ToUInt64(Tokens[0]) >> 0) & ((1 << 10) - 1));
+            // The whole 10-bit field reaches TxnNo. For example, a field of 300 stays 300.
+            v.TxnNo = Convert.ToUInt32((Convert.ToUInt64(Tokens[0]) >> 0) & ((1 << 10) - 1));
             Tokens[0] = Tokens[0] >> 10;
             // The 24 skipped bits and the 3 skipped bits after them carry nothing this decoder
             // uses. They must still be shifted off to line up the vend type.
