@@ -1331,7 +1331,7 @@ namespace RalleRex.Common.UTRN
                 {
                     if (aRequest.Lib150AuthKey == null || aRequest.Lib150AuthKey.Length == 0)
                     {
-                        aRequest.Lib150AuthKey = new byte[16];
+                        throw new ArgumentException("Authentication key is required.");
                     }
                     Authenticator = GenerateAuthenticator(TxnNo, DataVersion, Token, boolIsFourbyteblock, FourByteblock, aRequest.Lib150AuthKey, Token.Length);
                     
@@ -1413,7 +1413,7 @@ namespace RalleRex.Common.UTRN
                 {
                     if (aRequest.Lib150EncKey == null || aRequest.Lib150EncKey.Length == 0)
                     {
-                        aRequest.Lib150EncKey = new byte[16];
+                        throw new ArgumentException("Encryption key is required.");
                     }
 
                     ulong nText = 0x00;
@@ -2608,7 +2608,10 @@ namespace RalleRex.Common.UTRN
 
             for (int i = 0; i < NoOfTokens; i++)
             {
-                Message.WriteUInt64_LE((8 * i), Tokens[i]);
+                if (IsFourByte && i == (NoOfTokens - 1))
+                    Message.WriteUInt32_LE(size, (uint)Tokens[i]);
+                else
+                    Message.WriteUInt64_LE((8 * i), Tokens[i]);
             }
 
             Array.Copy(Message, arrBuffer, Message.Length);
