@@ -102,7 +102,7 @@ namespace RalleRex.Common.UTRN
             }
             else if (this.HesKey.Length == 64)
             {
-                keyMaterial = new byte[8 * 128];
+                throw new InvalidOperationException("HesKey holds no private key; the static path needs the 96-byte key pair buffer.");
             }
             else
             {
