@@ -196,7 +196,7 @@ namespace RalleRex.Common.UTRN
                 // Decimal input is treated as rupees and cast to whole paisa, truncating any
                 // fraction: "12.345" becomes 1234. Input without a point is taken as paisa
                 // already.
-                Price = ((int)(Convert.ToDouble(Price) * 100)).ToString();
+                Price = ((int)((decimal)Convert.ToDouble(Price) * 100)).ToString();
             }           
 
             int Resolution = 0;
