@@ -41,6 +41,8 @@ namespace MultiUtilityPipit.Common
                     tr = new StreamReader(aFileName);
                     while ((ls_line = tr.ReadLine()) != null)
                     {
+                        if (ls_line.StartsWith(csAP1ConfigCRCID, StringComparison.Ordinal))
+                            continue;
                         builder.AppendLine(ls_line);
                         if (first == false)
                             ls_line = Environment.NewLine + ls_line;
@@ -55,8 +57,8 @@ namespace MultiUtilityPipit.Common
                 }
 
                 string existingDataWithOutCRC = builder.ToString();
-                // Only the first ";CRC=" marker is removed, and its old value stays in the text,
-                // unlike in CheckCRC.
+                // Lines starting with ";CRC=" were already left out above, as in CheckCRC; here
+                // only the first remaining ";CRC=" marker is removed.
                 int existingCRCPosition = existingDataWithOutCRC.IndexOf(csAP1ConfigCRCID);
                 if (existingCRCPosition >= 0)
                 {
