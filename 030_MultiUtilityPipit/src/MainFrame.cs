@@ -365,6 +365,7 @@ namespace MultiUtilityPipit
                         }
                     }
 
+                    GlobalData.IsOperationTypeLoad = false;
                     AddIHDForm aif = new AddIHDForm(treeNode);
                     
                     if(aif.ShowDialog() == DialogResult.OK)
