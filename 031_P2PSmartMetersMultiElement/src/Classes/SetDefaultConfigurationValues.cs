@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using NorriLiaMeters.Common;
 using NorriLiaMeters.Common.ConfigurationData;
@@ -66,7 +67,7 @@ namespace P2PSmartMetersMultiElement.Classes
             {
                 // Stored as a fixed-point integer with TrailingDigit 4 decimal places: 1.36
                 // becomes 13600.
-                CO2Part.ImportCO2Info.CO2Value = (UInt32)(Double.Parse("1.36") * Math.Pow(10, 4));
+                CO2Part.ImportCO2Info.CO2Value = (UInt32)(Double.Parse("1.36", CultureInfo.InvariantCulture) * Math.Pow(10, 4));
 
             }
             else
@@ -74,7 +75,7 @@ namespace P2PSmartMetersMultiElement.Classes
                 // 0.536 scaled by 10^4 gives 5360. The double product may fall just below the
                 // integer, and the cast truncates, so the exact stored value depends on
                 // floating-point rounding.
-                CO2Part.ImportCO2Info.CO2Value = (UInt32)(Double.Parse("0.536") * Math.Pow(10, 4));
+                CO2Part.ImportCO2Info.CO2Value = (UInt32)(Double.Parse("0.536", CultureInfo.InvariantCulture) * Math.Pow(10, 4));
             }
             CO2Part.ImportCO2Info.Unit = ZSep.ZbCO2Unit.KGperkWh;
             CO2Part.ImportCO2Info.TrailingDigit = 4;
@@ -84,13 +85,13 @@ namespace P2PSmartMetersMultiElement.Classes
             GasMeterSection GMPart = new GasMeterSection(new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Utc), 0);
             GMPart.CalorificValueConfig = new CvConfiguration();
             // Three implied decimals: 39.600 MJ is stored as 39600, matching TrailingDigit 3.
-            GMPart.CalorificValueConfig.CalorificValue = (UInt32)(Double.Parse("39.600") * Math.Pow(10, 3));
+            GMPart.CalorificValueConfig.CalorificValue = (UInt32)(Double.Parse("39.600", CultureInfo.InvariantCulture) * Math.Pow(10, 3));
             GMPart.CalorificValueConfig.CalorificValueUnit = ZSep.ZbCalorificValueUnit.MJPerM3;
             GMPart.CalorificValueConfig.TrailingDigit = 3;
 
             GMPart.ConversionFactorConfig = new CfConfiguration();
             // Six implied decimals: 1.022640 is stored as 1022640, matching TrailingDigit 6.
-            GMPart.ConversionFactorConfig.ConversionFactor = (UInt32)(Double.Parse("1.022640") * Math.Pow(10, 6));
+            GMPart.ConversionFactorConfig.ConversionFactor = (UInt32)(Double.Parse("1.022640", CultureInfo.InvariantCulture) * Math.Pow(10, 6));
             GMPart.ConversionFactorConfig.TrailingDigit = 6;
             MtrConfig.GasMeterSection = GMPart;
 
