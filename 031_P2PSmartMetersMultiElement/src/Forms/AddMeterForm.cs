@@ -1849,7 +1849,7 @@ namespace P2PSmartMetersMultiElement.Forms
                 {
                     // Once the first var file has been processed, an import scheme that no longer
                     // matches the loaded one sets UpdatedOnLoad. Nothing here resets it to false.
-                    if (mGlobalData.MeterConfig.TariffSection.ImportTariffScheme != null && ((int)mGlobalData.MeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType != (byte)cmbxChargingSchemeImport.SelectedIndex))
+                    if (mGlobalData.MeterConfig.TariffSection.ImportTariffScheme != null && ((int)mGlobalData.MeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType != (byte)Convert.ToInt32(cmbxChargingSchemeImport.SelectedValue)))
                         if (!blnIsInitialLoad)
                             GlobalDataInfo.UpdatedOnLoad = true;
                 }
@@ -1863,7 +1863,7 @@ namespace P2PSmartMetersMultiElement.Forms
                 if (mGlobalData.MeterConfig != null)
                 {
                     // The export scheme follows the same rule as the import scheme handler above.
-                    if (mGlobalData.MeterConfig.TariffSection.ExportTariffScheme != null && ((int)mGlobalData.MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType != (byte)cmbxChargingSchemeExport.SelectedIndex))
+                    if (mGlobalData.MeterConfig.TariffSection.ExportTariffScheme != null && ((int)mGlobalData.MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType != (byte)Convert.ToInt32(cmbxChargingSchemeExport.SelectedValue)))
                         if (!blnIsInitialLoad)
                             GlobalDataInfo.UpdatedOnLoad = true;
                 }
