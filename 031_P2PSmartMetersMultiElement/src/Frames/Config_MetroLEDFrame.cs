@@ -76,7 +76,7 @@ namespace P2PSmartMetersMultiElement.Frames
             cmbxEnergyType.DisplayMember = "ParameterName";
             cmbxEnergyType.ValueMember = "ParameterCode";
             cmbxEnergyType.DataSource = MLedParamList;
-            cmbxEnergyType.SelectedValue = cmbxEnergyType.FindString("Active Energy Export");
+            cmbxEnergyType.SelectedIndex = cmbxEnergyType.FindString("Active Energy Export");
         }
 
         /// <summary>
