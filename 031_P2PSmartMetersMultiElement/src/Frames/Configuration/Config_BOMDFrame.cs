@@ -91,8 +91,8 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
             bomdconfig.IntervalReadReportingPeriod = (ushort)ntxtbxInterval.Value;
             bomdconfig.PresetReadingTime = (ushort)ntxtbxPresetsincemidnight.Value;
             // Written on every save, whatever factor was loaded, so the stored volume is the box
-            // value with exponent -3.
-            bomdconfig.VolumeScalingFactor = -3;
+            // value in litres with exponent 0.
+            bomdconfig.VolumeScalingFactor = 0;
 
             return true;
         }
