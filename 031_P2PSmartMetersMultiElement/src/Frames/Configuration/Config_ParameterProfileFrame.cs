@@ -94,7 +94,7 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
             // Bit j of mask byte i stands for parameter code i*8 + j. For example, if byte 0 is
             // 0x05 and byte 1 is 0x01, the list is "0,2,8,". The result is a comma-separated list
             // with a trailing comma, and that list filters the supported parameters.
-            for (int i = 0; i < (tempmask.Length - 1); i++)
+            for (int i = 0; i < tempmask.Length; i++)
             {
                 for (int j = 0; j < 8; j++)
                 {
@@ -153,7 +153,7 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
                 }
                 tempmask = BufferUtils.HexToByteArray(res);
                 res = "";
-                for (int i = 0; i < (tempmask.Length - 1); i++)
+                for (int i = 0; i < tempmask.Length; i++)
                 {
                     for (int j = 0; j < 8; j++)
                     {
