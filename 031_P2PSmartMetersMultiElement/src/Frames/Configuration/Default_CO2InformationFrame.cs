@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using JalnoDor;
 using System.Drawing;
 using System.Windows.Forms;
@@ -109,13 +110,13 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
             {
                 // Stored as a scaled integer with 4 trailing digits: 1.36 * 10^4 = 13600. The
                 // factor is fixed by hardware type and ignores whatever the numeric box shows.
-                co2Info.CO2Value = (uint)(double.Parse("1.36") * Math.Pow(10, co2Info.TrailingDigit));
+                co2Info.CO2Value = (uint)(double.Parse("1.36", CultureInfo.InvariantCulture) * Math.Pow(10, co2Info.TrailingDigit));
             }
             else
             {
                 // 0.536 * 10^4 = 5360. The double product is truncated, not rounded, by the uint
                 // cast.
-                co2Info.CO2Value = (uint)(double.Parse("0.536") * Math.Pow(10, co2Info.TrailingDigit));
+                co2Info.CO2Value = (uint)(double.Parse("0.536", CultureInfo.InvariantCulture) * Math.Pow(10, co2Info.TrailingDigit));
             }
             // Only the unit comes from the form; it is the combo's UnitId cast straight to the
             // meter enum, so list ids must match ZbCO2Unit values.
@@ -130,11 +131,11 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
             
             if (ObjGD.HardwareType == Classes.HardwareType.Sprint215WithAux | ObjGD.isSprint211ForUK==true)
             {
-                CO2Sec3.ImportCO2Info.CO2Value = (uint)(double.Parse("1.36") * Math.Pow(10, CO2Sec3.ImportCO2Info.TrailingDigit));
+                CO2Sec3.ImportCO2Info.CO2Value = (uint)(double.Parse("1.36", CultureInfo.InvariantCulture) * Math.Pow(10, CO2Sec3.ImportCO2Info.TrailingDigit));
                 }
                 else
                 {
-                CO2Sec3.ImportCO2Info.CO2Value = (uint)(double.Parse("0.536") * Math.Pow(10, CO2Sec3.ImportCO2Info.TrailingDigit));
+                CO2Sec3.ImportCO2Info.CO2Value = (uint)(double.Parse("0.536", CultureInfo.InvariantCulture) * Math.Pow(10, CO2Sec3.ImportCO2Info.TrailingDigit));
                 }
             // The defaults always store unit id 1, whatever the combo shows.
             CO2Sec3.ImportCO2Info.Unit = (ZbCO2Unit)Convert.ToInt32(1);
