@@ -91,11 +91,11 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
             // spinners' 6 and 1 decimal places.
             gasSection.ConversionFactorConfig.TrailingDigit = (byte)6;
             gasSection.CalorificValueConfig.TrailingDigit = (byte)3;
-            // 39.3 becomes 39300. The UInt32 cast truncates any fraction left by the double
-            // arithmetic.
-            gasSection.CalorificValueConfig.CalorificValue = (UInt32)((double)txtbxCalorificValue.Value * Math.Pow(10, gasSection.CalorificValueConfig.TrailingDigit));
+            // 39.3 becomes 39300. The product is rounded to the nearest whole number before the
+            // UInt32 cast.
+            gasSection.CalorificValueConfig.CalorificValue = (UInt32)Math.Round((double)txtbxCalorificValue.Value * Math.Pow(10, gasSection.CalorificValueConfig.TrailingDigit));
             gasSection.CalorificValueConfig.CalorificValueUnit = (ZbCalorificValueUnit)(Byte)(Int32)cmbxCalorificUnit.SelectedValue;
-            gasSection.ConversionFactorConfig.ConversionFactor = (UInt32)((double)txtbxConversionFactor.Value * Math.Pow(10, gasSection.ConversionFactorConfig.TrailingDigit));
+            gasSection.ConversionFactorConfig.ConversionFactor = (UInt32)Math.Round((double)txtbxConversionFactor.Value * Math.Pow(10, gasSection.ConversionFactorConfig.TrailingDigit));
 
             // The result goes into the shared default configuration, not into the config argument.
             getdefaultMeter.DefaultMeterConfig.GasMeterSection = gasSection;
