@@ -147,9 +147,9 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
                 cmbxTimeControlParam.DisplayMember = "ParameterName";
                 cmbxTimeControlParam.ValueMember = "ParameterCode";
                 cmbxTimeControlParam.DataSource = TimeControlParamList;
-                // The combo's value is set here from the index that FindString returns for the
+                // The combo's selection is set here from the index that FindString returns for the
                 // mains-frequency entry.
-                cmbxTimeControlParam.SelectedValue = cmbxTimeControlParam.FindString("Time from the mains frequency");
+                cmbxTimeControlParam.SelectedIndex = cmbxTimeControlParam.FindString("Time from the mains frequency");
             }
             #endregion
         }
