@@ -2585,7 +2585,7 @@ namespace P2PSmartMetersMultiElement
 
         /// <summary>
         /// Runs the load, validate and save path without the UI, using the given variable file and
-        /// XML. Returns false on validation failure or any exception.
+        /// XML. Returns false on validation failure, a failed save or any exception.
         /// </summary>
         public bool PerformUnitTest(string varfile, string xmlFile, string NewFileNameWithPath, string productName)
         {
@@ -2617,14 +2617,20 @@ namespace P2PSmartMetersMultiElement
                     // Removes the last four characters of the given name, for example "out.xml"
                     // becomes "out". The name must be at least 4 characters long.
                     string tariffFileName = NewFileNameWithPath.Remove(NewFileNameWithPath.Length - 4);
+                    int retval;
 
                     if (GlobalDataInfo.blnSetDefaultConfig)
                     {
-                        SaveDefaultConfigurationFile(tariffFileName, GlobalDataInfo.ProductInfoKey);
+                        retval = SaveDefaultConfigurationFile(tariffFileName, GlobalDataInfo.ProductInfoKey);
                     }
                     else
                     {
-                        SaveConfigurationFile(tariffFileName, GlobalDataInfo.ProductInfoKey);
+                        retval = SaveConfigurationFile(tariffFileName, GlobalDataInfo.ProductInfoKey);
+                    }
+
+                    if (retval != (int)ErrorConstants.CONFIGRATION_SUCCESS)
+                    {
+                        return false;
                     }
 
                     CommonLibrary.AppendCRCToFile(tariffFileName);
