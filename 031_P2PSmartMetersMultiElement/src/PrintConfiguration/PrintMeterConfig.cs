@@ -2906,7 +2906,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                         this.PrintTariffSchemeImpE3Info(PdfSection);
                         PdfSection.AddParagraph();
 
-                        if (mGlobalData.MeterConfig.TariffSection.ImportTariffSchemeElement2.ChargingSchemeType == ZbChargingSchemeType.TOU)
+                        if (mGlobalData.MeterConfig.TariffSection.ImportTariffSchemeElement3.ChargingSchemeType == ZbChargingSchemeType.TOU)
                         {
                             this.CreateSubSectionHeader("Tier Labels - Price- Import - Element 3", PdfSection);
                             this.PrintTOUImpE3Info(PdfSection);
