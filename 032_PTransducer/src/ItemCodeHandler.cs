@@ -242,8 +242,10 @@ namespace PTransducer
          {
             IsValidIteCode = false;
          }
-         // A self-powered unit is only valid with the voltage function.
-         if ((_genConfig.AuxType == Enum_AuxPowerSupply.Self) && (_genConfig.FunctionType != Enum_FunctionType.Voltage))
+         // A self-powered unit is only valid with the voltage function, or, when three-phase, with
+         // any function except current.
+         if ((_genConfig.AuxType == Enum_AuxPowerSupply.Self) && (_genConfig.FunctionType != Enum_FunctionType.Voltage)
+            && !(_genConfig.MeasurmentType == Enum_MeasurementType.ThreePhase && _genConfig.FunctionType != Enum_FunctionType.Current))
          {
             IsValidIteCode = false;
          }
@@ -719,7 +721,8 @@ namespace PTransducer
                   {
                      return false;
                   }
-                  if (current.HWConfig != target.HWConfig)
+                  if (current.HWConfig != target.HWConfig
+                     && !(current.FunctionType == Enum_FunctionType.MultiFunction && target.FunctionType == Enum_FunctionType.DCCurrent))
                   {
                      return false;
                   }
