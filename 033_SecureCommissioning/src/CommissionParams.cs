@@ -21,7 +21,7 @@ namespace Secure.Commissioning
 
         /// <summary>
         /// The object file is attempted only when CommissioningData succeeds; the return value is
-        /// true in every case.
+        /// true only when the object file is created.
         /// </summary>
         public bool CreateObjectFile(String objFile)
         {
@@ -34,9 +34,9 @@ namespace Secure.Commissioning
             CommissioningParameter.VoltageNominal = (float)(Math.Round(Convert.ToDouble(Settings.Default.VoltageNominal), 2));
             if (obj.CommissioningData(ref ListParam) == resultCode.RC_SUCCESS)
             {
-                CreateObjFile();
+                return CreateObjFile() == resultCode.RC_SUCCESS;
             }
-            return true;
+            return false;
         }
         private resultCode CreateObjFile()
         {

@@ -79,7 +79,7 @@ namespace Secure.Commissioning.Tests
             List<Parameter> list = new List<Parameter> { new Parameter { Name = "VCOMC", Size = 4, DataForMeter = "00000000" } };
             string objectFile = TempObjectFile();
 
-            Assert.True(new CommissionParams(ref list).CreateObjectFile(objectFile));
+            Assert.False(new CommissionParams(ref list).CreateObjectFile(objectFile));
 
             Assert.Equal("00000000", list[0].DataForMeter);
             Assert.False(File.Exists(Path.ChangeExtension(objectFile, ".HDE")));
