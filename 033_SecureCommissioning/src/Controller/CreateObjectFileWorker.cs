@@ -153,8 +153,8 @@ namespace Secure.Commissioning.Controller
 
         /// <summary>
         /// The CRC covers each line up to the first one starting with ";CRC=", with lines joined by
-        /// Environment.NewLine, followed by a single "\r". The marker line is kept in the text but
-        /// left out of the CRC.
+        /// Environment.NewLine, followed by a single "\r". The old marker line is replaced by the new
+        /// one and left out of the CRC.
         /// </summary>
         public resultCode CreateFIleCrc(string aFileName)
         {
@@ -176,11 +176,11 @@ namespace Secure.Commissioning.Controller
 
                     while ((lLine = tr.ReadLine()) != null)
                     {
-                        objSb.AppendLine(lLine);
                         if (lLine.StartsWith(SeasrchStr))
                         {
                             break;
                         }
+                        objSb.AppendLine(lLine);
                         // Only lines after the first get a leading newline, so separators are
                         // counted once between lines. For example, "A" then "B" hashes as
                         // "A\r\nB".
@@ -197,7 +197,7 @@ namespace Secure.Commissioning.Controller
                     GetByteCrc(lLine, ref CRC);
                 }
                 lContent = objSb.ToString();
-                // Only the first ";CRC=" is removed; the rest of that old line stays. The new
+                // Only the first ";CRC=" left in the text is removed. The new
                 // marker with the decimal CRC goes at the end, without a trailing newline.
                 int i = lContent.IndexOf(SeasrchStr);
                 if (i >= 0)
@@ -210,9 +210,10 @@ namespace Secure.Commissioning.Controller
                 TextWriter tw = new StreamWriter(aFileName);
                 tw.Write(lContent);
                 tw.Close();
+                returvalue = resultCode.RC_SUCCESS;
 
 
-                // Returns RC_FAIL even after a successful write.
+                // Returns RC_SUCCESS after a successful write.
                 return returvalue;
             }
             catch (Exception)
