@@ -36,9 +36,9 @@ namespace Secure.Commissioning.Controller
                 XmlTextReader r = new XmlTextReader(XMLFileName);
                 System.Data.DataSet objDs = new System.Data.DataSet();
                 objDs.ReadXml(XMLFileName);
-                // The index goes up by two each pass, so only rows 0, 2, 4 and so on are checked.
+                // Every row is checked.
                 // Only the first match is deleted.
-                for (int i = 0; i < objDs.Tables[0].Rows.Count; i++, i++)
+                for (int i = 0; i < objDs.Tables[0].Rows.Count; i++)
                 {
                     if (objDs.Tables[0].Rows[i]["Name"].ToString() == aObjParam.Name)
                     {
@@ -96,8 +96,8 @@ namespace Secure.Commissioning.Controller
                 XmlTextReader r = new XmlTextReader(XMLFileName);
                 System.Data.DataSet objDs = new System.Data.DataSet();
                 objDs.ReadXml(XMLFileName);
-                // Steps by two like the delete, so odd rows are never edited.
-                for (int i = 0; i < objDs.Tables[0].Rows.Count; i++, i++)
+                // Checks every row like the delete.
+                for (int i = 0; i < objDs.Tables[0].Rows.Count; i++)
                 {
                     if ((string)objDs.Tables[0].Rows[i]["Name"] == aObjParam.Name)
                     {
@@ -212,7 +212,7 @@ namespace Secure.Commissioning.Controller
         }
 
       /// <summary>
-      /// Same every-other-row scan as DeleteParamScaling.
+      /// Same row scan as DeleteParamScaling.
       /// </summary>
       public void DeleteParam(Parameter aObjParam)
       {             
@@ -221,7 +221,7 @@ namespace Secure.Commissioning.Controller
                 XmlTextReader r = new XmlTextReader(XMLFileName);
                 System.Data.DataSet objDs = new System.Data.DataSet();
                 objDs.ReadXml(XMLFileName);
-                for (int i = 0; i < objDs.Tables[0].Rows.Count; i++, i++)
+                for (int i = 0; i < objDs.Tables[0].Rows.Count; i++)
                 {
                     if (objDs.Tables[0].Rows[i]["Name"].ToString() == aObjParam.Name)
                     {
@@ -261,8 +261,8 @@ namespace Secure.Commissioning.Controller
             }
         }
         /// <summary>
-        /// A new file gets only Name, Address, Size and Value; DataForMeter and DataType are
-        /// written only when adding to an existing file.
+        /// A new file gets Name, Address, Size, Value, DataForMeter and DataType, the same
+        /// columns written when adding to an existing file.
         /// </summary>
         public void AddParameter(Parameter aObjParam)
         {            
@@ -301,6 +301,8 @@ namespace Secure.Commissioning.Controller
                     w.WriteAttributeString("Address", aObjParam.Address);                   
                     w.WriteAttributeString("Size", aObjParam.Size.ToString());
                     w.WriteAttributeString("Value", aObjParam.Value.ToString());
+                    w.WriteAttributeString("DataForMeter", aObjParam.DataForMeter);
+                    w.WriteAttributeString("DataType", aObjParam.DataType.ToString());
                     w.WriteEndElement();
                     w.WriteEndElement();
                     w.WriteEndDocument();
