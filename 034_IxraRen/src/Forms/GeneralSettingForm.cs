@@ -769,7 +769,7 @@ namespace IxraRen.Forms {
                 if (status == (int)E_ErrorCode.NoErrors)
                 {
                     ObjController.IsOfflineMode = false;
-                    SetProductSelection();
+                    this.Invoke(new UpdateHandler(SetProductSelection));
                     if (FStatusCode == 0)
                     {
                         switch (ObjController.FObjConfigurationData.FObjMasterConfig.DLMSMeterType)
@@ -797,6 +797,7 @@ namespace IxraRen.Forms {
             catch (Exception ex)
             {
                 FStatusCode = (int)E_ErrorCode.UnknownError;
+                frmStatus.DialogResult = DialogResult.OK;
                 Logger.Log("GeneralSettingForm", "ReadMeterDetailsAtBackend() " + ex.Message);
             }
         }
@@ -1202,7 +1203,15 @@ namespace IxraRen.Forms {
         public void ReadConfigurationCallBack(IAsyncResult ar)
         {
             int status = 0;
-            status = _GetConfigurationDelegate.EndInvoke(ar);
+            try
+            {
+                status = _GetConfigurationDelegate.EndInvoke(ar);
+            }
+            catch (Exception ex)
+            {
+                status = (int)E_ErrorCode.UnknownError;
+                Logger.Log("GeneralSettingForm", "ReadConfigurationCallBack " + ex.Message);
+            }
             FStatusCode = status;
             if (status == (int)E_ErrorCode.NoErrors)
             {
@@ -1228,7 +1237,15 @@ namespace IxraRen.Forms {
                         case (int)E_MeterInformation.Summator100:
                         case (int)E_MeterInformation.Apex200:
                             ObjController.IsReadAllConfiguration = true;
-                            FStatusCode = ObjController.GetConfigurationData((int)E_ConfigurationSection.ReadAllConfiguration);
+                            try
+                            {
+                                FStatusCode = ObjController.GetConfigurationData((int)E_ConfigurationSection.ReadAllConfiguration);
+                            }
+                            catch (Exception ex)
+                            {
+                                FStatusCode = (int)E_ErrorCode.UnknownError;
+                                Logger.Log("GeneralSettingForm", "ReadConfigurationCallBack " + ex.Message);
+                            }
                             ObjController.IsReadAllConfiguration = false;
                             break;
                     }
