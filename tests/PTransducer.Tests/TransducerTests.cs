@@ -83,6 +83,23 @@ namespace PTransducer.Tests
         }
 
         [Fact]
+        public void ItemCodesDecodeAndMatchAsTheValidatorAccepts()
+        {
+            // Self-powered (8) three-phase (3) active power (6) is valid; with the current function (5) it is not.
+            ItemCodeHandler handler = new ItemCodeHandler { GenConfig = new GeneralConfig() };
+            Assert.True(ItemCodeHandler.ValidateItemCode_New("DPT823116"));
+            handler.SetTransducerInfo_New("DPT823116");
+            Assert.True(handler.IsValidIteCode);
+            Assert.False(ItemCodeHandler.ValidateItemCode_New("DPT823115"));
+            handler.SetTransducerInfo_New("DPT823115");
+            Assert.False(handler.IsValidIteCode);
+
+            // A multi-function unit with default hardware stands in for a DC current unit, not the reverse.
+            Assert.True(ItemCodeHandler.CheckCompatibility_New("DPT612112", "DPT61111F"));
+            Assert.False(ItemCodeHandler.CheckCompatibility_New("DPT61111F", "DPT612112"));
+        }
+
+        [Fact]
         public void ConnectWithoutASerialPortReportsACommunicationFailure()
         {
             Transducer transducer = new Transducer();
