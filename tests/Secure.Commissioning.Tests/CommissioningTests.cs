@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Secure.Commissioning;
+using Secure.Commissioning.Controller;
 using Secure.Commissioning.Model;
 using Secure.Configuration.Commissioning;
 using Spark.Security;
@@ -83,6 +84,48 @@ namespace Secure.Commissioning.Tests
 
             Assert.Equal("00000000", list[0].DataForMeter);
             Assert.False(File.Exists(Path.ChangeExtension(objectFile, ".HDE")));
+        }
+
+        [Fact]
+        public void ParameterFileEditsReachEveryRow()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "parameters-" + Guid.NewGuid().ToString("N") + ".xml");
+            XMLOperations operations = new XMLOperations(file);
+            try
+            {
+                foreach (string name in new[] { "A", "B", "C", "D" })
+                    operations.AddParameter(new Parameter { Name = name, Address = "0100", Size = 1, DataForMeter = "00", DataType = ParameterDataType.HEX });
+                operations.EditParamScaling(new Parameter { Name = "B", Value = 7 });
+                operations.DeleteParam(new Parameter { Name = "D" });
+
+                Assert.Equal(new[] { "A", "B", "C" }, operations.GetParamterList().Select(p => p.Name));
+                Assert.Equal("7", System.Xml.Linq.XDocument.Load(file).Root.Elements().Single(e => (string)e.Attribute("Name") == "B").Attribute("Value").Value);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void FileCrcReplacesTheOldCrcLineAndReportsSuccess()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "crc-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(file, "0100 00\n0101 FF\n");
+            Type worker = typeof(XMLOperations).Assembly.GetType("Secure.Commissioning.Controller.CreateObjectFileWorker");
+            Func<object> crc = () => worker.GetMethod("CreateFIleCrc").Invoke(Activator.CreateInstance(worker), new object[] { file });
+            try
+            {
+                Assert.Equal(resultCode.RC_SUCCESS, crc());
+                string once = File.ReadAllText(file);
+                Assert.Equal(resultCode.RC_SUCCESS, crc());
+                Assert.Equal(once, File.ReadAllText(file));
+                Assert.Equal(3, File.ReadAllLines(file).Length);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
 
         [Fact]
