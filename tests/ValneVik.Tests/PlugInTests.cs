@@ -237,6 +237,23 @@ namespace ValneVik.Tests
                 configurationNode.Nodes[1].Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray());
         }
 
+        [Fact]
+        public void CommunicationPageCountsAUsbChangeAndKeepsItWhenAReadThrows()
+        {
+            MainFrame mainFrame = AddPlugIn(new TreeView());
+            mainFrame.ContextMenuStripItem.Items[0].PerformClick();
+            CommunicationConfigFrame page = (CommunicationConfigFrame)mainFrame.treeNode.Nodes[0].Nodes[0].Nodes[3].Tag;
+            Invoke(page, "UpdateParameters");
+            Assert.False(page.IsDirty);
+
+            Field<NumericUpDown>(page, "modbusSlaveIdPort2Num").Value += 1;
+            Assert.True(page.IsDirty);
+
+            // A read whose worker threw leaves the page as it was.
+            Invoke(page, "backgroundWorker_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs(null, new TimeoutException(), false));
+            Assert.True(page.IsDirty);
+        }
+
         /// <summary>
         /// Loads the plug-in as the host does for a start without arguments (licence from
         /// App.config): a tree node for it and one for each tree-view child, and the host's answer
