@@ -24,6 +24,19 @@ namespace JalnoDor.Tests
     public ListBox List { get { return childFramesLB; } }
   }
 
+  /// <summary>
+  /// A plug-in's installer: the plug-in's own assembly derives from the base installer.
+  /// </summary>
+  public class PlugInInstaller : ConfigViewPlugInInstaller
+  {
+    protected override string GetContextParameter(System.Configuration.Install.InstallContext context, string parameter) { return null; }
+    protected override void AddSpecializedNode(XmlDocument xmlDocument, XmlNode configuredPlugInNode) { }
+    public void Commit(string configFolder)
+    {
+      UpdateConfigurationFile(configFolder, System.IO.Path.GetDirectoryName(GetType().Assembly.Location) + System.IO.Path.DirectorySeparatorChar, true);
+    }
+  }
+
   public class PlugInTests
   {
     [Fact]
@@ -88,6 +101,26 @@ namespace JalnoDor.Tests
       Assert.True(statusLabel.Available);
       plugIn.ClearStatusLabelText();
       Assert.False(statusLabel.Available);
+    }
+
+    [Fact]
+    public void InstallingAgainRegistersThePlugInsOwnAssemblyOnce()
+    {
+      string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "installer-" + System.Guid.NewGuid().ToString("N"));
+      System.IO.Directory.CreateDirectory(folder);
+      string config = System.IO.Path.Combine(folder, "Config.xml");
+      System.IO.File.WriteAllText(config, "<ConfigViewMC><Configuration><Plug-Ins /></Configuration></ConfigViewMC>");
+      try
+      {
+        new PlugInInstaller().Commit(folder);
+        new PlugInInstaller().Commit(folder);
+
+        Assert.Equal(new[] { "JalnoDor.Tests.MainFrame" }, XDocument.Load(config).Descendants("Plug-In").Select(p => (string)p.Attribute("Name")));
+      }
+      finally
+      {
+        System.IO.Directory.Delete(folder, true);
+      }
     }
   }
 }
