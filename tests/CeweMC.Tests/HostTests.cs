@@ -170,5 +170,28 @@ namespace CeweMC.Tests
                 Assert.Equal(0, program.ExitCode);
             }
         }
+
+        [Fact]
+        public void LibertyRangeLaunchWithoutAnEndMeterGoesToTheLicenceCheck()
+        {
+            // "<x> PAT \"Liberty 150\" <save> <clem> <load> <first meter>": the last meter is optional; the licence
+            // client's stand-in refuses, which ends a PAT launch with -1.
+            string clem = Path.GetTempFileName(), load = Path.GetTempFileName();
+            ProcessStartInfo start = new ProcessStartInfo("mono", "CeweMC.exe x PAT \"Liberty 150\" save.xml \"" + clem + "\" \"" + load + "\" 1000")
+            {
+                WorkingDirectory = ProgramFolder,
+                UseShellExecute = false,
+            };
+            using (Process program = Process.Start(start))
+            {
+                bool ended = program.WaitForExit(120000);
+                if (!ended)
+                    program.Kill();
+                File.Delete(clem);
+                File.Delete(load);
+                Assert.True(ended);
+                Assert.Equal(255, program.ExitCode);
+            }
+        }
     }
 }
