@@ -14,9 +14,8 @@ namespace ConfigViewSPM.ConfigOptionProvider
         public BillingDatesSection(XmlNode sectionNode)
             : base(sectionNode)
         {
-            // "//" searches the whole owner document, not just sectionNode. The first matching
-            // element anywhere is used.
-            XmlNode maximumBillingDateSupported = sectionNode.SelectSingleNode("//MaximumBillingDateSupported");
+            // ".//" searches only within sectionNode, so this section's own element is used.
+            XmlNode maximumBillingDateSupported = sectionNode.SelectSingleNode(".//MaximumBillingDateSupported");
             if (maximumBillingDateSupported != null)
             {
                 // Surrounding whitespace is allowed. Empty or non-numeric text makes int.Parse
