@@ -231,9 +231,9 @@ namespace ConfigViewSPM.Frames.Reading
             }
 
             var energytypeData = _panelMeter.GetMDCEnergyTypeInfo();
-            // Energy type index 0 or 12 gives watts, any other index gives volt-amperes, e.g.
-            // prefix "k" plus "W" gives "kW".
-            if (energytypeData.EnergyTypeIndex == 0 || energytypeData.EnergyTypeIndex == 12)
+            // Energy type index 0 (kWh) gives watts, any other index, such as 12 (kVAh), gives
+            // volt-amperes, e.g. prefix "k" plus "W" gives "kW".
+            if (energytypeData.EnergyTypeIndex == 0)
             {
                 unitCaption += "W";
             }
