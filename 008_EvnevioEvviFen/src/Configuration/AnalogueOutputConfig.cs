@@ -74,8 +74,6 @@ namespace Evnevio.EvviFen.Configuration
                 Error.Add(TransmitResults.trNotConnected);
                 return Error;
             }
-            else
-                return Error;
 
             // Layout: one quantity register per output, then one QValueX register per output. Read
             // expects the same layout.
@@ -279,8 +277,6 @@ namespace Evnevio.EvviFen.Configuration
                 Error.Add(TransmitResults.trNotConnected);
                 return Error;
             }
-            else
-                return Error;
 
             TransducerReadMessage transducerReadMessage = new TransducerReadMessage(ModBusHoldingRegister.AnalogueOutputQuantities, (ushort)(NumberOfOutputs * 2));
 
