@@ -112,6 +112,36 @@ namespace ConfigViewPT.Tests
         }
 
         [Fact]
+        public void ABreakPointAddsNoUnderRangeWhereTheOutputHasNone()
+        {
+            NewMainFrame();
+            Transducer transducer = new Transducer();
+            transducer.ItemCode = "PT3-6-2-3-1-2-F";
+            transducer.InputOutputConfig.PrimaryVoltage = 11;
+            transducer.InputOutputConfig.SecondaryVoltage = 110;
+            transducer.InputOutputConfig.PrimaryCurrent = 100;
+            transducer.InputOutputConfig.MeasuringMethod = Enum_MeasuringMethod.ThreeElement;
+            transducer.InputOutputConfig.Wiring = Enum_Wiring.AsymmetricY;
+            transducer.InputOutputConfig.MeasuringMethodWithWiring = Enum_MeasuringMethodWithWiring.ThreeElementAsymmetricY;
+            AnalogueOutputs power = transducer.InputOutputConfig.AnalogueOutput[0];
+            SetOutput(power, Enum_Measurand.ActivePower, Enum_LineParameter.System, -1.905, 1.905, -20, 20);
+            power.OutputBreakpoint = 5;
+
+            // Active power gets only the over-range extension, so the line starts at the lower end.
+            ReadingControl reading = new ReadingControl();
+            reading.ShowGraph(transducer, power);
+            List<PointF> points = Field<BreakPointGraph>(reading, "breakPointGraph").Points;
+            Assert.Equal(3, points.Count);
+            Assert.Equal(new PointF(-1.905f, -20), points[0]);
+            Assert.Equal(new PointF(0, 5), points[1]);
+
+            // The configuration page draws the same line.
+            ConfigFrame frame = new ConfigFrame(transducer);
+            points = Field<BreakPointGraph>(Field<OutputFrame>(frame, "outputFrame1"), "breakPointGraph").Points;
+            Assert.Equal(new PointF(-1.905f, -20), points[0]);
+        }
+
+        [Fact]
         public void ConnectingWithoutATransducerShowsTheCommunicationError()
         {
             TransducerFrame frame = new TransducerFrame(1, NewMainFrame());

@@ -36,5 +36,17 @@ namespace Evnevio.EvviFen.Communication.Tests
             Assert.False(MeasurementSystemHelper.ShouldShow(MeasuringMethod.SinglePhase, MeasurementSystem.GroupA));
             Assert.False(MeasurementSystemHelper.ShouldShow((MeasuringMethod)0, MeasurementSystem.GroupA));
         }
+
+        [Fact]
+        public void L3CurrentShowsOnlyWhereL3IsMeasured()
+        {
+            MeasurementSystem l3Current = MeasurementSystemHelper.GetMeasurementSystem(ModBusInputRegister.CurrentL3);
+
+            Assert.False(MeasurementSystemHelper.ShouldShow(MeasuringMethod.SinglePhase, l3Current));
+            Assert.False(MeasurementSystemHelper.ShouldShow(MeasuringMethod.ThreeElementBalanced, l3Current));
+            Assert.True(MeasurementSystemHelper.ShouldShow(MeasuringMethod.Independent, l3Current));
+            Assert.True(MeasurementSystemHelper.ShouldShow(MeasuringMethod.SinglePhase,
+                MeasurementSystemHelper.GetMeasurementSystem(ModBusInputRegister.CurrentL1)));
+        }
     }
 }

@@ -1,3 +1,4 @@
+using Evnevio.EvviFen.Communication;
 using Evnevio.EvviFen.Readers;
 using Xunit;
 
@@ -44,6 +45,23 @@ namespace Evnevio.EvviFen.Tests
         }
 
         [Fact]
+        public void InternalsReaderReadsTheProductTypeOfANewerFirmware()
+        {
+            using (var device = new RegisterResponder())
+            {
+                device.Holding[0x0300] = 0x2000;
+                device.Holding[0x02E8] = 2;
+                ProTransducer transducer = ProTransducerTests.Connect(device);
+
+                Assert.True(transducer.InternalsReader.Read().Success());
+
+                Assert.Equal("2.0.0", transducer.InternalsReader.FirmwareVersion.ToString());
+                Assert.Contains(device.Requests, r => r.Item2 == 0x02E8);
+                transducer.Dispose();
+            }
+        }
+
+        [Fact]
         public void InstantValuesReaderReadsTheMeasuredFloats()
         {
             using (var device = new RegisterResponder())
@@ -59,6 +77,39 @@ namespace Evnevio.EvviFen.Tests
                 Assert.Equal(7f, transducer.InstantValuesReader.Values[97]);
                 transducer.Dispose();
             }
+        }
+
+        [Fact]
+        public void ReadersAndConfigurationsUseASuppliedTransducer()
+        {
+            using (var device = new RegisterResponder())
+            {
+                RegisterResponder.PutFloat(device.Input, 0x0004, 1234.5f);
+                device.Holding[0x0000] = (ushort)MeasuringMethod.SinglePhase;
+                device.Holding[0x0002] = (ushort)AnalogueOutputQuantity.ActivePower;
+                ProTransducer transducer = ProTransducerTests.Connect(device);
+
+                Assert.True(transducer.InstantValuesReader.Read(transducer).Success());
+                Assert.True(transducer.InputConfig.Read(transducer).Success());
+                Assert.True(transducer.EventLogReader.Read(transducer).Success());
+                Assert.True(transducer.AnalogueOutputConfig.Read(transducer).Success());
+
+                Assert.Equal(1234.5f, transducer.InstantValuesReader.Values[2]);
+                Assert.Equal(MeasuringMethod.SinglePhase, transducer.InputConfig.MeasuringMethod);
+                Assert.Equal(AnalogueOutputQuantity.ActivePower, transducer.AnalogueOutputConfig.AnalogueOutput[0].Quantity);
+                transducer.Dispose();
+            }
+        }
+
+        [Fact]
+        public void HardwareWithAndWithoutOutputsComparesTheSameBothWays()
+        {
+            var ampere = new AnalogueHardware(0x1400);
+            var none = new AnalogueHardware(0);
+            var built = new AnalogueHardwareConfiguration(new ushort[] { 0x1400, 0x1400, 0x1400, 0x1400 });
+
+            Assert.Equal(ampere.Equals(none), none.Equals(ampere));
+            Assert.False(built.Equals(new AnalogueHardwareConfiguration()));
         }
 
         [Fact]
