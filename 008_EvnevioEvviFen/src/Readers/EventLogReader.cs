@@ -87,17 +87,11 @@ namespace Evnevio.EvviFen.Readers
         public override TransmitResult Read(IMessagePersistablePT persist)
         {
             var transmitResult = new TransmitResult();
-            // Any persist supplied by the caller ends up in the last branch and returns at once.
             if (persist == null && Transducer.IsConnected)
                 persist = Transducer;
             else if (persist == null && !Transducer.IsConnected)
             {
                 transmitResult.Add(TransmitResults.trNotConnected);
-                return transmitResult;
-            }
-            else
-            {
-                transmitResult.Add(TransmitResults.trNotConnected, 0);
                 return transmitResult;
             }
             //**************** Stage 1: Read event log record count 
