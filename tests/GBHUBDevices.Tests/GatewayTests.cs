@@ -125,6 +125,12 @@ namespace GBHUBDevices.Tests
             File.WriteAllText(file, "Count=1\nLockConfiguration=0000001A80010001000000084C6F636B436F6E660000000000\n;CRC=3885");
             Assert.True(CheckCRC(file));
 
+            // Appended again (the file saved anew), the old CRC line gives way to the same one.
+            string text = File.ReadAllText(file);
+            CommonLibrary.GetMethod("AppendCRCToFile").Invoke(null, new object[] { file });
+            Assert.Equal(text, File.ReadAllText(file));
+            Assert.True(CheckCRC(file));
+
             File.WriteAllText(file, File.ReadAllText(file).Replace("Count=1", "Count=2"));
             Assert.False(CheckCRC(file));
         }

@@ -89,6 +89,12 @@ namespace MultiUtilityPipit.Tests
             File.WriteAllText(file, "COUNT=4\nCFGID:AT$CFGID=IHD-7\nSUPPLIER:AT$SUPPLIER=15\nPHNO:AT$PHNO=+441234567890\nCURRENCY:AT$CURR=978\n;CRC=833");
             Assert.True(CheckCRC(file));
 
+            // Appended again (the file saved anew), the old CRC line gives way to the same one.
+            string text = File.ReadAllText(file);
+            PlugIn.GetType("MultiUtilityPipit.Common.CommonLibrary").GetMethod("AppendCRCToFile").Invoke(null, new object[] { file });
+            Assert.Equal(text, File.ReadAllText(file));
+            Assert.True(CheckCRC(file));
+
             File.WriteAllText(file, File.ReadAllText(file).Replace("IHD-7", "IHD-8"));
             Assert.False(CheckCRC(file));
         }

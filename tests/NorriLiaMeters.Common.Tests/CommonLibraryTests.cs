@@ -21,6 +21,12 @@ namespace NorriLiaMeters.Common.Tests
             Assert.EndsWith(";CRC=" + expected, File.ReadAllText(file));
             Assert.True(CommonLibrary.CheckCRC(file));
 
+            // Appended again (the file saved anew), the old CRC line gives way to the same one.
+            string text = File.ReadAllText(file);
+            CommonLibrary.AppendCRCToFile(file);
+            Assert.Equal(text, File.ReadAllText(file));
+            Assert.True(CommonLibrary.CheckCRC(file));
+
             File.WriteAllText(file, File.ReadAllText(file).Replace("Item", "Itam"));
             Assert.False(CommonLibrary.CheckCRC(file));
             File.Delete(file);
