@@ -47,6 +47,43 @@ namespace RalleRex.Common.UTRN.Tests
             Assert.Equal(new double[] { 100, 200, 300, 4000 }, decoded.mRatePrice.Prices);
         }
 
+        [Fact]
+        public void VendTokenDecodesBackWithItsWholeTransactionNumber()
+        {
+            var request = new Lib150VendCodeRequest
+            {
+                Lib150TokenRequestType = Lib150TokenRequestType.Vend, MeterNo = "1234", TxnNo = 300,
+                VendTypeV = VendTypeForVend.Add, Amount = 250, Resolution = Lib150AmountResolution.LC100,
+                PerformLib150Authentication = false, PerformEncryption = false,
+            };
+            string raw;
+            byte[] tokenBytes;
+            Assert.Equal(ResultCode.Success, new Lib150TokenGenerationController().GenerateLib150VendCode(request, out raw, out tokenBytes).Result);
+
+            var decoded = (Lib150VendCodeRequest)new Lib150TokenDecodeController().Decoder("0008" + raw);
+            Assert.Equal(new object[] { 300u, VendTypeForVend.Add, 250u, Lib150AmountResolution.LC100 },
+                         new object[] { decoded.TxnNo, decoded.VendTypeV, decoded.Amount, decoded.Resolution });
+        }
+
+        [Fact]
+        public void TokenWithAFourByteTailDecryptsBackToTheRawBlocks()
+        {
+            // 80 bits: one 62-bit block and an 18-bit tail, sent as 20 + 10 digits.
+            var request = new Lib150TariffABCCodeRequest
+            {
+                Lib150TokenRequestType = Lib150TokenRequestType.TariffABC, TxnType = (byte)Lib150TokenRequestType.TariffABC,
+                MeterNo = "1234", Lib150AuthKey = Key, Lib150EncKey = Key,
+                TokenGenerationMonth = 300, CumulativeEnergy = 12345, IsCumulativeMoneyConsumed = 1, CumulativeMoneyConsumed = 6789,
+            };
+            string raw;
+            byte[] tokenBytes;
+            TokenResponse response = new Lib150TokenGenerationController().GenerateLib150VendCode(request, out raw, out tokenBytes);
+
+            Assert.Equal(ResultCode.Success, response.Result);
+            Assert.Equal(30, response.Token.Length);
+            Assert.Equal(raw, Lib150TokenGenerationController.PerformDecryption(new Lib150TokenRequest { Lib150EncKey = Key }, response.Token).ToHex());
+        }
+
         [Theory]
         [InlineData("236", 3u)]
         [InlineData("12345", 1u)]
