@@ -15,6 +15,7 @@ using GBLiberty112.PrintConfiguration;
 using JalnoDor;
 using NorriLiaMeters.Common.SharedFunctions;
 using Xunit;
+using BoostConfig = NorriLiaMeters.Common.ConfigurationData.BoostnDiversityConfiguration;
 
 namespace GBLiberty112.Tests
 {
@@ -309,6 +310,24 @@ namespace GBLiberty112.Tests
             string again = Temp("default-again.JL12");
             LoadAndSaveAgain(host, file, again);
             Assert.Equal(Configs(file + ".xml"), Configs(again + ".xml"));
+        }
+
+        [Fact]
+        public void BoostPageShowsTheLoadedDiversityWhenFirstOpened()
+        {
+            var boost = AddMeter().Meter._BoostnDiversityFrame;
+            boost.LoadConfig(new BoostConfig
+            {
+                featurecfgbitmask = new BoostConfig.featureConfigBitmask { diversitytype = BoostConfig.DiversityType.Fixed, isDiversityonE1 = false },
+            });
+            // The page opened for the first time after the load (its Load event).
+            using (var window = new Form())
+            {
+                window.Controls.Add(boost);
+                window.Show();
+                Assert.True(Find<RadioButton>(boost, "rdbtnFixed").Checked);
+                Assert.True(Find<RadioButton>(boost, "rdbtnNo").Checked);
+            }
         }
 
         [Fact]
