@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using NorriLia.Interpretation;
 using NorriLia.Interpretation.ZSep;
 using Xunit;
@@ -115,6 +116,47 @@ namespace NorriLia.Interpretation.ZSep.Tests
             Assert.Equal(config.DstSets[0].DstStartTime, read.DstSets[0].DstStartTime);
             Assert.Equal(60, read.DstSets[0].DstShift);
             Assert.Equal(config.DstSets[0].DstEndTime, read.DstSets[0].DstEndTime);
+        }
+
+        [Fact]
+        public void VariableLengthFieldsAreReadAsTheyAreWritten()
+        {
+            var buffer = new byte[64];
+            var password = new ChangePasswordConfiguration { PasswordLevel = 2, Password = new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 } };
+            int packed = ChangePasswordConfiguration.Pack(buffer, 0, password);
+            ChangePasswordConfiguration readPassword;
+            Assert.Equal(packed, ChangePasswordConfiguration.Unpack(buffer, 0, out readPassword));
+            Assert.Equal(password.Password, readPassword.Password);
+
+            // A ripple block is a 2 byte length and the payload; what follows is the next field.
+            buffer = new byte[] { 3, 0, 0xA1, 0xA2, 0xA3, 0x55 };
+            Rippleconfiguration ripple;
+            Assert.Equal(5, Rippleconfiguration.Unpack(buffer, 0, out ripple));
+            Assert.Equal(new byte[] { 0xA1, 0xA2, 0xA3 }, ripple.ConfigurationData);
+
+            // A label never set is written as an empty one.
+            int offset = 0;
+            buffer.WriteShortString(ref offset, null);
+            Assert.Equal(new object[] { 1, (byte)0 }, new object[] { offset, buffer[0] });
+        }
+
+        [Fact]
+        public void AProfileIntervalWithoutReadingIsNotAvailable()
+        {
+            var buffer = new byte[13];
+            int offset = 0;
+            buffer.WriteUtcTime(ref offset, Activation);
+            buffer[offset++] = (byte)ZbProfileStatus.Success;
+            buffer[offset++] = (byte)ZbProfileIntervalPeriod.Minutes_30;
+            buffer[offset++] = 2;
+            buffer[offset++] = 16;
+            // The second interval holds the all-ones no-reading marker.
+            buffer[offset + 2] = buffer[offset + 3] = buffer[offset + 4] = 0xFF;
+
+            ProfileData profile;
+            Assert.Equal(buffer.Length, GetProfile.UnpackResponse(buffer, 0, out profile));
+            Assert.Equal(new[] { true, false }, profile.Data.Select(d => d.IsAvailable));
+            Assert.Equal(16, profile.Data[0].Value);
         }
 
         [Fact]
