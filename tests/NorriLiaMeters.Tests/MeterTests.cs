@@ -106,6 +106,36 @@ namespace NorriLiaMeters.Tests
         }
 
         [Fact]
+        public void ASeasonAddedToLoadedSeasonsIsSavedInDateOrder()
+        {
+            using (var boxes = new MessageBoxes())
+            {
+                var main = new MainFrame();
+                var panel = Meter.Add(main);
+                Meter.EnterPages(panel);
+                Assert.True(main.ValidateConfiguredData(panel, GlobalDataInfo.ProductInfoKey));
+                Calendar calendar = Meter.Data.MeterConfig.TariffSection.TouCalendar;
+                calendar.Weeks = new[] { new Week { WeekId = 1, MondayId = 1, TuesdayId = 1, WednesdayId = 1, ThursdayId = 1, FridayId = 1, SaturdayId = 1, SundayId = 1 } };
+                calendar.Seasons = new[] { new Season { StartDate = new DateInfo { Day = 1, Month = 1 }, WeekId = 1 },
+                                           new Season { StartDate = new DateInfo { Day = 1, Month = 7 }, WeekId = 1 } };
+                string saved = Path.Combine(Meter.Dir, "seasons.J0B");
+                Assert.Equal(0, main.SaveConfigurationFile(saved, GlobalDataInfo.ProductInfoKey));
+
+                var loaded = Meter.Load(main, saved + ".xml");
+                var scheme = Meter.Shown(loaded._MeterTariffConfigFrame._TariffBlockHybidTiersFrame);
+                Meter.Find<TabControl>(scheme, "TabConImpExp").SelectedTab = (TabPage)Meter.Find<Control>(scheme, "tpCalDefinitions");
+                Meter.Find<TabControl>(scheme, "tabCntrlCalDefinitions").SelectedTab = (TabPage)Meter.Find<Control>(scheme, "tabPageSeasonDefinition");
+                Meter.Find<ComboBox>(scheme, "cmbxWeekID").SelectedIndex = 0;
+                Meter.Find<DateTimePicker>(scheme, "dttmepckrSeasonStrtDte").Value = new DateTime(2027, 4, 1);
+                Meter.Click(scheme, "btnAddSeason");
+
+                Assert.True(main.ValidateConfiguredData(loaded, GlobalDataInfo.ProductInfoKey));
+                Assert.Equal(new byte[] { 1, 4, 7 }, Meter.Data.MeterConfig.TariffSection.TouCalendar.Seasons.Select(x => x.StartDate.Month));
+                Assert.Empty(boxes.Texts);
+            }
+        }
+
+        [Fact]
         public void PrintWritesThePdfReport()
         {
             using (var boxes = new MessageBoxes())
