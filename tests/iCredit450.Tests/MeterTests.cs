@@ -53,6 +53,21 @@ namespace iCredit450.Tests
         }
 
         [Fact]
+        public void ASavedCheckTheMeterDoesNotSupportIsNotSavedAgain()
+        {
+            using (var boxes = new MessageBoxes())
+            {
+                var mpan = Meter.Add(new MainFrame())._MPANandMPRNFrame;
+                var config = new MpanAndMpranConfiguration { MPANandMPRNvaliditycheck = 2 };
+                mpan.LoadConfig(config);
+
+                Assert.False(mpan.SaveConfig(config, Meter.Data.ActivationTime, Meter.Data.IssuerId));
+                Assert.Equal(2, config.MPANandMPRNvaliditycheck);
+                Assert.Single(boxes.Texts);
+            }
+        }
+
+        [Fact]
         public void ThePagesValuesAreSavedAndLoadedBack()
         {
             using (var boxes = new MessageBoxes())
