@@ -561,5 +561,67 @@ namespace LibertyMeters.Tests
             }
             Assert.Equal(new[] { true, true, false }, unticked.Take(3).Select(row => Convert.ToBoolean(grid[0, row].Value)));
         }
+
+        [Fact]
+        public void SaveSkipsTheDisplayAndLoadSurveyTagsTheParameterFileLacks()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15010");
+            Validate(host, meter);
+            // The tamper message tag and the load survey address tag left out of the parameter table.
+            var parameters = (Dictionary<string, string>)Get(Data(Key), "mVarFileParametersdic");
+            parameters.Remove("gliTmpMsgOnDisp");
+            parameters.Remove("alsParamTyp");
+            string file = Path.Combine(TempFolder("Missing"), "CFG15010.J2D");
+            Assert.Equal(0, host.Main.SaveConfigurationFile(file, Key));
+            string[] lines = File.ReadAllLines(file);
+            Assert.Contains(";(Display Energy Format)", lines);
+            Assert.DoesNotContain(";(Instantaneous Parameter Codes)", lines);
+        }
+
+        [Fact]
+        public void EventsClickShowsNoMagnetErrorForTheUntouchedMagnetRow()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15011");
+            var events = meter._CreditFrame._EventsFrame;
+            host.Window.Controls.Add(events);
+            var grid = Find<DataGridView>(events, "grdvwEventsConfiguration");
+            using (var dialogs = new Dialogs())
+            {
+                // EARTH LOAD's enable box clicked off and on again; the magnetic influence row is not touched.
+                Click(grid, ((DataGridViewColumn)Get(events, "colEnDisEvent")).Index, 0);
+                Click(grid, ((DataGridViewColumn)Get(events, "colEnDisEvent")).Index, 0);
+                Assert.DoesNotContain(Text("MagnetError"), dialogs.Messages);
+            }
+        }
+
+        [Fact]
+        public void PersistenceTimeAboveTheMaximumIsLoweredToItOnLoad()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15012");
+            var frame = meter._CreditFrame._PTimeFrame;
+            var config = new LibertyMeters.ConfigurationData.PersistenceTime { EarthLoadOcc = 60000, PowerFailOcc = 60000 };
+            using (var dialogs = new Dialogs())
+            {
+                frame.LoadConfig(config, new LibertyMeters.ConfigurationData.ThresholdLimits());
+                Assert.Empty(dialogs.Messages);
+            }
+            foreach (string name in new[] { "cmbxEarthLoadOcc", "cmbxPowerFailOcc" })
+                Assert.Equal(Find<NumericUpDown>(frame, name).Maximum, Find<NumericUpDown>(frame, name).Value);
+        }
+
+        [Fact]
+        public void CrcAppendedAgainReplacesTheOldCrcLine()
+        {
+            string file = Path.Combine(TempFolder("Crc2"), "A.J2D");
+            File.WriteAllLines(file, new[] { ";(Config Name)", "001D00 43464731" });
+            Type library = Plugin.GetType("LibertyMeters.Common.CommonLibrary");
+            library.GetMethod("AppendCRCToFile").Invoke(null, new object[] { file });
+            library.GetMethod("AppendCRCToFile").Invoke(null, new object[] { file });
+            Assert.True((bool)library.GetMethod("CheckCRC").Invoke(null, new object[] { file }));
+            Assert.Equal(new[] { ";(Config Name)", "001D00 43464731" }, File.ReadAllLines(file).Where(l => !l.StartsWith(";CRC=")));
+        }
     }
 }
