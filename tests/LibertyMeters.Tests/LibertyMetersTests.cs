@@ -623,5 +623,20 @@ namespace LibertyMeters.Tests
             Assert.True((bool)library.GetMethod("CheckCRC").Invoke(null, new object[] { file }));
             Assert.Equal(new[] { ";(Config Name)", "001D00 43464731" }, File.ReadAllLines(file).Where(l => !l.StartsWith(";CRC=")));
         }
+
+        [Fact]
+        public void LoadSurveyDefaultDaysFitWhenTheMandatoryEnergiesAreNotTheDefaults()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15013");
+            // A BIS parameter file whose mandatory load survey energies are not its defaults, with 90 default days.
+            object data = Data(Key);
+            Set(data, "ManditLSEngy1", 1);
+            Set(data, "ManditLSEngy2", 2);
+            Set(data, "DfLSDayCount", 90);
+            var survey = new LibertyMeters.Frames.Configuration.Config_LoadSurveyFrame(meter._CreditFrame, host.Main);
+            // The default days fit the cap (360 parameter-days at the 30 min SIP over the ticked parameters).
+            Assert.Equal(90, Find<NumericUpDown>(survey, "NUpDLoadSurveyDays").Value);
+        }
     }
 }
