@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using JalnoDor;
 using NorriLia.Interpretation.ZSep;
@@ -126,11 +127,11 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
             defaultCO2.ImportCO2Info.TrailingDigit = Co2TrailingDigit;
             if (GD.HardwareType == Classes.HardwareType.Sprint215WithAux | GD.isSprint211ForUK == true)
             {
-                defaultCO2.ImportCO2Info.CO2Value = (uint)(double.Parse("1.36") * Math.Pow(10, defaultCO2.ImportCO2Info.TrailingDigit));
+                defaultCO2.ImportCO2Info.CO2Value = (uint)(double.Parse("1.36", CultureInfo.InvariantCulture) * Math.Pow(10, defaultCO2.ImportCO2Info.TrailingDigit));
             }
             else
             {
-                defaultCO2.ImportCO2Info.CO2Value = (uint)(double.Parse("0.536") * Math.Pow(10, defaultCO2.ImportCO2Info.TrailingDigit));
+                defaultCO2.ImportCO2Info.CO2Value = (uint)(double.Parse("0.536", CultureInfo.InvariantCulture) * Math.Pow(10, defaultCO2.ImportCO2Info.TrailingDigit));
             }
             defaultCO2.ImportCO2Info.Unit = (ZbCO2Unit)Convert.ToInt32(1);
             GD.DefCO2Config = defaultCO2;
