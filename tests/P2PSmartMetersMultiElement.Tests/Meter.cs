@@ -72,10 +72,10 @@ namespace P2PSmartMetersMultiElement.Tests
 
         public static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
 
-        static void Click(Control parent, string name) => Find<Button>(parent, name).PerformClick();
+        public static void Click(Control parent, string name) => Find<Button>(parent, name).PerformClick();
 
         /// <summary>A page as the host shows it, in its window.</summary>
-        static T Shown<T>(T page) where T : Control
+        public static T Shown<T>(T page) where T : Control
         {
             var window = new Form();
             window.Controls.Add(page);

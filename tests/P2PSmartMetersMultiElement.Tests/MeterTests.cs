@@ -5,6 +5,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using JalnoDor;
 using NorriLia.Interpretation.ZSep;
 using NorriLiaMeters.Common.SharedFunctions;
@@ -112,6 +113,44 @@ namespace P2PSmartMetersMultiElement.Tests
                 {
                     Assert.Contains(value, text);
                 }
+                Assert.Empty(boxes.Texts);
+            }
+        }
+
+        [Fact]
+        public void HybridTiersAreEditedOnTheirPanelAndSavedInTheGridsOrder()
+        {
+            using (var boxes = new MessageBoxes())
+            {
+                Meter.Add(new MainFrame());
+                // No day definitions yet: tiers may be removed.
+                Meter.Data.MeterConfig.TariffSection.TouDays = null;
+                Meter.Data.MeterConfig.TariffSection.TouDaysMultipleElements = null;
+                var scheme = Meter.Shown(new Tariffscheme());
+                // Three tiers as loaded from a meter: A with a threshold of 1.5 and prices 1.001 and 2, B and C with one price.
+                var period = new BlockPeriod { Duration = new DurationInfo { Mode = ZbDurationMode.Month, Duration = 1, StartTime = new DateTime(2020, 1, 1) } };
+                Assert.True(scheme.LoadHybridTariff(new HybridBlockThresholds { ThresholdScalingFactor = -3, BlockThresholds = new uint[] { 1500 } }, period,
+                    new TierLabelInformation { TierLabels = new[] { "A", "B", "C" } }, new TariffScheme { TierCount = 3, BlockThresholdCountForTiers = new byte[] { 1, 0, 0 } },
+                    new PriceMatrix { Prices = new uint[] { 1001, 2000, 3000, 4000 } }));
+
+                // B removed, then a tier D added with a last block of price 5.
+                var grid = Meter.Find<DataGridView>(scheme, "grdTierLabelHB");
+                grid.CurrentCell = grid[0, 1];
+                Meter.Click(scheme, "btnRemoveTierHB");
+                Meter.Click(scheme, "btnAddNewTierHB");
+                Meter.Find<TextBox>(scheme, "txtbxTierLabelHB").Text = "D";
+                Meter.Find<CheckBox>(scheme, "chkLastBlockHB").Checked = true;
+                Meter.Find<NumericUpDown>(scheme, "txtbxPriceBlockHB").Value = 5;
+                Meter.Click(scheme, "btnAddBlockHB");
+                Meter.Click(scheme, "btnSaveTierHB");
+
+                var thresholds = new HybridBlockThresholds();
+                var tiers = new TierLabelInformation();
+                var prices = new PriceMatrix();
+                Assert.True(scheme.SaveHybridTariff(thresholds, new BlockPeriod(), tiers, new TariffScheme(), prices, "Import"));
+                Assert.Equal(new[] { "A", "C", "D" }, tiers.TierLabels);
+                Assert.Equal(new uint[] { 1500 }, thresholds.BlockThresholds);
+                Assert.Equal(new uint[] { 1001, 2000, 4000, 5000 }, prices.Prices);
                 Assert.Empty(boxes.Texts);
             }
         }
