@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using JalnoDor;
 using NorriLia.Interpretation.ZSep;
@@ -114,6 +116,32 @@ namespace P2PSmartMetersMultiElement.Tests
                     Assert.Contains(value, text);
                 }
                 Assert.Empty(boxes.Texts);
+            }
+        }
+
+        [Fact]
+        public void TheDefaultCo2AndGasValuesAreTheSameUnderACommaDecimalCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                using (var boxes = new MessageBoxes())
+                {
+                    var main = new MainFrame();
+                    Assert.True(Meter.Validate(main, Meter.Configured(main)));
+                    var defaults = Meter.Data.DefaultMeterConfig;
+                    Assert.Equal(5360u, defaults.CO2Section.ImportCO2Info.CO2Value);
+                    Assert.Equal(39600u, defaults.GasMeterSection.CalorificValueConfig.CalorificValue);
+                    Assert.Equal(1022640u, defaults.GasMeterSection.ConversionFactorConfig.ConversionFactor);
+                    // The CO2 page's default, saved in the configuration file.
+                    Assert.Equal(5360u, Meter.Data.DefCO2Config.ImportCO2Info.CO2Value);
+                    Assert.Empty(boxes.Texts);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
         }
 
