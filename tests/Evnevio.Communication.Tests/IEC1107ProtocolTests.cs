@@ -86,6 +86,16 @@ namespace Evnevio.Communication.Tests
         }
 
         [Fact]
+        public void SignsOnWithTheDeviceIdTheMeterReportsBack()
+        {
+            var meter = new ScriptedMeter(ConnectionType.SERIALSTREAM, "/ABC5METER1\r\n", Frame('\x01', "P0\x02(12345678)"), "\x06");
+            var protocol = new IEC1107Protocol(meter, "METER1", "secret");
+
+            Assert.True(protocol.IsOpen);
+            Assert.Equal("/?METER1!\r\n", meter.Written[0]);
+        }
+
+        [Fact]
         public void BadChecksumNakAndSilenceFail()
         {
             string r1 = Xml(new IEC1107Command(CommandType.R1, "1.8.0()"));
