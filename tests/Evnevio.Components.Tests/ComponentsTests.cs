@@ -96,6 +96,24 @@ namespace Evnevio.Components.Tests
 		}
 
 		[Fact]
+		public void IntegerBoxesWithDefaultBoundsRejectTextThatIsNoNumber()
+		{
+			var intBox = new IntTextBox { IsRequired = true };
+			var uintBox = new UIntTextBox { IsRequired = true };
+			foreach (RequiredTextBox box in new RequiredTextBox[] { intBox, uintBox })
+			{
+				box.Text = "12";
+				Assert.True(box.IsValid);
+				box.Text = "abc";
+				Assert.False(box.IsValid);
+				box.Text = "";
+				Assert.False(box.IsValid);
+			}
+			uintBox.Text = "-1";
+			Assert.False(uintBox.IsValid);
+		}
+
+		[Fact]
 		public void FadingLabelFadesItsTextOutByItsOwnTimer()
 		{
 			var label = new FadingLabel(new System.ComponentModel.Container())
