@@ -31,6 +31,17 @@ namespace Evnevio.MeasuringEquipment.Tests
         }
 
         [Fact]
+        public void CurrentsAreCheckedAgainstTheirOwnLimit()
+        {
+            var signals = new Signals(230, 6);
+            Signals.TSignalUnit unit;
+
+            Assert.True(signals.IsOverload(300, 5, out unit));
+            Assert.Equal(Signals.TSignalUnit.SIGNAL_CURRENT, unit);
+            Assert.False(signals.IsOverload(300, 10, out unit));
+        }
+
+        [Fact]
         public void DifferenceOfTwoSystemsIsScaledPerSignal()
         {
             var measured = new Signals(231, 5.5) { frequency = 50 };
