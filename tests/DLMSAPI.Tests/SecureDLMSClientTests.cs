@@ -103,6 +103,23 @@ namespace DLMSAPI.Tests
         }
 
         [Fact]
+        public void LowLevelAssociationWithoutPasswordSendsTheDefaultAndReadsAStructureWhole()
+        {
+            using (MeterResponder meter = new MeterResponder(false, Encoding.ASCII.GetBytes("ABCD0001"), Key))
+            using (TcpConnection connection = Open(meter))
+            {
+                byte[] structure = Bytes(0x02, 0x03, 0x02, 0x02, 0x11, 0x05, 0x11, 0x06, 0x0A, 0x02, 0x41, 0x42, 0x1A, 0x07, 0xE8, 0x03, 0x0F, 0x05);
+                meter.Objects["1/0.0.96.1.0.255/2"] = structure;
+                SecureDLMSClient client = NewClient(connection, ConnectionTypeDLMS.TCPCONNECTION, 32, DLMSPasswordLevel.ePasswordLevel1);
+                Assert.Equal((byte)DlmsErrorCode.NoError, client.DoHandShaking());
+
+                DLMS_UNION value = new DLMS_UNION();
+                Assert.Equal(0, client.GetData(Input("0.0.96.1.0.255", HEXCONSTANTS.Data, 2), ref value));
+                Assert.Equal(structure, value.Data.value.value);
+            }
+        }
+
+        [Fact]
         public void WrongKeyOrPasswordIsRefused()
         {
             using (MeterResponder meter = new MeterResponder(false, Password, Key))
