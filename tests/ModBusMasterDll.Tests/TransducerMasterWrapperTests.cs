@@ -131,6 +131,15 @@ namespace ModBusMasterDll.Tests
             }
         }
 
+        [Fact]
+        public void DisposingTwiceIsHarmlessAndLaterCallsFail()
+        {
+            var master = new TransducerMasterWrapper();
+            master.Dispose();
+            master.Dispose();
+            Assert.Throws<ObjectDisposedException>(() => master.Close());
+        }
+
         private static byte[] Frame(byte[] request)
         {
             ushort crc = FakeTransducer.Crc16(request, request.Length - 2);
