@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.ComponentModel;
 using System.Windows.Forms;
 using JalnoDor;
@@ -114,7 +115,7 @@ namespace GBLiberty112.Frames.Configuration
             CO2Section _CO2Section = new CO2Section(_gd.ActivationTime, _gd.IssuerId);
             _CO2Section.ImportCO2Info = new CO2Information();
             _CO2Section.ImportCO2Info.TrailingDigit = Co2TrailingDigit;
-            _CO2Section.ImportCO2Info.CO2Value = (uint)(double.Parse("0.5246") * Math.Pow(10, _CO2Section.ImportCO2Info.TrailingDigit));
+            _CO2Section.ImportCO2Info.CO2Value = (uint)(double.Parse("0.5246", CultureInfo.InvariantCulture) * Math.Pow(10, _CO2Section.ImportCO2Info.TrailingDigit));
             _CO2Section.ImportCO2Info.Unit = ZbCO2Unit.KGperkWh;
             _gd.DefCO2Config = _CO2Section;
             return true;
