@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using JalnoDor;
 using NorriLia.Interpretation.ZSep;
@@ -124,7 +125,7 @@ namespace iCredit450.Frames.Configuration
             CO2Section defaultCO2 = new CO2Section(GD.ActivationTime, GD.IssuerId);
             defaultCO2.ImportCO2Info = new CO2Information();
             defaultCO2.ImportCO2Info.TrailingDigit = Co2TrailingDigit;
-            defaultCO2.ImportCO2Info.CO2Value = (uint)(double.Parse("0.536") * Math.Pow(10, defaultCO2.ImportCO2Info.TrailingDigit));
+            defaultCO2.ImportCO2Info.CO2Value = (uint)(double.Parse("0.536", CultureInfo.InvariantCulture) * Math.Pow(10, defaultCO2.ImportCO2Info.TrailingDigit));
             defaultCO2.ImportCO2Info.Unit = (ZbCO2Unit)Convert.ToInt32(1);
             GD.DefCO2Config = defaultCO2;
             return true;
