@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using NorriLiaMeters.Common.DataOperation;
 using static NorriLiaMeters.Common.DataOperation.GBSMMasterData;
@@ -102,7 +103,7 @@ namespace GBLiberty112.Frames.Configuration
             _CO2Information.TrailingDigit = 4; 
             // The saved value is fixed at 0.5246 in steps of 10^-4, whatever the control shows;
             // the uint cast truncates any fraction.
-            _CO2Information.CO2Value = (uint)(double.Parse("0.5246") * Math.Pow(10, _CO2Information.TrailingDigit));
+            _CO2Information.CO2Value = (uint)(double.Parse("0.5246", CultureInfo.InvariantCulture) * Math.Pow(10, _CO2Information.TrailingDigit));
             _CO2Information.Unit = (ZbCO2Unit)Convert.ToByte(Convert.ToInt32(cmbxCO2Unitimp.SelectedValue));
             config.CO2Section.ImportCO2Info = _CO2Information;
             // Stamped with the global activation time and issuer id, not the method arguments; its
@@ -110,7 +111,7 @@ namespace GBLiberty112.Frames.Configuration
             CO2Section _CO2Section = new CO2Section(_gd.ActivationTime,_gd.IssuerId);
             _CO2Section.ImportCO2Info = new CO2Information();
             _CO2Section.ImportCO2Info.TrailingDigit = 4; 
-            _CO2Section.ImportCO2Info.CO2Value = (uint)(double.Parse("0.5246") * Math.Pow(10, _CO2Section.ImportCO2Info.TrailingDigit));
+            _CO2Section.ImportCO2Info.CO2Value = (uint)(double.Parse("0.5246", CultureInfo.InvariantCulture) * Math.Pow(10, _CO2Section.ImportCO2Info.TrailingDigit));
             _CO2Section.ImportCO2Info.Unit = (ZbCO2Unit)Convert.ToByte(Convert.ToInt32(1));
             _gd.DefCO2Config = _CO2Section;
             return true;
