@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.ComponentModel;
 using JalnoDor;
 using System.Drawing;
@@ -105,7 +106,7 @@ namespace iCredit450.Frames.Configuration
             co2Info.TrailingDigit = 4;
             // 0.536 * 10^4 = 5360, whatever the numeric box shows. The double product is
             // truncated, not rounded, by the uint cast.
-            co2Info.CO2Value = (uint)(double.Parse("0.536") * Math.Pow(10, co2Info.TrailingDigit));
+            co2Info.CO2Value = (uint)(double.Parse("0.536", CultureInfo.InvariantCulture) * Math.Pow(10, co2Info.TrailingDigit));
             // Only the unit comes from the form; it is the combo's UnitId cast straight to the
             // meter enum, so list ids must match ZbCO2Unit values.
             co2Info.Unit = (ZbCO2Unit)Convert.ToInt32(cmbxCO2Unitimp.SelectedValue);
@@ -116,7 +117,7 @@ namespace iCredit450.Frames.Configuration
             CO2Section CO2Sec3 = new CO2Section(GD.ActivationTime, GD.IssuerId);
             CO2Sec3.ImportCO2Info = new CO2Information();
             CO2Sec3.ImportCO2Info.TrailingDigit = 4;
-            CO2Sec3.ImportCO2Info.CO2Value = (uint)(double.Parse("0.536") * Math.Pow(10, CO2Sec3.ImportCO2Info.TrailingDigit));
+            CO2Sec3.ImportCO2Info.CO2Value = (uint)(double.Parse("0.536", CultureInfo.InvariantCulture) * Math.Pow(10, CO2Sec3.ImportCO2Info.TrailingDigit));
             // The defaults always store unit id 1, whatever the combo shows.
             CO2Sec3.ImportCO2Info.Unit = (ZbCO2Unit)Convert.ToInt32(1);
 
