@@ -52,9 +52,8 @@ namespace GBLiberty112.Frames.Configuration
             cmbxSupplierName.DisplayMember = "SupplierName";
             cmbxSupplierName.ValueMember = "SupplierID";
             cmbxSupplierName.DataSource = mSupplierLst;
-            // Needs a non-empty supplier list; with no entries SelectedValue is null and this
-            // throws.
-            txtSupplierID.Text = cmbxSupplierName.SelectedValue.ToString();
+            // With no entries SelectedValue is null and the ID box stays empty.
+            txtSupplierID.Text = cmbxSupplierName.SelectedValue == null ? string.Empty : cmbxSupplierName.SelectedValue.ToString();
 
         }
 
