@@ -73,8 +73,8 @@ namespace iCredit450.Frames.Configuration
             // DisplayMember and ValueMember are set before DataSource, so the SelectedIndexChanged
             // raised by binding already sees SupplierID as SelectedValue.
             cmbxSupplierName.DataSource = mSupplierLst;
-            // With an empty supplier list SelectedValue is null and this line throws.
-            txtSupplierID.Text = cmbxSupplierName.SelectedValue.ToString();
+            // With an empty supplier list SelectedValue is null and the ID box stays empty.
+            txtSupplierID.Text = cmbxSupplierName.SelectedValue == null ? string.Empty : cmbxSupplierName.SelectedValue.ToString();
         }
 
         /// <summary>
