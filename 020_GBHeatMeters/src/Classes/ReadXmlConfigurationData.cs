@@ -24,6 +24,7 @@ namespace GBHeatMeters.Classes
             // Cleared before loading, so a failed or mismatched load leaves the dictionary empty
             // rather than stale.
             mGlobalData.mXmlFileDatadic.Clear();
+            mGlobalData.Iscorrectxml = false;
             
 
             
