@@ -30,6 +30,7 @@ namespace iCredit450.Classes
             // Cleared before loading, so a failed or mismatched load leaves the dictionary empty
             // rather than stale.
             mGlobalData.mXmlFileDatadic.Clear();
+            mGlobalData.Iscorrectxml = false;
             
 
             
