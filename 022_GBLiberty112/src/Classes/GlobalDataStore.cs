@@ -582,6 +582,7 @@ namespace GBLiberty112.Classes
             // a product mismatch leaves the dictionary empty rather than holding data from an
             // earlier load.
             mGlobalData.mXmlFileDatadic.Clear();
+            mGlobalData.Iscorrectxml = false;
             try
             {
                 string xmlFileName = filePath;
@@ -599,7 +600,7 @@ namespace GBLiberty112.Classes
                     catch (XmlException execptionObj)
                     {
                         // Any load failure ends up in the outer catch, so the constructor returns
-                        // without an error and Iscorrectxml keeps its previous value.
+                        // without an error and Iscorrectxml stays false.
                         throw (execptionObj);
                     }
 
