@@ -708,6 +708,10 @@ namespace ObteVan
                     reader = new StreamReader(aFileName);
                     while ((aTempStr = reader.ReadLine()) != null)
                     {
+                        if (aTempStr.StartsWith(CrcString, StringComparison.Ordinal))
+                        {
+                            continue;
+                        }
                         aFileString.AppendLine(aTempStr);
                         if (!firstFlag)
                         {
