@@ -103,6 +103,12 @@ namespace GBLiberty112.Frames.Configuration
              }
              
             
+            // With no selection, SelectedValue is null and the save is refused.
+            if (cmbxValidityChk.SelectedValue == null)
+            {
+                MessageBox.Show("Please select Service Point Validity Check.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
             // SelectedValue is a boxed int, so it has to be unboxed to int before narrowing to
             // byte. A direct byte cast would throw InvalidCastException.
             mpanmprncconfig.MPANandMPRNvaliditycheck = (byte)(int)cmbxValidityChk.SelectedValue;
