@@ -166,7 +166,7 @@ namespace iCredit450.Frames.Configuration
 
             // This reads Value rather than Text and scales by 1000, so 999.000 becomes 999000. It
             // requires that config.PriceSection and its PriceInformation are non-null.
-            config.PriceSection.PriceInformation.StandingCharge = (uint)((double)ntxtbxstandingcharge.Value * Math.Pow(10, 3));
+            config.PriceSection.PriceInformation.StandingCharge = (uint)(ntxtbxstandingcharge.Value * 1000m);
 
             // The whole TaxInformation object is replaced, so any fields not set above take their
             // default values.
