@@ -72,6 +72,12 @@ namespace ObteVan.Tests
                 Assert.Contains(";CRC=", File.ReadAllText(textFile));
                 Assert.True(CommonLibrary.CheckCRC(textFile));
 
+                // Appended again (the file saved anew), the old CRC line gives way to the same one.
+                string text = File.ReadAllText(textFile);
+                CommonLibrary.AppendCRCToFile(textFile);
+                Assert.Equal(text, File.ReadAllText(textFile));
+                Assert.True(CommonLibrary.CheckCRC(textFile));
+
                 File.WriteAllText(textFile, File.ReadAllText(textFile).Replace("True", "False"));
                 Assert.False(CommonLibrary.CheckCRC(textFile));
             }
