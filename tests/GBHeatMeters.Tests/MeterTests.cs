@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Linq;
 using System.Windows.Forms;
 using GBHeatMeters.Classes;
@@ -64,6 +66,31 @@ namespace GBHeatMeters.Tests
                 CommonLibrary.AppendCRCToFile(again);
                 Assert.Equal(File.ReadAllText(saved), File.ReadAllText(again));
                 Assert.Empty(boxes.Texts);
+            }
+        }
+
+        [Fact]
+        public void TheTariffIsSavedWithTheExactStandingChargeUnderACommaDecimalCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            // A comma decimal culture with a space group separator: the CO2 page's default factor must still parse.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+            try
+            {
+                using (var boxes = new MessageBoxes())
+                {
+                    var main = new MainFrame();
+                    var panel = Meter.WithTariff(main);
+                    Meter.Find<NumericUpDown>(panel._MeterTariffConfigFrame._PriceTaxInformationFrame, "ntxtbxstandingcharge").Value = 1.001m;
+                    Assert.True(main.ValidateConfiguredData(panel, GlobalDataInfo.ProductInfoKey));
+
+                    Assert.Equal(1001u, Meter.Data.MeterConfig.PriceSection.PriceInformation.StandingCharge);
+                    Assert.Empty(boxes.Texts);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
         }
 
