@@ -1,5 +1,7 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using NorriLia.Interpretation.ZSep;
 using iCredit450.Classes;
@@ -95,6 +97,32 @@ namespace iCredit450.Tests
             }
         }
     
+        [Fact]
+        public void TheDefaultCo2AndTheStandingChargeAreSavedExactlyUnderACommaDecimalCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                using (var boxes = new MessageBoxes())
+                {
+                    var main = new MainFrame();
+                    var panel = Meter.Configured(main);
+                    Meter.Find<NumericUpDown>(panel._MeterTariffConfigFrame._PriceTaxInformationFrame, "ntxtbxstandingcharge").Value = 1.001m;
+                    Assert.True(Meter.Validate(main, panel));
+
+                    Assert.Equal(1001u, Meter.Data.MeterConfig.PriceSection.PriceInformation.StandingCharge);
+                    // The CO2 page's default, saved in the configuration file.
+                    Assert.Equal(5360u, Meter.Data.DefCO2Config.ImportCO2Info.CO2Value);
+                    Assert.Empty(boxes.Texts);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         [Fact]
         public void PrintWritesThePdfReport()
         {
