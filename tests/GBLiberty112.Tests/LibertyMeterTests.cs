@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -13,6 +15,8 @@ using GBLiberty112.Frames;
 using GBLiberty112.Frames.Configuration;
 using GBLiberty112.PrintConfiguration;
 using JalnoDor;
+using NorriLia.Interpretation.ZSep;
+using NorriLiaMeters.Common.ConfigurationData;
 using NorriLiaMeters.Common.SharedFunctions;
 using Xunit;
 using BoostConfig = NorriLiaMeters.Common.ConfigurationData.BoostnDiversityConfiguration;
@@ -328,6 +332,42 @@ namespace GBLiberty112.Tests
                 Assert.True(Find<RadioButton>(boost, "rdbtnFixed").Checked);
                 Assert.True(Find<RadioButton>(boost, "rdbtnNo").Checked);
             }
+        }
+
+        [Fact]
+        public void TheDefaultCo2IsSavedExactlyUnderACommaDecimalCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var host = AddMeter();
+                EnterSettings(host.Meter);
+                Validate(host);
+
+                // The CO2 page's default, saved in the configuration file: 0.5246 in steps of 10^-4.
+                object data = ((IDictionary)typeof(MainFrame).Assembly.GetType("GBLiberty112.Classes.GlobalDataInfo").GetField("GlobalDataDic").GetValue(null))[Key];
+                Assert.Equal(5246u, ((CO2Section)data.GetType().GetProperty("DefCO2Config").GetValue(data)).ImportCO2Info.CO2Value);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void ASavedServicePointCheckTheMeterDoesNotOfferIsRefusedOnSave()
+        {
+            var mpan = AddMeter().Meter._MPANandMPRNFrame;
+            var config = new MpanAndMpranConfiguration { MPANandMPRNvaliditycheck = 2 };
+            mpan.LoadConfig(config);
+
+            using (var dialogs = new Dialogs())
+            {
+                Assert.False(mpan.SaveConfig(config, DateTime.Now, 0));
+                Assert.Equal(new[] { "Please select Service Point Validity Check." }, dialogs.Messages);
+            }
+            Assert.Equal(2, config.MPANandMPRNvaliditycheck);
         }
 
         [Fact]
