@@ -29,7 +29,7 @@ namespace iCredit450.Frames.Configuration
         /// <summary>
         /// Holds the hybrid tiers keyed by label. Every row in grdTierLabelHB must have its label
         /// as a key here, because clicks and removal look tiers up by the grid text.
-        /// SaveHybridTariff takes tier order from Values, not from the grid.
+        /// SaveHybridTariff takes tier order from the grid rows.
         /// </summary>
         private Dictionary<string, HybridTierData> mHybriddic = new Dictionary<string, HybridTierData>();
         /// <summary>
@@ -275,7 +275,7 @@ namespace iCredit450.Frames.Configuration
                     grdTierLabelHB[ColHBTierLabel.Index, rowIndex].Value = tierlabel;
                     hdata.TierLabel = tierlabel;
                     // Bit i of BlockThresholdMask is the summation flag of tier i.
-                    // SaveHybridTariff rebuilds it from the dictionary's order.
+                    // SaveHybridTariff rebuilds it from the grid's row order.
                     hdata.IsSummation = (((blockThresholds.BlockThresholdMask >> i) & 1) == 1 ? true : false);
                     hdata.Thresholds = new double[scheme.BlockThresholdCountForTiers[i]];
                     hdata.Prices = new double[scheme.BlockThresholdCountForTiers[i] + 1];
@@ -456,7 +456,7 @@ namespace iCredit450.Frames.Configuration
             List<uint> priceval = new List<uint>();
             // Set Scheme
             tiers.TierLabels = new string[mHybriddic.Count];
-            HybridTierData[] tiersdata = mHybriddic.Values.ToArray<HybridTierData>();
+            HybridTierData[] tiersdata = grdTierLabelHB.Rows.Cast<DataGridViewRow>().Select(r => mHybriddic[r.Cells[ColHBTierLabel.Index].Value.ToString()]).ToArray();
             scheme.TierCount = (byte)tiersdata.Length;
             scheme.BlockThresholdCountForTiers = new byte[scheme.TierCount];
             // Labels, threshold counts and mask bits share index i, so they must come from the
@@ -478,9 +478,9 @@ namespace iCredit450.Frames.Configuration
                 {
                     if (j != tier.Prices.Length - 1)
                     {
-                        blockthresholdvalue.Add((uint)(tier.Thresholds[j] * 1000.0));
+                        blockthresholdvalue.Add((uint)Math.Round(tier.Thresholds[j] * 1000.0));
                     }
-                    priceval.Add((uint)(tier.Prices[j] * 1000.0));
+                    priceval.Add((uint)Math.Round(tier.Prices[j] * 1000.0));
                 }
                 scheme.BlockThresholdCountForTiers[i] = (byte)tier.Thresholds.Length;
             }
@@ -912,6 +912,10 @@ namespace iCredit450.Frames.Configuration
         /// </summary>
         private void grdTierLabelList_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (grdTierLabelList.CurrentRow == null)
+            {
+                return;
+            }
             txtbxTierLabel.Text = grdTierLabelList.CurrentRow.Cells[1].Value.ToString();
             txtbxPriceTier.Value = Convert.ToDecimal(grdTierLabelList.CurrentRow.Cells[2].Value.ToString());
         }
@@ -922,7 +926,7 @@ namespace iCredit450.Frames.Configuration
         /// </summary>
         private void grdTierLabelHB_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (grdTierLabelHB.CurrentCell.RowIndex < 0)
+            if (grdTierLabelHB.CurrentCell == null || grdTierLabelHB.CurrentCell.RowIndex < 0)
             {
                 return;
             }
@@ -1462,9 +1466,12 @@ namespace iCredit450.Frames.Configuration
             // 
             // pnlHybrid
             // 
+            pnlHybrid.Controls.Add(grpbxHybrid);
+            pnlHybrid.Controls.Add(hybridTier1);
+            pnlHybrid.Dock = DockStyle.Top;
             pnlHybrid.Location = new Point(0, 0);
             pnlHybrid.Name = "pnlHybrid";
-            pnlHybrid.Size = new Size(200, 100);
+            pnlHybrid.Size = new Size(660, 425);
             pnlHybrid.TabIndex = 4;
             // 
             // grpbxHybrid
