@@ -484,9 +484,9 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
                             mDayDefdic.Add(newdefstore);
                     }
                     grdDayList.ClearSelection();
-                    // This throws when the meter holds a TouDays object with no days, because row
-                    // index -1 does not exist.
-                    grdDayList.Rows[grdDayList.Rows.Count - 1].Selected = true;
+                    // The last day is selected only when the meter holds at least one day.
+                    if (grdDayList.Rows.Count != 0)
+                        grdDayList.Rows[grdDayList.Rows.Count - 1].Selected = true;
                     ClearDDGrid();
                 }
                 if (GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey].IsMultiElement && config.TariffSection.TouDaysMultipleElements != null
@@ -574,6 +574,7 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
                         }
                         DateTime dt = new DateTime(yr, toud.StartDate.Month, toud.StartDate.Day);
                         grdSeasonDefinitionList[this.ColStartDate.Index, index].Value = dt.ToString(format2);
+                        grdSeasonDefinitionList[this.StartDateValue.Index, index].Value = new DateTime(2000, dt.Month, dt.Day);
                     }
                 }
                 if (config.TouSpeicalDaySection.SpecialDays.SpecialDays != null)
@@ -1319,9 +1320,8 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
             if ((e.KeyValue == 38) | (e.KeyValue == 40))
             {
                 DayDefinition data = new DayDefinition();
-                // Reading CurrentCell throws when the grid has no current cell, and this check
-                // does not guard against that.
-                if (grdDayList.CurrentCell.RowIndex < 0)
+                // Nothing is loaded when the grid has no current cell.
+                if (grdDayList.CurrentCell == null || grdDayList.CurrentCell.RowIndex < 0)
                 {
                     return;
                 }
@@ -1452,9 +1452,7 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
 
             for (int index = 0; index < grdSeasonDefinitionList.Rows.Count; index++)
             {
-                // colStartTime belongs to the day-definition grid. Using its column index against
-                // the season grid only lines up by position.
-                if ((dttmepckrSeasonStrtDte.Text) == grdSeasonDefinitionList[this.colStartTime.Index, index].Value.ToString())
+                if ((dttmepckrSeasonStrtDte.Text) == grdSeasonDefinitionList[this.ColStartDate.Index, index].Value.ToString())
                 {
                     MessageBox.Show("Entry for selected season start time already exists.", "Error", MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
@@ -1463,7 +1461,7 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
             }
 
             var indx = grdSeasonDefinitionList.Rows.Add();
-            grdSeasonDefinitionList[this.colStartTime.Index, indx].Value = dttmepckrSeasonStrtDte.Text;
+            grdSeasonDefinitionList[this.ColStartDate.Index, indx].Value = dttmepckrSeasonStrtDte.Text;
             // Year 2000 is used only as a sort key, so seasons are ordered by month and day. Being
             // a leap year, it also accepts any day of any month.
             grdSeasonDefinitionList[this.StartDateValue.Index, indx].Value = new DateTime(2000,
