@@ -175,9 +175,9 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
                         }
                     }
                     grdDayList.ClearSelection();
-                    // This throws if the day list is empty, and the catch below then shows it as a
-                    // load error.
-                    grdDayList.Rows[grdDayList.Rows.Count - 1].Selected = true;
+                    // The last day is selected only when the meter holds at least one day.
+                    if (grdDayList.Rows.Count != 0)
+                        grdDayList.Rows[grdDayList.Rows.Count - 1].Selected = true;
 
                 }
                 #endregion
@@ -220,6 +220,7 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
                             year = ss.StartDate.Year;
                         DateTime date = new DateTime(year, ss.StartDate.Month, ss.StartDate.Day);
                         grdSeasonDefinitionList[ColStartDate.Index, rownum].Value = date.ToString(datedisplayformat);
+                        grdSeasonDefinitionList[StartDateValue.Index, rownum].Value = new DateTime(2000, date.Month, date.Day);
                     }
                 }
                 #endregion
@@ -780,14 +781,14 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
             }
             for (int i = 0; i < grdSeasonDefinitionList.Rows.Count; i++)
             {
-                if (dttmepckrSeasonStrtDte.Text == grdSeasonDefinitionList[colStartTime.Index, i].Value.ToString())
+                if (dttmepckrSeasonStrtDte.Text == grdSeasonDefinitionList[ColStartDate.Index, i].Value.ToString())
                 {
                     MessageBox.Show("Entry for selected season start date already exists.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
             }
             int rownum = grdSeasonDefinitionList.Rows.Add();
-            grdSeasonDefinitionList[colStartTime.Index, rownum].Value = dttmepckrSeasonStrtDte.Text;
+            grdSeasonDefinitionList[ColStartDate.Index, rownum].Value = dttmepckrSeasonStrtDte.Text;
             // The hidden value uses year 2000 so seasons sort by month and day alone.
             grdSeasonDefinitionList[StartDateValue.Index, rownum].Value = new DateTime(2000, dttmepckrSeasonStrtDte.Value.Month, dttmepckrSeasonStrtDte.Value.Day);
             grdSeasonDefinitionList[ColWeekID.Index, rownum].Value = cmbxWeekID.Text;
