@@ -1290,9 +1290,7 @@ namespace P2PSmartMetersMultiElement.Forms
             catch (Exception ex)
             {
                 Logger.Log("MainFrame", "LoadConfigurationfromXMLFile - On Exe: " + ex.Message);
-                // An exception is logged and the method still returns true, so the caller
-                // continues with whatever was read before it.
-                return true;
+                return false;
             }
         }
 
