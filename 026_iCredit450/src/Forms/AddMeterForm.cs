@@ -1359,11 +1359,11 @@ namespace iCredit450.Forms
                 {
                     if (mGlobalData.MeterConfig.TariffSection.ImportTariffScheme != null)
                     {
-                        // SelectedIndex is compared with the loaded scheme's numeric value, so the
-                        // list order must match the enum values. blnIsInitialLoad keeps the
+                        // SelectedValue, the scheme id of the selected entry, is compared with the
+                        // loaded scheme's numeric value. blnIsInitialLoad keeps the
                         // automatic selections made while FillVarFileGuiData fills the combos from
                         // counting as user edits.
-                        if ((int)mGlobalData.MeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType != cmbxChargingSchemeImport.SelectedIndex && !blnIsInitialLoad)
+                        if ((int)mGlobalData.MeterConfig.TariffSection.ImportTariffScheme.ChargingSchemeType != Convert.ToInt32(cmbxChargingSchemeImport.SelectedValue) && !blnIsInitialLoad)
                             GlobalDataInfo.UpdatedOnLoad = true;
                     }
                 }
@@ -1378,7 +1378,7 @@ namespace iCredit450.Forms
                 {
                     if (mGlobalData.MeterConfig.TariffSection.ExportTariffScheme != null)
                     {
-                        if ((int)mGlobalData.MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType != cmbxChargingSchemeExport.SelectedIndex && !blnIsInitialLoad)
+                        if ((int)mGlobalData.MeterConfig.TariffSection.ExportTariffScheme.ChargingSchemeType != Convert.ToInt32(cmbxChargingSchemeExport.SelectedValue) && !blnIsInitialLoad)
                             GlobalDataInfo.UpdatedOnLoad = true;
                     }
                 }
