@@ -136,6 +136,71 @@ namespace NorriLiaMeters.Tests
         }
 
         [Fact]
+        public void AVariableFileChosenAgainOnLoadKeepsTheLoadedConfiguration()
+        {
+            using (var boxes = new MessageBoxes())
+            {
+                var main = new MainFrame();
+                var panel = Meter.Add(main);
+                Meter.EnterPages(panel);
+                Assert.True(main.ValidateConfiguredData(panel, GlobalDataInfo.ProductInfoKey));
+                string saved = Path.Combine(Meter.Dir, "chosen.J0B");
+                Assert.Equal(0, main.SaveConfigurationFile(saved, GlobalDataInfo.ProductInfoKey));
+
+                // The load dialog: the variable file (TOU, scheme id 1, its only import scheme) chosen twice, then OK.
+                GlobalDataInfo.gGlobalData = new GlobalData { IsOperationTypeLoad = true, LoadTariffFileName = saved + ".xml" };
+                GlobalDataInfo.GlobalDataDic.Clear();
+                var form = new Forms.AddMeterForm(Meter.Product);
+                form.Show();
+                for (int i = 0; i < 2; i++)
+                {
+                    Assert.True(form.FillVarFileGlobalData(Meter.VarFile, 1));
+                    form.FillVarFileGuiData(Path.GetFileName(Meter.VarFile));
+                }
+                Meter.Click(form, "btnOk");
+
+                Assert.Equal("TEST PLAN", Meter.Data.MeterConfig.TariffSection.TariffInfo.TariffDescription);
+                Assert.Empty(boxes.Texts);
+            }
+        }
+
+        [Fact]
+        public void HybridTiersAreEditedOnTheirPanelAndSavedInTheGridsOrder()
+        {
+            using (var boxes = new MessageBoxes())
+            {
+                Meter.Add(new MainFrame());
+                // No day definitions yet: tiers may be removed.
+                Meter.Data.MeterConfig.TariffSection.TouDays = null;
+                var scheme = Meter.Shown(new Frames.Configuration.Tariffscheme());
+                // Tiers A (threshold 1.5, prices 1.001 and 2), B and C as loaded from a meter.
+                var period = new BlockPeriod { Duration = new DurationInfo { Mode = ZbDurationMode.Month, Duration = 1, StartTime = new DateTime(2020, 1, 1) } };
+                Assert.True(scheme.LoadHybridTariff(new HybridBlockThresholds { ThresholdScalingFactor = -3, BlockThresholds = new uint[] { 1500 } }, period,
+                    new TierLabelInformation { TierLabels = new[] { "A", "B", "C" } }, new TariffScheme { TierCount = 3, BlockThresholdCountForTiers = new byte[] { 1, 0, 0 } },
+                    new PriceMatrix { Prices = new uint[] { 1001, 2000, 3000, 4000 } }));
+
+                // B removed, then a tier D added with a last block of price 5.
+                var grid = Meter.Find<DataGridView>(scheme, "grdTierLabelHB");
+                grid.CurrentCell = grid[0, 1];
+                Meter.Click(scheme, "btnRemoveTierHB");
+                Meter.Click(scheme, "btnAddNewTierHB");
+                Meter.Find<TextBox>(scheme, "txtbxTierLabelHB").Text = "D";
+                Meter.Find<CheckBox>(scheme, "chkLastBlockHB").Checked = true;
+                Meter.Find<NumericUpDown>(scheme, "txtbxPriceBlockHB").Value = 5;
+                Meter.Click(scheme, "btnAddBlockHB");
+                Meter.Click(scheme, "btnSaveTierHB");
+
+                var thresholds = new HybridBlockThresholds();
+                var tiers = new TierLabelInformation();
+                var prices = new PriceMatrix();
+                Assert.True(scheme.SaveHybridTariff(thresholds, new BlockPeriod(), tiers, new TariffScheme(), prices, "Import"));
+                Assert.Equal(new[] { "A", "C", "D" }, tiers.TierLabels);
+                Assert.Equal(new uint[] { 1001, 2000, 4000, 5000 }, prices.Prices);
+                Assert.Empty(boxes.Texts);
+            }
+        }
+
+        [Fact]
         public void PrintWritesThePdfReport()
         {
             using (var boxes = new MessageBoxes())
