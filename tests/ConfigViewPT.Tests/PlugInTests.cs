@@ -76,14 +76,7 @@ namespace ConfigViewPT.Tests
         public void OutputRangesAreScaledAndGetTheirBreakPoints()
         {
             NewMainFrame();
-            Transducer transducer = new Transducer();
-            transducer.ItemCode = "PT3-6-2-3-1-2-F";
-            transducer.InputOutputConfig.PrimaryVoltage = 11;
-            transducer.InputOutputConfig.SecondaryVoltage = 110;
-            transducer.InputOutputConfig.PrimaryCurrent = 100;
-            transducer.InputOutputConfig.MeasuringMethod = Enum_MeasuringMethod.ThreeElement;
-            transducer.InputOutputConfig.Wiring = Enum_Wiring.AsymmetricY;
-            transducer.InputOutputConfig.MeasuringMethodWithWiring = Enum_MeasuringMethodWithWiring.ThreeElementAsymmetricY;
+            Transducer transducer = ElevenKvTransducer();
             SetOutput(transducer.InputOutputConfig.AnalogueOutput[0], Enum_Measurand.ActivePower, Enum_LineParameter.System, -1.905, 1.905, -20, 20);
             SetOutput(transducer.InputOutputConfig.AnalogueOutput[1], Enum_Measurand.Current, Enum_LineParameter.PN_L1, 0, 100, 4, 20);
 
@@ -115,14 +108,7 @@ namespace ConfigViewPT.Tests
         public void ABreakPointAddsNoUnderRangeWhereTheOutputHasNone()
         {
             NewMainFrame();
-            Transducer transducer = new Transducer();
-            transducer.ItemCode = "PT3-6-2-3-1-2-F";
-            transducer.InputOutputConfig.PrimaryVoltage = 11;
-            transducer.InputOutputConfig.SecondaryVoltage = 110;
-            transducer.InputOutputConfig.PrimaryCurrent = 100;
-            transducer.InputOutputConfig.MeasuringMethod = Enum_MeasuringMethod.ThreeElement;
-            transducer.InputOutputConfig.Wiring = Enum_Wiring.AsymmetricY;
-            transducer.InputOutputConfig.MeasuringMethodWithWiring = Enum_MeasuringMethodWithWiring.ThreeElementAsymmetricY;
+            Transducer transducer = ElevenKvTransducer();
             AnalogueOutputs power = transducer.InputOutputConfig.AnalogueOutput[0];
             SetOutput(power, Enum_Measurand.ActivePower, Enum_LineParameter.System, -1.905, 1.905, -20, 20);
             power.OutputBreakpoint = 5;
@@ -195,6 +181,20 @@ namespace ConfigViewPT.Tests
             arguments.FISPATLaunchCorrectly = false;
             Assert.Equal(new[] { "" }, captions);
             return file;
+        }
+
+        // A three-element transducer on 11 kV / 110 V and 100 A.
+        private static Transducer ElevenKvTransducer()
+        {
+            Transducer transducer = new Transducer();
+            transducer.ItemCode = "PT3-6-2-3-1-2-F";
+            transducer.InputOutputConfig.PrimaryVoltage = 11;
+            transducer.InputOutputConfig.SecondaryVoltage = 110;
+            transducer.InputOutputConfig.PrimaryCurrent = 100;
+            transducer.InputOutputConfig.MeasuringMethod = Enum_MeasuringMethod.ThreeElement;
+            transducer.InputOutputConfig.Wiring = Enum_Wiring.AsymmetricY;
+            transducer.InputOutputConfig.MeasuringMethodWithWiring = Enum_MeasuringMethodWithWiring.ThreeElementAsymmetricY;
+            return transducer;
         }
 
         private static void SetOutput(AnalogueOutputs output, Enum_Measurand measurand, Enum_LineParameter lineParameter,
