@@ -108,11 +108,10 @@ namespace ConfigViewSPM.Frames
                     string filePath = Path.ChangeExtension(txtSelectOutPutFile.Text, Path.GetExtension(txtSelectHashFile.Text));
                     Result = frame.PanelMeter.ApplicationController.GenerateObjFile(frame.PanelMeter.ProductId, txtSelectClemVariableFile.Text, txtSelectHashFile.Text, txtSelectTariffFile.Text, filePath, mainEnergySuppBitMask, suppFeaturesBitMask, suppConfigBitMask, suppMinMaxReadingParam, suppInstReadingParam, suppOOnOffParam, mdResetCount, exportImportType,lstScanNumber);
 
-                    //Append CRC 
-                    if (Result)
-                        CommonLibrary.AppendCRCToFile(filePath);
                     if (Result)
                     {
+                        //Append CRC 
+                        CommonLibrary.AppendCRCToFile(filePath);
                         readingErrorFLl.Text = "Object file created successfully";
                         // Fading is turned off for success so that the message stays visible.
                         // Failure messages fade out.
