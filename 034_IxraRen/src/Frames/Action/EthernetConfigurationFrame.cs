@@ -275,9 +275,12 @@ namespace IxraRen.Frames.Action
                     UpdateProgressFormDelegate = SetFailureStatus;
                     this.Invoke(UpdateProgressFormDelegate, (int)ZalviLin.Constants.OperationType.Configure_Ethernet);
                 }
-                // These two lines run on the worker thread, not through Invoke.
-                this.Cursor = System.Windows.Forms.Cursors.Default;
-                this.UpdateProgressStatusPlugIn(FStatusCode);
+                // These two lines run on the UI thread through Invoke.
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    this.Cursor = System.Windows.Forms.Cursors.Default;
+                    this.UpdateProgressStatusPlugIn(FStatusCode);
+                }));
             }
             catch (Exception ex)
             {
