@@ -322,6 +322,7 @@ namespace IxraRen.Frames.Action
                 {
                     return EntityResultCode.COMMS_FAILURE;
                 }
+                return EntityResultCode.COMMS_NOT_ESTABLISHED;
             }
             catch (Exception exc)
             {
