@@ -459,7 +459,7 @@ namespace IxraRen.Frames.Action
                             // the ones already sent.
                             for (int index = 0; index < fileIndex; index++)
                             {
-                                DeleteFTPFile(ftpURL, resources.GetString("RS_FTPUserName"), ftpPassword, resources.GetString("RS_FTPDirectory"), lstArrayFiles[index]);
+                                DeleteFTPFile(ftpURL, resources.GetString("RS_FTPUserName"), ftpPassword, resources.GetString("RS_FTPDirectory"), Path.GetFileName(lstArrayFiles[index]));
                             }
                             if (Directory.Exists(firmwareDefaultPath))
                             {
