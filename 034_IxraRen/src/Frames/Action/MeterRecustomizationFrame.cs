@@ -718,7 +718,10 @@ namespace IxraRen.Frames.Action
                     string FWNameWithoutExtn = Path.GetFileNameWithoutExtension(txtFwImage.Text);
                     // The tariff folder replaces the image's config folder. Every file in the
                     // selected tariff file's directory is copied, not only the chosen file.
-                    copyTariffFiles(strTariffilePath, System.IO.Path.Combine(System.IO.Path.Combine(firmwareImageDefaultPath, FWNameWithoutExtn), "config"));
+                    if (copyTariffFiles(strTariffilePath, System.IO.Path.Combine(System.IO.Path.Combine(firmwareImageDefaultPath, FWNameWithoutExtn), "config")) != ZalviLin.ConstantDeclaration.SUCCESS)
+                    {
+                        iRetVal = 104;
+                    }
                 }
             }
             catch (Exception ex)
@@ -877,7 +880,7 @@ namespace IxraRen.Frames.Action
 
         /// <summary>
         /// The target is deleted and recreated, so the target folder holds only the copied files. A
-        /// missing source directory returns 101, but the caller ignores this result.
+        /// missing source directory returns 101, and the caller then fails the extraction.
         /// </summary>
         private int copyTariffFiles(string sourceDir, string targetDir) 
         {
@@ -1195,19 +1198,19 @@ namespace IxraRen.Frames.Action
                 
                 // Handshake with the meter on TCP port 33333: two 0xFF bytes, "S\r", 0xC1, then
                 // 0xFD to read the clock, and finally 0xF9 to write an offset. Each step fails
-                // with 1 when the reply length or echo byte does not match. Since the condition
-                // uses &&, a step fails only when both the length and the first byte differ.
+                // with 1 when the reply length or echo byte does not match. A step fails when
+                // either the length or the first byte differs.
                 data[0] = (byte)'\xFF';
                 NetworkStream stream = client.GetStream();
                 stream.Write(data, 0, 1);
                 // A return of 1 is not the SUCCESS code, so the retry loop in
                 // FWRecustomizationProcess treats it as a failure.
-                if ((stream.Read(buffer, 0, 100) != 1) && (buffer[0] != '\xFF'))
+                if ((stream.Read(buffer, 0, 100) != 1) || (buffer[0] != '\xFF'))
                     return 1;
 
                 data[0] = (byte)'\xFF';
                 stream.Write(data, 0, 1);
-                if ((stream.Read(buffer, 0, 100) != 1) && (buffer[0] != '\xFF'))
+                if ((stream.Read(buffer, 0, 100) != 1) || (buffer[0] != '\xFF'))
                     return 1;
 
                 data[0] = (byte)'S';
@@ -1219,14 +1222,14 @@ namespace IxraRen.Frames.Action
 
                 data[0] = (byte)'\xC1';
                 stream.Write(data, 0, 1);
-                if ((stream.Read(buffer, 0, 100) != 1) && (buffer[0] != '\xC1'))
+                if ((stream.Read(buffer, 0, 100) != 1) || (buffer[0] != '\xC1'))
                     return 1;
 
                 data[0] = (byte)'\xFD';
                 stream.Write(data, 0, 1);
                 // The clock reply is eight bytes: a 0x88 header, six data bytes and an XOR
                 // checksum in the last byte.
-                if ((stream.Read(buffer, 0, 100) != 8) && (buffer[0] != '\x88'))
+                if ((stream.Read(buffer, 0, 100) != 8) || (buffer[0] != '\x88'))
                     return 1;
 
                 // The checksum starts from the 0x88 header value and XORs in bytes 1 to 6, so it
@@ -1269,7 +1272,7 @@ namespace IxraRen.Frames.Action
                 stream.Write(data, 0, 9);
                 // A 0xFC reply acknowledges the time set. The client is closed only on this
                 // success path.
-                if ((stream.Read(buffer, 0, 100) != 1) && (buffer[0] != '\xFC'))
+                if ((stream.Read(buffer, 0, 100) != 1) || (buffer[0] != '\xFC'))
                 {
                     return 1;
                 }
