@@ -267,6 +267,15 @@ namespace IxraRen.Frames.Action
             catch (Exception ex)
             {
                 Logger.Log("TimeSetFrame", "timeSetCallback :" + ex.Message);
+                try
+                {
+                    FStatusCode = Convert.ToInt32(StatusMessageDescription.LeafAccessStatusCode.METER_TIME_NOT_REACHABLE);
+                    this.Invoke(new UpdateProgressForm(SetFailureStatus), Convert.ToInt32(OperationType.TIMESET));
+                }
+                catch (Exception exInner)
+                {
+                    Logger.Log("TimeSetFrame", "timeSetCallback :" + exInner.Message);
+                }
             }
         }
 
@@ -370,7 +379,6 @@ namespace IxraRen.Frames.Action
             }
             catch (Exception exp)
             {
-                timeSyncThread.Abort();
                 Logger.Log("TimeSetFrame: TimeSetFrame_VisibleChanged_2", exp.Message);
             }
             this.ResumeLayout();
