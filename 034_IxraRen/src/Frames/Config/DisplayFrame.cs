@@ -1430,10 +1430,13 @@ namespace IxraRen.Frames.Config
                 tvSelDispList.SelectedNode = null;
                 tvMstDispList.SelectedNode = null;
                 tvMstDispList.Focus();
-                // SelectedNode was set to null just above, so these lines throw and the catch
-                // shows the message in the status label.
-                tvMstDispList.SelectedNode.BackColor = SystemColors.Highlight;
-                tvMstDispList.SelectedNode.ForeColor = SystemColors.HighlightText;
+                // SelectedNode was set to null just above, so these lines only run when a node
+                // is still selected.
+                if (tvMstDispList.SelectedNode != null)
+                {
+                    tvMstDispList.SelectedNode.BackColor = SystemColors.Highlight;
+                    tvMstDispList.SelectedNode.ForeColor = SystemColors.HighlightText;
+                }
             }
             catch (Exception ex)
             {
