@@ -1429,9 +1429,9 @@ namespace IxraRen.Frames.Config
                 int delay_Rest_Sec = 0;
                 delayList = new List<KeyValuePair<string, int>>();
                 // The seconds list steps by half of FLimRecOccurrenceTime.FCurrentValue; a current
-                // value of 10 gives 00, 05, 10 … 55, while a value below 2 makes the step zero and
-                // the loop never ends.
-                for (int i = 0; i < 60; i = i + ((stepIncInSec) / 2))
+                // value of 10 gives 00, 05, 10 … 55, while a value below 2 gives a step of one
+                // second.
+                for (int i = 0; i < 60; i = i + Math.Max(1, (stepIncInSec) / 2))
                 {
                     delay_Rest_Sec = i % 60;
                     delayList.Add(new KeyValuePair<string, int>(delay_Rest_Sec.ToString("D2"), delay_Rest_Sec));
@@ -1511,9 +1511,9 @@ namespace IxraRen.Frames.Config
                 int delay_Occ_Sec = 0;
                 delayList = new List<KeyValuePair<string, int>>();
                 // The seconds list steps by half of FLimRecOccurrenceTime.FCurrentValue; a current
-                // value of 10 gives 00, 05, 10 … 55, while a value below 2 makes the step zero and
-                // the loop never ends.
-                for (int i = 0; i < 60; i = i + ((stepIncInSec) / 2))
+                // value of 10 gives 00, 05, 10 … 55, while a value below 2 gives a step of one
+                // second.
+                for (int i = 0; i < 60; i = i + Math.Max(1, (stepIncInSec) / 2))
                 {
                     delay_Occ_Sec = i % 60;
                     delayList.Add(new KeyValuePair<string, int>(delay_Occ_Sec.ToString("D2"), delay_Occ_Sec));
@@ -1920,11 +1920,11 @@ namespace IxraRen.Frames.Config
 
                         if (evntMst.FIsLimitApplicable)
                         {
-                            // Casting the default to double needs a matching limit detail; with no
-                            // RESTORATION detail, FirstOrDefault gives the default of its type.
+                            // Casting the default to double needs a matching OCCURRENCE limit
+                            // detail; with no RESTORATION detail the restoration limit stays null.
                             eventalarmrec.FOccurrenceLimit = (double)(from m in evntMst.FEventAlarmLimitDetails where (m.FLimitType.ToUpper().Trim() == "OCCURRENCE") select m.FDefaultValue).FirstOrDefault();
                             eventalarmrec.FOccurrenceOffset = (from e in evntMst.FEventAlarmLimitDetails where (e.FLimitType.ToUpper().Trim() == "OCCURRENCE") select e.FOffsetSection).FirstOrDefault();
-                            eventalarmrec.FRestorationLimit = (double)(from m in evntMst.FEventAlarmLimitDetails where (m.FLimitType.ToUpper().Trim() == "RESTORATION") select m.FDefaultValue).FirstOrDefault();
+                            eventalarmrec.FRestorationLimit = (from m in evntMst.FEventAlarmLimitDetails where (m.FLimitType.ToUpper().Trim() == "RESTORATION") select (double?)m.FDefaultValue).FirstOrDefault();
                             eventalarmrec.FRestorationOffset = (from e in evntMst.FEventAlarmLimitDetails where (e.FLimitType.ToUpper().Trim() == "RESTORATION") select e.FOffsetSection).FirstOrDefault();
                             eventalarmrec.FUnitOcc = (from e in evntMst.FEventAlarmLimitDetails where (e.FLimitType.ToUpper().Trim() == "OCCURRENCE") select e.FUnitValue).FirstOrDefault();
                             eventalarmrec.FUnitRest = (from e in evntMst.FEventAlarmLimitDetails where (e.FLimitType.ToUpper().Trim() == "RESTORATION") select e.FUnitValue).FirstOrDefault();
