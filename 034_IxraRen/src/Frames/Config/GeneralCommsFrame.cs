@@ -404,7 +404,7 @@ namespace IxraRen.Frames.Config {
                 txtTimSyncMinutesProQ.Enabled = true;
                 // A missing or non-positive interval on ProQ starts at 60 minutes; 3600 seconds is
                 // shown as 60.
-                if (_panelMeter.FObjController.FObjConfigurationData.FObjGCommsData.FSyncInterval <= 0)
+                if (_panelMeter.FObjController.FObjConfigurationData.FObjGCommsData.FSyncInterval.GetValueOrDefault() <= 0)
                 {
                     txtTimSyncMinutesProQ.Text = "60";
                 }
@@ -439,7 +439,7 @@ namespace IxraRen.Frames.Config {
             {
                 // Removal comes first; index 0 then points at the smallest non-zero interval.
                 CmbxTimeSyncHour.Items.Remove("00");
-                if (_panelMeter.FObjController.FObjConfigurationData.FObjGCommsData.FSyncInterval.Value == 0)
+                if (_panelMeter.FObjController.FObjConfigurationData.FObjGCommsData.FSyncInterval.GetValueOrDefault() == 0)
                 {
                     CmbxTimeSyncHour.SelectedIndex = 0;
                 }
@@ -998,9 +998,11 @@ namespace IxraRen.Frames.Config {
                             // it does not clear the addresses, reset the UTC offset or overwrite
                             // FSyncInterval.
                             rdbTimeSynYes.CheckedChanged -= new EventHandler(rdbTimeSynYes_CheckedChanged);
+                            rdbTimeSyncNo.CheckedChanged -= new EventHandler(rdbTimeSynYes_CheckedChanged);
                             rdbTimeSynYes.Checked = true;
                             
                             rdbTimeSynYes.CheckedChanged += new EventHandler(rdbTimeSynYes_CheckedChanged);
+                            rdbTimeSyncNo.CheckedChanged += new EventHandler(rdbTimeSynYes_CheckedChanged);
             
                             if (_panelMeter.FObjController.FObjConfigurationData.FObjMasterConfig.DLMSMeterType == (int)MeterTypes.ProQ)
                             {
@@ -1503,9 +1505,9 @@ namespace IxraRen.Frames.Config {
                                 if (grpbxSNTPConfiguration.Visible)
                                 {
                                     grpbxSNTPConfiguration.Enabled = false;
-                                    // Here the No radio is unchecked rather than checked, unlike
-                                    // the Ethernet default branch.
-                                    rdbTimeSyncNo.Checked = false;
+                                    // As in the Ethernet default branch, the No radio is checked
+                                    // so time sync is forced off.
+                                    rdbTimeSyncNo.Checked = true;
                                 }
                                 break;
                             default:
