@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -553,25 +554,24 @@ namespace IxraRen.Frames.Config
                 var aName = daOrdoi.Attribute("name");
                 if (aName == null)
                 {
-                    // This is a return, not a continue. An element without a name, or one with no
-                    // matching node, also stops the remaining siblings at this level from being
-                    // read.
-                    return;
+                    // An element without a name, or one with no matching node, is skipped and the
+                    // remaining siblings at this level are still read.
+                    continue;
                 }
 
                 NodeBase nodeDAOrDO = lnroot.FindChildNode(aName.Value);
                 if (nodeDAOrDO == null)
                 {
-                    return;
+                    continue;
                 }
 
                 if (daOrdoi.Name.LocalName.ToUpper().Equals("DAI") && aName.Value.ToUpper().Equals("CONFIGREV"))
                 {
                     AObjCfgData.FObjIEC61850Data.FobjIEDDetails.ConfigRevision = daOrdoi.Value;
-                    // Example: IEDInst "LD0", LN "LLN0", DO "NamPlt" and DAI "configRev" give
+                    // Example: LD "LD0", LN "LLN0", DO "NamPlt" and DAI "configRev" give
                     // "LD0/LLN0.NamPlt.configRev". This assumes the DAI sits directly under a DOI
-                    // under an LN.
-                    AObjCfgData.FObjIEC61850Data.FobjIEDDetails.ConfigRevisionPath = AObjCfgData.FObjIEC61850Data.FobjIEDDetails.IEDInst + "/" + nodeDAOrDO.Parent.Parent.Name +
+                    // under an LN under an LD.
+                    AObjCfgData.FObjIEC61850Data.FobjIEDDetails.ConfigRevisionPath = nodeDAOrDO.Parent.Parent.Parent.Name + "/" + nodeDAOrDO.Parent.Parent.Name +
                         "." + nodeDAOrDO.Parent.Name + "." + aName.Value;
                 }
 
@@ -636,14 +636,14 @@ namespace IxraRen.Frames.Config
                         }
                         else if (type == DataAttributeType.FLOAT32)
                         {
-                            // float.Parse and double.Parse use the current culture, so the decimal
-                            // separator accepted follows the machine's settings.
-                            dataNode.DataValue = float.Parse(element.Value);            //for float type
+                            // float.Parse and double.Parse use the invariant culture, so the
+                            // decimal separator is always a dot.
+                            dataNode.DataValue = float.Parse(element.Value, CultureInfo.InvariantCulture);            //for float type
                             dataNode.DataType = scsm_MMS_TypeEnum.floatingpoint;
                         }
                         else if (type == DataAttributeType.FLOAT64)
                         {
-                            dataNode.DataValue = double.Parse(element.Value);           //For double type
+                            dataNode.DataValue = double.Parse(element.Value, CultureInfo.InvariantCulture);           //For double type
                             dataNode.DataType = scsm_MMS_TypeEnum.floatingpoint;
                         }
                         // Once a Val is found, the element is never descended into. Types not
@@ -836,12 +836,13 @@ namespace IxraRen.Frames.Config
                 try
                 {
                     // Single throws when the lnType matches no node type, or more than one. The LN
-                    // is then logged and skipped, and is never added to the LD.
+                    // is then logged and added to the LD without children, so positions stay aligned.
                     nodeType = AObjCfgData.FObjIEC61850Data.FobjIEDDetails._nodeTypes.Single(nt => nt.Name.Equals(type));
                 }
                 catch (Exception ex)
                 {
                     Logger.Log("IEC61850ConfigurationFrame", "CreateLogicalNodesIEC :" + ex.Message);
+                    ld.AddChildNode(nodeLN);
                     continue;
                 }
 
