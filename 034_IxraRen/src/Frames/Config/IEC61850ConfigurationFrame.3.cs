@@ -68,33 +68,13 @@ namespace IxraRen.Frames.Config
 
                             instNode.SCL_UpperDOName = dataObject.Name;
 
-                            foreach (ConfigurationData.NodeBase instDo in dataTypeSDO.GetChildNodes())
-                            {
-                                if (instDo is ConfigurationData.NodeDO)
-                                {
-                                    CreateSDO_DA(AObjCfgData, instNode, dataTypeSDO);
-                                }
-                                else
-                                {
-                                    CreateDataAttributesIEC(AObjCfgData, instNode, instDo);
-                                }
-                            }
+                            CreateSDO_DA(AObjCfgData, instNode, dataTypeSDO);
                         }
 
                     }
                     else
                     {
-                        foreach (ConfigurationData.NodeBase instDo in dataTypeSDO.GetChildNodes())
-                        {
-                            if (instDo is ConfigurationData.NodeDO)
-                            {
-                                CreateSDO_DA(AObjCfgData, newNode, dataTypeSDO);
-                            }
-                            else
-                            {
-                                CreateDataAttributesIEC(AObjCfgData, newNode, instDo);
-                            }
-                        }
+                        CreateSDO_DA(AObjCfgData, newNode, dataTypeSDO);
                     }
                 }
                 // Attributes declared directly on the data object type are added to the same
@@ -165,6 +145,7 @@ namespace IxraRen.Frames.Config
                 {
                     ConfigurationData.NodeData child = new ConfigurationData.NodeData(dtNode.Name);
                     child.SCL_BType = (dtNode as ConfigurationData.NodeData).SCL_BType;
+                    child.SCL_ArraySize = (dtNode as ConfigurationData.NodeData).SCL_ArraySize;
                     child.SCL_FCDesc = (dtNode as ConfigurationData.NodeData).SCL_FCDesc;
                     if (child.SCL_FCDesc == null)
                     {
@@ -181,6 +162,9 @@ namespace IxraRen.Frames.Config
                         for (int i = 0; i < child.SCL_ArraySize; i++)
                         {
                             ConfigurationData.NodeData subChild = new ConfigurationData.NodeData("[" + i.ToString() + "]");
+                            subChild.SCL_BType = child.SCL_BType;
+                            subChild.SCL_FCDesc = child.SCL_FCDesc;
+                            subChild.SCL_TrgOps = child.SCL_TrgOps;
                             child.AddChildNode(subChild);
                             CreateDataAttributesSubChildIEC(AObjCfgData, dtNode, subChild);
                         }
