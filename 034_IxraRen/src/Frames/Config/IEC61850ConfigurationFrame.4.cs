@@ -221,7 +221,7 @@ namespace IxraRen.Frames.Config
                             // The "db [CF]" node sits four levels below the LD: its parent names
                             // the data object, and the node four levels up names the LD searched
                             // here.
-                            var DONode = _panelMeter.FObjController.FObjConfigurationData.FObjIEC61850Data.FobjIEDDetails.GetChildNodeByName(databasename).GetChildNodes().Where(row => row.Name == par).Where(row => row.Name == parentname).SelectMany(p => ((p as NodeLN)).GetChildNodes(), (p, child) => child).
+                            var DONode = _panelMeter.FObjController.FObjConfigurationData.FObjIEC61850Data.FobjIEDDetails.GetChildNodeByName(databasename).GetChildNodes().Where(row => row.Name == par).SelectMany(p => ((p as NodeLN)).GetChildNodes(), (p, child) => child).Where(c => c.Name == parentname).
                                 AsEnumerable().FirstOrDefault();
                             // The "db" leaf becomes the selected data node, the same as for a DOI.
                             this.aSelDOINode = ((NodeData)DONode.GetChildNodeByName(LNNodeName).GetChildNodeByName("db"));
