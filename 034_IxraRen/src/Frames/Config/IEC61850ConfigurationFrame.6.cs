@@ -387,7 +387,7 @@ namespace IxraRen.Frames.Config
                           ResourceFile.Rx_IEC61850.RS_FTPUserName,
                           stPassword,
                           ResourceFile.Rx_IEC61850.RS_FTPDirectory,
-                          sFileLst[j]);
+                          Path.GetFileName(sFileLst[j]));
                     }
                     // After this, a new upload needs ValidateBeforeUploadingFile to extract the
                     // package again.
@@ -952,9 +952,9 @@ namespace IxraRen.Frames.Config
         }
 
         /// <summary>
-        /// Walks one path segment per level, matching names case-insensitively. The first matched
-        /// element whose name contains "D" in any case, or is "db", gets its Val set, and that ends
-        /// the walk at this level even if segments remain. An element without a name attribute
+        /// Walks one path segment per level, matching names case-insensitively. The first element
+        /// matched on the last segment whose name contains "D" in any case, or is "db", gets its
+        /// Val set, and that ends the walk at this level. An element without a name attribute
         /// stops the search at that level. A matched element without a Val child throws.
         /// </summary>
         private void UpdateDAIinXDOCRecursive(IEnumerable<XElement> elements, XNamespace ns, string[] adotSplit, int aIndex, string aNewValue)
@@ -968,7 +968,7 @@ namespace IxraRen.Frames.Config
                 }
                 if (aname.Value.ToUpper().Equals(adotSplit[aIndex].ToUpper()))
                 {
-                    if (aname.Value.ToUpper().Contains("D") || aname.Value == "db")
+                    if (aIndex == adotSplit.Length - 1 && (aname.Value.ToUpper().Contains("D") || aname.Value == "db"))
                     {
                         dai.Element(ns + "Val").SetValue(aNewValue);
 
