@@ -393,36 +393,43 @@ namespace IxraRen.Frames.Config
         /// </summary>
         public void SetConfigurationCallBack(IAsyncResult ar)
         {
-            int StatusCode = 0;
-            StatusCode = _SetConfigurationDelegate.EndInvoke(ar);
-            FStatusCode = StatusCode;
+            try
+            {
+                int StatusCode = 0;
+                StatusCode = _SetConfigurationDelegate.EndInvoke(ar);
+                FStatusCode = StatusCode;
 
-            if (StatusCode == 0)
-            {
-                // This method runs off the UI thread (it reaches the form only through Invoke), so
-                // the 10 second sleep holds back only the success message, not the form. Only a
-                // zero status waits; failures are reported at once.
-                System.Threading.Thread.Sleep(10000);
-                UpdateProgressFormDelegate = new UpdateProgressForm(SetSuccessStatus);
-            }
-            else
-            {
-                // Codes 3 and 4 are stored as 51, and only in FStatusCode, which SetFailureStatus
-                // uses to pick its text. The raw StatusCode still goes to
-                // UpdateProgressStatusPlugIn below.
-                if (StatusCode == 3 || StatusCode == 4)
+                if (StatusCode == 0)
                 {
-                    FStatusCode = 51;
+                    // This method runs off the UI thread (it reaches the form only through Invoke), so
+                    // the 10 second sleep holds back only the success message, not the form. Only a
+                    // zero status waits; failures are reported at once.
+                    System.Threading.Thread.Sleep(10000);
+                    UpdateProgressFormDelegate = new UpdateProgressForm(SetSuccessStatus);
                 }
-                UpdateProgressFormDelegate = new UpdateProgressForm(SetFailureStatus);
-            }
-            // Invoke is synchronous, so FStatusCode is already set when SetSuccessStatus or
-            // SetFailureStatus reads it on the UI thread. Keep that assignment above this call.
-            Invoke((Delegate)UpdateProgressFormDelegate, new object[] { ZalviLin.OperationType.SetConfigurationData });
-            
-            this.UpdateMeterStatusDetailPlugIn(_panelMeter.FObjController.ReturnMeterStatusDetails(_panelMeter.FObjController.FObjConfigurationData, false, false, string.Empty));
+                else
+                {
+                    // Codes 3 and 4 are stored as 51, and only in FStatusCode, which SetFailureStatus
+                    // uses to pick its text. The raw StatusCode still goes to
+                    // UpdateProgressStatusPlugIn below.
+                    if (StatusCode == 3 || StatusCode == 4)
+                    {
+                        FStatusCode = 51;
+                    }
+                    UpdateProgressFormDelegate = new UpdateProgressForm(SetFailureStatus);
+                }
+                // Invoke is synchronous, so FStatusCode is already set when SetSuccessStatus or
+                // SetFailureStatus reads it on the UI thread. Keep that assignment above this call.
+                Invoke((Delegate)UpdateProgressFormDelegate, new object[] { ZalviLin.OperationType.SetConfigurationData });
+                
+                this.UpdateMeterStatusDetailPlugIn(_panelMeter.FObjController.ReturnMeterStatusDetails(_panelMeter.FObjController.FObjConfigurationData, false, false, string.Empty));
 
-            this.UpdateProgressStatusPlugIn(StatusCode);
+                this.UpdateProgressStatusPlugIn(StatusCode);
+            }
+            catch (Exception ex)
+            {
+                Logger.Log("IEC61850ConfigurationFrame", "SetConfigurationCallBack() " + ex.Message);
+            }
         }
 
         public void SetUpProgress(int OpnCode)
