@@ -263,7 +263,7 @@ namespace IxraRen.Frames.Config
                 if (tbcIODefinition.SelectedIndex == 0)
                     exists = Dt.AsEnumerable().Where(Data => { return Data.Field<string>(ResourceFile.Rx_IODefinition.COL_FunctionNo) == Convert.ToString(cmbbxOutputFunction.SelectedIndex) && Data.Field<string>(ResourceFile.Rx_IODefinition.COL_STATE) == tabPage1.Text; }).ToList();
                 else
-                    exists = Dt.AsEnumerable().Where(Data => { return Data.Field<string>(ResourceFile.Rx_IODefinition.COL_FunctionNo) == Convert.ToString(cmbbxInputFunct.SelectedIndex) && Data.Field<string>(ResourceFile.Rx_IODefinition.COL_STATE) == tabPage2.Text && Data.Field<string>(ResourceFile.Rx_IODefinition.COL_PerdNo) == cmbbxInputFunct.Text; }).ToList();
+                    exists = Dt.AsEnumerable().Where(Data => { return Data.Field<string>(ResourceFile.Rx_IODefinition.COL_FunctionNo) == Convert.ToString(cmbbxInputFunct.SelectedIndex) && Data.Field<string>(ResourceFile.Rx_IODefinition.COL_STATE) == tabPage2.Text && Data.Field<string>(ResourceFile.Rx_IODefinition.COL_PerdNo) == (cmbbxInputFunct.SelectedIndex == 1 ? Convert.ToString(cmbPeriods.SelectedIndex) : "0"); }).ToList();
 
                 if (exists.Count > 0)
                 {
