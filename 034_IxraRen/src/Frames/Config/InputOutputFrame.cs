@@ -1913,7 +1913,7 @@ namespace IxraRen.Frames.Config
                     lblHelpEvents.Text = resources.GetString("PulseRangeMsg") + " " + (_panelMeter.FObjController.FObjConfigurationData.FObjIOTypeDefinition.FPulseConstantProQ / 100F) + " to " + _panelMeter.FObjController.FObjConfigurationData.FObjIOTypeDefinition.FPulseConstantProQ;
                 }
                 lblHelpEvents.Visible = true;
-                _panelMeter.FObjController.FObjConfigurationData.FObjIOTypeDefinition.FPulseConstantCurrentValueProQ = (float)Math.Round(Convert.ToSingle(this.txtPulseConstantProQ.Text, System.Globalization.CultureInfo.InvariantCulture), 5);
+                _panelMeter.FObjController.FObjConfigurationData.FObjIOTypeDefinition.FPulseConstantCurrentValueProQ = (float)Math.Round(Convert.ToSingle(this.txtPulseConstantProQ.Text, System.Globalization.CultureInfo.CurrentCulture), 5);
             }
         }
 
