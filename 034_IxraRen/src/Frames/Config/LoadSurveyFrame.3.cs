@@ -152,8 +152,8 @@ namespace IxraRen.Frames.Config
                 {
                     // Only the first disabled-energy rule whose FSIP equals the logger's selected
                     // interval is applied; any rule with a different FSIP falls into the else
-                    // branch, which re-enables every energy parameter and restores its check state
-                    // and colour.
+                    // branch, which re-enables every energy parameter not disabled for the selected
+                    // interval and restores its check state and colour.
                     if (_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[ALoggerNo].FSIPSelValue == _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.FLoadSurveyDisabledEnergy[i].FSIP)
                     {
                         string LStrParameterName = _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[ALoggerNo].FObjListEnergyParam.Where(row => row.FParameterCode == _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.FLoadSurveyDisabledEnergy[i].FEnergyCodeToDisable).Select(row => row.FParameterName).AsEnumerable().FirstOrDefault();
@@ -190,6 +190,10 @@ namespace IxraRen.Frames.Config
                     {
                         for (int k = 0; k < _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[ALoggerNo].FObjListEnergyParam.Count; k++)
                         {
+                            if (_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.FLoadSurveyDisabledEnergy.Any(rule => rule.FSIP == _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[ALoggerNo].FSIPSelValue && rule.FEnergyCodeToDisable == _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[ALoggerNo].FObjListEnergyParam[k].FParameterCode))
+                            {
+                                continue;
+                            }
                             _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[ALoggerNo].FObjListEnergyParam[k].FIsEnabled = true;
                             if (AlvSurveyChn.Items.Count > 0)
                             {
