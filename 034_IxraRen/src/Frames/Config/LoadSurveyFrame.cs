@@ -600,6 +600,10 @@ namespace IxraRen.Frames.Config
                     if (cmbSIPSupported.SelectedIndex == -1)
                         cmbSIPSupported.SelectedIndex = cmbSIPSupported.Items.IndexOf(15);
                 }
+                else
+                {
+                    cmbSIPSupported.SelectedIndex = cmbSIPSupported.Items.IndexOf(_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FSIPSelValue);
+                }
             }
             if (GrpBxSSP.Visible)
             {
