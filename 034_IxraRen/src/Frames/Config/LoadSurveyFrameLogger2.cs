@@ -163,10 +163,9 @@ namespace IxraRen.Frames.Config
             {
                 for (int i = 0; i < lvSurveyChnLogger2.Items.Count; i++)
                 {
-                    // List view rows map one-to-one onto FObjListEnergyParam by index. When
-                    // SetupControlLogger2 skipped a status flag row, every later row is offset by
-                    // one, so this only lines up when the status flag is the last entry or absent.
-                    this.lvSurveyChnLogger2.Items[i].Checked = _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListEnergyParam[i].FIsSelected;
+                    // List view rows map onto FObjListEnergyParam through GetEnergyParamIndexLogger2,
+                    // which steps over the status flag entries that SetupControlLogger2 left out.
+                    this.lvSurveyChnLogger2.Items[i].Checked = _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListEnergyParam[GetEnergyParamIndexLogger2(i)].FIsSelected;
                 }
                 CheckListView(lvSurveyChnLogger2);
             }
@@ -203,6 +202,23 @@ namespace IxraRen.Frames.Config
             // Runs last, so controls that logger-wise rules disable are not enabled again by the
             // steps above.
             DisableControlsLoggerWise(2);
+        }
+
+        private int GetEnergyParamIndexLogger2(int rowIndex)
+        {
+            var tEnergyParams = _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListEnergyParam;
+            var tMeterType = _panelMeter.FObjController.FObjConfigurationData.FObjMasterConfig.DLMSMeterType;
+            bool tSkipsStatusFlag = tMeterType == (int)SEMMeterClasses.DLMSStatic || tMeterType == (int)SEMMeterClasses.ProM_Ultra || tMeterType == (int)SEMMeterClasses.DLMSStaticThreePhase || tMeterType == (int)SEMMeterClasses.SGR16;
+            int tRow = -1;
+            for (int i = 0; i < tEnergyParams.Count; i++)
+            {
+                bool tIsStatusFlag = tSkipsStatusFlag && (tEnergyParams[i].FParameterName.ToUpper().Contains("STATUS FLAG") || (tMeterType == (int)SEMMeterClasses.SGR16 && tEnergyParams[i].FParameterCode == (int)SEMStructureParameters.StatusFlag));
+                if (!tIsStatusFlag && ++tRow == rowIndex)
+                {
+                    return i;
+                }
+            }
+            return rowIndex;
         }
 
         private void lvInstParamGlobalLogger2_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
@@ -381,8 +397,8 @@ namespace IxraRen.Frames.Config
 
 
                 // FIsUpdated is raised during validation, so the check can treat this as a
-                // replacement and not a new entry. It is cleared only on success; when validation
-                // fails, the flag stays true.
+                // replacement and not a new entry. It is cleared again whether validation
+                // succeeds or fails.
                 this._panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.FIsUpdated = true;
                 int tResultCode = this._panelMeter.FObjController.ValidateRecord(tValidateLoggerparameter, this._panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.FObjSectionInfo.FStructSectionNumber);
                 if (tResultCode == 0)
@@ -397,11 +413,13 @@ namespace IxraRen.Frames.Config
                 {
                     SetStatusMessage(true);
                     FdLblErrorMsg.Text = ResultCodeDesc.GetResultCodeMessage(tResultCode);
+                    this._panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.FIsUpdated = false;
                 }
             }
             catch (Exception ex)
             {
                 Logger.Log("LoadSurveyFrame", "btnUpdateLogger1_Click : " + ex.Message);
+                this._panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.FIsUpdated = false;
             }
 
         }
@@ -435,12 +453,14 @@ namespace IxraRen.Frames.Config
                 {
                     SetStatusMessage(true);
                     FdLblErrorMsg.Text = ResultCodeDesc.GetResultCodeMessage(tResultCode);
+                    this._panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.FIsUpdated = false;
                 }
             }
 
             catch (Exception ex)
             {
                 Logger.Log("LoadSurveyFrame", "btnUpdateIndvHarmncLogger1_Click : " + ex.Message);
+                this._panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.FIsUpdated = false;
             }
         }
 
@@ -450,9 +470,10 @@ namespace IxraRen.Frames.Config
             // checks skip validation. The days and count labels still refresh.
             if (ListViewItemCheck) //Recursive avoidance when updating from config to the list view
             {
+                int tParamIndex = GetEnergyParamIndexLogger2(e.Index);
                 // A disabled parameter keeps its current check state, so the checkbox acts as
                 // read-only.
-                if (!_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListEnergyParam[e.Index].FIsEnabled) //Disable the checkbox
+                if (!_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListEnergyParam[tParamIndex].FIsEnabled) //Disable the checkbox
                 {
                     e.NewValue = e.CurrentValue;
                     return;
@@ -461,11 +482,11 @@ namespace IxraRen.Frames.Config
                 ConfigurationData.Cfg_Parameters tParams;
                 tParams = new ConfigurationData.Cfg_Parameters();
                 tParams.FIsSelected = (e.NewValue == CheckState.Checked) ? true : false;
-                tParams.FParameterName = _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListEnergyParam[e.Index].FParameterName;
+                tParams.FParameterName = _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListEnergyParam[tParamIndex].FParameterName;
                 tParams.FSubSectionNo = 1;
                 // The selection is written before validation, since the check may count the
                 // current selection. On failure it is reset to false below.
-                _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListEnergyParam[e.Index].FIsSelected = (e.NewValue == CheckState.Checked) ? true : false;
+                _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListEnergyParam[tParamIndex].FIsSelected = (e.NewValue == CheckState.Checked) ? true : false;
 
                 int tResultCode = _panelMeter.FObjController.ValidateRecord(tParams, this._panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.FObjSectionInfo.FStructSectionNumber);
                 if (tResultCode == 0)
@@ -473,13 +494,13 @@ namespace IxraRen.Frames.Config
                     SetStatusMessage(false);
                     // FIsEnabled was already checked true at the top, so in practice only the
                     // first branch runs.
-                    if (_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListEnergyParam[e.Index].FIsEnabled)
+                    if (_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListEnergyParam[tParamIndex].FIsEnabled)
                     {
-                        _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListEnergyParam[e.Index].FIsSelected = (e.NewValue == CheckState.Checked) ? true : false;
+                        _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListEnergyParam[tParamIndex].FIsSelected = (e.NewValue == CheckState.Checked) ? true : false;
                     }
                     else
                     {
-                        if (_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListEnergyParam[e.Index].FIsSelected)  //Not Enabled - Default Checked
+                        if (_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListEnergyParam[tParamIndex].FIsSelected)  //Not Enabled - Default Checked
                             e.NewValue = CheckState.Checked;
                         else
                             e.NewValue = CheckState.Unchecked;//Not Enabled - Default Unchecked                                      
@@ -489,7 +510,7 @@ namespace IxraRen.Frames.Config
                 {
                     // A rejected check is forced to unchecked, both in the list and in the config.
                     e.NewValue = CheckState.Unchecked;
-                    _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListEnergyParam[e.Index].FIsSelected = false;
+                    _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[2].FObjListEnergyParam[tParamIndex].FIsSelected = false;
                     SetStatusMessage(true);
                     FdLblErrorMsg.Text = ResultCodeDesc.GetResultCodeMessage(tResultCode);
                     // Result code 6 also sets an image on the first column header.
