@@ -1089,7 +1089,7 @@ namespace IxraRen.Frames.Config
                     if (_panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FReadCommissioningParameter.VoltagePrimaryProq != 0 && _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FReadCommissioningParameter.CurrentPrimaryProq != 0)
                     {
                         PrimaryVoltage = _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FReadCommissioningParameter.VoltagePrimaryProq;
-                        PrimaryCurrent = (_panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FReadCommissioningParameter.CurrentMaxProq * _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FReadCommissioningParameter.CurrentPrimaryProq);
+                        PrimaryCurrent = (_panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FReadCommissioningParameter.CurrentMaxProq * _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FReadCommissioningParameter.CurrentPrimaryProq) / _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FReadCommissioningParameter.CurrentSecondaryProq;
                     }
                     else
                     {
@@ -1290,7 +1290,7 @@ namespace IxraRen.Frames.Config
 
                 // Only a positive value inside the range is stored in PulseconstantFlashProQ. A
                 // value of 0 is neither stored nor flagged.
-                double typeval = Convert.ToDouble(txtMeterConstValue.Text);
+                double typeval; double.TryParse(txtMeterConstValue.Text, out typeval);
                 
                 if (typeval > 0)
                 {
