@@ -638,8 +638,8 @@ namespace IxraRen.Frames.Config
                     {
                         // The basic current and the secondary current are kept equal. Both come
                         // from the same entry.
-                        _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentbasicProq = Convert.ToSingle(txtSCProq.Text);
-                        _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentSecondaryProq = Convert.ToSingle(txtSCProq.Text);
+                        _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentbasicProq = Convert.ToSingle(txtSCProq.Text.Replace(",", "."), en_Culture);
+                        _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentSecondaryProq = Convert.ToSingle(txtSCProq.Text.Replace(",", "."), en_Culture);
                         txtBCProq.Text = txtSCProq.Text;
 
                         // After a successful check, the label is based on the stored secondary
@@ -680,11 +680,11 @@ namespace IxraRen.Frames.Config
 
                 if (Result == (int)ValidateScalingInformation.NoError)
                 {
-                    // The rounded entered value is compared with the stored maximum current. Only
+                    // The rounded validated maximum current is compared with the stored one. Only
                     // a real change triggers the confirmation that can clear commissioning data.
                     // The return value is ignored, so the new value is stored whether the user
                     // answers Yes or No.
-                    if (_panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentMaxProq != (float)Math.Round(Convert.ToSingle(cmbxMaxCurrentProq.Text), 2))
+                    if ((float)Math.Round(_panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentMaxProq, 2) != (float)Math.Round(maxcursec, 2))
                     {
                         //Asks the user for confirmation before the commissioning data is cleared.
                         CheckCommisiongChangeOrNot();
