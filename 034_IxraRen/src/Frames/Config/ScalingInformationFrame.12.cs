@@ -49,7 +49,7 @@ namespace IxraRen.Frames.Config
 
             if (datagridCTProQEditable.Rows[0].Cells[0].Value != null)
             {
-                if (datagridCTProQEditable.Rows[0].Cells[0].Value.ToString() != "0" || datagridCTProQEditable.Rows[0].Cells[0].Value.ToString() != "") //ProQ change since by default there is no "0" value assigned.
+                if (datagridCTProQEditable.Rows[0].Cells[0].Value.ToString() != "0" && datagridCTProQEditable.Rows[0].Cells[0].Value.ToString() != "") //ProQ change since by default there is no "0" value assigned.
                 {
                     _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FIsCTVTProQDataSelected = 0;
 
@@ -101,7 +101,7 @@ namespace IxraRen.Frames.Config
 
             if (datagridVTHarmonicsProQEditable.Rows[0].Cells[0].Value != null)
             {
-                if (datagridVTHarmonicsProQEditable.Rows[0].Cells[0].Value.ToString() != "0" || datagridVTHarmonicsProQEditable.Rows[0].Cells[0].Value.ToString() != "")  //ProQ change since by default there is no "0" value assigned.
+                if (datagridVTHarmonicsProQEditable.Rows[0].Cells[0].Value.ToString() != "0" && datagridVTHarmonicsProQEditable.Rows[0].Cells[0].Value.ToString() != "")  //ProQ change since by default there is no "0" value assigned.
                 {
                     _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FIsCTVTProQDataSelected = 0;
                     if (datagridVTHarmonicsProQEditable.Rows.Count >= 3)
@@ -290,14 +290,14 @@ namespace IxraRen.Frames.Config
         {
             // Parsing uses the invariant culture, so a decimal point is expected whatever the
             // regional settings are.
-            OldValue = Convert.ToSingle(txtPVProq.Text, System.Globalization.CultureInfo.InvariantCulture);
+            float.TryParse(txtPVProq.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out OldValue);
         }
         #endregion
 
         #region txtPVProq_Click(object sender, EventArgs e)
         private void txtPVProq_Click(object sender, EventArgs e)
         {
-            OldValue = Convert.ToSingle(txtPVProq.Text, System.Globalization.CultureInfo.InvariantCulture);
+            float.TryParse(txtPVProq.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out OldValue);
         }
         #endregion
 
@@ -315,14 +315,14 @@ namespace IxraRen.Frames.Config
         private void txtPCProq_Click(object sender, EventArgs e)
         {
             // This conversion uses the current culture, unlike the voltage fields.
-            OldValue = Convert.ToSingle(txtPCProq.Text);
+            float.TryParse(txtPCProq.Text, out OldValue);
         }
         #endregion
 
         #region txtSCProq_Click(object sender, EventArgs e)
         private void txtSCProq_Click(object sender, EventArgs e)
         {
-            OldValue = Convert.ToSingle(txtSCProq.Text);
+            float.TryParse(txtSCProq.Text, out OldValue);
         }
         #endregion
 
