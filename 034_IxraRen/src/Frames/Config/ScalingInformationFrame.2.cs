@@ -203,7 +203,7 @@ namespace IxraRen.Frames.Config
                     // Load points are stored in amperes, not percent. For example, 50 with
                     // FIBasicAmp 5 gives 2.5. This parse uses the current culture, unlike the
                     // invariant parses used elsewhere.
-                    strLoadPoint = ((Convert.ToDouble(strLoadPoint) * this._panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FObjNonLinearAdjustmentOptions.FIBasicAmp) / 100).ToString();
+                    strLoadPoint = string.IsNullOrEmpty(strLoadPoint) ? strLoadPoint : ((Convert.ToDouble(strLoadPoint) * this._panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FObjNonLinearAdjustmentOptions.FIBasicAmp) / 100).ToString();
                     strRatioPhase1 = Convert.ToString(dgvNewNonLinear[2, k].EditedFormattedValue);
                     strPhasePhase1 = Convert.ToString(dgvNewNonLinear[3, k].EditedFormattedValue);
                     strRatioPhase2 = Convert.ToString(dgvNewNonLinear[4, k].EditedFormattedValue);
