@@ -19,7 +19,7 @@ namespace IxraRen.Frames.Config
             try
             {
 
-                cmbMeterWireType.SelectedText = Convert.ToString(_panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.MeterWireType);
+                cmbMeterWireType.Text = Convert.ToString(_panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.MeterWireType);
 
                 txtValbCS_PV.Text = Convert.ToString(_panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltagePrimary,
                                                      CultureInfo.InvariantCulture);
