@@ -400,6 +400,7 @@ namespace IxraRen.Frames.Config
                             datagridVTHarmonicsProQEditable.Rows.Clear();
                             datagridVTHarmonicsProQEditable.Refresh();
                             datagridVTHarmonicsProQEditable.AllowUserToAddRows = true;
+                            datagridVTHarmonicsProQViewOnly.DataSource = null;
                             datagridVTHarmonicsProQViewOnly.Rows.Clear();
                             datagridVTHarmonicsProQViewOnly.Refresh();
                         }                        
@@ -409,6 +410,7 @@ namespace IxraRen.Frames.Config
                         datagridVTHarmonicsProQEditable.Rows.Clear();
                         datagridVTHarmonicsProQEditable.Refresh();
                         datagridVTHarmonicsProQEditable.AllowUserToAddRows = true;
+                        datagridVTHarmonicsProQViewOnly.DataSource = null;
                         datagridVTHarmonicsProQViewOnly.Rows.Clear();
                         datagridVTHarmonicsProQViewOnly.Refresh();
                     }                    
@@ -418,6 +420,7 @@ namespace IxraRen.Frames.Config
                     datagridVTHarmonicsProQEditable.Rows.Clear();
                     datagridVTHarmonicsProQEditable.Refresh();
                     datagridVTHarmonicsProQEditable.AllowUserToAddRows = true;
+                    datagridVTHarmonicsProQViewOnly.DataSource = null;
                     datagridVTHarmonicsProQViewOnly.Rows.Clear();
                     datagridVTHarmonicsProQViewOnly.Refresh();
                 }
