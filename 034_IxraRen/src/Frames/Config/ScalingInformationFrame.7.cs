@@ -70,7 +70,7 @@ namespace IxraRen.Frames.Config
                     cmbMeterWireType.Text = _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.MeterWireType;
 
                     txtPrimaryVoltage.Text = _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FReadCommissioningParameter.VoltagePrimary.ToString("0.##");
-                    txtValbCS_PV.Text = _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FReadCommissioningParameter.VoltagePrimary.ToString("0.##");
+                    txtValbCS_PV.Text = _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltagePrimary.ToString("0.##");
 
                     // A read secondary voltage of exactly zero is taken to mean nothing was read,
                     // so the commissioning value stands in for it before the clamp. This step
@@ -130,11 +130,10 @@ namespace IxraRen.Frames.Config
 
                 
 
-                // SelectedItem is null when the Text set above matches no item, and ToString then
-                // throws into the catch, so the linear adjustment, compensation and register
-                // fields below are skipped. Primary voltage stays editable for 3-wire types only
+                // SelectedItem is null when the Text set above matches no item; that case is
+                // treated as no 3-wire type. Primary voltage stays editable for 3-wire types only
                 // while the secondary voltage is below 141.
-                if (cmbMeterWireType.SelectedItem.ToString() == "HV (3P3W)" || cmbMeterWireType.SelectedItem.ToString() == "3P3W")
+                if (Convert.ToString(cmbMeterWireType.SelectedItem) == "HV (3P3W)" || Convert.ToString(cmbMeterWireType.SelectedItem) == "3P3W")
                 {
                     txtValbCS_PV.Enabled = true;
                     if (CmbSecondaryVoltage.Text != "" && Convert.ToDouble(CmbSecondaryVoltage.Text) >= 141)
