@@ -359,21 +359,21 @@ namespace IxraRen.Frames.Config
 
                 if (_panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FIsOpenVoltageRangeSupported)
                 {
-                    double primaryVoltage = Convert.ToDouble(txtValbCS_PV.Text);
+                    double primaryVoltage = Convert.ToDouble(txtValbCS_PV.Text, CultureInfo.InvariantCulture);
                     // Below 1000 the value is cut to two decimals, so 123.456 becomes 123.45.
                     // Exactly 1000 and exactly 10000 match no branch and are left as typed.
                     if (primaryVoltage < 1000d)
                     {
-                        txtValbCS_PV.Text = (Math.Truncate(Convert.ToDouble(txtValbCS_PV.Text) * 100d) / 100d).ToString();
+                        txtValbCS_PV.Text = (Math.Truncate(primaryVoltage * 100d) / 100d).ToString(CultureInfo.InvariantCulture);
                     }
                     else if (primaryVoltage > 1000d && primaryVoltage < 10000d)
                     {
-                        txtValbCS_PV.Text = (Math.Truncate(Convert.ToDouble(txtValbCS_PV.Text) * MAXNonLinRatioProQ) / MAXNonLinRatioProQ).ToString();
+                        txtValbCS_PV.Text = (Math.Truncate(primaryVoltage * MAXNonLinRatioProQ) / MAXNonLinRatioProQ).ToString(CultureInfo.InvariantCulture);
                     }
                     else if (primaryVoltage > 10000d)
                     {
                         // Above 10000 all decimals are dropped, so 12345.6 becomes 12345.
-                        txtValbCS_PV.Text = Math.Truncate(Convert.ToDouble(txtValbCS_PV.Text)).ToString();
+                        txtValbCS_PV.Text = Math.Truncate(primaryVoltage).ToString(CultureInfo.InvariantCulture);
                     }
                 }
                 else if (decimalPosition == 0 && txtValbCS_PV.Text.Length > 6)
