@@ -35,6 +35,10 @@ namespace IxraRen.Frames.Config
             // secondary voltage unchanged instead of raising an error.
             try
             {
+                if (CmbSecondaryVoltage.SelectedItem != null)
+                {
+                    CmbSecondaryVoltage.Text = CmbSecondaryVoltage.GetItemText(CmbSecondaryVoltage.SelectedItem);
+                }
                 if (CmbSecondaryVoltage.Text != "")
                 {
                     int result = ValidateSecondaryVoltage();
@@ -57,7 +61,7 @@ namespace IxraRen.Frames.Config
                         // the secondary value. Otherwise the user's primary entry is kept.
                         if (_panelMeter.FObjController.FObjConfigurationData!=null && _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FIsLV4ForApex150Supported==false)
                         {
-                            txtValbCS_PV.Text = _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageSecondary.ToString();
+                            txtValbCS_PV.Text = _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageSecondary.ToString(CultureInfo.InvariantCulture);
                         }
                         // The primary voltage is read back from the text box, so it picks up the
                         // mirrored secondary value when line 56 ran.
@@ -664,7 +668,7 @@ namespace IxraRen.Frames.Config
                     }
                     SetStatusMessage(false);
                     _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageSecondary = (float)Math.Round(Convert.ToSingle(CmbSecondaryVoltage.Text, CultureInfo.InvariantCulture), 2);
-                    txtValbCS_PV.Text = _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageSecondary.ToString();
+                    txtValbCS_PV.Text = _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageSecondary.ToString(CultureInfo.InvariantCulture);
                     _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltagePrimary = Math.Round(Convert.ToDouble(txtValbCS_PV.Text, CultureInfo.InvariantCulture), 2);
                     // With an open voltage range, focus stays in the combo box so the user can
                     // keep typing decimals.
