@@ -530,8 +530,8 @@ namespace IxraRen.Frames.Config
         private double[] GetTrendLineEquationValues()
         {
             // The result holds two coefficients (log factor and constant) for each of columns B to
-            // G, in pairs: [0,1] for B, [2,3] for C, and so on up to [10,11] for G. If Excel fails
-            // partway, the pairs not yet filled stay 0 because the catch still returns the array.
+            // G, in pairs: [0,1] for B, [2,3] for C, and so on up to [10,11] for G. If Excel fails,
+            // the exception is logged and passed on to the caller.
             double[] TrendEquVals = new double[12];
 
             try
@@ -633,6 +633,7 @@ namespace IxraRen.Frames.Config
             catch (Exception ex)
             {
                 Logger.Log("ScalingInformationFrame", "GetTrendLineEquationValues :" + ex.Message);
+                throw;
             }
             finally
             {
