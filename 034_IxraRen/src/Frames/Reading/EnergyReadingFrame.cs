@@ -251,6 +251,14 @@ namespace IxraRen.Frames.Reading
             catch (Exception Ex)
             {
                 Logger.Log("EnergyReadingFrame", "ReadProfileCallBack - On Exe: " + Ex.Message);
+                if (IsHandleCreated)
+                {
+                    this.BeginInvoke(new MethodInvoker(delegate
+                                {
+                                    Cursor = Cursors.Default;
+                                    btnUpdate.Enabled = true;
+                                }));
+                }
             }
         }
 
