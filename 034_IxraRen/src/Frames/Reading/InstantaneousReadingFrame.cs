@@ -663,7 +663,12 @@ namespace IxraRen.Frames.Reading
                     this.Invoke(new MethodInvoker(() =>
                     {
                         this.Cursor = Cursors.Default;
-                        btnReadParameters.Enabled = true;
+                        btnReadParameters.Enabled = !chkAutoRefresh.Checked;
+                        if (chkAutoRefresh.Checked && !InstantTimer.Enabled && this.Visible)
+                        {
+                            InstantTimer.Enabled = true;
+                            InstantTimer.Start();
+                        }
                     }));
                     // chkAutoRefresh.Checked is read from the worker thread here, outside Invoke.
                     if (!chkAutoRefresh.Checked)
