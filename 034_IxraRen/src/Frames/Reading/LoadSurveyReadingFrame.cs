@@ -618,6 +618,7 @@ namespace IxraRen.Frames.Reading
             catch (Exception ex)
             {
                 Logger.Log("LoadSurveyReadingFrame", "ReadProfileCallBack - On Exe: " + ex.Message);
+                autoResetEvent.Set();
             }
         }
 
