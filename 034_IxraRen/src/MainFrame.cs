@@ -162,6 +162,7 @@ namespace IxraRen
             _loadMeterContextTsmi = new ToolStripMenuItem("Load Configuration...", null, loadMeter_Click, Keys.L | Keys.Control);
             _loadMeterContextTsmi.Enabled = true;
             _loadMeterContextTsmi.Tag = this;
+            this.ContextMenuStripItem.Items.Add(_loadMeterContextTsmi);
             // The save item is not put on the context menu here; InsertMenuItems adds it to the
             // archive menu and RemoveMenuItems takes it off again.
             _saveBatchFileTsmi = new ToolStripMenuItem("Save Configuration..", null, menuTsmi_Click, Keys.S | Keys.Control);
@@ -274,7 +275,7 @@ namespace IxraRen
                                         //SEMGEOA-700
                                         else if (_REFMU_Result != 259)
                                         {
-                                            MessageBox.Show("Tariff file saved successfully,Reconfigure maximum number of Logger Days to generate factory file.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                            MessageBox.Show(ResultCodeDesc.GetResultCodeMessage(_REFMU_Result), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         }
                                         // Returns whatever the outcome, so a command-line save
                                         // never falls through to the interactive dialog.
@@ -318,7 +319,7 @@ namespace IxraRen
                                         //SEMGEOA-700
                                         else if (_REFMU_Result != 259)
                                         {
-                                            MessageBox.Show("Tariff file saved successfully,Reconfigure maximum number of Logger Days to generate factory file.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                            MessageBox.Show(ResultCodeDesc.GetResultCodeMessage(_REFMU_Result), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         }
                                     }
                                 }
@@ -579,9 +580,10 @@ namespace IxraRen
                                             }
                                         }
                                     }
-                                    // Runs after the branch above, so the status text always ends
-                                    // up as the online status and overwrites the offline text.
-                                    this.UpdateMeterStatusDetailPlugIn(panelMeterFrame.PanelMeter.FObjController.ReturnMeterStatusDetails(panelMeterFrame.PanelMeter.FObjController.FObjConfigurationData, false, false, string.Empty));
+                                    // Runs after the branch above only when online, so the offline
+                                    // status text is kept.
+                                    if (!panelMeterFrame.PanelMeter.FObjController.IsOfflineMode)
+                                        this.UpdateMeterStatusDetailPlugIn(panelMeterFrame.PanelMeter.FObjController.ReturnMeterStatusDetails(panelMeterFrame.PanelMeter.FObjController.FObjConfigurationData, false, false, string.Empty));
                                     this.treeNode.ExpandAll();
                                     if ((panelMeterFrame as CeweMCPlugIn).Caption == "Power Quality Meter-ProQ 100")
                                     {
@@ -614,14 +616,10 @@ namespace IxraRen
             //SEMGEOA-735 ::in case of qa configuration having invalid alarmeventon/off in previous version and restoration is false and parametername by power factor and voltage reversal avoid cleaning those events before displaying.
             if (aObjConfigurationData.FObjEventEnable != null && aObjConfigurationData.FObjEventEnable.FObjListEventAlarmRecord != null && aObjConfigurationData.FObjEventEnable.FObjListEventAlarmRecord.Count > 0)
             {
-                // First pass: drops power-factor and voltage-reversal alarm records that have no
-                // restoration limit, before the empty-action pass below, so these never reach the
-                // event view.
-                aObjConfigurationData.FObjEventEnable.FObjListEventAlarmRecord.RemoveAll(e => !(e.FRestorationLimit != null) && (e.FMainParameterCode == (int)EParameterCode.POWERFACTOR || e.FMainParameterCode == (int)EParameterCode.VOLTAGEREVERSAL));
-                // Second pass: drops every record that drives nothing, meaning no digital output,
-                // neither LED set and no event logging; a null LED or logging flag counts as not
-                // set.
-                aObjConfigurationData.FObjEventEnable.FObjListEventAlarmRecord.RemoveAll(e => string.IsNullOrEmpty(e.FDigitalOutput) && e.FLED1 != true && e.FLED2 != true && e.FIsEventLogging != true);
+                // Drops every record that drives nothing, meaning no digital output, neither LED
+                // set and no event logging; a null LED or logging flag counts as not set.
+                // Power-factor and voltage-reversal alarm records with no restoration limit are kept.
+                aObjConfigurationData.FObjEventEnable.FObjListEventAlarmRecord.RemoveAll(e => !(e.FRestorationLimit == null && (e.FMainParameterCode == (int)EParameterCode.POWERFACTOR || e.FMainParameterCode == (int)EParameterCode.VOLTAGEREVERSAL)) && string.IsNullOrEmpty(e.FDigitalOutput) && e.FLED1 != true && e.FLED2 != true && e.FIsEventLogging != true);
             }
         }
 
