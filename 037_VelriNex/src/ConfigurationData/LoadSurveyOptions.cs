@@ -290,7 +290,7 @@ namespace VelriNex.ConfigurationData
             FListClemDetailMaster.Clear();
             FListVariantMaster.Clear();
             FListSummationType.Clear();
-            FdicOBISToParamater.Clear();
+            FdicOBISToOBISCodeID.Clear();
             FdicEventLog.Clear();
             FdicBillingCauseToDescription.Clear();
             FdicOBISCodeIDToCultureParameter.Clear();
