@@ -23,8 +23,8 @@ namespace BriviNex
         /// <param name="ASectionNo">Current section no</param>
         public void GetOptionsSupported(Cfg_ConfigurationData AObjCfgData, int ASectionNo)
         {
-            // Sections 9 and 40 share one provider. A section number with no case leaves the
-            // provider from the previous call in place. On the first call that leaves it null.
+            // Sections 9 and 40 share one provider. A section number with no case has no
+            // provider, so no options are assigned for it.
             switch (ASectionNo)
             {
                 case 14:
@@ -109,13 +109,17 @@ namespace BriviNex
                 case 46:
                     IObj = new OptIEEE519Provider();
                     break;
+                default:
+                    IObj = null;
+                    break;
 
 
             }
 
             // Every provider shown catches and logs its own exceptions, so failures in a section
             // do not reach the caller.
-            IObj.AssignSectionOptions(AObjCfgData);
+            if (IObj != null)
+                IObj.AssignSectionOptions(AObjCfgData);
 
         }
     }
