@@ -105,16 +105,18 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                     break;
             }
 
-            // Sub-section 1 is not checked for here. If it is absent, IndexOf returns -1 and
-            // indexing the master list throws, and that exception is not caught in this method.
+            // If sub-section 1 is absent, IndexOf returns -1 and the option flags keep their defaults.
             int LItmpIndex = AObjCfgData.FObjIOTypeDefinition.FObjOptions.FlistSubSecSupp.IndexOf(SS1);
 
-            var LListOptionMaster = AObjCfgData.FObjIOTypeDefinition.FObjSectionInfo.FObjListStructSubSectionMaster[LItmpIndex].FObjListOptionMaster;
+            if (LItmpIndex >= 0)
+            {
+                var LListOptionMaster = AObjCfgData.FObjIOTypeDefinition.FObjSectionInfo.FObjListStructSubSectionMaster[LItmpIndex].FObjListOptionMaster;
 
-            AObjCfgData.FObjIOTypeDefinition.FObjOptions.FIsMultipleAlarmOutputSupported = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 130);
-            AObjCfgData.FObjIOTypeDefinition.FObjOptions.FIsMultipleAlarmMultipleOutputMetrixSupported = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 132);
-            AObjCfgData.FObjIOTypeDefinition.FObjOptions.FIsHighResolutionSupported = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 153);
-            AObjCfgData.FObjIOTypeDefinition.FObjOptions.FIsNOIOWithDisabledOption = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 159);
+                AObjCfgData.FObjIOTypeDefinition.FObjOptions.FIsMultipleAlarmOutputSupported = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 130);
+                AObjCfgData.FObjIOTypeDefinition.FObjOptions.FIsMultipleAlarmMultipleOutputMetrixSupported = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 132);
+                AObjCfgData.FObjIOTypeDefinition.FObjOptions.FIsHighResolutionSupported = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 153);
+                AObjCfgData.FObjIOTypeDefinition.FObjOptions.FIsNOIOWithDisabledOption = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 159);
+            }
             // Runs last so it sees the limits and flags set above.
             ConfigurationUtility.UpdateIORecords(AObjCfgData);
         }
