@@ -36,8 +36,8 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 AObjCfgData.FObjStodData.FObjListDayTypeRecord = new List<ConfigurationData.DayTypeRecord>();
                 ConfigurationData.DayTypeRecord ObjDayType;
 
-                // All the day type records share this one list instance, so a change made through
-                // one record's FMDReg shows in all of them.
+                // Each day type record gets its own copy of this list, so a change made through
+                // one record's FMDReg stays in that record.
                 List<int> ListMD = new List<int>();
                 ListMD.Add(1);
 
@@ -51,7 +51,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                     // day.
                     ObjDayType.FEndTimeMins = 1440; //24hrs
                     ObjDayType.FRateReg = 1;
-                    ObjDayType.FMDReg = ListMD;
+                    ObjDayType.FMDReg = new List<int>(ListMD);
                     AObjCfgData.FObjStodData.FObjListDayTypeRecord.Add(ObjDayType);
                 }
                 
