@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Text.RegularExpressions;
 using DraroVia.Interface;
 using Spark.Extensions;
 using VelriNex;
@@ -31,13 +32,13 @@ namespace DraroVia.ConfigurationProvider
 
                 AObjCfgData.FObjEnergySnapData = new Cfg_EnergySnapData();
                 int LDLMSMeterType = AObjCfgData.FObjMasterConfig.DLMSMeterType;
-                // For meter type 3 every row whose SummationType text contains the summation type
-                // ID is taken as selected but not enabled. The match is by substring, so ID 1 also
-                // matches "12".
+                // For meter type 3 every row whose SummationType text lists the summation type
+                // ID is taken as selected but not enabled. The text is split into numbers and each
+                // is compared whole.
                 if (LDLMSMeterType == 3) 
                 {
                     AObjCfgData.FObjEnergySnapData.FObjListParameters = (from obj in dt.AsEnumerable()
-                                                                         where obj.Field<string>("SummationType").Contains(AObjCfgData.FObjHeaderData.FSummationTypeID.ToString())
+                                                                         where Regex.Split(obj.Field<string>("SummationType"), @"\D+").Contains(AObjCfgData.FObjHeaderData.FSummationTypeID.ToString())
                                                                          select new Cfg_Parameters
                                                                          {
                                                                              FParameterName = obj.Field<string>(ResourceString.RS_ConfigurationProvider.COL_Energyname),
