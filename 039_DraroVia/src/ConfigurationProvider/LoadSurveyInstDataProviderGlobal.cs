@@ -212,9 +212,10 @@ namespace DraroVia.ConfigurationProvider
             DataTable dtTemp = null;
             try
             {
-                // CopyToDataTable throws when no row matches; the catch then logs and the method
-                // returns null, which makes the caller's query throw too.
-                var dtSource = dt.AsEnumerable().Where(obj => (int)(obj.Field<int>("SubSectionNumber") / Math.Pow(2, SubSectionNo) % 2) == 1).CopyToDataTable();
+                // CopyToDataTable throws when no row matches, so an empty copy of the schema is
+                // used instead and the method returns an empty table.
+                var matchingRows = dt.AsEnumerable().Where(obj => (int)(obj.Field<int>("SubSectionNumber") / Math.Pow(2, SubSectionNo) % 2) == 1);
+                var dtSource = matchingRows.Any() ? matchingRows.CopyToDataTable() : dt.Clone();
 
                 // The harmonic type is taken from the first matching row only and applied to every
                 // row; with no rows it would be 0.
@@ -294,11 +295,11 @@ namespace DraroVia.ConfigurationProvider
                             break;
                     }
 
-                    // Only odd type filters merges by order; even and both merge on every pass,
-                    // including passes where the number was not changed.
-                    if (HarmonicType.Equals(1))
+                    // Odd and even types merge only on passes of matching order; both merges on
+                    // every pass, including passes where the number was not changed.
+                    if (HarmonicType.Equals(1) || HarmonicType.Equals(2))
                     {
-                        if (MinValue % 2 == 1)
+                        if (MinValue % 2 == (HarmonicType.Equals(1) ? 1 : 0))
                         {
                             // Merge relies on the table's primary key, if there is one; without a
                             // key, each pass appends rows with the values they hold at that
