@@ -24,19 +24,22 @@ namespace DraroVia.ConfigurationProvider
             Cfg_MetrologicalLED objLedDetail = new Cfg_MetrologicalLED();
             try
             {
-                // Only the first table is read. Every row goes into the first light list, whatever
-                // its sub option key.
+                // Only the first table is read. Each light list takes only the rows of its own
+                // sub option key.
                 DataTable LED = dsLEDParam.Tables[0];
                 //1st LED List
-                objLedDetail.FObjLED1 = LED.AsEnumerable().Select(obj => new Cfg_MetrologicalLED_ParameterDetail()
+                objLedDetail.FObjLED1 = LED.AsEnumerable().Where(obj => obj.Field<int>(RS_ConfigurationProvider.COL_SubOptionKey) == (int)EnumMetrologicalSubOption.OLEDEnabledSubOptionKey).Select(obj => new Cfg_MetrologicalLED_ParameterDetail()
                 {
                     FParameterName = obj.Field<string>(RS_ConfigurationProvider.COL_MetLEDParamName),
                     FParameterCode = obj.Field<int>(RS_ConfigurationProvider.COL_MetLEDParamCode)
                 }).AsEnumerable().ToList();
 
-                // Both properties point at the same list object, so adding to or removing from one
-                // list changes the other too.
-                objLedDetail.FObjLED2 = objLedDetail.FObjLED1;
+                //2nd LED List
+                objLedDetail.FObjLED2 = LED.AsEnumerable().Where(obj => obj.Field<int>(RS_ConfigurationProvider.COL_SubOptionKey) == (int)EnumMetrologicalSubOption.TLEDSubOptionKey).Select(obj => new Cfg_MetrologicalLED_ParameterDetail()
+                {
+                    FParameterName = obj.Field<string>(RS_ConfigurationProvider.COL_MetLEDParamName),
+                    FParameterCode = obj.Field<int>(RS_ConfigurationProvider.COL_MetLEDParamCode)
+                }).AsEnumerable().ToList();
                 
             }
             catch(Exception ex)
