@@ -34,7 +34,7 @@ namespace EvmeTia.StructureToTar
                 LibraryListOperations.AddOneByteData(tempTariffData, (byte)0x08);
 
                 // Convert the Configuration Name into Binary value
-                for (int iIndex = 0; iIndex < LstrConfigurationName.Length; iIndex++)
+                for (int iIndex = 0; iIndex < LstrConfigurationName.Length && iIndex < 8; iIndex++)
                 {
                     LibraryListOperations.AddOneByteData(tempTariffData, LstrConfigurationName[iIndex]);
                 }
