@@ -295,7 +295,7 @@ namespace EvmeTia.StructureToTar
                     {
                         // Fills the earlier slots that were skipped so the low record lands in its
                         // fixed position.
-                        if (!AObjCfgData.FObjEnergyData.FObjOptions.FIsNetReactiveOptionSupported)
+                        if (!AObjCfgData.FObjEnergyData.FObjOptions.FIsNetReactiveOptionSupported && !AObjCfgData.FObjEnergyData.FObjOptions.FIsNetReactiveHighOptionSupported)
                             LibraryListOperations.AddFourByteData(AListSubSectionOpt, 0xFFFFFFFF);
                         if (!AObjCfgData.FObjEnergyData.FObjOptions.FIsNetReactiveHighOptionSupported)
                             LibraryListOperations.AddFourByteData(AListSubSectionOpt, 0xFFFFFFFF);    
