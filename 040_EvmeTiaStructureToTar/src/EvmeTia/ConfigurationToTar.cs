@@ -220,9 +220,9 @@ namespace EvmeTia
                 LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 18));
             
             }
-            // FObjEventEnable is dereferenced without a null check. A null event-enable object
-            // throws here whenever Ptime data is configured.
-            if (AObjCfgData.FObjPtimeData != null && AObjCfgData.FObjPtimeData.FObjSectionInfo.FIsConfigured && AObjCfgData.FObjEventEnable.FObjSectionInfo.FIsConfigured)
+            // Ptime is emitted only when the event-enable object exists and is also configured.
+            // A null event-enable object skips the section.
+            if (AObjCfgData.FObjPtimeData != null && AObjCfgData.FObjPtimeData.FObjSectionInfo.FIsConfigured && AObjCfgData.FObjEventEnable != null && AObjCfgData.FObjEventEnable.FObjSectionInfo.FIsConfigured)
             {
                 LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 30));
             }
@@ -236,9 +236,9 @@ namespace EvmeTia
             {
                 LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 8));
             }
-            // Power quality is emitted only when event enable is also configured. The same null
-            // dereference applies as for section 30.
-            if (AObjCfgData.FObjPowerQuality != null && AObjCfgData.FObjPowerQuality.FObjSectionInfo.FIsConfigured && AObjCfgData.FObjEventEnable.FObjSectionInfo.FIsConfigured)
+            // Power quality is emitted only when event enable is also configured. A null
+            // event-enable object skips it, as for section 30.
+            if (AObjCfgData.FObjPowerQuality != null && AObjCfgData.FObjPowerQuality.FObjSectionInfo.FIsConfigured && AObjCfgData.FObjEventEnable != null && AObjCfgData.FObjEventEnable.FObjSectionInfo.FIsConfigured)
             {
                 LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 12));
             }
