@@ -598,13 +598,18 @@ namespace EvmeTia.StructureToTar
                                 }
                                 else
                                 {
-                                    // The TryParse result is ignored. On text that does not parse,
-                                    // the address stays null and the next line throws, dropping
-                                    // this sub-section. An IPv6 address would give 16 bytes in
+                                    // On text that does not parse, 0xFFFFFFFF is written in place
+                                    // of the address. An IPv6 address would give 16 bytes in
                                     // place of 4.
-                                    System.Net.IPAddress.TryParse(AObjCfgData.FObjGCommsData.FSNTPIPAddressPrimary, out ipAddrPrimary);
-                                    byte[] ipBytesPrimary = ipAddrPrimary.GetAddressBytes();
-                                    lListBus.AddRange(ipBytesPrimary);
+                                    if (System.Net.IPAddress.TryParse(AObjCfgData.FObjGCommsData.FSNTPIPAddressPrimary, out ipAddrPrimary))
+                                    {
+                                        byte[] ipBytesPrimary = ipAddrPrimary.GetAddressBytes();
+                                        lListBus.AddRange(ipBytesPrimary);
+                                    }
+                                    else
+                                    {
+                                        LibraryListOperations.AddFourByteData(lListBus, 0xFFFFFFFF);
+                                    }
                                 }
                                 // The interval is stored divided by 5, with integer division.
                                 // Example: 62 becomes 12.
@@ -684,9 +689,15 @@ namespace EvmeTia.StructureToTar
                                     {
                                         //Address stored in IpAddress, use IPAddress Object to get the correct bytes in the right ordering for export to the binary file
                                         System.Net.IPAddress ipAddrBackup = null;
-                                        System.Net.IPAddress.TryParse(AObjCfgData.FObjGCommsData.FSNTPIPAddressBackup, out ipAddrBackup);
-                                        byte[] ipBytesBackup = ipAddrBackup.GetAddressBytes();
-                                        lListBus.AddRange(ipBytesBackup);
+                                        if (System.Net.IPAddress.TryParse(AObjCfgData.FObjGCommsData.FSNTPIPAddressBackup, out ipAddrBackup))
+                                        {
+                                            byte[] ipBytesBackup = ipAddrBackup.GetAddressBytes();
+                                            lListBus.AddRange(ipBytesBackup);
+                                        }
+                                        else
+                                        {
+                                            LibraryListOperations.AddFourByteData(lListBus, 0xFFFFFFFF);
+                                        }
                                     }
                                 }
                             }
