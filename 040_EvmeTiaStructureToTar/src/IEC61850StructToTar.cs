@@ -74,14 +74,21 @@ namespace EvmeTia.StructureToTar
                 if (AObjCfgData.FObjIEC61850Data.FIsServerIPSettingsConfigured)
                 {
                     System.Net.IPAddress ip = null;
-                    // TryParse leaves ip null on text it cannot parse, and GetAddressBytes then
-                    // throws. The catch logs the error and drops the whole subsection, so the
-                    // section is shorter.
+                    // TryParse leaves ip null on text it cannot parse. Four zero bytes are then
+                    // written, as for a missing gateway.
                     System.Net.IPAddress.TryParse(AObjCfgData.FObjIEC61850Data.FEthernetIPAddress, out ip);
                     // An IPv4 address gives 4 bytes and an IPv6 address gives 16, so the layout
                     // length depends on the address family.
-                    byte[] ipbytes = ip.GetAddressBytes();
-                    tempTar.AddRange(ipbytes);
+                    byte[] ipbytes;
+                    if (ip != null)
+                    {
+                        ipbytes = ip.GetAddressBytes();
+                        tempTar.AddRange(ipbytes);
+                    }
+                    else
+                    {
+                        LibraryListOperations.AddFourByteData(tempTar, 0);
+                    }
 
                     // Two six-byte zero blocks follow each address as fixed padding in the layout.
                     LibraryListOperations.AddSixByteData(tempTar, 0);
@@ -130,11 +137,18 @@ namespace EvmeTia.StructureToTar
                 if (AObjCfgData.FObjIEC61850Data.FIsTimeSyncConfigured)
                 {
                     System.Net.IPAddress sntpip = null;
-                    // An empty or invalid SNTP address makes GetAddressBytes throw here, and the
-                    // catch drops subsection 2.
+                    // An empty or invalid SNTP address is written as all ones, as when time sync
+                    // is not configured.
                     System.Net.IPAddress.TryParse(AObjCfgData.FObjIEC61850Data.FSNTPIPAddress, out sntpip);
-                    byte[] ipbytes = sntpip.GetAddressBytes();
-                    tempTar.AddRange(ipbytes);
+                    if (sntpip != null)
+                    {
+                        byte[] ipbytes = sntpip.GetAddressBytes();
+                        tempTar.AddRange(ipbytes);
+                    }
+                    else
+                    {
+                        LibraryListOperations.AddFourByteData(tempTar, 0xffffffff);
+                    }
                     LibraryListOperations.AddSixByteData(tempTar, 0);
                     LibraryListOperations.AddSixByteData(tempTar, 0);
                     // The interval is sent in units of five, with integer division. For example,
