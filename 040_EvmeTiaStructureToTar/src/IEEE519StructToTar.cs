@@ -71,7 +71,6 @@ namespace EvmeTia.StructureToTar
                     lstTariffSubSectionData.AddOneByteData((byte)lIsIEEE519Enable);
                     lstTariffSubSectionData.AddOneByteData((byte)0xFF);
                     lstTariffSubSectionData.AddOneByteData((byte)0xFF);
-                    lstTariffSubSectionData.AddOneByteData((byte)0xFF);
                     lstTariffSubSectionData.AddFourByteData((uint)0xFFFFFFFF);
                     lstTariffSubSectionData.AddFourByteData((uint)0xFFFFFFFF);
                 }                
