@@ -637,6 +637,7 @@ namespace EvmeTia.StructureToTar
             catch (System.Exception ex)
             {
                 Logger.Log(" LoadSurveyStructToTar", "SetLoadSurveyHeader - On Exe: " + ex.Message);
+                throw;
             }
             return;
         }
@@ -841,16 +842,15 @@ namespace EvmeTia.StructureToTar
                 LibraryListOperations.AddOneByteData(SecTariff, (byte)SecNo);
                 SetLoadSurveyHeader(AObjCfgData);
 
-                // The shared instantaneous list is checked before the logger 1 list here. The
-                // header checks them in the opposite order, so setting both options gives counts
-                // and lists from different sources.
-                if (AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsInstParamSupported)
-                {
-                    SetInstantaneousParameters(AObjCfgData);
-                }
-                else if (AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsInstParamSupportedLogger1)
+                // The logger 1 list is checked before the shared instantaneous list here, in the
+                // same order as the header, so counts and lists come from the same source.
+                if (AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsInstParamSupportedLogger1)
                 {
                     SetInstantaneousParametersLoggerWise(AObjCfgData, AObjCfgData.FObjLoadSurveyData.dicLoggerData[1].FObjListInstParamLogger, (int)LoadSurveyResetDataLength.INSTLOGGER1);
+                }
+                else if (AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsInstParamSupported)
+                {
+                    SetInstantaneousParameters(AObjCfgData);
                 }
                 else //if not support.
                 {
@@ -971,8 +971,9 @@ namespace EvmeTia.StructureToTar
             catch (System.Exception ex)
             {
                 Logger.Log(" LoadSurveyStructToTar", "ConvertConfigurationToTariff - On Exe: " + ex.Message);
+                throw;
             }
-            // On an exception the partial buffer is still returned, and it has no section size.
+            // On an exception the error is logged and passed on to the caller.
             return SecTariff;
         }
         #endregion
