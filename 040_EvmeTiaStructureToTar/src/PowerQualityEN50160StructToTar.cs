@@ -25,8 +25,8 @@ namespace EvmeTia.StructureToTar
         /// <param name="AObjCfgData"></param>
         private void SaveReportType(Cfg_ConfigurationData AObjCfgData)
         {
-            // Any exception is only logged; whatever bytes were added to the buffer before the
-            // failure stay in it, and this sub section is otherwise missing from the output.
+            // Any exception is logged and then passed on to the caller, so the conversion fails
+            // rather than producing output with this sub section missing.
             try
             {
                 // This sub section is always written, even when reporting is off, so the sub
@@ -118,6 +118,7 @@ namespace EvmeTia.StructureToTar
             catch (Exception ex)
             {
                 Spark.Extensions.Logger.Log("PowerQualityEN50160StructToTar", "SaveReportType - On Exe: " + ex.Message);
+                throw;
             }
         }
         #endregion
@@ -150,7 +151,7 @@ namespace EvmeTia.StructureToTar
                         {
                             // Values are narrowed to float and written as 4-byte fields;
                             // LimitFirst, LimitSecond and Acceptance are nullable, so a missing
-                            // value throws and this sub section is lost.
+                            // value throws and the whole conversion fails.
                             LibraryListOperations.AddFourByteData(lst_SecondSubSection, (float)AObjCfgData.FObjEN50160.FObjListSupplyCharateristicsLV[0].LimitFirst.Value);
                             LibraryListOperations.AddFourByteData(lst_SecondSubSection, (float)AObjCfgData.FObjEN50160.FObjListSupplyCharateristicsLV[0].LimitSecond.Value);
                             LibraryListOperations.AddFourByteData(lst_SecondSubSection, (float)AObjCfgData.FObjEN50160.FObjListSupplyCharateristicsLV[0].Acceptance.Value);
@@ -228,6 +229,7 @@ namespace EvmeTia.StructureToTar
             catch (Exception ex)
             {
                 Spark.Extensions.Logger.Log("PowerQualityEN50160StructToTar", "SaveSecondSubSection - On Exe: " + ex.Message);
+                throw;
             }
         }
 
@@ -678,8 +680,8 @@ namespace EvmeTia.StructureToTar
 
         /// <summary>
         /// The sub sections must be written in this fixed order, because the reader finds each one
-        /// by position and uses its trailing size byte. Any failure is logged, and whatever has
-        /// been collected so far is still returned.
+        /// by position and uses its trailing size byte. Any failure is logged and then passed on
+        /// to the caller, so no partial section is returned.
         /// </summary>
         List<byte> IConfigurationToTar.ConvertConfigurationToTariff(Cfg_ConfigurationData AObjCfgData)
         {
@@ -720,10 +722,11 @@ namespace EvmeTia.StructureToTar
             catch (Exception ex)
             {
                 Spark.Extensions.Logger.Log("EnergyStructToTar", "ConvertConfigurationToTariff - On Exe: " + ex.Message);
+                throw;
             }
 
-            // If the section number lookup fails before any sub section is written, the returned
-            // list may be empty or partly filled, and it has no section size.
+            // The list is returned only when every part of the section, including the section
+            // size, was written.
             return SecTariff;
 
         }
