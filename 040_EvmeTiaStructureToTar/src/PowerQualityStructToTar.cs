@@ -210,7 +210,7 @@ namespace EvmeTia.StructureToTar
                     if (item.FOccurrenceOffset != null && item.FOccurrenceLimit != null)
                     {
                         // An offset outside the configured size throws. The catch below then logs
-                        // it, and the whole sub-section is left out of the section.
+                        // it, and a single 0 byte takes the sub-section's place.
                         llistByte[item.FOccurrenceOffset.Value] = ReturnByteValueForLimits(item.FMainParameterCode, item.FOccurrenceLimit.Value, AObjCfgData);
                     }
                     if (item.FRestorationOffset != null && item.FRestorationLimit != null)
@@ -252,6 +252,7 @@ namespace EvmeTia.StructureToTar
             catch (Exception ex)
             {
                 Logger.Log("PowerQualityStructToTar", "SavePowerQualityInfoSS2 :" + ex.Message);
+                ObteVan.LibraryListOperations.AddOneByteData(SecTariff, (byte)0);
             }
         }
 
