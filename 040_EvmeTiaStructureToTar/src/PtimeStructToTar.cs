@@ -103,6 +103,7 @@ namespace EvmeTia.StructureToTar
                 if (AObjCfgData.FObjPtimeData.FObjOptions.FlistSubSecSupp.IndexOf(2) >= 0)
                 {
                     long lLongOccTime, lLongRestTiem, lLongFourByte;
+                    GetBitMaskOfEventsSelected(AObjCfgData);
                     for (int i = 0; i < lstEventAlarmRecord.Count; i++)
                     {
                         // Times are stored in units of 5. The restoration time goes in the upper
