@@ -421,6 +421,7 @@ namespace EvmeTia.StructureToTar
 
         private void WriteLinearSection(Cfg_ConfigurationData AObjCfgData)
         {
+            int lIntStart = SecTariff1.Count;
             try
             {
                 if (AObjCfgData.FObjScalingInfo.FObjOptions.FIsLinearSupported)
@@ -442,9 +443,11 @@ namespace EvmeTia.StructureToTar
             }
             catch (Exception ex)
             {
-                // An exception is logged and swallowed, so a failure partway leaves the subsection
-                // short by the fields not yet written.
+                // An exception is logged and swallowed, and the fields not yet written are
+                // zero-filled so the subsection keeps its 18-byte width.
                 Logger.Log("ScalingInformationToTar", "WriteLinearSection" + ex.Message);
+                while (SecTariff1.Count - lIntStart < 18)
+                    LibraryListOperations.AddOneByteData(SecTariff1, 0);
             }
         }
 
@@ -735,12 +738,16 @@ namespace EvmeTia.StructureToTar
                     LibraryListOperations.AddFourByteData(SecTariff, 0.0f);
                 }
                 // For LV (3P4W) the secondary voltage fills the nominal voltage slot. If that
-                // voltage is not positive, nothing is written and the block is 4 bytes shorter.
+                // voltage is not positive, 0 is written in its place.
                 if (AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.MeterWireType == "LV (3P4W)")
                 {
                     if (AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageSecondaryProq > 0)
                     {
                         LibraryListOperations.AddFourByteData(SecTariff, AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageSecondaryProq);
+                    }
+                    else
+                    {
+                        LibraryListOperations.AddFourByteData(SecTariff, 0.0f);
                     }
                 }
                 else
