@@ -22,8 +22,8 @@ namespace EvmeTia.StructureToTar
        
         /// <summary>
         /// Returns the highest MD register number used by any day type record, or -1 if there are
-        /// none. In the header, -1 is cast to a byte and becomes 255. If a record's FMDReg list is
-        /// empty, Max() throws, and the value found so far is returned.
+        /// none. In the header, -1 is cast to a byte and becomes 255. A record whose FMDReg list is
+        /// empty is skipped.
         /// </summary>
         private int GetMaxMDReg(Cfg_ConfigurationData AObjCfgData)
         {
@@ -33,7 +33,7 @@ namespace EvmeTia.StructureToTar
             {
                 for (int i = 0; i < AObjCfgData.FObjStodData.FObjListDayTypeRecord.Count; i++)
                 {
-                    if (AObjCfgData.FObjStodData.FObjListDayTypeRecord[i].FMDReg.Max() > AMaxMDReg)
+                    if (AObjCfgData.FObjStodData.FObjListDayTypeRecord[i].FMDReg.DefaultIfEmpty(-1).Max() > AMaxMDReg)
                     {
                         AMaxMDReg = AObjCfgData.FObjStodData.FObjListDayTypeRecord[i].FMDReg.Max();
                     }
@@ -128,8 +128,19 @@ namespace EvmeTia.StructureToTar
                 List<int> AList;
                 List<Cfg_Parameters> clone = new List<Cfg_Parameters>(
                     AObjCfgData.FObjStodData.FObjListPrimaryChnMDReg);
-                clone = GetTempEnergyList(clone);
-                AList = ConfigurationUtility.GetSelectedParameterCodeList(clone);
+                var ASaved = clone.Select(x => new { P = x, C = x.FParameterCode }).ToList();
+                try
+                {
+                    clone = GetTempEnergyList(clone);
+                    AList = ConfigurationUtility.GetSelectedParameterCodeList(clone);
+                }
+                finally
+                {
+                    foreach (var s in ASaved)
+                    {
+                        s.P.FParameterCode = s.C;
+                    }
+                }
                 AMaskVal = AList.Sum();
             }
             catch (Exception E)
@@ -189,8 +200,19 @@ namespace EvmeTia.StructureToTar
                 List<int> AList;
                 List<Cfg_Parameters> clone = new List<Cfg_Parameters>(
                     AObjCfgData.FObjStodData.FObjListPrimaryChnRateReg);
-                clone = GetTempEnergyList(clone);
-                AList = ConfigurationUtility.GetSelectedParameterCodeList(clone);
+                var ASaved = clone.Select(x => new { P = x, C = x.FParameterCode }).ToList();
+                try
+                {
+                    clone = GetTempEnergyList(clone);
+                    AList = ConfigurationUtility.GetSelectedParameterCodeList(clone);
+                }
+                finally
+                {
+                    foreach (var s in ASaved)
+                    {
+                        s.P.FParameterCode = s.C;
+                    }
+                }
                 AMaskVal = AList.Sum();
             }
             catch (Exception E)
