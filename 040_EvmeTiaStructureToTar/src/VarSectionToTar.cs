@@ -15,8 +15,8 @@ namespace EvmeTia.StructureToTar
 	{
 		const byte VAR_SECTION_NO = 0x22;
 		/// <summary>
-		/// Created once per instance and never cleared, so a second conversion call on the same
-		/// instance appends to the previous bytes.
+		/// Holds the bytes of the section being built; replaced with a new list at the start of
+		/// each conversion call.
 		/// </summary>
 		List<byte> SecTariff = new List<byte>();
 
@@ -78,6 +78,7 @@ namespace EvmeTia.StructureToTar
 		{
 			byte AByteMtrType, AByteClemIndx;
 			int AIntProductCode = (int)AObjCfgData.FObjHeaderData.FProductCode;
+			SecTariff = new List<byte>();
 			LibraryListOperations.AddOneByteData(SecTariff, VAR_SECTION_NO);
             // 3 when the IO variant byte is appended below, 2 otherwise; this condition must match
             // the one further down.
