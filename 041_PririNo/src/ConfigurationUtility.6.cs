@@ -629,9 +629,11 @@ namespace PririNo
                     }
                 }
 
-                // If parsing fails, ObjValue is 0, so text such as "abc" is then matched against a
-                // zero offset.
-                double.TryParse(aUTCValue, out ObjValue);
+                // Text that does not parse as a number is rejected as out of range.
+                if (!double.TryParse(aUTCValue, out ObjValue))
+                {
+                    return (int)eViewValidationResult.InvalidUTCTimeOffsetRange;
+                }
 
                 List<ConfigurationData.UTCTimeZones> UTCTimeZones = new List<ConfigurationData.UTCTimeZones>();
 
