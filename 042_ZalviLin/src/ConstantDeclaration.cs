@@ -28,7 +28,7 @@ namespace ZalviLin
         /// accept either.
         /// </summary>
         public const string ExtensionFilterForXmlAndTarFile = "Tariff files (*.TAR, *.XML)|*.TAR;*.XML";
-        public const string ExtensionFilterForXmlTarAndPdfFile = "Tariff files (*.TAR, *.XML,*.PDF)|*.TAR;*.XML,*.PDF";
+        public const string ExtensionFilterForXmlTarAndPdfFile = "Tariff files (*.TAR, *.XML,*.PDF)|*.TAR;*.XML;*.PDF";
         /// <summary>
         /// Extension case in the pattern does not affect matching on Windows.
         /// </summary>
