@@ -70,9 +70,10 @@ namespace PelveLia.FactorySections
             catch (Exception ex)
             {
                 Logger.Log("SaveTamperLimits", "Interface.ISaveFactory.SaveDataToList :-" + ex.Message);
+                throw;
             }
-            // On an exception the lines built so far are returned, so a partial section can reach
-            // the factory-mode file.
+            // On an exception the error is logged and passed on to the caller, so no partial
+            // section is returned.
             return AList;
         }
 
