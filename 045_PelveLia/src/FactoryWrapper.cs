@@ -47,6 +47,8 @@ namespace PelveLia
             // The settings file shares the output name with a .txt extension, so it sits beside
             // the factory-mode file.
             string iniFileName = Path.ChangeExtension(AFileName, "txt");
+            string factoryFileName = null;
+            bool iniStarted = false;
 
             try
             {
@@ -88,6 +90,7 @@ namespace PelveLia
                 {
                     File.Delete(iniFileName);
                 }
+                iniStarted = true;
 
                 LibraryIni.IniWriteValue(iniFileName, iniSectionName, "Miscellaneous",
                     AObjCfgData.FObjFactoryMiscMain.FIsSectionConfigured.ToString());
@@ -150,7 +153,7 @@ namespace PelveLia
                     {
                         // The factory-mode file takes the object file's extension in place of the
                         // output name's own.
-                        string factoryFileName = Path.ChangeExtension(AFileName, Path.GetExtension(AObjCfgData.FObjFactoryFilePath.FClemObjectFilePath));
+                        factoryFileName = Path.ChangeExtension(AFileName, Path.GetExtension(AObjCfgData.FObjFactoryFilePath.FClemObjectFilePath));
                         CommonLibrary.GenerateFactoryModeFile(this.TransparentModeFileDataList, factoryFileName);
                         CommonLibrary.AppendCRCToFile(factoryFileName);
                     }
@@ -176,9 +179,26 @@ namespace PelveLia
             }
             catch (Exception ex)
             {
-                // Errors are only logged; the caller gets no signal, and files written before the
-                // error stay on disk.
+                // Errors are logged and shown to the user, and files written by this save are
+                // removed so no file without a checksum stays on disk.
                 Logger.Log("FactoryWrapper", "SaveFactoryConfigurationFile :-" + ex.Message);
+                try
+                {
+                    if (iniStarted && File.Exists(iniFileName))
+                    {
+                        File.Delete(iniFileName);
+                    }
+                    if (factoryFileName != null && File.Exists(factoryFileName))
+                    {
+                        File.Delete(factoryFileName);
+                    }
+                }
+                catch (Exception delEx)
+                {
+                    Logger.Log("FactoryWrapper", "SaveFactoryConfigurationFile :-" + delEx.Message);
+                }
+                MessageBox.Show("Factory configuration could not be saved." + Environment.NewLine + ex.Message, "Error",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
