@@ -29,15 +29,15 @@ namespace ObteVan
             {
                 List<int> BitList = new List<int>();
                 int j = 1;
-                // For a negative value the arithmetic shift keeps the sign bit set, so the loop
-                // never reaches zero.
+                // The shift is done on the unsigned value so that a negative value also
+                // reaches zero.
                 while (AValue != 0)
                 {
                     if ((AValue & 0x01) == 0x01)
                     {
                         BitList.Add(j);
                     }
-                    AValue = AValue >> 1;
+                    AValue = unchecked((Int64)((UInt64)AValue >> 1));
                     j++;
                 }
                 if (BitList.Count == 0) 
