@@ -46,7 +46,7 @@ namespace ObteVan
             int temp;
             if (AValue < 0)
             {
-                temp = (UInt16)(AValue);
+                temp = (int)(AValue) & 0xFFFF;
             }
             else
             {
