@@ -72,7 +72,8 @@ namespace ObteVan
                 {
                     try
                     {
-                        xmlnodevalue = ReadTag(productNode, xmltag);
+                        if (productNode.SelectSingleNode(xmltag) != null)
+                            xmlnodevalue = ReadTag(productNode, xmltag);
                     }
                     catch
                     { }
@@ -87,6 +88,7 @@ namespace ObteVan
 
         public static string ReadTag(XmlNode productNode, string xmltag)
         {
+            string tagValue = string.Empty;
             if (productNode.Attributes != null)
             {
                 XmlNode propertyValueNode = productNode.SelectSingleNode(xmltag);
@@ -94,6 +96,7 @@ namespace ObteVan
                 {
                     // The last value read is also kept in Log, so it carries over between calls.
                     _Log = propertyValueNode.InnerText.Trim().ToString();
+                    tagValue = _Log;
                 }
             }
             else
@@ -103,7 +106,7 @@ namespace ObteVan
                 // ignores it and moves to the next node.
                 throw new Exception();
             }
-            return _Log;
+            return tagValue;
         }
     }
 }
