@@ -26,6 +26,7 @@ namespace JalveLio.FieldData
             PrintUtility objPrintUtility = new PrintUtility();
             Dictionary<string, string> dictionery = objPrintUtility.GetResourceDictionary("JalveLio.Resources.PrintConfigResource", Assembly.Load("JalveLio"));
             PrintDSTtable(AObjCfgData, PDFSection, dictionery);
+            PrintDSTforLoggerEvent(AObjCfgData, PDFSection);
         }
         /// <summary>
         /// Builds the header and one row per DST record, numbered from 1 in list order. For meter
