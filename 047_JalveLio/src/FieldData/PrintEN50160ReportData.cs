@@ -268,7 +268,7 @@ namespace JalveLio.FieldData
                     cell = row.Cells[5];
                     if (item.MeasuringPeriod != null)
                     {
-                        if (item.Feature != commondicAttribute["lblFrequency"] || item.Feature != commondicAttribute["lblFrequenc"] || item.Feature != commondicAttribute["EN50160MainSigVolt"])
+                        if (item.Feature == commondicAttribute["lblFrequency"] || item.Feature == commondicAttribute["lblFrequenc"] || item.Feature == commondicAttribute["EN50160MainSigVolt"])
                         {
                             cell.AddParagraph(Convert.ToString(item.MeasuringPeriod) + commondicAttribute["lblSec"]);
                         }
