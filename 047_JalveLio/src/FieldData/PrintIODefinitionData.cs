@@ -171,10 +171,9 @@ namespace JalveLio.FieldData
                 row = table.AddRow();
                 cell = row.Cells[0];
                 Iserial++;
-                // Iserial already counts the output rows, so adding the output count again makes
-                // input numbers start past twice the output count. With 3 outputs, the first input
-                // row shows 4 + 3 = 7.
-                cell.AddParagraph((Iserial + AObjCfgData.FObjIOTypeDefinition.FObjListIOOutputCfgRecord.Count).ToString());
+                // Iserial already counts the output rows, so input numbers continue after them.
+                // With 3 outputs, the first input row shows 4.
+                cell.AddParagraph(Iserial.ToString());
                 cell = row.Cells[1];
                 cell.AddParagraph(AObjCfgData.FObjIOTypeDefinition.FObjListIOInputCfgRecord[i].FPinNo.ToString());
                 cell = row.Cells[2];
@@ -218,10 +217,9 @@ namespace JalveLio.FieldData
                     Iserial++;
                     row = table.AddRow();
                     cell = row.Cells[0];
-                    // Same offset pattern as the input loop: outputs and inputs are added on top
-                    // of Iserial, which already includes them. With 3 outputs and 2 inputs, the
-                    // first configurable row shows 6 + 3 + 2 = 11.
-                    cell.AddParagraph((Iserial + AObjCfgData.FObjIOTypeDefinition.FObjListIOOutputCfgRecord.Count + AObjCfgData.FObjIOTypeDefinition.FObjListIOInputCfgRecord.Count).ToString());
+                    // Same pattern as the input loop: Iserial already includes outputs and
+                    // inputs. With 3 outputs and 2 inputs, the first configurable row shows 6.
+                    cell.AddParagraph(Iserial.ToString());
                     cell = row.Cells[1];
                     cell.AddParagraph(AObjCfgData.FObjIOTypeDefinition.FObjListIOConfigurableCfgRecord[i].FPinNo.ToString());
                     cell = row.Cells[2];
@@ -274,8 +272,7 @@ namespace JalveLio.FieldData
                             row = table.AddRow();
                             cell = row.Cells[0];
                             Iserial++;
-                            // Alarm-LED rows print the raw running Iserial, without the output and
-                            // input offsets added in the two loops above.
+                            // Alarm-LED rows print the running Iserial, like the loops above.
                             cell.AddParagraph(Iserial.ToString());
                             cell = row.Cells[1];
                             cell.AddParagraph(AObjCfgData.FObjIOTypeDefinition.FObjListIOAlarmLEDCfgRecord[i].FPinNo.ToString());
@@ -288,13 +285,20 @@ namespace JalveLio.FieldData
                             // is reused here only as the cell text, after the split above is done.
                             funcName = "---";
                             cell.AddParagraph(funcName);
-                            // Cells 5 and 6 are written whatever the meter type, so these rows
-                            // need the extra columns that CreateTableForIO adds only for
-                            // DLMSMeterType 1 to 4.
-                            cell = row.Cells[5];
-                            cell.AddParagraph(AObjCfgData.FObjIOTypeDefinition.FObjListIOAlarmLEDCfgRecord[i].FPulseLength);
-                            cell = row.Cells[6];
-                            cell.AddParagraph(AObjCfgData.FObjIOTypeDefinition.FObjListIOAlarmLEDCfgRecord[i].FIsInverted);
+                            // Cells 5 and 6 are written only for DLMSMeterType 1 to 4, matching
+                            // the extra columns that CreateTableForIO adds.
+                            switch (AObjCfgData.FObjMasterConfig.DLMSMeterType)
+                            {
+                                case 1:
+                                case 2:
+                                case 3:
+                                case 4:
+                                    cell = row.Cells[5];
+                                    cell.AddParagraph(AObjCfgData.FObjIOTypeDefinition.FObjListIOAlarmLEDCfgRecord[i].FPulseLength);
+                                    cell = row.Cells[6];
+                                    cell.AddParagraph(AObjCfgData.FObjIOTypeDefinition.FObjListIOAlarmLEDCfgRecord[i].FIsInverted);
+                                    break;
+                            }
                         }
                     }
                 }
