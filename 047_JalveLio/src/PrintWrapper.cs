@@ -138,11 +138,17 @@ namespace JalveLio
         if (File.Exists(pdfFilePath) & OpenIt)
          File.Delete(pdfFilePath);
       }
+      catch (System.ComponentModel.Win32Exception ex)
+      {
+        // The report is saved; only the viewer could not be started, which is logged.
+        Logger.Log("PrintWrapper", "SavePDFReportFile open :"+ex.Message);
+      }
       catch (Exception ex)
       {
-        // Any failure is logged and 0 is still returned, so callers cannot tell a failed save from
-        // a successful one.
+        // Any other failure is logged and 129 is returned, as for a PDF that is held open, so
+        // callers that check the result can tell a failed save from a successful one.
         Logger.Log("PrintWrapper", "SavePDFReportFile :"+ex.Message);
+        return_value = 129;
       }
       return return_value;
     }
