@@ -346,10 +346,10 @@ namespace JalveLio.Reading
 
                     cell = row.Cells[1];
                     SetProperty(ref cell);
-                    // The parse here uses the current culture, unlike the tables above, and the
+                    // The parse here uses the invariant culture, like the tables above, but the
                     // scale comes from unitMultiplier rather than a fixed 0.001. The "#0.00"
                     // format keeps a leading zero and two decimals, so 0.5 prints as "0.50".
-                    value = (Math.Round(Convert.ToDouble(EachRegister.Value.ParameterValue) * unitMultiplier, 6)).ToString("#0.00") + " k" + EachRegister.Value.ParameterUnit;
+                    value = (Math.Round(Convert.ToDouble(EachRegister.Value.ParameterValue, CultureInfo.InvariantCulture) * unitMultiplier, 6)).ToString("#0.00") + " k" + EachRegister.Value.ParameterUnit;
                     cell.AddParagraph(value);
                     setColor(row, ref cell, Mainenergy_MDTable);
 
@@ -572,10 +572,10 @@ namespace JalveLio.Reading
 
                         cell = row.Cells[1];
                         SetProperty(ref cell);
-                        // This uses the same culture-dependent parse and unitMultiplier scaling as
+                        // This uses the same invariant-culture parse and unitMultiplier scaling as
                         // the maximum demand table, so both demand sections format values the same
                         // way.
-                        value = (Math.Round(Convert.ToDouble(EachRegister.Value.ParameterValue) * unitMultiplier, 6)).ToString("#0.00") + " k" + EachRegister.Value.ParameterUnit;
+                        value = (Math.Round(Convert.ToDouble(EachRegister.Value.ParameterValue, CultureInfo.InvariantCulture) * unitMultiplier, 6)).ToString("#0.00") + " k" + EachRegister.Value.ParameterUnit;
                         cell.AddParagraph(value);
                         setColor(row, ref cell, TableTOU_MD);
 
