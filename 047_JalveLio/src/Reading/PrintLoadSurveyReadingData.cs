@@ -183,9 +183,10 @@ namespace JalveLio.Reading
                 bool flagColumnAdded = false;
                 int lsInterval = ADLMSReadingData.FObjDLMSMasterData.FobjLoadSurveyMasterDTO.sipInterval;
                 int noOfDaysPerPDF = 0;
-                // The parameter count comes only from the first interval of the first day. Days
+                // The parameter count comes only from the first interval of the first day that has
+                // intervals. Days
                 // with a different register count still use the days-per-PDF band chosen here.
-                int parameterCount = ADLMSReadingData.FObjDLMSMasterData.FobjLoadSurveyMasterDTO.listLoadSurveyDay[0].FSIPValues.dicSIPValues.ElementAt(0).Value.listParameterRegister.dicRegisterData.Count;
+                int parameterCount = ADLMSReadingData.FObjDLMSMasterData.FobjLoadSurveyMasterDTO.listLoadSurveyDay.Where(d => d.FSIPValues.dicSIPValues.Count > 0).Select(d => d.FSIPValues.dicSIPValues.ElementAt(0).Value.listParameterRegister.dicRegisterData.Count).FirstOrDefault();
                 List<ReadingSIPParameterDaysDetail> LSparameterDays = new List<ReadingSIPParameterDaysDetail>(AObjCfgData.FObjMasterConfig.FListLoadsurveyDaysDetails.Where(m => m.FSIP == lsInterval));
 
                 // Picks the first of three configured bands whose parameter limit holds
@@ -598,7 +599,7 @@ namespace JalveLio.Reading
                             cell = row.Cells[1];
                             SetProperty(ref cell, false, 9, VerticalAlignment.Center);
 
-                            int totalNoOfParameter = ADLMSReadingData.FObjDLMSMasterData.FobjLoadSurveyMasterDTO.listLoadSurveyDay.ElementAt(0).FSIPValues.dicSIPValues.ElementAt(0).Value.listParameterRegister.dicRegisterData.Count();
+                            int totalNoOfParameter = parameterCount;
                             // Counts the Flags column as a parameter once any table has had one.
                             // flagColumnAdded is never reset, so later PDFs keep the extra count.
                             if (flagColumnAdded)
