@@ -115,6 +115,7 @@ namespace JalteMex.Converter
                             FEventAlarmName = c.FParameterName,
                             FCategory = c.FCategory,
                             FEventCodeBit = c.FEventCodeBit,
+                            FAlarmOffset = c.FAlarmOffset,
                             FIsEventLogging = true,
                             FAlarmCodeBit = c.FAlarmCodeBit,
                             FIsBISEvent = c.FIsBISEvent,
