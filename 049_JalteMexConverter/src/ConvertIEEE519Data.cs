@@ -106,10 +106,11 @@ namespace JalteMex.Converter
                         // Assigning Total weekday + 1
                         int weekDayCode = temp[index++];
                         // This selects exactly one weekday by code. If no entry has this code,
-                        // FirstOrDefault returns null and the assignment throws. The error is
-                        // caught and logged, and the fields after it are left unset.
-                        AObjCfgData.FObjIEEE519Data.FObjPQWeekDay.Where(x => x.WeekDayCode == weekDayCode).
-                            FirstOrDefault().IsSelected = 1;
+                        // no weekday is selected and the remaining fields are still read.
+                        var selectedWeekDay = AObjCfgData.FObjIEEE519Data.FObjPQWeekDay.Where(x => x.WeekDayCode == weekDayCode).
+                            FirstOrDefault();
+                        if (selectedWeekDay != null)
+                            selectedWeekDay.IsSelected = 1;
 
                         AObjCfgData.FObjIEEE519Data.FObjPQWeekDay.Where(c => c.WeekDayCode != weekDayCode).ToList().
                             ForEach(cc => cc.IsSelected = 0);
