@@ -910,7 +910,7 @@ namespace JalteMex.Converter
 
                         //loop for populating the fixed and configurable pins of trusted device.
 
-                        foreach (var DigitalOutPin in EventRecord.FDigitalOutput.Split(','))
+                        foreach (var DigitalOutPin in EventRecord.FDigitalOutput.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             Pin = Convert.ToInt32(DigitalOutPin);
                             if (ACfgObjData.FObjIOTypeDefinition.FMaxIOOutputPin >= Pin)
