@@ -268,6 +268,11 @@ namespace JalteMex.Converter
 									{
 										objRecord.FIsEventLogging = true;
 									}
+									objRecord.FOccTimeValue = (temp[i] != 255 && temp[i] != 0) ? (int)(temp[i] * 5) : (int)(temp[i]);
+									if (objRecord.FOccTimeValue > AObjCfgData.FObjEventEnable.FLimRecOccurrenceTime.FMax)
+									{
+										objRecord.FOccTimeValue = (int)(AObjCfgData.FObjEventEnable.FLimRecOccurrenceTime.FMax);
+									}
 									AObjCfgData.FObjEventEnable.FObjListEventAlarmRecord.Add(objRecord);
 								}
 								else
