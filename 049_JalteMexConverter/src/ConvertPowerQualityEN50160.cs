@@ -20,6 +20,7 @@ namespace JalteMex.Converter
                 // The section is marked visited before extraction. If parsing fails, it still
                 // counts as visited while keeping its partly filled or default data.
                 AObjCfgData.FObjEN50160.FObjSectionInfo.FIsVisited = true;
+                HarmonicsPercentage = null;
 
                 // Each subsection is handed off in the order the extractor returns them. The
                 // custom report type and the custom list are set up by subsections 1 and 2, and
@@ -681,9 +682,9 @@ namespace JalteMex.Converter
                     // HarmonicsPercentage is only built by subsection 6 in custom mode when the HV
                     // list has more than 8 entries. The custom list therefore depends on
                     // subsection 6 being processed before subsection 8 in this same instance. If
-                    // it was never built, this adds null, or a stale entry left by an earlier
-                    // tariff.
-                    ACfgObjData.FObjEN50160.FObjListSupplyCharateristicsCustom.Add(HarmonicsPercentage);
+                    // it was not built in this call, no entry is added.
+                    if (HarmonicsPercentage != null)
+                        ACfgObjData.FObjEN50160.FObjListSupplyCharateristicsCustom.Add(HarmonicsPercentage);
                 }
             }
             catch (Exception ex)
