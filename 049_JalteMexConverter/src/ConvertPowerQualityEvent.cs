@@ -155,11 +155,11 @@ namespace JalteMex.Converter
 				}
 				if (AObjCfgData.FObjPowerQualityEvent.Waveformlogger)
 				{
-					AObjCfgData.FObjPowerQualityEvent.PreWave = 10;
+					AObjCfgData.FObjPowerQualityEvent.PostWave = 10;
 				}
 				else
 				{
-					AObjCfgData.FObjPowerQualityEvent.PreWave = 0;
+					AObjCfgData.FObjPowerQualityEvent.PostWave = 0;
 				}
 
 				// Byte 29 follows the same rule: only 255 enables the RMS logger.
@@ -195,10 +195,8 @@ namespace JalteMex.Converter
 				{
 					AObjCfgData.FObjPowerQualityEvent.PostRMS = 0;
 				}
-				// Reads 4-byte floats in the machine's byte order starting at offset 32.
+				// Reads the channel 1 float, in the machine's byte order, at offset 32; the model holds one value.
 				AObjCfgData.FObjPowerQualityEvent.MainSignlVoltagechnl1 = BitConverter.ToSingle(temp, 32);
-				AObjCfgData.FObjPowerQualityEvent.MainSignlVoltagechnl1 = BitConverter.ToSingle(temp, 36);
-				AObjCfgData.FObjPowerQualityEvent.MainSignlVoltagechnl1 = BitConverter.ToSingle(temp, 40);
 			}
 			catch (Exception exe)
 			{
