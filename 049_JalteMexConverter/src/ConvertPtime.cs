@@ -169,6 +169,7 @@ namespace JalteMex.Converter
                                                 .Where(a => a.row.FEventCodeBit != null && (a.row.FCategory.ToUpper().Trim() == "EVENTS" || a.row.FCategory.Trim() == "evenemang" || a.row.FCategory.Trim() == "Veranstaltungen"))
                                                 .OrderBy(a => a.row.FEventCodeBit)
                                                 .Select(a => a.row)
+                                                .Distinct()
                                                 .ToList<VelriNex.ConfigurationData.EventAlarmRecord>())
                 {
                     // Only events whose enable entry has FIsDelayApplicable above zero use up a
