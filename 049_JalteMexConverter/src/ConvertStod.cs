@@ -384,8 +384,8 @@ namespace JalteMex.Converter
                 }
                 else
                 {
-                    // For example, 250 gives 250 - 255 + 1 = -4 as the time code.
-                    tempReg = (tempValue - 255) + 1;
+                    // For example, 250 gives 256 - 250 = 6 as the time code.
+                    tempReg = 256 - tempValue;
                     AObjCfgData.FObjStodData.FStodOffset = ConfigurationUtility.GetParameterDescriptionByCode(AObjCfgData.FObjStodData.FObjListSTODOffset, 1);
                 }
 
