@@ -51,7 +51,8 @@ namespace JalteMex.Converter
             }
 
             if ((ACfgObjData.FObjMasterConfig.DLMSMeterType == (int)MasterConfiguration.DLMSMeterType.IEC61850)
-                && (ACfgObjData.FObjHeaderData.FVersionTypeID >= 2))
+                && (ACfgObjData.FObjHeaderData.FVersionTypeID >= 2)
+                && (temp.Length > 7))
             {
                 // Only bit 0 of byte 7 is used, and it is read only for IEC 61850 meters with
                 // version type 2 or higher.
