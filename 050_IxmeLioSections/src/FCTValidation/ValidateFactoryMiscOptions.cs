@@ -229,9 +229,9 @@ namespace IxmeLio.Sections.FCTValidation
 
                 // The value must be a whole multiple of the resolution, e.g. 2.5 with resolution
                 // 0.5 gives 5 and passes, but 2.3 fails. A resolution of 0 gives Infinity or NaN,
-                // and the remainder is then not 0, so the check fails.
+                // and the quotient is then not a whole number, so the check fails.
                 if (mMsgId == ValidationErrMsg.DEFAULT
-                    && AMLDDetectionPeriod / mObjFactoryMiscObj.FResolution % 1 != 0)
+                    && !(Math.Abs(AMLDDetectionPeriod / mObjFactoryMiscObj.FResolution - Math.Round(AMLDDetectionPeriod / mObjFactoryMiscObj.FResolution)) <= 1e-6))
                 {
                     mMsgId = ValidationErrMsg.FACTORYMISC_TEST_RESOLUTION;
                 }
