@@ -73,7 +73,8 @@ namespace IxmeLio.Sections.FCTValidation
             // 2.5 passes, 7 does not.
             if (mMsgId == ValidationErrMsg.DEFAULT
                 && AObjCfgData.FObjHeaderData.FFamilyTypeID != (int)MeterFamilyType.Single_Phase
-                && mProposedVal / mObjFactoryLimitOption.FResolutionAllowed % 1 != 0)
+                && ((decimal)mObjFactoryLimitOption.FResolutionAllowed == 0
+                    || (decimal)mProposedVal % (decimal)mObjFactoryLimitOption.FResolutionAllowed != 0))
             {
                 mMsgId = ValidationErrMsg.FACTORYMISC_TEST_RESOLUTION;
             }
