@@ -48,9 +48,10 @@ namespace IxmeLio.Sections.FieldValidation
             }
             if ((Obj as Cfg_PowerQualityEN50160).PQReportEnable == (byte)ConfigurationData.PowerQualityReportTypeCode.Weekly)
             {
-                // If no weekday is selected, FirstOrDefault yields null and reading WeekDayCode
-                // throws; a negative code marks a weekday that is not valid.
-                if ((from m in (Obj as Cfg_PowerQualityEN50160).FObjReportWeekDay where m.IsSelected == 1 select m).FirstOrDefault().WeekDayCode < 0)
+                // If no weekday is selected, FirstOrDefault yields null and 283 is returned;
+                // a negative code marks a weekday that is not valid.
+                var ObjSelectedDay = (from m in (Obj as Cfg_PowerQualityEN50160).FObjReportWeekDay where m.IsSelected == 1 select m).FirstOrDefault();
+                if (ObjSelectedDay == null || ObjSelectedDay.WeekDayCode < 0)
                 {
                     ObjError = 283;
 
