@@ -20,7 +20,7 @@ namespace IxmeLio.Sections.FieldValidation
         #region IValidateSections Members
         /// <summary>
         /// Returns SIM_PAS_VALIDATIONTRUE or a ValEventAlarmValidationkey code. Any exception is
-        /// logged and swallowed, so the code reached so far is returned, which may still be 0.
+        /// logged and swallowed, and the record is reported as not supported.
         /// </summary>
         int IValidateSections.GetOnlineValidationCode<T>(T Obj, VelriNex.Cfg_ConfigurationData AObjCfgData)
         {
@@ -32,7 +32,7 @@ namespace IxmeLio.Sections.FieldValidation
                 var FKeyvalue = ((VelriNex.CommonClass.ValidateEventAlarmParameter)(Obj as VelriNex.CommonClass.ValidateEventAlarmParameter)).FKeyValue;
                 var FUpdateRecord = (Obj as VelriNex.CommonClass.ValidateEventAlarmParameter).FUpdateRecord;
                 // SingleOrDefault throws if two event definitions share this parameter code; the
-                // catch below then returns the current code.
+                // catch below then returns a failing code.
                 var FlsObjListEnbData = AObjCfgData.FObjEventEnable.FObjListEventEnb.Where(row => row.FParameterCode == FKeyvalue).SingleOrDefault();
                 if (FlsObjListEnbData != null)
                 {
@@ -97,6 +97,7 @@ namespace IxmeLio.Sections.FieldValidation
             catch (Exception ex)
             {
                 Logger.Log("ValidateEventEnable", "GetOnlineValidationCode :" + ex.Message);
+                FCode = (int)ValEventAlarmValidationkey.SEM_PAS_EVENTGROUP_NOT_SUPPORTED;
             }
             return FCode;
 
@@ -517,6 +518,7 @@ namespace IxmeLio.Sections.FieldValidation
             catch (Exception ex)
             {
                 Logger.Log("ValidateEventEnable", "GetOffLineValidationCode :" + ex.Message);
+                FCode = (int)ValEventAlarmValidationkey.SIM_PAS_ERROR_TOO_MANY_OUTPUTS_SELECTED;
             }
             return FCode;
         }
