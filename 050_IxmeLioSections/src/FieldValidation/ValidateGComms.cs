@@ -13,16 +13,17 @@ namespace IxmeLio.Sections.FieldValidation
     public class ValidateGComms : IValidateSections
     {
         /// <summary>
-        /// Checks one edited field. Any exception, including a null cast when Obj is not a
-        /// ValidateSingleParameter or a non-numeric value, is logged and the method returns 0, so
-        /// bad input passes as valid here.
+        /// Checks one edited field. Any exception is logged. A non-numeric address for option 3 or 4
+        /// returns 227 or 228; other exceptions, such as a null cast when Obj is not a
+        /// ValidateSingleParameter, return 0.
         /// </summary>
         int IValidateSections.GetOnlineValidationCode<T>(T Obj, Cfg_ConfigurationData AObjCfgData)
         {
             int lvReturn_Code = 0;
+            int optionCode = 0;
             try
             {
-                int optionCode = (Obj as ValidateSingleParameter).FOptionId;
+                optionCode = (Obj as ValidateSingleParameter).FOptionId;
 
                 switch (optionCode)
                 {
@@ -63,6 +64,8 @@ namespace IxmeLio.Sections.FieldValidation
             catch (Exception ex)
             {
                 Spark.Extensions.Logger.Log("ValidateGComms", "GetOnlineValidationCode :" + ex.Message);
+                if (optionCode == 3) { lvReturn_Code = 227; }
+                else if (optionCode == 4) { lvReturn_Code = 228; }
             }
             return lvReturn_Code;
         }
@@ -122,7 +125,7 @@ namespace IxmeLio.Sections.FieldValidation
                         }
                         // Time-sync settings are checked only when SNTP is supported, time sync is
                         // turned on and a TCP comm-module channel is set.
-                        if ((objCfgData.FObjGCommsData.FObjOptions.FSNTPConfigurationSupport && objCfgData.FObjGCommsData.FIsTimeSyncConfigured) && objCfgData.FObjGCommsData.FCommModuleTCPChn != 0)
+                        if (lvReturn_Code == 0 && (objCfgData.FObjGCommsData.FObjOptions.FSNTPConfigurationSupport && objCfgData.FObjGCommsData.FIsTimeSyncConfigured) && objCfgData.FObjGCommsData.FCommModuleTCPChn != 0)
                         {
                             // Only the primary server is checked for these meter types, and a
                             // blank address is passed to the shared blank-tolerant check.
@@ -195,7 +198,7 @@ namespace IxmeLio.Sections.FieldValidation
                             lvReturn_Code = ValidateBusAddressLimit(objCfgData, 2);
                         }
 
-                        if ((objCfgData.FObjGCommsData.FObjOptions.FSNTPConfigurationSupport && objCfgData.FObjGCommsData.FIsTimeSyncConfigured) && objCfgData.FObjGCommsData.FCommModuleTCPChn != 0)
+                        if (lvReturn_Code == 0 && (objCfgData.FObjGCommsData.FObjOptions.FSNTPConfigurationSupport && objCfgData.FObjGCommsData.FIsTimeSyncConfigured) && objCfgData.FObjGCommsData.FCommModuleTCPChn != 0)
                         {
 
                             lvReturn_Code = ConfigurationUtility.CheckIPAddressWithBlankValue(objCfgData.FObjGCommsData.FSNTPIPAddressPrimary);
