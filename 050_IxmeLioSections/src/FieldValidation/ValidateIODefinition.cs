@@ -149,9 +149,9 @@ namespace IxmeLio.Sections.FieldValidation
 
                     if (PulseConstant != null && AObjCfgData.FObjMasterConfig.DLMSMeterType != 4)
                     {
-                        // This is a substring test, not an equality test. A stored "100 Hz"
-                        // contains "10", so a rate of 10 passes against it.
-                        if (!(PulseConstant.FPulseLength.Split(',')[0]).Contains(nPulseRate1.ToString()))
+                        // The stored rate must equal the record's rate exactly, so a stored
+                        // "100 Hz" does not accept a rate of 10.
+                        if (PulseConstant.FPulseLength.Split(',')[0].Replace(" Hz", "").Trim() != nPulseRate1.ToString())
                         {
                             return 231;
                         }
