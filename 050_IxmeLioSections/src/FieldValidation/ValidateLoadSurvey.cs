@@ -162,6 +162,11 @@ namespace IxmeLio.Sections.FieldValidation
                     if (AObjCfgData.FObjMasterConfig.DLMSMeterType == (short)VendorType.L_T)
                     {
                         #region L&T Meter
+                        if (ALoggerNo == (int)LoggerNo.LoggerNo2)
+                        {
+                            lSelectedParamTotalCount2 = lSelectedParamTotalCount;
+                            lSelectedParamTotalCount = 0;
+                        }
                         lSelectedParamCount = ConfigurationUtility.GetSelectedParameterCount(AObjCfgData.FObjLoadSurveyData.dicLoggerData[(int)LoggerNo.LoggerNo1].FObjListEnergyParam);
                         lSelectedParamTotalCount += ConfigurationUtility.GetLoggerWiseParamCount(AObjCfgData.FObjLoadSurveyData.dicLoggerData[(int)LoggerNo.LoggerNo1].FObjListInstParamLogger);
                         lSelectedParamTotalCount += ConfigurationUtility.GetLoggerWiseParamCount(AObjCfgData.FObjLoadSurveyData.dicLoggerData[(int)LoggerNo.LoggerNo1].FObjListNonElecParamLogger);
@@ -224,7 +229,7 @@ namespace IxmeLio.Sections.FieldValidation
             int lResultCode = 0;
             try
             {
-                int lSelectedParamCount = 0, lSelectedParam = 0;
+                int lSelectedParamCount = 0, lSelectedParam = 0, lPreviousParamCount = 0;
                 for (int ALoggerCount = 1; ALoggerCount <= (Obj as ConfigurationData.Cfg_LoadSurveyData).dicLoggerData.Count; ALoggerCount++)
                 {
                     lSelectedParamCount += ConfigurationUtility.GetSelectedParameterCount((Obj as ConfigurationData.Cfg_LoadSurveyData).dicLoggerData[ALoggerCount].FObjListInstParam);
@@ -242,11 +247,9 @@ namespace IxmeLio.Sections.FieldValidation
                     lSelectedParamCount += ConfigurationUtility.GetLoggerWiseParamCount((Obj as ConfigurationData.Cfg_LoadSurveyData).dicLoggerData[ALoggerCount].FObjListNonElecParamLogger);
                     lSelectedParamCount += ConfigurationUtility.GetLoggerWiseParamCount((Obj as ConfigurationData.Cfg_LoadSurveyData).dicLoggerData[ALoggerCount].FObjListIndvHarmonicsLogger);
 
-                    // This is meant to give the logger's own share of the running total. However,
-                    // lSelectedParam then holds that difference rather than the previous total.
-                    // For example, with totals of 3 then 5, the second logger yields 5 − 3 = 2,
-                    // which is correct only by coincidence of order.
-                    lSelectedParam = lSelectedParamCount - lSelectedParam;
+                    // This gives the logger's own share of the running total.
+                    lSelectedParam = lSelectedParamCount - lPreviousParamCount;
+                    lPreviousParamCount = lSelectedParamCount;
                     if (lStatusFlag)
                     {
                         // A logger whose only selected parameter is the status flag returns 254
