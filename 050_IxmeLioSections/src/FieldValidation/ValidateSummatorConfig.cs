@@ -77,22 +77,22 @@ namespace IxmeLio.Sections.FieldValidation
                 case (int)SummatorOptions.COMMISSIONING_CT_PRIMARYS:
                     // Empty input is treated as 0, which the checks reject as invalid, not as a
                     // parse error.
-                    MsgId = CheckCommissioningVoltagePrimary(Convert.ToDouble(String.IsNullOrEmpty(ObjRecord.FUpdateVal) ? "0" : ObjRecord.FUpdateVal), ObjRecord);
+                    MsgId = CheckCommissioningVoltagePrimary(ParseEntry(ObjRecord.FUpdateVal), ObjRecord);
                     break;
 
                 // For Phase CT Primary
                 case (int)SummatorOptions.COMMISSIONING_CT_PRIMARYC:
-                    MsgId = CheckCommissioningCurrentPrimary(Convert.ToDouble(String.IsNullOrEmpty(ObjRecord.FUpdateVal) ? "0" : ObjRecord.FUpdateVal), ObjRecord);
+                    MsgId = CheckCommissioningCurrentPrimary(ParseEntry(ObjRecord.FUpdateVal), ObjRecord);
                     break;
 
                 // For Phase CT Secondary
                 case (int)SummatorOptions.COMMISSIONING_CT_SECONDARYC:
-                    MsgId = CheckCommissioningCurrentBasic(Convert.ToDouble(String.IsNullOrEmpty(ObjRecord.FUpdateVal) ? "0" : ObjRecord.FUpdateVal), ObjRecord);
+                    MsgId = CheckCommissioningCurrentBasic(ParseEntry(ObjRecord.FUpdateVal), ObjRecord);
                     break;
 
                 // For Neutral CT Primary
                 case (int)SummatorOptions.COMMISSIONING_CT_SECONDARYS:
-                    MsgId = CheckCommissioningCurrentMax(Convert.ToDouble(String.IsNullOrEmpty(ObjRecord.FUpdateVal) ? "0" : ObjRecord.FUpdateVal), ObjRecord); 
+                    MsgId = CheckCommissioningCurrentMax(ParseEntry(ObjRecord.FUpdateVal), ObjRecord); 
                     break;
                 default:
                     break;
@@ -361,6 +361,15 @@ namespace IxmeLio.Sections.FieldValidation
                 return true;
             else
                 return false;
+        }
+
+        /// <summary>
+        /// Converts an entry to a number; empty or non-numeric text gives 0.
+        /// </summary>
+        private static double ParseEntry(string AValue)
+        {
+            double mValue;
+            return double.TryParse(AValue, out mValue) ? mValue : 0;
         }
         #endregion
     }
