@@ -441,22 +441,24 @@ namespace Spark.Connections
                 {
                     // The read and the completion run on a thread pool thread, so any callback is
                     // invoked off the caller's thread.
+                    int bytesRead;
                     try
                     {
                         // Finish the operation by getting back the result.
-                        mRead.EndInvoke(asyncResult);
+                        bytesRead = mRead.EndInvoke(asyncResult);
                     }
                     catch (TimeoutException)
                     {
-                        // ReadAsyncCompleted is reached only from these catch blocks and the outer
-                        // one; a read that ends without an exception clears neither the busy flag
-                        // nor the stored callback here.
+                        // A timeout is reported to the caller as a TimeOut failure.
                         ReadAsyncCompleted(AsyncResult.Failure(AsyncError.TimeOut, "The operation has timed out."), 0);
+                        return;
                     }
                     catch (Exception ex)
                     {
                         ReadAsyncCompleted(AsyncResult.Failure(AsyncError.Unknown, ex.Message),0);
+                        return;
                     }
+                    ReadAsyncCompleted(AsyncResult.Success(), bytesRead);
 
                 }, null);
             }
@@ -599,17 +601,18 @@ namespace Spark.Connections
                     }
                     catch (TimeoutException)
                     {
-                        // SendAsyncCompleted is reached only from these catch blocks and the outer
-                        // one; a send that finishes without an exception clears neither the busy
-                        // flag nor the stored callback here.
+                        // A timeout is reported to the caller as a TimeOut failure.
                         SendAsyncCompleted(AsyncResult.Failure(AsyncError.TimeOut, "The operation has timed out."));
+                        return;
                     }
                     catch (Exception ex)
                     {
                         // In Compact Framework 3.5, TimeoutException is not properly serialized (mono was fixed!), therefore
                         // the error type is sent like a normal exception.
                         SendAsyncCompleted(AsyncResult.Failure(AsyncError.Unknown, ex.Message));
+                        return;
                     }
+                    SendAsyncCompleted(AsyncResult.Success());
 
                 }, null);
             }
