@@ -167,9 +167,9 @@ namespace Spark.Connections
             {
                 Boolean pending = _socket.ConnectAsync(_sync_disconn);
                 // On synchronous completion Completed does not fire, so the result is taken here.
-                // Only failures reach the callback, queued on the thread pool; a synchronous
-                // success gets no callback.
+                // The callback is then queued on the thread pool, for success as for failure.
                 if(!pending) result = _complete(_sync_disconn);
+                if(!pending && result.Error == AsyncError.None && _connect_callback != null) ThreadPool.QueueUserWorkItem(_on_connect_red, result);
                 return;
             }
             catch(Exception e)
@@ -210,6 +210,7 @@ namespace Spark.Connections
             {
                 Boolean pending = _socket.DisconnectAsync(_sync_disconn);
                 if(!pending) result = _complete(_sync_disconn);
+                if(!pending && result.Error == AsyncError.None && _disconnect_callback != null) ThreadPool.QueueUserWorkItem(_on_disconnect_red, result);
             }
             catch(Exception e)
             {
@@ -245,19 +246,19 @@ namespace Spark.Connections
 
             try
             {
+                // Arms the one-shot timeout before the send starts; if it fires, the socket is closed.
+                if(_send_timer != null) _send_timer.Change(_socket.SendTimeout, -1);
                 Boolean pending = _socket.SendAsync(_sync_send);
-                if(pending)
+                if(!pending)
                 {
-                    // Arms the one-shot timeout; if it fires, the socket is closed.
-                    if(_send_timer != null) _send_timer.Change(_socket.SendTimeout, -1);
-                }
-                else
-                {
+                    if(_send_timer != null) _send_timer.Change(-1, -1);
                     result = _complete(_sync_send);
+                    if(result.Error == AsyncError.None && _send_callback != null) ThreadPool.QueueUserWorkItem(_on_send_red, result);
                 }
             }
             catch(Exception e)
             {
+                if(_send_timer != null) _send_timer.Change(-1, -1);
                 result = _exception(e);
             }
             finally
@@ -313,20 +314,19 @@ namespace Spark.Connections
 
             try
             {
-                // A synchronous completion that succeeds is not processed here; only failures are
-                // reported.
+                // A synchronous completion is processed by the shared handler on a thread-pool
+                // thread.
+                if(_recv_timer != null) _recv_timer.Change(_socket.ReceiveTimeout, -1);
                 Boolean pending = _socket.ReceiveAsync(_sync_recv);
-                if(pending)
+                if(!pending)
                 {
-                    if(_recv_timer != null) _recv_timer.Change(_socket.ReceiveTimeout, -1);
-                }
-                else
-                {
-                    result = _complete(_sync_recv);
+                    if(_recv_timer != null) _recv_timer.Change(-1, -1);
+                    ThreadPool.QueueUserWorkItem(o => _on_receive(this, _sync_recv));
                 }
             }
             catch(Exception e)
             {
+                if(_recv_timer != null) _recv_timer.Change(-1, -1);
                 result = _exception(e);
             }
             finally
