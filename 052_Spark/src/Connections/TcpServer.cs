@@ -89,7 +89,7 @@ namespace Spark.Connections
 
             // accept asynchronously (continue in HandleSocketComplete)
             if (!m_listenSocket.AcceptAsync(userArgs))
-                throw new Exception(string.Format("Async operation '{0}' failed. Error: {1}", userArgs.LastOperation, userArgs.SocketError));
+                ThreadPool.QueueUserWorkItem(state => HandleSocketComplete(this, userArgs));
         }
 
         /// <summary>
@@ -178,10 +178,18 @@ namespace Spark.Connections
                     case SocketAsyncOperation.Accept:
                         // With no callback registered the accepted socket is closed at once, so
                         // the client sees its connection dropped rather than left open.
-                        if (m_acceptCallBack != null)
-                            m_acceptCallBack(e.AcceptSocket, result);
-                        else
-                            e.AcceptSocket.Close();
+                        try
+                        {
+                            if (m_acceptCallBack != null)
+                                m_acceptCallBack(e.AcceptSocket, result);
+                            else
+                                e.AcceptSocket.Close();
+                        }
+                        catch (Exception ex)
+                        {
+                            if (ExceptionHandler != null)
+                                ExceptionHandler(this, ex);
+                        }
 
                         // start listening again
                         StartAccept(e);
@@ -195,8 +203,8 @@ namespace Spark.Connections
             }
             catch (Exception ex)
             {
-                // Any exception also ends this slot's loop, because StartAccept is not reached
-                // again, so every reported error costs one concurrent accept.
+                // Any exception reaching here also ends this slot's loop, because StartAccept is not
+                // reached again, so every error reported here costs one concurrent accept.
                 if (ExceptionHandler != null)
                     ExceptionHandler(this, ex);
             }
