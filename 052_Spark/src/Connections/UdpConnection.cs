@@ -315,11 +315,17 @@ namespace Spark.Connections
             // initiate receive operation
             if (!m_clientSocket.ReceiveFromAsync(m_receiveEventArgs))
             {
+                // cancel receive timeout
+                if (m_receiveTimer != null)
+                    m_receiveTimer.Change(Timeout.Infinite, Timeout.Infinite);
+
                 AsyncResult result = CheckAsyncError(m_receiveEventArgs);
+                m_lastReceiveRemoteEndPoint = m_receiveEventArgs.RemoteEndPoint as IPEndPoint;
+                int bytesTransferred = m_receiveEventArgs.BytesTransferred;
                 // The callback is sent to the thread pool so that it never runs on the caller's
                 // stack, just as it does for a completion that ran asynchronously; it has to be
                 // set, or the pool thread throws.
-                ThreadPool.QueueUserWorkItem(o => m_rxCallBack(this, (AsyncResult)o, 0), result);     // invoke callback in different thread
+                ThreadPool.QueueUserWorkItem(o => m_rxCallBack(this, (AsyncResult)o, bytesTransferred), result);     // invoke callback in different thread
             }
         }
 
@@ -386,6 +392,10 @@ namespace Spark.Connections
             // initiate send operation
             if (!m_clientSocket.SendToAsync(m_sendEventArgs))
             {
+                // cancel send timeout
+                if (m_sendTimer != null)
+                    m_sendTimer.Change(Timeout.Infinite, Timeout.Infinite);
+
                 AsyncResult result = CheckAsyncError(m_sendEventArgs);
                 // This mirrors the receive path, and the callback has to be non-null here as well.
                 ThreadPool.QueueUserWorkItem(o => m_txCallBack(this, (AsyncResult)o), result);     // invoke callback in different thread
