@@ -449,9 +449,9 @@ namespace Spark.Firmware
                 BufferUtils.WriteUInt16_LE(buffer, ref offset, (ushort)MinHwVersion.Value);
                 BufferUtils.WriteUInt16_LE(buffer, ref offset, (ushort)MaxHwVersion.Value);
             }
-            // This writes the final offset into the reserved length slot. It is the header length
-            // only when writing started at offset 0.
-            BufferUtils.WriteUInt16_LE(buffer, offsetFieldLengthBackup, (ushort)offset);
+            // This writes the header length into the reserved length slot. The slot sits 6 bytes
+            // after the position where writing started.
+            BufferUtils.WriteUInt16_LE(buffer, offsetFieldLengthBackup, (ushort)(offset - (offsetFieldLengthBackup - 6)));
         }
 
         #endregion
