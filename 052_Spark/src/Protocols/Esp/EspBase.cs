@@ -186,8 +186,8 @@ namespace Spark.Protocols.Esp
                     throw new InvalidOperationException("Property cannot be changed while a session is in progress.");
                 }
 
-                // A null value fails here before the empty-string check below is reached.
-                if (value.Length > 255)
+                // A null value skips the length check and is handled by the empty-string check below.
+                if (value != null && value.Length > 255)
                 {
                     throw new ArgumentException("SenderID length cannot be more than 255 characters.", "value");
                 }
@@ -315,8 +315,15 @@ namespace Spark.Protocols.Esp
 
             // The frame buffer is sized from the header, so the two header bytes already read are
             // copied to its start and only the remaining frameLength - 2 bytes are requested. A
-            // length below 2 makes that count negative.
+            // length below 2 would make that count negative, so it is reported as a failure.
             int frameLength = lengthField & 0x3FFF;
+            if (frameLength < mReceiveBuffer.Length)
+            {
+                OnFrameReadCompletion(
+                    AsyncResult.Failure(AsyncError.UnexpectedResponse, "Frame length in header is too small."),
+                    null);
+                return;
+            }
             mBuffer = new byte[frameLength];
             mReceiveBuffer.CopyTo(mBuffer, 0);
             mConnection.ReadAsync(mBuffer, mReceiveBuffer.Length, mBuffer.Length - mReceiveBuffer.Length,
@@ -585,8 +592,9 @@ namespace Spark.Protocols.Esp
                     {
                         //Warn!!! Continuing from last frame of a multi-frame message and starting a fresh message at the same time.
                         //But since we are about to restart reading new parameters, the banked-up header info is useless. So reset the
-                        //header index.
+                        //header index and the header fields.
                         headerIndex = 0;
+                        paramLabel = paramIndex = paramFlags = 0;
                     }
 
                     int i = aFrame.PayLoad.Offset;
