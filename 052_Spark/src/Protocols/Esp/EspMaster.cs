@@ -178,13 +178,13 @@ namespace Spark.Protocols.Esp
                 mSequenceNo = (mSequenceNo + 1) % 64; //0 to 63
 
                 // All parameters were sent in earlier frames; in Ack mode a closing frame is still
-                // owed, numbered one past the current sequence.
+                // owed, numbered one past the last frame sent.
                 if (mParameterIndex >= mCommandParameters.Count)
                 {
                     if (mSessionMode == SessionMode.Ack)
                     {
                         mSendBufferLength = mPayloadOffset + 2; //payload + CRC length
-                        PackExtendedFrame(mSequenceNo + 1, SessionStatus.Closed); // sending closed session
+                        PackExtendedFrame(mSequenceNo, SessionStatus.Closed); // sending closed session
                         SendFrameAsync(new FrameSendCallBack(OnSendSessionClosed));
                         return;
                     }
@@ -385,7 +385,12 @@ namespace Spark.Protocols.Esp
         private void ReadNextExtendedFrame(bool aNext)
         {
             if (aNext)
+            {
+                mRetryIndex = 0;
                 mSequenceNo = (mSequenceNo + 1) % 64; //0 to 63
+            }
+            else
+                mRetryIndex++;
             if (mSessionMode == SessionMode.Ack)
             {
                 mSendBufferLength = mPayloadOffset + 2; //payload + CRC length
@@ -416,7 +421,7 @@ namespace Spark.Protocols.Esp
         {
             // CRC errors are retried only in Ack mode by asking for the same sequence number
             // again; in Unack mode they end the read.
-            if (aResult.Error == AsyncError.CrcMismatch && mSessionMode == SessionMode.Ack)
+            if (aResult.Error == AsyncError.CrcMismatch && mSessionMode == SessionMode.Ack && mRetryIndex < MaxRetries)
             {
                 ReadNextExtendedFrame(false);
                 return;
@@ -433,9 +438,9 @@ namespace Spark.Protocols.Esp
             }
             if (aFrame.SequenceNo != mSequenceNo)
             {
-                // In Ack mode a wrong sequence number is asked for again without any retry limit;
-                // in Unack mode it is fatal.
-                if (mSessionMode == SessionMode.Ack)
+                // In Ack mode a wrong sequence number is asked for again until MaxRetries is used up;
+                // otherwise it is fatal.
+                if (mSessionMode == SessionMode.Ack && mRetryIndex < MaxRetries)
                 {
                     ReadNextExtendedFrame(false);
                     return;
