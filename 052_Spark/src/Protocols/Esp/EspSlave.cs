@@ -290,6 +290,8 @@ namespace Spark.Protocols.Esp
                 int pos = mPayloadOffset;
                 foreach (byte[] bytes in aResponseParameters)
                 {
+                    if (bytes == null)
+                        continue;
                     bytes.CopyTo(mSendBuffer, pos);
                     pos += bytes.Length;
                 }
@@ -469,6 +471,8 @@ namespace Spark.Protocols.Esp
         {
             if (mEspMode == SessionMode.Unack)
                 ReadFrameAsync(ReadFrameExtendedForResponseCallBack);
+            else if (mSessionStatus == SessionStatus.End)
+                SendFrameCallBack(o, ae);
             else
                 SendFrameExtendedForResponseAckCallBack(true);
         }
