@@ -94,11 +94,18 @@ namespace Spark.Protocols.Esp.Parameters
             Byte year = aParam.Data.ReadByte(ref ofs);
 
             // Because every field is non-negative, the sum is zero only when all five bytes are
-            // zero. Any other values go straight to the DateTime constructor, which throws on an
-            // invalid date such as month 0.
+            // zero. Any other values go straight to the DateTime constructor; an invalid date
+            // such as month 0 makes the unpack return false.
             if ((hour + minute + day + month + year)!= 0)
             {
-                aActivationTime = new DateTime(2000 + year, month, day, hour, minute, 0);
+                try
+                {
+                    aActivationTime = new DateTime(2000 + year, month, day, hour, minute, 0);
+                }
+                catch (ArgumentOutOfRangeException)
+                {
+                    return false;
+                }
             }
 
             var version_length = aParam.Data.ReadByte(ref ofs);
