@@ -22,9 +22,9 @@ namespace Spark.Protocols.Sms {
         public const Int32 HISTORY_4 = 0x84;
         public const Int32 HISTORY_5 = 0x85;
         /// <summary>
-        /// HISTORY_6 holds the same value as HISTORY_5.
+        /// HISTORY_6 follows HISTORY_5 in sequence.
         /// </summary>
-        public const Int32 HISTORY_6 = 0x85;
+        public const Int32 HISTORY_6 = 0x86;
         /// <summary>
         /// Send times are carried as seconds since this date, so earlier times are rejected.
         /// </summary>
