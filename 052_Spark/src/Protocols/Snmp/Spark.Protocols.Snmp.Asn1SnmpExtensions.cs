@@ -132,9 +132,9 @@ namespace Spark.Protocols.Snmp {
             data[offset++] = (Byte)value.Hour;
             data[offset++] = (Byte)value.Minute;
             data[offset++] = (Byte)value.Second;
-            // Milliseconds divided by 10 give hundredths of a second, not the tenths the field
-            // above expects, e.g. 570 ms gives 57.
-            data[offset++] = (Byte)(value.Millisecond/10);
+            // Milliseconds divided by 100 give the tenths of a second the field above expects,
+            // e.g. 570 ms gives 5.
+            data[offset++] = (Byte)(value.Millisecond/100);
 
             return new Asn1(AsnClass.Universal, AsnType.Primitive, UniversalTag.OctetString).SetData(data);
         }
