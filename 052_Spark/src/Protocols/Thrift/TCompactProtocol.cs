@@ -39,6 +39,8 @@ namespace Spark.Protocols.Thrift
 		{
 			switch (type)
 			{
+				case ThriftType.Bool:
+					return CompactDataType.BooleanTrue;
 				case ThriftType.Byte:
 					return CompactDataType.Byte;
 				case ThriftType.I16:
