@@ -526,6 +526,11 @@ namespace  Spark.Protocols.Thrift
 												}
 												msg.Payload = DeserializeObject (exceptionType, buffer, ref index);
 										}
+										if (statusType != ThriftType.Stop) {
+												ThriftType endType;
+												short endFid;
+												messageSerializer.ReadFieldBegin (buffer, ref index, statusFid, out endType, out endFid);
+										}
 										break;
 								default:
 										break;
