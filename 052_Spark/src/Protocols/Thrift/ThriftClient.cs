@@ -163,9 +163,9 @@ namespace Spark.Protocols.Thrift
             ThriftMessage sMsg = sendMessage;
 
             // State is reset before the callback so the callback can start a new exchange.
-            execLock = 0;
             execCallBack = null;
             readMessage = sendMessage = null;
+            Interlocked.Exchange(ref execLock, 0);
 
             if (cb != null)
                 cb(this, result, sMsg, rMsg);
