@@ -814,7 +814,7 @@ namespace Spark.Protocols.Tls
 
         /// <summary>
         /// This is the single exit for the asynchronous handshake on both success and failure. The
-        /// session fields are written back even when the handshake failed.
+        /// session fields are written back only when the handshake succeeded.
         /// </summary>
         private void PostProcessFinalHandshake()
         {
@@ -827,7 +827,7 @@ namespace Spark.Protocols.Tls
                 WriteLog(this, LogItemType.Error, "Handshake failed - " + this.session.result.Message);
             }
 
-            if (this.session.TlsSession != null)
+            if (this.session.TlsSession != null && this.session.result.Error == AsyncError.None)
             {
                 this.session.TlsSession.IsSessionResumed = tls.IsSessionResumed;
                 if (!tls.IsSessionResumed)
