@@ -240,6 +240,7 @@ namespace Spark.Protocols.Tls
                 }
                 else
                 {
+                    this.Send(ContentType.Handshake, _Buffer, 0, srvHelloBuffPos);
                     WriteLog(this, LogItemType.Message, "Handshake Stage: SendChangeCipherSpec");
                     _Buffer[0] = 1;
                     this.Send(ContentType.ChangeCipherSpec, _Buffer, 0, 1);
