@@ -349,6 +349,7 @@ namespace Spark.Extensions
                     }
                     catch
                     {
+                        mIsFileCreated = false;
                         mFileWriter.Close();
                     }
                 }
