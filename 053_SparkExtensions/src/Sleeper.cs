@@ -79,7 +79,7 @@ namespace Spark.Extensions
             {
                 //start the timer for the first item
                 mTimerSet = true;
-                mTimer.Change(mSleepDuration, Timeout.Infinite);
+                SetTimer(mSleepDuration);
             }
         }
 
@@ -99,7 +99,7 @@ namespace Spark.Extensions
                     if (mTimerSet)
                     {
                         mTimerSet = false;
-                        mTimer.Change(mSleepDuration, Timeout.Infinite);
+                        SetTimer(mSleepDuration);
                     }
                     return;
                 }
@@ -110,7 +110,7 @@ namespace Spark.Extensions
                 if (msFromWakeupTime > 0)
                 {
                     //this item is still not wakeup
-                    mTimer.Change(msFromWakeupTime, Timeout.Infinite);
+                    SetTimer(msFromWakeupTime);
                     return;
                 }
 
@@ -118,13 +118,30 @@ namespace Spark.Extensions
                 if (!mQueue.TryDequeue(out sleepy))
                 {
                     // If another thread took the head first, retry after half a second.
-                    mTimer.Change(500, Timeout.Infinite);
+                    SetTimer(500);
                     return;
                 }
 
-                // Runs on the timer thread; an exception here leaves the loop and any later items
-                // wait for the next timer firing.
-                mWakeupCallBack(sleepy.Item);
+                // Runs on the timer thread; an exception here is caught so later items are still
+                // delivered.
+                try
+                {
+                    mWakeupCallBack(sleepy.Item);
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+
+        private void SetTimer(int dueTime)
+        {
+            lock (mQueue)
+            {
+                if (mTimer != null)
+                {
+                    mTimer.Change(dueTime, Timeout.Infinite);
+                }
             }
         }
 
@@ -144,10 +161,13 @@ namespace Spark.Extensions
         {
             if (!mDisposed)
             {
-                if (disposing && (mTimer != null))
+                lock (mQueue)
                 {
-                    mTimer.Dispose();
-                    mTimer = null;
+                    if (disposing && (mTimer != null))
+                    {
+                        mTimer.Dispose();
+                        mTimer = null;
+                    }
                 }
 
                 mDisposed = true;
