@@ -54,9 +54,22 @@ namespace Spark.Extensions
             {
                 try
                 {
-                    WaitHandle.WaitAny(mWaitSignalObjs);
-                    // Exceptions from the wait or the callback are swallowed and the loop
-                    // continues; only a false return ends the thread.
+                    try
+                    {
+                        WaitHandle.WaitAny(mWaitSignalObjs);
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                        // The handles can never be waited on again.
+                        break;
+                    }
+                    catch (ArgumentException)
+                    {
+                        // The handle array can never be waited on.
+                        break;
+                    }
+                    // Other exceptions from the wait or the callback are swallowed and the loop
+                    // continues; a false return or handles that cannot be waited on end the thread.
                     if (!mActionCallback(mThreadId, mReturnArg))
                     {
                         break;
