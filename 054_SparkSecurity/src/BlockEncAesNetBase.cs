@@ -29,7 +29,8 @@ namespace Spark.Security
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public void Init(CryptoMode cryptoMode, byte[] k, int ko, int kc)
         {
-            m_key = k;
+            m_key = new byte[kc];
+            System.Buffer.BlockCopy(k, ko, m_key, 0, kc);
             m_keyofs = ko;
             m_keylen = kc;
         }
@@ -58,7 +59,7 @@ namespace Spark.Security
                     byte[] lb = transform.TransformFinalBlock(inBuffer, ibuffofs + fullBlockSize,
                                                                    ibuffcnt - fullBlockSize);
                     lb.CopyTo(outBuffer, obuffofs + fullBlockSize);
-                    return fullBlockSize + BlockLength;   // Always return at least as big buffer space as being processed
+                    return fullBlockSize + lb.Length;   // Always return at least as big buffer space as being processed
                 }
             }
         }
@@ -104,9 +105,9 @@ namespace Spark.Security
                 }
                 using (SSC.ICryptoTransform transform = aes.CreateDecryptor(m_key, m_iv))
                 {
-                    return transform.TransformBlock(inBuffer, 
-                                                    ibuffofs, ibuffcnt,
-                                                    outBuffer, obuffofs);
+                    byte[] pt = transform.TransformFinalBlock(inBuffer, ibuffofs, ibuffcnt);
+                    pt.CopyTo(outBuffer, obuffofs);
+                    return pt.Length;
                 }
             }
         }
