@@ -48,7 +48,7 @@ namespace WideBlockModes
                 BufferUtils.WriteUInt32_LE(T, 0, B);
                 d.EncryptBlock(T, 0, T, 0);
 
-                A = t ^ BufferUtils.ReadUInt32_LE(T, 0);
+                A = (t ^ BufferUtils.ReadUInt32_LE(T, 0)) & 0x7fffffff;
             }
 
             BufferUtils.WriteUInt32_LE(R, at, A | ((B & 1) << 31));
