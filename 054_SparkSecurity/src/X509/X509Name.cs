@@ -40,9 +40,9 @@ namespace Spark.Security.X509
                 case UniversalTag.Utf8String:
                     return (Encoding.UTF8.GetString(lItem.Buffer, lItem.Offset, lItem.Length));
                 case UniversalTag.BmpString:
-                    // BmpString is decoded with Encoding.Unicode, which reads UTF-16
-                    // little-endian.
-                    return (Encoding.Unicode.GetString(lItem.Buffer, lItem.Offset, lItem.Length));
+                    // BmpString is decoded with Encoding.BigEndianUnicode, which reads UTF-16
+                    // big-endian.
+                    return (Encoding.BigEndianUnicode.GetString(lItem.Buffer, lItem.Offset, lItem.Length));
                 case UniversalTag.IA5String:
                     return (Encoding.ASCII.GetString(lItem.Buffer, lItem.Offset, lItem.Length));
                 default:
@@ -85,7 +85,7 @@ namespace Spark.Security.X509
                     lBuf = Encoding.UTF8.GetBytes(aValue);
                     break;
                 case UniversalTag.BmpString:
-                    lBuf = Encoding.Unicode.GetBytes(aValue);
+                    lBuf = Encoding.BigEndianUnicode.GetBytes(aValue);
                     break;
                 case UniversalTag.IA5String:
                     lBuf = Encoding.ASCII.GetBytes(aValue);
