@@ -241,9 +241,9 @@ namespace Spark.Security.X509
             string tagBegin = string.Format("-----BEGIN {0}-----", identifier);
             string tagEnd = string.Format("-----END {0}-----", identifier);
 
-            // Splitting on both the platform newline and a bare LF accepts CRLF and LF input;
+            // Splitting on both CRLF and a bare LF accepts CRLF and LF input;
             // stray CRs on other lines would stay in the text.
-            string[] lines = pemText.Split(new string[] { System.Environment.NewLine, "\n" }, StringSplitOptions.None);
+            string[] lines = pemText.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
             StringBuilder sb = null;
             foreach (string line in lines)
             {
