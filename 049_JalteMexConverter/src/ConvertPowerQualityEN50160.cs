@@ -151,11 +151,14 @@ namespace JalteMex.Converter
                     ACfgObjData.FObjEN50160.PQReportEnable = 0;
                 if (ACfgObjData.FObjEN50160.PQReportEnable == 1)
                 {
-                    // When no weekday matches temp[2], FirstOrDefault returns null and the next
-                    // line throws. That exception is caught below, so the report name is not read.
+                    // When no weekday matches temp[2], no weekday is selected and the report name
+                    // is still read.
                     var selectWeekCode = ACfgObjData.FObjEN50160.FObjReportWeekDay.Where(m => m.WeekDayCode == temp[2]).FirstOrDefault();
-                    selectWeekCode.IsSelected = 1;
-                    ACfgObjData.FObjEN50160.ConfiguredweekDay = selectWeekCode.WeekDayCode;
+                    if (selectWeekCode != null)
+                    {
+                        selectWeekCode.IsSelected = 1;
+                        ACfgObjData.FObjEN50160.ConfiguredweekDay = selectWeekCode.WeekDayCode;
+                    }
 
                     List<WeekDay> unSelectedweekDay= ACfgObjData.FObjEN50160.FObjReportWeekDay.Where(c => c.WeekDayCode != temp[2]).ToList();
                     unSelectedweekDay.ForEach(cc => { cc.IsSelected = 0; });
