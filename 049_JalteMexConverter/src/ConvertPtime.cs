@@ -87,6 +87,7 @@ namespace JalteMex.Converter
                    FEventAlarmName = row.FParameterName,
                    FCategory = row.FCategory,
                    FEventCodeBit = row.FEventCodeBit,
+                   FAlarmOffset = row.FAlarmOffset,
                    FAlarmCodeBit = row.FAlarmCodeBit,
                    FIsBISEvent = row.FIsBISEvent,
                    FOccurrenceOffset = (from e in row.FEventAlarmLimitDetails where e.FLimitType.ToUpper().Trim() == "OCCURRENCE" select e.FOffsetSection).FirstOrDefault(),
@@ -107,8 +108,6 @@ namespace JalteMex.Converter
                         ev.FEventAlarmName = item.FEventAlarmName;
                         ev.FCategory = item.FCategory;
                         ev.FEventCodeBit = item.FEventCodeBit;
-                        // EventAlarmRecord items built above never set FAlarmOffset, so this
-                        // copies whatever default the new record holds.
                         ev.FAlarmOffset = item.FAlarmOffset;
                         ev.FAlarmCodeBit = item.FAlarmCodeBit;
                         ev.FOccurrenceOffset = item.FOccurrenceOffset;
