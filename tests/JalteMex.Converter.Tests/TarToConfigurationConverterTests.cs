@@ -194,5 +194,30 @@ namespace JalteMex.Converter.Tests
 
             AssertDisplay(data, "Page Separator 3");
         }
+
+        [Fact]
+        public void StodOffsetByteAboveTwentyFourReadsBackTheNegativeOffsetTime()
+        {
+            var data = new Cfg_ConfigurationData();
+            data.FObjStodData = new Cfg_StodData
+            {
+                FObjSectionInfo = Info(3),
+                FObjOptions = new STODOptions(),
+                FObjListPrimaryChnMDReg = Parameters(),
+                FObjListPrimaryChnRateReg = Parameters(),
+                FObjListDIPValue = Parameters(1),
+                FObjListSTODOffset = Parameters(0, 1, 2),
+                FObjListTime = Parameters(1, 6)
+            };
+            data.FDicSecNodicSSNoSize = new Dictionary<int, Dictionary<int, int>> { { 3, new Dictionary<int, int> { { 1, 1 } } } };
+            // Header: no registers, DIP 1, offset byte 250 = 256 - 6, as StodStructToTar writes time 6 before.
+            byte[] image = Image(Section(3, 9, 0, 0, 0, 0, 0, 0, 0, 1, 250));
+
+            TarToConfigurationConverter.AssignTariffData(image.ToList());
+            TarToConfigurationConverter.AssignConfigurationObject(data);
+
+            Assert.Equal("P1", data.FObjStodData.FStodOffset);
+            Assert.Equal("P6", data.FObjStodData.FStodOffsetTime);
+        }
     }
 }
