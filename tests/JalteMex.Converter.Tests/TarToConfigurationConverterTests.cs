@@ -219,5 +219,29 @@ namespace JalteMex.Converter.Tests
             Assert.Equal("P1", data.FObjStodData.FStodOffset);
             Assert.Equal("P6", data.FObjStodData.FStodOffsetTime);
         }
+
+        [Fact]
+        public void NewAlarmRecordKeepsItsAlarmTime()
+        {
+            var data = new Cfg_ConfigurationData();
+            data.FObjPowerQuality = new Cfg_PowerQuality { FObjSectionInfo = Info(12) };
+            data.FObjEventEnable = new Cfg_EventEnable
+            {
+                FLimRecOccurrenceTime = new LimitRecord { FMax = 600 },
+                FObjListEventAlarmRecord = new List<EventAlarmRecord>(),
+                FObjListEventEnb = new List<Cfg_EventAlarms_Parameters>
+                {
+                    new Cfg_EventAlarms_Parameters { FParameterCode = 7, FParameterName = "A7", FCategory = "Alarms", FAlarmOffset = 2, FEventAlarmLimitDetails = new List<EventAlarmLimitDetail>() }
+                }
+            };
+            data.FDicSecNodicSSNoSize = new Dictionary<int, Dictionary<int, int>> { { 12, new Dictionary<int, int> { { 1, 1 }, { 2, 1 } } } };
+            // Sub-section 2: one byte per offset, alarm time 12 steps of 5 at offset 2.
+            byte[] image = Image(Section(12, 0, 3, 0, 0, 12));
+
+            TarToConfigurationConverter.AssignTariffData(image.ToList());
+            TarToConfigurationConverter.AssignConfigurationObject(data);
+
+            Assert.Equal(60, Assert.Single(data.FObjEventEnable.FObjListEventAlarmRecord).FOccTimeValue);
+        }
     }
 }
