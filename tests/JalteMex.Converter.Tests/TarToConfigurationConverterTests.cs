@@ -243,5 +243,23 @@ namespace JalteMex.Converter.Tests
 
             Assert.Equal(60, Assert.Single(data.FObjEventEnable.FObjListEventAlarmRecord).FOccTimeValue);
         }
+
+        [Fact]
+        public void SevenByteVariantSectionOfAnIec61850MeterDoesNotStopTheConversion()
+        {
+            var data = new Cfg_ConfigurationData();
+            data.FObjMasterConfig.DLMSMeterType = 6;
+            data.FObjIEC61850Data = new Cfg_IEC61850Data();
+            data.FObjConfigurationName.FObjSectionInfo = Info(1);
+            data.FDicSecNodicSSNoSize = new Dictionary<int, Dictionary<int, int>> { { 1, new Dictionary<int, int> { { 1, 1 } } } };
+            // Section 34 as the ProQ 100 stand-in holds it (I/O variant 1), then the name section.
+            byte[] image = Image(Section(34, 3, 0, 0, 1), Section(1, 4, (byte)'E', (byte)'a', (byte)'s', (byte)'t'));
+
+            TarToConfigurationConverter.AssignTariffData(image.ToList());
+            TarToConfigurationConverter.AssignConfigurationObject(data);
+
+            Assert.Equal(1, data.FObjHeaderData.FIOVariantCodeInMeter);
+            Assert.Equal("East", data.FObjConfigurationName.FConfigName);
+        }
     }
 }
