@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Data;
 using VelriNex;
 using VelriNex.ConfigurationData;
@@ -36,11 +37,10 @@ namespace DraroVia.ConfigurationProvider
                 // meter type takes every row.
                 if (metertype == (int)ObteVan.GlobalData.eMeterType.eMeterType3P3W)
                 {
-                    // Contains is a substring match on the text of the ID, so ID 1 also matches a
-                    // SummationType such as "12". A null SummationType throws and leaves the list
-                    // empty.
-                    AObjCfgData.FObjEnergyData.FObjListEnergyRecord =    dt.AsEnumerable().Where(obj => obj.Field<string>
-                                       ("SummationType").Contains(AObjCfgData.FObjHeaderData.FSummationTypeID.ToString())).Select(obj => new EnergyRecord {FEnergyName = obj.Field<string>(RS_ConfigurationProvider.COL_Energyname), FAnnunciator = obj.Field<int>(RS_ConfigurationProvider.COL_AnnunCode), FEnergyClass = obj.Field<int>(RS_ConfigurationProvider.COL_EnergyClass), FEnergyCode = obj.Field<int>(RS_ConfigurationProvider.COL_EnergyCode), FEnergyIndex = obj.Field<int>(RS_ConfigurationProvider.COL_EnergyIndex), FDefaultBehaviour = obj.Field<int>(RS_ConfigurationProvider.COL_DefaultBehaviour), FIsSelected = ((obj.Field<int>(RS_ConfigurationProvider.COL_DefaultBehaviour) >> SelBit) & 1) == 1, FIsHighLighted = (((obj.Field<int>(RS_ConfigurationProvider.COL_DefaultBehaviour)) >> SelBit) & 1) == 1, FIsEnabled = ((obj.Field<int>(RS_ConfigurationProvider.COL_DefaultBehaviour) >> EnbBit) & 1) == 1 }).ToList();                
+                    // The SummationType text is split into numbers and each is compared whole
+                    // with the ID. A null SummationType throws and leaves the list empty.
+                    AObjCfgData.FObjEnergyData.FObjListEnergyRecord =    dt.AsEnumerable().Where(obj => Regex.Split(obj.Field<string>
+                                       ("SummationType"), @"\D+").Contains(AObjCfgData.FObjHeaderData.FSummationTypeID.ToString())).Select(obj => new EnergyRecord {FEnergyName = obj.Field<string>(RS_ConfigurationProvider.COL_Energyname), FAnnunciator = obj.Field<int>(RS_ConfigurationProvider.COL_AnnunCode), FEnergyClass = obj.Field<int>(RS_ConfigurationProvider.COL_EnergyClass), FEnergyCode = obj.Field<int>(RS_ConfigurationProvider.COL_EnergyCode), FEnergyIndex = obj.Field<int>(RS_ConfigurationProvider.COL_EnergyIndex), FDefaultBehaviour = obj.Field<int>(RS_ConfigurationProvider.COL_DefaultBehaviour), FIsSelected = ((obj.Field<int>(RS_ConfigurationProvider.COL_DefaultBehaviour) >> SelBit) & 1) == 1, FIsHighLighted = (((obj.Field<int>(RS_ConfigurationProvider.COL_DefaultBehaviour)) >> SelBit) & 1) == 1, FIsEnabled = ((obj.Field<int>(RS_ConfigurationProvider.COL_DefaultBehaviour) >> EnbBit) & 1) == 1 }).ToList();                
                 }
                 else
                 {
@@ -89,8 +89,8 @@ namespace DraroVia.ConfigurationProvider
 
                 if (metertype == (int)ObteVan.GlobalData.eMeterType.eMeterType3P3W)
                 {
-                    AObjCfgData.FObjEnergyData.FObjListEnergyParamforBilling =   dt.AsEnumerable().Where(obj => obj.Field<string>
-                                    ("SummationType").Contains(AObjCfgData.FObjHeaderData.FSummationTypeID.ToString())).Select(obj => new Cfg_Parameters
+                    AObjCfgData.FObjEnergyData.FObjListEnergyParamforBilling =   dt.AsEnumerable().Where(obj => Regex.Split(obj.Field<string>
+                                    ("SummationType"), @"\D+").Contains(AObjCfgData.FObjHeaderData.FSummationTypeID.ToString())).Select(obj => new Cfg_Parameters
                                    {
                                        FParameterName = obj.Field<string>(RS_ConfigurationProvider.COL_Energyname),
                                        FDefaultBehaviour = obj.Field<int>(RS_ConfigurationProvider.COL_DefaultBehaviour),
