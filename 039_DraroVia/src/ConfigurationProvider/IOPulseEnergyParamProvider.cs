@@ -6,6 +6,7 @@ using DraroVia.ResourceString;
 using System;
 using System.Data;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace DraroVia.ConfigurationProvider
 {
@@ -36,10 +37,10 @@ namespace DraroVia.ConfigurationProvider
                 // summation type id are kept.
                 if (meterNode == 3)
                 {
-                    // Contains is a substring test, so id 1 also matches a row listing 12; a null
-                    // summation type throws and is logged.
+                    // The text is split into numbers and each is compared whole with the id; a
+                    // null summation type throws and is logged.
                     AObjCfgData.FObjIOTypeDefinition.FObjListEnergyPulseParam = dtData.AsEnumerable().Where(row =>
-                        row.Field<string>("SummationType").Contains(AObjCfgData.FObjHeaderData.FSummationTypeID.ToString()))
+                        Regex.Split(row.Field<string>("SummationType"), @"\D+").Contains(AObjCfgData.FObjHeaderData.FSummationTypeID.ToString()))
                         .Select
                         (row => new Cfg_Parameters()
                     {
