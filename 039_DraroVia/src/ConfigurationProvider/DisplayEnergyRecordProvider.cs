@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace DraroVia.ConfigurationProvider
 {
@@ -40,10 +41,10 @@ namespace DraroVia.ConfigurationProvider
                 // header's summation type id.
                 if (_dlmsMeterType == 3)
                 {
-                    // Substring match: id 1 also matches a row holding "12". A null SummationType
+                    // Each number in the text is compared whole with the id. A null SummationType
                     // throws and is logged. Example: behaviour 5 with SelBit 0 and EnbBit 2 gives
                     // selected and enabled.
-                    AObjCfgData.FObjDisplayData.FObjListEnergyRecord = resDataTable.AsEnumerable().Where(obj => obj.Field<string>("SummationType").Contains(AObjCfgData.FObjHeaderData.FSummationTypeID.ToString())).Select(obj => new Cfg_Parameters
+                    AObjCfgData.FObjDisplayData.FObjListEnergyRecord = resDataTable.AsEnumerable().Where(obj => Regex.Split(obj.Field<string>("SummationType"), @"\D+").Contains(AObjCfgData.FObjHeaderData.FSummationTypeID.ToString())).Select(obj => new Cfg_Parameters
                     {
                         FParameterName = obj.Field<string>(ResourceString.RS_ConfigurationProvider.COL_Energyname),
                         FDefaultBehaviour = obj.Field<int>(ResourceString.RS_ConfigurationProvider.COL_DefaultBehaviour),
