@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Text.RegularExpressions;
 using VelriNex;
 using VelriNex.ConfigurationData;
 using Spark.Extensions;
@@ -40,10 +41,10 @@ namespace DraroVia.ConfigurationProvider
                 switch (AObjCfgData.FObjMasterConfig.DLMSMeterType)
                 {
                     case (int)EvreRia.Masters.MeterType.ST:
-                        // Substring match on SummationType: an ID of 1 also matches a value of
-                        // "12", so any row whose text contains the digits is kept.
+                        // SummationType is split into numbers; a row is kept when one of them
+                        // equals the ID.
                         AObjCfgData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam = dtEnergyChannel.AsEnumerable()
-                                        .Where(obj => obj.Field<string>("SummationType").Contains(AObjCfgData.FObjHeaderData.FSummationTypeID.ToString()))
+                                        .Where(obj => Regex.Split(obj.Field<string>("SummationType"), @"\D+").Contains(AObjCfgData.FObjHeaderData.FSummationTypeID.ToString()))
                                         .Select(obj => new Cfg_Parameters
                                         {
                                             FParameterName = obj.Field<string>(ResourceString.RS_ConfigurationProvider.COL_Energyname),
