@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Data;
+using System.Text.RegularExpressions;
 using System.Data.SqlTypes;
 using System.Data.SqlClient;
 using VelriNex.ConfigurationData;
@@ -39,14 +40,14 @@ namespace DraroVia.ConfigurationProvider
                 int dlms_type = AObjCfgData.FObjMasterConfig.DLMSMeterType;
 
 
-                // For this meter type, rows are also filtered by summation type. The check is a
-                // substring match, so an ID such as 1 also matches a field that holds 12.
+                // For this meter type, rows are also filtered by summation type. The field is split
+                // into numbers and each is compared whole with the ID.
                 if (dlms_type == (int)DLMS_METER_TYPE.PRIRIVIA)
                 {
                     AObjCfgData.FObjStodData.FObjListPrimaryChnMDReg =
                     (from obj in objDt1.AsEnumerable()
                      where obj.Field<int>(RS_ConfigurationProvider.COL_SubOptionKey) == 1 &&
-                         obj.Field<string>("SummationType").Contains(AObjCfgData.FObjHeaderData.FSummationTypeID.ToString())
+                         Regex.Split(obj.Field<string>("SummationType"), @"\D+").Contains(AObjCfgData.FObjHeaderData.FSummationTypeID.ToString())
 
                      select new Cfg_Parameters()
                      {
@@ -64,7 +65,7 @@ namespace DraroVia.ConfigurationProvider
                     AObjCfgData.FObjStodData.FObjListPrimaryChnRateReg =
                    (from obj in objDt1.AsEnumerable()
                     where obj.Field<int>(RS_ConfigurationProvider.COL_SubOptionKey) == 1 &&
-                        obj.Field<string>("SummationType").Contains(AObjCfgData.FObjHeaderData.FSummationTypeID.ToString())
+                        Regex.Split(obj.Field<string>("SummationType"), @"\D+").Contains(AObjCfgData.FObjHeaderData.FSummationTypeID.ToString())
 
                     select new Cfg_Parameters()
                     {
