@@ -49,16 +49,16 @@ namespace BriviNex.OptionProvider.Tests
         }
 
         [Fact]
-        public void AnUnknownSectionNumberReusesThePreviousProviderAndThrowsWithoutOne()
+        public void AnUnknownSectionNumberAssignsNoOptions()
         {
             Cfg_ConfigurationData cfg = MetrologicalLEDWithOptions(2);
             var provider = new ConfigOptionProvider();
-            Assert.Throws<NullReferenceException>(() => provider.GetOptionsSupported(cfg, 99));
+            provider.GetOptionsSupported(cfg, 99);
 
             provider.GetOptionsSupported(cfg, 17);
             cfg.FObjMetrologicalLED.FObjOptions = null;
             provider.GetOptionsSupported(cfg, 99);
-            Assert.True(cfg.FObjMetrologicalLED.FObjOptions.FLED2Support);
+            Assert.Null(cfg.FObjMetrologicalLED.FObjOptions);
         }
     }
 }
