@@ -361,6 +361,26 @@ namespace IxmeLio.Tests
         }
 
         [Fact]
+        public void AnOutOfRangeBusAddressFailsWithTimeSyncConfigured()
+        {
+            var data = new Cfg_ConfigurationData();
+            data.FObjMasterConfig.DLMSMeterType = 1;
+            data.FObjGCommsData = new Cfg_GCommsData
+            {
+                FObjOptions = new GCommsOptions { FSNTPConfigurationSupport = true },
+                FObjProtocolMasterList = new List<Cfg_Parameters> { new Cfg_Parameters { FParameterName = "Modbus master", FParameterCode = 4 } },
+                FProtocolChnB = "Modbus master",
+                FBusAddressChnB = "248",
+                FModbusIDLimit = Limit(247, 1),
+                FIsTimeSyncConfigured = true,
+                FCommModuleTCPChn = 1,
+                FSNTPIPAddressPrimary = "10.1.2.3"
+            };
+
+            Assert.Equal(228, Offline(data, ESectionNumber.eSecGCommunication));
+        }
+
+        [Fact]
         public void IEC61850ServerSettingsRules()
         {
             var data = new Cfg_ConfigurationData();
