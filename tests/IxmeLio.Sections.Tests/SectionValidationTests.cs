@@ -452,6 +452,18 @@ namespace IxmeLio.Tests
         }
 
         [Fact]
+        public void AWeeklyReportWithNoWeekdaySelectedGives283()
+        {
+            var report = new Cfg_PowerQualityEN50160
+            {
+                ReportName = "Weekly",
+                PQReportEnable = (byte)PowerQualityReportTypeCode.Weekly,
+                FObjReportWeekDay = new List<WeekDay> { new WeekDay { WeekDayCode = 2, IsSelected = 0 } }
+            };
+            Assert.Equal(283, Offline(report, ESectionNumber.eSecPonQuality));
+        }
+
+        [Fact]
         public void MetrologicalLEDPulseConstantRange()
         {
             var data = new Cfg_ConfigurationData();
