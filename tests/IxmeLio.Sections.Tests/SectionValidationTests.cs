@@ -632,6 +632,28 @@ namespace IxmeLio.Tests
         }
 
         [Fact]
+        public void ADecimalMultipleOfTheResolutionPasses()
+        {
+            var data = new Cfg_ConfigurationData();
+            data.FObjFactoryTamperMain = new Cfg_FactoryTamperMain
+            {
+                FObjListFactoryLimits = new List<Cfg_FactoryLimitDefinition>
+                {
+                    new Cfg_FactoryLimitDefinition { FTamperID = 1, FObjListFactoryLimitOptions = new List<FactoryLimitOptions> { new FactoryLimitOptions { FOptionNo = 1, FMinValue = 0, FMaxValue = 1, FResolutionAllowed = 0.1 } } }
+                }
+            };
+            data.FObjFactoryMiscMain = new Cfg_FactoryMiscOptions
+            {
+                FObjListFactoryMisc = new List<Cfg_FactoryMiscellaneous> { new Cfg_FactoryMiscellaneous { FMiscOptionID = 7, FMinValue = 0, FMaxValue = 1, FResolution = 0.1 } }
+            };
+
+            Assert.Equal(ValidationErrMsg.DEFAULT, Online(new ValidateObjectForFactoryLmt { FVTamperID = 1, FVOptionID = 1, FProposedVal = "0.3" }, ESectionNumber.eSecFactoryTamperMain, data));
+            Assert.Equal(ValidationErrMsg.DEFAULT, new SectionValidation().GetResultCode(
+                new ValidateSingleParameter { FOptionId = (int)FactoryMiscCodes.MISCELLANEOUS_OPTION_LIMIT, FKeyValue = 7, FParameterName = "0.3" },
+                (int)ISTSections.eIstMiscOptions, data));
+        }
+
+        [Fact]
         public void AVisitedNameSectionWithoutANameStopsNoLaterSection()
         {
             var data = new Cfg_ConfigurationData();
