@@ -572,6 +572,17 @@ namespace IxmeLio.Tests
         }
 
         [Fact]
+        public void AnEnergyPulseRateMustEqualTheOneStored()
+        {
+            Cfg_ConfigurationData data = IOData();
+            data.FObjIOTypeDefinition.FListIOMaster.Add(new Cfg_IOMaster { FIOFunctionCode = 2, FIOFunctionName = "Energy pulse" });
+            data.FObjIOTypeDefinition.FObjListIOOutputCfgRecord.Add(new IOConfigurationRecord { FPinNo = 3, FPinType = "O", FFunctionName = "Energy pulse", FSubFunctionName = "---", FSubOptionName = "---", FPulseLength = "100 Hz,80 ms" });
+
+            Assert.Equal(231, Online(new IOConfigurationRecord { FPinNo = 1, FPinType = "O", FFunctionName = "Energy pulse", FSubFunctionName = "---", FSubOptionName = "---", FPulseLength = "10 Hz,80 ms" },
+                ESectionNumber.eSecIODefinition, data));
+        }
+
+        [Fact]
         public void ScalingPrimaryVoltageRules()
         {
             var data = new Cfg_ConfigurationData();
