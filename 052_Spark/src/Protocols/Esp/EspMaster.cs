@@ -460,9 +460,8 @@ namespace Spark.Protocols.Esp
             if (mSessionMode == SessionMode.Ack)
             {
                 mSendBufferLength = mPayloadOffset + 2; //payload + CRC length
-                // The closing frame uses the next sequence number, which may be 64 because this
-                // value is not wrapped.
-                PackExtendedFrame(mSequenceNo + 1, SessionStatus.Closed); //closing session
+                // The closing frame uses the next sequence number, wrapped after 63 to 0.
+                PackExtendedFrame((mSequenceNo + 1) % 64, SessionStatus.Closed); //closing session
                 SendFrameAsync(new FrameSendCallBack(OnReadSessionClosed));
             }
             else
