@@ -27,6 +27,12 @@ namespace Spark.Tests
         [ThriftMember(1)] public int Code { get; set; }
     }
 
+    [ThriftContract]
+    public class Relays
+    {
+        [ThriftMember(1)] public List<bool> Closed { get; set; }
+    }
+
     public class ThriftTests
     {
         private const string Service = "MeterSvc";
@@ -131,6 +137,17 @@ namespace Spark.Tests
                 Assert.Equal(42, read.SeqNo);
                 AssertSample(read.Payload);
             }
+        }
+
+        [Fact]
+        public void CompactListOfBooleansRoundTrips()
+        {
+            var thrift = new Thrift(EncodingProtocol.Compact);
+            var buffer = new byte[64];
+            int length = thrift.Serialize(new Relays { Closed = new List<bool> { true, false, true } }, buffer, 0);
+            int index = 0;
+            Assert.Equal(new[] { true, false, true }, thrift.Deserialize<Relays>(buffer, ref index).Closed);
+            Assert.Equal(length, index);
         }
     }
 }
