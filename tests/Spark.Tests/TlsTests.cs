@@ -109,5 +109,41 @@ namespace Spark.Tests
                 Assert.Equal(new byte[] { 1, 2, 3 }, received);
             }
         }
+
+        /// <summary>
+        /// A second synchronous handshake offers the session of the first, and the server, given
+        /// back that session for its id, resumes it.
+        /// </summary>
+        [Fact]
+        public void SynchronousHandshakeResumesTheSession()
+        {
+            var serverKey = Ecc.CurveP256.GenerateKeyPair();
+            var serverChain = CertificateList("server01", serverKey, true);
+            var clientSession = new TlsSession();
+            var serverSession = new TlsSession();
+            for (int round = 0; round < 2; round++)
+            {
+                using (var loop = new Loopback())
+                using (var client = new TlsClient(loop.Client))
+                using (var server = new TlsServer(loop.Peer))
+                {
+                    Exception serverError = null;
+                    var serverThread = new Thread(() =>
+                    {
+                        try
+                        {
+                            server.StartHandshake(serverSession, serverChain, serverKey, false);
+                            server.ContinueHandshake(serverSession);
+                        }
+                        catch (Exception e) { serverError = e; }
+                    });
+                    serverThread.Start();
+                    client.PerformHandshake(clientSession, null, null);
+                    Assert.True(serverThread.Join(10000));
+                    Assert.Null(serverError);
+                }
+            }
+            Assert.True(clientSession.IsSessionResumed);
+        }
     }
 }
