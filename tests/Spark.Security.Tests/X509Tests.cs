@@ -171,5 +171,16 @@ namespace Spark.Security.Tests
             Assert.Contains(back.CertList, c => c.SequenceEqual(leaf));
             Assert.Contains(back.CertList, c => c.SequenceEqual(root));
         }
+
+        /// <summary>
+        /// PEM text with CRLF line ends, as Windows writes it, reads back on any platform.
+        /// </summary>
+        [Fact]
+        public void PemWithCrlfLineEndsReadsBack()
+        {
+            var der = new byte[] { 0x30, 0x03, 0x02, 0x01, 0x05 };
+            var pem = X509Utils.DerToPem("CERTIFICATE", der).Replace(Environment.NewLine, "\r\n");
+            Assert.Equal(der, X509Utils.PemToDer("CERTIFICATE", pem));
+        }
     }
 }
