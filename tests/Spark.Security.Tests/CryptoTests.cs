@@ -205,5 +205,21 @@ namespace Spark.Security.Tests
             hash[0] = 2;
             Assert.False(curve.VerfiySignature(kp.PublicKey, hash, read));
         }
+
+        /// <summary>
+        /// FIPS-197 C.1 through the framework's AES, with the key lying inside a larger array.
+        /// </summary>
+        [Fact]
+        public void FrameworkAesEncryptsOneBlockWithAKeyAtAnOffset()
+        {
+            var key = "FFFFFFFF000102030405060708090A0B0C0D0E0F".HexToByteArray();
+            var block = "00112233445566778899AABBCCDDEEFF".HexToByteArray();
+            using (var aes = new BlockEncAesNetManaged())
+            {
+                aes.Init(CryptoMode.Encrypt, key, 4, 16);
+                Assert.Equal(16, aes.EncryptBlock(block, 0, block, 0));
+                Assert.Equal("69C4E0D86A7B0430D8CDB78070B4C55A", block.ToHex(0, 16));
+            }
+        }
     }
 }
