@@ -37,6 +37,13 @@ namespace Spark.Tests
             Assert.Throws<SnmpException>(() => SnmpPacket.Parse(new Asn1(AsnClass.Universal, AsnType.Constructed, UniversalTag.Sequence).Write()));
         }
 
+        [Fact]
+        public void SnmpDateTimeCarriesTenthsOfASecond()
+        {
+            var value = new DateTime(2024, 1, 2, 3, 4, 5, 570, DateTimeKind.Utc).ToSnmpDateTime();
+            Assert.Equal(new byte[] { 0x07, 0xE8, 1, 2, 3, 4, 5, 5 }, new ArraySegment<byte>(value.Buffer, value.Offset, value.Length));
+        }
+
         /// <summary>
         /// A signed SMS command unpacks under its key; another key or a changed field is refused.
         /// </summary>
