@@ -197,14 +197,14 @@ namespace Spark.Protocols.Thrift
         {
             OnFeedWatchdog();
 
-            // The lock is cleared and the fields are copied out before the callback runs, so the
-            // callback can start the next send at once.
-            sendLock = 0;
+            // The fields are copied out and cleared, then the lock is released, before the
+            // callback runs, so the callback can start the next send at once.
             ThriftCallBack cb = sendCallBackMethod;
             ThriftMessage msg = sendMessage;
 
             sendCallBackMethod = null;
             sendMessage = null;
+            Interlocked.Exchange(ref sendLock, 0);
 
             if (cb != null)
                 cb(this, result, msg);
@@ -350,11 +350,11 @@ namespace Spark.Protocols.Thrift
         /// </summary>
         private void OnMsgReadDone(AsyncResult result)
         {
-            readLock = 0;
             ThriftCallBack cb = readCallBackMethod;
             ThriftMessage msg = readMessage;
             readCallBackMethod = null;
             readMessage = null;
+            Interlocked.Exchange(ref readLock, 0);
 
             if (cb != null)
                 cb(this, result, msg);
