@@ -660,9 +660,15 @@ namespace EvmeTia.StructureToTar
                                 }
                                 else
                                 {
-                                    System.Net.IPAddress.TryParse(AObjCfgData.FObjGCommsData.FSNTPIPAddressPrimary, out ipAddrPrimary);
-                                    byte[] ipBytesPrimary = ipAddrPrimary.GetAddressBytes();
-                                    lListBus.AddRange(ipBytesPrimary);
+                                    if (System.Net.IPAddress.TryParse(AObjCfgData.FObjGCommsData.FSNTPIPAddressPrimary, out ipAddrPrimary))
+                                    {
+                                        byte[] ipBytesPrimary = ipAddrPrimary.GetAddressBytes();
+                                        lListBus.AddRange(ipBytesPrimary);
+                                    }
+                                    else
+                                    {
+                                        LibraryListOperations.AddFourByteData(lListBus, 0xFFFFFFFF);
+                                    }
                                 }
                                 LibraryListOperations.AddTwoByteData(lListBus, (double)((uint)AObjCfgData.FObjGCommsData.FSyncInterval / 5));
                                 if (AObjCfgData.FObjGCommsData.FUTCTimeOffset != null)
