@@ -368,6 +368,19 @@ namespace EvmeTia.Tests
             Assert.Equal(50, Assert.Single(target.FObjEventEnable.FObjListEventAlarmRecord).FOccurrenceLimit);
         }
 
+        [Fact]
+        public void DisabledIEEE519KeepsItsTwelveByteRecord()
+        {
+            var data = new Cfg_ConfigurationData();
+            data.FObjIEEE519Data = new Cfg_IEEE519Data { FObjSectionInfo = Info(46) };
+            data.FDicSecNodicSSNoSize[46] = Sizes(1);
+
+            List<byte> section = ConfigurationToTar.ConvertConfigurationStructureToTariff(data, 46);
+
+            // Size 14, section 46, 12 bytes: the enable byte twice, two 0xFF bytes, two 0xFFFFFFFF words.
+            Assert.Equal(new byte[] { 0, 14, 46, 12, 0, 0, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF }, section);
+        }
+
         static Cfg_ConfigurationData LoadSurveyModel(bool logger1Off, bool cumulative1, bool logger2Off, bool cumulative2)
         {
             var data = new Cfg_ConfigurationData();
