@@ -261,5 +261,27 @@ namespace JalteMex.Converter.Tests
             Assert.Equal(1, data.FObjHeaderData.FIOVariantCodeInMeter);
             Assert.Equal("East", data.FObjConfigurationName.FConfigName);
         }
+
+        [Fact]
+        public void WaveformLoggerOnSetsItsPostCaptureLength()
+        {
+            var data = new Cfg_ConfigurationData();
+            data.FObjPowerQualityEvent = new Cfg_PowerQualityEvent
+            {
+                FObjSectionInfo = Info(43),
+                ObjListPowerQualityEvent = new List<Cfg_PowerQualityEventAlarms_Parameters> { new Cfg_PowerQualityEventAlarms_Parameters() }
+            };
+            data.FDicSecNodicSSNoSize = new Dictionary<int, Dictionary<int, int>> { { 43, new Dictionary<int, int> { { 1, 1 } } } };
+            // One 44-byte record, no events selected; byte 25 = 255 turns the waveform logger on.
+            byte[] record = new byte[45];
+            record[0] = 44;
+            record[1 + 25] = 255;
+
+            TarToConfigurationConverter.AssignTariffData(Image(Section(43, record)).ToList());
+            TarToConfigurationConverter.AssignConfigurationObject(data);
+
+            Assert.True(data.FObjPowerQualityEvent.Waveformlogger);
+            Assert.Equal(new[] { 10, 10 }, new[] { data.FObjPowerQualityEvent.PreWave, data.FObjPowerQualityEvent.PostWave });
+        }
     }
 }
