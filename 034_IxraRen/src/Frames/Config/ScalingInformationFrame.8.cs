@@ -321,7 +321,7 @@ namespace IxraRen.Frames.Config
                 double primaryCurrent = Convert.ToDouble(txtValbCS_PI.Text, CultureInfo.InvariantCulture);
                 // The value is truncated toward zero, not rounded, to steps of one over
                 // MAXNonLinRatioProQ. For example, with a factor of 100, 12.349 becomes 12.34.
-                txtValbCS_PI.Text = (Math.Truncate(primaryCurrent * MAXNonLinRatioProQ) / MAXNonLinRatioProQ).ToString();
+                txtValbCS_PI.Text = (Math.Truncate(primaryCurrent * MAXNonLinRatioProQ) / MAXNonLinRatioProQ).ToString(CultureInfo.InvariantCulture);
             }
             catch (Exception ex)
             {
@@ -390,7 +390,7 @@ namespace IxraRen.Frames.Config
                 }
                 else if (decimalPosition <= 5)
                 {
-                    txtValbCS_PV.Text = (Math.Truncate(Convert.ToDouble(txtValbCS_PV.Text, CultureInfo.InvariantCulture) * MAXNonLinRatioProQ) / MAXNonLinRatioProQ).ToString();
+                    txtValbCS_PV.Text = (Math.Truncate(Convert.ToDouble(txtValbCS_PV.Text, CultureInfo.InvariantCulture) * MAXNonLinRatioProQ) / MAXNonLinRatioProQ).ToString(CultureInfo.InvariantCulture);
                 }
             }
             catch (Exception ex)
