@@ -106,6 +106,31 @@ namespace IxraRen.Tests
         }
 
         /// <summary>
+        /// A value typed with a decimal point where the culture writes a decimal comma: the page's numbers are read and
+        /// written with the point (the meter's open voltage range allows decimals).
+        /// </summary>
+        [Fact]
+        public void PrimaryVoltageWithAPointIsCutToTwoDecimalsUnderACommaCulture()
+        {
+            Form host;
+            ScalingInformationFrame frame = OpenScalingFrame(out host);
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                TextBox primary = Field<TextBox>(frame, "txtValbCS_PV");
+                primary.Text = "123.456";
+                Call(frame, "txtValbCS_PV_Leave", primary, EventArgs.Empty);
+                Assert.Equal("123.45", primary.Text);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                host.Close();
+            }
+        }
+
+        /// <summary>
         /// Load points on y = a·ln(x) + b for the six columns (ratio and phase of three phases): the frame's fit through
         /// the spreadsheet gives back each a and b, also where the label is written with a decimal comma.
         /// </summary>
