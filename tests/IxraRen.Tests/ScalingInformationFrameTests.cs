@@ -130,6 +130,52 @@ namespace IxraRen.Tests
             }
         }
 
+        /// <summary>The ProQ 100 added offline through the general settings dialog, its scaling page shown as the host shows it.</summary>
+        private static ScalingInformationFrame OpenProQScalingFrame(Form aHost)
+        {
+            SaveAndLoadConfigurationTests.Dialog("ProQ 100", null);
+            BaseListboxFrame.BaseProductCode = 12;
+            MainFrame mainFrame = new MainFrame();
+            mainFrame.Caption = "ProQ 100";
+            ScalingInformationFrame frame = new PanelMeterFrame(mainFrame).GetChildPlugIns().OfType<ConfigFrame>().Single().GetChildPlugIns().OfType<ScalingInformationFrame>().Single();
+            frame.UpdateProgressStatus += aResultCode => { };
+            frame.UpdateMeterStatusDetail += aDescription => { };
+            aHost.Controls.Add(frame);
+            aHost.Show();
+            Application.DoEvents();
+            return frame;
+        }
+
+        [Fact]
+        public void ProQSecondaryCurrentWithAPointIsStoredAsTypedUnderACommaCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            using (Form host = new Form())
+            {
+                try
+                {
+                    ScalingInformationFrame frame = OpenProQScalingFrame(host);
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                    // CT/PT correction unticked: no entered correction data to clear, so no confirmation.
+                    Field<CheckBox>(frame, "chkCTPT").Checked = false;
+                    Field<TextBox>(frame, "txtPCProq").Text = "100";
+                    Field<ComboBox>(frame, "cmbxMaxCurrentProq").Text = "200";
+                    TextBox secondary = Field<TextBox>(frame, "txtSCProq");
+                    secondary.Text = "1.5";
+                    Call(frame, "txtSCProq_Validating", secondary, new CancelEventArgs());
+
+                    CommissioningParameter commissioning = Controller.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter;
+                    Assert.Equal(1.5f, commissioning.CurrentSecondaryProq);
+                    Assert.Equal(1.5f, commissioning.CurrentbasicProq);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                    ConfigurationController cleared = VelriNex.GenricClass.Singleton<ConfigurationController>.ClearInstance;
+                }
+            }
+        }
+
         /// <summary>
         /// Load points on y = a·ln(x) + b for the six columns (ratio and phase of three phases): the frame's fit through
         /// the spreadsheet gives back each a and b, also where the label is written with a decimal comma.
