@@ -176,6 +176,38 @@ namespace IxraRen.Tests
             }
         }
 
+        /// <summary>Leaving the max current box as it was, with CT/PT correction ticked, asks for no confirmation.</summary>
+        [Fact]
+        public void ProQMaxCurrentLeftUnchangedAsksNoConfirmation()
+        {
+            bool asked = false;
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
+            closer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                if (box != null)
+                {
+                    asked = true;
+                    box.Close();
+                }
+            };
+            using (Form host = new Form())
+            {
+                try
+                {
+                    ScalingInformationFrame frame = OpenProQScalingFrame(host);
+                    closer.Start();
+                    Call(frame, "cmbxMaxCurrentProq_Validating", Field<ComboBox>(frame, "cmbxMaxCurrentProq"), new CancelEventArgs());
+                    Assert.False(asked);
+                }
+                finally
+                {
+                    closer.Stop();
+                    ConfigurationController cleared = VelriNex.GenricClass.Singleton<ConfigurationController>.ClearInstance;
+                }
+            }
+        }
+
         /// <summary>
         /// Load points on y = a·ln(x) + b for the six columns (ratio and phase of three phases): the frame's fit through
         /// the spreadsheet gives back each a and b, also where the label is written with a decimal comma.
