@@ -208,6 +208,26 @@ namespace IxraRen.Tests
             }
         }
 
+        [Fact]
+        public void ProQSecondaryCurrentBoxClickedWhileEmptyDoesNotThrow()
+        {
+            using (Form host = new Form())
+            {
+                try
+                {
+                    ScalingInformationFrame frame = OpenProQScalingFrame(host);
+                    Field<CheckBox>(frame, "chkCTPT").Checked = false;
+                    TextBox secondary = Field<TextBox>(frame, "txtSCProq");
+                    secondary.Text = "";
+                    Call(frame, "txtSCProq_Click", secondary, EventArgs.Empty);
+                }
+                finally
+                {
+                    ConfigurationController cleared = VelriNex.GenricClass.Singleton<ConfigurationController>.ClearInstance;
+                }
+            }
+        }
+
         /// <summary>
         /// Load points on y = a·ln(x) + b for the six columns (ratio and phase of three phases): the frame's fit through
         /// the spreadsheet gives back each a and b, also where the label is written with a decimal comma.
