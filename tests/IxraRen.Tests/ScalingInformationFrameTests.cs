@@ -105,6 +105,27 @@ namespace IxraRen.Tests
             }
         }
 
+        /// <summary>Values read from the meter shown beside the configured ones: the configured primary voltage stays.</summary>
+        [Fact]
+        public void ReadValuesShownBesideTheConfiguredPrimaryVoltage()
+        {
+            Form host;
+            ScalingInformationFrame frame = OpenScalingFrame(out host);
+            try
+            {
+                Controller.FObjConfigurationData.FObjScalingInfo.FObjOptions.FReadCommissioningParameter.VoltagePrimary = 11000;
+                Controller.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltagePrimary = 6600;
+                Call(frame, "SetUpValues", false);
+
+                Assert.Equal("11000", Field<TextBox>(frame, "txtPrimaryVoltage").Text);
+                Assert.Equal("6600", Field<TextBox>(frame, "txtValbCS_PV").Text);
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
         /// <summary>
         /// A value typed with a decimal point where the culture writes a decimal comma: the page's numbers are read and
         /// written with the point (the meter's open voltage range allows decimals).
