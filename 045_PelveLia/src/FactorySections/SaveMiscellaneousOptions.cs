@@ -185,6 +185,7 @@ namespace PelveLia.FactorySections
             catch (Exception ex)
             {
                 Logger.Log("SaveMiscellaneousOptions", "SaveDataToList :-" + ex.Message);
+                throw;
             }
             return TransparentModeFileDataList;
         }
