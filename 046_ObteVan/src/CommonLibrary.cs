@@ -1235,7 +1235,7 @@ namespace ObteVan
        /// <returns></returns>
        public static bool ValidateTariffXMLFile(string AFileName)
        {
-           bool IsOriginalFile = true;
+           bool IsOriginalFile = false;
            XmlDocument xmldoc = null;
            try
            {
@@ -1473,6 +1473,7 @@ namespace ObteVan
             catch (System.Exception er)
             {
                 Logger.Log("CommonLibrary", "CompareTariffFiles :" + er.Message);
+                return false;
             }
             return true;
         }
