@@ -117,5 +117,35 @@ namespace ObteVan.Tests
                 File.Delete(xmlFile);
             }
         }
+
+        [Fact]
+        public void UnsignedXmlTariffIsRefused()
+        {
+            string xmlFile = TempFile(".xml");
+            File.WriteAllText(xmlFile, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<DeviceScript />\n");
+            try
+            {
+                Assert.False(CommonLibrary.ValidateConfigurationFile(xmlFile));
+            }
+            finally
+            {
+                File.Delete(xmlFile);
+            }
+        }
+
+        [Fact]
+        public void TariffFileDoesNotCompareEqualToAMissingFile()
+        {
+            string tariffFile = TempFile(".tar");
+            File.WriteAllText(tariffFile, "01020304\r\n");
+            try
+            {
+                Assert.False(CommonLibrary.CompareTariffFiles(tariffFile, TempFile(".tar")));
+            }
+            finally
+            {
+                File.Delete(tariffFile);
+            }
+        }
     }
 }
