@@ -1834,7 +1834,6 @@ INSERT INTO Tb_IOEnergyPulseLengthMaster (PulseLengthMstRefNo, IOHzValue, IOPuls
   (1, 10, 50, 1),
   (2, 5, 100, 2);
 
--- Joined on PulseLengthMstRefNo = PulseLengthDetRefNo, so both hold the master number.
 CREATE TABLE Tb_IOEnergyPulseLengthDetail (PulseLengthDetRefNo INT, PulseLengthMstRefNo INT, ClassTypeSupported INT, MeterTypeSupported INT, VersionTypeSupported TEXT, ClemTypeSupported INT);
 INSERT INTO Tb_IOEnergyPulseLengthDetail (PulseLengthDetRefNo, PulseLengthMstRefNo, ClassTypeSupported, MeterTypeSupported, VersionTypeSupported, ClemTypeSupported) VALUES
   (1, 1, 15, 1, ',1,', 1),
