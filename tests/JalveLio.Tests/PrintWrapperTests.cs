@@ -97,6 +97,28 @@ namespace JalveLio.Tests
         }
 
         [Fact]
+        public void IOPinsAreNumberedOnceThroughOutputsAndInputs()
+        {
+            var cfg = Configuration(Section(1, "Configuration Name", true), Section(7, "IO definition", true));
+            IOConfigurationRecord Pin(string type) => new IOConfigurationRecord { FPinNo = 1, FPinType = type, FFunctionName = "---", FSubFunctionName = "---", FPulseLength = "50", FIsInverted = "No" };
+            cfg.FObjIOTypeDefinition = new Cfg_IOTypeDefintion
+            {
+                FObjSectionInfo = Section(7, "IO definition", true),
+                FObjOptions = new IOTypeOptions(),
+                FIOVariantType = new List<IOVariantType> { new IOVariantType { FIOVariantCode = 3, FIOVariantName = "Pulse" } },
+                FObjListIOOutputCfgRecord = new List<IOConfigurationRecord> { Pin("Output"), Pin("Output") },
+                FObjListIOInputCfgRecord = new List<IOConfigurationRecord> { Pin("Input") },
+                FObjListIOConfigurableCfgRecord = new List<IOConfigurationRecord>(),
+            };
+            string pdf = Path.Combine(Path.GetTempPath(), "JalveLio.Tests.io.PDF");
+            File.Delete(pdf);
+
+            Assert.Equal(0, new PrintWrapper().SavePDFReportFile(cfg, pdf, false));
+
+            Assert.Contains("3 1 Input", PdfText(pdf));
+        }
+
+        [Fact]
         public void PrintedEventReadingHoldsTheEventsRead()
         {
             var reading = new DLMS_ReadingMasterData();
