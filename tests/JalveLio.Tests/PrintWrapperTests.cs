@@ -119,6 +119,15 @@ namespace JalveLio.Tests
         }
 
         [Fact]
+        public void AReportThatCannotBeSavedIsNotReportedAsSaved()
+        {
+            var cfg = Configuration(Section(1, "Configuration Name", true));
+            string pdf = Path.Combine(Path.GetTempPath(), "JalveLio.Tests.missing", "config.PDF");
+
+            Assert.NotEqual(0, new PrintWrapper().SavePDFReportFile(cfg, pdf, false));
+        }
+
+        [Fact]
         public void PrintedEventReadingHoldsTheEventsRead()
         {
             var reading = new DLMS_ReadingMasterData();
