@@ -147,5 +147,13 @@ namespace ObteVan.Tests
                 File.Delete(tariffFile);
             }
         }
+
+        [Fact]
+        public void NegativeValueIsWrittenAsItsTwoByteTwosComplement()
+        {
+            var bytes = new List<byte>();
+            LibraryListOperations.AddTwoByteData(bytes, -2.7);
+            Assert.Equal(new byte[] { 0xFF, 0xFE }, bytes);
+        }
     }
 }
