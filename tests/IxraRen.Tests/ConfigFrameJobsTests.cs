@@ -111,6 +111,21 @@ namespace IxraRen.Tests
         }
 
         [Fact]
+        public void TimeSyncWithNoStoredIntervalStartsAtTheFirstInterval()
+        {
+            using (Form form = new Form())
+            {
+                GeneralCommsFrame frame = Open<GeneralCommsFrame>(form);
+                Find<RadioButton>(frame, "rdbTimeSyncNo").Checked = true;
+                Data.FObjGCommsData.FSyncInterval = null;
+
+                Find<RadioButton>(frame, "rdbTimeSynYes").Checked = true;
+
+                Assert.Equal(3600, Data.FObjGCommsData.FSyncInterval);
+            }
+        }
+
+        [Fact]
         public void CommsRefusesABadSNTPAddress()
         {
             using (Form form = new Form())
