@@ -72,6 +72,21 @@ namespace IxraRen.Tests
         }
 
         [Fact]
+        public void PastedTextInTheMeterConstantIsNotStored()
+        {
+            ConfigurationController controller = SaveAndLoadConfigurationTests.Dialog("ProQ 100", null);
+            using (Form form = new Form())
+            {
+                MetrologicalLEDFrame frame = Open<MetrologicalLEDFrame>(form);
+                float constant = controller.FObjConfigurationData.FObjMetrologicalLED.PulseconstantFlashProQ;
+
+                Find<TextBox>(frame, "txtMeterConstValue").Text = "abc";
+
+                Assert.Equal(constant, controller.FObjConfigurationData.FObjMetrologicalLED.PulseconstantFlashProQ);
+            }
+        }
+
+        [Fact]
         public void DstPeriodStartingAtMidnightIsSavedAndLoaded()
         {
             ConfigurationController controller = SaveAndLoadConfigurationTests.Dialog("ProQ 100", null);
