@@ -93,6 +93,21 @@ namespace IxraRen.Tests
         }
 
         [Fact]
+        public void DelaySecondsStepByOneForAOneSecondIncrement()
+        {
+            using (Form form = new Form())
+            {
+                EventEnableFrame frame = Open<EventEnableFrame>(form);
+                ComboBox condition = Find<ComboBox>(frame, "cmbCondition");
+                Data.FObjEventEnable.FLimRecOccurrenceTime.FCurrentValue = 1;
+
+                condition.SelectedItem = condition.Items.Cast<Cfg_EventAlarms_Parameters>().First(p => p.FIsDelayApplicable > 0);
+
+                Assert.Equal(60, Find<ComboBox>(frame, "cmbOccurrenceSecDelay").Items.Count);
+            }
+        }
+
+        [Fact]
         public void IODefinitionIsStoredForThePin()
         {
             using (Form form = new Form())
