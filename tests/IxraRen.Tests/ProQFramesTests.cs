@@ -87,6 +87,27 @@ namespace IxraRen.Tests
         }
 
         [Fact]
+        public void DirectConnectionNominalPowerUsesMaximumCurrent()
+        {
+            ConfigurationController controller = SaveAndLoadConfigurationTests.Dialog("ProQ 100", null);
+            using (Form form = new Form())
+            {
+                MetrologicalLEDFrame frame = Open<MetrologicalLEDFrame>(form);
+                VelriNex.ConfigurationData.CommissioningParameter read = controller.FObjConfigurationData.FObjScalingInfo.FObjOptions.FReadCommissioningParameter;
+                // Read from a directly connected meter: 230/230 V, 5/5 A, Imax 6 A.
+                read.MeterWireType = "HV (3P4W)";
+                read.VoltagePrimaryProq = read.VoltageSecondaryProq = 230;
+                read.CurrentPrimaryProq = read.CurrentSecondaryProq = 5;
+                read.CurrentMaxProq = 6;
+                controller.FObjConfigurationData.FObjMetrologicalLED.MeterConstantTypeProQ = 0;
+
+                frame.GetCommisioningdataforFlashing();
+
+                Assert.Equal(1.732050808 * 230 * 6, controller.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.NominalPowerProQ, 3);
+            }
+        }
+
+        [Fact]
         public void DstPeriodStartingAtMidnightIsSavedAndLoaded()
         {
             ConfigurationController controller = SaveAndLoadConfigurationTests.Dialog("ProQ 100", null);
