@@ -1094,7 +1094,7 @@ namespace IxraRen.Frames.Config
                     else
                     {
                         PrimaryVoltage = Convert.ToDouble(_panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltagePrimaryProq);
-                        PrimaryCurrent = Convert.ToDouble((_panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentMaxProq * _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentPrimaryProq));
+                        PrimaryCurrent = Convert.ToDouble((_panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentMaxProq * _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentPrimaryProq) / _panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentSecondaryProq);
                     }
                     NominalPower = 1.732050808 * PrimaryVoltage * PrimaryCurrent;
                     
