@@ -181,6 +181,23 @@ namespace IxraRen.Tests
         }
 
         [Fact]
+        public void Iec61850ValuesAfterAnUnknownInstanceAreRead()
+        {
+            PanelMeterFrame panelMeterFrame = AddMeter();
+            Data.FObjIEC61850Data = new Cfg_IEC61850Data { FObjSectionInfo = new StructSectionMaster { FStructSectionNumber = 42 }, FObjOptions = new IEC61850Options() };
+            string cidFile = Path.Combine(Folder, "unknown.cid");
+            // A logical node of an unknown type comes first, and a DOI the node type does not declare comes before the name plate.
+            File.WriteAllText(cidFile, SampleCid.Replace(@"<LN0 ", @"<LN lnClass=""GGIO"" inst=""1"" lnType=""GGIO_Type"" /><LN0 ").Replace(@"<DOI name=""NamPlt"">", @"<DOI name=""Beh"" /><DOI name=""NamPlt"">"));
+            IEC61850ConfigurationFrame frame = new IEC61850ConfigurationFrame(panelMeterFrame);
+            using (Form host = Show(frame))
+            {
+                Assert.Equal(0, Call(frame, "ValidateandLoadCIDFileData", cidFile));
+            }
+
+            Assert.Equal("R1", Data.FObjIEC61850Data.FobjIEDDetails.ConfigRevision);
+        }
+
+        [Fact]
         public void Ieee519CurrentsOutsideTheirLimitsAreRefused()
         {
             PanelMeterFrame panelMeterFrame = AddMeter();
