@@ -449,7 +449,7 @@ namespace IxraRen.Frames.Config
                 CmbxTimeSyncHour.Items.Remove("00");
                 // A stored interval of 0 has no entry once "00" is gone, so the first remaining
                 // hour is chosen.
-                if (_panelMeter.FObjController.FObjConfigurationData.FObjIEC61850Data.FSyncInterval.Value == 0)
+                if (_panelMeter.FObjController.FObjConfigurationData.FObjIEC61850Data.FSyncInterval.GetValueOrDefault() == 0)
                 {
                     CmbxTimeSyncHour.SelectedIndex = 0;
                 }
