@@ -84,12 +84,30 @@ namespace IxraRen.Frames.Config
             UpdateSelectedParameterCount(lblNoSelParameters, 1);
         }
 
+        private int GetEnergyParamIndexLogger1(int rowIndex)
+        {
+            var tEnergyParams = _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam;
+            var tMeterType = _panelMeter.FObjController.FObjConfigurationData.FObjMasterConfig.DLMSMeterType;
+            bool tSkipsStatusFlag = tMeterType == DLMSMeterType.METERTYPEAPEX151 || tMeterType == DLMSMeterType.METERTYPEAPEX150 || tMeterType == DLMSMeterType.METERTYPEAICE || tMeterType == DLMSMeterType.METERTYPEAPEX153;
+            int tRow = -1;
+            for (int i = 0; i < tEnergyParams.Count; i++)
+            {
+                bool tIsStatusFlag = tSkipsStatusFlag && (tEnergyParams[i].FParameterName.ToUpper().Contains("STATUS FLAG") || (tMeterType == DLMSMeterType.METERTYPEAPEX153 && tEnergyParams[i].FParameterCode == 0x1D));
+                if (!tIsStatusFlag && ++tRow == rowIndex)
+                {
+                    return i;
+                }
+            }
+            return rowIndex;
+        }
+
         private void lvSurveyChn_ItemCheck(object sender, ItemCheckEventArgs e)
         {
             if (ListViewItemCheck)
             {
+                int tParamIndex = GetEnergyParamIndexLogger1(e.Index);
                 // Inactive properties should not be checked
-                if (_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[e.Index].FIsEnabled == false)
+                if (_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[tParamIndex].FIsEnabled == false)
                 {
                     e.NewValue = e.CurrentValue;
                     return;
@@ -97,24 +115,24 @@ namespace IxraRen.Frames.Config
 
                 ConfigurationData.Cfg_Parameters ObjcfgParameter = new ConfigurationData.Cfg_Parameters();
                 ObjcfgParameter.FIsSelected = e.NewValue == CheckState.Checked ? true : false;
-                ObjcfgParameter.FParameterName = _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[e.Index].FParameterName;
+                ObjcfgParameter.FParameterName = _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[tParamIndex].FParameterName;
                 ObjcfgParameter.FSubSectionNo = 1;
 
                 // Written before validation so the validator sees the new selection; reset to
                 // false if it fails.
-                _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[e.Index].FIsSelected = e.NewValue == CheckState.Checked ? true : false;
+                _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[tParamIndex].FIsSelected = e.NewValue == CheckState.Checked ? true : false;
 
                 int ValidateRecordResult = _panelMeter.FObjController.ValidateRecord<ConfigurationData.Cfg_Parameters>(ObjcfgParameter, _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.FObjSectionInfo.FStructSectionNumber);
                 if (ValidateRecordResult == 0)
                 {
                     SetStatusMessage(false);
-                    if (_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[e.Index].FIsEnabled)
+                    if (_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[tParamIndex].FIsEnabled)
                     {
-                        _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[e.Index].FIsSelected = e.NewValue == CheckState.Checked ? true : false;
+                        _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[tParamIndex].FIsSelected = e.NewValue == CheckState.Checked ? true : false;
                     }
                     else
                     {
-                        if (_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[e.Index].FIsSelected)
+                        if (_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[tParamIndex].FIsSelected)
                         {
                             e.NewValue = CheckState.Checked;
                         }
@@ -127,7 +145,7 @@ namespace IxraRen.Frames.Config
                 else
                 {
                     e.NewValue = CheckState.Unchecked;
-                    _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[e.Index].FIsSelected = false;
+                    _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[tParamIndex].FIsSelected = false;
                     SetStatusMessage(true);
                     FdLblErrorMsg.Text = ResultCodeDesc.GetResultCodeMessage(ValidateRecordResult);
                     if (ValidateRecordResult == 6)
