@@ -201,23 +201,24 @@ namespace IxraRen.Frames.Config
             {
                 for (int i = 0; i < lvSurveyChn.Items.Count; i++)
                 {
-                    // Assumes the list view rows are in the same order as the energy parameter
-                    // list, with at least as many entries as there are rows.
-                    lvSurveyChn.Items[i].Checked = _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[i].FIsSelected;
+                    // List view rows map onto FObjListEnergyParam through GetEnergyParamIndexLogger1,
+                    // which steps over the status flag entries that SetUpControls left out.
+                    int k = GetEnergyParamIndexLogger1(i);
+                    lvSurveyChn.Items[i].Checked = _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[k].FIsSelected;
 
                     switch (_panelMeter.FObjController.FObjConfigurationData.FObjMasterConfig.DLMSMeterType)
                     {
                         case 0:
                         case 2:
                         case 3:
-                            if (_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[i].FIsEnabled == false)
+                            if (_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[k].FIsEnabled == false)
                             {
                                 lvSurveyChn.Items[i].ForeColor = Color.Gray;
                                 lvSurveyChn.Items[i].BackColor = Color.LightGray;
                             }
                             else
                             {
-                                if (_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[i].FIsHighLighted == true)
+                                if (_panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FObjListEnergyParam[k].FIsHighLighted == true)
                                 {
                                     lvSurveyChn.Items[i].ForeColor = Color.Blue;
                                     lvSurveyChn.Items[i].BackColor = Color.SeaShell;
