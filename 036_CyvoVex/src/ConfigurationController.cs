@@ -635,6 +635,7 @@ namespace CyvoVex
             catch (Exception ex)
             {
                 Logger.Log("ConfigurationController", "SaveConfigurationFile - On Exe: " + ex.Message + Environment.NewLine + ex.StackTrace);
+                ResultCode = -1;
             }
             return ResultCode;
         }
