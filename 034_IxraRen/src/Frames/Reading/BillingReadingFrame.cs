@@ -794,6 +794,7 @@ namespace IxraRen.Frames.Reading
             {
                 btnReadBilling.Enabled = true;
                 Logger.Log("BillingreadingFrame", "ReadProfileCallBack - On Exe: " + exp.Message);
+                autoResetEvent.Set();
             }
         }
         public void CommsBusyState(int Opncode)
