@@ -180,6 +180,14 @@ namespace IxraRen.Frames.Reading
             catch (Exception ex)
             {
                 Logger.Log("EventReadingFrame", "ReadProfileCallBack - On Exe: " + ex.Message);
+                if (IsHandleCreated)
+                {
+                    this.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        this.Cursor = Cursors.Default;
+                        btnRead.Enabled = true;
+                    }));
+                }
             }
         }
 
