@@ -138,6 +138,27 @@ namespace IxraRen.Tests
         }
 
         [Fact]
+        public void LoadConfigurationIsOnTheContextMenu()
+        {
+            BaseListboxFrame.BaseProductCode = 12;
+            Assert.Contains(new MainFrame().ContextMenuStripItem.Items.Cast<ToolStripItem>(), i => i.Text == "Load Configuration...");
+        }
+
+        [Fact]
+        public void OnlineLoadKeepsAPowerFactorAlarmWithNoRestorationLimit()
+        {
+            VelriNex.Cfg_ConfigurationData data = new VelriNex.Cfg_ConfigurationData();
+            data.FObjEventEnable = new VelriNex.ConfigurationData.Cfg_EventEnable();
+            data.FObjEventEnable.FObjListEventAlarmRecord = new List<VelriNex.ConfigurationData.EventAlarmRecord> {
+                new VelriNex.ConfigurationData.EventAlarmRecord { FMainParameterCode = (int)Enumerations.EParameterCode.POWERFACTOR, FOccurrenceLimit = 0.8, FDigitalOutput = "1" } };
+            BaseListboxFrame.BaseProductCode = 12;
+            typeof(MainFrame).GetMethod("ValidateAndCleanEventMergedList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(new MainFrame(), new object[] { data });
+
+            Assert.Single(data.FObjEventEnable.FObjListEventAlarmRecord);
+        }
+
+        [Fact]
         public void XmlFileLoadsBackWithTheEdits()
         {
             AssertEditsLoaded(Dialog("Prometer 100", Save("Prometer 100", "Prometer100.XML")));
