@@ -204,6 +204,23 @@ namespace IxraRen.Tests
         }
 
         [Fact]
+        public void DiagnosticsLogTheMeterCannotGiveIsNotReportedAsDownloaded()
+        {
+            // The frame makes CommonApplicationData\My Entity\Config View\Diagnostics for the log: removed again here.
+            string entity = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "My Entity");
+            string ours = Directory.Exists(entity) ? Path.Combine(entity, "Config View", "Diagnostics") : entity;
+            Assert.False(Directory.Exists(ours));
+            FTPDiagnosticsLogFrame frame = Child<FTPDiagnosticsLogFrame>(Child<ActionFrame>(AddMeter()));
+            using (FtpServer server = new FtpServer())
+            {
+                Assert.Equal(Enumerations.EntityResultCode.COMMS_NOT_ESTABLISHED, typeof(FTPDiagnosticsLogFrame).GetMethod("Download", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(frame, new object[] { "diag_20240101.log", "127.0.0.1:" + server.Port, "placeholder", "secret" }));
+                Assert.Contains(server.Received(), c => c.StartsWith("RETR"));
+            }
+            Directory.Delete(ours, true);
+        }
+
+        [Fact]
         public void FirmwarePackageOfALowerRevisionThanTheMetersIsRefusedBeforeUpload()
         {
             // The frame extracts the package in CommonApplicationData\My Entity\Config View\Firmware (Mono: /usr/share): what
