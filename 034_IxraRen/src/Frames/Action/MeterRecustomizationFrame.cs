@@ -664,7 +664,7 @@ namespace IxraRen.Frames.Action
                 strTariffilePath = "";
                 OpenFileDialog readFileDialog = new OpenFileDialog();
 
-                readFileDialog.Filter = "Tariff files (*.TAR, *.XML,*.PDF)|*.TAR;*.XML,*.PDF";
+                readFileDialog.Filter = "Tariff files (*.TAR, *.XML,*.PDF)|*.TAR;*.XML;*.PDF";
                 readFileDialog.Title = resources.GetString("RS_TariffFileSelection");
                 readFileDialog.FilterIndex = 1;
                 readFileDialog.RestoreDirectory = true;
