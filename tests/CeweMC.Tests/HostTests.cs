@@ -105,7 +105,9 @@ namespace CeweMC.Tests
                 File.Copy(from, to, true);
                 return;
             }
-            foreach (string entry in Directory.GetFileSystemEntries(from))
+            // A run of the program from this folder (another test's) leaves its log folder named with '\' (Mono), which
+            // the copy cannot open under MONO_IOMAP; the program does not need it.
+            foreach (string entry in Directory.GetFileSystemEntries(from).Where(entry => !entry.Contains('\\')))
                 CopyFolder(entry, Path.Combine(to, Path.GetFileName(entry)));
         }
 
