@@ -53,6 +53,13 @@ if [ -d "$app/LibertyMeters/Images/DisplayImages" ]; then
   mkdir -p "$root/run/LibertyMeters"
   cp -r "$app/LibertyMeters/Images" "$root/run/LibertyMeters"/
 fi
+# The DLMS meters' scaling check reads its commissioning files from "<program folder's parent>\IxraRen\Common\",
+# where the installer puts them.
+if [ -d "$app/IxraRen/Common" ]; then
+  rm -rf "$root/run/IxraRen"
+  mkdir -p "$root/run/IxraRen"
+  cp -r "$app/IxraRen/Common" "$root/run/IxraRen"/
+fi
 
 # The installer's part: one Plug-In per plug-in in the user Config.xml of CommonApplicationData (Mono: /usr/share),
 # added once; an entry already there keeps its state and gets the plug-in's current location.
