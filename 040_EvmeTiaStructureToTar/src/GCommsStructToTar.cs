@@ -586,7 +586,6 @@ namespace EvmeTia.StructureToTar
                             if (AObjCfgData.FObjGCommsData.FIsTimeSyncConfigured)
                             {
                                 //Address stored in IpAddress, use IPAddress Object to get the correct bytes in the right ordering for export to the binary file
-                                System.Net.IPAddress ipAddrPrimary = null;
                                 /* If  Dual SNTP is supported and primary is not configured. */
                                 if
                                     (
@@ -598,18 +597,7 @@ namespace EvmeTia.StructureToTar
                                 }
                                 else
                                 {
-                                    // On text that does not parse, 0xFFFFFFFF is written in place
-                                    // of the address. An IPv6 address would give 16 bytes in
-                                    // place of 4.
-                                    if (System.Net.IPAddress.TryParse(AObjCfgData.FObjGCommsData.FSNTPIPAddressPrimary, out ipAddrPrimary))
-                                    {
-                                        byte[] ipBytesPrimary = ipAddrPrimary.GetAddressBytes();
-                                        lListBus.AddRange(ipBytesPrimary);
-                                    }
-                                    else
-                                    {
-                                        LibraryListOperations.AddFourByteData(lListBus, 0xFFFFFFFF);
-                                    }
+                                    AddSNTPAddress(lListBus, AObjCfgData.FObjGCommsData.FSNTPIPAddressPrimary);
                                 }
                                 // The interval is stored divided by 5, with integer division.
                                 // Example: 62 becomes 12.
@@ -648,7 +636,6 @@ namespace EvmeTia.StructureToTar
                             if (AObjCfgData.FObjGCommsData.FIsTimeSyncConfigured)
                             {
                                 //Address stored in IpAddress, use IPAddress Object to get the correct bytes in the right ordering for export to the binary file
-                                System.Net.IPAddress ipAddrPrimary = null;
                                 /* If  Dual SNTP is supported and primary is not configured. */
                                 if
                                     (
@@ -660,15 +647,7 @@ namespace EvmeTia.StructureToTar
                                 }
                                 else
                                 {
-                                    if (System.Net.IPAddress.TryParse(AObjCfgData.FObjGCommsData.FSNTPIPAddressPrimary, out ipAddrPrimary))
-                                    {
-                                        byte[] ipBytesPrimary = ipAddrPrimary.GetAddressBytes();
-                                        lListBus.AddRange(ipBytesPrimary);
-                                    }
-                                    else
-                                    {
-                                        LibraryListOperations.AddFourByteData(lListBus, 0xFFFFFFFF);
-                                    }
+                                    AddSNTPAddress(lListBus, AObjCfgData.FObjGCommsData.FSNTPIPAddressPrimary);
                                 }
                                 LibraryListOperations.AddTwoByteData(lListBus, (double)((uint)AObjCfgData.FObjGCommsData.FSyncInterval / 5));
                                 if (AObjCfgData.FObjGCommsData.FUTCTimeOffset != null)
@@ -694,16 +673,7 @@ namespace EvmeTia.StructureToTar
                                     else
                                     {
                                         //Address stored in IpAddress, use IPAddress Object to get the correct bytes in the right ordering for export to the binary file
-                                        System.Net.IPAddress ipAddrBackup = null;
-                                        if (System.Net.IPAddress.TryParse(AObjCfgData.FObjGCommsData.FSNTPIPAddressBackup, out ipAddrBackup))
-                                        {
-                                            byte[] ipBytesBackup = ipAddrBackup.GetAddressBytes();
-                                            lListBus.AddRange(ipBytesBackup);
-                                        }
-                                        else
-                                        {
-                                            LibraryListOperations.AddFourByteData(lListBus, 0xFFFFFFFF);
-                                        }
+                                        AddSNTPAddress(lListBus, AObjCfgData.FObjGCommsData.FSNTPIPAddressBackup);
                                     }
                                 }
                             }
@@ -737,6 +707,24 @@ namespace EvmeTia.StructureToTar
             catch (Exception lExp)
             {
                 Logger.Log("GCommsStructToTar", "SaveGCommsSNTPDetailSS5 - On Exe: " + lExp.Message);
+            }
+        }
+
+        /// <summary>
+        /// Adds an SNTP server address in its byte order; text that does not parse is written as
+        /// 0xFFFFFFFF, as for an address that is not configured. An IPv6 address gives 16 bytes in
+        /// place of 4.
+        /// </summary>
+        private void AddSNTPAddress(List<byte> AList, string AAddress)
+        {
+            System.Net.IPAddress ipAddr;
+            if (System.Net.IPAddress.TryParse(AAddress, out ipAddr))
+            {
+                AList.AddRange(ipAddr.GetAddressBytes());
+            }
+            else
+            {
+                LibraryListOperations.AddFourByteData(AList, 0xFFFFFFFF);
             }
         }
         #endregion
