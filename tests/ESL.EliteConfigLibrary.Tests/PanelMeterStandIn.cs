@@ -1,4 +1,4 @@
-// Stand-in for the panel meter (a device, BUILD.md decision 8; shared/gaps/stubs.md section 11): a
+// Stand-in for the panel meter (a device): a
 // Modbus RTU slave over TCP on 127.0.0.1 that answers functions 03, 04 and 16 from its own input
 // and holding registers, in the register map ESL.ModbusDriver.MBS_c_RegisterMap chooses (a guess:
 // the meter's real map is not in the repository). Writes to holding registers are kept.
