@@ -3,7 +3,7 @@ using ZalviLin;
 namespace IxraRen.Enumerations
 {
     /// <summary>
-    /// Sections the billing (item 2) and scaling (item 5) frames read, write and pre-check through the controller:
+    /// Sections the billing and scaling frames read, write and pre-check through the controller:
     /// logical section numbers of ConstantDeclaration.LogicalSectionOrder, as the controller takes them. Shared by
     /// both frames, declared once here.
     /// </summary>

@@ -3,7 +3,7 @@ using ZalviLin;
 namespace IxraRen.Enumerations
 {
     /// <summary>
-    /// Status codes the billing (item 2) and scaling (item 5) frames show through StatusMessageDescription: each is
+    /// Status codes the billing and scaling frames show through StatusMessageDescription: each is
     /// the status message of the same case. Shared by both frames, declared once here.
     /// </summary>
     public enum StatusMessage

@@ -1,4 +1,4 @@
-// The designer half of ScalingInformationFrame (034 item 5): the first commit has none, so the controls the frame
+// The designer half of ScalingInformationFrame: the first commit has none, so the controls the frame
 // names and the containers that lay them out are written here, as the Visual Studio designer writes them; the
 // layout values and texts are in ScalingInformationFrame.resx.
 using System.Globalization;

@@ -1,4 +1,4 @@
-// The ValueChanged handlers the designer half wires to the new linear adjustment spinners (034 item 5): the first
+// The ValueChanged handlers the designer half wires to the new linear adjustment spinners: the first
 // commit holds what they run (the apply-to-all copies, the net adjustment, SetLinearValues) but no handler calls it.
 using System;
 using JalnoDor;
