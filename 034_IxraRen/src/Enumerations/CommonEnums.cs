@@ -26,7 +26,7 @@ namespace IxraRen.Enumerations
         }
 
         /// <summary>
-        /// Sub option keys of the baud rate and protocol lists (037 Cfg_SubOptionID) and the combo tags of the
+        /// Sub option keys of the baud rate and protocol lists (VelriNex Cfg_SubOptionID) and the combo tags of the
         /// screen: 1-3 baud rate (and protocol list) of channels A, B, C; tags 4-6 the protocols of A, B, C; TIMESYNC
         /// the option the comms validator checks an IP address under.
         /// </summary>

@@ -2,7 +2,7 @@ namespace IxraRen.Enumerations
 {
     /// <summary>
     /// Sub-section numbers of the energy section (FlistSubSecSupp): 1 channels, 2 quadrants, 4 billing, 5 limits
-    /// and 7 MDC as 038's option provider reads them, 6 instantaneous values as 049's converter reads them.
+    /// and 7 MDC as BriviNex.OptionProvider reads them, 6 instantaneous values as JalteMex.Converter reads them.
     /// </summary>
     public enum EnergySubSections
     {

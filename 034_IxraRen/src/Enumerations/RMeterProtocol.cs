@@ -2,7 +2,7 @@ namespace IxraRen.Enumerations
 {
     /// <summary>
     /// DLMS meter types (Cfg_MasterData.DLMSMeterType) that show the metrological LED help. ProQ is 4, as the LED
-    /// screen tests it; the others are guesses in name order (037's DLMSMeterType 1 to 3).
+    /// screen tests it; the others are guesses in name order (VelriNex's DLMSMeterType 1 to 3).
     /// </summary>
     public enum RMeterProtocol
     {

@@ -8,7 +8,7 @@ namespace IxraRen.Enumerations
     {
         /// <summary>The maximum current: the id the frame writes as the literal 4 for the ProQ maximum current.</summary>
         ConfigMaxCurrent = 4,
-        /// <summary>Guess: the secondary voltage option of 050's scaling validator (its CommissioningParameter.SecondaryVoltage).</summary>
+        /// <summary>Guess: the secondary voltage option of IxmeLio.Sections' scaling validator (its CommissioningParameter.SecondaryVoltage).</summary>
         ConfigScaling = 6
     }
 }
