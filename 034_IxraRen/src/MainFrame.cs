@@ -976,7 +976,6 @@ namespace IxraRen
                 }
                 generalSettingForm = generalSettingForm1.ShowDialog();
             }
-            //CAB-3515
             if (generalSettingForm == DialogResult.OK)
             {
                 _addMeterContextTsmi.Enabled = false;

@@ -330,7 +330,6 @@ namespace IxraRen.Frames.Config
             _panelMeter.FObjController.FObjConfigurationData.FObjLoadSurveyData.dicLoggerData[1].FSurveySamplingPeriod = (Int32)CmbxSSP.SelectedItem;       //SSP Value Changed - Updated back to Configuration Data
         }
 
-        //ICW-344
         private void SetUpValues(bool IsReadCallBack)
         {
             try
@@ -364,7 +363,6 @@ namespace IxraRen.Frames.Config
                 Logger.Log("LoadSurveyFrame", "SetUpValues : " + ex.Message);
             }
         }
-        //ICW-1035
         private string GetPromptMsgToDisplay()
         {
             int SelParamForLogger1 = 0;
@@ -424,7 +422,6 @@ namespace IxraRen.Frames.Config
             }
         }
 
-        ////ICW-344
         private void DisableControlsLoggerWise(int ALoggerNo)
         {
             switch (ALoggerNo)
@@ -498,7 +495,7 @@ namespace IxraRen.Frames.Config
         /// Only the data flags are cleared; any list view showing these records is not updated
         /// here.
         /// </summary>
-        private void DeSelectAllValuesinList(List<ConfigurationData.InstParamGlobalRecord> AInstParamList)//icw-982
+        private void DeSelectAllValuesinList(List<ConfigurationData.InstParamGlobalRecord> AInstParamList)
         {
             for (int i = 0; i < AInstParamList.Count; i++)
             {

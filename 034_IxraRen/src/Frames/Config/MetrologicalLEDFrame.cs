@@ -149,7 +149,7 @@ namespace IxraRen.Frames.Config
             GrpBxFlashRate.Visible = _panelMeter.FObjController.FObjConfigurationData.FObjMetrologicalLED.FObjOptions.FFlashingRateSupport;
             pnlMeterConstant.Visible = _panelMeter.FObjController.FObjConfigurationData.FObjMetrologicalLED.FObjOptions.FMeteringConstantSupport;
 
-            //DLMS 120-FB-27863:Event:FlahsingRate Frame issue
+            //Event:FlahsingRate Frame issue
             if (pnlMeterConstant.Visible)
             {
                 lblFlashingRt.Text = ResourceFile.Rx_MetrologicalLED.RS_FlashingRate;
@@ -369,7 +369,7 @@ namespace IxraRen.Frames.Config
         }
 
         /// <summary>
-        /// DLMSClientApp-FB-25449:For some meter we need to load flashing rate from metering constant value.
+        /// For some meter we need to load flashing rate from metering constant value.
         /// </summary>
         private void SetUpFlashingRateValues()
         {
@@ -521,7 +521,7 @@ namespace IxraRen.Frames.Config
                 // Stored values are pushed back into the controls only after a successful read,
                 // after the dialog has been switched to success.
                 Invoke(new UpdateHandler(SetUpValues));
-                //DLMSClientApp-FB-25449:For some meter we need to load flashing rate from metering constant value.
+                //For some meter we need to load flashing rate from metering constant value.
                 if(_panelMeter.FObjController.FObjConfigurationData.FObjMetrologicalLED.FObjOptions.FFlashingRateSupport)
                     Invoke(new UpdateHandler(SetUpFlashingRateValues));
                 // After the first successful read, RefreshFlashingRateValues loads rates from the
@@ -992,7 +992,7 @@ namespace IxraRen.Frames.Config
                         _panelMeter.FObjController.FObjConfigurationData.FObjMetrologicalLED.PulseconstantFreqProQ = 0;
                         lblMetLED.Text = resources.GetString("RangeFlashError");
                         lblMetLED.ForeColor = Color.Red;
-                        txtPulseFreqncyProQ.Text = "0";//CommPro_29-FB-55369 changes
+                        txtPulseFreqncyProQ.Text = "0";
                         txtPulseLengthFlash.Text = "0";
                     }
                 }
@@ -1210,8 +1210,8 @@ namespace IxraRen.Frames.Config
                         _panelMeter.FObjController.FObjConfigurationData.FObjMetrologicalLED.PulseconstantFreqProQ = 0;
                         lblMetLED.Text = resources.GetString("RangeFlashError");
                         lblMetLED.ForeColor = Color.Red;
-                        txtPulseFreqncyProQ.Text = "0";//CommPro_29-FB-55369 changes
-                        txtPulseLengthFlash.Text = "0";//CommPro_29-FB-55369 changes
+                        txtPulseFreqncyProQ.Text = "0";
+                        txtPulseLengthFlash.Text = "0";
                     }
                 }
             }
