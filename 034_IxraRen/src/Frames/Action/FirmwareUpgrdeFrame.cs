@@ -432,7 +432,7 @@ namespace IxraRen.Frames.Action
                 FResult = ValidateFWVersion_BeforeUpgrade();
                 if (FResult != (int)Enumeration.Success)
                 {
-                    return (int)FResult;
+                    return FResult;
                 }
                 bool IsUploaded = false;
                 for (int fileIndex = 0; fileIndex < lstArrayFiles.Count; fileIndex++)
