@@ -447,8 +447,8 @@ namespace IxraRen.Forms {
                     FillCLEMDetails();
                     SetProductSelection();
 
-                    int clemSupportedBit = ObjController.FObjConfigurationData.FObjMasterConfig.DLMSMeterType;
-                    if (clemSupportedBit == (int)E_MeterInformation.Summator100)
+                    int dlmsMeterType = ObjController.FObjConfigurationData.FObjMasterConfig.DLMSMeterType;
+                    if (dlmsMeterType == (int)E_MeterInformation.Summator100)
                     {
                         FillSummationTypeDetails();
                         // Summation meters always use class type 1, as LoadConfigurationData does
