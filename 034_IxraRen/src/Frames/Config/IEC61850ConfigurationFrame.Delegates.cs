@@ -20,7 +20,7 @@ namespace IxraRen.Frames.Config
         /// True when the row's key equals the current section number. The value is ignored, and the
         /// section is read on every call, so later section changes apply.
         /// </summary>
-        private bool fc(System.Collections.Generic.KeyValuePair<int, int> row)
+        private bool IsCurrentSectionRow(System.Collections.Generic.KeyValuePair<int, int> row)
         {
             // Every object along this chain must be non-null, or the predicate throws.
             return row.Key == this._panelMeter.FObjController.FObjConfigurationData.FObjIEC61850Data.FObjSectionInfo.FStructSectionNumber;
