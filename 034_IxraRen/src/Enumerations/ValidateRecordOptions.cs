@@ -6,7 +6,7 @@ namespace IxraRen.Enumerations
     /// </summary>
     public enum ValidateRecordOptions
     {
-        /// <summary>The maximum current: the id the frame writes as the literal 4 for the ProQ maximum current.</summary>
+        /// <summary>The maximum current, also the ProQ maximum current.</summary>
         ConfigMaxCurrent = 4,
         /// <summary>Guess: the secondary voltage option of IxmeLio.Sections' scaling validator (its CommissioningParameter.SecondaryVoltage).</summary>
         ConfigScaling = 6

@@ -3,9 +3,9 @@ using ZalviLin;
 namespace IxraRen.Enumerations
 {
     /// <summary>
-    /// Option ids the ProQ scaling fields pass to the scaling validator (ValidateScalingParameter.FOptionId) and the
-    /// results the frame reads back from it. The option ids are the ones the frame also writes as literals
-    /// (1 primary voltage, 2 primary current, 3 secondary current).
+    /// Option ids the scaling fields pass to the scaling validator (ValidateScalingParameter.FOptionId) and the
+    /// results the frame reads back from it. The option ids: 1 primary voltage, 2 primary current, 3 secondary
+    /// current.
     /// </summary>
     public enum ValidateScalingInformation
     {

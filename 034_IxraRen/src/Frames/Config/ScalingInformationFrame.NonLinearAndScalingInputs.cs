@@ -591,7 +591,7 @@ namespace IxraRen.Frames.Config
             try
             {
                 VelriNex.CommonClass.ValidateScalingParameter objScalingParameter = new VelriNex.CommonClass.ValidateScalingParameter();
-                objScalingParameter.FOptionId = 1;
+                objScalingParameter.FOptionId = (int)ValidateScalingInformation.ValidatePrimaryVoltage;
                 objScalingParameter.FParameterName = "Scaling";
                 objScalingParameter.FUpdateVal = this.txtValbCS_PV.Text;
                 // A non-zero result means the value was rejected. Cancelling keeps focus in the
@@ -705,7 +705,7 @@ namespace IxraRen.Frames.Config
             try
             {
                 VelriNex.CommonClass.ValidateScalingParameter objScalingParameter = new VelriNex.CommonClass.ValidateScalingParameter();
-                objScalingParameter.FOptionId = 2;
+                objScalingParameter.FOptionId = (int)ValidateScalingInformation.ValidatePrimaryCurrent;
                 objScalingParameter.FParameterName = "Scaling";
                 objScalingParameter.FUpdateVal = this.txtValbCS_PI.Text;
                 int result = ValidateRecords(objScalingParameter);
@@ -774,7 +774,7 @@ namespace IxraRen.Frames.Config
             try
             {
                 VelriNex.CommonClass.ValidateScalingParameter objScalingParameter = new VelriNex.CommonClass.ValidateScalingParameter();
-                objScalingParameter.FOptionId = 3;
+                objScalingParameter.FOptionId = (int)ValidateScalingInformation.ValidateSecondaryCurrent;
                 objScalingParameter.FParameterName = "Scaling";
                 objScalingParameter.FUpdateVal = this.txtValbCS_SI.Text;
 

@@ -27,7 +27,7 @@ namespace IxraRen.Frames.Config
             try
             {
                 ValidateScalingParameter validateSingleParameter = new ValidateScalingParameter();
-                validateSingleParameter.FOptionId = 4; // configuration Option ID = 4
+                validateSingleParameter.FOptionId = (int)ValidateRecordOptions.ConfigMaxCurrent;
                 validateSingleParameter.FParameterName = "Scaling";
                 float multiplier  =0;
                 float.TryParse(cmbxMaxCurrentProq.Text, out multiplier);
@@ -96,7 +96,7 @@ namespace IxraRen.Frames.Config
                 String V_ClipboardText = System.Windows.Forms.Clipboard.GetText();
 
                 ValidateScalingParameter validateSingleParameter = new ValidateScalingParameter();
-                validateSingleParameter.FOptionId = 1; // configuration Option ID = 1
+                validateSingleParameter.FOptionId = (int)ValidateScalingInformation.ValidatePrimaryVoltage;
                 validateSingleParameter.FParameterName = "Scaling";
                 validateSingleParameter.FUpdateVal = txtPVProq.Text; // Value to be updated
                 if (ValidateRecords(validateSingleParameter) == 0)
@@ -183,7 +183,7 @@ namespace IxraRen.Frames.Config
                 String V_ClipboardText = System.Windows.Forms.Clipboard.GetText();
 
                 ValidateScalingParameter validateSingleParameter = new ValidateScalingParameter();
-                validateSingleParameter.FOptionId = 2; // configuration Option ID = 2
+                validateSingleParameter.FOptionId = (int)ValidateScalingInformation.ValidatePrimaryCurrent;
                 validateSingleParameter.FParameterName = "Scaling";
                 validateSingleParameter.FUpdateVal = txtPCProq.Text; // Value to be updated
                 if (ValidateRecords(validateSingleParameter) == 0)
@@ -255,7 +255,7 @@ namespace IxraRen.Frames.Config
             {
                 String V_ClipboardText = System.Windows.Forms.Clipboard.GetText();
                 ValidateScalingParameter validateSingleParameter = new ValidateScalingParameter();
-                validateSingleParameter.FOptionId = 3; // configuration Option ID = 3
+                validateSingleParameter.FOptionId = (int)ValidateScalingInformation.ValidateSecondaryCurrent;
                 validateSingleParameter.FParameterName = "Scaling";
                 validateSingleParameter.FUpdateVal = txtSCProq.Text; // Value to be updated
                 float imaxquota = 0;
