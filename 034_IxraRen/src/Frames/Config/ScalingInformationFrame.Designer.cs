@@ -49,7 +49,7 @@ namespace IxraRen.Frames.Config
         private double MINNonLinRatioProQ = -10;
         /// <summary>Highest non-linear load point, in percent of the basic current (a guess: the CT's extended rating).</summary>
         private double MAXNonLinLoadPoint = 120;
-        /// <summary>Steps the meter holds non-linear ratio (percent) and phase (minutes) adjustments in, as 049 and frmScalingInfoGraphDraw read them.</summary>
+        /// <summary>Steps the meter holds non-linear ratio (percent) and phase (minutes) adjustments in, as JalteMex.Converter and frmScalingInfoGraphDraw read them.</summary>
         private const double RatioAdjustment = 0.0005;
         private const double PhaseAdjustment = 0.05;
 
