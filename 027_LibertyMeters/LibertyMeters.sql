@@ -1,5 +1,5 @@
 -- LibertyMeters.mdb, the master data of the Liberty 150 plug-in (027), as a SQLite script.
--- The OleDb stand-in (stubs/System.Data.OleDb, BUILD.md decision 6) builds LibertyMeters.mdb beside the program from it.
+-- The OleDb stand-in (stubs/System.Data.OleDb) builds LibertyMeters.mdb beside the program from it.
 -- Schema: every table and column the SQL of DataOperation/DataFilter.cs names. Rows: the section and event numbers follow
 -- ConstantDeclaration (Common/CommonFunctions.cs), the energy codes and texts CommonFunctions.GetEnergyCodeString, the
 -- instantaneous parameter codes (Tb_InstParamMaster) the ones CommonFunctions.GetIPCodeString names; the
