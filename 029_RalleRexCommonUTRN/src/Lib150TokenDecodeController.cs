@@ -766,7 +766,7 @@ namespace RalleRex.Common.UTRN
                 nTokens = nTokens >> 4;
 
                 t.mSlabs.SlabValues = new int[(int)slabCount];
-                if ((int)t.mSlabs.SlabCount != 0)
+                if (t.mSlabs.SlabCount != 0)
                 {
                     BigInteger slabRes = nTokens >> 0 & (1 << 2) - 1;
                     // Codes 3 in the resolution field match no branch and leave mul at 0, which
@@ -844,7 +844,7 @@ namespace RalleRex.Common.UTRN
                         }
                         // The advance uses BitSizeText, which is set together with the mask width
                         // above, so the read width and the advance width stay equal.
-                        nTokens = nTokens >> (int)t.mSlabs.BitSizeText;
+                        nTokens = nTokens >> t.mSlabs.BitSizeText;
                     }
                     if (t.mSlabs.SlabTypeInToken == SlabTypeInToken.TelMaskBits_Present_In_Token)
                     {
@@ -925,7 +925,7 @@ namespace RalleRex.Common.UTRN
 
                     // The raw count is stored without applying PriceResolution.
                     t.mRatePrice.Prices[i] = (double)value;
-                    nTokens = nTokens >> (int)t.mRatePrice.PriceBitText;
+                    nTokens = nTokens >> t.mRatePrice.PriceBitText;
                 }
             }
 
@@ -1853,8 +1853,8 @@ namespace RalleRex.Common.UTRN
 
                 // The slab count is one less than the number of values. For example, a count of 2
                 // reads 3 values.
-                t.mEnergyChargeGS.ECSlabValues = new double[Convert.ToUInt16(((ECGSSlabCount)(t.mEnergyChargeGS.ECSlabCount + 1)))];
-                for (int i = 0; i < Convert.ToUInt16(((ECGSSlabCount)(t.mEnergyChargeGS.ECSlabCount + 1))); i++)
+                t.mEnergyChargeGS.ECSlabValues = new double[Convert.ToUInt16(t.mEnergyChargeGS.ECSlabCount + 1)];
+                for (int i = 0; i < Convert.ToUInt16(t.mEnergyChargeGS.ECSlabCount + 1); i++)
                 {
                     if (Convert.ToByte(t.mEnergyChargeGS.ECSupportedBitSize) == 0)
                     {

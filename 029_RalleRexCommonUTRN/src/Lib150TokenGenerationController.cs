@@ -475,7 +475,7 @@ namespace RalleRex.Common.UTRN
 
                             for (int i = 0; i < (tariffD1CodeRequest.mRatePrice.PriceCount + 1); i++)
                             {
-                                Tokens |= ((BigInteger)(double)tariffD1CodeRequest.mRatePrice.Prices[i]) << nLength;
+                                Tokens |= ((BigInteger)tariffD1CodeRequest.mRatePrice.Prices[i]) << nLength;
                                 nLength += RatePricebitSize;
                             }
 
@@ -528,7 +528,7 @@ namespace RalleRex.Common.UTRN
 
                                 for (uint i = 0; i < (tariffD1CodeRequest.mMinimumCharge.mFixedCharge.FCPriceCount + 1); i++)
                                 {
-                                    Tokens |= ((BigInteger)(double)tariffD1CodeRequest.mMinimumCharge.mFixedCharge.FCPrice[i]) << nLength;
+                                    Tokens |= ((BigInteger)tariffD1CodeRequest.mMinimumCharge.mFixedCharge.FCPrice[i]) << nLength;
                                     nLength += FixedChargebitSize;
                                 }
 
@@ -748,7 +748,7 @@ namespace RalleRex.Common.UTRN
 
                             for (int i = 0; i < Convert.ToUInt16((ECGSSlabCount)((int)tariffGCodeRequest.mEnergyChargeGS.ECSlabCount + 1)); i++)
                             {
-                                tariffGTokens |= ((BigInteger)(double)tariffGCodeRequest.mEnergyChargeGS.ECSlabValues[i]) << nLength;
+                                tariffGTokens |= ((BigInteger)tariffGCodeRequest.mEnergyChargeGS.ECSlabValues[i]) << nLength;
                                 nLength += ECbitSize;
                             }
                           
@@ -765,9 +765,9 @@ namespace RalleRex.Common.UTRN
                             tariffGTokens |= ((BigInteger)(byte)tariffGCodeRequest.mFixedChargeGS.FCDCSupportedBitSize) << nLength;
                             nLength += 2;
 
-                            for (int i = 0; i < ((int)tariffGCodeRequest.mFixedChargeGS.FCDCSlabCount + 1); i++)
+                            for (int i = 0; i < (tariffGCodeRequest.mFixedChargeGS.FCDCSlabCount + 1); i++)
                             {
-                                tariffGTokens |= ((BigInteger)(double)tariffGCodeRequest.mFixedChargeGS.FCDCSlabValue[i]) << nLength;
+                                tariffGTokens |= ((BigInteger)tariffGCodeRequest.mFixedChargeGS.FCDCSlabValue[i]) << nLength;
                                 nLength += FCDCbitSize;
                             }
 
@@ -1001,7 +1001,7 @@ namespace RalleRex.Common.UTRN
 
                             if ((byte)tariffECodeRequest.mED.SlabCount != 0)
                             {
-                                if ((int)tariffECodeRequest.mED.mOnlyEDPrices == 0)
+                                if (tariffECodeRequest.mED.mOnlyEDPrices == 0)
                                 {
                                     long[] Slab = new long[Convert.ToUInt16(tariffECodeRequest.mED.SlabCount)];
 
@@ -1047,7 +1047,7 @@ namespace RalleRex.Common.UTRN
 
                             for (int i = 0; i < Convert.ToUInt16((EDSlabCount)(byte)((byte)tariffECodeRequest.mED.SlabCount + 1)); i++)
                             {
-                                tariffETokens |= ((BigInteger)(double)tariffECodeRequest.mED.EDValues[i]) << nLength;
+                                tariffETokens |= ((BigInteger)tariffECodeRequest.mED.EDValues[i]) << nLength;
                                 nLength += EDbitSize;
 
                             }
@@ -1167,7 +1167,7 @@ namespace RalleRex.Common.UTRN
                         tariffRTokens |= ((BigInteger)(byte)(tariffRCodeRequest.DebtRecoveryType)) << nLength;
                         nLength += 1;
 
-                        if ((int)tariffRCodeRequest.DebtRecoveryType == 0)
+                        if (tariffRCodeRequest.DebtRecoveryType == 0)
                         {
                             tariffRTokens |= ((BigInteger)(byte)(tariffRCodeRequest.DebtRecoveryTypeUnit)) << nLength;
                             nLength += 3;
@@ -1284,12 +1284,12 @@ namespace RalleRex.Common.UTRN
                         Tokens |= ((BigInteger)tariffABCCodeRequest.IsRemainingDebt) << nLength;
                         nLength += 1;
 
-                        if ((int)tariffABCCodeRequest.IsCumulativeMoneyConsumed == 1)
+                        if (tariffABCCodeRequest.IsCumulativeMoneyConsumed == 1)
                         {
                             Tokens |= ((BigInteger)tariffABCCodeRequest.CumulativeMoneyConsumed) << nLength;
                             nLength += 20;
                         }
-                        if ((int)tariffABCCodeRequest.IsRemainingDebt == 1)
+                        if (tariffABCCodeRequest.IsRemainingDebt == 1)
                         {
                             Tokens |= ((BigInteger)tariffABCCodeRequest.RemainingDebt) << nLength;
                             nLength += 17;
@@ -1694,7 +1694,7 @@ namespace RalleRex.Common.UTRN
                 }
                 PartF1.HasVend = 0;
                 PartF1.HasVaryingFCDays = 0;
-                ResponseF1 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartF1), out RawToken1, out TokenByte);
+                ResponseF1 = objLibController.GenerateLib150VendCode(PartF1, out RawToken1, out TokenByte);
 
 		        if (ResponseF1.Result == ResultCode.Success)
 		        {
@@ -1705,7 +1705,7 @@ namespace RalleRex.Common.UTRN
 		            PartF1.HasVaryingFCDays = VaryingFCDaysvalue;
 		            PartF1.HasDailyFCTime = 0;
 		            PartF1.HasWeekOffDef = 0;
-		            ResponseF2 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartF1), out RawToken2, out TokenByte);
+		            ResponseF2 = objLibController.GenerateLib150VendCode(PartF1, out RawToken2, out TokenByte);
 
 		        }
 		    }
@@ -1717,7 +1717,7 @@ namespace RalleRex.Common.UTRN
                     Vendvalue = 1;
                 }
 		        PartF1.HasVend = 0;
-		        ResponseF1 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartF1), out RawToken1, out TokenByte);
+		        ResponseF1 = objLibController.GenerateLib150VendCode(PartF1, out RawToken1, out TokenByte);
 
 		        if (ResponseF1.Result == ResultCode.Success)
 		        {
@@ -1729,7 +1729,7 @@ namespace RalleRex.Common.UTRN
 		            PartF1.HasVaryingFCDays = 0;
 		            PartF1.HasDailyFCTime = 0;
 		            PartF1.HasWeekOffDef = 0;
-		            ResponseF2 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartF1), out RawToken2, out TokenByte);
+		            ResponseF2 = objLibController.GenerateLib150VendCode(PartF1, out RawToken2, out TokenByte);
 
 		        }
 
@@ -1802,7 +1802,7 @@ namespace RalleRex.Common.UTRN
 
                 for (int i = 0; i < Convert.ToUInt16((ECGSSlabCount)((int)PartG1.mEnergyChargeGS.ECSlabCount + 1)); i++)
                 {
-                    TariffG |= ((BigInteger)(double)PartG1.mEnergyChargeGS.ECSlabValues[i]) << n2;
+                    TariffG |= ((BigInteger)PartG1.mEnergyChargeGS.ECSlabValues[i]) << n2;
                     n2 += ECbitSize;
                 }
 
@@ -1849,7 +1849,7 @@ namespace RalleRex.Common.UTRN
                 }
                 PartG1.HasVend = 0;
 
-                ResponseG1 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartG1), out RawToken1, out TokenByte);
+                ResponseG1 = objLibController.GenerateLib150VendCode(PartG1, out RawToken1, out TokenByte);
 
                 if (ResponseG1.Result == ResultCode.Success)
                 {
@@ -1860,7 +1860,7 @@ namespace RalleRex.Common.UTRN
                     PartG1.HasEnergyChargeGS = 0;
                     PartG1.HasFCDCGovtSub = 0;
                     PartG1.HasRebateOnGS = 0;
-                    ResponseG2 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartG1), out RawToken2, out TokenByte);
+                    ResponseG2 = objLibController.GenerateLib150VendCode(PartG1, out RawToken2, out TokenByte);
 
                 }
                 
@@ -1945,7 +1945,7 @@ namespace RalleRex.Common.UTRN
                 TariffE |= ((BigInteger)(ushort)PartE1.mED.SlabCount) << n2;
                 n2 += 3;
 
-                if ((int)PartE1.mED.mOnlyEDPrices == 0)
+                if (PartE1.mED.mOnlyEDPrices == 0)
                 {
 
                     TariffE |= ((BigInteger)(byte)PartE1.mED.SlabBitSize) << n2;
@@ -1974,7 +1974,7 @@ namespace RalleRex.Common.UTRN
 
                 for (int i = 0; i < Convert.ToUInt16((EDSlabCount)(byte)((byte)PartE1.mED.SlabCount + 1)); i++)
                 {
-                    TariffE |= ((BigInteger)(double)PartE1.mED.EDValues[i]) << n2;
+                    TariffE |= ((BigInteger)PartE1.mED.EDValues[i]) << n2;
                     n2 += EDbitSize;
 
                 }
@@ -2034,7 +2034,7 @@ namespace RalleRex.Common.UTRN
                 }
                 PartE1.HasVend = 0;
 
-                ResponseE1 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartE1), out RawToken1, out TokenByte);
+                ResponseE1 = objLibController.GenerateLib150VendCode(PartE1, out RawToken1, out TokenByte);
 
                 if (ResponseE1.Result == ResultCode.Success)
                 {
@@ -2044,7 +2044,7 @@ namespace RalleRex.Common.UTRN
                     PartE1.HasED = 0;
                     PartE1.HasUrbanCess = 0;
                     PartE1.HasWaterConsrvtnCess = 0;
-                    ResponseE2 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartE1), out RawToken2, out TokenByte);
+                    ResponseE2 = objLibController.GenerateLib150VendCode(PartE1, out RawToken2, out TokenByte);
 
                 }
                 
@@ -2152,7 +2152,7 @@ namespace RalleRex.Common.UTRN
 
                 for (int i = 0; i < (PartD1.mRatePrice.PriceCount + 1); i++)
                 {
-                    TariffD |= ((BigInteger)(double)PartD1.mRatePrice.Prices[i]) << n3;
+                    TariffD |= ((BigInteger)PartD1.mRatePrice.Prices[i]) << n3;
                     n3 += RatePricebitSize;
                 }
 
@@ -2206,7 +2206,7 @@ namespace RalleRex.Common.UTRN
 
 	                for (uint i = 0; i < (PartD1.mMinimumCharge.mFixedCharge.FCPriceCount+1); i++)
 	                {
-	                    TariffD |= ((BigInteger)(double)PartD1.mMinimumCharge.mFixedCharge.FCPrice[i]) << n4;
+	                    TariffD |= ((BigInteger)PartD1.mMinimumCharge.mFixedCharge.FCPrice[i]) << n4;
 	                    n4 += FixedChargebitSize;
 	                }
 
@@ -2236,7 +2236,7 @@ namespace RalleRex.Common.UTRN
                         PartD0.HasVend = 0;
 						PartD0.HasMinCHandFCH = 0;
 
-						ResponseD1 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartD0), out RawToken1, out TokenByte);
+						ResponseD1 = objLibController.GenerateLib150VendCode(PartD0, out RawToken1, out TokenByte);
 
 						if (ResponseD1.Result == ResultCode.Success)
 						{
@@ -2247,7 +2247,7 @@ namespace RalleRex.Common.UTRN
 							PartD0.HasSlab = 0;
 							PartD0.HasMinCHandFCH = MinCHValue;
 							PartD0.HasRatePrice = 0;
-							ResponseD2 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartD0), out RawToken2, out TokenByte);
+							ResponseD2 = objLibController.GenerateLib150VendCode(PartD0, out RawToken2, out TokenByte);
 
 						}
                         
@@ -2265,7 +2265,7 @@ namespace RalleRex.Common.UTRN
                         PartD0.HasVend = 0;
 						PartD0.HasRatePrice = 0;
 
-						ResponseD1 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartD0), out RawToken1, out TokenByte);
+						ResponseD1 = objLibController.GenerateLib150VendCode(PartD0, out RawToken1, out TokenByte);
 
 						if (ResponseD1.Result == ResultCode.Success)
 						{
@@ -2276,7 +2276,7 @@ namespace RalleRex.Common.UTRN
 							PartD0.HasSlab = 0;
 							PartD0.HasMinCHandFCH = 0;
 							PartD0.HasRatePrice = RatePricevalue;
-							ResponseD2 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartD0), out RawToken2, out TokenByte);
+							ResponseD2 = objLibController.GenerateLib150VendCode(PartD0, out RawToken2, out TokenByte);
 
 						}
 
@@ -2299,7 +2299,7 @@ namespace RalleRex.Common.UTRN
 							PartD0.HasRatePrice = 0;
 
 
-							ResponseD1 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartD0), out RawToken1, out TokenByte);
+							ResponseD1 = objLibController.GenerateLib150VendCode(PartD0, out RawToken1, out TokenByte);
 
 							if (ResponseD1.Result == ResultCode.Success)
 							{
@@ -2310,7 +2310,7 @@ namespace RalleRex.Common.UTRN
 								PartD0.HasSlab = 0;
 								PartD0.HasMinCHandFCH = 1;
 								PartD0.HasRatePrice = 1;
-								ResponseD2 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartD0), out RawToken2, out TokenByte);
+								ResponseD2 = objLibController.GenerateLib150VendCode(PartD0, out RawToken2, out TokenByte);
 
 							}
 						}
@@ -2319,7 +2319,7 @@ namespace RalleRex.Common.UTRN
 							PartD0.HasVend = 0;
 							PartD0.HasSlab = 0;
 
-							ResponseD1 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartD0), out RawToken1, out TokenByte);
+							ResponseD1 = objLibController.GenerateLib150VendCode(PartD0, out RawToken1, out TokenByte);
 
 							if (ResponseD1.Result == ResultCode.Success)
 							{
@@ -2330,7 +2330,7 @@ namespace RalleRex.Common.UTRN
 								PartD0.HasSlab = SlabTxnvalue;
 								PartD0.HasMinCHandFCH = 0;
 								PartD0.HasRatePrice = 0;
-								ResponseD2 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartD0), out RawToken2, out TokenByte);
+								ResponseD2 = objLibController.GenerateLib150VendCode(PartD0, out RawToken2, out TokenByte);
 							}
 						}
 						
@@ -2357,7 +2357,7 @@ namespace RalleRex.Common.UTRN
 						PartD0.HasRatePrice = 0;
 						PartD0.HasMinCHandFCH = 0;
 
-						ResponseD1 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartD0), out RawToken1, out TokenByte);
+						ResponseD1 = objLibController.GenerateLib150VendCode(PartD0, out RawToken1, out TokenByte);
                         if (ResponseD1.Result == ResultCode.Success && RatePricevalue == 1)
                         {
                             PartD0.TxnNo = PartD0.TxnNo + 1;
@@ -2366,7 +2366,7 @@ namespace RalleRex.Common.UTRN
                             PartD0.HasSlab = 0;
                             PartD0.HasRatePrice = RatePricevalue;
                             PartD0.HasMinCHandFCH = 0;
-                            ResponseD2 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartD0), out RawToken2, out TokenByte);
+                            ResponseD2 = objLibController.GenerateLib150VendCode(PartD0, out RawToken2, out TokenByte);
                             RatePricevalue = 0;
                         }
                         else
@@ -2377,7 +2377,7 @@ namespace RalleRex.Common.UTRN
                             PartD0.HasSlab = 0;
                             PartD0.HasRatePrice = 0;
                             PartD0.HasMinCHandFCH = MinCHValue;
-                            ResponseD2 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartD0), out RawToken2, out TokenByte);
+                            ResponseD2 = objLibController.GenerateLib150VendCode(PartD0, out RawToken2, out TokenByte);
                             MinCHValue = 0;
                         }
 
@@ -2390,7 +2390,7 @@ namespace RalleRex.Common.UTRN
 							PartD0.HasSlab = 0;
 							PartD0.HasRatePrice = 0;
                             PartD0.HasMinCHandFCH = MinCHValue;
-                            ResponseD3 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartD0), out RawToken3, out TokenByte);
+                            ResponseD3 = objLibController.GenerateLib150VendCode(PartD0, out RawToken3, out TokenByte);
 
 						}
 
@@ -2405,7 +2405,7 @@ namespace RalleRex.Common.UTRN
                         Vendvalue = 1;
                     }
 		            PartD0.HasVend = 0;
-		            ResponseD1 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartD0), out RawToken1, out TokenByte);
+		            ResponseD1 = objLibController.GenerateLib150VendCode(PartD0, out RawToken1, out TokenByte);
 
 		            if (ResponseD1.Result == ResultCode.Success)
 		            {
@@ -2415,7 +2415,7 @@ namespace RalleRex.Common.UTRN
 						PartD0.HasSlab = 0;
 						PartD0.HasRatePrice = 0;
 						PartD0.HasMinCHandFCH = 0;
-                        ResponseD2 = objLibController.GenerateLib150VendCode(((Lib150VendCodeRequest)PartD0), out RawToken2, out TokenByte);
+                        ResponseD2 = objLibController.GenerateLib150VendCode(PartD0, out RawToken2, out TokenByte);
 		                
 		            }
 					
@@ -2468,7 +2468,7 @@ namespace RalleRex.Common.UTRN
             if (IsFourbyteblock)
             {
 
-                input.WriteUInt32(ref messageOffset, (uint)Fourbytes);
+                input.WriteUInt32(ref messageOffset, Fourbytes);
             }
 
             int off = 0;

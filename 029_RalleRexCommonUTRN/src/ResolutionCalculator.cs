@@ -24,7 +24,7 @@ namespace RalleRex.Common.UTRN
             if (initial % 10 == 0)
             {
                 // Example: 120 gives 12 with Mod 0; 123 is returned unchanged with Mod 3.
-                FinalValue = (int)(initial / 10);
+                FinalValue = initial / 10;
             }
             else
             {
