@@ -553,7 +553,7 @@ namespace LibertyMeters
 
                     // An IsLittleEndean value of zero means the meter stores 16-bit values
                     // big-endian. Any other value selects little-endian.
-                    if (globalData.IsLittleEndean == (byte)0)
+                    if (globalData.IsLittleEndean == 0)
                     {
                         temp16.WriteUInt16_BE(0, occurrenceArray[i]);
                     }
@@ -591,7 +591,7 @@ namespace LibertyMeters
                 {
                     temp16i = (int)(BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic[keys[i]]), 0));
 
-                    if (globalData.IsLittleEndean == (byte)0)
+                    if (globalData.IsLittleEndean == 0)
                     {
                         temp16.WriteUInt16_BE(0, occurrenceArray[i]);
                     }
@@ -607,7 +607,7 @@ namespace LibertyMeters
                     // For example, start 0x3000, length 4, index 2 and maxEventLog 10 give 0x3000
                     // + 8 + 40 = 0x3030.
                     addr = addr + (maxEventLog * entryRecLength);
-                    if (globalData.IsLittleEndean == (byte)0)
+                    if (globalData.IsLittleEndean == 0)
                     {
                         // This overwrites temp16 with the restoration value, so the occurrence
                         // value written just above never reaches the output.

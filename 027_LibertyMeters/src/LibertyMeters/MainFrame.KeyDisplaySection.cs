@@ -55,14 +55,14 @@ namespace LibertyMeters
             // big-endian, whatever IsLittleEndean says. index stays 0 throughout, so every value
             // fills the whole two-byte lengthBuf.
             if (globalData.IsLittleEndean == 0)
-                BufferUtils.WriteUInt16_BE(lengthBuf, index, (ushort)11);
+                BufferUtils.WriteUInt16_BE(lengthBuf, index, 11);
             else
-                BufferUtils.WriteUInt16_LE(lengthBuf, index, (ushort)11);
+                BufferUtils.WriteUInt16_LE(lengthBuf, index, 11);
 
             outputStrList.Add(";(Auto Display Index)");
             // Example: with base 0x1000, line size 4 and an auto table line of 1, the auto index
             // line is at 0x1000 + 4 * 1 = 0x1004.
-            address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * (int)AutoDisplayType);
+            address = AutoDisplayFileAddr + (AutoDisplayLinesize * AutoDisplayType);
             BufferUtils.WriteInt32_BE(addressBuf, 0, address);
             // The address is written into a 4-byte big-endian buffer, and only its low three bytes
             // are printed. An address above 0xFFFFFF loses its top byte in both the text and the
@@ -89,7 +89,7 @@ namespace LibertyMeters
             else
                 BufferUtils.WriteUInt16_LE(lengthBuf, index, Index);
 
-            address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * (int)Key0DisplayType);
+            address = AutoDisplayFileAddr + (AutoDisplayLinesize * Key0DisplayType);
             BufferUtils.WriteInt32_BE(addressBuf, 0, address);
             outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
             xmlTextWriter.WriteStartElement("Config");
@@ -109,7 +109,7 @@ namespace LibertyMeters
             else
                 BufferUtils.WriteUInt16_LE(lengthBuf, index, Index);
 
-            address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * (int)Key1DisplayType);
+            address = AutoDisplayFileAddr + (AutoDisplayLinesize * Key1DisplayType);
             BufferUtils.WriteInt32_BE(addressBuf, 0, address);
             outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
             xmlTextWriter.WriteStartElement("Config");
@@ -125,7 +125,7 @@ namespace LibertyMeters
                 BufferUtils.WriteUInt16_BE(lengthBuf, index, Index);
             else
                 BufferUtils.WriteUInt16_LE(lengthBuf, index, Index);
-            address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * (int)Key2DisplayType);
+            address = AutoDisplayFileAddr + (AutoDisplayLinesize * Key2DisplayType);
             BufferUtils.WriteInt32_BE(addressBuf, 0, address);
             outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
             xmlTextWriter.WriteStartElement("Config");
@@ -142,7 +142,7 @@ namespace LibertyMeters
             else
                 BufferUtils.WriteUInt16_LE(lengthBuf, index, Index);
 
-            address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * (int)Key3DisplayType);
+            address = AutoDisplayFileAddr + (AutoDisplayLinesize * Key3DisplayType);
             BufferUtils.WriteInt32_BE(addressBuf, 0, address);
             outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
             xmlTextWriter.WriteStartElement("Config");
@@ -159,7 +159,7 @@ namespace LibertyMeters
             else
                 BufferUtils.WriteUInt16_LE(lengthBuf, index, Index);
 
-            address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * (int)Key4DisplayType);
+            address = AutoDisplayFileAddr + (AutoDisplayLinesize * Key4DisplayType);
             BufferUtils.WriteInt32_BE(addressBuf, 0, address);
             outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
             xmlTextWriter.WriteStartElement("Config");
@@ -175,7 +175,7 @@ namespace LibertyMeters
                 BufferUtils.WriteUInt16_BE(lengthBuf, index, Index);
             else
                 BufferUtils.WriteUInt16_LE(lengthBuf, index, Index);
-            address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * (int)Key5DisplayType);
+            address = AutoDisplayFileAddr + (AutoDisplayLinesize * Key5DisplayType);
             BufferUtils.WriteInt32_BE(addressBuf, 0, address);
             outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
             xmlTextWriter.WriteStartElement("Config");
@@ -192,7 +192,7 @@ namespace LibertyMeters
             else
                 BufferUtils.WriteUInt16_LE(lengthBuf, index, Index);
 
-            address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * (int)Key6DisplayType);
+            address = AutoDisplayFileAddr + (AutoDisplayLinesize * Key6DisplayType);
             BufferUtils.WriteInt32_BE(addressBuf, 0, address);
             outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
             xmlTextWriter.WriteStartElement("Config");
@@ -209,7 +209,7 @@ namespace LibertyMeters
             else
                 BufferUtils.WriteUInt16_LE(lengthBuf, index, Index);
 
-            address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * (int)Key7displayType);
+            address = AutoDisplayFileAddr + (AutoDisplayLinesize * Key7displayType);
             BufferUtils.WriteInt32_BE(addressBuf, 0, address);
             outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
             xmlTextWriter.WriteStartElement("Config");
@@ -226,7 +226,7 @@ namespace LibertyMeters
                 BufferUtils.WriteUInt16_BE(lengthBuf, index, Index);
             else
                 BufferUtils.WriteUInt16_LE(lengthBuf, index, Index);
-            address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * (int)Key8DisplayType);
+            address = AutoDisplayFileAddr + (AutoDisplayLinesize * Key8DisplayType);
             BufferUtils.WriteInt32_BE(addressBuf, 0, address);
             outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
             xmlTextWriter.WriteStartElement("Config");
@@ -244,7 +244,7 @@ namespace LibertyMeters
                 BufferUtils.WriteUInt16_BE(lengthBuf, index, Index);
             else
                 BufferUtils.WriteUInt16_LE(lengthBuf, index, Index);
-            address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * (int)Key9DisplayType);
+            address = AutoDisplayFileAddr + (AutoDisplayLinesize * Key9DisplayType);
             BufferUtils.WriteInt32_BE(addressBuf, 0, address);
             outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
             xmlTextWriter.WriteStartElement("Config");
@@ -259,17 +259,14 @@ namespace LibertyMeters
             // would already have thrown for a missing tag.
             if (display.displayOneachKey.AutokeyDispCount > 0 && globalData.mVarFileParametersdic.ContainsKey(addressTag))
             {
-                // The (ushort) cast truncates silently in the default unchecked context. A count
-                // above 65535 would be written modulo 65536, while the loop below still writes
-                // every entry.
                 if (globalData.IsLittleEndean == 0)
-                    BufferUtils.WriteUInt16_BE(lengthBuf, index, ((ushort)(display.displayOneachKey.AutokeyDispCount)));
+                    BufferUtils.WriteUInt16_BE(lengthBuf, index, display.displayOneachKey.AutokeyDispCount);
                 else
-                    BufferUtils.WriteUInt16_LE(lengthBuf, index, ((ushort)(display.displayOneachKey.AutokeyDispCount)));
+                    BufferUtils.WriteUInt16_LE(lengthBuf, index, display.displayOneachKey.AutokeyDispCount);
                 // This reuses the variable to point at the auto list's count line, line 11. That
                 // line must match the index value 11 written for the auto index above.
                 AutoDisplayType = 11;
-                address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * (int)AutoDisplayType);
+                address = AutoDisplayFileAddr + (AutoDisplayLinesize * AutoDisplayType);
                 BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                 outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
                 xmlTextWriter.WriteStartElement("Config");
@@ -283,7 +280,7 @@ namespace LibertyMeters
                 // AutokeyDispCount items, or indexing throws.
                 for (int i = 0; i < display.displayOneachKey.AutokeyDispCount; i++)
                 {
-                    address = address + (int)AutoDisplayLinesize;
+                    address = address + AutoDisplayLinesize;
                     BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                     // Entries are written through their own ToString, not as hex. The text line
                     // and the XML Data attribute therefore carry the same text.
@@ -308,12 +305,12 @@ namespace LibertyMeters
                 if (globalData.mVarFileParametersdic.ContainsKey(addressTag))
                 {
                     if (globalData.IsLittleEndean == 0)
-                        BufferUtils.WriteUInt16_BE(lengthBuf, index, ((ushort)(display.displayOneachKey.K0DispCount)));
+                        BufferUtils.WriteUInt16_BE(lengthBuf, index, display.displayOneachKey.K0DispCount);
                     else
-                        BufferUtils.WriteUInt16_LE(lengthBuf, index, ((ushort)(display.displayOneachKey.K0DispCount)));
+                        BufferUtils.WriteUInt16_LE(lengthBuf, index, display.displayOneachKey.K0DispCount);
                     // Example: with 3 auto displays and a line size of 4, key 0's count line is at
                     // 0x1000 + 4 * 15 = 0x103C. Its first entry is at 0x1040.
-                    address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * start);
+                    address = AutoDisplayFileAddr + (AutoDisplayLinesize * start);
                     BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                     outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
                     xmlTextWriter.WriteStartElement("Config");
@@ -324,7 +321,7 @@ namespace LibertyMeters
                     // K0Displays must hold at least K0DispCount items.
                     for (int i = 0; i < display.displayOneachKey.K0DispCount; i++)
                     {
-                        address = address + (int)AutoDisplayLinesize;
+                        address = address + AutoDisplayLinesize;
                         BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                         outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {display.displayOneachKey.K0Displays[i]}");
                         xmlTextWriter.WriteStartElement("Config");
@@ -347,12 +344,12 @@ namespace LibertyMeters
                 if (globalData.mVarFileParametersdic.ContainsKey(addressTag))
                 {
                     if (globalData.IsLittleEndean == 0)
-                        BufferUtils.WriteUInt16_BE(lengthBuf, index, ((ushort)(display.displayOneachKey.K1DispCount)));
+                        BufferUtils.WriteUInt16_BE(lengthBuf, index, display.displayOneachKey.K1DispCount);
                     else
-                        BufferUtils.WriteUInt16_LE(lengthBuf, index, ((ushort)(display.displayOneachKey.K1DispCount)));
+                        BufferUtils.WriteUInt16_LE(lengthBuf, index, display.displayOneachKey.K1DispCount);
                     // This address is rebuilt from start, not carried on from the last entry
                     // address. start already points one line past key 0's last entry.
-                    address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * start);
+                    address = AutoDisplayFileAddr + (AutoDisplayLinesize * start);
                     BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                     outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
                     xmlTextWriter.WriteStartElement("Config");
@@ -363,7 +360,7 @@ namespace LibertyMeters
 
                     for (int i = 0; i < display.displayOneachKey.K1DispCount; i++)
                     {
-                        address = address + (int)AutoDisplayLinesize;
+                        address = address + AutoDisplayLinesize;
                         BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                         outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {display.displayOneachKey.K1Displays[i]}");
                         xmlTextWriter.WriteStartElement("Config");
@@ -384,10 +381,10 @@ namespace LibertyMeters
                 if (globalData.mVarFileParametersdic.ContainsKey(addressTag))
                 {
                     if (globalData.IsLittleEndean == 0)
-                        BufferUtils.WriteUInt16_BE(lengthBuf, index, ((ushort)(display.displayOneachKey.K2DispCount)));
+                        BufferUtils.WriteUInt16_BE(lengthBuf, index, display.displayOneachKey.K2DispCount);
                     else
-                        BufferUtils.WriteUInt16_LE(lengthBuf, index, ((ushort)(display.displayOneachKey.K2DispCount)));
-                    address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * start);
+                        BufferUtils.WriteUInt16_LE(lengthBuf, index, display.displayOneachKey.K2DispCount);
+                    address = AutoDisplayFileAddr + (AutoDisplayLinesize * start);
                     BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                     outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
                     xmlTextWriter.WriteStartElement("Config");
@@ -398,7 +395,7 @@ namespace LibertyMeters
 
                     for (int i = 0; i < display.displayOneachKey.K2DispCount; i++)
                     {
-                        address = address + (int)AutoDisplayLinesize;
+                        address = address + AutoDisplayLinesize;
                         BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                         outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {display.displayOneachKey.K2Displays[i]}");
                         xmlTextWriter.WriteStartElement("Config");
@@ -419,10 +416,10 @@ namespace LibertyMeters
                 if (globalData.mVarFileParametersdic.ContainsKey(addressTag))
                 {
                     if (globalData.IsLittleEndean == 0)
-                        BufferUtils.WriteUInt16_BE(lengthBuf, index, ((ushort)(display.displayOneachKey.K3DispCount)));
+                        BufferUtils.WriteUInt16_BE(lengthBuf, index, display.displayOneachKey.K3DispCount);
                     else
-                        BufferUtils.WriteUInt16_LE(lengthBuf, index, ((ushort)(display.displayOneachKey.K3DispCount)));
-                    address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * start);
+                        BufferUtils.WriteUInt16_LE(lengthBuf, index, display.displayOneachKey.K3DispCount);
+                    address = AutoDisplayFileAddr + (AutoDisplayLinesize * start);
                     BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                     outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
                     xmlTextWriter.WriteStartElement("Config");
@@ -433,7 +430,7 @@ namespace LibertyMeters
 
                     for (int i = 0; i < display.displayOneachKey.K3DispCount; i++)
                     {
-                        address = address + (int)AutoDisplayLinesize;
+                        address = address + AutoDisplayLinesize;
                         BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                         outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {display.displayOneachKey.K3Displays[i]}");
                         xmlTextWriter.WriteStartElement("Config");
@@ -454,10 +451,10 @@ namespace LibertyMeters
                 if (globalData.mVarFileParametersdic.ContainsKey(addressTag))
                 {
                     if (globalData.IsLittleEndean == 0)
-                        BufferUtils.WriteUInt16_BE(lengthBuf, index, ((ushort)(display.displayOneachKey.K4DispCount)));
+                        BufferUtils.WriteUInt16_BE(lengthBuf, index, display.displayOneachKey.K4DispCount);
                     else
-                        BufferUtils.WriteUInt16_LE(lengthBuf, index, ((ushort)(display.displayOneachKey.K4DispCount)));
-                    address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * start);
+                        BufferUtils.WriteUInt16_LE(lengthBuf, index, display.displayOneachKey.K4DispCount);
+                    address = AutoDisplayFileAddr + (AutoDisplayLinesize * start);
                     BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                     outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
                     xmlTextWriter.WriteStartElement("Config");
@@ -468,7 +465,7 @@ namespace LibertyMeters
 
                     for (int i = 0; i < display.displayOneachKey.K4DispCount; i++)
                     {
-                        address = address + (int)AutoDisplayLinesize;
+                        address = address + AutoDisplayLinesize;
                         BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                         outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {display.displayOneachKey.K4Displays[i]}");
                         xmlTextWriter.WriteStartElement("Config");
@@ -489,10 +486,10 @@ namespace LibertyMeters
                 if (globalData.mVarFileParametersdic.ContainsKey(addressTag))
                 {
                     if (globalData.IsLittleEndean == 0)
-                        BufferUtils.WriteUInt16_BE(lengthBuf, index, ((ushort)(display.displayOneachKey.K5DispCount)));
+                        BufferUtils.WriteUInt16_BE(lengthBuf, index, display.displayOneachKey.K5DispCount);
                     else
-                        BufferUtils.WriteUInt16_LE(lengthBuf, index, ((ushort)(display.displayOneachKey.K5DispCount)));
-                    address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * start);
+                        BufferUtils.WriteUInt16_LE(lengthBuf, index, display.displayOneachKey.K5DispCount);
+                    address = AutoDisplayFileAddr + (AutoDisplayLinesize * start);
                     BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                     outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
                     xmlTextWriter.WriteStartElement("Config");
@@ -503,7 +500,7 @@ namespace LibertyMeters
 
                     for (int i = 0; i < display.displayOneachKey.K5DispCount; i++)
                     {
-                        address = address + (int)AutoDisplayLinesize;
+                        address = address + AutoDisplayLinesize;
                         BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                         outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {display.displayOneachKey.K5Displays[i]}");
                         xmlTextWriter.WriteStartElement("Config");
@@ -524,10 +521,10 @@ namespace LibertyMeters
                 if (globalData.mVarFileParametersdic.ContainsKey(addressTag))
                 {
                     if (globalData.IsLittleEndean == 0)
-                        BufferUtils.WriteUInt16_BE(lengthBuf, index, ((ushort)(display.displayOneachKey.K6DispCount)));
+                        BufferUtils.WriteUInt16_BE(lengthBuf, index, display.displayOneachKey.K6DispCount);
                     else
-                        BufferUtils.WriteUInt16_LE(lengthBuf, index, ((ushort)(display.displayOneachKey.K6DispCount)));
-                    address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * start);
+                        BufferUtils.WriteUInt16_LE(lengthBuf, index, display.displayOneachKey.K6DispCount);
+                    address = AutoDisplayFileAddr + (AutoDisplayLinesize * start);
                     BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                     outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
                     xmlTextWriter.WriteStartElement("Config");
@@ -538,7 +535,7 @@ namespace LibertyMeters
 
                     for (int i = 0; i < display.displayOneachKey.K6DispCount; i++)
                     {
-                        address = address + (int)AutoDisplayLinesize;
+                        address = address + AutoDisplayLinesize;
                         BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                         outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {display.displayOneachKey.K6Displays[i]}");
                         xmlTextWriter.WriteStartElement("Config");
@@ -559,10 +556,10 @@ namespace LibertyMeters
                 if (globalData.mVarFileParametersdic.ContainsKey(addressTag))
                 {
                     if (globalData.IsLittleEndean == 0)
-                        BufferUtils.WriteUInt16_BE(lengthBuf, index, ((ushort)(display.displayOneachKey.K7DispCount)));
+                        BufferUtils.WriteUInt16_BE(lengthBuf, index, display.displayOneachKey.K7DispCount);
                     else
-                        BufferUtils.WriteUInt16_LE(lengthBuf, index, ((ushort)(display.displayOneachKey.K7DispCount)));
-                    address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * start);
+                        BufferUtils.WriteUInt16_LE(lengthBuf, index, display.displayOneachKey.K7DispCount);
+                    address = AutoDisplayFileAddr + (AutoDisplayLinesize * start);
                     BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                     outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
                     xmlTextWriter.WriteStartElement("Config");
@@ -573,7 +570,7 @@ namespace LibertyMeters
 
                     for (int i = 0; i < display.displayOneachKey.K7DispCount; i++)
                     {
-                        address = address + (int)AutoDisplayLinesize;
+                        address = address + AutoDisplayLinesize;
                         BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                         outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {display.displayOneachKey.K7Displays[i]}");
                         xmlTextWriter.WriteStartElement("Config");
@@ -594,10 +591,10 @@ namespace LibertyMeters
                 if (globalData.mVarFileParametersdic.ContainsKey(addressTag))
                 {
                     if (globalData.IsLittleEndean == 0)
-                        BufferUtils.WriteUInt16_BE(lengthBuf, index, ((ushort)(display.displayOneachKey.K8DispCount)));
+                        BufferUtils.WriteUInt16_BE(lengthBuf, index, display.displayOneachKey.K8DispCount);
                     else
-                        BufferUtils.WriteUInt16_LE(lengthBuf, index, ((ushort)(display.displayOneachKey.K8DispCount)));
-                    address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * start);
+                        BufferUtils.WriteUInt16_LE(lengthBuf, index, display.displayOneachKey.K8DispCount);
+                    address = AutoDisplayFileAddr + (AutoDisplayLinesize * start);
                     BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                     outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
                     xmlTextWriter.WriteStartElement("Config");
@@ -608,7 +605,7 @@ namespace LibertyMeters
 
                     for (int i = 0; i < display.displayOneachKey.K8DispCount; i++)
                     {
-                        address = address + (int)AutoDisplayLinesize;
+                        address = address + AutoDisplayLinesize;
                         BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                         outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {display.displayOneachKey.K8Displays[i]}");
                         xmlTextWriter.WriteStartElement("Config");
@@ -629,10 +626,10 @@ namespace LibertyMeters
                 if (globalData.mVarFileParametersdic.ContainsKey(addressTag))
                 {
                     if (globalData.IsLittleEndean == 0)
-                        BufferUtils.WriteUInt16_BE(lengthBuf, index, ((ushort)(display.displayOneachKey.K9DispCount)));
+                        BufferUtils.WriteUInt16_BE(lengthBuf, index, display.displayOneachKey.K9DispCount);
                     else
-                        BufferUtils.WriteUInt16_LE(lengthBuf, index, ((ushort)(display.displayOneachKey.K9DispCount)));
-                    address = AutoDisplayFileAddr + ((int)AutoDisplayLinesize * start);
+                        BufferUtils.WriteUInt16_LE(lengthBuf, index, display.displayOneachKey.K9DispCount);
+                    address = AutoDisplayFileAddr + (AutoDisplayLinesize * start);
                     BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                     outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
                     xmlTextWriter.WriteStartElement("Config");
@@ -643,7 +640,7 @@ namespace LibertyMeters
 
                     for (int i = 0; i < display.displayOneachKey.K9DispCount; i++)
                     {
-                        address = address + (int)AutoDisplayLinesize;
+                        address = address + AutoDisplayLinesize;
                         BufferUtils.WriteInt32_BE(addressBuf, 0, address);
                         outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {display.displayOneachKey.K9Displays[i]}");
                         xmlTextWriter.WriteStartElement("Config");

@@ -325,7 +325,7 @@ namespace LibertyMeters
             {
                 writer.WriteStartElement("ConfiguredPlugIn");
                 //add the local data
-                ((JalnoDor.CeweMCPlugIn)cpiFrame).WritePersistData(writer);
+                cpiFrame.WritePersistData(writer);
                 //close "ConfiguredPlugIn" node
                 writer.WriteEndElement();
             }

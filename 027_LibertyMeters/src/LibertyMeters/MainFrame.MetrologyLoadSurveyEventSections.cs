@@ -136,7 +136,7 @@ namespace LibertyMeters
             if (globalData.mVarFileParametersdic.ContainsKey(addressTag))
             {
                 hexLines.Add(";(Instantaneous Parameter Codes)");
-                for (int i = 0; i < (long)globalData.LoadSurveyConfig.IPcount; i++)
+                for (int i = 0; i < globalData.LoadSurveyConfig.IPcount; i++)
                 {
                     configbyteArray.WriteInt32_BE(0, PriAddress);
                     hexLines.Add(string.Format("{0} {1}", configbyteArray.ToHex(1, 3), LoadSurveyBuffer.ReadArray(Pos, size1).ToHex()));
@@ -150,7 +150,7 @@ namespace LibertyMeters
                 }
 
                 hexLines.Add(";(Energy Codes)");
-                for (int i = 0; i < (long)globalData.LoadSurveyConfig.LScount; i++)
+                for (int i = 0; i < globalData.LoadSurveyConfig.LScount; i++)
                 {
                     configbyteArray.WriteInt32_BE(0, PriAddress);
                     hexLines.Add(string.Format("{0} {1}", configbyteArray.ToHex(1, 3), LoadSurveyBuffer.ReadArray(Pos, size1).ToHex()));
@@ -347,8 +347,8 @@ namespace LibertyMeters
                 {
                     var List2 = (int)globalData.mVarFileParametersdic[LOGCount[i]].HexToByteArray().ReadUInt32_BE(0);
                     if (globalData.IsLittleEndean == 0)
-                        ConfigbyteAddrs.WriteUInt16_BE(Pos, (ushort)logcount[i]);
-                    else ConfigbyteAddrs.WriteUInt16_LE(Pos, (ushort)logcount[i]);
+                        ConfigbyteAddrs.WriteUInt16_BE(Pos, logcount[i]);
+                    else ConfigbyteAddrs.WriteUInt16_LE(Pos, logcount[i]);
                     byte[] entryData = List2Size == 2 ? ConfigbyteAddrs.ReadArray(Pos, List2Size) : logcount.ReadArray(i, List2Size);
                     // The address is the base from addressTag plus List2Size times the index
                     // stored under this entry's key.

@@ -454,7 +454,7 @@ namespace LibertyMeters.Common
             for (I = 0; I <= ByteArray.Length - 1; I++)
             {
                 // Each byte is XORed into the high 8 bits before its eight shift steps.
-                UpdCRC = (UInt16)(UpdCRC ^ ((UInt16)ByteArray[I] << 8));
+                UpdCRC = (UInt16)(UpdCRC ^ (ByteArray[I] << 8));
 
                 for (J = 0; J <= 7; J++)
                 {

@@ -129,7 +129,7 @@ namespace LibertyMeters.Common
                 charges[set] = new LocalMinimumCharges
                 {
                     LMC = entries,
-                    FlatMinCharge = string.IsNullOrEmpty(flat) ? (double?)null : double.Parse(flat, CultureInfo.InvariantCulture),
+                    FlatMinCharge = string.IsNullOrEmpty(flat) ? null : double.Parse(flat, CultureInfo.InvariantCulture),
                     IsApplicableOnFixedCharge = Text(node, "IsApplicableOnFixedCharge") == "true"
                 };
             }
@@ -197,7 +197,7 @@ namespace LibertyMeters.Common
 
         private static double? NullableDouble(string text)
         {
-            return string.IsNullOrEmpty(text) ? (double?)null : double.Parse(text, CultureInfo.InvariantCulture);
+            return string.IsNullOrEmpty(text) ? null : double.Parse(text, CultureInfo.InvariantCulture);
         }
 
         #endregion

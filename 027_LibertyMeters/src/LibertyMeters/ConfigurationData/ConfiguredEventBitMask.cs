@@ -23,13 +23,13 @@ namespace LibertyMeters.ConfigurationData
             int rem = 0, d = 0;
             // C# evaluates arguments left to right and passes startindex by reference. ReadArray
             // therefore starts just after the length byte that buff[startindex++] consumed.
-            byte[] ENDIS = buff.ReadArray(ref startindex, (int)buff[startindex++]);
-            byte[] Display = buff.ReadArray(ref startindex, (int)buff[startindex++]);
-            byte[] Fraud = buff.ReadArray(ref startindex, (int)buff[startindex++]);
-            byte[] Deficiency = buff.ReadArray(ref startindex, (int)buff[startindex++]);
-            byte[] LED = buff.ReadArray(ref startindex, (int)buff[startindex++]);
-            byte[] Alarm = buff.ReadArray(ref startindex, (int)buff[startindex++]);
-            byte[] Switch = buff.ReadArray(ref startindex, (int)buff[startindex++]);
+            byte[] ENDIS = buff.ReadArray(ref startindex, buff[startindex++]);
+            byte[] Display = buff.ReadArray(ref startindex, buff[startindex++]);
+            byte[] Fraud = buff.ReadArray(ref startindex, buff[startindex++]);
+            byte[] Deficiency = buff.ReadArray(ref startindex, buff[startindex++]);
+            byte[] LED = buff.ReadArray(ref startindex, buff[startindex++]);
+            byte[] Alarm = buff.ReadArray(ref startindex, buff[startindex++]);
+            byte[] Switch = buff.ReadArray(ref startindex, buff[startindex++]);
 
             // Always 32 definitions, one per bit of a four-byte mask, whatever the block lengths
             // are.

@@ -284,7 +284,7 @@ namespace LibertyMeters.ConfigurationData
                 config.set1config[i].tokensize = buff[startindex++];
                 // The value is read at startindex without moving it. The skip over the value bytes
                 // happens at the bottom of the loop, after decoding.
-                config.set1config[i].tokenvalue = BufferUtils.ReadArray(buff, startindex, (int)config.set1config[i].tokensize);
+                config.set1config[i].tokenvalue = BufferUtils.ReadArray(buff, startindex, config.set1config[i].tokensize);
 
 
                 // specificvalue becomes the whole entry as uppercase hex text, two digits per
@@ -432,7 +432,7 @@ namespace LibertyMeters.ConfigurationData
                 config.set2config[i] = new TokenType();
                 config.set2config[i].tokentype = buff[startindex++];
                 config.set2config[i].tokensize = buff[startindex++];
-                config.set2config[i].tokenvalue = BufferUtils.ReadArray(buff, startindex, (int)config.set2config[i].tokensize);
+                config.set2config[i].tokenvalue = BufferUtils.ReadArray(buff, startindex, config.set2config[i].tokensize);
 
                 string specificvalue = "";
                 string value1 = "";
@@ -559,7 +559,7 @@ namespace LibertyMeters.ConfigurationData
                 config.set3config[i] = new TokenType();
                 config.set3config[i].tokentype = buff[startindex++];
                 config.set3config[i].tokensize = buff[startindex++];
-                config.set3config[i].tokenvalue = BufferUtils.ReadArray(buff, startindex, (int)config.set3config[i].tokensize);
+                config.set3config[i].tokenvalue = BufferUtils.ReadArray(buff, startindex, config.set3config[i].tokensize);
 
                 string specificvalue = "";
                 string value1 = "";
@@ -683,7 +683,7 @@ namespace LibertyMeters.ConfigurationData
                 config.set4config[i] = new TokenType();
                 config.set4config[i].tokentype = buff[startindex++];
                 config.set4config[i].tokensize = buff[startindex++];
-                config.set4config[i].tokenvalue = BufferUtils.ReadArray(buff, startindex, (int)config.set4config[i].tokensize);
+                config.set4config[i].tokenvalue = BufferUtils.ReadArray(buff, startindex, config.set4config[i].tokensize);
 
                 string specificvalue = "";
                 string value1 = "";
@@ -807,7 +807,7 @@ namespace LibertyMeters.ConfigurationData
                 config.set5config[i] = new TokenType();
                 config.set5config[i].tokentype = buff[startindex++];
                 config.set5config[i].tokensize = buff[startindex++];
-                config.set5config[i].tokenvalue = BufferUtils.ReadArray(buff, startindex, (int)config.set5config[i].tokensize);
+                config.set5config[i].tokenvalue = BufferUtils.ReadArray(buff, startindex, config.set5config[i].tokensize);
 
                 string specificvalue = "";
                 string value1 = "";
@@ -933,7 +933,7 @@ namespace LibertyMeters.ConfigurationData
                 config.set6config[i] = new TokenType();
                 config.set6config[i].tokentype = buff[startindex++];
                 config.set6config[i].tokensize = buff[startindex++];
-                config.set6config[i].tokenvalue = BufferUtils.ReadArray(buff, startindex, (int)config.set6config[i].tokensize);
+                config.set6config[i].tokenvalue = BufferUtils.ReadArray(buff, startindex, config.set6config[i].tokensize);
 
                 string specificvalue = "";
                 string value1 = "";

@@ -135,7 +135,7 @@ namespace LibertyMeters.DataOperation
                             {
                                 // The value goes through ToString before parsing, so a DBNull PId
                                 // makes Convert.ToInt32 throw a FormatException.
-                                result = (int)Convert.ToInt32(odbReader["PId"].ToString());
+                                result = Convert.ToInt32(odbReader["PId"].ToString());
                             }
                         }
                         odbReader.Dispose();
@@ -177,7 +177,7 @@ namespace LibertyMeters.DataOperation
                         {
                             while (odbReader.Read())
                             {
-                                result = (int)Convert.ToInt32(odbReader["FamilyID"].ToString());
+                                result = Convert.ToInt32(odbReader["FamilyID"].ToString());
                             }
                         }
                         odbReader.Dispose();
@@ -219,7 +219,7 @@ namespace LibertyMeters.DataOperation
                         {
                             while (odbReader.Read())
                             {
-                                result = (int)Convert.ToInt32(odbReader["PTypeId"].ToString());
+                                result = Convert.ToInt32(odbReader["PTypeId"].ToString());
                             }
                         }
                         odbReader.Dispose();

@@ -135,21 +135,21 @@ namespace LibertyMeters.PrintConfiguration
                 cell = Row.Cells[1];
                 // AccEngy codes are used as indexes into EngyDefinition. A code beyond the array
                 // throws and ends the report at this row.
-                cell.AddParagraph(CommonFunctions.GetEnergyCodeString(mGlobalData.EnergyChannelConfig.EngyDefinition[(int)mGlobalData.EnergyChannelConfig.AccEngy.Active1EnergyCode].EnergyCode));
+                cell.AddParagraph(CommonFunctions.GetEnergyCodeString(mGlobalData.EnergyChannelConfig.EngyDefinition[mGlobalData.EnergyChannelConfig.AccEngy.Active1EnergyCode].EnergyCode));
 
                 Row = table.AddRow();
                 cell = Row.Cells[0];
                 cell.Format.Font.Bold = true;
                 cell.AddParagraph("Supported Accounting Energy (Active Energy 2)");
                 cell = Row.Cells[1];
-                cell.AddParagraph(CommonFunctions.GetEnergyCodeString(mGlobalData.EnergyChannelConfig.EngyDefinition[(int)mGlobalData.EnergyChannelConfig.AccEngy.Active2EnergyCode].EnergyCode));
+                cell.AddParagraph(CommonFunctions.GetEnergyCodeString(mGlobalData.EnergyChannelConfig.EngyDefinition[mGlobalData.EnergyChannelConfig.AccEngy.Active2EnergyCode].EnergyCode));
 
                 Row = table.AddRow();
                 cell = Row.Cells[0];
                 cell.Format.Font.Bold = true;
                 cell.AddParagraph("Supported Accounting Energy (Apparent Energy)");
                 cell = Row.Cells[1];
-                cell.AddParagraph(CommonFunctions.GetEnergyCodeString(mGlobalData.EnergyChannelConfig.EngyDefinition[(int)mGlobalData.EnergyChannelConfig.AccEngy.ApparentEnergyCode].EnergyCode));
+                cell.AddParagraph(CommonFunctions.GetEnergyCodeString(mGlobalData.EnergyChannelConfig.EngyDefinition[mGlobalData.EnergyChannelConfig.AccEngy.ApparentEnergyCode].EnergyCode));
 
                 Row = table.AddRow();
                 cell = Row.Cells[0];

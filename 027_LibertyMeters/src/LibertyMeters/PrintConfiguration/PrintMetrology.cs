@@ -66,7 +66,7 @@ namespace LibertyMeters.PrintConfiguration
                 nCell.AddParagraph("Energy Configuration for Primary LED");
                 // The index selects from Energies and must be within its bounds, otherwise the
                 // exception ends the table after the first label.
-                strPropertyValue = mGlobalData.Energies[(int)mGlobalData.MetrLEDConfig.PrimaryLEDEngyIndex].ToString();
+                strPropertyValue = mGlobalData.Energies[mGlobalData.MetrLEDConfig.PrimaryLEDEngyIndex].ToString();
                 nnRow.Cells[1].AddParagraph(strPropertyValue);
 
                 tVal2 = "";
@@ -92,7 +92,7 @@ namespace LibertyMeters.PrintConfiguration
                     Cell pCellV = pRow.Cells[0];
                     pCellV.Format.Font.Bold = true;
                     pCellV.AddParagraph("Energy Configuration for Secondary LED");
-                    strPro = mGlobalData.Energies[(int)mGlobalData.MetrLEDConfig.secLEDconfig.SecondaryLEDEngyIndex].ToString();
+                    strPro = mGlobalData.Energies[mGlobalData.MetrLEDConfig.secLEDconfig.SecondaryLEDEngyIndex].ToString();
                     pRow.Cells[1].AddParagraph(strPro);
 
                 }

@@ -85,7 +85,7 @@ namespace LibertyMeters.PrintConfiguration
                 // Earth Load Occ
 
                 row = table.AddRow();
-                Cell cell1 = (Cell)row.Cells[0];
+                Cell cell1 = row.Cells[0];
                 cell1.Format.Font.Bold = true;
                 cell1.AddParagraph("Earth Load Occurrence P-Time (Sec)");
 
@@ -107,7 +107,7 @@ namespace LibertyMeters.PrintConfiguration
                 //Earth Load Res
 
                 row = table.AddRow();
-                Cell cell2 = (Cell)row.Cells[0];
+                Cell cell2 = row.Cells[0];
                 cell2.Format.Font.Bold = true;
                 cell2.AddParagraph("Earth Load Restoration P-Time (Sec)");
 
@@ -124,7 +124,7 @@ namespace LibertyMeters.PrintConfiguration
                 // Current Revrsal Occ
 
                 row = table.AddRow();
-                Cell cell3 = (Cell)row.Cells[0];
+                Cell cell3 = row.Cells[0];
                 cell3.Format.Font.Bold = true;
                 cell3.AddParagraph("Current Reversal Occurrence P-Time (Sec)");
 
@@ -143,7 +143,7 @@ namespace LibertyMeters.PrintConfiguration
                 // Current Reverse Res
 
                 row = table.AddRow();
-                Cell cell4 = (Cell)row.Cells[0];
+                Cell cell4 = row.Cells[0];
                 cell4.Format.Font.Bold = true;
                 cell4.AddParagraph("Current Reversal Restoration P-Time (Sec)");
 
@@ -161,7 +161,7 @@ namespace LibertyMeters.PrintConfiguration
                 // Power Fail Occ
 
                 row = table.AddRow();
-                Cell cell5 = (Cell)row.Cells[0];
+                Cell cell5 = row.Cells[0];
                 cell5.Format.Font.Bold = true;
                 cell5.AddParagraph("Power Fail Occurrence P-Time (Sec)");
 
@@ -180,7 +180,7 @@ namespace LibertyMeters.PrintConfiguration
                 // Magnetic Influence Occ
 
                 row = table.AddRow();
-                Cell cell6 = (Cell)row.Cells[0];
+                Cell cell6 = row.Cells[0];
                 cell6.Format.Font.Bold = true;
                 cell6.AddParagraph("Magnetic Influence Occurrence P-Time (Sec)");
 
@@ -198,7 +198,7 @@ namespace LibertyMeters.PrintConfiguration
                 // Magnetic Influence Res
 
                 row = table.AddRow();
-                Cell cell7 = (Cell)row.Cells[0];
+                Cell cell7 = row.Cells[0];
                 cell7.Format.Font.Bold = true;
                 cell7.AddParagraph("Magnetic Influence Restoration P-Time (Sec)");
 
@@ -217,7 +217,7 @@ namespace LibertyMeters.PrintConfiguration
                 // High Voltage Occ
 
                 row = table.AddRow();
-                Cell cell8 = (Cell)row.Cells[0];
+                Cell cell8 = row.Cells[0];
                 cell8.Format.Font.Bold = true;
                 cell8.AddParagraph("High Voltage Occurrence P-Time (Sec)");
 
@@ -238,7 +238,7 @@ namespace LibertyMeters.PrintConfiguration
                 // High Voltage Res
 
                 row = table.AddRow();
-                Cell cell9 = (Cell)row.Cells[0];
+                Cell cell9 = row.Cells[0];
                 cell9.Format.Font.Bold = true;
                 cell9.AddParagraph("High Voltage Restoration P-Time (Sec)");
 
@@ -255,7 +255,7 @@ namespace LibertyMeters.PrintConfiguration
                 // Low Voltage Occ
 
                 row = table.AddRow();
-                Cell cell10 = (Cell)row.Cells[0];
+                Cell cell10 = row.Cells[0];
                 cell10.Format.Font.Bold = true;
                 cell10.AddParagraph("Low  Voltage Occurrence P-Time (Sec)");
 
@@ -272,7 +272,7 @@ namespace LibertyMeters.PrintConfiguration
                 // Low Voltage Res
 
                 row = table.AddRow();
-                Cell cell11 = (Cell)row.Cells[0];
+                Cell cell11 = row.Cells[0];
                 cell11.Format.Font.Bold = true;
                 cell11.AddParagraph("Low  Voltage Restoration P-Time (Sec)");
 

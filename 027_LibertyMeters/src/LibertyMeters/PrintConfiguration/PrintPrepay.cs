@@ -399,7 +399,7 @@ namespace LibertyMeters.PrintConfiguration
                     // previous slab's TelescopicorNot flag is 1.
                     if (i != 0)
                     {
-                        if ((int)tempBasicSlab.mSlabs.TelescopicorNot[i - 1] == 1)
+                        if (tempBasicSlab.mSlabs.TelescopicorNot[i - 1] == 1)
                         {
                             cell.AddParagraph("0");
                         }
@@ -766,7 +766,7 @@ namespace LibertyMeters.PrintConfiguration
                         // Here a TelescopicorNot value of 0 makes the slab start at 0, while the
                         // "Is Telescopic" column below ticks a value of 1. The D1 slab table above
                         // uses 1 for start at 0.
-                        if (tempBasicSlab.mMinimumCharge.mFixedCharge.TelescopicorNot != null && (int)tempBasicSlab.mMinimumCharge.mFixedCharge.TelescopicorNot[i - 1] == 0)
+                        if (tempBasicSlab.mMinimumCharge.mFixedCharge.TelescopicorNot != null && tempBasicSlab.mMinimumCharge.mFixedCharge.TelescopicorNot[i - 1] == 0)
                         {
                             cell.AddParagraph("0");
                         }

@@ -73,7 +73,7 @@ namespace LibertyMeters.PrintConfiguration
                 // Earth Load Occ
 
                 row = table.AddRow();
-                Cell cell1 = (Cell)row.Cells[0];
+                Cell cell1 = row.Cells[0];
                 cell1.Format.Font.Bold = true;
                 cell1.AddParagraph("Earth Load Threshold (% of Ibasic)");
                 // This uses the same exact, case-sensitive event names as the persistence-time
@@ -91,7 +91,7 @@ namespace LibertyMeters.PrintConfiguration
                 //Current Revrsal Occ
 
                 row = table.AddRow();
-                Cell cell2 = (Cell)row.Cells[0];
+                Cell cell2 = row.Cells[0];
                 cell2.Format.Font.Bold = true;
                 cell2.AddParagraph("Current Reversal Threshold (% of Ibasic)");
 
@@ -108,7 +108,7 @@ namespace LibertyMeters.PrintConfiguration
                 //High Load Warning Limit
 
                 row = table.AddRow();
-                Cell cell3 = (Cell)row.Cells[0];
+                Cell cell3 = row.Cells[0];
                 cell3.Format.Font.Bold = true;
                 cell3.AddParagraph("High Load Warning Limit (%)");
 
@@ -120,7 +120,7 @@ namespace LibertyMeters.PrintConfiguration
                 // High Current Warning Limit
 
                 row = table.AddRow();
-                Cell cell4 = (Cell)row.Cells[0];
+                Cell cell4 = row.Cells[0];
                 cell4.Format.Font.Bold = true;
                 cell4.AddParagraph("High Current Warning Limit (%)");
 
@@ -132,7 +132,7 @@ namespace LibertyMeters.PrintConfiguration
                 // High Voltage Occ
 
                 row = table.AddRow();
-                Cell cell7 = (Cell)row.Cells[0];
+                Cell cell7 = row.Cells[0];
                 cell7.Format.Font.Bold = true;
                 cell7.AddParagraph("High Voltage Occurrence Threshold (% of Vnom)");
 
@@ -149,7 +149,7 @@ namespace LibertyMeters.PrintConfiguration
                 // High Voltage Res
 
                 row = table.AddRow();
-                Cell cell8 = (Cell)row.Cells[0];
+                Cell cell8 = row.Cells[0];
                 cell8.Format.Font.Bold = true;
                 cell8.AddParagraph("High Voltage Restoration Threshold (% of Vnom)");
 
@@ -166,7 +166,7 @@ namespace LibertyMeters.PrintConfiguration
                 // Low Voltage Occ
 
                 row = table.AddRow();
-                Cell cell9 = (Cell)row.Cells[0];
+                Cell cell9 = row.Cells[0];
                 cell9.Format.Font.Bold = true;
                 cell9.AddParagraph("Low Voltage Occurrence Threshold (% of Vnom)");
 
@@ -183,7 +183,7 @@ namespace LibertyMeters.PrintConfiguration
                 // Low Voltage Res
 
                 row = table.AddRow();
-                Cell cell10 = (Cell)row.Cells[0];
+                Cell cell10 = row.Cells[0];
                 cell10.Format.Font.Bold = true;
                 cell10.AddParagraph("Low Voltage Restoration Threshold (% of Vnom)");
 

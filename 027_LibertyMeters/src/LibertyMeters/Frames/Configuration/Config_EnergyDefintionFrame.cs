@@ -214,7 +214,7 @@ namespace LibertyMeters.Frames.Configuration
             // the end.
             config.EngyDefinition = new EnergyDefinition[mGlobalData.MaxEnergySupported];
 
-            for (int i = 0; i < (int)dgEnergyChannels.RowCount; i++)
+            for (int i = 0; i < dgEnergyChannels.RowCount; i++)
             {
                 if (Convert.ToBoolean(dgEnergyChannels[0, i].Value) == true)
                 {
@@ -801,7 +801,7 @@ namespace LibertyMeters.Frames.Configuration
 
         private void nextBtn_Click(object sender, EventArgs e)
         {
-            CommonFunctions.NextBtn_Click(sender, e, treeNode, (ILiberty150EnergyChannelsFrame)this);
+            CommonFunctions.NextBtn_Click(sender, e, treeNode, this);
         }
 
         /// <summary>
@@ -820,7 +820,7 @@ namespace LibertyMeters.Frames.Configuration
             {
                 dgEnergyChannels.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
-            for (int i = 0; i < (int)dgEnergyChannels.RowCount; i++)
+            for (int i = 0; i < dgEnergyChannels.RowCount; i++)
             {
                 if (Convert.ToBoolean(dgEnergyChannels[0, i].Value) == true)
                 {

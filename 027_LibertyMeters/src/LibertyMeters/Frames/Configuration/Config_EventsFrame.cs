@@ -966,7 +966,7 @@ namespace LibertyMeters.Frames.Configuration
 
         private void nextBtn_Click(object sender, EventArgs e)
         {
-            CommonFunctions.NextBtn_Click(sender, e, treeNode, (ILiberty150EventsFrame)this);
+            CommonFunctions.NextBtn_Click(sender, e, treeNode, this);
         }
 
         private void Config_EventsFrame_Load(object sender, EventArgs e)

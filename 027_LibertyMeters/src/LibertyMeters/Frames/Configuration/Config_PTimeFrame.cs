@@ -128,107 +128,107 @@ namespace LibertyMeters.Frames.Configuration
                 // NumericUpDown raises its Minimum when Maximum drops below it, and its Value
                 // setter throws ArgumentOutOfRangeException outside [Minimum, Maximum]. So the
                 // range must be in place before the value is written.
-                cmbxEarthLoadOcc.Maximum = (decimal)(globaldata.MaxELPTime * globaldata.DfResolution);
-                cmbxEarthLoadOcc.Minimum = (decimal)(globaldata.MinELPTime * globaldata.DfResolution);
+                cmbxEarthLoadOcc.Maximum = globaldata.MaxELPTime * globaldata.DfResolution;
+                cmbxEarthLoadOcc.Minimum = globaldata.MinELPTime * globaldata.DfResolution;
                 // A stored value below the minimum is raised to the minimum, and a value above
                 // the maximum is lowered to the maximum.
-                if ((decimal)(config.EarthLoadOcc * globaldata.DfResolution) < cmbxEarthLoadOcc.Minimum)
-                    cmbxEarthLoadOcc.Value = (decimal)(UInt16)(cmbxEarthLoadOcc.Minimum);
-                else if ((decimal)(config.EarthLoadOcc * globaldata.DfResolution) > cmbxEarthLoadOcc.Maximum)
+                if (config.EarthLoadOcc * globaldata.DfResolution < cmbxEarthLoadOcc.Minimum)
+                    cmbxEarthLoadOcc.Value = (UInt16)(cmbxEarthLoadOcc.Minimum);
+                else if (config.EarthLoadOcc * globaldata.DfResolution > cmbxEarthLoadOcc.Maximum)
                     cmbxEarthLoadOcc.Value = cmbxEarthLoadOcc.Maximum;
                 else
-                    cmbxEarthLoadOcc.Value = (decimal)(config.EarthLoadOcc * globaldata.DfResolution);
+                    cmbxEarthLoadOcc.Value = config.EarthLoadOcc * globaldata.DfResolution;
 
-                cmbxEarthLoadRes.Maximum = (decimal)(globaldata.MaxELPTime * globaldata.DfResolution);
-                cmbxEarthLoadRes.Minimum = (decimal)(globaldata.MinELPTime * globaldata.DfResolution);
-                if ((decimal)(config.EarthLoadRes * globaldata.DfResolution) < cmbxEarthLoadRes.Minimum)
-                    cmbxEarthLoadRes.Value = (decimal)(UInt16)(cmbxEarthLoadRes.Minimum);
-                else if ((decimal)(config.EarthLoadRes * globaldata.DfResolution) > cmbxEarthLoadRes.Maximum)
+                cmbxEarthLoadRes.Maximum = globaldata.MaxELPTime * globaldata.DfResolution;
+                cmbxEarthLoadRes.Minimum = globaldata.MinELPTime * globaldata.DfResolution;
+                if (config.EarthLoadRes * globaldata.DfResolution < cmbxEarthLoadRes.Minimum)
+                    cmbxEarthLoadRes.Value = (UInt16)(cmbxEarthLoadRes.Minimum);
+                else if (config.EarthLoadRes * globaldata.DfResolution > cmbxEarthLoadRes.Maximum)
                     cmbxEarthLoadRes.Value = cmbxEarthLoadRes.Maximum;
                 else
-                    cmbxEarthLoadRes.Value = (decimal)(config.EarthLoadRes * globaldata.DfResolution);
+                    cmbxEarthLoadRes.Value = config.EarthLoadRes * globaldata.DfResolution;
 
-                cmbxCTReversalOcc.Maximum = (decimal)(globaldata.MaxCTPTime * globaldata.DfResolution);
-                cmbxCTReversalOcc.Minimum = (decimal)(globaldata.MinCTPTime * globaldata.DfResolution);
-                if ((decimal)(config.CTReversalOcc * globaldata.DfResolution) < cmbxCTReversalOcc.Minimum)
-                    cmbxCTReversalOcc.Value = (decimal)(UInt16)(cmbxCTReversalOcc.Minimum);
-                else if ((decimal)(config.CTReversalOcc * globaldata.DfResolution) > cmbxCTReversalOcc.Maximum)
+                cmbxCTReversalOcc.Maximum = globaldata.MaxCTPTime * globaldata.DfResolution;
+                cmbxCTReversalOcc.Minimum = globaldata.MinCTPTime * globaldata.DfResolution;
+                if (config.CTReversalOcc * globaldata.DfResolution < cmbxCTReversalOcc.Minimum)
+                    cmbxCTReversalOcc.Value = (UInt16)(cmbxCTReversalOcc.Minimum);
+                else if (config.CTReversalOcc * globaldata.DfResolution > cmbxCTReversalOcc.Maximum)
                     cmbxCTReversalOcc.Value = cmbxCTReversalOcc.Maximum;
                 else
-                    cmbxCTReversalOcc.Value = (decimal)(config.CTReversalOcc * globaldata.DfResolution);
+                    cmbxCTReversalOcc.Value = config.CTReversalOcc * globaldata.DfResolution;
 
-                cmbxCTReversalRes.Maximum = (decimal)(globaldata.MaxCTPTime * globaldata.DfResolution);
-                cmbxCTReversalRes.Minimum = (decimal)(globaldata.MinCTPTime * globaldata.DfResolution);
-                if ((decimal)(config.CTReversalRes * globaldata.DfResolution) < cmbxCTReversalRes.Minimum)
-                    cmbxCTReversalRes.Value = (decimal)(UInt16)(cmbxCTReversalRes.Minimum);
-                else if ((decimal)(config.CTReversalRes * globaldata.DfResolution) > cmbxCTReversalRes.Maximum)
+                cmbxCTReversalRes.Maximum = globaldata.MaxCTPTime * globaldata.DfResolution;
+                cmbxCTReversalRes.Minimum = globaldata.MinCTPTime * globaldata.DfResolution;
+                if (config.CTReversalRes * globaldata.DfResolution < cmbxCTReversalRes.Minimum)
+                    cmbxCTReversalRes.Value = (UInt16)(cmbxCTReversalRes.Minimum);
+                else if (config.CTReversalRes * globaldata.DfResolution > cmbxCTReversalRes.Maximum)
                     cmbxCTReversalRes.Value = cmbxCTReversalRes.Maximum;
                 else
-                    cmbxCTReversalRes.Value = (decimal)(config.CTReversalRes * globaldata.DfResolution);
+                    cmbxCTReversalRes.Value = config.CTReversalRes * globaldata.DfResolution;
 
-                cmbxHVOcc.Maximum = (decimal)(globaldata.MaxHVPTime * globaldata.DfResolution);
-                cmbxHVOcc.Minimum = (decimal)(globaldata.MinHVPTime * globaldata.DfResolution);
-                if ((decimal)(config.HVOcc * globaldata.DfResolution) < cmbxHVOcc.Minimum)
-                    cmbxHVOcc.Value = (decimal)(UInt16)(cmbxHVOcc.Minimum);
-                else if ((decimal)(config.HVOcc * globaldata.DfResolution) > cmbxHVOcc.Maximum)
+                cmbxHVOcc.Maximum = globaldata.MaxHVPTime * globaldata.DfResolution;
+                cmbxHVOcc.Minimum = globaldata.MinHVPTime * globaldata.DfResolution;
+                if (config.HVOcc * globaldata.DfResolution < cmbxHVOcc.Minimum)
+                    cmbxHVOcc.Value = (UInt16)(cmbxHVOcc.Minimum);
+                else if (config.HVOcc * globaldata.DfResolution > cmbxHVOcc.Maximum)
                     cmbxHVOcc.Value = cmbxHVOcc.Maximum;
                 else
-                    cmbxHVOcc.Value = (decimal)(config.HVOcc * globaldata.DfResolution);
+                    cmbxHVOcc.Value = config.HVOcc * globaldata.DfResolution;
 
-                cmbxHVRes.Maximum = (decimal)(globaldata.MaxHVPTime * globaldata.DfResolution);
-                cmbxHVRes.Minimum = (decimal)(globaldata.MinHVPTime * globaldata.DfResolution);
-                if ((decimal)(config.HVRes * globaldata.DfResolution) < cmbxHVRes.Minimum)
-                    cmbxHVRes.Value = (decimal)(UInt16)(cmbxHVRes.Minimum);
-                else if ((decimal)(config.HVRes * globaldata.DfResolution) > cmbxHVRes.Maximum)
+                cmbxHVRes.Maximum = globaldata.MaxHVPTime * globaldata.DfResolution;
+                cmbxHVRes.Minimum = globaldata.MinHVPTime * globaldata.DfResolution;
+                if (config.HVRes * globaldata.DfResolution < cmbxHVRes.Minimum)
+                    cmbxHVRes.Value = (UInt16)(cmbxHVRes.Minimum);
+                else if (config.HVRes * globaldata.DfResolution > cmbxHVRes.Maximum)
                     cmbxHVRes.Value = cmbxHVRes.Maximum;
                 else
-                    cmbxHVRes.Value = (decimal)(config.HVRes * globaldata.DfResolution);
+                    cmbxHVRes.Value = config.HVRes * globaldata.DfResolution;
 
-                cmbxLVOcc.Maximum = (decimal)(globaldata.MaxLVPTime * globaldata.DfResolution);
-                cmbxLVOcc.Minimum = (decimal)(globaldata.MinLVPTime * globaldata.DfResolution);
-                if ((decimal)(config.LVOcc * globaldata.DfResolution) < cmbxLVOcc.Minimum)
-                    cmbxLVOcc.Value = (decimal)(UInt16)(cmbxLVOcc.Minimum);
-                else if ((decimal)(config.LVOcc * globaldata.DfResolution) > cmbxLVOcc.Maximum)
+                cmbxLVOcc.Maximum = globaldata.MaxLVPTime * globaldata.DfResolution;
+                cmbxLVOcc.Minimum = globaldata.MinLVPTime * globaldata.DfResolution;
+                if (config.LVOcc * globaldata.DfResolution < cmbxLVOcc.Minimum)
+                    cmbxLVOcc.Value = (UInt16)(cmbxLVOcc.Minimum);
+                else if (config.LVOcc * globaldata.DfResolution > cmbxLVOcc.Maximum)
                     cmbxLVOcc.Value = cmbxLVOcc.Maximum;
                 else
-                    cmbxLVOcc.Value = (decimal)(config.LVOcc * globaldata.DfResolution);
+                    cmbxLVOcc.Value = config.LVOcc * globaldata.DfResolution;
 
 
-                cmbxLVRes.Maximum = (decimal)(globaldata.MaxLVPTime * globaldata.DfResolution);
-                cmbxLVRes.Minimum = (decimal)(globaldata.MinLVPTime * globaldata.DfResolution);
-                if ((decimal)(config.LVRes * globaldata.DfResolution) < cmbxLVRes.Minimum)
-                    cmbxLVRes.Value = (decimal)(UInt16)(cmbxLVRes.Minimum);
-                else if ((decimal)(config.LVRes * globaldata.DfResolution) > cmbxLVRes.Maximum)
+                cmbxLVRes.Maximum = globaldata.MaxLVPTime * globaldata.DfResolution;
+                cmbxLVRes.Minimum = globaldata.MinLVPTime * globaldata.DfResolution;
+                if (config.LVRes * globaldata.DfResolution < cmbxLVRes.Minimum)
+                    cmbxLVRes.Value = (UInt16)(cmbxLVRes.Minimum);
+                else if (config.LVRes * globaldata.DfResolution > cmbxLVRes.Maximum)
                     cmbxLVRes.Value = cmbxLVRes.Maximum;
                 else
-                    cmbxLVRes.Value = (decimal)(config.LVRes * globaldata.DfResolution);
+                    cmbxLVRes.Value = config.LVRes * globaldata.DfResolution;
 
-                cmbxMagnetOcc.Maximum = (decimal)(globaldata.MaxMagnetPTime * globaldata.DfResolution);
-                cmbxMagnetOcc.Minimum = (decimal)(globaldata.MinMagnetPTime * globaldata.DfResolution);
-                if ((decimal)(config.MagnetOcc * globaldata.DfResolution) < cmbxMagnetOcc.Minimum)
-                    cmbxMagnetOcc.Value = (decimal)(UInt16)(cmbxMagnetOcc.Minimum);
-                else if ((decimal)(config.MagnetOcc * globaldata.DfResolution) > cmbxMagnetOcc.Maximum)
+                cmbxMagnetOcc.Maximum = globaldata.MaxMagnetPTime * globaldata.DfResolution;
+                cmbxMagnetOcc.Minimum = globaldata.MinMagnetPTime * globaldata.DfResolution;
+                if (config.MagnetOcc * globaldata.DfResolution < cmbxMagnetOcc.Minimum)
+                    cmbxMagnetOcc.Value = (UInt16)(cmbxMagnetOcc.Minimum);
+                else if (config.MagnetOcc * globaldata.DfResolution > cmbxMagnetOcc.Maximum)
                     cmbxMagnetOcc.Value = cmbxMagnetOcc.Maximum;
                 else
-                    cmbxMagnetOcc.Value = (decimal)(config.MagnetOcc * globaldata.DfResolution);
+                    cmbxMagnetOcc.Value = config.MagnetOcc * globaldata.DfResolution;
 
-                cmbxMagnetRes.Maximum = (decimal)(globaldata.MaxMagnetPTime * globaldata.DfResolution);
-                cmbxMagnetRes.Minimum = (decimal)(globaldata.MinMagnetPTime * globaldata.DfResolution);
-                if ((decimal)(config.MagnetRes * globaldata.DfResolution) < cmbxMagnetRes.Minimum)
-                    cmbxMagnetRes.Value = (decimal)(UInt16)(cmbxMagnetRes.Minimum);
-                else if ((decimal)(config.MagnetRes * globaldata.DfResolution) > cmbxMagnetRes.Maximum)
+                cmbxMagnetRes.Maximum = globaldata.MaxMagnetPTime * globaldata.DfResolution;
+                cmbxMagnetRes.Minimum = globaldata.MinMagnetPTime * globaldata.DfResolution;
+                if (config.MagnetRes * globaldata.DfResolution < cmbxMagnetRes.Minimum)
+                    cmbxMagnetRes.Value = (UInt16)(cmbxMagnetRes.Minimum);
+                else if (config.MagnetRes * globaldata.DfResolution > cmbxMagnetRes.Maximum)
                     cmbxMagnetRes.Value = cmbxMagnetRes.Maximum;
                 else
-                    cmbxMagnetRes.Value = (decimal)(config.MagnetRes * globaldata.DfResolution);
+                    cmbxMagnetRes.Value = config.MagnetRes * globaldata.DfResolution;
 
-                cmbxPowerFailOcc.Maximum = (decimal)(globaldata.MaxPFPTime*globaldata.DfResolution);
-                cmbxPowerFailOcc.Minimum = (decimal)(globaldata.MinPFPTime* globaldata.DfResolution);
-                if ((decimal)(config.PowerFailOcc * globaldata.DfResolution) < cmbxPowerFailOcc.Minimum)
-                    cmbxPowerFailOcc.Value = (decimal)(UInt16)(cmbxPowerFailOcc.Minimum);
-                else if ((decimal)(config.PowerFailOcc * globaldata.DfResolution) > cmbxPowerFailOcc.Maximum)
+                cmbxPowerFailOcc.Maximum = globaldata.MaxPFPTime * globaldata.DfResolution;
+                cmbxPowerFailOcc.Minimum = globaldata.MinPFPTime * globaldata.DfResolution;
+                if (config.PowerFailOcc * globaldata.DfResolution < cmbxPowerFailOcc.Minimum)
+                    cmbxPowerFailOcc.Value = (UInt16)(cmbxPowerFailOcc.Minimum);
+                else if (config.PowerFailOcc * globaldata.DfResolution > cmbxPowerFailOcc.Maximum)
                     cmbxPowerFailOcc.Value = cmbxPowerFailOcc.Maximum;
                 else
-                    cmbxPowerFailOcc.Value = (decimal)(config.PowerFailOcc * globaldata.DfResolution);
+                    cmbxPowerFailOcc.Value = config.PowerFailOcc * globaldata.DfResolution;
 
                 //Persistence Time Configuration
 
@@ -264,61 +264,61 @@ namespace LibertyMeters.Frames.Configuration
 
                 //Limit Threshold Configuration
 
-                cmbxHVOccth.Maximum = (decimal)(globaldata.MaxHV);
-                cmbxHVOccth.Minimum = (decimal)(globaldata.MinHV);
-                if ((decimal)(thconfig.HVOcc) < cmbxHVOccth.Minimum)
+                cmbxHVOccth.Maximum = globaldata.MaxHV;
+                cmbxHVOccth.Minimum = globaldata.MinHV;
+                if (thconfig.HVOcc < cmbxHVOccth.Minimum)
                     cmbxHVOccth.Value = cmbxHVOccth.Minimum;
                 else
-                    cmbxHVOccth.Value = (decimal)(thconfig.HVOcc);
+                    cmbxHVOccth.Value = thconfig.HVOcc;
 
-                cmbxHVResth.Maximum = (decimal)(globaldata.MaxHVRest); 
-                cmbxHVResth.Minimum = (decimal)(globaldata.MinHVRest);
-                if ((decimal)(thconfig.HVRes) < cmbxHVResth.Minimum)
+                cmbxHVResth.Maximum = globaldata.MaxHVRest; 
+                cmbxHVResth.Minimum = globaldata.MinHVRest;
+                if (thconfig.HVRes < cmbxHVResth.Minimum)
                     cmbxHVResth.Value = cmbxHVResth.Minimum;
                 else
-                    cmbxHVResth.Value = (decimal)(thconfig.HVRes);
+                    cmbxHVResth.Value = thconfig.HVRes;
 
-                cmbxLVOccth.Maximum = (decimal)(globaldata.MaxLV);
-                cmbxLVOccth.Minimum = (decimal)(globaldata.MinLV);
-                if ((decimal)(thconfig.LVOcc) < cmbxLVOccth.Minimum)
+                cmbxLVOccth.Maximum = globaldata.MaxLV;
+                cmbxLVOccth.Minimum = globaldata.MinLV;
+                if (thconfig.LVOcc < cmbxLVOccth.Minimum)
                     cmbxLVOccth.Value = cmbxLVOccth.Minimum;
                 else
-                    cmbxLVOccth.Value = (decimal)(thconfig.LVOcc);
+                    cmbxLVOccth.Value = thconfig.LVOcc;
 
-                cmbxLVResth.Maximum = (decimal)(globaldata.MaxLVRest);
-                cmbxLVResth.Minimum = (decimal)(globaldata.MinLVRest);
-                if ((decimal)(thconfig.LVRes) < cmbxLVResth.Minimum)
+                cmbxLVResth.Maximum = globaldata.MaxLVRest;
+                cmbxLVResth.Minimum = globaldata.MinLVRest;
+                if (thconfig.LVRes < cmbxLVResth.Minimum)
                     cmbxLVResth.Value = cmbxLVResth.Minimum;
                 else
-                    cmbxLVResth.Value = (decimal)(thconfig.LVRes);
+                    cmbxLVResth.Value = thconfig.LVRes;
 
-                cmbxCTReversal.Maximum = (decimal)(globaldata.MaxCTReversal); 
-                cmbxCTReversal.Minimum = (decimal)(globaldata.MinCTReversal);
-                if ((decimal)thconfig.CTReversal < cmbxCTReversal.Minimum)
+                cmbxCTReversal.Maximum = globaldata.MaxCTReversal; 
+                cmbxCTReversal.Minimum = globaldata.MinCTReversal;
+                if (thconfig.CTReversal < cmbxCTReversal.Minimum)
                     cmbxCTReversal.Value = cmbxCTReversal.Minimum;
                 else
-                    cmbxCTReversal.Value = (decimal)(thconfig.CTReversal);
+                    cmbxCTReversal.Value = thconfig.CTReversal;
 
-                cmbxEarthLoad.Maximum = (decimal)(globaldata.MaxEarthLoad);
-                cmbxEarthLoad.Minimum = (decimal)(globaldata.MinEarthLoad);
-                if ((decimal)thconfig.EarthLoad < cmbxEarthLoad.Minimum)
+                cmbxEarthLoad.Maximum = globaldata.MaxEarthLoad;
+                cmbxEarthLoad.Minimum = globaldata.MinEarthLoad;
+                if (thconfig.EarthLoad < cmbxEarthLoad.Minimum)
                     cmbxEarthLoad.Value = cmbxEarthLoad.Minimum;
                 else
-                    cmbxEarthLoad.Value = (decimal)(thconfig.EarthLoad);
+                    cmbxEarthLoad.Value = thconfig.EarthLoad;
 
-                cmbxHLWarning.Maximum = (decimal)(globaldata.MaxHLWarning);
-                cmbxHLWarning.Minimum = (decimal)(globaldata.MinHLWarning);
-                if ((decimal)thconfig.HLWarning < cmbxHLWarning.Minimum)
+                cmbxHLWarning.Maximum = globaldata.MaxHLWarning;
+                cmbxHLWarning.Minimum = globaldata.MinHLWarning;
+                if (thconfig.HLWarning < cmbxHLWarning.Minimum)
                     cmbxHLWarning.Value = cmbxHLWarning.Minimum;
                 else
-                    cmbxHLWarning.Value = (decimal)(thconfig.HLWarning);
+                    cmbxHLWarning.Value = thconfig.HLWarning;
                
-                cmbxHCWarning.Maximum = (decimal)(globaldata.MaxHCWarning);
-                cmbxHCWarning.Minimum = (decimal)(globaldata.MinHCWarning);
-                if ((decimal)thconfig.HCWarning < cmbxHCWarning.Minimum)
+                cmbxHCWarning.Maximum = globaldata.MaxHCWarning;
+                cmbxHCWarning.Minimum = globaldata.MinHCWarning;
+                if (thconfig.HCWarning < cmbxHCWarning.Minimum)
                     cmbxHCWarning.Value = cmbxHCWarning.Minimum;
                 else
-                    cmbxHCWarning.Value = (decimal)(thconfig.HCWarning);
+                    cmbxHCWarning.Value = thconfig.HCWarning;
 
                 // This call must stay after the per-value enabling above, so the enabled state
                 // follows the events configured for the product rather than the stored values.
@@ -353,10 +353,10 @@ namespace LibertyMeters.Frames.Configuration
                 // This reverses the scaling done at load: stored = shown / DfResolution, e.g. 45 /
                 // 5 = 9. Convert.ToUInt16 rounds half to even, so 47 / 5 = 9.4 gives 9. A result
                 // above 65535 throws OverflowException, and that exception is not caught here.
-                config.CTReversalOcc = Convert.ToUInt16(((decimal)this.cmbxCTReversalOcc.Value) / (decimal)globaldata.DfResolution);
-                config.CTReversalRes = Convert.ToUInt16(((decimal)this.cmbxCTReversalRes.Value) / (decimal)globaldata.DfResolution);
+                config.CTReversalOcc = Convert.ToUInt16(cmbxCTReversalOcc.Value / globaldata.DfResolution);
+                config.CTReversalRes = Convert.ToUInt16(cmbxCTReversalRes.Value / globaldata.DfResolution);
                 // Thresholds are stored unscaled, exactly as shown.
-                thconfig.CTReversal = Convert.ToUInt16((decimal)this.cmbxCTReversal.Value);
+                thconfig.CTReversal = Convert.ToUInt16(cmbxCTReversal.Value);
             }
             else
             {
@@ -367,9 +367,9 @@ namespace LibertyMeters.Frames.Configuration
 
             if (Array.IndexOf(globaldata.Events, "Earth Load") > -1)
             {
-                config.EarthLoadOcc = Convert.ToUInt16(((decimal)this.cmbxEarthLoadOcc.Value) / (decimal)globaldata.DfResolution);
-                config.EarthLoadRes = Convert.ToUInt16(((decimal)this.cmbxEarthLoadRes.Value) / (decimal)globaldata.DfResolution);
-                thconfig.EarthLoad = Convert.ToUInt16((decimal)this.cmbxEarthLoad.Value);
+                config.EarthLoadOcc = Convert.ToUInt16(cmbxEarthLoadOcc.Value / globaldata.DfResolution);
+                config.EarthLoadRes = Convert.ToUInt16(cmbxEarthLoadRes.Value / globaldata.DfResolution);
+                thconfig.EarthLoad = Convert.ToUInt16(cmbxEarthLoad.Value);
             }
             else
             {
@@ -380,10 +380,10 @@ namespace LibertyMeters.Frames.Configuration
 
             if (Array.IndexOf(globaldata.Events, "High Voltage") > -1)
             {
-                config.HVOcc = Convert.ToUInt16(((decimal)this.cmbxHVOcc.Value) / (decimal)globaldata.DfResolution);
-                config.HVRes = Convert.ToUInt16(((decimal)this.cmbxHVRes.Value) / (decimal)globaldata.DfResolution);
-                thconfig.HVOcc = Convert.ToUInt16((decimal)this.cmbxHVOccth.Value);
-                thconfig.HVRes = Convert.ToUInt16((decimal)this.cmbxHVResth.Value);
+                config.HVOcc = Convert.ToUInt16(cmbxHVOcc.Value / globaldata.DfResolution);
+                config.HVRes = Convert.ToUInt16(cmbxHVRes.Value / globaldata.DfResolution);
+                thconfig.HVOcc = Convert.ToUInt16(cmbxHVOccth.Value);
+                thconfig.HVRes = Convert.ToUInt16(cmbxHVResth.Value);
             }
             else
             {
@@ -395,10 +395,10 @@ namespace LibertyMeters.Frames.Configuration
 
             if (Array.IndexOf(globaldata.Events, "Low Voltage") > -1)
             {
-                config.LVOcc = Convert.ToUInt16(((decimal)this.cmbxLVOcc.Value) / (decimal)globaldata.DfResolution);
-                config.LVRes = Convert.ToUInt16(((decimal)this.cmbxLVRes.Value) / (decimal)globaldata.DfResolution);
-                thconfig.LVOcc = Convert.ToUInt16((decimal)this.cmbxLVOccth.Value);
-                thconfig.LVRes = Convert.ToUInt16((decimal)this.cmbxLVResth.Value);
+                config.LVOcc = Convert.ToUInt16(cmbxLVOcc.Value / globaldata.DfResolution);
+                config.LVRes = Convert.ToUInt16(cmbxLVRes.Value / globaldata.DfResolution);
+                thconfig.LVOcc = Convert.ToUInt16(cmbxLVOccth.Value);
+                thconfig.LVRes = Convert.ToUInt16(cmbxLVResth.Value);
             }
             else
             {
@@ -410,8 +410,8 @@ namespace LibertyMeters.Frames.Configuration
 
             if (Array.IndexOf(globaldata.Events, "Magnetic Influence") > -1)
             {
-                config.MagnetOcc = Convert.ToUInt16(((decimal)this.cmbxMagnetOcc.Value) / (decimal)globaldata.DfResolution);
-                config.MagnetRes = Convert.ToUInt16(((decimal)this.cmbxMagnetRes.Value) / (decimal)globaldata.DfResolution);
+                config.MagnetOcc = Convert.ToUInt16(cmbxMagnetOcc.Value / globaldata.DfResolution);
+                config.MagnetRes = Convert.ToUInt16(cmbxMagnetRes.Value / globaldata.DfResolution);
             }
             else
             {
@@ -421,13 +421,13 @@ namespace LibertyMeters.Frames.Configuration
 
             // The warning levels are always written, whatever events are configured. This matches
             // their group boxes, which GetSelectedEvents never disables.
-            thconfig.HCWarning = Convert.ToUInt16((decimal)this.cmbxHCWarning.Value);
-            thconfig.HLWarning = Convert.ToUInt16((decimal)this.cmbxHLWarning.Value);
+            thconfig.HCWarning = Convert.ToUInt16(cmbxHCWarning.Value);
+            thconfig.HLWarning = Convert.ToUInt16(cmbxHLWarning.Value);
 
             if (Array.IndexOf(globaldata.Events, "Power Fail") > -1)
             {
                 // Power fail stores only an occurrence time and has no restoration value.
-                config.PowerFailOcc = Convert.ToUInt16(((decimal)this.cmbxPowerFailOcc.Value) / (decimal)globaldata.DfResolution);
+                config.PowerFailOcc = Convert.ToUInt16(cmbxPowerFailOcc.Value / globaldata.DfResolution);
             }
             else
             {
@@ -640,83 +640,83 @@ namespace LibertyMeters.Frames.Configuration
         {
             globaldata = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
             //Persistence Time
-            this.cmbxEarthLoadOcc.Maximum = (decimal)(globaldata.MaxELPTime * globaldata.DfResolution);
-            this.cmbxEarthLoadOcc.Minimum = (decimal)(globaldata.MinELPTime * globaldata.DfResolution);
-            this.cmbxEarthLoadOcc.Value = (decimal)(globaldata.DefaultELPTime * globaldata.DfResolution);
+            this.cmbxEarthLoadOcc.Maximum = globaldata.MaxELPTime * globaldata.DfResolution;
+            this.cmbxEarthLoadOcc.Minimum = globaldata.MinELPTime * globaldata.DfResolution;
+            this.cmbxEarthLoadOcc.Value = globaldata.DefaultELPTime * globaldata.DfResolution;
 
-            this.cmbxEarthLoadRes.Maximum = (decimal)(globaldata.MaxELPTime * globaldata.DfResolution);
-            this.cmbxEarthLoadRes.Minimum = (decimal)(globaldata.MinELPTime * globaldata.DfResolution);
-            this.cmbxEarthLoadRes.Value = (decimal)(globaldata.DefaultELPTime * globaldata.DfResolution);
+            this.cmbxEarthLoadRes.Maximum = globaldata.MaxELPTime * globaldata.DfResolution;
+            this.cmbxEarthLoadRes.Minimum = globaldata.MinELPTime * globaldata.DfResolution;
+            this.cmbxEarthLoadRes.Value = globaldata.DefaultELPTime * globaldata.DfResolution;
 
-            this.cmbxCTReversalOcc.Maximum = (decimal)(globaldata.MaxCTPTime * globaldata.DfResolution);
-            this.cmbxCTReversalOcc.Minimum = (decimal)(globaldata.MinCTPTime * globaldata.DfResolution);
-            this.cmbxCTReversalOcc.Value = (decimal)(globaldata.DefaultCTPTime * globaldata.DfResolution);
+            this.cmbxCTReversalOcc.Maximum = globaldata.MaxCTPTime * globaldata.DfResolution;
+            this.cmbxCTReversalOcc.Minimum = globaldata.MinCTPTime * globaldata.DfResolution;
+            this.cmbxCTReversalOcc.Value = globaldata.DefaultCTPTime * globaldata.DfResolution;
 
-            this.cmbxCTReversalRes.Maximum = (decimal)(globaldata.MaxCTPTime * globaldata.DfResolution);
-            this.cmbxCTReversalRes.Minimum = (decimal)(globaldata.MinCTPTime * globaldata.DfResolution);
-            this.cmbxCTReversalRes.Value = (decimal)(globaldata.DefaultCTPTime * globaldata.DfResolution);
+            this.cmbxCTReversalRes.Maximum = globaldata.MaxCTPTime * globaldata.DfResolution;
+            this.cmbxCTReversalRes.Minimum = globaldata.MinCTPTime * globaldata.DfResolution;
+            this.cmbxCTReversalRes.Value = globaldata.DefaultCTPTime * globaldata.DfResolution;
 
-            this.cmbxHVOcc.Maximum = (decimal)(globaldata.MaxHVPTime * globaldata.DfResolution);
-            this.cmbxHVOcc.Minimum = (decimal)(globaldata.MinHVPTime * globaldata.DfResolution);
-            this.cmbxHVOcc.Value = (decimal)(globaldata.DefaultHVPTime * globaldata.DfResolution);
+            this.cmbxHVOcc.Maximum = globaldata.MaxHVPTime * globaldata.DfResolution;
+            this.cmbxHVOcc.Minimum = globaldata.MinHVPTime * globaldata.DfResolution;
+            this.cmbxHVOcc.Value = globaldata.DefaultHVPTime * globaldata.DfResolution;
 
-            this.cmbxHVRes.Maximum = (decimal)(globaldata.MaxHVPTime * globaldata.DfResolution);
-            this.cmbxHVRes.Minimum = (decimal)(globaldata.MinHVPTime * globaldata.DfResolution);
-            this.cmbxHVRes.Value = (decimal)(globaldata.DefaultHVPTime * globaldata.DfResolution);
+            this.cmbxHVRes.Maximum = globaldata.MaxHVPTime * globaldata.DfResolution;
+            this.cmbxHVRes.Minimum = globaldata.MinHVPTime * globaldata.DfResolution;
+            this.cmbxHVRes.Value = globaldata.DefaultHVPTime * globaldata.DfResolution;
 
-            this.cmbxLVOcc.Maximum = (decimal)(globaldata.MaxLVPTime * globaldata.DfResolution);
-            this.cmbxLVOcc.Minimum = (decimal)(globaldata.MinLVPTime * globaldata.DfResolution);
-            this.cmbxLVOcc.Value = (decimal)(globaldata.DefaultLVPTime * globaldata.DfResolution);
+            this.cmbxLVOcc.Maximum = globaldata.MaxLVPTime * globaldata.DfResolution;
+            this.cmbxLVOcc.Minimum = globaldata.MinLVPTime * globaldata.DfResolution;
+            this.cmbxLVOcc.Value = globaldata.DefaultLVPTime * globaldata.DfResolution;
 
-            this.cmbxLVRes.Maximum = (decimal)(globaldata.MaxLVPTime * globaldata.DfResolution);
-            this.cmbxLVRes.Minimum = (decimal)(globaldata.MinLVPTime * globaldata.DfResolution);
-            this.cmbxLVRes.Value = (decimal)(globaldata.DefaultLVPTime * globaldata.DfResolution);
+            this.cmbxLVRes.Maximum = globaldata.MaxLVPTime * globaldata.DfResolution;
+            this.cmbxLVRes.Minimum = globaldata.MinLVPTime * globaldata.DfResolution;
+            this.cmbxLVRes.Value = globaldata.DefaultLVPTime * globaldata.DfResolution;
 
-            this.cmbxMagnetOcc.Maximum = (decimal)(globaldata.MaxMagnetPTime * globaldata.DfResolution);
-            this.cmbxMagnetOcc.Minimum = (decimal)(globaldata.MinMagnetPTime * globaldata.DfResolution);
-            this.cmbxMagnetOcc.Value = (decimal)(globaldata.DfMagnetOcc * globaldata.DfResolution);
+            this.cmbxMagnetOcc.Maximum = globaldata.MaxMagnetPTime * globaldata.DfResolution;
+            this.cmbxMagnetOcc.Minimum = globaldata.MinMagnetPTime * globaldata.DfResolution;
+            this.cmbxMagnetOcc.Value = globaldata.DfMagnetOcc * globaldata.DfResolution;
 
-            this.cmbxMagnetRes.Maximum = (decimal)(globaldata.MaxMagnetPTime * globaldata.DfResolution);
-            this.cmbxMagnetRes.Minimum = (decimal)(globaldata.MinMagnetPTime * globaldata.DfResolution);
+            this.cmbxMagnetRes.Maximum = globaldata.MaxMagnetPTime * globaldata.DfResolution;
+            this.cmbxMagnetRes.Minimum = globaldata.MinMagnetPTime * globaldata.DfResolution;
             // The restoration default reuses the magnet occurrence default, DfMagnetOcc.
-            this.cmbxMagnetRes.Value = (decimal)(globaldata.DfMagnetOcc * globaldata.DfResolution);
+            this.cmbxMagnetRes.Value = globaldata.DfMagnetOcc * globaldata.DfResolution;
 
-            this.cmbxPowerFailOcc.Maximum = (decimal)(globaldata.MaxPFPTime * globaldata.DfResolution);
-            this.cmbxPowerFailOcc.Minimum = (decimal)(globaldata.MinPFPTime * globaldata.DfResolution);
-            this.cmbxPowerFailOcc.Value = (decimal)(globaldata.DefaultPFPTime * globaldata.DfResolution);
+            this.cmbxPowerFailOcc.Maximum = globaldata.MaxPFPTime * globaldata.DfResolution;
+            this.cmbxPowerFailOcc.Minimum = globaldata.MinPFPTime * globaldata.DfResolution;
+            this.cmbxPowerFailOcc.Value = globaldata.DefaultPFPTime * globaldata.DfResolution;
 
             //Limit Threshold Configuration
-            this.cmbxHVOccth.Maximum = (decimal)(globaldata.MaxHV);
-            this.cmbxHVOccth.Minimum = (decimal)(globaldata.MinHV);
-            this.cmbxHVOccth.Value = (decimal)(globaldata.DefaultHV);
+            this.cmbxHVOccth.Maximum = globaldata.MaxHV;
+            this.cmbxHVOccth.Minimum = globaldata.MinHV;
+            this.cmbxHVOccth.Value = globaldata.DefaultHV;
 
-            this.cmbxHVResth.Maximum = (decimal)(globaldata.MaxHVRest);
-            this.cmbxHVResth.Minimum = (decimal)(globaldata.MinHVRest);
-            this.cmbxHVResth.Value = (decimal)(globaldata.DfHVRest);
+            this.cmbxHVResth.Maximum = globaldata.MaxHVRest;
+            this.cmbxHVResth.Minimum = globaldata.MinHVRest;
+            this.cmbxHVResth.Value = globaldata.DfHVRest;
 
-            this.cmbxLVOccth.Maximum = (decimal)(globaldata.MaxLV);
-            this.cmbxLVOccth.Minimum = (decimal)(globaldata.MinLV);
-            this.cmbxLVOccth.Value = (decimal)(globaldata.DefaultLV);
+            this.cmbxLVOccth.Maximum = globaldata.MaxLV;
+            this.cmbxLVOccth.Minimum = globaldata.MinLV;
+            this.cmbxLVOccth.Value = globaldata.DefaultLV;
 
-            this.cmbxLVResth.Maximum = (decimal)(globaldata.MaxLVRest);
-            this.cmbxLVResth.Minimum = (decimal)(globaldata.MinLVRest);
-            this.cmbxLVResth.Value = (decimal)(globaldata.DfLVRest);
+            this.cmbxLVResth.Maximum = globaldata.MaxLVRest;
+            this.cmbxLVResth.Minimum = globaldata.MinLVRest;
+            this.cmbxLVResth.Value = globaldata.DfLVRest;
 
-            this.cmbxCTReversal.Maximum = (decimal)(globaldata.MaxCTReversal);
-            this.cmbxCTReversal.Minimum = (decimal)(globaldata.MinCTReversal);
-            this.cmbxCTReversal.Value = (decimal)(globaldata.DefaultCTReversal);
+            this.cmbxCTReversal.Maximum = globaldata.MaxCTReversal;
+            this.cmbxCTReversal.Minimum = globaldata.MinCTReversal;
+            this.cmbxCTReversal.Value = globaldata.DefaultCTReversal;
 
-            this.cmbxEarthLoad.Maximum = (decimal)(globaldata.MaxEarthLoad);
-            this.cmbxEarthLoad.Minimum = (decimal)(globaldata.MinEarthLoad);
-            this.cmbxEarthLoad.Value = (decimal)(globaldata.DefaultEarthLoad);
+            this.cmbxEarthLoad.Maximum = globaldata.MaxEarthLoad;
+            this.cmbxEarthLoad.Minimum = globaldata.MinEarthLoad;
+            this.cmbxEarthLoad.Value = globaldata.DefaultEarthLoad;
 
-            this.cmbxHLWarning.Maximum = (decimal)(globaldata.MaxHLWarning);
-            this.cmbxHLWarning.Minimum = (decimal)(globaldata.MinHLWarning);
-            this.cmbxHLWarning.Value = (decimal)(globaldata.DefaultHLWarning);
+            this.cmbxHLWarning.Maximum = globaldata.MaxHLWarning;
+            this.cmbxHLWarning.Minimum = globaldata.MinHLWarning;
+            this.cmbxHLWarning.Value = globaldata.DefaultHLWarning;
             
-            this.cmbxHCWarning.Maximum = (decimal)(globaldata.MaxHCWarning);
-            this.cmbxHCWarning.Minimum = (decimal)(globaldata.MinHCWarning);
-            this.cmbxHCWarning.Value = (decimal)(globaldata.DefaultHCWarning);
+            this.cmbxHCWarning.Maximum = globaldata.MaxHCWarning;
+            this.cmbxHCWarning.Minimum = globaldata.MinHCWarning;
+            this.cmbxHCWarning.Value = globaldata.DefaultHCWarning;
         }
 
         /// <summary>

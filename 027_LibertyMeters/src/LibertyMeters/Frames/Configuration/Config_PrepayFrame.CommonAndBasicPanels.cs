@@ -38,7 +38,7 @@ namespace LibertyMeters.Frames.Configuration
                         // Each stored value must actually be the specific request type named in
                         // the cast. Otherwise an InvalidCastException ends the whole save and
                         // returns false.
-                        mLib150Controller.GenerateLib150VendCode((Lib150VendCodeRequest)(Lib150TariffCCodeRequest)globaldata.mPrepayXmlValues["SET" + tsloop + "_TariffC"], out Mretcode, out VendCode);
+                        mLib150Controller.GenerateLib150VendCode((Lib150TariffCCodeRequest)globaldata.mPrepayXmlValues["SET" + tsloop + "_TariffC"], out Mretcode, out VendCode);
                         FillSetDetails(tsloop, (int)TokenTypes.Tariff_C_Code, Lib150TokenRequestType.TariffC, VendCode);
 
                     }
@@ -48,28 +48,28 @@ namespace LibertyMeters.Frames.Configuration
                         // tariff carries over.
                         Mretcode = "";
                         VendCode = null;
-                        mLib150Controller.GenerateLib150VendCode((Lib150VendCodeRequest)(Lib150TariffD1CodeRequest)globaldata.mPrepayXmlValues["SET" + tsloop + "_TariffD1"], out Mretcode, out VendCode);
+                        mLib150Controller.GenerateLib150VendCode((Lib150TariffD1CodeRequest)globaldata.mPrepayXmlValues["SET" + tsloop + "_TariffD1"], out Mretcode, out VendCode);
                         FillSetDetails(tsloop, (int)TokenTypes.Tariff_D1_Code, Lib150TokenRequestType.TariffD1, VendCode);
                     }
                     if (globaldata.mPrepayXmlValues.ContainsKey("SET" + tsloop + "_TariffD2"))
                     {
                         Mretcode = "";
                         VendCode = null;
-                        mLib150Controller.GenerateLib150VendCode((Lib150VendCodeRequest)((Lib150TariffD2CodeRequest)globaldata.mPrepayXmlValues["SET" + tsloop + "_TariffD2"]), out Mretcode, out VendCode);
+                        mLib150Controller.GenerateLib150VendCode((Lib150TariffD2CodeRequest)globaldata.mPrepayXmlValues["SET" + tsloop + "_TariffD2"], out Mretcode, out VendCode);
                         FillSetDetails(tsloop, (int)TokenTypes.Tariff_D2_Code, Lib150TokenRequestType.TariffD2, VendCode);
                     }
                     if (globaldata.mPrepayXmlValues.ContainsKey("SET" + tsloop + "_TariffG"))
                     {
                         Mretcode = "";
                         VendCode = null;
-                        mLib150Controller.GenerateLib150VendCode((Lib150VendCodeRequest)((Lib150TariffGCodeRequest)globaldata.mPrepayXmlValues["SET" + tsloop + "_TariffG"]), out Mretcode, out VendCode);
+                        mLib150Controller.GenerateLib150VendCode((Lib150TariffGCodeRequest)globaldata.mPrepayXmlValues["SET" + tsloop + "_TariffG"], out Mretcode, out VendCode);
                         FillSetDetails(tsloop, (int)TokenTypes.Tariff_G_Code, Lib150TokenRequestType.TariffG, VendCode);
                     }
                     if (globaldata.mPrepayXmlValues.ContainsKey("SET" + tsloop + "_TariffF"))
                     {
                         Mretcode = "";
                         VendCode = null;
-                        mLib150Controller.GenerateLib150VendCode((Lib150VendCodeRequest)((Lib150TariffFCodeRequest)globaldata.mPrepayXmlValues["SET" + tsloop + "_TariffF"]), out Mretcode, out VendCode);
+                        mLib150Controller.GenerateLib150VendCode((Lib150TariffFCodeRequest)globaldata.mPrepayXmlValues["SET" + tsloop + "_TariffF"], out Mretcode, out VendCode);
                         // Tariff F is recorded under the Authentication_Key_Rollover token type, E
                         // under Engineering_Key_Rollover, and R under LibertyCustomTokenType_D0.
                         FillSetDetails(tsloop, (int)TokenTypes.Authentication_Key_Rollover, Lib150TokenRequestType.TariffF, VendCode);
@@ -78,14 +78,14 @@ namespace LibertyMeters.Frames.Configuration
                     {
                         Mretcode = "";
                         VendCode = null;
-                        mLib150Controller.GenerateLib150VendCode((Lib150VendCodeRequest)((Lib150TariffECodeRequest)globaldata.mPrepayXmlValues["SET" + tsloop + "_TariffE"]), out Mretcode, out VendCode);
+                        mLib150Controller.GenerateLib150VendCode((Lib150TariffECodeRequest)globaldata.mPrepayXmlValues["SET" + tsloop + "_TariffE"], out Mretcode, out VendCode);
                         FillSetDetails(tsloop, (int)TokenTypes.Engineering_Key_Rollover, Lib150TokenRequestType.TariffE, VendCode);
                     }
                     if (globaldata.mPrepayXmlValues.ContainsKey("SET" + tsloop + "_TariffR"))
                     {
                         Mretcode = "";
                         VendCode = null;
-                        mLib150Controller.GenerateLib150VendCode((Lib150VendCodeRequest)((Lib150TariffRCodeRequest)globaldata.mPrepayXmlValues["SET" + tsloop + "_TariffR"]), out Mretcode, out VendCode);
+                        mLib150Controller.GenerateLib150VendCode((Lib150TariffRCodeRequest)globaldata.mPrepayXmlValues["SET" + tsloop + "_TariffR"], out Mretcode, out VendCode);
                         FillSetDetails(tsloop, (int)TokenTypes.LibertyCustomTokenType_D0, Lib150TokenRequestType.TariffR, VendCode);
                     }
 

@@ -116,7 +116,7 @@ namespace LibertyMeters.Frames.Configuration
         private void PopulateControls()
         {
             // nextBtn_Click reads this field, so it must be set here during construction.
-            globaldata = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey] as GlobalData;
+            globaldata = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
 
             if(globaldata.prepayFilename == null)
             {

@@ -55,7 +55,7 @@ namespace LibertyMeters.Frames.Configuration
                 }
                 // This throws ArgumentOutOfRangeException when TimeAdjValue is outside the product
                 // limits. The catch shows the message prefixed with the page name.
-                numUpDnTimeAdjustment.Value = (decimal)config.TimeAdjValue;
+                numUpDnTimeAdjustment.Value = config.TimeAdjValue;
             }
 
             catch (Exception ex)

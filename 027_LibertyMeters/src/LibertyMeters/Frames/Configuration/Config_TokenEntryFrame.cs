@@ -45,7 +45,7 @@ namespace LibertyMeters.Frames.Configuration
         /// <param name="e"></param>
         private void nextBtn_Click(object sender, EventArgs e)
         {
-            CommonFunctions.NextBtn_Click(sender, e, this.treeNode, (ILiberty150TokenEntryFrame)this);
+            CommonFunctions.NextBtn_Click(sender, e, this.treeNode, this);
         }
         #endregion
 

@@ -84,7 +84,7 @@ namespace LibertyMeters.Frames.Configuration
         //to perform the save operation.
         public bool SaveConfig(DipSip config, DateTime activationTime, uint issuerId)
         {
-            globaldata = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey] as GlobalData;
+            globaldata = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
 
             // Config is written before the check below, so it holds these values even when false
             // is returned. No selection gives 0.
@@ -124,7 +124,7 @@ namespace LibertyMeters.Frames.Configuration
         //Display SIP and DIP values when first time load this control 
         private void PopulateControls()
         {
-            globaldata = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey] as GlobalData;
+            globaldata = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
 
             // Items are the raw text between commas, so a space next to a comma would stop the
             // IndexOf lookups from matching the ToString of the SIP or DIP numbers.
