@@ -164,7 +164,7 @@ namespace MultiUtilityPipit.Common
 
             for (i = 0; i <= bytes.Length - 1; i++)
             {
-                tmpCRC = (ushort)(tmpCRC ^ ((ushort)bytes[i] << 8));
+                tmpCRC = (ushort)(tmpCRC ^ (bytes[i] << 8));
 
                 for (j = 0; j <= 7; j++)
                 {
