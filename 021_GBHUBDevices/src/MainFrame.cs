@@ -100,7 +100,7 @@ namespace GBHUBDevices
                     // Add and load are re-enabled and the load flag reset because only one gateway
                     // may exist at a time.
                     GlobalData.IsOperationTypeLoad = false;
-                    this.RemoveDynamicChildPlugIn((PanelMeterFrame)panelMeterFrame, treeNode);
+                    this.RemoveDynamicChildPlugIn(panelMeterFrame, treeNode);
                     this.RemoveChildPlugIn(panelMeterFrame);
                 }
 

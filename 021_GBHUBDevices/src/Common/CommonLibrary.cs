@@ -153,7 +153,7 @@ namespace GBHUBDevices.Common
             for (i = 0; i <= ByteArray.Length - 1; i++)
             {
                 // Each byte is folded into the high 8 bits before eight shift steps.
-                SB = (UInt16)(SB ^ ((Int16)(ByteArray[i]) << 8));
+                SB = (UInt16)(SB ^ (ByteArray[i] << 8));
                 for (ii = 0; ii <= 7; ii++)
                 {
                     // The bit shifted out at the top is fed back in at the bottom.

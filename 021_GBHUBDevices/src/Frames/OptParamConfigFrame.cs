@@ -158,7 +158,7 @@ namespace GBHUBDevices.Frames
 
         private static bool? FromCheckState(CheckState state)
         {
-            return state == CheckState.Indeterminate ? (bool?)null : state == CheckState.Checked;
+            return state == CheckState.Indeterminate ? null : state == CheckState.Checked;
         }
 
         private void chkLedConfig_CheckedChanged(object sender, EventArgs e)
