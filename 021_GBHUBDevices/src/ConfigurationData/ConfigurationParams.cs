@@ -55,8 +55,7 @@ namespace GBHUBDevices.ConfigurationData
             BufferUtils.WriteInt32_BE(responseBuffer, 0, responseLength);
 
             // Copies only the prefix plus body, so a 100-byte body gives a 104-byte array.
-            var requestBuffer = responseBuffer.ReadArray(0, responseLength + 4);
-            return requestBuffer;
+            return responseBuffer.ReadArray(0, responseLength + 4);
         }
 
         public byte[] PackLockConfig()
@@ -69,8 +68,7 @@ namespace GBHUBDevices.ConfigurationData
             var responseLength = mThrift.SerializeCommand("GatewaySvc", mTxMsg, responseBuffer, 4);
             BufferUtils.WriteInt32_BE(responseBuffer, 0, responseLength);
 
-            var requestBuffer = responseBuffer.ReadArray(0, responseLength + 4);
-            return requestBuffer;
+            return responseBuffer.ReadArray(0, responseLength + 4);
         }
 
         /// <summary>
