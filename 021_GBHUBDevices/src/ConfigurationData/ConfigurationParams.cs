@@ -44,31 +44,31 @@ namespace GBHUBDevices.ConfigurationData
         /// </summary>
         public byte[] PackGatewayConfig(GBHUBDevices.GatewayContracts.GatewayConfiguration payload)
         {
-            byte[] responseBuffer = new byte[MAX_THRIFT_BUFFER_SIZE];
+            byte[] messageBuffer = new byte[MAX_THRIFT_BUFFER_SIZE];
             mTxMsg.Make(GBHUBDevices.GatewayContracts.GatewayClientSvc.SetCfg,
                         0,
                         new GBHUBDevices.GatewayContracts.Args<GatewayConfiguration>(payload));
 
             // Serialization starts at offset 4 so the length prefix can be written in front
             // afterwards.
-            var responseLength = mThrift.SerializeCommand("GatewaySvc", mTxMsg, responseBuffer, 4);
-            BufferUtils.WriteInt32_BE(responseBuffer, 0, responseLength);
+            var messageLength = mThrift.SerializeCommand("GatewaySvc", mTxMsg, messageBuffer, 4);
+            BufferUtils.WriteInt32_BE(messageBuffer, 0, messageLength);
 
             // Copies only the prefix plus body, so a 100-byte body gives a 104-byte array.
-            return responseBuffer.ReadArray(0, responseLength + 4);
+            return messageBuffer.ReadArray(0, messageLength + 4);
         }
 
         public byte[] PackLockConfig()
         {
-            byte[] responseBuffer = new byte[MAX_THRIFT_BUFFER_SIZE];
+            byte[] messageBuffer = new byte[MAX_THRIFT_BUFFER_SIZE];
 
             // LockConf takes no arguments, so the payload is null.
             mTxMsg.Make(GBHUBDevices.GatewayContracts.GatewayClientSvc.LockConf, 0, null);
 
-            var responseLength = mThrift.SerializeCommand("GatewaySvc", mTxMsg, responseBuffer, 4);
-            BufferUtils.WriteInt32_BE(responseBuffer, 0, responseLength);
+            var messageLength = mThrift.SerializeCommand("GatewaySvc", mTxMsg, messageBuffer, 4);
+            BufferUtils.WriteInt32_BE(messageBuffer, 0, messageLength);
 
-            return responseBuffer.ReadArray(0, responseLength + 4);
+            return messageBuffer.ReadArray(0, messageLength + 4);
         }
 
         /// <summary>
