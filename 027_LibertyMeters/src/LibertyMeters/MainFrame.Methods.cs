@@ -333,8 +333,7 @@ namespace LibertyMeters
 
         public override string GetPath()
         {
-            string pluginpath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            return pluginpath;
+            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         }
         public void SaveAllConfig(object sender, EventArgs e)
         {
