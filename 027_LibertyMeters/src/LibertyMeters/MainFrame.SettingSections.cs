@@ -31,11 +31,11 @@ namespace LibertyMeters
             // so a value of 0x80000000 or more becomes negative here.
             int address = (int)(globalData.mVarFileParametersdic[addressTag]).HexToByteArray().ReadUInt32_BE(0);
             int size = (int)(globalData.mVarFileParametersdic[sizeTag]).HexToByteArray().ReadUInt32_BE(0);
-            // temp1 and temp2 are parallel arrays: the tag at index k is written with the value at
+            // tags and values are parallel arrays: the tag at index k is written with the value at
             // index k, so adding, removing or reordering an entry in one array must be mirrored in
             // the other.
-            string[] temp1 = { "fliHiVOLim", "fliHiVRLim", "fliLoVOLim", "fliLoVRLim", "fliCTRLim", "fliCrImbOLim", "fliHiLdWrn", "fliHiCurWrn" };
-            ushort[] temp2 = {thresholdLimitsData.HVOcc,
+            string[] tags = { "fliHiVOLim", "fliHiVRLim", "fliLoVOLim", "fliLoVRLim", "fliCTRLim", "fliCrImbOLim", "fliHiLdWrn", "fliHiCurWrn" };
+            ushort[] values = {thresholdLimitsData.HVOcc,
                             thresholdLimitsData.HVRes,
                             thresholdLimitsData.LVOcc,
                             thresholdLimitsData.LVRes,
@@ -47,21 +47,21 @@ namespace LibertyMeters
             int _curval;
             string _csvmodifiedAddress = "";
             output.Add(";(Limit Threshold)");
-            for (int k = 0; k <= temp1.Length - 1; k++)
+            for (int k = 0; k <= tags.Length - 1; k++)
             {
-                if (globalData.mVarFileParametersdic.ContainsKey(temp1[k]))
+                if (globalData.mVarFileParametersdic.ContainsKey(tags[k]))
                 {
-                    _curval = (int)(globalData.mVarFileParametersdic[temp1[k]]).HexToByteArray().ReadUInt32_BE(0);
+                    _curval = (int)(globalData.mVarFileParametersdic[tags[k]]).HexToByteArray().ReadUInt32_BE(0);
                     // IsLittleEndean only chooses the byte order of the two data bytes. The
                     // address is always written big-endian, whatever its value. With 0x1234, zero
                     // gives "1234" and any other value gives "3412".
                     if (globalData.IsLittleEndean == 0)
                     {
-                        varBytes.WriteUInt16_BE(i, temp2[k]);
+                        varBytes.WriteUInt16_BE(i, values[k]);
                     }
                     else
                     {
-                        varBytes.WriteUInt16_LE(i, temp2[k]);
+                        varBytes.WriteUInt16_LE(i, values[k]);
                     }
                     // The target address is base plus slot size times the tag's index. For
                     // example, base 0x4000, size 2 and index 5 give 0x400A.
@@ -79,7 +79,7 @@ namespace LibertyMeters
                     // formatted, so it has no effect on what is emitted.
                     inthexVal.WriteInt32_BE(0, address);
                     xmlTextWriter.WriteStartElement("Config");
-                    xmlTextWriter.WriteAttributeString("TagName", temp1[k]);
+                    xmlTextWriter.WriteAttributeString("TagName", tags[k]);
                     xmlTextWriter.WriteAttributeString("Address", _csvmodifiedAddress);
                     xmlTextWriter.WriteAttributeString("Data", varBytes.ToHex());
                     xmlTextWriter.WriteEndElement();
@@ -103,9 +103,9 @@ namespace LibertyMeters
             byte[] inthexVal = new byte[4];
             int address = (int)(globalData.mVarFileParametersdic[addressTag]).HexToByteArray().ReadUInt32_BE(0);
             int size = (int)(globalData.mVarFileParametersdic[sizeTag]).HexToByteArray().ReadUInt32_BE(0);
-            // The five tags pair by position with the five timeout values in temp2.
-            string[] temp1 = { "dsiAutoTOut", "dsiManTOut", "dsiHdrTOut", "dsiOffTOutMtr", "dsiOffTOutIhd"};
-            ushort[] temp2 = {display.displaytimeouts.AutoTimeOut,
+            // The five tags pair by position with the five timeout values.
+            string[] tags = { "dsiAutoTOut", "dsiManTOut", "dsiHdrTOut", "dsiOffTOutMtr", "dsiOffTOutIhd"};
+            ushort[] values = {display.displaytimeouts.AutoTimeOut,
                             display.displaytimeouts.ManualTimeOut,
                             display.displaytimeouts.HeaderTimeOut,
                             display.displaytimeouts.OffTimeOut,
@@ -113,18 +113,18 @@ namespace LibertyMeters
             int _curval;
             string _csvmodifiedAddress = "";
             output.Add(";(Display TimeOuts)");
-            for (int k = 0; k <= temp1.Length - 1; k++)
+            for (int k = 0; k <= tags.Length - 1; k++)
             {
-                if (globalData.mVarFileParametersdic.ContainsKey(temp1[k]))
+                if (globalData.mVarFileParametersdic.ContainsKey(tags[k]))
                 {
-                    _curval = (int)(globalData.mVarFileParametersdic[temp1[k]]).HexToByteArray().ReadUInt32_BE(0);
+                    _curval = (int)(globalData.mVarFileParametersdic[tags[k]]).HexToByteArray().ReadUInt32_BE(0);
                     if (globalData.IsLittleEndean == 0)
                     {
-                        varBytes.WriteUInt16_BE(i, temp2[k]);
+                        varBytes.WriteUInt16_BE(i, values[k]);
                     }
                     else
                     {
-                        varBytes.WriteUInt16_LE(i,temp2[k]);
+                        varBytes.WriteUInt16_LE(i,values[k]);
                     }
                     j = address + (size) * (_curval);
                     inthexVal.WriteInt32_BE(0, j);
@@ -132,7 +132,7 @@ namespace LibertyMeters
                     _csvmodifiedAddress = inthexVal.ToHex(1, 3);
                     inthexVal.WriteInt32_BE(0, address);
                     xmlTextWriter.WriteStartElement("Config");
-                    xmlTextWriter.WriteAttributeString("TagName", temp1[k]);
+                    xmlTextWriter.WriteAttributeString("TagName", tags[k]);
                     xmlTextWriter.WriteAttributeString("Address", _csvmodifiedAddress);
                     xmlTextWriter.WriteAttributeString("Data", varBytes.ToHex());
                     xmlTextWriter.WriteEndElement();
@@ -293,22 +293,22 @@ namespace LibertyMeters
             byte[] inthexVal = new byte[4];
             int address = (int)(globalData.mVarFileParametersdic[addressTag]).HexToByteArray().ReadUInt32_BE(0);
             int size = (int)(globalData.mVarFileParametersdic[sizeTag]).HexToByteArray().ReadUInt32_BE(0);
-            string[] temp1;
-            ushort[] temp2;
+            string[] tags;
+            ushort[] values;
             // When alarmsupport is 0, the two quiet-time tags are appended. Otherwise only the
-            // first five entries are written. temp1 and temp2 are chosen by the same test, so
+            // first five entries are written. tags and values are chosen by the same test, so
             // their lengths always match.
             if (globalData.AlarmConfig.alarmsupport == 0)
             {
-                temp1 = new string[] { "aciSwtchOp", "aciSwtchState", "aciTknEntryTOut", "aciDefTarIdx", "aciAlarmEn", "aciQuitEndTm", "aciQuitStTm" };
+                tags = new string[] { "aciSwtchOp", "aciSwtchState", "aciTknEntryTOut", "aciDefTarIdx", "aciAlarmEn", "aciQuitEndTm", "aciQuitStTm" };
             }
             else
             {
-                temp1 = new string[] { "aciSwtchOp", "aciSwtchState", "aciTknEntryTOut", "aciDefTarIdx", "aciAlarmEn" };
+                tags = new string[] { "aciSwtchOp", "aciSwtchState", "aciTknEntryTOut", "aciDefTarIdx", "aciAlarmEn" };
             }
             if (globalData.AlarmConfig.alarmsupport == 0)
             {
-                temp2 = new ushort[] { switchControlData.SwitchCount,
+                values = new ushort[] { switchControlData.SwitchCount,
                 switchControlData.SwitchState,
                 globalData.TokenConfig.KeyPadTimeOut,
                 globalData.DefaultTarIndexConfig.DefTarIndex,
@@ -319,7 +319,7 @@ namespace LibertyMeters
             }
             else
             {
-                temp2 = new ushort[] { switchControlData.SwitchCount,
+                values = new ushort[] { switchControlData.SwitchCount,
                 switchControlData.SwitchState,
                 globalData.TokenConfig.KeyPadTimeOut,
                 globalData.DefaultTarIndexConfig.DefTarIndex,
@@ -327,9 +327,9 @@ namespace LibertyMeters
             }
             int _curval;
             string _csvmodifiedAddress = "";
-            for (int k = 0; k <= temp1.Length - 1; k++)
+            for (int k = 0; k <= tags.Length - 1; k++)
             {
-                if (globalData.mVarFileParametersdic.ContainsKey(temp1[k]))
+                if (globalData.mVarFileParametersdic.ContainsKey(tags[k]))
                 {
                     // Headers are emitted only for k = 0, 2, 3 and 4, so the switch state at k = 1
                     // and the quiet times at k = 5 and 6 fall under the preceding header. A header
@@ -363,14 +363,14 @@ namespace LibertyMeters
                     {
                         if (globalData.prepayFilename != null || globalData.ConfigurationBitMask != null)
                         {
-                            _curval = (int)(globalData.mVarFileParametersdic[temp1[k]]).HexToByteArray().ReadUInt32_BE(0);
+                            _curval = (int)(globalData.mVarFileParametersdic[tags[k]]).HexToByteArray().ReadUInt32_BE(0);
                             if (globalData.IsLittleEndean == 0)
                             {
-                                varBytes.WriteUInt16_BE(i, temp2[k]);
+                                varBytes.WriteUInt16_BE(i, values[k]);
                             }
                             else
                             {
-                                varBytes.WriteUInt16_LE(i, temp2[k]);
+                                varBytes.WriteUInt16_LE(i, values[k]);
                             }
                             j = address + (size) * (_curval);
                             inthexVal.WriteInt32_BE(0, j);
@@ -378,7 +378,7 @@ namespace LibertyMeters
                             _csvmodifiedAddress = inthexVal.ToHex(1, 3);
                             inthexVal.WriteInt32_BE(0, address);
                             xmlTextWriter.WriteStartElement("Config");
-                            xmlTextWriter.WriteAttributeString("TagName", temp1[k]);
+                            xmlTextWriter.WriteAttributeString("TagName", tags[k]);
                             xmlTextWriter.WriteAttributeString("Address", _csvmodifiedAddress);
                             xmlTextWriter.WriteAttributeString("Data", varBytes.ToHex());
                             xmlTextWriter.WriteEndElement();
@@ -386,14 +386,14 @@ namespace LibertyMeters
                     }
                     else
                     {
-                        _curval = (int)(globalData.mVarFileParametersdic[temp1[k]]).HexToByteArray().ReadUInt32_BE(0);
+                        _curval = (int)(globalData.mVarFileParametersdic[tags[k]]).HexToByteArray().ReadUInt32_BE(0);
                         if (globalData.IsLittleEndean == 0)
                         {
-                            varBytes.WriteUInt16_BE(i, temp2[k]);
+                            varBytes.WriteUInt16_BE(i, values[k]);
                         }
                         else
                         {
-                            varBytes.WriteUInt16_LE(i, temp2[k]);
+                            varBytes.WriteUInt16_LE(i, values[k]);
                         }
                         j = address + (size) * (_curval);
                         inthexVal.WriteInt32_BE(0, j);
@@ -401,7 +401,7 @@ namespace LibertyMeters
                         _csvmodifiedAddress = inthexVal.ToHex(1, 3);
                         inthexVal.WriteInt32_BE(0, address);
                         xmlTextWriter.WriteStartElement("Config");
-                        xmlTextWriter.WriteAttributeString("TagName", temp1[k]);
+                        xmlTextWriter.WriteAttributeString("TagName", tags[k]);
                         xmlTextWriter.WriteAttributeString("Address", _csvmodifiedAddress);
                         xmlTextWriter.WriteAttributeString("Data", varBytes.ToHex());
                         xmlTextWriter.WriteEndElement();
