@@ -25,7 +25,7 @@ namespace LibertyMeters.Common
         /// </summary>
         public static string ExtractVarValueFromClemFile(string VarName, string Filename)
         {
-            string b;
+            string line;
             string Param = "";
             // The trailing space keeps a name from matching a longer name that starts with it.
             VarName = VarName + " ";
@@ -33,18 +33,18 @@ namespace LibertyMeters.Common
             {
                 if (File.Exists(Filename))
                 {
-                    StreamReader bb = new StreamReader(Filename);
+                    StreamReader reader = new StreamReader(Filename);
 
-                    while ((b = bb.ReadLine()) != null)
+                    while ((line = reader.ReadLine()) != null)
                     {
-                        b = b.Trim();
+                        line = line.Trim();
                         // A match at position 0 is skipped, because the value token must come
                         // before the name on the line.
-                        if (b.IndexOf(VarName) > 0)
+                        if (line.IndexOf(VarName) > 0)
                         {
                             // Parsing to an int and writing back to four bytes normalises the
                             // token to exactly eight hex digits.
-                            int incValue = BufferUtils.ReadInt32_BE(BufferUtils.HexToByteArray(b.Substring(0, b.IndexOf(' ')).Trim()), 0);
+                            int incValue = BufferUtils.ReadInt32_BE(BufferUtils.HexToByteArray(line.Substring(0, line.IndexOf(' ')).Trim()), 0);
 
                             byte[] ValueBytes = new byte[4];
                             BufferUtils.WriteInt32_BE(ValueBytes, 0, incValue);
@@ -52,7 +52,7 @@ namespace LibertyMeters.Common
                             break;
                         }
                     }
-                    bb.Close();
+                    reader.Close();
                 }
             }
             catch (Exception ex )
@@ -69,30 +69,30 @@ namespace LibertyMeters.Common
         /// </summary>
         public static string ExtractVarHashinfoFromClemFile(string Filename,bool bln560HashInfo)
         {
-            string b;
+            string line;
             string HashinfoStr = "";
             try
             {
                 if (File.Exists(Filename))
                 {
-                    StreamReader bb = new StreamReader(Filename);
-                    while ((b = bb.ReadLine()) != null)
+                    StreamReader reader = new StreamReader(Filename);
+                    while ((line = reader.ReadLine()) != null)
                     {
-                        b = b.Trim();
-                        if (b.StartsWith("%"))
+                        line = line.Trim();
+                        if (line.StartsWith("%"))
                         {
                             // A customer CLEM type is recorded as DEFAULT so the hash text is the
                             // same for customer and default files.
-                            if (b == "%CLEMTYPE: CUSTOMER")
+                            if (line == "%CLEMTYPE: CUSTOMER")
                             {
-                                b = "%CLEMTYPE: DEFAULT";
+                                line = "%CLEMTYPE: DEFAULT";
                             }
 
-                            HashinfoStr = HashinfoStr + b + Environment.NewLine;
+                            HashinfoStr = HashinfoStr + line + Environment.NewLine;
                         }
 
                     }
-                    bb.Close();
+                    reader.Close();
                     HashinfoStr = HashinfoStr + Environment.NewLine + ExtractVarHashinfoFromJ2DFile(Filename,bln560HashInfo);
                 }
                 
@@ -111,7 +111,7 @@ namespace LibertyMeters.Common
         /// </summary>
         public static string ExtractVarHashinfoFromJ2DFile(string Filename,bool bln560HashInfo)
         {
-            string b,BinaryValue,varvalue;
+            string line,BinaryValue,varvalue;
             string HashinfoStr = "";
             string[] variblename = new string[3];
             string Str1,FinalValue;
@@ -127,16 +127,16 @@ namespace LibertyMeters.Common
                 Filename = System.Text.RegularExpressions.Regex.Replace(Filename, @"\.V2D", ".J2D", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                     if (File.Exists(Filename))
                     {
-                        StreamReader bb = new StreamReader(Filename);
+                        StreamReader reader = new StreamReader(Filename);
                         
-                        while ((b = bb.ReadLine()) != null)
+                        while ((line = reader.ReadLine()) != null)
                         {
-                            b = b.Trim();
+                            line = line.Trim();
                             
                             BinaryValue = "";
-                            if (b.StartsWith("#"))
+                            if (line.StartsWith("#"))
                             {
-                                variblename = b.Split(' ');
+                                variblename = line.Split(' ');
                                 // Every "#" line needs at least two space-separated fields, and
                                 // 010044 needs a third holding at least 44 characters; a shorter
                                 // line throws and ends the scan, and the partial text is returned.
@@ -220,13 +220,13 @@ namespace LibertyMeters.Common
                                     
                                     // The line is rebuilt with single spaces, so any extra spacing
                                     // between fields in the file is not kept in the hash text.
-                                    b = variblename[0] + " " + variblename[1] + " " + FinalValue1;
+                                    line = variblename[0] + " " + variblename[1] + " " + FinalValue1;
                                 }
-                                HashinfoStr = HashinfoStr + b + Environment.NewLine;
+                                HashinfoStr = HashinfoStr + line + Environment.NewLine;
                             }
                        
                         }
-                        bb.Close();
+                        reader.Close();
                     }
                 
             }
