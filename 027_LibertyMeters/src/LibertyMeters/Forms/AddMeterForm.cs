@@ -3504,11 +3504,11 @@ namespace LibertyMeters.Forms
                 mGlobalData.ThresholdConfig = new ThresholdLimits();
                 // Only the first four of the seven slots get a definition. The byte cast keeps the
                 // low 8 bits of each code, and the index is the slot number.
-                for (int aa = 0; aa < mGlobalData.EngyCode.Count(); aa++)
+                for (int slot = 0; slot < mGlobalData.EngyCode.Count(); slot++)
                 {
-                    mGlobalData.EnergyChannelConfig.EngyDefinition[aa] = new EnergyDefinition();
-                    mGlobalData.EnergyChannelConfig.EngyDefinition[aa].EnergyCode = (byte)mGlobalData.EngyCode[aa];
-                    mGlobalData.EnergyChannelConfig.EngyDefinition[aa].EnergyIndex = (byte)aa;
+                    mGlobalData.EnergyChannelConfig.EngyDefinition[slot] = new EnergyDefinition();
+                    mGlobalData.EnergyChannelConfig.EngyDefinition[slot].EnergyCode = (byte)mGlobalData.EngyCode[slot];
+                    mGlobalData.EnergyChannelConfig.EngyDefinition[slot].EnergyIndex = (byte)slot;
                 }
 
                 mGlobalData.AlarmConfig = new Alarms();
