@@ -789,15 +789,15 @@ namespace NorriLiaMeters.Frames.Configuration
         /// </summary>
         private void btnSaveTierHB_Click(object sender, EventArgs e)
         {
-            HybridTierData htaarif = hybridTier1.SaveConfig();
-            if (htaarif == null)
+            HybridTierData hybridTierData = hybridTier1.SaveConfig();
+            if (hybridTierData == null)
             {
                 return;
             }
             grdTierLabelHB.ClearSelection();
-            if (mHybriddic.ContainsKey(htaarif.TierLabel))
+            if (mHybriddic.ContainsKey(hybridTierData.TierLabel))
             {
-                mHybriddic[htaarif.TierLabel] = htaarif;
+                mHybriddic[hybridTierData.TierLabel] = hybridTierData;
                 MessageBox.Show("Tier information updated successfully.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 hybridTier1.Clear();
                 btnSaveTierHB.Enabled = false;
@@ -809,8 +809,8 @@ namespace NorriLiaMeters.Frames.Configuration
                 MessageBox.Show(string.Format("Maximum {0} Tier definitions are allowed.", maxHybridTiers), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            grdTierLabelHB.Rows.Add(new object[] { htaarif.TierLabel });
-            mHybriddic.Add(htaarif.TierLabel, htaarif);
+            grdTierLabelHB.Rows.Add(new object[] { hybridTierData.TierLabel });
+            mHybriddic.Add(hybridTierData.TierLabel, hybridTierData);
             btnAddNewTierHB.Enabled = true;
             btnSaveTierHB.Enabled = false;
             btnRemoveTierHB.Enabled = true;
