@@ -1,5 +1,5 @@
 -- GBSM.mdb, the master data of the GB smart-meter plug-ins (020, 021, 022, 024, 026, 030, 031), as a SQLite script.
--- The OleDb stand-in (stubs/System.Data.OleDb, BUILD.md decision 6) builds GBSM.mdb beside the program from this file.
+-- The OleDb stand-in (stubs/System.Data.OleDb) builds GBSM.mdb beside the program from this file.
 -- Schema: every table and column the SQL of 021, 025 and 030 names. Rows: the enumeration tables follow the values of
 -- NorriLia.Interpretation.ZSep (023) and the protocol; products, versions, file types, program names, suppliers, the
 -- metrology LED choices, display items, parameter units and each version's list of CLEM variables are INVENTED (no
