@@ -162,10 +162,10 @@ namespace GBLiberty112.Frames.Configuration
                     objbillingsection.BillingPeriod.DisableBilling = false;
 
                     objbillingsection.BillingPeriod.Duration.StartTime = Time.ToUniversalTime();
-                    objbillingsection.BillingPeriod.Duration.Mode = (ZbDurationMode)Convert.ToByte((int)Convert.ToInt32(cmbxBillingDurationUnit.SelectedValue));                    
+                    objbillingsection.BillingPeriod.Duration.Mode = (ZbDurationMode)Convert.ToByte(Convert.ToInt32(cmbxBillingDurationUnit.SelectedValue));                    
                     // The NumericUpDown keeps Value between Minimum 1 and a Maximum of at most
                     // 366, so the conversion to ushort cannot overflow.
-                    objbillingsection.BillingPeriod.Duration.Duration = Convert.ToUInt16((int)Convert.ToInt32(txtbxBillingPeriodDuration.Value));
+                    objbillingsection.BillingPeriod.Duration.Duration = Convert.ToUInt16(Convert.ToInt32(txtbxBillingPeriodDuration.Value));
                 }
 
                 else
