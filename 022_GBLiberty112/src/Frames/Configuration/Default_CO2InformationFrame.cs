@@ -112,7 +112,7 @@ namespace GBLiberty112.Frames.Configuration
             _CO2Section.ImportCO2Info = new CO2Information();
             _CO2Section.ImportCO2Info.TrailingDigit = 4; 
             _CO2Section.ImportCO2Info.CO2Value = (uint)(double.Parse("0.5246", CultureInfo.InvariantCulture) * Math.Pow(10, _CO2Section.ImportCO2Info.TrailingDigit));
-            _CO2Section.ImportCO2Info.Unit = (ZbCO2Unit)Convert.ToByte(Convert.ToInt32(1));
+            _CO2Section.ImportCO2Info.Unit = ZbCO2Unit.KGperkWh;
             _gd.DefCO2Config = _CO2Section;
             return true;
         }

@@ -126,7 +126,7 @@ namespace iCredit450.Frames.Configuration
             defaultCO2.ImportCO2Info = new CO2Information();
             defaultCO2.ImportCO2Info.TrailingDigit = Co2TrailingDigit;
             defaultCO2.ImportCO2Info.CO2Value = (uint)(double.Parse("0.536", CultureInfo.InvariantCulture) * Math.Pow(10, defaultCO2.ImportCO2Info.TrailingDigit));
-            defaultCO2.ImportCO2Info.Unit = (ZbCO2Unit)Convert.ToInt32(1);
+            defaultCO2.ImportCO2Info.Unit = ZbCO2Unit.KGperkWh;
             GD.DefCO2Config = defaultCO2;
             return true;
         }

@@ -119,7 +119,7 @@ namespace iCredit450.Frames.Configuration
             CO2Sec3.ImportCO2Info.TrailingDigit = 4;
             CO2Sec3.ImportCO2Info.CO2Value = (uint)(double.Parse("0.536", CultureInfo.InvariantCulture) * Math.Pow(10, CO2Sec3.ImportCO2Info.TrailingDigit));
             // The defaults always store unit id 1, whatever the combo shows.
-            CO2Sec3.ImportCO2Info.Unit = (ZbCO2Unit)Convert.ToInt32(1);
+            CO2Sec3.ImportCO2Info.Unit = ZbCO2Unit.KGperkWh;
 
             GD.DefCO2Config = CO2Sec3;
 

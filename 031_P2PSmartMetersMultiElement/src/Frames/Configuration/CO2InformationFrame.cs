@@ -133,7 +133,7 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
             {
                 defaultCO2.ImportCO2Info.CO2Value = (uint)(double.Parse("0.536", CultureInfo.InvariantCulture) * Math.Pow(10, defaultCO2.ImportCO2Info.TrailingDigit));
             }
-            defaultCO2.ImportCO2Info.Unit = (ZbCO2Unit)Convert.ToInt32(1);
+            defaultCO2.ImportCO2Info.Unit = ZbCO2Unit.KGperkWh;
             GD.DefCO2Config = defaultCO2;
             return true;
         }

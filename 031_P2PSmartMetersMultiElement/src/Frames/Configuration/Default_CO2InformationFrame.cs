@@ -138,7 +138,7 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
                 CO2Sec3.ImportCO2Info.CO2Value = (uint)(double.Parse("0.536", CultureInfo.InvariantCulture) * Math.Pow(10, CO2Sec3.ImportCO2Info.TrailingDigit));
                 }
             // The defaults always store unit id 1, whatever the combo shows.
-            CO2Sec3.ImportCO2Info.Unit = (ZbCO2Unit)Convert.ToInt32(1);
+            CO2Sec3.ImportCO2Info.Unit = ZbCO2Unit.KGperkWh;
 
             GD.DefCO2Config = CO2Sec3;
 
