@@ -100,8 +100,7 @@ namespace GBHeatMeters.Frames.Configuration
 
         /// <summary>
         /// Writes the shown sides into the CO2 section and, as the default page does, sets the
-        /// default CO2 section the tariff file carries (1.36 for Sprint215WithAux hardware or a UK
-        /// variant, 0.536 otherwise, unit id 1).
+        /// default CO2 section the tariff file carries (0.536, unit id 1).
         /// </summary>
         public bool SaveConfig(MeterConfiguration config, DateTime activationTime, uint issuerId)
         {
