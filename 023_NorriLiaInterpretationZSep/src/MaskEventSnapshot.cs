@@ -37,7 +37,7 @@ namespace NorriLia.Interpretation.ZSep
             int iOffset = 0;
             int iIndex = 0;
 
-            LogSequenceNo = (ushort)BufferUtils.ReadUInt16_LE(buffer, ref iOffset);
+            LogSequenceNo = BufferUtils.ReadUInt16_LE(buffer, ref iOffset);
             EventTypeCode = (byte)buffer[iOffset++];
             TimePrescaler = (byte)buffer[iOffset++];
             TimeStamp = ((new DateTime(1988, 01, 01, 0, 0, 0, DateTimeKind.Utc)).AddSeconds(BufferUtils.ReadUInt32_LE(buffer, ref iOffset)));

@@ -358,7 +358,7 @@ namespace iCredit450
                 // Addresses come from the var file as hex strings and are read as big-endian
                 // 32-bit values. Only bytes 1..3 are printed, so the top byte is dropped. For
                 // example, 0x00123456 is written with the address digits 123456.
-                uint DStdateaddress = (uint)BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVDSTDates"]), 0);
+                uint DStdateaddress = BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVDSTDates"]), 0);
                 BufferUtils.WriteInt32_BE(address, 0, (int)DStdateaddress);
 
                 // Byte 0 of the DST request goes alone to CnVDSTDates. The rest goes to CnVDSTBuf,
@@ -368,7 +368,7 @@ namespace iCredit450
                 fileContents.Add(string.Format("{0} {1}", BufferUtils.ToHex(address, 1, 3),
                         BufferUtils.ToHex(BufferUtils.ReadArray(requestBytes3, ref startIndex, 1))));
 
-                uint DStBufaddress = (uint)BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVDSTBuf"]), 0);
+                uint DStBufaddress = BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVDSTBuf"]), 0);
                 BufferUtils.WriteInt32_BE(address, 0, (int)DStBufaddress);
                 xmlTextWriter.WriteStartElement("Config");
                 xmlTextWriter.WriteAttributeString("TagName", "CnVDSTBuf");
@@ -448,7 +448,7 @@ namespace iCredit450
 
                 fileContents.Add(";(CnVInitAddr)");
                 uint indexVal = 0;
-                indexVal = (uint)BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVInitAddr"]), 0);
+                indexVal = BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVInitAddr"]), 0);
                 // These fixed data values are written to the addresses held under CnVInitAddr,
                 // CnVCLEMName and CnVBufState. Unlike WriteFileSection, these lookups use the
                 // indexer, so a var file missing any of these keys throws and the save returns 1.
@@ -457,13 +457,13 @@ namespace iCredit450
                 fileContents.Add(string.Format("{0} {1}", BufferUtils.ToHex(address, 1, 3), dataVal));
 
                 fileContents.Add(";(CnVCLEMName)");
-                indexVal = (uint)BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVCLEMName"]), 0);
+                indexVal = BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVCLEMName"]), 0);
                 dataVal = "FFFFFFFFFFFFFFFFFFFFFFFF";
                 BufferUtils.WriteInt32_BE(address, 0, (int)indexVal);
                 fileContents.Add(string.Format("{0} {1}", BufferUtils.ToHex(address, 1, 3), dataVal));
 
                 fileContents.Add(";(CnVBufState)");
-                indexVal = (uint)BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVBufState"]), 0);
+                indexVal = BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVBufState"]), 0);
                 dataVal = "04";
                 BufferUtils.WriteInt32_BE(address, 0, (int)indexVal);
                 fileContents.Add(string.Format("{0} {1}", BufferUtils.ToHex(address, 1, 3), dataVal));
@@ -650,7 +650,7 @@ namespace iCredit450
                 fileContents.Add(";(CnVlsBuf)");
                 fileContents.AddRange(WriteFileSection("CnVlsBuf", requestBytes2, xmlTextWriter, globalData));
 
-                uint DStdateaddress = (uint)BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVDSTDates"]), 0);
+                uint DStdateaddress = BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVDSTDates"]), 0);
                 BufferUtils.WriteInt32_BE(address, 0, (int)DStdateaddress);
 
                 startIndex = 0;
@@ -658,7 +658,7 @@ namespace iCredit450
                 fileContents.Add(string.Format("{0} {1}", BufferUtils.ToHex(address, 1, 3),
                         BufferUtils.ToHex(BufferUtils.ReadArray(requestBytes3, ref startIndex, 1))));
 
-                uint DStBufaddress = (uint)BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVDSTBuf"]), 0);
+                uint DStBufaddress = BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVDSTBuf"]), 0);
                 BufferUtils.WriteInt32_BE(address, 0, (int)DStBufaddress);
                 xmlTextWriter.WriteStartElement("Config");
                 xmlTextWriter.WriteAttributeString("TagName", "CnVDSTBuf");
@@ -729,19 +729,19 @@ namespace iCredit450
 
                 fileContents.Add(";(CnVInitAddr)");
                 uint indexVal = 0;
-                indexVal = (uint)BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVInitAddr"]), 0);
+                indexVal = BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVInitAddr"]), 0);
                 string dataVal = "11335577";
                 BufferUtils.WriteInt32_BE(address, 0, (int)indexVal);
                 fileContents.Add(string.Format("{0} {1}", BufferUtils.ToHex(address, 1, 3), dataVal));
 
                 fileContents.Add(";(CnVCLEMName)");
-                indexVal = (uint)BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVCLEMName"]), 0);
+                indexVal = BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVCLEMName"]), 0);
                 dataVal = "FFFFFFFFFFFFFFFFFFFFFFFF";
                 BufferUtils.WriteInt32_BE(address, 0, (int)indexVal);
                 fileContents.Add(string.Format("{0} {1}", BufferUtils.ToHex(address, 1, 3), dataVal));
 
                 fileContents.Add(";(CnVBufState)");
-                indexVal = (uint)BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVBufState"]), 0);
+                indexVal = BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic["CnVBufState"]), 0);
                 dataVal = "04";
                 BufferUtils.WriteInt32_BE(address, 0, (int)indexVal);
                 fileContents.Add(string.Format("{0} {1}", BufferUtils.ToHex(address, 1, 3), dataVal));
@@ -777,7 +777,7 @@ namespace iCredit450
             int startIndex = 0;
             if (globalData.mVarFileParametersdic.ContainsKey(addressTag))
             {
-                uint indexVal = (uint)BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic[addressTag]), 0);
+                uint indexVal = BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic[addressTag]), 0);
                 byte[] address = new byte[4];
                 BufferUtils.WriteInt32_BE(address, 0, (int)indexVal);
 
@@ -818,7 +818,7 @@ namespace iCredit450
             byte[] address = new byte[4];
             // The base address is read with the indexer, so CnVPTime must exist in the var file.
             // The caller invokes this only for Standard products.
-            uint baseindexVal = (uint)BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic[addressTag]), 0);
+            uint baseindexVal = BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic[addressTag]), 0);
 
 
             // These two-element defaults are used only when neither tag variant is present in the
@@ -890,7 +890,7 @@ namespace iCredit450
                 if(globalData.mVarFileParametersdic.ContainsKey(tagname[index]))
                 {
                     
-                    uint indexVal = (uint)BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic[tagname[index]]), 0);
+                    uint indexVal = BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic[tagname[index]]), 0);
                     // writeindex stays 0, so the same 2-byte buffer is refilled for every tag
                     // before it is printed.
                     BufferUtils.WriteUInt16_LE(data, writeindex, data_val1[index]);
@@ -930,7 +930,7 @@ namespace iCredit450
 
             byte[] address = new byte[4];
             // CnVLimits must exist in the var file, because the indexer throws otherwise.
-            uint baseindexVal = (uint)BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic[addressTag]), 0);
+            uint baseindexVal = BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic[addressTag]), 0);
 
 
             string[] tagname = new string[2];
@@ -1001,7 +1001,7 @@ namespace iCredit450
                 if (globalData.mVarFileParametersdic.ContainsKey(tagname[index]))
                 {
 
-                    uint indexVal = (uint)BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic[tagname[index]]), 0);
+                    uint indexVal = BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic[tagname[index]]), 0);
                     BufferUtils.WriteUInt16_LE(data, writeindex, data_val[index]);
                     // The address is the base plus 2 times the index, since each limit is a 2-byte
                     // little-endian value. For example, base 0x0800 with index 5 gives 0x080A.

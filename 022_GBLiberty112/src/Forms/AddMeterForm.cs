@@ -1193,56 +1193,56 @@ namespace GBLiberty112.Forms
                                 // Buffertmp is replaced by the dictionary value here, so its
                                 // initial 16-byte array is never read. Only the first two bytes,
                                 // little-endian, are used. For example, bytes 2C 01 give 300.
-                                LimitsConfig.highvoltoccurrence = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                LimitsConfig.highvoltoccurrence = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViHiVlLimR":
                             {
                                 Buffertmp = DataDetails.Value;
-                                LimitsConfig.highvoltrestoration = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                LimitsConfig.highvoltrestoration = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViLoVlLim":
                             {
                                 Buffertmp = DataDetails.Value;
-                                LimitsConfig.lowvoltoccurrence = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                LimitsConfig.lowvoltoccurrence = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViLoVlLimR":
                             {
                                 Buffertmp = DataDetails.Value;
-                                LimitsConfig.lowvoltrestoration = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                LimitsConfig.lowvoltrestoration = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViNoVlLim":
                             {
                                 Buffertmp = DataDetails.Value;
-                                LimitsConfig.novoltoccurrence = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                LimitsConfig.novoltoccurrence = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViNoVlLimR":
                             {
                                 Buffertmp = DataDetails.Value;
-                                LimitsConfig.novoltrestoration = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                LimitsConfig.novoltrestoration = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViCTRLim":
                             {
                                 Buffertmp = DataDetails.Value;
-                                LimitsConfig.currentrevoccurrence = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                LimitsConfig.currentrevoccurrence = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViCTRLimR":
                             {
                                 Buffertmp = DataDetails.Value;
-                                LimitsConfig.currentrevrestoration = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                LimitsConfig.currentrevrestoration = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
@@ -1251,7 +1251,7 @@ namespace GBLiberty112.Forms
                         case "CnViHiVOcc":
                             {
                                 Buffertmp = DataDetails.Value;
-                                PTimeConfig.highvoltoccurrence = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                PTimeConfig.highvoltoccurrence = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
@@ -1259,34 +1259,34 @@ namespace GBLiberty112.Forms
                         case "CnViLoVOcc":
                             {
                                 Buffertmp = DataDetails.Value;
-                                PTimeConfig.lowvoltoccurrence = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                PTimeConfig.lowvoltoccurrence = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViSwlVOcc":
                             {
                                 Buffertmp = DataDetails.Value;
-                                PTimeConfig.swelloccurrence = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                PTimeConfig.swelloccurrence = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
                             }
                             break;
                         case "CnViSagVOcc":
                             {
                                 Buffertmp = DataDetails.Value;
-                                PTimeConfig.sagoccurrence = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                PTimeConfig.sagoccurrence = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViNrmlVOcc":
                             {
                                 Buffertmp = DataDetails.Value;
-                                PTimeConfig.normalvoltoccurrence = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                PTimeConfig.normalvoltoccurrence = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViNoVOcc":
                             {
                                 Buffertmp = DataDetails.Value;
-                                PTimeConfig.novoltoccurrence = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                PTimeConfig.novoltoccurrence = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
@@ -1294,14 +1294,14 @@ namespace GBLiberty112.Forms
                         case "CnViCTROcc":
                             {
                                 Buffertmp = DataDetails.Value;
-                                PTimeConfig.currentrevoccurrence = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                PTimeConfig.currentrevoccurrence = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViHiVRes":
                             {
                                 Buffertmp = DataDetails.Value;
-                                PTimeConfig.highvoltrestoration = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                PTimeConfig.highvoltrestoration = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
 
                             }
@@ -1309,7 +1309,7 @@ namespace GBLiberty112.Forms
                         case "CnViLoVRes":
                             {
                                 Buffertmp = DataDetails.Value;
-                                PTimeConfig.lowvoltrestoration = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                PTimeConfig.lowvoltrestoration = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
 
                             }
@@ -1317,7 +1317,7 @@ namespace GBLiberty112.Forms
                         case "CnViSwlVRes":
                             {
                                 Buffertmp = DataDetails.Value;
-                                PTimeConfig.swellrestoration = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                PTimeConfig.swellrestoration = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
 
                             }
@@ -1325,27 +1325,27 @@ namespace GBLiberty112.Forms
                         case "CnViSagVRes":
                             {
                                 Buffertmp = DataDetails.Value;
-                                PTimeConfig.sagrestoration = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                PTimeConfig.sagrestoration = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
                             }
                             break;
                         case "CnViNoVRes":
                             {
                                 Buffertmp = DataDetails.Value;
-                                PTimeConfig.novoltrestoration = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                PTimeConfig.novoltrestoration = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViNrmlVRes":
                             {
                                 Buffertmp = DataDetails.Value;
-                                PTimeConfig.normalvoltrestoration = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                PTimeConfig.normalvoltrestoration = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViCTRRes":
                             {
                                 Buffertmp = DataDetails.Value;
-                                PTimeConfig.currentrevrestoration = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                PTimeConfig.currentrevrestoration = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
@@ -1414,56 +1414,56 @@ namespace GBLiberty112.Forms
                         case "CnViSagVLim":
                             {//Sag Limit
                                 Buffertmp = DataDetails.Value;
-                                LimitsConfig.sagoccurrence = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                LimitsConfig.sagoccurrence = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViSagVLimR":
                             {//Sag Limit Restoration
                                 Buffertmp = DataDetails.Value;
-                                LimitsConfig.sagrestoration = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                LimitsConfig.sagrestoration = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViSwlVLim":
                             {
                                 Buffertmp = DataDetails.Value;
-                                LimitsConfig.swelloccurrence = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                LimitsConfig.swelloccurrence = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViSwlVLimR":
                             {
                                 Buffertmp = DataDetails.Value;
-                                LimitsConfig.swellrestoration = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                LimitsConfig.swellrestoration = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViAvgHiVLim":
                             {
                                 Buffertmp = DataDetails.Value;
-                                LimitsConfig.avghighvoltoccurrence = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                LimitsConfig.avghighvoltoccurrence = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViAvgHiVLimR":
                             {
                                 Buffertmp = DataDetails.Value;
-                                LimitsConfig.avghighvoltrestoration = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                LimitsConfig.avghighvoltrestoration = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViAvgLoVLim":
                             {
                                 Buffertmp = DataDetails.Value;
-                                LimitsConfig.avglowvoltoccurrence = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                LimitsConfig.avglowvoltoccurrence = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;
                         case "CnViAvgLoVLimR":
                             {
                                 Buffertmp = DataDetails.Value;
-                                LimitsConfig.avglowvoltrestoration = (UInt16)(BufferUtils.ReadUInt16_LE(Buffertmp, 0));
+                                LimitsConfig.avglowvoltrestoration = BufferUtils.ReadUInt16_LE(Buffertmp, 0);
 
                             }
                             break;

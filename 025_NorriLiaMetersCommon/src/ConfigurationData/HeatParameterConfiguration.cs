@@ -70,10 +70,10 @@ namespace NorriLiaMeters.Common.ConfigurationData
 
             int lstartIndex = offset;
             config = new HeatParameterConfiguration();
-            config.ReadInterval = (int)BufferUtils.ReadInt32_LE(buffer, ref offset);
-            config.FlowCapacity = (uint)BufferUtils.ReadUInt32_LE(buffer, ref offset);
-            config.BoostEnable = (int)BufferUtils.ReadInt32_LE(buffer, ref offset);
-            config.PulseWeightage = (int)BufferUtils.ReadInt32_LE(buffer, ref offset);
+            config.ReadInterval = BufferUtils.ReadInt32_LE(buffer, ref offset);
+            config.FlowCapacity = BufferUtils.ReadUInt32_LE(buffer, ref offset);
+            config.BoostEnable = BufferUtils.ReadInt32_LE(buffer, ref offset);
+            config.PulseWeightage = BufferUtils.ReadInt32_LE(buffer, ref offset);
 
             return (offset - lstartIndex);
 
