@@ -1106,7 +1106,7 @@ namespace iCredit450.Forms
 
             ObjDataFilter = new DataFilter();
             // CnVTarType must be a hex value of at most FF, or byte.Parse throws.
-            byte tarifftype = (byte)byte.Parse(mGlobalData.mVarFileParametersdic["CnVTarType"], NumberStyles.HexNumber);
+            byte tarifftype = byte.Parse(mGlobalData.mVarFileParametersdic["CnVTarType"], NumberStyles.HexNumber);
             ttmstlist = ObjDataFilter.GetGBSMTariffTypeSupported(tarifftype);
             cmbxTariffType.DisplayMember = "TTypeDescription";
             cmbxTariffType.ValueMember = "TTypeID";
