@@ -30,10 +30,8 @@ namespace iCredit450.Forms
     public partial class AddMeterForm : Form
     {
         /// <summary>
-        /// These are the only currency and event codes this form treats specially.
+        /// These are the only event codes this form treats specially.
         /// </summary>
-        private const ZbCurrencyCode CurrencyCodeUnitedKingdom = (ZbCurrencyCode)826;
-        private const ZbCurrencyCode CurrencyCodeOman = (ZbCurrencyCode)512;
         private const ZbEventCode EventCodeMeterFraud = (ZbEventCode)34;
         private const ZbEventCode EventCodeSfk = (ZbEventCode)43;
         private const ZbEventCode EventCodeMfk = (ZbEventCode)42;
@@ -543,7 +541,7 @@ namespace iCredit450.Forms
             // For the Oman currency code, the three named events (meter fraud, Sfk and Mfk) have
             // logging, HAN and WAN notification and supply disconnect cleared. This is done in
             // both the supported and the enabled event configurations.
-            if ((ZbCurrencyCode)cmbxcurrencycode.SelectedItem == CurrencyCodeOman)
+            if ((ZbCurrencyCode)cmbxcurrencycode.SelectedItem == ZbCurrencyCode.OMR)
             {
                 // The loop uses the same index i on the enabled and the supported event arrays.
                 // Both are unpacked from buffers laid out the same way, and the code relies on
@@ -578,7 +576,7 @@ namespace iCredit450.Forms
                 mGlobalData.CurrConfig = new CurrencyConfiguration();
                 // These UK defaults are overwritten below by the selected currency unless the
                 // default configuration option is checked.
-                mGlobalData.CurrConfig.CCode = CurrencyCodeUnitedKingdom;
+                mGlobalData.CurrConfig.CCode = ZbCurrencyCode.Pound;
                 mGlobalData.CurrConfig.highsymbol = Convert.ToChar(0xFF);
                 mGlobalData.CurrConfig.lowsymbol = Convert.ToChar('p');
                 mGlobalData.CurrencyExponent = 2;
@@ -601,7 +599,7 @@ namespace iCredit450.Forms
 
                     mGlobalData.CurrConfig = new CurrencyConfiguration();
                     mGlobalData.CurrConfig.CCode = (ZbCurrencyCode)cmbxcurrencycode.SelectedItem;
-                    if (mGlobalData.CurrConfig.CCode == CurrencyCodeOman)
+                    if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.OMR)
                     {
                         mGlobalData.CurrConfig.highsymbol = Convert.ToChar('R');
                         mGlobalData.CurrencyExponent = 3;
@@ -612,11 +610,11 @@ namespace iCredit450.Forms
                         mGlobalData.CurrencyExponent = 2;
                     }
 
-                    if (mGlobalData.CurrConfig.CCode == CurrencyCodeUnitedKingdom)
+                    if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Pound)
                     {
                         mGlobalData.CurrConfig.lowsymbol = Convert.ToChar('p');
                     }
-                    else if (mGlobalData.CurrConfig.CCode == CurrencyCodeOman)
+                    else if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.OMR)
                     {
                         mGlobalData.CurrConfig.lowsymbol = Convert.ToChar('B');
                     }
@@ -710,7 +708,7 @@ namespace iCredit450.Forms
                     mGlobalData.CurrConfig.CCode = (ZbCurrencyCode)cmbxcurrencycode.SelectedItem;
                 }
                 mGlobalData.configCurrencyCode = mGlobalData.CurrConfig.CCode; 
-                if (mGlobalData.CurrConfig.CCode == CurrencyCodeOman)
+                if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.OMR)
                 {
                     mGlobalData.CurrConfig.highsymbol = Convert.ToChar('R');
                     mGlobalData.CurrencyExponent = 3;
@@ -721,11 +719,11 @@ namespace iCredit450.Forms
                     mGlobalData.CurrencyExponent = 2;
                 }
 
-                if (mGlobalData.CurrConfig.CCode == CurrencyCodeUnitedKingdom)
+                if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Pound)
                 {
                     mGlobalData.CurrConfig.lowsymbol = Convert.ToChar('p');
                 }
-                else if (mGlobalData.CurrConfig.CCode == CurrencyCodeOman)
+                else if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.OMR)
                 {
                     mGlobalData.CurrConfig.lowsymbol = Convert.ToChar('B');
                 }
@@ -765,7 +763,7 @@ namespace iCredit450.Forms
 
                         mGlobalData.CurrConfig = new CurrencyConfiguration();
                         mGlobalData.CurrConfig.CCode = (ZbCurrencyCode)cmbxcurrencycode.SelectedItem;
-                        if (mGlobalData.CurrConfig.CCode == CurrencyCodeOman)
+                        if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.OMR)
                         {
                             mGlobalData.CurrConfig.highsymbol = Convert.ToChar('R');
                             mGlobalData.CurrencyExponent = 3;
@@ -776,11 +774,11 @@ namespace iCredit450.Forms
                             mGlobalData.CurrencyExponent = 2;
                         }
 
-                        if (mGlobalData.CurrConfig.CCode == CurrencyCodeUnitedKingdom)
+                        if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.Pound)
                         {
                             mGlobalData.CurrConfig.lowsymbol = Convert.ToChar('p');
                         }
-                        else if (mGlobalData.CurrConfig.CCode == CurrencyCodeOman)
+                        else if (mGlobalData.CurrConfig.CCode == ZbCurrencyCode.OMR)
                         {
                             mGlobalData.CurrConfig.lowsymbol = Convert.ToChar('B');
                         }
@@ -1136,7 +1134,7 @@ namespace iCredit450.Forms
             }
             // If the code is not in the list, IndexOf returns -1 and the combo selection is
             // cleared.
-            cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(CurrencyCodeUnitedKingdom);
+            cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(ZbCurrencyCode.Pound);
             byte[] dd = mGlobalData.mVarFileParametersdic["CnVChgType"].HexToByteArray();
             // CnVChgType must hold at least four bytes. Byte 3 selects the supported import
             // charging schemes and byte 2 the export ones.
@@ -1424,13 +1422,13 @@ namespace iCredit450.Forms
             switch(CurrencyExp)
             {
                 case CurrencyExponents.PRECISION_TWO:
-                    cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(CurrencyCodeUnitedKingdom);
+                    cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(ZbCurrencyCode.Pound);
                     break;
                 case CurrencyExponents.PRECISION_THREE:
-                    cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(CurrencyCodeOman);
+                    cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(ZbCurrencyCode.OMR);
                     break;
                 default:
-                    cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(CurrencyCodeUnitedKingdom);
+                    cmbxcurrencycode.SelectedIndex = cmbxcurrencycode.Items.IndexOf(ZbCurrencyCode.Pound);
                     break;
             }
         }
