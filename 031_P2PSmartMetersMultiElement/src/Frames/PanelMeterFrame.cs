@@ -2,6 +2,7 @@
 
 using JalnoDor;
 using System.Windows.Forms;
+using NorriLia.Interpretation.ZSep;
 using P2PSmartMetersMultiElement.Classes;
 using P2PSmartMetersMultiElement.Frames.Configuration;
 
@@ -126,7 +127,7 @@ namespace P2PSmartMetersMultiElement.Frames
                 // joins the tree only when CCode is not 512.
                 _DSTConfigFrame = new Config_DSTFrame(this, _mainFrame);
                 _DSTConfigFrame.Parent = this;
-                if ((int)mGlobalData.CurrConfig.CCode != 512)
+                if (mGlobalData.CurrConfig.CCode != ZbCurrencyCode.OMR)
                 {
                     this.AddChildPlugIn(_DSTConfigFrame);
                 }

@@ -8,6 +8,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
     using MigraDocCore.DocumentObjectModel.Tables;
     using MigraDocCore.DocumentObjectModel.Shapes;
     using MigraDocCore.Rendering;
+    using NorriLia.Interpretation.ZSep;
     using NorriLiaMeters.Common.SharedFunctions;
     using Spark.Extensions;
     
@@ -360,7 +361,7 @@ namespace P2PSmartMetersMultiElement.PrintConfiguration
                     case 4:
                         this.IObjPrint = new PrintDSTConfig();
                         // DST is left out when the currency code is 512.
-                        if(this.IObjPrint != null && (int)this.mGlobalData.CurrConfig.CCode != 512)
+                        if(this.IObjPrint != null && this.mGlobalData.CurrConfig.CCode != ZbCurrencyCode.OMR)
                         {
                             this.CreateSectionHeader("DST Configuration", this.PDFSection);
                             this.IObjPrint.PrintData(this.PDFSection);

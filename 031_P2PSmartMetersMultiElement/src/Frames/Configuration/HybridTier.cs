@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using NorriLia.Interpretation.ZSep;
 using P2PSmartMetersMultiElement.Classes;
 
 namespace P2PSmartMetersMultiElement.Frames.Configuration
@@ -24,12 +25,12 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
             {
                 GlobalData globalData = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
 
-                if ((int)globalData.CurrConfig.CCode == 826)
+                if (globalData.CurrConfig.CCode == ZbCurrencyCode.Pound)
                 {
                     colBlockPrice.HeaderText = "Price(p)";
                     lblPriceBlockHB.Text = "Price(p)";
                 }
-                else if ((int)globalData.CurrConfig.CCode == 512)
+                else if (globalData.CurrConfig.CCode == ZbCurrencyCode.OMR)
                 {
                     colBlockPrice.HeaderText = "Price(B)";
                     lblPriceBlockHB.Text = "Price(B)";
