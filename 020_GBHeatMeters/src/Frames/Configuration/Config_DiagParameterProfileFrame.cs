@@ -153,7 +153,7 @@ namespace GBHeatMeters.Frames.Configuration
             // 1 and the ticked codes in grid row order.
             ppconfig.ProfileTypes = new ProfileTypeDefinition[1];
             ppconfig.ProfileTypes[0] = new ProfileTypeDefinition();
-            ppconfig.ProfileTypes[0].ProfileType = (ZbProfileType)1;
+            ppconfig.ProfileTypes[0].ProfileType = ZbProfileType.Diagnostic;
             // A null SelectedValue would throw here, so the combo box must have a selection before
             // saving.
             ppconfig.ProfileTypes[0].IntervalPeriod = (ZbProfileIntervalPeriod)((byte)(int)cmbxIntervalPeriod.SelectedValue);

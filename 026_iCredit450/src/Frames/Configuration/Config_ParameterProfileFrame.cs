@@ -181,7 +181,7 @@ namespace iCredit450.Frames.Configuration
             // Replaces any existing profile types with exactly one, of type 0.
             ppconfig.ProfileTypes[0] = new ProfileTypeDefinition();
 
-            ppconfig.ProfileTypes[0].ProfileType = 0;
+            ppconfig.ProfileTypes[0].ProfileType = ZbProfileType.Standard;
             ppconfig.ProfileTypes[0].IntervalPeriod = (ZbProfileIntervalPeriod)(byte)(int)cmbxIntervalPeriod.SelectedValue;
             
             //Profile Parameters          

@@ -293,7 +293,7 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
             // indexes LoadConfig reads.
             ptdstn = new ProfileTypeDefinition[1];
             ptdstn[0] = new ProfileTypeDefinition();
-            ptdstn[0].ProfileType = (ZbProfileType)0;
+            ptdstn[0].ProfileType = ZbProfileType.Standard;
             // SelectedValue is a boxed int IntervalPeriodId. It must be unboxed as int before it
             // is narrowed to byte for the enum.
             ptdstn[0].IntervalPeriod = (ZbProfileIntervalPeriod)(byte)(int)(cmbxIntervalPeriod.SelectedValue);
@@ -332,7 +332,7 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
                 Array.Resize(ref ptdstn, 2);
                 int count = ptdstn.Length - 1;
                 ptdstn[count] = new ProfileTypeDefinition();
-                ptdstn[count].ProfileType = (ZbProfileType)1;
+                ptdstn[count].ProfileType = ZbProfileType.Diagnostic;
 
                 ptdstn[count].IntervalPeriod = (ZbProfileIntervalPeriod)(byte)(int)(cmbxSIPDiagnostic.SelectedValue);
                 ptdstn[count].ParameterCodes = diagParaCodes.ToArray();
