@@ -889,9 +889,9 @@ namespace GBLiberty112
                 // The factor entry is a word index, and each word is 4 bytes. For example, a base
                 // of 0x1000 and a factor of 2 give a start address of 0x1008. The factor key is
                 // read with the indexer, so it must exist whenever addressTag does.
-                int iAddax = 4 * (int)BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic[addressfactor]), 0);
+                int iAddrOffset = 4 * (int)BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic[addressfactor]), 0);
                 int iAddr = (int)BufferUtils.ReadUInt32_BE(BufferUtils.HexToByteArray(globalData.mVarFileParametersdic[addressTag]), 0);
-                iAddr += iAddax;
+                iAddr += iAddrOffset;
                 byte[] bBufAddrTmp = new byte[4];
                 BufferUtils.WriteInt32_BE(bBufAddrTmp, 0, iAddr);
                 xmlTextWriter.WriteStartElement("Config");
