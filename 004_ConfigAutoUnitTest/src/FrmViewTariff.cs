@@ -112,8 +112,7 @@ namespace ConfigAutoUnitTest
         }
 
         private byte[] GetTariff(String aFileName) {
-            byte[] aTariffArray = LibUTT.LoadTariffFromFile(aFileName).ToArray();
-            return aTariffArray;
+            return LibUTT.LoadTariffFromFile(aFileName).ToArray();
         }
 
         private void compareToolStripMenuItem_Click(object sender, EventArgs e)

@@ -255,17 +255,13 @@ namespace ConfigViewPT.Frames
         private BreakPoint GetHighestBreakPoint()
         {
             _breakPointList.Sort(BreakPoint.Sorter);
-            BreakPoint maxBreakPoint = _breakPointList[_breakPointList.Count - 1];
-
-            return maxBreakPoint;
+            return _breakPointList[_breakPointList.Count - 1];
         }
 
         private BreakPoint GetLowestBreakPoint()
         {
             _breakPointList.Sort(BreakPoint.Sorter);
-            BreakPoint minBreakPoint = _breakPointList[0];
-
-            return minBreakPoint;
+            return _breakPointList[0];
         }
 
         /// <summary>

@@ -50,9 +50,7 @@ namespace ConfigViewSPM.Common
         {
             decimal configDecimals = ConfigViewSPM.Properties.Settings.Default.DisplayDigits;
 
-            decimal res = configDecimals;
-
-            return res;
+            return configDecimals;
         }
 
         private void ParseUnit(string unit)

@@ -61,9 +61,7 @@ namespace ConfigViewSPM.Common
         {
             decimal configDecimals = ConfigViewSPM.Properties.Settings.Default.DisplayDigits;
 
-            decimal res = configDecimals;
-
-            return res;
+            return configDecimals;
         }
 
         internal static string GetDisplayUnit(string unit)

@@ -818,20 +818,17 @@ namespace ConfigViewSPM.Frames.Config
 
         private bool ExistsInAutoMode(DisplayItem displayItem)
         {
-            bool result = ExistsInNodes(selectedDisplaysMtw.Nodes["autoNode"].Nodes, displayItem);
-            return result;
+            return ExistsInNodes(selectedDisplaysMtw.Nodes["autoNode"].Nodes, displayItem);
         }
 
         private bool ExistsInManualMode(DisplayItem displayItem)
         {
-            bool result = ExistsInNodes(selectedDisplaysMtw.Nodes["manualNode"].Nodes, displayItem);
-            return result;
+            return ExistsInNodes(selectedDisplaysMtw.Nodes["manualNode"].Nodes, displayItem);
         }
 
         private bool ExistsInFavouriteMode(DisplayItem displayItem)
         {
-            bool result = ExistsInNodes(selectedDisplaysMtw.Nodes["favouriteNode"].Nodes, displayItem);
-            return result;
+            return ExistsInNodes(selectedDisplaysMtw.Nodes["favouriteNode"].Nodes, displayItem);
         }
 
         private bool ExistsInNodes(TreeNodeCollection nodes, DisplayItem displayItem)
