@@ -357,7 +357,7 @@ namespace ValneVik
 
             // Create the child Frames/PlugIns
             _transducerInfoFrame = new TransducerInformationFrame();
-            ((TransducerInformationFrame)_transducerInfoFrame).MainFrameHolder = this;
+            _transducerInfoFrame.MainFrameHolder = this;
 
             _configurationSummaryFrame = new ReportViewerFrame();
 
@@ -1634,7 +1634,7 @@ namespace ValneVik
 
                 List<ReportParameter> reportParameters = new List<ReportParameter>();
                 reportParameters.Add(new ReportParameter("Caption", reportViewerFrame.Caption));
-                ((Microsoft.Reporting.WinForms.Report)reportViewerFrame.LocalReport).SetParameters(reportParameters);
+                reportViewerFrame.LocalReport.SetParameters(reportParameters);
 
                 TransducerFrame transducerFrame = GetTransducerFrame(this.treeNode.TreeView.SelectedNode);
                 // This check comes after the label branch has already used the transducer frame,
@@ -1651,7 +1651,7 @@ namespace ValneVik
 
                 if (discreteTransducer)
                 {
-                    ((TransducerInformationFrame)this._transducerInfoFrame).Lock_DiscreteTransducer();
+                    this._transducerInfoFrame.Lock_DiscreteTransducer();
                 }
             }
         }
@@ -1957,8 +1957,8 @@ namespace ValneVik
 
                             string productList = string.Format("\t{0}\t{1}\n", Properties.Resources.ConfigurationMessage1, Properties.Resources.ConfigurationMessage2);
 
-                            int channels = ((HardwareConfiguration)transducerFrame.Transducer.InternalsReader.AnalogueHardwareConfiguration).NumberOfOutputs;
-                            int tempChannels = ((HardwareConfiguration)tempTransducer.InternalsReader.AnalogueHardwareConfiguration).NumberOfOutputs;
+                            int channels = transducerFrame.Transducer.InternalsReader.AnalogueHardwareConfiguration.NumberOfOutputs;
+                            int tempChannels = tempTransducer.InternalsReader.AnalogueHardwareConfiguration.NumberOfOutputs;
                             // The loop runs over the connected meter's channel count only. If the
                             // file has more channels, the extra ones are not listed; if it has
                             // fewer, those rows show "NA".

@@ -598,7 +598,7 @@ namespace ValneVik.Frames
 			// The output count is read through a cast to HardwareConfiguration, which throws if
 			// AnalogueHardwareConfiguration is of another type. Each channel then adds one
 			// Hardware Type row and one Quantity row, with no number identifying the channel.
-			cellq.AddParagraph(((Evnevio.EvviFen.HardwareConfiguration)_transducer.InternalsReader.AnalogueHardwareConfiguration).NumberOfOutputs.ToString());
+			cellq.AddParagraph(_transducer.InternalsReader.AnalogueHardwareConfiguration.NumberOfOutputs.ToString());
 			for (int i = 0; i < _transducer.InternalsReader.AnalogueHardwareConfiguration.AnalogueChannels.Count; i++)
 			{
 				Row rowAnalog2 = tableGenExtender.AddRow();

@@ -230,8 +230,8 @@ namespace ValneVik.Frames
                     TransmitResult writeResult = new TransmitResult();
 
                     // "Unlock" the internal transducer by setting the UU string.
-                    writeResult.Add(tFrame.Transducer.WriteValues((UInt16)745,
-                        new UInt16[] { (UInt16)0xAAAA }));
+                    writeResult.Add(tFrame.Transducer.WriteValues(745,
+                        new UInt16[] { 0xAAAA }));
 
                     // End the connection
                     tFrame.Transducer.DisConnect();

@@ -190,7 +190,7 @@ namespace ValneVik.Frames.Config
 					// A read that succeeds does not mark a disconnected transducer as connected
 					// again.
 					transFrame.VisibleConnectionStatus = VisibleConnectionStatus.Connected;
-					((JalnoDor.CeweMCPlugIn) this).SetInstanceParameters();
+					this.SetInstanceParameters();
 				}
 			}
 			else if (_transmitResult.Includes(TransmitResults.trTimeout))
@@ -208,7 +208,7 @@ namespace ValneVik.Frames.Config
                         MessagePicture.Warning,
                         MessageFormButtons.Ok);
                     newMessageForm.ShowDialog();
-                    ((JalnoDor.CeweMCPlugIn)this).SetInstanceParameters();
+                    this.SetInstanceParameters();
                 }
 			}
 			else if (_transmitResult.Includes(TransmitResults.trError))
@@ -224,7 +224,7 @@ namespace ValneVik.Frames.Config
                         MessagePicture.Warning,
                         MessageFormButtons.Ok);
                     newMessageForm.ShowDialog();
-                    JalnoDor.CeweMCPlugIn ip = (JalnoDor.CeweMCPlugIn)this;
+                    JalnoDor.CeweMCPlugIn ip = this;
                     ip.SetInstanceParameters();
                 }
                 // The actual disconnect runs even if the status was already disconnected, as long

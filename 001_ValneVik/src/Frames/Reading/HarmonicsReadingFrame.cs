@@ -34,12 +34,12 @@ namespace ValneVik.Frames.Reading
             this.InitializeComponent();
             _transducer = transducer;
 
-            cbSignal.Items.Add((TSignalIx)TSignalIx.Uph1);
-            cbSignal.Items.Add((TSignalIx)TSignalIx.Uph2);
-            cbSignal.Items.Add((TSignalIx)TSignalIx.Uph3);
-            cbSignal.Items.Add((TSignalIx)TSignalIx.Iph1);
-            cbSignal.Items.Add((TSignalIx)TSignalIx.Iph2);
-            cbSignal.Items.Add((TSignalIx)TSignalIx.Iph3);
+            cbSignal.Items.Add(TSignalIx.Uph1);
+            cbSignal.Items.Add(TSignalIx.Uph2);
+            cbSignal.Items.Add(TSignalIx.Uph3);
+            cbSignal.Items.Add(TSignalIx.Iph1);
+            cbSignal.Items.Add(TSignalIx.Iph2);
+            cbSignal.Items.Add(TSignalIx.Iph3);
             cbSignal.SelectedIndex = 0;
             SetLanguage(Thread.CurrentThread.CurrentCulture);
         }
@@ -137,7 +137,7 @@ namespace ValneVik.Frames.Reading
         private void numMax_ValueChanged(object sender, EventArgs e)
         {
             // numMax is in percent; 1.0 becomes 0.01, which matches the default m_maxShownError.
-            m_maxShownError = (float)((float)numMax.Value / 100);
+            m_maxShownError = (float)numMax.Value / 100;
             UpdateLabels();
             this.Refresh();
         }
