@@ -168,7 +168,7 @@ namespace ConfigViewPT.Frames
                 {
                     //Ignore onDisconnect... because we are obviously connected anyway.
                     tf.VisibleConnectionStatus = VisibleConnectionStatus.Connected;
-                    ((JalnoDor.CeweMCPlugIn)this).SetInstanceParameters();
+                    this.SetInstanceParameters();
                 }
             }
             else
@@ -180,7 +180,7 @@ namespace ConfigViewPT.Frames
                     tf.Transducer.IsConnected == false)
                 {
                     tf.VisibleConnectionStatus = VisibleConnectionStatus.Disconnected;
-                    ((JalnoDor.CeweMCPlugIn)this).SetInstanceParameters();
+                    this.SetInstanceParameters();
                 }
                 //Ensure that the transducer is disconnected
                 if (tf.Transducer.IsConnected == true)

@@ -22,7 +22,7 @@ namespace ConfigViewPT.Frames
             }
             set
             {
-                BaseObject = (Transducer)value;
+                BaseObject = value;
             }
         }
 

@@ -385,8 +385,8 @@ namespace ConfigViewPT.Frames
             }
             else
             {
-                analogueOutput.OutputMinValue = (int)((KeyValuePair<int, string>)cboFirstOutValue.SelectedItem).Key;
-                analogueOutput.OutputMaxValue = (int)((KeyValuePair<int, string>)cboSecondOutValue.SelectedItem).Key;
+                analogueOutput.OutputMinValue = ((KeyValuePair<int, string>)cboFirstOutValue.SelectedItem).Key;
+                analogueOutput.OutputMaxValue = ((KeyValuePair<int, string>)cboSecondOutValue.SelectedItem).Key;
             }
             // This is the same midpoint rule as in GetParameters, here with the input midpoint
             // rounded to three places.
@@ -488,8 +488,8 @@ namespace ConfigViewPT.Frames
             FillCboMeasurand(_genConfig.MeasurmentType, _genConfig.FunctionType);
             FillFirstOutValue(Name, _genConfig.MeasurmentType, _genConfig.OutputType, _genConfig.MeasurementAccuracy, _analogueOutput.OutputMeasurand);
 
-            cboMeasurand.SelectedItem = new KeyValuePair<int, string>((int)_analogueOutput.OutputMeasurand, EnumCommonFunctions.GetEnumDescription((Enum)_analogueOutput.OutputMeasurand, resources));
-            cboLineParameter.SelectedItem = new KeyValuePair<int, string>((int)_analogueOutput.LineParameter, EnumCommonFunctions.GetEnumDescription((Enum)_analogueOutput.LineParameter, resources));
+            cboMeasurand.SelectedItem = new KeyValuePair<int, string>((int)_analogueOutput.OutputMeasurand, EnumCommonFunctions.GetEnumDescription(_analogueOutput.OutputMeasurand, resources));
+            cboLineParameter.SelectedItem = new KeyValuePair<int, string>((int)_analogueOutput.LineParameter, EnumCommonFunctions.GetEnumDescription(_analogueOutput.LineParameter, resources));
             _defaultOutputValues = Transducer.SetDefaultParameter(_genConfig.MeasurmentType, _genConfig.OutputType, (Enum_Measurand)cboMeasurand.SelectedValue, (Enum_LineParameter)cboLineParameter.SelectedValue, _opFreq, primaryCurrent, primaryVoltage, _measMethodWthWiring);
             
             CalculateMultiplierAndPrefix(_analogueOutput.OutputMeasurand);
@@ -779,7 +779,7 @@ namespace ConfigViewPT.Frames
             cboSecondOutValue.ValueMember = "Key";
 
             var secondOutputValue = (Enum_OutputRangeValue)((KeyValuePair<int, string>)cboSecondOutValue.SelectedItem).Key;
-            txtBreakPtOutValue.MinValue = float.Parse(MainFrame.GetDisplayFormat(CommonUIFunctions.CalculateBPValidationFactor((float)(int)firstOutputValue, (float)(int)secondOutputValue)));
+            txtBreakPtOutValue.MinValue = float.Parse(MainFrame.GetDisplayFormat(CommonUIFunctions.CalculateBPValidationFactor((int)firstOutputValue, (int)secondOutputValue)));
 
             if (measurand == Enum_Measurand.ActivePower || measurand == Enum_Measurand.ReactivePower)
             {
@@ -824,8 +824,8 @@ namespace ConfigViewPT.Frames
             {
                 var firstOutputValue = (Enum_OutputRangeValue)((KeyValuePair<int, string>)cboFirstOutValue.SelectedItem).Key;
                 var secondOutputValue = (Enum_OutputRangeValue)((KeyValuePair<int, string>)cboSecondOutValue.SelectedItem).Key;
-                txtBreakPtOutValue.MinValue = float.Parse(MainFrame.GetDisplayFormat(CommonUIFunctions.CalculateBPValidationFactor((float)(int)firstOutputValue, (float)(int)secondOutputValue)));
-                txtBreakPtOutValue.MaxValue = float.Parse(MainFrame.GetDisplayFormat(CommonUIFunctions.CalculateBPValidationFactor((float)(int)secondOutputValue)));
+                txtBreakPtOutValue.MinValue = float.Parse(MainFrame.GetDisplayFormat(CommonUIFunctions.CalculateBPValidationFactor((int)firstOutputValue, (int)secondOutputValue)));
+                txtBreakPtOutValue.MaxValue = float.Parse(MainFrame.GetDisplayFormat(CommonUIFunctions.CalculateBPValidationFactor((int)secondOutputValue)));
                 UpdateToolTip();
                 ChangeNotification(sender, e);
             }
@@ -1106,8 +1106,8 @@ namespace ConfigViewPT.Frames
             }
             else
             {
-                analogueOutput.OutputMinValue = (int)((KeyValuePair<int, string>)cboFirstOutValue.SelectedItem).Key;
-                analogueOutput.OutputMaxValue = (int)((KeyValuePair<int, string>)cboSecondOutValue.SelectedItem).Key;
+                analogueOutput.OutputMinValue = ((KeyValuePair<int, string>)cboFirstOutValue.SelectedItem).Key;
+                analogueOutput.OutputMaxValue = ((KeyValuePair<int, string>)cboSecondOutValue.SelectedItem).Key;
             }
             if (txtBreakPtInValue.IsValid)
             {

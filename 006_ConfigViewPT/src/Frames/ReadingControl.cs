@@ -221,7 +221,7 @@ namespace ConfigViewPT.Frames
         private void SetUnit(Enum_OutputType opType, Enum_Measurand _measurand, Enum_LineParameter _lineParameter)
         {
             IN_Unit = _prefix + CommonUIFunctions.GetMeasurandUnit(_measurand, _lineParameter);
-            OUT_Unit = (String)EnumCommonFunctions.GetEnumDescription(opType);
+            OUT_Unit = EnumCommonFunctions.GetEnumDescription(opType);
         }
 
         /// <summary>
