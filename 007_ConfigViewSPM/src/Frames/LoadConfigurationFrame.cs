@@ -64,7 +64,7 @@ namespace ConfigViewSPM.Frames
                 // A missing setting gives null, which Convert.ToBoolean turns into false, so
                 // normal product checking is the default.
                 bool autoUnitTest = Convert.ToBoolean(ConfigurationSettings.AppSettings["AutoUnitTest"]);
-                PanelMeterFrame panelFrame = MainFrame.GetMeterFrame(((JalnoDor.CeweMCPlugIn)_mainFrame).treeNode.TreeView.SelectedNode);
+                PanelMeterFrame panelFrame = MainFrame.GetMeterFrame(_mainFrame.treeNode.TreeView.SelectedNode);
                 // With no meter frame for the selected node, nothing is loaded and only the file
                 // label changes.
                 if (panelFrame != null)
@@ -149,12 +149,12 @@ namespace ConfigViewSPM.Frames
                     // Applies immediately rather than waiting for the apply button.
                     applyBtn_Click(sender, e);
 
-                    TreeNode meterTreeNode = ((JalnoDor.CeweMCPlugIn)panelFrame).treeNode;
+                    TreeNode meterTreeNode = panelFrame.treeNode;
                     // Assumes the meter node has a first child, and in normal mode that this child
                     // has a first child whose Tag is a plug-in; otherwise the null access lands in
                     // the catch below.
                     TreeNode treeNode = meterTreeNode.FirstNode;
-                    ((JalnoDor.CeweMCPlugIn)_mainFrame).treeNode.TreeView.SelectedNode = treeNode;
+                    _mainFrame.treeNode.TreeView.SelectedNode = treeNode;
                     if (!autoUnitTest)
                     {
                         TreeNode childNode = treeNode.FirstNode;
@@ -215,7 +215,7 @@ namespace ConfigViewSPM.Frames
         /// </summary>
         private void applyBtn_Click(object sender, EventArgs e)
         {
-            PanelMeterFrame panelFrame = MainFrame.GetMeterFrame(((JalnoDor.CeweMCPlugIn)_mainFrame).treeNode.TreeView.SelectedNode);
+            PanelMeterFrame panelFrame = MainFrame.GetMeterFrame(_mainFrame.treeNode.TreeView.SelectedNode);
 
             // The Modbus bit masks and LED code are reset before NewConfiguration, so no values
             // from an earlier configuration carry into the new one.
@@ -361,7 +361,7 @@ namespace ConfigViewSPM.Frames
                 // loaded straight away with no dialog.
                 if (libraryCommandLineArguments.FISPATLaunchCorrectly)
                 {
-                    if (libraryCommandLineArguments.FPATProductName == ((JalnoDor.CeweMCPlugIn)_mainFrame).Caption)
+                    if (libraryCommandLineArguments.FPATProductName == _mainFrame.Caption)
                     {
                         LoadFile(sender, e, libraryCommandLineArguments.FPATLoadTariffFileName);
                     }

@@ -771,7 +771,7 @@ namespace ConfigViewSPM.Frames
                             Int32 GroupNumber = Int32.Parse(sectionMultiParams.DisplayGroups[i].Number.ToString());
                             GroupNumber = GroupNumber & 0x000F;
                             Int32 uReading = Int32.Parse(sectionMultiParams.DisplayGroups[i].DisplayItems[j].Number.ToString());
-                            Int32 uReading1 = (Int32)GroupNumber << 12;
+                            Int32 uReading1 = GroupNumber << 12;
                             // An item number of 0x1000 or more overlaps the group nibble, because
                             // OR merges the two fields without masking the item.
                             Int32 _SusParam = uReading | uReading1;

@@ -286,7 +286,7 @@ namespace ConfigViewSPM.Frames.Actions
             {
                 this.btnInfo.Visible = true;
                 toolText = string.Empty;
-                toolText = string.Format("{0:.###}",(double)(this._commissioningInfo.SecondaryVoltage * Math.Sqrt(3)));
+                toolText = string.Format("{0:.###}",this._commissioningInfo.SecondaryVoltage * Math.Sqrt(3));
                 toolText = _secondaryVoltageInfo + toolText;
              }
 
@@ -382,7 +382,7 @@ namespace ConfigViewSPM.Frames.Actions
                     this.secondaryVoltageCbo.SelectedIndex = 2;
                     this.btnInfo.Visible = true;
                     toolText = string.Empty;
-                    toolText = string.Format("{0:.###}", (double)(InterpretValue(this.secondaryVoltageCbo) * Math.Sqrt(3)));
+                    toolText = string.Format("{0:.###}", InterpretValue(this.secondaryVoltageCbo) * Math.Sqrt(3));
                     toolText = _secondaryVoltageInfo + toolText;
                 }
             }
@@ -840,7 +840,7 @@ namespace ConfigViewSPM.Frames.Actions
             {
                 this.btnInfo.Visible = true;
                 toolText = string.Empty;
-                toolText = string.Format("{0:.###}", (double)(InterpretValue(this.secondaryVoltageCbo) * Math.Sqrt(3)));
+                toolText = string.Format("{0:.###}", InterpretValue(this.secondaryVoltageCbo) * Math.Sqrt(3));
                 toolText = _secondaryVoltageInfo + toolText;    
             }
             secondaryCurrentNud_ValueChanged(sender, e);
@@ -1237,7 +1237,7 @@ namespace ConfigViewSPM.Frames.Actions
                             {
                                 this.btnInfo.Visible = true;
                                 toolText = string.Empty;
-                                toolText = string.Format("{0:.###}", (double)(commissioningInfo.SecondaryVoltage * Math.Sqrt(3)));
+                                toolText = string.Format("{0:.###}", commissioningInfo.SecondaryVoltage * Math.Sqrt(3));
                                 toolText = _secondaryVoltageInfo + toolText;
                             }
                             // Use sCurrent values of nud field to do comparison as they are restricted
@@ -1645,13 +1645,13 @@ namespace ConfigViewSPM.Frames.Actions
             if (val >= 365)
             {
                 int year = (int)val / 365;
-                int month = (int)(val % 365) / (int)30;
+                int month = (int)(val % 365) / 30;
                 int days = (int)val - ((year * 365) + (month * 30));
                 lblRollOverDaysCount.Text = year.ToString() + " Years, " + month.ToString() + " Months and " + days.ToString() + " Days (approximate)";
             }
             else if (val >= 30)
             {
-                int month = (int)val / (int)30;
+                int month = (int)val / 30;
                 int days = (int)val % 30;
                 lblRollOverDaysCount.Text = month.ToString() + " Months and " + days.ToString() + " Days (approximate)";
             }

@@ -89,7 +89,7 @@ namespace ConfigViewSPM.Frames.Config
         public static implicit operator ListViewItem (BillingDateHelper bdh)
         {
             ListViewItem lvi = new ListViewItem(bdh.GetStringItems());
-            lvi.Tag = bdh as object;
+            lvi.Tag = bdh;
             return lvi;
         }
 

@@ -396,7 +396,7 @@ namespace ConfigViewSPM.Frames.Config
             // The selection is copied to an array first, because removing items while walking
             // SelectedItems would change that collection during the loop.
             Object[] selectedObjects = new Object[dSTDefinitionsLvw.SelectedItems.Count];
-            dSTDefinitionsLvw.SelectedItems.CopyTo((Array)selectedObjects, 0);
+            dSTDefinitionsLvw.SelectedItems.CopyTo(selectedObjects, 0);
             IEnumerable reverseSelected = selectedObjects.Reverse();
 
             foreach (ListViewItem item in selectedObjects)

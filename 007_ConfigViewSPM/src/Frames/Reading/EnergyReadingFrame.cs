@@ -757,7 +757,7 @@ namespace ConfigViewSPM.Frames.Reading
             // file name instead.
             if (serialNo == null)   // WP meters don't return serial number
             {
-                serialNo = ((CeweMCPlugIn)MainFrame.GetMeterFrame(this.treeNode)).Caption;
+                serialNo = MainFrame.GetMeterFrame(this.treeNode).Caption;
             }
             string fileNameBase = Properties.Resources.EnergyValuesFilename;
             // The serial number is inserted in brackets before the last dot of the base name. For

@@ -1445,7 +1445,7 @@ namespace ConfigViewSPM.Frames.Reading
             {
                 // If the meter reports no serial number, the meter frame caption is used so that
                 // the file name stays specific to that meter.
-                serialNumber = ((JalnoDor.CeweMCPlugIn)MainFrame.GetMeterFrame(base.treeNode)).Caption;
+                serialNumber = MainFrame.GetMeterFrame(base.treeNode).Caption;
             }
 
             string fileName = ConfigViewSPM.Properties.Resources.InstantValuesFilename;

@@ -243,7 +243,7 @@ namespace ConfigViewSPM.Frames.Reading
             string serialNumber = _panelMeter.GetSerialNumber();
             if (serialNumber == null)
             {
-                serialNumber = ((CeweMCPlugIn)MainFrame.GetMeterFrame(this.treeNode)).Caption;
+                serialNumber = MainFrame.GetMeterFrame(this.treeNode).Caption;
             }
             string baseName = Properties.Resources.LoadSurveyFilename;
             _fullPathFileName = Path.Combine(MainFrame.GetPlugInDirectory(),

@@ -262,7 +262,7 @@ namespace ConfigViewSPM.Frames.Reading
             // instead.
             if (meterIdentifier == null)
             {
-                meterIdentifier = ((JalnoDor.CeweMCPlugIn)MainFrame.GetMeterFrame(this.treeNode)).Caption;
+                meterIdentifier = MainFrame.GetMeterFrame(this.treeNode).Caption;
             }
             
             string fileName = Properties.Resources.MDCEventsValuesFileName;

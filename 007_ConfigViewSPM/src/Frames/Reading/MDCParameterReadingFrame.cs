@@ -320,7 +320,7 @@ namespace ConfigViewSPM.Frames.Reading
             // node names the file instead.
             if (filenamePortion == null)
             {
-                filenamePortion = ((CeweMCPlugIn)MainFrame.GetMeterFrame(base.treeNode)).Caption;
+                filenamePortion = MainFrame.GetMeterFrame(base.treeNode).Caption;
             }
 
             string fixedPortion = Properties.Resources.MDCParamValuesFileName;

@@ -755,7 +755,7 @@ namespace ConfigViewSPM.Frames.Reading
             {
                 // If the meter has no serial number, the frame caption is used instead, so the
                 // file name still stays unique for each meter.
-                serial = (((CeweMCPlugIn)MainFrame.GetMeterFrame(treeNode))).Caption;
+                serial = MainFrame.GetMeterFrame(treeNode).Caption;
             }
 
             string fileName = Resources.MaxMinValuesFilename;

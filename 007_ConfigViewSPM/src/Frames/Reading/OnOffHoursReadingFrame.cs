@@ -191,7 +191,7 @@ namespace ConfigViewSPM.Frames.Reading
       // Without a serial number, the meter frame caption is used so a filename can still be built.
       if (serialNumber == null) //SPARK readings aren't available. Continue anyway
       {
-        serialNumber = ((CeweMCPlugIn)MainFrame.GetMeterFrame(this.treeNode)).Caption;
+        serialNumber = MainFrame.GetMeterFrame(this.treeNode).Caption;
       }
 
       // Create the string combining the base name and serial number

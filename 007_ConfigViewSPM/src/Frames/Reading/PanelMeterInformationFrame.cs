@@ -115,7 +115,7 @@ namespace ConfigViewSPM.Frames.Reading
             string serialNumber = _panelMeter.GetSerialNumber();
             if (serialNumber == null)
             {
-                serialNumber = ((CeweMCPlugIn)MainFrame.GetMeterFrame(this.treeNode)).Caption;
+                serialNumber = MainFrame.GetMeterFrame(this.treeNode).Caption;
             }
             string baseName = Properties.Resources.MeterInfoFileName;
             _fullPathFileName = Path.Combine(MainFrame.GetPlugInDirectory(),

@@ -127,7 +127,7 @@ namespace ConfigViewSPM.Frames.Reading
             string serialNumber = _panelMeter.GetSerialNumber();
             if (serialNumber == null)
             {
-                serialNumber = ((CeweMCPlugIn)MainFrame.GetMeterFrame(this.treeNode)).Caption;
+                serialNumber = MainFrame.GetMeterFrame(this.treeNode).Caption;
             }
             string baseName = Properties.Resources.SystemConditionsValuesFileName;
             _fullPathFileName = Path.Combine(MainFrame.GetPlugInDirectory(),
