@@ -15,8 +15,8 @@ namespace ModBusMasterDll
         {
             // The native master is allocated raw and then initialised in place. Every allocation
             // here must be matched by the Destruct-then-delete pair in dm.
-            this.m_transMaster = ((TransducerMaster*)(ModBusMasterDll.Module1.@new(432u)));
-            ModBusMasterDll.Module1.TransducerMaster_Init(this.m_transMaster);
+            this.m_transMaster = ((TransducerMaster*)(ModBusMasterDll.TransducerMasterFunctions.@new(432u)));
+            ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_Init(this.m_transMaster);
         }
         #endregion
         #region Destructor
@@ -30,8 +30,8 @@ namespace ModBusMasterDll
             {
                 return;
             }
-            ModBusMasterDll.Module1.TransducerMaster_Destruct(this.m_transMaster);
-            ModBusMasterDll.Module1.delete(this.m_transMaster);
+            ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_Destruct(this.m_transMaster);
+            ModBusMasterDll.TransducerMasterFunctions.delete(this.m_transMaster);
             this.m_transMaster = null;
         }
         #endregion
@@ -45,7 +45,7 @@ namespace ModBusMasterDll
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool Open(string port, BaudRateT baudRate, StopBitsT stopBits, ParityT parity, [MarshalAs(UnmanagedType.U1)] bool rs485, uint rtsOffDelay, uint extraTimeout)
         {
-            return ModBusMasterDll.Module1.TransducerMaster_Open(this.m_transMaster, port, baudRate, stopBits, parity, rs485, rtsOffDelay, extraTimeout);
+            return ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_Open(this.m_transMaster, port, baudRate, stopBits, parity, rs485, rtsOffDelay, extraTimeout);
         }
         #endregion
 
@@ -55,7 +55,7 @@ namespace ModBusMasterDll
         /// </summary>
         public unsafe void Close()
         {
-            ModBusMasterDll.Module1.TransducerMaster_Close(this.m_transMaster);
+            ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_Close(this.m_transMaster);
         }
         #endregion
 
@@ -80,35 +80,35 @@ namespace ModBusMasterDll
             }
             // The native result is cast to ModbusErrT unchanged. Values outside the enum pass
             // through as they are.
-            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.Module1.TransducerMaster_ReadRegisters(this.m_transMaster, slaveAddress, vInputRegisters, startAddress, count, o_values, timeOut);
+            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_ReadRegisters(this.m_transMaster, slaveAddress, vInputRegisters, startAddress, count, o_values, timeOut);
             return ret;
         }
         #endregion
         #region Write Registers
         public unsafe ModbusErrT WriteRegisters(byte slaveAddress, ushort startAddress, ushort count, ushort* values, uint timeOut)
         {
-            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.Module1.TransducerMaster_WriteRegisters(this.m_transMaster, slaveAddress, startAddress, count, values, timeOut);
+            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_WriteRegisters(this.m_transMaster, slaveAddress, startAddress, count, values, timeOut);
             return ret;
         }
         #endregion
         #region Read Write Registers
         public unsafe ModbusErrT ReadWriteRegisters(byte slaveAddress, ushort writeStartAddress, ushort writeCount, ushort* writeValues, ushort readStartAddress, ushort readCount, ushort* readValues, uint timeOut)
         {
-            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.Module1.TransducerMaster_ReadWriteRegisters(this.m_transMaster, slaveAddress, writeStartAddress, writeCount, writeValues, readStartAddress, readCount, readValues, timeOut);
+            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_ReadWriteRegisters(this.m_transMaster, slaveAddress, writeStartAddress, writeCount, writeValues, readStartAddress, readCount, readValues, timeOut);
             return ret;
         }
         #endregion
         #region Read Coils
         public unsafe ModbusErrT ReadCoils(byte slaveAddress, ushort startAddress, ushort count, byte* o_values, uint timeOut)
         {
-            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.Module1.TransducerMaster_ReadCoils(this.m_transMaster, slaveAddress, startAddress, count, o_values, timeOut);
+            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_ReadCoils(this.m_transMaster, slaveAddress, startAddress, count, o_values, timeOut);
             return ret;
         }
         #endregion
         #region Write Coils
         public unsafe ModbusErrT WriteCoils(byte slaveAddress, ushort startAddress, ushort count, byte* values, uint timeOut)
         {
-            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.Module1.TransducerMaster_WriteCoils(this.m_transMaster, slaveAddress, startAddress, count, values, timeOut);
+            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_WriteCoils(this.m_transMaster, slaveAddress, startAddress, count, values, timeOut);
             return ret;
         }
 
@@ -116,7 +116,7 @@ namespace ModBusMasterDll
         #region Change Password
         public unsafe ModbusErrT ChangePwd(byte slaveAddress, sbyte* oldpwd, sbyte* newpwd, uint timeout)
         {
-            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.Module1.TransducerMaster_ChangePwd(this.m_transMaster, slaveAddress, oldpwd, newpwd, timeout);
+            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_ChangePwd(this.m_transMaster, slaveAddress, oldpwd, newpwd, timeout);
             return ret;
         }
         #endregion
@@ -126,14 +126,14 @@ namespace ModBusMasterDll
         /// </summary>
         public unsafe ModbusErrT BeginTrans(byte slaveAddress, sbyte* pwd, ushort* o_token, uint timeout)
         {
-            ModbusErrT ret = (ModbusErrT)Module1.TransducerMaster_BeginTrans(this.m_transMaster, slaveAddress, pwd, o_token, timeout);
+            ModbusErrT ret = (ModbusErrT)TransducerMasterFunctions.TransducerMaster_BeginTrans(this.m_transMaster, slaveAddress, pwd, o_token, timeout);
             return ret;
         }
         #endregion
         #region Commit Transaction
         public unsafe ModbusErrT CommitTrans(byte slaveAddress, ushort token, uint timeout)
         {
-            ModbusErrT ret = (ModbusErrT)Module1.TransducerMaster_CommitTrans(this.m_transMaster, slaveAddress, token, timeout);
+            ModbusErrT ret = (ModbusErrT)TransducerMasterFunctions.TransducerMaster_CommitTrans(this.m_transMaster, slaveAddress, token, timeout);
             return ret;
         }
 
@@ -143,7 +143,7 @@ namespace ModBusMasterDll
         /// </summary>
         public unsafe byte _exception_code()
         {
-            byte ret = ModBusMasterDll.Module1.TransducerMaster_GetExceptionCode(this.m_transMaster);
+            byte ret = ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_GetExceptionCode(this.m_transMaster);
             return ret;
         }
         #region IDisposable

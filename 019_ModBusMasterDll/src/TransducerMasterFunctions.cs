@@ -10,7 +10,7 @@ namespace ModBusMasterDll
     /// ModbusRtuMaster kept in a table under the pointer. The request functions return the
     /// numeric ModbusErrT that the wrapper casts.
     /// </summary>
-    internal static unsafe class Module1
+    internal static unsafe class TransducerMasterFunctions
     {
         private static readonly Dictionary<IntPtr, ModbusRtuMaster> s_masters = new Dictionary<IntPtr, ModbusRtuMaster>();
 
