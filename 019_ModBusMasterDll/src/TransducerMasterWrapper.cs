@@ -14,7 +14,7 @@ namespace ModBusMasterDll
         public unsafe TransducerMasterWrapper()
         {
             // The native master is allocated raw and then initialised in place. Every allocation
-            // here must be matched by the Destruct-then-delete pair in dm.
+            // here must be matched by the Destruct-then-delete pair in DestroyMaster.
             this.m_transMaster = ((TransducerMaster*)(ModBusMasterDll.TransducerMasterFunctions.@new(432u)));
             ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_Init(this.m_transMaster);
         }
@@ -24,7 +24,7 @@ namespace ModBusMasterDll
         /// The destruct call runs on the native object before delete frees its memory, so these two
         /// calls must stay in this order.
         /// </summary>
-        private unsafe void dm()
+        private unsafe void DestroyMaster()
         {
             if (this.m_transMaster == null)
             {
@@ -154,7 +154,7 @@ namespace ModBusMasterDll
         {
             if (disposing)
             {
-                dm();
+                DestroyMaster();
             }
         }
         public void Dispose()
