@@ -80,44 +80,38 @@ namespace ModBusMasterDll
             }
             // The native result is cast to ModbusErrT unchanged. Values outside the enum pass
             // through as they are.
-            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_ReadRegisters(this.m_transMaster, slaveAddress, vInputRegisters, startAddress, count, o_values, timeOut);
-            return ret;
+            return (ModbusErrT)ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_ReadRegisters(this.m_transMaster, slaveAddress, vInputRegisters, startAddress, count, o_values, timeOut);
         }
         #endregion
         #region Write Registers
         public unsafe ModbusErrT WriteRegisters(byte slaveAddress, ushort startAddress, ushort count, ushort* values, uint timeOut)
         {
-            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_WriteRegisters(this.m_transMaster, slaveAddress, startAddress, count, values, timeOut);
-            return ret;
+            return (ModbusErrT)ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_WriteRegisters(this.m_transMaster, slaveAddress, startAddress, count, values, timeOut);
         }
         #endregion
         #region Read Write Registers
         public unsafe ModbusErrT ReadWriteRegisters(byte slaveAddress, ushort writeStartAddress, ushort writeCount, ushort* writeValues, ushort readStartAddress, ushort readCount, ushort* readValues, uint timeOut)
         {
-            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_ReadWriteRegisters(this.m_transMaster, slaveAddress, writeStartAddress, writeCount, writeValues, readStartAddress, readCount, readValues, timeOut);
-            return ret;
+            return (ModbusErrT)ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_ReadWriteRegisters(this.m_transMaster, slaveAddress, writeStartAddress, writeCount, writeValues, readStartAddress, readCount, readValues, timeOut);
         }
         #endregion
         #region Read Coils
         public unsafe ModbusErrT ReadCoils(byte slaveAddress, ushort startAddress, ushort count, byte* o_values, uint timeOut)
         {
-            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_ReadCoils(this.m_transMaster, slaveAddress, startAddress, count, o_values, timeOut);
-            return ret;
+            return (ModbusErrT)ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_ReadCoils(this.m_transMaster, slaveAddress, startAddress, count, o_values, timeOut);
         }
         #endregion
         #region Write Coils
         public unsafe ModbusErrT WriteCoils(byte slaveAddress, ushort startAddress, ushort count, byte* values, uint timeOut)
         {
-            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_WriteCoils(this.m_transMaster, slaveAddress, startAddress, count, values, timeOut);
-            return ret;
+            return (ModbusErrT)ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_WriteCoils(this.m_transMaster, slaveAddress, startAddress, count, values, timeOut);
         }
 
         #endregion
         #region Change Password
         public unsafe ModbusErrT ChangePwd(byte slaveAddress, sbyte* oldpwd, sbyte* newpwd, uint timeout)
         {
-            ModbusErrT ret = (ModbusErrT)ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_ChangePwd(this.m_transMaster, slaveAddress, oldpwd, newpwd, timeout);
-            return ret;
+            return (ModbusErrT)ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_ChangePwd(this.m_transMaster, slaveAddress, oldpwd, newpwd, timeout);
         }
         #endregion
         #region Begin Transaction
@@ -126,15 +120,13 @@ namespace ModBusMasterDll
         /// </summary>
         public unsafe ModbusErrT BeginTrans(byte slaveAddress, sbyte* pwd, ushort* o_token, uint timeout)
         {
-            ModbusErrT ret = (ModbusErrT)TransducerMasterFunctions.TransducerMaster_BeginTrans(this.m_transMaster, slaveAddress, pwd, o_token, timeout);
-            return ret;
+            return (ModbusErrT)TransducerMasterFunctions.TransducerMaster_BeginTrans(this.m_transMaster, slaveAddress, pwd, o_token, timeout);
         }
         #endregion
         #region Commit Transaction
         public unsafe ModbusErrT CommitTrans(byte slaveAddress, ushort token, uint timeout)
         {
-            ModbusErrT ret = (ModbusErrT)TransducerMasterFunctions.TransducerMaster_CommitTrans(this.m_transMaster, slaveAddress, token, timeout);
-            return ret;
+            return (ModbusErrT)TransducerMasterFunctions.TransducerMaster_CommitTrans(this.m_transMaster, slaveAddress, token, timeout);
         }
 
         #endregion
@@ -143,8 +135,7 @@ namespace ModBusMasterDll
         /// </summary>
         public unsafe byte _exception_code()
         {
-            byte ret = ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_GetExceptionCode(this.m_transMaster);
-            return ret;
+            return ModBusMasterDll.TransducerMasterFunctions.TransducerMaster_GetExceptionCode(this.m_transMaster);
         }
         #region IDisposable
         /// <summary>
