@@ -8,15 +8,15 @@ namespace Evnevio.CryptoSystem {
             SymmetricAlgorithm symmAlg = cryptoType == CryptoSystems.DESCrypto ? (SymmetricAlgorithm)DES.Create() : Rijndael.Create();
             int keyLength = cryptoType == CryptoSystems.DESCrypto ? 8 : 16;
 
-            byte[] get = new byte[keyLength];
+            byte[] key = new byte[keyLength];
             byte[] iv = new byte[keyLength];
 
             for(int i=0; i<keyLength; i++) {
-                get[i] = _bytes[i];
+                key[i] = _bytes[i];
                 iv[i] = _ivBytes[i];
             }
 
-            transform = cryptoMode == CryptoMode.Encrypt ? symmAlg.CreateEncryptor(get, iv) : symmAlg.CreateDecryptor(get, iv);
+            transform = cryptoMode == CryptoMode.Encrypt ? symmAlg.CreateEncryptor(key, iv) : symmAlg.CreateDecryptor(key, iv);
 
             return transform;
         }
