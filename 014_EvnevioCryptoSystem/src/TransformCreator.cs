@@ -4,7 +4,6 @@ namespace Evnevio.CryptoSystem {
     internal class TransformCreator {
 
         public static ICryptoTransform GetTransform(CryptoSystems cryptoType, CryptoMode cryptoMode) {
-            ICryptoTransform transform = null;
             SymmetricAlgorithm symmAlg = cryptoType == CryptoSystems.DESCrypto ? (SymmetricAlgorithm)DES.Create() : Rijndael.Create();
             int keyLength = cryptoType == CryptoSystems.DESCrypto ? 8 : 16;
 
@@ -16,9 +15,7 @@ namespace Evnevio.CryptoSystem {
                 iv[i] = _ivBytes[i];
             }
 
-            transform = cryptoMode == CryptoMode.Encrypt ? symmAlg.CreateEncryptor(key, iv) : symmAlg.CreateDecryptor(key, iv);
-
-            return transform;
+            return cryptoMode == CryptoMode.Encrypt ? symmAlg.CreateEncryptor(key, iv) : symmAlg.CreateDecryptor(key, iv);
         }
 
 
