@@ -206,8 +206,8 @@ namespace Secure.Commissioning.Controller
             string userFolderPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             // If the setting holds an absolute path, Path.Combine uses it alone.
             string scaleFilepath = Path.Combine(userFolderPath, Settings.Default.ScalingParameter_File);
-            XMLOperations xmlOpmutations = new XMLOperations(scaleFilepath);
-            return xmlOpmutations.GetFACDI(aPower);
+            XMLOperations xmlOperations = new XMLOperations(scaleFilepath);
+            return xmlOperations.GetFACDI(aPower);
         }
 
         /// <summary>
