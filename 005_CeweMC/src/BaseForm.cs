@@ -508,11 +508,11 @@ namespace CeweMC
                     }
                     if (argument.ToUpper().Contains(@"TRANSDUCER-PT"))
                     {
-                        Transducer_cmdLine oobj;
+                        Transducer_cmdLine transducerCommandLine;
                         try
                         {
-                            oobj = new Transducer_cmdLine(args[1],args[2]);
-                            oobj.ShowDialog();
+                            transducerCommandLine = new Transducer_cmdLine(args[1],args[2]);
+                            transducerCommandLine.ShowDialog();
                             return;
                         }
                         catch (Exception)
@@ -583,8 +583,8 @@ namespace CeweMC
 
 
                 
-                XmlNode rootPlugInsNode = doc.SelectSingleNode("//Language");
-                string culture = rootPlugInsNode.InnerText;
+                XmlNode languageNode = doc.SelectSingleNode("//Language");
+                string culture = languageNode.InnerText;
                 switch (culture)
                 {
                     case "en-GB":
