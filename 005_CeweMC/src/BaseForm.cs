@@ -404,7 +404,7 @@ namespace CeweMC
                     )
                 {
                     toolsToolStripMenuItem.Visible = false;
-                    if (JalnoDor.BaseListboxFrame.BaseProductCode == 2)
+                    if (JalnoDor.BaseListboxFrame.BaseProductCode == MCUBEDPRODUCTCODE)
                     {
                         showToolStripMenuItem.Visible = false;
                     }
@@ -562,7 +562,7 @@ namespace CeweMC
                 InitializeConfigWithCurrentVersion();
                 string path = Path.Combine(GetPath(), "Config.xml");
                 #region ProductGroup
-                if (JalnoDor.BaseListboxFrame.BaseProductCode == 2)
+                if (JalnoDor.BaseListboxFrame.BaseProductCode == MCUBEDPRODUCTCODE)
                 {
                     string xmlFileName = "Grid.xml";
                     string folderName = "31-ModemConfigurationFolder";
@@ -1428,7 +1428,7 @@ namespace CeweMC
                 settings.Indent = true;
                 string path = Path.Combine(GetPath(), "Config.xml");
 				#region
-                if (JalnoDor.BaseListboxFrame.BaseProductCode == 2)
+                if (JalnoDor.BaseListboxFrame.BaseProductCode == MCUBEDPRODUCTCODE)
                 {
                     string folderName = "31-ModemConfigurationFolder";
                     path = ObteVan.LibraryRegistery.GetDatabasePath("", folderName) + "Grid.xml"; // To get "Grid.xml" file path
