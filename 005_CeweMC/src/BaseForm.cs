@@ -1131,9 +1131,7 @@ namespace CeweMC
             selectedPlugIn.StatusPanel = mainStatusStrip;
             if (this.treeView.TopNode != null)
             {
-                string Navpath = string.Empty;
-                Navpath = GetTreeViewNavigationPath(treeView.SelectedNode);
-                treeViewAddresslabel.Text = Navpath;
+                treeViewAddresslabel.Text = GetTreeViewNavigationPath(treeView.SelectedNode);
             }
         }
 
