@@ -107,8 +107,7 @@ namespace JalnoDor
     {
       get
       {
-        string s = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).LocalPath);
-        return s;
+        return Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).LocalPath);
       }
 
     }
@@ -117,8 +116,7 @@ namespace JalnoDor
     public virtual string GetPath()
     {
 			// Location is a plain file system path to the assembly that holds this base class.
-			string s = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-			return s;
+			return Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 		}
 
     /// <summary>
