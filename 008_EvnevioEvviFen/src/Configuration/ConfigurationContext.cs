@@ -121,8 +121,7 @@ namespace Evnevio.EvviFen.Configuration
         /// </summary>
         public static bool Equals(ConfigurationContext cntx1, ConfigurationContext cntx2)
         {
-            bool _equal = true;
-            return _equal;
+            return true;
         }
     }
 }
