@@ -226,7 +226,7 @@ namespace JalnoDor
 			// This is skipped unless both the delegate and the items have been set.
 			if (this.SetMenu != null && _toolStripItems != null)
 			{
-				this.SetMenu((bool)(this.Visible), _toolStripItems);
+				this.SetMenu(this.Visible, _toolStripItems);
 			}
 			base.OnVisibleChanged (e);
 		}
