@@ -47,14 +47,14 @@ namespace Evnevio.EvviFen
         #region Constructors (4) 
         public TransducerMessage(ModBusHoldingRegister startAddress, TransactionOperation transactionOperation)
         {
-            _transactionOperation = (TransactionOperation) transactionOperation;
+            _transactionOperation = transactionOperation;
             _startAddress = (ushort) startAddress;
         }
 
 
         public TransducerMessage(ushort startAddress, TransactionOperation transactionOperation)
         {
-            _transactionOperation = (TransactionOperation) transactionOperation;
+            _transactionOperation = transactionOperation;
             _startAddress = startAddress;
         }
 

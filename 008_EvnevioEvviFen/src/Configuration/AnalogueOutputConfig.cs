@@ -89,7 +89,7 @@ namespace Evnevio.EvviFen.Configuration
                 if ((int)_analogueOutput[i].Quantity > 1)
                     transducerMessage.Parameters.Add((ushort)_analogueOutput[i].QValueX);
                 else
-                    transducerMessage.Parameters.Add((ushort)0);
+                    transducerMessage.Parameters.Add(0);
             }
 
             // Errors accumulate in one result. The check after each stage stops before the next
@@ -306,7 +306,7 @@ namespace Evnevio.EvviFen.Configuration
 
                 if (_analogueOutput[i].Quantity != AnalogueOutputQuantity.Inactive)
                 {
-                    transducerReadMessage = new TransducerReadMessage(GetBreakPointRegister(i + 1), (ushort)(9 * 2));
+                    transducerReadMessage = new TransducerReadMessage(GetBreakPointRegister(i + 1), 9 * 2);
 
                     Error.Add(persist.Read(ref transducerReadMessage));
 
@@ -367,7 +367,7 @@ namespace Evnevio.EvviFen.Configuration
             {
                 for (int i = 0; i < NumberOfOutputs; i++)
                 {
-                    transducerReadMessage = new TransducerReadMessage(GetVirtualBreakPointRegister(i + 1), (ushort)(2 * 2));
+                    transducerReadMessage = new TransducerReadMessage(GetVirtualBreakPointRegister(i + 1), 2 * 2);
 
                     Error.Add(persist.Read(ref transducerReadMessage));
 

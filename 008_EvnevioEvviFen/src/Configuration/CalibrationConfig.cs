@@ -1037,7 +1037,7 @@ namespace Evnevio.EvviFen.Configuration
 			// by the per-phase tables.
 			for( int i = 0; i < _commonCalibrationFrequency.Length; i++ )
 			{
-				_commonCalibrationFrequency[i] = (ushort)0x8000;
+				_commonCalibrationFrequency[i] = 0x8000;
 			}
 
 			// The bound is taken from one table and applied to all 24 per-phase tables. Any of
@@ -1083,11 +1083,11 @@ namespace Evnevio.EvviFen.Configuration
 			// Each of them must be at least that long.
 			for( int i = 0; i < _commonCalibrationBreakpointsAnalogOutput.Length; i++ )
 			{
-				_commonCalibrationBreakpointsAnalogOutput[i] = (ushort)0x8000;
-				_calibrationAnalogOutput1[i] = (ushort)0;
-				_calibrationAnalogOutput2[i] = (ushort)0;
-				_calibrationAnalogOutput3[i] = (ushort)0;
-				_calibrationAnalogOutput4[i] = (ushort)0;
+				_commonCalibrationBreakpointsAnalogOutput[i] = 0x8000;
+				_calibrationAnalogOutput1[i] = 0;
+				_calibrationAnalogOutput2[i] = 0;
+				_calibrationAnalogOutput3[i] = 0;
+				_calibrationAnalogOutput4[i] = 0;
 			}
 			// The offsets are scalars outside the loop, so each one is cleared on its own.
 			_calibrationAnalogOutput1Offset = 0;

@@ -287,7 +287,7 @@ namespace Evnevio.EvviFen.Configuration
                     uStopBits = 2;
                     break;
             }
-            message.Parameters.Add((ushort)uStopBits);
+            message.Parameters.Add(uStopBits);
 
             // Parity
             ushort uParity = 0;
@@ -304,7 +304,7 @@ namespace Evnevio.EvviFen.Configuration
                     uParity = 3;
                     break;
             }
-            message.Parameters.Add((ushort)uParity);
+            message.Parameters.Add(uParity);
 
 
             // ModBus address & Response-Delay

@@ -265,7 +265,7 @@ namespace Evnevio.EvviFen.Configuration
                     TransactionOperation.BeginTransaction);
 
             transducerMessage.Parameters.Add((ushort)_measuringMethod);
-            transducerMessage.Parameters.Add((ushort)(_integrationTimeMD));
+            transducerMessage.Parameters.Add(_integrationTimeMD);
 
             transmitResult.Add(persist.Write(transducerMessage));
 

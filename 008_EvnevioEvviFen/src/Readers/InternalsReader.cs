@@ -26,10 +26,10 @@ namespace Evnevio.EvviFen.Readers
 		private ushort _OTPVersion = 0;
         private AuxConfiguration _auxConfiguration = new AuxConfiguration();
         private FirmwareVersion _firmwareVersion = new FirmwareVersion();
-        private AnalogueHardwareConfiguration _analogueHardwareConfiguration = new AnalogueHardwareConfiguration(new ushort[] { (ushort)0x1400, (ushort)0x1400, (ushort)0x1400, (ushort)0x1400 });
-        private DigitalHardwareConfiguration _digitalHardwareConfiguration = new DigitalHardwareConfiguration( (ushort)0x1100);
-		private CommChannelConfiguration _commChannelConfiguration = new CommChannelConfiguration((ushort)0x21);
-        private ClassConfiguration _classNumber = new ClassConfiguration((ushort)2);
+        private AnalogueHardwareConfiguration _analogueHardwareConfiguration = new AnalogueHardwareConfiguration(new ushort[] { 0x1400, 0x1400, 0x1400, 0x1400 });
+        private DigitalHardwareConfiguration _digitalHardwareConfiguration = new DigitalHardwareConfiguration( 0x1100);
+		private CommChannelConfiguration _commChannelConfiguration = new CommChannelConfiguration(0x21);
+        private ClassConfiguration _classNumber = new ClassConfiguration(2);
         private ushort _protocolNumber = 1;
         private ProductTypeConfiguration _producttype = new ProductTypeConfiguration();
 		private ushort _firmwareBranch = 0;
@@ -237,11 +237,11 @@ namespace Evnevio.EvviFen.Readers
 				     
 
 				}
-				else if(((int)_analogueHardwareConfiguration.AnalogueChannels[0].HardwareType == 0)
+				else if((_analogueHardwareConfiguration.AnalogueChannels[0].HardwareType == 0)
 				    && (_analogueHardwareConfiguration.AnalogueChannels[0].Quantity == 20)
-					    && ((int)_analogueHardwareConfiguration.AnalogueChannels[1].HardwareType == 0)
+					    && (_analogueHardwareConfiguration.AnalogueChannels[1].HardwareType == 0)
 					    && (_analogueHardwareConfiguration.AnalogueChannels[1].Quantity == 20)
-					    && ((int)_analogueHardwareConfiguration.AnalogueChannels[2].HardwareType == 0)
+					    && (_analogueHardwareConfiguration.AnalogueChannels[2].HardwareType == 0)
 					    && (_analogueHardwareConfiguration.AnalogueChannels[2].Quantity == 5)
 					    && ((_analogueHardwareConfiguration.AnalogueChannels[3].HardwareType == AnalogueHardwareType.Volt)
 					    && (_analogueHardwareConfiguration.AnalogueChannels[3].Quantity == 10)))
@@ -661,11 +661,11 @@ namespace Evnevio.EvviFen.Readers
 			_developmentBuild = false;
 			_revision = 0;
 			_OTPVersion = 0;
-			_classNumber = new ClassConfiguration((ushort)2);
+			_classNumber = new ClassConfiguration(2);
 			_producttype = new ProductTypeConfiguration();
-            _analogueHardwareConfiguration = new AnalogueHardwareConfiguration(new ushort[] { (ushort)0x1400, (ushort)0x1400, (ushort)0x1400, (ushort)0x1400 });
-            _digitalHardwareConfiguration = new DigitalHardwareConfiguration((ushort)0x1100);
-			_commChannelConfiguration = new CommChannelConfiguration((ushort)0x21);
+            _analogueHardwareConfiguration = new AnalogueHardwareConfiguration(new ushort[] { 0x1400, 0x1400, 0x1400, 0x1400 });
+            _digitalHardwareConfiguration = new DigitalHardwareConfiguration(0x1100);
+			_commChannelConfiguration = new CommChannelConfiguration(0x21);
 			_firmwareBranch = 0;
 			_portIndex = 0;
 			_serialNumber = 0;
