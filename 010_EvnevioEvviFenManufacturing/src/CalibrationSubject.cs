@@ -736,7 +736,7 @@ namespace Evnevio.EvviFen.Manufacturing
             // seconds and polls again, so the lock must still hold after the settle time.
             while ((data[1] != 1) && (DateTime.Now < begin))
             {
-                if (!this.Transducer.ReadValues((ushort)264, data, true).Success()) 
+                if (!this.Transducer.ReadValues(264, data, true).Success()) 
                 {
                     throw new Exception("Communication error");
                 }
@@ -747,7 +747,7 @@ namespace Evnevio.EvviFen.Manufacturing
             begin = DateTime.Now.AddSeconds(5);
             while ((data[1] != 1) && (DateTime.Now < begin ))
             {
-                if (!this.Transducer.ReadValues((ushort)264, data, true).Success())
+                if (!this.Transducer.ReadValues(264, data, true).Success())
                 {
                     throw new Exception("Communication error");
                 }
@@ -783,18 +783,18 @@ namespace Evnevio.EvviFen.Manufacturing
 
             // Saves the current mode so RestoreLock can put it back. Mode 2 is then written,
             // followed by the signal index.
-            Transducer.ReadValues((ushort)1288, data, false);
+            Transducer.ReadValues(1288, data, false);
             _phaseLockMode = data[0];
             data[0] = 2;
-            Transducer.WriteValues((ushort)1288, data);
+            Transducer.WriteValues(1288, data);
             data[0] = (ushort) signalIx;
-            Transducer.WriteValues((ushort)1289, data);
+            Transducer.WriteValues(1289, data);
         }
         private void RestoreLock()
         {
             ushort[] data = new ushort[1];
             data[0] = _phaseLockMode;
-            Transducer.WriteValues((ushort)1288, data);
+            Transducer.WriteValues(1288, data);
         }
 
         private void ReadVirtualInputRegisters(out double[] values)
