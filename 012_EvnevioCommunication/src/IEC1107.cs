@@ -131,7 +131,7 @@ namespace Evnevio.Communication
                 }
                 _response.Append((char)rc);
             }
-            while (rc != (int)('\n'));//Hasta que no llegue el caracter de fin de linea
+            while (rc != '\n');//Hasta que no llegue el caracter de fin de linea
 
             //segundo request
             if (_response.Length < 5)

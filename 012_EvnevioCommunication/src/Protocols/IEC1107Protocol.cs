@@ -82,7 +82,7 @@ namespace Evnevio.Communication.Protocols
                     throw new IOException(Resources.NoAnswer);
                 }
                 sb.Append((char)rc);
-            } while (rc != (int)('\n'));//Hasta que no llegue el caracter de fin de linea
+            } while (rc != '\n');//Hasta que no llegue el caracter de fin de linea
 
             // Segundo request
             if (sb.Length < 5)
