@@ -272,12 +272,12 @@ namespace Evnevio.Components.Graphic
 			// and radius 71 give 14.2. A zero Nominal leaves 1 pixel per unit.
 			double iRatio = 1;
 			if(Current.Nominal != 0)
-				iRatio = (double)radius/Current.Nominal;
+				iRatio = radius/Current.Nominal;
 			if(_measuringMode == MeasuringMode.evnevioAC_Elite165)
 			{
 				double uRatio = 1;
 				if(Voltage.Nominal != 0)
-					uRatio = (double)radius/Voltage.Nominal;
+					uRatio = radius/Voltage.Nominal;
 
 				if(Voltage.Harmonic_L1.Amplitude > _voltageFilter)
 				{
@@ -315,7 +315,7 @@ namespace Evnevio.Components.Graphic
 			{
 				double uRatio = 1;
 				if(Voltage.Nominal != 0)
-					uRatio = (double)radius/Voltage.Nominal;
+					uRatio = radius/Voltage.Nominal;
 				if(Voltage.Harmonic_L1.Amplitude > _voltageFilter)
 				{
 					DrawHelpLine(canvas, computedCenter, radius, Voltage.Harmonic_L1.Angle, Color.LightSalmon);
@@ -352,7 +352,7 @@ namespace Evnevio.Components.Graphic
 			{
 				double uRatio = 1;
 				if(Voltage.Nominal != 0)
-					uRatio = (double)radius/(Voltage.Nominal/2)*System.Math.Cos(Math.PI/6);
+					uRatio = radius/(Voltage.Nominal/2)*System.Math.Cos(Math.PI/6);
 				double uL1 = Voltage.Harmonic_L1.Amplitude;
 				double uL2 = Voltage.Harmonic_L2.Amplitude;
 				double uL3 = Voltage.Harmonic_L3.Amplitude;
@@ -497,8 +497,8 @@ namespace Evnevio.Components.Graphic
 		private void DrawHelpLine(Graphics canvas, Point start, int length, double direction, Color color)
 		{
 			Point finish = new Point();
-			finish.X = start.X + (int)((double)length*System.Math.Cos(direction));
-			finish.Y = start.Y - (int)((double)length*System.Math.Sin(direction));
+			finish.X = start.X + (int)(length*System.Math.Cos(direction));
+			finish.Y = start.Y - (int)(length*System.Math.Sin(direction));
 			Pen pen = new Pen(color);
 			canvas.DrawLine(pen, start, finish);
 		}
@@ -506,8 +506,8 @@ namespace Evnevio.Components.Graphic
 		private void DrawArrow(Graphics canvas, Point start, int circleRadius, int length, double direction, string text, Color color)
 		{
 			Point[] arrowPnt = new Point[3];
-			arrowPnt[0].X = start.X + (int)((double)length*System.Math.Cos(direction));
-			arrowPnt[0].Y = start.Y - (int)((double)length*System.Math.Sin(direction));
+			arrowPnt[0].X = start.X + (int)(length*System.Math.Cos(direction));
+			arrowPnt[0].Y = start.Y - (int)(length*System.Math.Sin(direction));
 			Pen pen = new Pen(color);
 			pen.Width = 2;
 			canvas.DrawLine(pen, start, arrowPnt[0]);
