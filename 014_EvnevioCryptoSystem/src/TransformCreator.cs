@@ -4,7 +4,7 @@ namespace Evnevio.CryptoSystem {
     internal class TransformCreator {
 
         public static ICryptoTransform GetTransform(CryptoSystems cryptoType, CryptoMode cryptoMode) {
-            SymmetricAlgorithm symmAlg = cryptoType == CryptoSystems.DESCrypto ? (SymmetricAlgorithm)DES.Create() : Rijndael.Create();
+            SymmetricAlgorithm symmAlg = cryptoType == CryptoSystems.DESCrypto ? DES.Create() : Rijndael.Create();
             int keyLength = cryptoType == CryptoSystems.DESCrypto ? 8 : 16;
 
             byte[] key = new byte[keyLength];
