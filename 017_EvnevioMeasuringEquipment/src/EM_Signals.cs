@@ -38,7 +38,7 @@ namespace Evnevio.MeasuringEquipment
 
         IEnumerator<Harmonic> IEnumerable<Harmonic>.GetEnumerator()
         {
-            return (IEnumerator<Harmonic>)_harmonicList.GetEnumerator();
+            return _harmonicList.GetEnumerator();
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
@@ -645,7 +645,7 @@ namespace Evnevio.MeasuringEquipment
         {
             // foreach over Signals works through this method. The non-generic enumerator and the
             // other list members throw.
-            return (IEnumerator<Signal>)_signalList.GetEnumerator();
+            return _signalList.GetEnumerator();
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
