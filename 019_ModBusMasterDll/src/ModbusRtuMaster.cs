@@ -204,7 +204,7 @@ namespace ModBusMasterDll
             ushort* registers = stackalloc ushort[2 * (1 + PasswordCharacters / 2)];
             PutPassword(oldpwd, registers);
             PutPassword(newpwd, registers + 1 + PasswordCharacters / 2);
-            return WriteRegisters(slaveAddress, PasswordLengthRegister, (ushort)(2 * (1 + PasswordCharacters / 2)), registers, timeout);
+            return WriteRegisters(slaveAddress, PasswordLengthRegister, 2 * (1 + PasswordCharacters / 2), registers, timeout);
         }
 
         internal ModbusErrT BeginTrans(byte slaveAddress, sbyte* pwd, ushort* o_token, uint timeout)
@@ -215,7 +215,7 @@ namespace ModBusMasterDll
             }
             ushort* registers = stackalloc ushort[1 + PasswordCharacters / 2];
             PutPassword(pwd, registers);
-            return ReadWriteRegisters(slaveAddress, PasswordLengthRegister, (ushort)(1 + PasswordCharacters / 2), registers, TransactionTokenRegister, 1, o_token, timeout);
+            return ReadWriteRegisters(slaveAddress, PasswordLengthRegister, 1 + PasswordCharacters / 2, registers, TransactionTokenRegister, 1, o_token, timeout);
         }
 
         internal ModbusErrT CommitTrans(byte slaveAddress, ushort token, uint timeout)
