@@ -1431,27 +1431,27 @@ namespace PTransducer
 
                 // Convert.ToInt32 on 8 hex digits reads values above 7FFFFFFF as negative
                 // two's-complement numbers, so negative ranges such as -20 survive the round trip.
-                double value = (double)Convert.ToInt32(BlockData.Substring(16, 8), 16);
+                double value = Convert.ToInt32(BlockData.Substring(16, 8), 16);
                 // Output values are only scaled by the factor. For example, a raw 4000 with a
                 // factor of 1000 gives 4.
                 _inputOutputConfig.AnalogueOutput[index].OutputMinValue = value / _inputOutputConfig.MultiplicationFactor;
 
-                value = (double)Convert.ToInt32(BlockData.Substring(24, 8), 16);
+                value = Convert.ToInt32(BlockData.Substring(24, 8), 16);
                 _inputOutputConfig.AnalogueOutput[index].OutputMaxValue = value / _inputOutputConfig.MultiplicationFactor;
 
-                value = (double)Convert.ToInt32(BlockData.Substring(32, 8), 16);
+                value = Convert.ToInt32(BlockData.Substring(32, 8), 16);
                 // Input values are converted back to primary units: raw × ratio / (factor ×
                 // unitFactor × multiplier), rounded to 3 decimals. For example, a current with raw
                 // 5000, CT ratio 20, factor 1000, unitFactor 1000 and multiplier 0.001 gives 5000
                 // × 20 / 1000 = 100. This is the inverse of WriteAnalogoutput.
                 _inputOutputConfig.AnalogueOutput[index].InputBreakpoint = Math.Round((value * ratio / (_inputOutputConfig.MultiplicationFactor * UnitFactor * multiplier)), 3);
 
-                value = (double)Convert.ToInt32(BlockData.Substring(40, 8), 16);
+                value = Convert.ToInt32(BlockData.Substring(40, 8), 16);
                 _inputOutputConfig.AnalogueOutput[index].OutputBreakpoint = Math.Round((value / (_inputOutputConfig.MultiplicationFactor)), 3);
 
-                value = (double)Convert.ToInt32(BlockData.Substring(48, 8), 16);
+                value = Convert.ToInt32(BlockData.Substring(48, 8), 16);
                 _inputOutputConfig.AnalogueOutput[index].InputMinValue = Math.Round((value * ratio / (_inputOutputConfig.MultiplicationFactor * UnitFactor * multiplier)), 3);
-                value = (double)Convert.ToInt32(BlockData.Substring(56, 8), 16);
+                value = Convert.ToInt32(BlockData.Substring(56, 8), 16);
                 _inputOutputConfig.AnalogueOutput[index].InputMaxValue = Math.Round((value * ratio / (_inputOutputConfig.MultiplicationFactor * UnitFactor * multiplier)), 3);
                 // The prefix text comes out of CalculateMultiplier through the ref parameter, so
                 // it matches the scaling just applied.
@@ -1554,29 +1554,29 @@ namespace PTransducer
                     {
                         case Enum_NoOfOutput.Four:
                             FileLogger.WriteLog("Analogue Output1 Configuration");
-                            UpdateAnalogoutput((byte)0, ReadBlock(Enum_Blocks.FDCP_BLOCK_CH1, 32));
+                            UpdateAnalogoutput(0, ReadBlock(Enum_Blocks.FDCP_BLOCK_CH1, 32));
                             FileLogger.WriteLog("Analogue Output2 Configuration");
-                            UpdateAnalogoutput((byte)1, ReadBlock(Enum_Blocks.FDCP_BLOCK_CH2, 32));
+                            UpdateAnalogoutput(1, ReadBlock(Enum_Blocks.FDCP_BLOCK_CH2, 32));
                             FileLogger.WriteLog("Analogue Output3 Configuration");
                             // Array index 3 is filled from the CH4 block and index 2 from the CH3
                             // block. The write side stores index 2 and 3 at its own fixed block
                             // ids.
-                            UpdateAnalogoutput((byte)3, ReadBlock(Enum_Blocks.FDCP_BLOCK_CH4, 32));
+                            UpdateAnalogoutput(3, ReadBlock(Enum_Blocks.FDCP_BLOCK_CH4, 32));
                             FileLogger.WriteLog("Analogue Output4 Configuration");
-                            UpdateAnalogoutput((byte)2, ReadBlock(Enum_Blocks.FDCP_BLOCK_CH3, 32));
+                            UpdateAnalogoutput(2, ReadBlock(Enum_Blocks.FDCP_BLOCK_CH3, 32));
                             break;
 
                         case Enum_NoOfOutput.Two:
                             FileLogger.WriteLog("Analogue Output1 Configuration");
-                            UpdateAnalogoutput((byte)0, ReadBlock(Enum_Blocks.FDCP_BLOCK_CH1, 32));
+                            UpdateAnalogoutput(0, ReadBlock(Enum_Blocks.FDCP_BLOCK_CH1, 32));
                             FileLogger.WriteLog("Analogue Output2 Configuration");
-                            UpdateAnalogoutput((byte)1, ReadBlock(Enum_Blocks.FDCP_BLOCK_CH2, 32));
+                            UpdateAnalogoutput(1, ReadBlock(Enum_Blocks.FDCP_BLOCK_CH2, 32));
                             break;
 
 
                         case Enum_NoOfOutput.One:
                             FileLogger.WriteLog("Analogue Output1 Configuration");
-                            UpdateAnalogoutput((byte)0, ReadBlock(Enum_Blocks.FDCP_BLOCK_CH1, 32));
+                            UpdateAnalogoutput(0, ReadBlock(Enum_Blocks.FDCP_BLOCK_CH1, 32));
                             break;
 
                         default:
@@ -2646,28 +2646,28 @@ namespace PTransducer
                     {
                         case Enum_NoOfOutput.Four:
                             FileLogger.WriteLog("WriteAnalogoutput1 starts : status -" + success.ToString());
-                            success &= WriteAnalogoutput((byte)0, 7776);
+                            success &= WriteAnalogoutput(0, 7776);
                             FileLogger.WriteLog("WriteAnalogoutput2 starts : status -" + success.ToString());
-                            success &= WriteAnalogoutput((byte)1, 7808);
+                            success &= WriteAnalogoutput(1, 7808);
                             FileLogger.WriteLog("WriteAnalogoutput3 starts : status -" + success.ToString());
-                            success &= WriteAnalogoutput((byte)2, 7872);
+                            success &= WriteAnalogoutput(2, 7872);
                             FileLogger.WriteLog("WriteAnalogoutput4 starts : status -" + success.ToString());
-                            success &= WriteAnalogoutput((byte)3, 7904);
+                            success &= WriteAnalogoutput(3, 7904);
                             FileLogger.WriteLog("WriteAnalogoutput4 ends : status -" + success.ToString());
                             break;
 
                         case Enum_NoOfOutput.Two:
                             FileLogger.WriteLog("WriteAnalogoutput1 starts : status -" + success.ToString());
-                            success &= WriteAnalogoutput((byte)0, 7776);
+                            success &= WriteAnalogoutput(0, 7776);
                             FileLogger.WriteLog("WriteAnalogoutput2 starts : status -" + success.ToString());
-                            success &= WriteAnalogoutput((byte)1, 7808);
+                            success &= WriteAnalogoutput(1, 7808);
                             
                             FileLogger.WriteLog("WriteAnalogoutput2 ends : status -" + success.ToString());
                             break;
 
 
                         case Enum_NoOfOutput.One:
-                            success &= WriteAnalogoutput((byte)0, 7776);
+                            success &= WriteAnalogoutput(0, 7776);
                             break;
 
                         default:
@@ -2705,7 +2705,7 @@ namespace PTransducer
                 // (write), payload byte count and payload. For example, 28 bytes of data give a
                 // length byte of 33 (hex 21).
                 string strCommand = (5 + (HexBlockData.Length / 2)).ToString("X2") + ((int)BlockID).ToString("X4")
-                    + "02" + ((int)(HexBlockData.Length) / 2).ToString("X2") + HexBlockData;
+                    + "02" + (HexBlockData.Length / 2).ToString("X2") + HexBlockData;
                 string strReply = SendWithCRCReply(strCommand);
                 // The length byte is parsed as decimal, not hex. A normal acknowledgement starts
                 // with "05", giving 5, so strRecv takes the first 5 × 2 + 4 = 14 chars: header
@@ -2715,7 +2715,7 @@ namespace PTransducer
                 string strRecv = strReply.Substring(0, (iLength * 2) + 4);
                 // The device acknowledges with operation 00 and echoes the address and byte count.
                 // The exact expected frame, CRC included, is rebuilt here and compared.
-                string strExpected = "05" + ((int)BlockID).ToString("X4") + "00" + ((int)HexBlockData.Length / 2).ToString("X2");
+                string strExpected = "05" + ((int)BlockID).ToString("X4") + "00" + (HexBlockData.Length / 2).ToString("X2");
                 strExpected += CommonFunction.GetV41CRC(CommonFunction.StringToByteArray(strExpected)).ToString("X4");
                 if (strRecv == strExpected)
                 {
@@ -2741,9 +2741,9 @@ namespace PTransducer
             // the request is sent at most six times until the acknowledgement matches.
             for (int i = 5; i >= 0; i--)
             {
-                string strWriteF264Values = (5 + (data.Length / 2)).ToString("X2") + addr + "02" + ((int)(data.Length) / 2).ToString("X2") + data;
+                string strWriteF264Values = (5 + (data.Length / 2)).ToString("X2") + addr + "02" + (data.Length / 2).ToString("X2") + data;
                 string strReplyF264Values = SendWithCRCReply(strWriteF264Values);
-                string strWriteF264ValuesRet = "05" + addr + "00" + ((int)(data.Length) / 2).ToString("X2");
+                string strWriteF264ValuesRet = "05" + addr + "00" + (data.Length / 2).ToString("X2");
                 strWriteF264ValuesRet += CommonFunction.GetV41CRC(CommonFunction.StringToByteArray(strWriteF264ValuesRet)).ToString("X4");
                 if (strReplyF264Values == strWriteF264ValuesRet)
                 {
@@ -2846,7 +2846,7 @@ namespace PTransducer
                     {
                         case Enum_Measurand.Current:
                             retVal[0] = 0;
-                            retVal[1] = (double)primaryCurrent;
+                            retVal[1] = primaryCurrent;
                             retVal[2] = defaulMinValue;
                             retVal[3] = defaulMaxValue;
                             break;
@@ -2965,7 +2965,7 @@ namespace PTransducer
                                 (lineParameter == Enum_LineParameter.PN_L3))
                             {
                                 retVal[0] = 0;
-                                retVal[1] = (double)primaryCurrent;
+                                retVal[1] = primaryCurrent;
                                 retVal[2] = defaulMinValue;
                                 retVal[3] = defaulMaxValue;
                             }
@@ -3061,7 +3061,7 @@ namespace PTransducer
                             break;
                         case Enum_Measurand.Current:
                             retVal[0] = 0;
-                            retVal[1] = (double)primaryCurrent;
+                            retVal[1] = primaryCurrent;
                             retVal[2] = defaulMinValue;
                             retVal[3] = defaulMaxValue;
                             break;
@@ -3145,7 +3145,7 @@ namespace PTransducer
                             break;
                         case Enum_Measurand.Current:
                             retVal[0] = 0;
-                            retVal[1] = (double)primaryCurrent;
+                            retVal[1] = primaryCurrent;
                             retVal[2] = defaulMinValue;
                             retVal[3] = defaulMaxValue;
                             break;
