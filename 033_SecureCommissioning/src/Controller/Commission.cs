@@ -93,14 +93,14 @@ namespace Secure.Commissioning.Controller
             // When DI is 10, CS_IX and CS_PX take 1 as their low nibble instead of DI.
             if(aFacDi.DI == 10)
             {
-                CommissioningParameter.CS_IX = AddNibbles(Convert.ToByte(objFormulation.getPowerFactor(CommissioningParameter.IFAC)), (byte)1);
-                CommissioningParameter.CS_VX = AddNibbles(Convert.ToByte(objFormulation.getPowerFactor(CommissioningParameter.VFAC)), (byte)0);
-                CommissioningParameter.CS_PX = AddNibbles(Convert.ToByte(objFormulation.getPowerFactor(CommissioningParameter.PFAC)), (byte)1);
+                CommissioningParameter.CS_IX = AddNibbles(Convert.ToByte(objFormulation.getPowerFactor(CommissioningParameter.IFAC)), 1);
+                CommissioningParameter.CS_VX = AddNibbles(Convert.ToByte(objFormulation.getPowerFactor(CommissioningParameter.VFAC)), 0);
+                CommissioningParameter.CS_PX = AddNibbles(Convert.ToByte(objFormulation.getPowerFactor(CommissioningParameter.PFAC)), 1);
             }
             else
             {
                 CommissioningParameter.CS_IX = AddNibbles(Convert.ToByte(objFormulation.getPowerFactor(CommissioningParameter.IFAC)), Convert.ToByte(aFacDi.DI));
-                CommissioningParameter.CS_VX = AddNibbles(Convert.ToByte(objFormulation.getPowerFactor(CommissioningParameter.VFAC)), (byte)0);
+                CommissioningParameter.CS_VX = AddNibbles(Convert.ToByte(objFormulation.getPowerFactor(CommissioningParameter.VFAC)), 0);
                 CommissioningParameter.CS_PX = AddNibbles(Convert.ToByte(objFormulation.getPowerFactor(CommissioningParameter.PFAC)), Convert.ToByte(aFacDi.DI));
             }
             CommissioningParameter.VLimit = objFormulation.CalculateVoltageLimit(CommissioningParameter.Vp, CommissioningParameter.VoltageLimit,CommissioningParameter.VFAC);

@@ -102,11 +102,11 @@ namespace Secure.Commissioning.Controller
 
             for (i = 0; i <= buffer.Length - 1; i++)
             {
-                _crc = _crc ^ (int)buffer[i] << 8;
+                _crc = _crc ^ buffer[i] << 8;
                 for (j = 0; j <= 7; j++)
                 {
                     if ((_crc & 0x8000) != 0)
-                        _crc = (_crc << 1) ^ (int)0x1021;
+                        _crc = (_crc << 1) ^ 0x1021;
                     else
                         _crc = _crc << 1;
                 }
@@ -133,7 +133,7 @@ namespace Secure.Commissioning.Controller
 
             for (i = 0; i <= b.Length - 1; i++)
             {
-                _crc = (ushort)(_crc ^ ((int)b[i] << 8));
+                _crc = (ushort)(_crc ^ (b[i] << 8));
                 for (j = 0; j <= 7; j++)
                 {
                     msb = Convert.ToByte((_crc >> 15));
@@ -237,11 +237,11 @@ namespace Secure.Commissioning.Controller
 
             for (i = 0; i <= buffer.Length - 1; i++)
             {
-                _crc = (ushort)(_crc ^ ((int)buffer[i] << 8));
+                _crc = (ushort)(_crc ^ (buffer[i] << 8));
                 for (j = 0; j <= 7; j++)
                 {
                     if ((_crc & 0x8000) != 0)
-                        _crc = (ushort)((_crc << 1) ^ (int)0x1021);
+                        _crc = (ushort)((_crc << 1) ^ 0x1021);
                     else
                         _crc = (ushort)(_crc << 1);
                 }
