@@ -104,7 +104,7 @@ namespace ESL.EliteConfigLibrary
         public MBS_o_DailyEnergyAvailableConfig GetDailyEnergyAvailableConfig()
         {
             MBS_o_DailyEnergyAvailableConfig config = new MBS_o_DailyEnergyAvailableConfig();
-            config.AvailableSnaps = ReadInput((ushort)(MBS_c_RegisterMap.EnergyRegisterConfig + 1), 1)[0];
+            config.AvailableSnaps = ReadInput(MBS_c_RegisterMap.EnergyRegisterConfig + 1, 1)[0];
             return config;
         }
 

@@ -288,7 +288,7 @@ namespace ESL.EliteConfigLibrary
                 byte[] bytes = new byte[length];
                 Array.Copy(input, position, bytes, 0, length);
                 position += length;
-                return type == typeof(string) ? (object)Encoding.UTF8.GetString(bytes) : bytes;
+                return type == typeof(string) ? Encoding.UTF8.GetString(bytes) : bytes;
             }
             if (typeof(IList).IsAssignableFrom(type))
             {
