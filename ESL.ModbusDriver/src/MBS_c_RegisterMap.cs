@@ -359,7 +359,7 @@ namespace ESL.ModbusDriver
                 timeRecord.EnergyUnit = string.Empty;
                 energies.Add(timeRecord);
             }
-            int count = Math.Min((int)r[0], (int)EnergyBlockEntries);
+            int count = Math.Min((int)r[0], EnergyBlockEntries);
             for (int n = 0; n < count; n++)
             {
                 int i = 5 + n * EnergyEntryLength;
