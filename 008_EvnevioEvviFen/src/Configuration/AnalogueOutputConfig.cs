@@ -153,7 +153,7 @@ namespace Evnevio.EvviFen.Configuration
                 // The device has nine breakpoint slots of two registers each, 18 registers in all.
                 // Unused slots are filled with 0x8000 pairs, which Read treats as empty. For
                 // example, 3 breakpoints leave 6 pad pairs, or 12 registers.
-                for (int j = 0; j < (9 - _analogueOutput[i].BreakPointList.Count); j++)
+                for (int j = 0; j < (AnalogueOutputControlConfig.BreakPointCount - _analogueOutput[i].BreakPointList.Count); j++)
                 {
                     transducerMessage.Parameters.Add(0x8000);
                     transducerMessage.Parameters.Add(0x8000);
@@ -306,7 +306,7 @@ namespace Evnevio.EvviFen.Configuration
 
                 if (_analogueOutput[i].Quantity != AnalogueOutputQuantity.Inactive)
                 {
-                    transducerReadMessage = new TransducerReadMessage(GetBreakPointRegister(i + 1), 9 * 2);
+                    transducerReadMessage = new TransducerReadMessage(GetBreakPointRegister(i + 1), AnalogueOutputControlConfig.BreakPointCount * 2);
 
                     Error.Add(persist.Read(ref transducerReadMessage));
 

@@ -144,7 +144,7 @@ namespace Evnevio.EvviFen.Readers
             }
             
             // 62 registers hold the 31 floats of two registers each.
-            var readmessage = new TransducerReadMessage(baseRegisterAmplitude, 62);
+            var readmessage = new TransducerReadMessage(baseRegisterAmplitude, MaxHarmonics * 2);
             transmitResult.Add(persist.Read(ref readmessage));
             if (!transmitResult.Success())
                 return transmitResult;
@@ -153,7 +153,7 @@ namespace Evnevio.EvviFen.Readers
                 _amplitudes[(int)signalIx, i] =TwoAddressFloatHelper.ToFloat(readmessage.Parameters.ToArray(),i * 2);
 
 
-            readmessage = new TransducerReadMessage(baseRegisterPhase, 62);
+            readmessage = new TransducerReadMessage(baseRegisterPhase, MaxHarmonics * 2);
             transmitResult.Add(persist.Read(ref readmessage));
             if (!transmitResult.Success())
                 return transmitResult;
