@@ -967,7 +967,7 @@ namespace Evnevio.EvviFen.Manufacturing
         private void ValidateBreakPoints()
         {
             // The gain calibration supports from one to eight breakpoints.
-            if (OutputAmplBx.Count < 1 || OutputAmplBx.Count > 8)
+            if (OutputAmplBx.Count < 1 || OutputAmplBx.Count > nrOfBreakpoints)
             {
                 throw new Exception("Wrong number of breakpoints.");
             }
