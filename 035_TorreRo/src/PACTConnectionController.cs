@@ -1,5 +1,5 @@
 // The PACT meter protocol (the meter's own mode beside DLMS) is not rebuilt: no part holds it and
-// no PACT meter answers here (decision 8). This controller opens and closes the link through the
+// no PACT meter answers here. This controller opens and closes the link through the
 // base class; every meter operation reports the meter unreachable.
 using System;
 using System.Collections.Generic;
