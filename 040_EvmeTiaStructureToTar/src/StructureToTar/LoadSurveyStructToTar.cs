@@ -650,7 +650,7 @@ namespace EvmeTia.StructureToTar
         {
             try
             {
-                List<byte> lxxxxx = new List<byte>();
+                List<byte> lParameterBytes = new List<byte>();
                 int RecLen = 0;
 
                 // Each selected shared-list parameter is written as a two-byte code, in list
@@ -659,15 +659,15 @@ namespace EvmeTia.StructureToTar
                 {
                     if (AObjCfgData.FObjLoadSurveyData.dicLoggerData[1].FObjListInstParam[ObjInstParam].FIsSelected)
                     {
-                        LibraryListOperations.AddTwoByteData(lxxxxx, (ushort)AObjCfgData.FObjLoadSurveyData.dicLoggerData[1].FObjListInstParam[ObjInstParam].FParameterCode);
+                        LibraryListOperations.AddTwoByteData(lParameterBytes, (ushort)AObjCfgData.FObjLoadSurveyData.dicLoggerData[1].FObjListInstParam[ObjInstParam].FParameterCode);
                     }
                 }
                 // This uses the record length of subsection 2. If the byte count is not a multiple
                 // of it, the record count is truncated.
                 RecLen = AObjCfgData.FDicSecNodicSSNoSize[SecNo][2];
 
-                LibraryListOperations.AddSubSectionSize(lxxxxx, (byte)(lxxxxx.Count / RecLen));
-                SecTariff.AddRange(lxxxxx);
+                LibraryListOperations.AddSubSectionSize(lParameterBytes, (byte)(lParameterBytes.Count / RecLen));
+                SecTariff.AddRange(lParameterBytes);
             }
             catch (System.Exception ex)
             {
@@ -684,7 +684,7 @@ namespace EvmeTia.StructureToTar
         {
             try
             {
-                List<byte> lxxxxx = new List<byte>();
+                List<byte> lParameterBytes = new List<byte>();
                 // The record length comes from the caller's subsection number. It must be at least
                 // 1 to avoid division by zero, and at most 2 so the index below stays inside the
                 // bytes just written.
@@ -694,16 +694,16 @@ namespace EvmeTia.StructureToTar
                 {
                     if (AInstParamList[ObjInstParam].FIsSelected)
                     {
-                        LibraryListOperations.AddTwoByteData(lxxxxx, (ushort)AInstParamList[ObjInstParam].FParameterCode);
+                        LibraryListOperations.AddTwoByteData(lParameterBytes, (ushort)AInstParamList[ObjInstParam].FParameterCode);
                         // This overwrites one of the two bytes just written with the instant type
                         // value. With a record length of 2 it replaces the earlier byte, so each
                         // record carries the type value in place of one half of the code.
-                        lxxxxx[lxxxxx.Count - lRecLen] = (byte)AInstParamList[ObjInstParam].FInstantTypeValue;
+                        lParameterBytes[lParameterBytes.Count - lRecLen] = (byte)AInstParamList[ObjInstParam].FInstantTypeValue;
                     }
                 }
 
-                LibraryListOperations.AddSubSectionSize(lxxxxx, (byte)(lxxxxx.Count / lRecLen));
-                SecTariff.AddRange(lxxxxx);
+                LibraryListOperations.AddSubSectionSize(lParameterBytes, (byte)(lParameterBytes.Count / lRecLen));
+                SecTariff.AddRange(lParameterBytes);
             }
             catch (System.Exception ex)
             {
@@ -720,7 +720,7 @@ namespace EvmeTia.StructureToTar
         {
             try
             {
-                List<byte> lxxxxx = new List<byte>();
+                List<byte> lParameterBytes = new List<byte>();
                 // Same layout as the logger-wise writer, but the type byte is not taken from the
                 // list entry. It is chosen from the parameter code.
                 int lRecLen = AObjCfgData.FDicSecNodicSSNoSize[SecNo][ASUBSECNO];
@@ -729,22 +729,22 @@ namespace EvmeTia.StructureToTar
                 {
                     if (AInstParamList[ObjInstParam].FIsSelected)
                     {
-                        LibraryListOperations.AddTwoByteData(lxxxxx, (ushort)AInstParamList[ObjInstParam].FParameterCode);
+                        LibraryListOperations.AddTwoByteData(lParameterBytes, (ushort)AInstParamList[ObjInstParam].FParameterCode);
                         // The THDN code gets the THDN type, and every other non-electrical code is
                         // written with the INSTANTMAX type.
                         if (AInstParamList[ObjInstParam].FParameterCode == (int)ModbusNkeu.InstParam.THDN)
                         {
-                            lxxxxx[lxxxxx.Count - lRecLen] = (byte)InstParam.THDN; 
+                            lParameterBytes[lParameterBytes.Count - lRecLen] = (byte)InstParam.THDN; 
                         }
                         else
                         {
-                            lxxxxx[lxxxxx.Count - lRecLen] = (byte)InstParam.INSTANTMAX;
+                            lParameterBytes[lParameterBytes.Count - lRecLen] = (byte)InstParam.INSTANTMAX;
                         }
                     }
                 }
 
-                LibraryListOperations.AddSubSectionSize(lxxxxx, (byte)(lxxxxx.Count / lRecLen));
-                SecTariff.AddRange(lxxxxx);
+                LibraryListOperations.AddSubSectionSize(lParameterBytes, (byte)(lParameterBytes.Count / lRecLen));
+                SecTariff.AddRange(lParameterBytes);
             }
             catch (System.Exception ex)
             {
@@ -762,7 +762,7 @@ namespace EvmeTia.StructureToTar
         {
             try
             {
-                List<byte> lxxxxx = new List<byte>();
+                List<byte> lParameterBytes = new List<byte>();
                 // Only entries tagged with the individual-harmonics subsection are written.
                 // Inter-harmonic entries in the same list are left to SetInterHarmonicsParameters.
                 int lRecLen = AObjCfgData.FDicSecNodicSSNoSize[SecNo][ASUBSECNO];
@@ -773,13 +773,13 @@ namespace EvmeTia.StructureToTar
                         // The parameter code and instant type are packed together into one value
                         // by AddNibbles. Then, as in the logger-wise writer, one byte of the
                         // record is replaced by the harmonic number.
-                        LibraryListOperations.AddTwoByteData(lxxxxx, (ushort)LibraryListOperations.AddNibbles((byte)AInstParamList[ObjInstParam].FParameterCode, (byte)AInstParamList[ObjInstParam].FInstantTypeValue));
-                        lxxxxx[lxxxxx.Count - lRecLen] = (byte)AInstParamList[ObjInstParam].FHarmonicNo;
+                        LibraryListOperations.AddTwoByteData(lParameterBytes, (ushort)LibraryListOperations.AddNibbles((byte)AInstParamList[ObjInstParam].FParameterCode, (byte)AInstParamList[ObjInstParam].FInstantTypeValue));
+                        lParameterBytes[lParameterBytes.Count - lRecLen] = (byte)AInstParamList[ObjInstParam].FHarmonicNo;
                     }
                 }
 
-                LibraryListOperations.AddSubSectionSize(lxxxxx, (byte)(lxxxxx.Count / lRecLen));
-                SecTariff.AddRange(lxxxxx);
+                LibraryListOperations.AddSubSectionSize(lParameterBytes, (byte)(lParameterBytes.Count / lRecLen));
+                SecTariff.AddRange(lParameterBytes);
             }
             catch (System.Exception ex)
             {
@@ -796,7 +796,7 @@ namespace EvmeTia.StructureToTar
         {
             try
             {
-                List<byte> lxxxxx = new List<byte>();
+                List<byte> lParameterBytes = new List<byte>();
                 int lRecLen = AObjCfgData.FDicSecNodicSSNoSize[SecNo][ASUBSECNO];
                 for (int ObjInstParam = 0; ObjInstParam < AInstParamList.Count; ObjInstParam++)
                 {
@@ -804,13 +804,13 @@ namespace EvmeTia.StructureToTar
                     // inter-harmonic subsection of the same list.
                     if (AInstParamList[ObjInstParam].FIsSelected && AInstParamList[ObjInstParam].FSubsectionNo == (int)BillingResetDataLength.INTERHARMONICSMAX)
                     {
-                        LibraryListOperations.AddTwoByteData(lxxxxx, (ushort)LibraryListOperations.AddNibbles((byte)AInstParamList[ObjInstParam].FParameterCode, (byte)AInstParamList[ObjInstParam].FInstantTypeValue));
-                        lxxxxx[lxxxxx.Count - lRecLen] = (byte)AInstParamList[ObjInstParam].FHarmonicNo;
+                        LibraryListOperations.AddTwoByteData(lParameterBytes, (ushort)LibraryListOperations.AddNibbles((byte)AInstParamList[ObjInstParam].FParameterCode, (byte)AInstParamList[ObjInstParam].FInstantTypeValue));
+                        lParameterBytes[lParameterBytes.Count - lRecLen] = (byte)AInstParamList[ObjInstParam].FHarmonicNo;
                     }
                 }
 
-                LibraryListOperations.AddSubSectionSize(lxxxxx, (byte)(lxxxxx.Count / lRecLen));
-                SecTariff.AddRange(lxxxxx);
+                LibraryListOperations.AddSubSectionSize(lParameterBytes, (byte)(lParameterBytes.Count / lRecLen));
+                SecTariff.AddRange(lParameterBytes);
             }
             catch (System.Exception ex)
             {
