@@ -6,6 +6,7 @@ using VelriNex;
 using ConfigurationData = VelriNex.ConfigurationData;
 using PririNo;
 using Spark.Extensions;
+using ZalviLin;
 
 namespace BriviNex.OptionProvider
 {
@@ -31,11 +32,11 @@ namespace BriviNex.OptionProvider
                 // must be in the same order.
                 int LSubSec1Index = AObjCfgData.FObjPtimeData.FObjOptions.FlistSubSecSupp.IndexOf(1);
                 List<ConfigurationData.OptionMaster> LObjListOptionMaster = AObjCfgData.FObjPtimeData.FObjSectionInfo.FObjListStructSubSectionMaster[LSubSec1Index].FObjListOptionMaster;
-                AObjCfgData.FObjPtimeData.FObjOptions.FSS1EventMaskSup = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, 23);
-                AObjCfgData.FObjPtimeData.FObjOptions.FSS1PtimeTypeSup = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, 24);
+                AObjCfgData.FObjPtimeData.FObjOptions.FSS1EventMaskSup = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, (int)ConstantDeclaration.PTIMEOPTIONS.PTIME_BITMSK_SS1);
+                AObjCfgData.FObjPtimeData.FObjOptions.FSS1PtimeTypeSup = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, (int)ConstantDeclaration.PTIMEOPTIONS.PTIME_PTYPE_SS1);
                 // Option 25 sets the alarm flag. Options 23 and 24 above set the event mask and
                 // type flags.
-                AObjCfgData.FObjPtimeData.FObjOptions.FSS1PtimeAlarmSup = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, 25); ;
+                AObjCfgData.FObjPtimeData.FObjOptions.FSS1PtimeAlarmSup = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, (int)ConstantDeclaration.PTIMEOPTIONS.PTIME_ALARM_EVT_SS1); ;
             }
             catch (Exception LObjECp)
             {
@@ -57,8 +58,8 @@ namespace BriviNex.OptionProvider
                 int LSubSec2Index = AObjCfgData.FObjPtimeData.FObjOptions.FlistSubSecSupp.IndexOf(2);
                 List<ConfigurationData.OptionMaster> LObjListOptionMaster = AObjCfgData.FObjPtimeData.FObjSectionInfo.FObjListStructSubSectionMaster[LSubSec2Index].FObjListOptionMaster;
 
-                AObjCfgData.FObjPtimeData.FObjOptions.FSS2PtimeOcc = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, 26);
-                AObjCfgData.FObjPtimeData.FObjOptions.FSS2RtimeOcc = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, 27);
+                AObjCfgData.FObjPtimeData.FObjOptions.FSS2PtimeOcc = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, (int)ConstantDeclaration.PTIMEOPTIONS.PTIME_OCCURRENCE_SS2);
+                AObjCfgData.FObjPtimeData.FObjOptions.FSS2RtimeOcc = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, (int)ConstantDeclaration.PTIMEOPTIONS.PTIME_RESTORATION_SS2);
 
             }
             catch (Exception LObjECp)

@@ -6,6 +6,7 @@ using VelriNex;
 using ConfigurationData = VelriNex.ConfigurationData;
 using PririNo;
 using Spark.Extensions;
+using ZalviLin;
 
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
@@ -29,8 +30,8 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             try
             {
                 List<ConfigurationData.OptionMaster> LObjListOptionMaster =   AObjCfgData.FObjBillingDates.FObjSectionInfo.FObjListStructSubSectionMaster[LSubSec1Index].FObjListOptionMaster;
-                AObjCfgData.FObjBillingDates.FObjOptions.FIsBillDateSupported = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, 41);
-                AObjCfgData.FObjBillingDates.FObjOptions.FIsDOWOptionSupported = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, 42);
+                AObjCfgData.FObjBillingDates.FObjOptions.FIsBillDateSupported = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, (int)ConstantDeclaration.BILLDATEOPTIONS.BILLDATE);
+                AObjCfgData.FObjBillingDates.FObjOptions.FIsDOWOptionSupported = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, (int)ConstantDeclaration.BILLDATEOPTIONS.BILLDOW);
             }
             catch (Exception LObjECp)
             {
@@ -52,7 +53,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 
                 List<ConfigurationData.OptionMaster> LObjListOptionMaster = AObjCfgData.FObjBillingDates.FObjSectionInfo.FObjListStructSubSectionMaster[LSubSec2Index].FObjListOptionMaster;
                 // Option 137 marks whether bill time is supported.
-                AObjCfgData.FObjBillingDates.FObjOptions.FIsBillTimeSupported = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, 137);
+                AObjCfgData.FObjBillingDates.FObjOptions.FIsBillTimeSupported = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, (int)ConstantDeclaration.BILLDATEOPTIONS.BILLTIME);
             }
             catch (Exception LObjECp)
             {

@@ -5,6 +5,7 @@ using VelriNex;
 using ConfigurationData = VelriNex.ConfigurationData;
 using PririNo;
 using Spark.Extensions;
+using ZalviLin;
 
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
@@ -25,7 +26,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             {
                 List<ConfigurationData.OptionMaster> LObjListOptionMaster =   AObjCfgData.FObjConfigurationName.FObjSectionInfo.FObjListStructSubSectionMaster[LSubSec1Index].FObjListOptionMaster;
                 // Option 4 marks whether the internal tariff name is supported.
-                AObjCfgData.FObjConfigurationName.FObjOptions.FIsIntTarNameSupported = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, 4);
+                AObjCfgData.FObjConfigurationName.FObjOptions.FIsIntTarNameSupported = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, (int)ConstantDeclaration.CONFIGURATIONNAMEOPTIONS.INTERNALNAME);
             }
             catch (Exception LObjECp)
             {

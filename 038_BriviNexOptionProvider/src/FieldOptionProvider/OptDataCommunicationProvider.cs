@@ -3,6 +3,7 @@ using VelriNex;
 using ConfigurationData = VelriNex.ConfigurationData;
 using BriviNex.Interface;
 using PririNo;
+using ZalviLin;
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
 	/// <summary>
@@ -22,9 +23,9 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 				var ObjOptnMaster = AObjCfgData.FObjDataCOmmunication.FObjSectionInfo.FObjListStructSubSectionMaster[l_iIndex].FObjListOptionMaster;
 				// Option support is read only from the first sub-section's option list; any
 				// failure is logged and leaves the remaining flags at their defaults.
-				AObjCfgData.FObjDataCOmmunication.FObjOptions.FIsFlagsSupported = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 31);				
-				AObjCfgData.FObjDataCOmmunication.FObjOptions.FIsBillingSetSupported = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 32);
-				AObjCfgData.FObjDataCOmmunication.FObjOptions.FIsLockoutPeriodSupp = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 120);
+				AObjCfgData.FObjDataCOmmunication.FObjOptions.FIsFlagsSupported = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DATACOMMOPTIONS.FLAGS);				
+				AObjCfgData.FObjDataCOmmunication.FObjOptions.FIsBillingSetSupported = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DATACOMMOPTIONS.MAXNOBILSET);
+				AObjCfgData.FObjDataCOmmunication.FObjOptions.FIsLockoutPeriodSupp = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DATACOMMOPTIONS.LOCKOUTPERIOD);
 				if (AObjCfgData.FObjDataCOmmunication.FObjOptions.FIsLockoutPeriodSupp)
 				{
 					// Limits must be read before the list is built, because the loops run over the

@@ -4,6 +4,7 @@ using VelriNex;
 using ConfigurationData = VelriNex.ConfigurationData;
 using BriviNex.Interface;
 using PririNo;
+using ZalviLin;
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
 	/// <summary>
@@ -71,17 +72,17 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 			// which leaves all later flags unset.
 			var ObjOptnMaster = AObjCfgData.FObjDisplayData.FObjSectionInfo.FObjListStructSubSectionMaster[l_iSS1Index].FObjListOptionMaster;
 
-			AObjCfgData.FObjDisplayData.FObjOptions.FNormalTmOtOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 80);
-			AObjCfgData.FObjDisplayData.FObjOptions.FAutoScrlTmOtOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 81);
-			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayOffTmOtOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 82);
-			AObjCfgData.FObjDisplayData.FObjOptions.FStartAutoScrollOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 83);
-			AObjCfgData.FObjDisplayData.FObjOptions.FIndexFirstParamOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 84);
-			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayOBISCodeOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 89);
-			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayImportExportSignOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 99);
+			AObjCfgData.FObjDisplayData.FObjOptions.FNormalTmOtOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.NormalTimeOut_Display_SS1);
+			AObjCfgData.FObjDisplayData.FObjOptions.FAutoScrlTmOtOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.AutoTimeOut_Display_SS1);
+			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayOffTmOtOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.DisplayOffTimeOut_Display_SS1);
+			AObjCfgData.FObjDisplayData.FObjOptions.FStartAutoScrollOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.StartAutoScolling_Display_SS1);
+			AObjCfgData.FObjDisplayData.FObjOptions.FIndexFirstParamOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.FirstManParamIndex_Display_SS1);
+			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayOBISCodeOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.DisplayOBISCode_Display_SS1);
+			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayImportExportSignOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.DisplayImportExportSign_Display_SS1);
 			if (AObjCfgData.FObjMasterConfig.DLMSMeterType == 4)
 			{
-				AObjCfgData.FObjDisplayData.FObjOptions.FDisplayConfigPagePasswordOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 176);
-				AObjCfgData.FObjDisplayData.FObjOptions.FDisplayLanguageOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 175);
+				AObjCfgData.FObjDisplayData.FObjOptions.FDisplayConfigPagePasswordOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.ConfigurationPagePassword_Display_SS1);
+				AObjCfgData.FObjDisplayData.FObjOptions.FDisplayLanguageOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.DisplayLanguage_Display_SS1);
 			}
 			else
 			{
@@ -98,17 +99,17 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 			int l_iSS1Index = AObjCfgData.FObjDisplayData.FObjOptions.FlistSubSecSupp.IndexOf(SS1);
 			var ObjOptnMaster = AObjCfgData.FObjDisplayData.FObjSectionInfo.FObjListStructSubSectionMaster[l_iSS1Index].FObjListOptionMaster;
 
-			AObjCfgData.FObjDisplayData.FObjOptions.FNormalTmOtOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 106);
-			AObjCfgData.FObjDisplayData.FObjOptions.FAutoScrlTmOtOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 107);
-			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayOffTmOtOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 108);
-			AObjCfgData.FObjDisplayData.FObjOptions.FStartAutoScrollOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 109);
-			AObjCfgData.FObjDisplayData.FObjOptions.FIndexFirstParamOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 110);
-			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayOBISCodeOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 111);
-			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayImportExportSignOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 112);
-			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayRisingDemandTimeOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 105);
-			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayDateFormatOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 125);
-			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayConfigPagePasswordOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 117);
-			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayLanguageOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 116);
+			AObjCfgData.FObjDisplayData.FObjOptions.FNormalTmOtOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.NormalTimeOut_Display4Byte_SS1);
+			AObjCfgData.FObjDisplayData.FObjOptions.FAutoScrlTmOtOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.AutoTimeOut_Display4Byte_SS1);
+			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayOffTmOtOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.DisplayOffTimeOut_Display4Byte_SS1);
+			AObjCfgData.FObjDisplayData.FObjOptions.FStartAutoScrollOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.StartAutoScolling_Display4Byte_SS1);
+			AObjCfgData.FObjDisplayData.FObjOptions.FIndexFirstParamOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.FirstManParamIndex_Display4Byte_SS1);
+			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayOBISCodeOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.DisplayOBISCode_Display4Byte_SS1);
+			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayImportExportSignOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.DisplayImportExportSign_Display4Byte_SS1);
+			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayRisingDemandTimeOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.DisplayRisingDemandTime_Display4Byte_SS1);
+			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayDateFormatOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.DisplayDateFormat_Display4Byte_SS1);
+			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayConfigPagePasswordOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.ConfigurationPagePassword_Display4Byte_SS1);
+			AObjCfgData.FObjDisplayData.FObjOptions.FDisplayLanguageOptnSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DisplayDataOptions.DisplayLanguage_Display4Byte_SS1);
 			ConfigurationUtility.ExpandDisplays(AObjCfgData);
 		}
 

@@ -3,6 +3,7 @@ using VelriNex;
 using ConfigurationData = VelriNex.ConfigurationData;
 using BriviNex.Interface;
 using PririNo;
+using ZalviLin;
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
 	/// <summary>
@@ -19,11 +20,11 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 			{
 				int l_iIndex = AObjCfgData.FObjDSTDates.FObjOptions.FlistSubSecSupp.IndexOf(SS1);
 				var ObjOptnMaster = AObjCfgData.FObjDSTDates.FObjSectionInfo.FObjListStructSubSectionMaster[l_iIndex].FObjListOptionMaster;
-				AObjCfgData.FObjDSTDates.FObjOptions.FDSTDateOption = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 38);
-				AObjCfgData.FObjDSTDates.FObjOptions.FDSTBaseTimeOption = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 39);
-				AObjCfgData.FObjDSTDates.FObjOptions.FDSTOffsetOption = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 40);
-				AObjCfgData.FObjDSTDates.FObjOptions.FIsEveryYearSupp = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 121);
-				AObjCfgData.FObjDSTDates.FObjOptions.FIsDisableDSTSupp = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 122);
+				AObjCfgData.FObjDSTDates.FObjOptions.FDSTDateOption = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DSTDATEOPTIONS.DSTDATE);
+				AObjCfgData.FObjDSTDates.FObjOptions.FDSTBaseTimeOption = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DSTDATEOPTIONS.BASETIME);
+				AObjCfgData.FObjDSTDates.FObjOptions.FDSTOffsetOption = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DSTDATEOPTIONS.OFFSETTIME);
+				AObjCfgData.FObjDSTDates.FObjOptions.FIsEveryYearSupp = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DSTDATEOPTIONS.DSTEVERYYEAR);
+				AObjCfgData.FObjDSTDates.FObjOptions.FIsDisableDSTSupp = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DSTDATEOPTIONS.DSTDISABLE);
 	
 			}
 			catch (Exception ex)
@@ -70,7 +71,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 				int l_iIndex = AObjCfgData.FObjDSTDates.FObjOptions.FlistSubSecSupp.IndexOf(SS2);
 				var ObjOptnMaster = AObjCfgData.FObjDSTDates.FObjSectionInfo.FObjListStructSubSectionMaster[l_iIndex].FObjListOptionMaster;
 				// Only the logger event DST option comes from sub-section 2.
-				AObjCfgData.FObjDSTDates.FObjOptions.FIsDSTForLoggerEventSupported = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 133);
+				AObjCfgData.FObjDSTDates.FObjOptions.FIsDSTForLoggerEventSupported = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.DSTDATEOPTIONS.DSTLOGGEREVENT);
 			}
 			catch (Exception ex)
 			{

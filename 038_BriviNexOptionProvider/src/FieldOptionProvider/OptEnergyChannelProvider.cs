@@ -7,6 +7,7 @@ using VelriNex;
 using ConfigurationData = VelriNex.ConfigurationData;
 using BriviNex.Interface;
 using PririNo;
+using ZalviLin;
 
 #endregion
 
@@ -44,7 +45,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                     FObjSectionInfo.FObjListStructSubSectionMaster[LIntSubSection].FObjListOptionMaster;
 
                 AObjCfgData.FObjEnergyData.FObjOptions.FIsEnergyChannelSupported =
-                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 35);
+                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.ENERGYDEFOPTIONS.ENERGYCHN);
             }
             catch (Exception LObjException)
             {
@@ -68,25 +69,25 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                     FObjSectionInfo.FObjListStructSubSectionMaster[LIntSubSection].FObjListOptionMaster;
 
                 AObjCfgData.FObjEnergyData.FObjOptions.FIsActiveOptionSupported =
-                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 36);
+                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.ENERGYDEFOPTIONS.ACTIVEENENERGYQUAD);
 
                 AObjCfgData.FObjEnergyData.FObjOptions.FIsApparentOptionSupported =
-                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 37);
+                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.ENERGYDEFOPTIONS.APPARENTENERGYQUAD);
 
                 AObjCfgData.FObjEnergyData.FObjOptions.FIsNetActiveOptionSupported =
-                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 124);
+                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.ENERGYDEFOPTIONS.NETACTIVEENENERGYQUAD);
 
                 AObjCfgData.FObjEnergyData.FObjOptions.FIsNetReactiveOptionSupported =
-                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 181);
+                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.ENERGYDEFOPTIONS.NETREACTIVEENENERGYQUAD);
 
                 AObjCfgData.FObjEnergyData.FObjOptions.FIsApparentEnergyBifurcateExportImportSupported =
-                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 127);
+                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.ENERGYDEFOPTIONS.APPARENTENERGYEXPORT);
 
                 AObjCfgData.FObjEnergyData.FObjOptions.FIsNetReactiveHighOptionSupported =
-                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 126);
+                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.ENERGYDEFOPTIONS.NETREACTIVEHIGHENERGY);
 
                 AObjCfgData.FObjEnergyData.FObjOptions.FIsNetReactiveLowOptionSupported =
-                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 183);
+                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.ENERGYDEFOPTIONS.NETREACTIVELOWENERGY);
             }
             catch (Exception LObjException)
             {
@@ -109,7 +110,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                     FObjSectionInfo.FObjListStructSubSectionMaster[LIntSubSection].FObjListOptionMaster;
 
                 AObjCfgData.FObjEnergyData.FObjOptions.FIsEnergyBillingExtendedSupported =
-                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 143);
+                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.ENERGYDEFOPTIONS.ENERGYBILLINGEXTENDEDBITMASK);
 
             }
             catch (Exception LObjException)
@@ -131,7 +132,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                     FObjSectionInfo.FObjListStructSubSectionMaster[LIntSubSection].FObjListOptionMaster;
 
                 AObjCfgData.FObjEnergyData.FObjOptions.FIsMDCSupported =
-                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 158);
+                    ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.ENERGYDEFOPTIONS.MDCCONFIGURATION);
             }
             catch (Exception LObjException)
             {

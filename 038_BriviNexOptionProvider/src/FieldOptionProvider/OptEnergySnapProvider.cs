@@ -3,6 +3,7 @@ using VelriNex;
 using ConfigurationData = VelriNex.ConfigurationData;
 using BriviNex.Interface;
 using PririNo;
+using ZalviLin;
 
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
@@ -21,10 +22,10 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 			{
 				int l_iIndex = AObjCfgData.FObjEnergySnapData.FObjOptions.FlistSubSecSupp.IndexOf(SS1);
 				var ObjOptnMaster = AObjCfgData.FObjEnergySnapData.FObjSectionInfo.FObjListStructSubSectionMaster[l_iIndex].FObjListOptionMaster;
-				AObjCfgData.FObjEnergySnapData.FObjOptions.FIsHeaderSupported = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 5);
-				AObjCfgData.FObjEnergySnapData.FObjOptions.FIsHeaderExtendedSupported = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 144);
+				AObjCfgData.FObjEnergySnapData.FObjOptions.FIsHeaderSupported = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.MIDNIGHTSNAPOPTIONS.SNAPHEADER);
+				AObjCfgData.FObjEnergySnapData.FObjOptions.FIsHeaderExtendedSupported = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.MIDNIGHTSNAPOPTIONS.SNAPHEADEREXTENDEDBITMASK);
 				// The header support flags are read separately, each from its own option number.
-				AObjCfgData.FObjEnergySnapData.FObjOptions.FIsHeaderExtendedSupported_Apex150 = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 182);
+				AObjCfgData.FObjEnergySnapData.FObjOptions.FIsHeaderExtendedSupported_Apex150 = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.MIDNIGHTSNAPOPTIONS.SNAPHEADEREXTENDEDBITMASK_APEX150);
 			}
 			catch (Exception ex)
 			{
@@ -38,7 +39,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 			{
 				int l_iIndex = AObjCfgData.FObjEnergySnapData.FObjOptions.FlistSubSecSupp.IndexOf(SS2);
 				var ObjOptnMaster = AObjCfgData.FObjEnergySnapData.FObjSectionInfo.FObjListStructSubSectionMaster[l_iIndex].FObjListOptionMaster;
-				AObjCfgData.FObjEnergySnapData.FObjOptions.FIsSnapTimeSupported = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 6);
+				AObjCfgData.FObjEnergySnapData.FObjOptions.FIsSnapTimeSupported = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.MIDNIGHTSNAPOPTIONS.SNAPTIME);
 				if (AObjCfgData.FObjEnergySnapData.FObjOptions.FIsSnapTimeSupported)
 				{
 					AssignLimits(AObjCfgData);

@@ -3,6 +3,7 @@ using VelriNex;
 using ConfigurationData = VelriNex.ConfigurationData;
 using BriviNex.Interface;
 using PririNo;
+using ZalviLin;
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
 	/// <summary>
@@ -19,7 +20,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 			{
 				int l_iIndex = AObjCfgData.FObjEventEnable.FObjOptions.FlistSubSecSupp.IndexOf(SS1);
 				var ObjOptnMaster = AObjCfgData.FObjEventEnable.FObjSectionInfo.FObjListStructSubSectionMaster[l_iIndex].FObjListOptionMaster;
-				AObjCfgData.FObjEventEnable.FObjOptions.FSubSection1HeaderSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, 21);
+				AObjCfgData.FObjEventEnable.FObjOptions.FSubSection1HeaderSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.EVTENABLEOPTIONS.SUBSEC1HEADER);
 			}
 			catch (Exception ex)
 			{
@@ -33,7 +34,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 			{
 				int l_iIndex = AObjCfgData.FObjEventEnable.FObjOptions.FlistSubSecSupp.IndexOf(SS2);
 				var ObjOptnMaster = AObjCfgData.FObjEventEnable.FObjSectionInfo.FObjListStructSubSectionMaster[l_iIndex].FObjListOptionMaster;
-				AObjCfgData.FObjEventEnable.FObjOptions.FSubSection2HeaderSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster,22);
+				AObjCfgData.FObjEventEnable.FObjOptions.FSubSection2HeaderSup = ConfigurationUtility.GetOptionSupported(ObjOptnMaster, (int)ConstantDeclaration.EVTENABLEOPTIONS.SUBSEC2HEADER);
 			}
 			catch (Exception ex)
 			{

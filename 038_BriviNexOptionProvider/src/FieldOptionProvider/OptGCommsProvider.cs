@@ -6,6 +6,7 @@ using BriviNex.Interface;
 using System.Linq;
 using Spark.Extensions;
 using System;
+using ZalviLin;
 
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
@@ -41,13 +42,13 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 
                 // The numbers passed to GetOptionSupported are option ids in the option master
                 // list, not positions in it.
-                AObjCfgData.FObjGCommsData.FObjOptions.FBaudRateChnASup = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 13);
-                AObjCfgData.FObjGCommsData.FObjOptions.FBaudRateChnBSup = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 14);
-                AObjCfgData.FObjGCommsData.FObjOptions.FBaudRateChnCSup = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 15);
-                AObjCfgData.FObjGCommsData.FObjOptions.FMeterRdngOnBatteryChnASup = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 119);
+                AObjCfgData.FObjGCommsData.FObjOptions.FBaudRateChnASup = ConfigurationUtility.GetOptionSupported(LListOptionMaster, (int)ConstantDeclaration.GCOMMSOPTIONS.BAUDRTCHANNELA);
+                AObjCfgData.FObjGCommsData.FObjOptions.FBaudRateChnBSup = ConfigurationUtility.GetOptionSupported(LListOptionMaster, (int)ConstantDeclaration.GCOMMSOPTIONS.BAUDRTCHANNELB);
+                AObjCfgData.FObjGCommsData.FObjOptions.FBaudRateChnCSup = ConfigurationUtility.GetOptionSupported(LListOptionMaster, (int)ConstantDeclaration.GCOMMSOPTIONS.BAUDRTCHANNELC);
+                AObjCfgData.FObjGCommsData.FObjOptions.FMeterRdngOnBatteryChnASup = ConfigurationUtility.GetOptionSupported(LListOptionMaster, (int)ConstantDeclaration.GCOMMSOPTIONS.METERRDNGBATTERYMODE);
                 
-                AObjCfgData.FObjGCommsData.FObjOptions.FHWSecuritySupport = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 128);
-			    AObjCfgData.FObjGCommsData.FObjOptions.FHWSecurityForCallibLED = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 145);
+                AObjCfgData.FObjGCommsData.FObjOptions.FHWSecuritySupport = ConfigurationUtility.GetOptionSupported(LListOptionMaster, (int)ConstantDeclaration.GCOMMSOPTIONS.HARDWARESECURITYOPT);
+			    AObjCfgData.FObjGCommsData.FObjOptions.FHWSecurityForCallibLED = ConfigurationUtility.GetOptionSupported(LListOptionMaster, (int)ConstantDeclaration.GCOMMSOPTIONS.HWSECURITYCALLIBLEDOPT);
             }
             catch (Exception Ex)
             {
@@ -69,11 +70,11 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 
                 var LListOptionMaster = AObjCfgData.FObjGCommsData.FObjSectionInfo.FObjListStructSubSectionMaster[LItmpIndex].FObjListOptionMaster;
 
-                AObjCfgData.FObjGCommsData.FObjOptions.FProtModeChnASup = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 16);
-                AObjCfgData.FObjGCommsData.FObjOptions.FProtModeChnBSup = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 17);
-                AObjCfgData.FObjGCommsData.FObjOptions.FProtModeChnCSup = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 18);
-                AObjCfgData.FObjGCommsData.FObjOptions.FProtModeChnTCP1Sup = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 19);
-                AObjCfgData.FObjGCommsData.FObjOptions.FProtModeChnTCP2Sup = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 20);
+                AObjCfgData.FObjGCommsData.FObjOptions.FProtModeChnASup = ConfigurationUtility.GetOptionSupported(LListOptionMaster, (int)ConstantDeclaration.GCOMMSOPTIONS.PROTCHANNELA);
+                AObjCfgData.FObjGCommsData.FObjOptions.FProtModeChnBSup = ConfigurationUtility.GetOptionSupported(LListOptionMaster, (int)ConstantDeclaration.GCOMMSOPTIONS.PROTCHANNELB);
+                AObjCfgData.FObjGCommsData.FObjOptions.FProtModeChnCSup = ConfigurationUtility.GetOptionSupported(LListOptionMaster, (int)ConstantDeclaration.GCOMMSOPTIONS.PROTCHANNELC);
+                AObjCfgData.FObjGCommsData.FObjOptions.FProtModeChnTCP1Sup = ConfigurationUtility.GetOptionSupported(LListOptionMaster, (int)ConstantDeclaration.GCOMMSOPTIONS.PROTCHANNELTCP1);
+                AObjCfgData.FObjGCommsData.FObjOptions.FProtModeChnTCP2Sup = ConfigurationUtility.GetOptionSupported(LListOptionMaster, (int)ConstantDeclaration.GCOMMSOPTIONS.PROTCHANNELTCP2);
             }
             catch (Exception Ex)
             {
@@ -92,8 +93,8 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 
                 var LListOptionMaster = AObjCfgData.FObjGCommsData.FObjSectionInfo.FObjListStructSubSectionMaster[LItmpIndex].FObjListOptionMaster;
 
-                AObjCfgData.FObjGCommsData.FObjOptions.FSNTPConfigurationSupport = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 152);
-                AObjCfgData.FObjGCommsData.FObjOptions.FDualSNTPConfigurationSupport = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 155);
+                AObjCfgData.FObjGCommsData.FObjOptions.FSNTPConfigurationSupport = ConfigurationUtility.GetOptionSupported(LListOptionMaster, (int)ConstantDeclaration.GCOMMSOPTIONS.SNTPCONFIGURATIONOPT);
+                AObjCfgData.FObjGCommsData.FObjOptions.FDualSNTPConfigurationSupport = ConfigurationUtility.GetOptionSupported(LListOptionMaster, (int)ConstantDeclaration.GCOMMSOPTIONS.DUALSNTPCONFIGURATIONOPT);
 
                 // The override is applied after the option lookup so that it always wins for a GSM
                 // sub-product, even when the option master reports SNTP as supported. Dual SNTP

@@ -5,6 +5,7 @@ using VelriNex.ConfigurationData;
 using PririNo;
 using BriviNex.Interface;
 using Spark.Extensions;
+using ZalviLin;
 
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
@@ -30,9 +31,9 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 
                 // The option ids here are not in ascending order; each flag maps to the id passed,
                 // not to its position.
-                AObjCfgData.FObjHolidayDates.FObjOptions.FApplyOption = ConfigurationUtility.GetOptionSupported(lListOptionMaster, 30);
-                AObjCfgData.FObjHolidayDates.FObjOptions.FDOWOptionsSup = ConfigurationUtility.GetOptionSupported(lListOptionMaster, 29);
-                AObjCfgData.FObjHolidayDates.FObjOptions.FDayTypeOption = ConfigurationUtility.GetOptionSupported(lListOptionMaster, 28);
+                AObjCfgData.FObjHolidayDates.FObjOptions.FApplyOption = ConfigurationUtility.GetOptionSupported(lListOptionMaster, (int)ConstantDeclaration.HOLIDAYOPTIONS.HOLIDAY_APPLY_SS1);
+                AObjCfgData.FObjHolidayDates.FObjOptions.FDOWOptionsSup = ConfigurationUtility.GetOptionSupported(lListOptionMaster, (int)ConstantDeclaration.HOLIDAYOPTIONS.HOLIDAY_DOW_SS1);
+                AObjCfgData.FObjHolidayDates.FObjOptions.FDayTypeOption = ConfigurationUtility.GetOptionSupported(lListOptionMaster, (int)ConstantDeclaration.HOLIDAYOPTIONS.HOLIDAY_DT_SS1);
             }
             catch (Exception Ex)
             {

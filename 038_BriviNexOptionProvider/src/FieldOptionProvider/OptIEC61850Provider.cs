@@ -6,6 +6,7 @@ using VelriNex;
 using ConfigurationData = VelriNex.ConfigurationData;
 using PririNo;
 using Spark.Extensions;
+using ZalviLin;
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
     /// <summary>
@@ -61,8 +62,8 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             {
                 int LSubSec2Index = AObjCfgData.FObjIEC61850Data.FObjOptions.FlistSubSecSupp.IndexOf(2);
                 List<ConfigurationData.OptionMaster> LObjListOptionMaster = AObjCfgData.FObjIEC61850Data.FObjSectionInfo.FObjListStructSubSectionMaster[LSubSec2Index].FObjListOptionMaster;
-                AObjCfgData.FObjIEC61850Data.FObjOptions.FIsFirmwareUpdateSupported = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, 135);
-                AObjCfgData.FObjIEC61850Data.FObjOptions.FIsUpdateCIDFileSupported = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, 136);
+                AObjCfgData.FObjIEC61850Data.FObjOptions.FIsFirmwareUpdateSupported = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, (int)ConstantDeclaration.IEC61850OPTIONS.FIRMWAREUPDATE);
+                AObjCfgData.FObjIEC61850Data.FObjOptions.FIsUpdateCIDFileSupported = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, (int)ConstantDeclaration.IEC61850OPTIONS.UPDATECIDFILE);
             }
             catch (Exception LObjECp)
             {

@@ -6,6 +6,7 @@ using PririNo;
 using System;
 using System.Collections.Generic;
 using BriviNex.Interface;
+using ZalviLin;
 
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
@@ -112,10 +113,10 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             {
                 var LListOptionMaster = AObjCfgData.FObjIOTypeDefinition.FObjSectionInfo.FObjListStructSubSectionMaster[LItmpIndex].FObjListOptionMaster;
 
-                AObjCfgData.FObjIOTypeDefinition.FObjOptions.FIsMultipleAlarmOutputSupported = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 130);
-                AObjCfgData.FObjIOTypeDefinition.FObjOptions.FIsMultipleAlarmMultipleOutputMetrixSupported = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 132);
-                AObjCfgData.FObjIOTypeDefinition.FObjOptions.FIsHighResolutionSupported = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 153);
-                AObjCfgData.FObjIOTypeDefinition.FObjOptions.FIsNOIOWithDisabledOption = ConfigurationUtility.GetOptionSupported(LListOptionMaster, 159);
+                AObjCfgData.FObjIOTypeDefinition.FObjOptions.FIsMultipleAlarmOutputSupported = ConfigurationUtility.GetOptionSupported(LListOptionMaster, (int)ConstantDeclaration.IODEFINITION.MULTIPLEALARMOUTPUTSUPPORTED);
+                AObjCfgData.FObjIOTypeDefinition.FObjOptions.FIsMultipleAlarmMultipleOutputMetrixSupported = ConfigurationUtility.GetOptionSupported(LListOptionMaster, (int)ConstantDeclaration.IODEFINITION.MULTIPLEALARMMULTIPLEOPSUPPORTED);
+                AObjCfgData.FObjIOTypeDefinition.FObjOptions.FIsHighResolutionSupported = ConfigurationUtility.GetOptionSupported(LListOptionMaster, (int)ConstantDeclaration.IODEFINITION.HIGHRESOLUTIONPSUPPORTED);
+                AObjCfgData.FObjIOTypeDefinition.FObjOptions.FIsNOIOWithDisabledOption = ConfigurationUtility.GetOptionSupported(LListOptionMaster, (int)ConstantDeclaration.IODEFINITION.NOIOWITHDISABLEDSUPPORTED);
             }
             // Runs last so it sees the limits and flags set above.
             ConfigurationUtility.UpdateIORecords(AObjCfgData);

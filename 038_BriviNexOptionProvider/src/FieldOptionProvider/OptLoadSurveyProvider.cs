@@ -5,6 +5,7 @@ using PririNo;
 using Spark.Extensions;
 using System;
 using System.Collections.Generic;
+using ZalviLin;
 
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
@@ -42,21 +43,21 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 List<ConfigurationData.OptionMaster> ListOptionMaster = AObjCfgData.FObjLoadSurveyData.FObjSectionInfo.FObjListStructSubSectionMaster[IndexFirst].FObjListOptionMaster;
                 // Each flag is true only when the option with this number is in the sub section's
                 // option list; an option missing from the list leaves its flag false.
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsHeaderSIPSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 7);
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsSurveyChannelSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 8);
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsSSPparamSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 9);
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsEnergyBitMaskInHeaderSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 10);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsHeaderSIPSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.SIPINTERVAL);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsSurveyChannelSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.SURVEYCHN);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsSSPparamSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.SSP);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsEnergyBitMaskInHeaderSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.EBITMASK);
                 AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsShowMaxLSDaysSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 90);
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsSIPBelow5MinSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 129);
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsCumulativeEnergySupportedLogger2 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 134);
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsCumulativeEnergySupportedLogger1 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 139);
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsAllParametersForCumulativeLogger2 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 140);
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsExtendedEnergyBitMaskSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 142);
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsHighResolutionSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 148);
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsDataCompressionSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 150);
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsDataCompressionAtBackendOnly = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 156);
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsHeaderParameterDaysSupportedLogger1 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 179);
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsHeaderParameterDaysSupportedLogger2 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 180);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsSIPBelow5MinSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.SIPBELOW5MINSUPPORTED);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsCumulativeEnergySupportedLogger2 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.CUMULATIVEENERGYFORLOOGER2);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsCumulativeEnergySupportedLogger1 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.CUMULATIVEENERGYFORLOOGER1);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsAllParametersForCumulativeLogger2 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.ALLPARAMETERSFORCUMULATIVELOGGER2);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsExtendedEnergyBitMaskSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.EXTENDEDENERGYBITMASK);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsHighResolutionSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.HIGHRESOLUTIONSUPPORT);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsDataCompressionSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.DATACOMPRESSIONSUPPORT);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsDataCompressionAtBackendOnly = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.DATACOMPRESISIONBACKENDONLY);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsHeaderParameterDaysSupportedLogger1 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.PARAMETERDAYSLOGGER1);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsHeaderParameterDaysSupportedLogger2 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.PARAMETERDAYSLOGGER2);
             }
             catch (Exception ex)
             {
@@ -74,8 +75,8 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 // list selects its entry in the master list.
                 int IndexFirst = AObjCfgData.FObjLoadSurveyData.FObjOptions.FlistSubSecSupp.IndexOf(SS2);
                 List<ConfigurationData.OptionMaster> ListOptionMaster = AObjCfgData.FObjLoadSurveyData.FObjSectionInfo.FObjListStructSubSectionMaster[IndexFirst].FObjListOptionMaster;
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsInstParamSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 11);
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsInstParamSupportedLogger1 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 100);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsInstParamSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.INSTPARAM);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsInstParamSupportedLogger1 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.INSTPARAMLOGGER1);
 
             }
             catch (Exception ex)
@@ -90,7 +91,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             {
                 int IndexFirst = AObjCfgData.FObjLoadSurveyData.FObjOptions.FlistSubSecSupp.IndexOf(SS3);
                 List<ConfigurationData.OptionMaster> ListOptionMaster = AObjCfgData.FObjLoadSurveyData.FObjSectionInfo.FObjListStructSubSectionMaster[IndexFirst].FObjListOptionMaster;
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsNEparamSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster,12);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsNEparamSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.NONELECTRICALPARAM);
             }
             catch (Exception ex)
             {
@@ -106,7 +107,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 // first logger's sits in sub section 2.
                 int IndexFirst = AObjCfgData.FObjLoadSurveyData.FObjOptions.FlistSubSecSupp.IndexOf(SS4);
                 List<ConfigurationData.OptionMaster> ListOptionMaster = AObjCfgData.FObjLoadSurveyData.FObjSectionInfo.FObjListStructSubSectionMaster[IndexFirst].FObjListOptionMaster;
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsInstParamSupportedLogger2 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 101);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsInstParamSupportedLogger2 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.INSTPARAMLOGGER2);
                
             }
             catch (Exception ex)
@@ -121,7 +122,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             {
                 int IndexFirst = AObjCfgData.FObjLoadSurveyData.FObjOptions.FlistSubSecSupp.IndexOf(SS5);
                 List<ConfigurationData.OptionMaster> ListOptionMaster = AObjCfgData.FObjLoadSurveyData.FObjSectionInfo.FObjListStructSubSectionMaster[IndexFirst].FObjListOptionMaster;
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsNEparamSupportedLogger2 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 102);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsNEparamSupportedLogger2 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.NONELECPARAMLOGGER2);
                 
 
             }
@@ -139,7 +140,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 // 1 and 7 for logger 2.
                 int IndexFirst = AObjCfgData.FObjLoadSurveyData.FObjOptions.FlistSubSecSupp.IndexOf(SS6);
                 List<ConfigurationData.OptionMaster> ListOptionMaster = AObjCfgData.FObjLoadSurveyData.FObjSectionInfo.FObjListStructSubSectionMaster[IndexFirst].FObjListOptionMaster;
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsIndvlHarmonicsSupportedLogger1 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 103);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsIndvlHarmonicsSupportedLogger1 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.INDVHARMONICSLOGGER1);
             }
             catch (Exception ex)
             {
@@ -153,7 +154,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             {
                 int IndexFirst = AObjCfgData.FObjLoadSurveyData.FObjOptions.FlistSubSecSupp.IndexOf(SS7);
                 List<ConfigurationData.OptionMaster> ListOptionMaster = AObjCfgData.FObjLoadSurveyData.FObjSectionInfo.FObjListStructSubSectionMaster[IndexFirst].FObjListOptionMaster;
-                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsIndvlHarmonicsSupportedLogger2 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 104);
+                AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsIndvlHarmonicsSupportedLogger2 = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.LOADSURVEYOPTIONS.INDVHARMONICSLOGGER2);
             }
             catch (Exception ex)
             {

@@ -6,6 +6,7 @@ using Spark.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ZalviLin;
 
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
@@ -29,12 +30,12 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 // The position from the supported list also selects the entry in the sub section
                 // master list, so both must keep the same order.
                 List<ConfigurationData.OptionMaster> ListOptionMaster = AObjCfgData.FObjMetrologicalLED.FObjSectionInfo.FObjListStructSubSectionMaster[IndexFirst].FObjListOptionMaster;
-                AObjCfgData.FObjMetrologicalLED.FObjOptions.FLED1Support = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 1);
-                AObjCfgData.FObjMetrologicalLED.FObjOptions.FLED2Support = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 2);
-                AObjCfgData.FObjMetrologicalLED.FObjOptions.FFlashingRateSupport = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 3);
-                AObjCfgData.FObjMetrologicalLED.FObjOptions.FMeteringConstantSupport = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 141);
+                AObjCfgData.FObjMetrologicalLED.FObjOptions.FLED1Support = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.METROLOGICALLEDOPTIONS.LED1SUPPORT);
+                AObjCfgData.FObjMetrologicalLED.FObjOptions.FLED2Support = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.METROLOGICALLEDOPTIONS.LED2SUPPORT);
+                AObjCfgData.FObjMetrologicalLED.FObjOptions.FFlashingRateSupport = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.METROLOGICALLEDOPTIONS.FLASHINGSUPPORT);
+                AObjCfgData.FObjMetrologicalLED.FObjOptions.FMeteringConstantSupport = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.METROLOGICALLEDOPTIONS.METERCONSTANTOPTION);
                 // Only true when the model's option list contains option 157.
-                AObjCfgData.FObjMetrologicalLED.FObjOptions.FUseMeterConstantInOfflineFile = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 157);
+                AObjCfgData.FObjMetrologicalLED.FObjOptions.FUseMeterConstantInOfflineFile = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.METROLOGICALLEDOPTIONS.USEMETERCONSTANTINOFFLINEFILE);
                 
             }
             catch (Exception ex)

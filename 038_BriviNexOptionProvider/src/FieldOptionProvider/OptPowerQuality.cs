@@ -6,6 +6,7 @@ using VelriNex;
 using ConfigurationData = VelriNex.ConfigurationData;
 using PririNo;
 using Spark.Extensions;
+using ZalviLin;
 
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
@@ -52,12 +53,12 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 
             // Current is option 92 and voltage is option 91. The option ids are not in the same
             // order as the fields.
-            AObjCfgData.FObjPowerQuality.FObjOptions.FCurrentSup = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, 92);
-            AObjCfgData.FObjPowerQuality.FObjOptions.FVoltageSup = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, 91);
-            AObjCfgData.FObjPowerQuality.FObjOptions.FVoltageSagSup = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, 93);
-            AObjCfgData.FObjPowerQuality.FObjOptions.FVoltageSwellSup = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, 94);
-            AObjCfgData.FObjPowerQuality.FObjOptions.FVoltageInterSup = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, 95);
-            AObjCfgData.FObjPowerQuality.FObjOptions.FVoltageUnbalanceSup = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, 96);
+            AObjCfgData.FObjPowerQuality.FObjOptions.FCurrentSup = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, (int)ConstantDeclaration.PowerQuality.Current);
+            AObjCfgData.FObjPowerQuality.FObjOptions.FVoltageSup = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, (int)ConstantDeclaration.PowerQuality.Voltage);
+            AObjCfgData.FObjPowerQuality.FObjOptions.FVoltageSagSup = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, (int)ConstantDeclaration.PowerQuality.VoltageSag);
+            AObjCfgData.FObjPowerQuality.FObjOptions.FVoltageSwellSup = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, (int)ConstantDeclaration.PowerQuality.VoltageSwell);
+            AObjCfgData.FObjPowerQuality.FObjOptions.FVoltageInterSup = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, (int)ConstantDeclaration.PowerQuality.VoltageInter);
+            AObjCfgData.FObjPowerQuality.FObjOptions.FVoltageUnbalanceSup = ConfigurationUtility.GetOptionSupported(LObjListOptionMaster, (int)ConstantDeclaration.PowerQuality.VoltageUnbalance);
 
 
         }

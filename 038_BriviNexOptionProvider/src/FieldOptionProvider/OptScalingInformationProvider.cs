@@ -6,6 +6,7 @@ using VelriNex;
 using ConfigurationData = VelriNex.ConfigurationData;
 using BriviNex.Interface;
 using PririNo;
+using ZalviLin;
 
 #endregion
 
@@ -95,21 +96,21 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 FObjSectionInfo.FObjListStructSubSectionMaster[LIntSubSection].FObjListOptionMaster;
 
             AObjCfgData.FObjScalingInfo.FObjOptions.FIsScallingSupported =
-                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 77);
+                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.SCALINGINFOOPTIONS.SCALING);
 
             AObjCfgData.FObjScalingInfo.FObjOptions.FIsIMaxIBasicResolutionSupported =
-                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 131);
+                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.SCALINGINFOOPTIONS.IMAXBASICRESOLUTION);
 
             AObjCfgData.FObjScalingInfo.FObjOptions.FIsOpenVoltageRangeSupported =
-                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 146);
+                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.SCALINGINFOOPTIONS.OPENVOLTAGERANGEOPTION);
 
             AObjCfgData.FObjScalingInfo.FObjOptions.FIsDIOneSupported =
-                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 151);
+                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.SCALINGINFOOPTIONS.DIONEOPTION);
 
             // AssignMeterTypeValues reads this flag to decide whether LV4 is offered, so this
             // method must run before it.
             AObjCfgData.FObjScalingInfo.FObjOptions.FIsLV4ForApex150Supported =
-                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 160);
+                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.SCALINGINFOOPTIONS.LV4ForApex150);
         }
         
         /// <summary>
@@ -122,13 +123,13 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 FObjSectionInfo.FObjListStructSubSectionMaster[LIntSubSection].FObjListOptionMaster;
 
             AObjCfgData.FObjScalingInfo.FObjOptions.FIsLinearSupported =
-                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 78);
+                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.SCALINGINFOOPTIONS.LINEARADJUST);
 
             AObjCfgData.FObjScalingInfo.FObjOptions.FIsNonLinearSupported =
-                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 79);
+                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.SCALINGINFOOPTIONS.NONLINEARADJUST);
 
             AObjCfgData.FObjScalingInfo.FObjOptions.FIsLinearNonLinearCorrectionSupported =
-                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 123);
+                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.SCALINGINFOOPTIONS.LINEARNONLINEARCORRECTION);
         }
 
         /// <summary>
@@ -141,7 +142,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 FObjSectionInfo.FObjListStructSubSectionMaster[LIntSubSection].FObjListOptionMaster;
 
             AObjCfgData.FObjScalingInfo.FObjOptions.FIsTransformerCompensationSupported =
-                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 118);
+                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.SCALINGINFOOPTIONS.TRANSFORMERCOMPENSATION);
         }
 
         /// <summary>
@@ -303,7 +304,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 FObjSectionInfo.FObjListStructSubSectionMaster[LIntSubSection].FObjListOptionMaster;
 
             AObjCfgData.FObjScalingInfo.FObjOptions.FObjEnergyRegistersOptions.FIsEnergyRegistersSupported =
-                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, 138);
+                ConfigurationUtility.GetOptionSupported(LObjListOptionDef, (int)ConstantDeclaration.SCALINGINFOOPTIONS.ENERGYREGISTEROPTION);
         }
         #endregion
     }

@@ -5,6 +5,7 @@ using PririNo;
 using Spark.Extensions;
 using System;
 using System.Collections.Generic;
+using ZalviLin;
 
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
@@ -71,8 +72,8 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             {
                 int IndexFirst = AObjCfgData.FObjStodData.FObjOptions.FlistSubSecSupp.IndexOf(SS2);
                 List<ConfigurationData.OptionMaster> ListOptionMaster = AObjCfgData.FObjStodData.FObjSectionInfo.FObjListStructSubSectionMaster[IndexFirst].FObjListOptionMaster;
-                AObjCfgData.FObjStodData.FObjOptions.FIsSeasonDateSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 50);
-                AObjCfgData.FObjStodData.FObjOptions.FIsSeasonDateDOW = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 51);
+                AObjCfgData.FObjStodData.FObjOptions.FIsSeasonDateSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.STODOPTIONS.TODSS2SeasonDate);
+                AObjCfgData.FObjStodData.FObjOptions.FIsSeasonDateDOW = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.STODOPTIONS.TODSS2SeasonDOW);
             }
             catch (Exception ex)
             {
@@ -86,7 +87,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             {
                 int IndexFirst = AObjCfgData.FObjStodData.FObjOptions.FlistSubSecSupp.IndexOf(SS3);
                 List<ConfigurationData.OptionMaster> ListOptionMaster = AObjCfgData.FObjStodData.FObjSectionInfo.FObjListStructSubSectionMaster[IndexFirst].FObjListOptionMaster;
-                AObjCfgData.FObjStodData.FObjOptions.FIsDayTypeOption = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 52);
+                AObjCfgData.FObjStodData.FObjOptions.FIsDayTypeOption = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.STODOPTIONS.TODSS3DayType);
             }
             catch (Exception ex)
             {
@@ -100,7 +101,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             {
                 int IndexFirst = AObjCfgData.FObjStodData.FObjOptions.FlistSubSecSupp.IndexOf(SS4);
                 List<ConfigurationData.OptionMaster> ListOptionMaster = AObjCfgData.FObjStodData.FObjSectionInfo.FObjListStructSubSectionMaster[IndexFirst].FObjListOptionMaster;
-                AObjCfgData.FObjStodData.FObjOptions.FIsDayTypeStartTypeIndexSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 53);
+                AObjCfgData.FObjStodData.FObjOptions.FIsDayTypeStartTypeIndexSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.STODOPTIONS.TODSS4StartIndex);
             }
             catch (Exception ex)
             {
@@ -114,9 +115,9 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             {
                 int IndexFirst = AObjCfgData.FObjStodData.FObjOptions.FlistSubSecSupp.IndexOf(SS5);
                 List<ConfigurationData.OptionMaster> ListOptionMaster = AObjCfgData.FObjStodData.FObjSectionInfo.FObjListStructSubSectionMaster[IndexFirst].FObjListOptionMaster;
-                AObjCfgData.FObjStodData.FObjOptions.FIsSS5TimeSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 54);
-                AObjCfgData.FObjStodData.FObjOptions.FIsSS5RateSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 55);
-                AObjCfgData.FObjStodData.FObjOptions.FIsSS5MD5Sup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 56);
+                AObjCfgData.FObjStodData.FObjOptions.FIsSS5TimeSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.STODOPTIONS.TODSS5Time);
+                AObjCfgData.FObjStodData.FObjOptions.FIsSS5RateSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.STODOPTIONS.TODSS5Rate);
+                AObjCfgData.FObjStodData.FObjOptions.FIsSS5MD5Sup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.STODOPTIONS.TODSS5MD);
             }
             catch (Exception ex)
             {
@@ -130,15 +131,15 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             {
                 int IndexFirst = AObjCfgData.FObjStodData.FObjOptions.FlistSubSecSupp.IndexOf(SS1);
                 List<ConfigurationData.OptionMaster> ListOptionMaster = AObjCfgData.FObjStodData.FObjSectionInfo.FObjListStructSubSectionMaster[IndexFirst].FObjListOptionMaster;
-                AObjCfgData.FObjStodData.FObjOptions.FIsDIPPeriodSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 43);
-                AObjCfgData.FObjStodData.FObjOptions.FIsSTODOffSetSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 44);
-                AObjCfgData.FObjStodData.FObjOptions.FIsDSPPeriodSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 88);
+                AObjCfgData.FObjStodData.FObjOptions.FIsDIPPeriodSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.STODOPTIONS.DIPPeriod);
+                AObjCfgData.FObjStodData.FObjOptions.FIsSTODOffSetSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.STODOPTIONS.STODOFFSET);
+                AObjCfgData.FObjStodData.FObjOptions.FIsDSPPeriodSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.STODOPTIONS.TODDSPPERIOD);
                 // The option numbers are not in field order: 45 is the primary rate channel and 46
                 // is the primary MD channel. The same swap holds for 47 and 48.
-                AObjCfgData.FObjStodData.FObjOptions.FIsPrimaryChnMDSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 46);
-                AObjCfgData.FObjStodData.FObjOptions.FIsPrimaryChnRateSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 45);
-                AObjCfgData.FObjStodData.FObjOptions.FIsSecChnMDSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 48);
-                AObjCfgData.FObjStodData.FObjOptions.FIsSecChnRateSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 47);
+                AObjCfgData.FObjStodData.FObjOptions.FIsPrimaryChnMDSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.STODOPTIONS.Primary_Chn_MD);
+                AObjCfgData.FObjStodData.FObjOptions.FIsPrimaryChnRateSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.STODOPTIONS.Primary_Chn_Rate);
+                AObjCfgData.FObjStodData.FObjOptions.FIsSecChnMDSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.STODOPTIONS.Secondary_Chn_MD);
+                AObjCfgData.FObjStodData.FObjOptions.FIsSecChnRateSup = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.STODOPTIONS.Secondary_Chn_Rate);
 
                 // The demand sampling period limit is loaded only when DSP is supported; otherwise
                 // ObjSTODDSPLimit is left as it was.

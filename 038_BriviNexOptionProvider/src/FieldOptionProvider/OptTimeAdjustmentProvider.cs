@@ -5,6 +5,7 @@ using PririNo;
 using Spark.Extensions;
 using System;
 using System.Collections.Generic;
+using ZalviLin;
 
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
@@ -25,9 +26,9 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             {
                 int IndexFirst = AObjCfgData.FObjTimeAdjustment.FObjOptions.FlistSubSecSupp.IndexOf(SS1);
                 List<ConfigurationData.OptionMaster> ListOptionMaster = AObjCfgData.FObjTimeAdjustment.FObjSectionInfo.FObjListStructSubSectionMaster[IndexFirst].FObjListOptionMaster;
-                AObjCfgData.FObjTimeAdjustment.FObjOptions.FIsTimeAdjustmntOptionSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 33);
-                AObjCfgData.FObjTimeAdjustment.FObjOptions.FIsCrystalCtrlOptionSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 34);
-                AObjCfgData.FObjTimeAdjustment.FObjOptions.FIsTimeSetAtLevel1OptionSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, 147);
+                AObjCfgData.FObjTimeAdjustment.FObjOptions.FIsTimeAdjustmntOptionSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.TIMEADJUSTMENT.TIMECHANGEAMOUNT);
+                AObjCfgData.FObjTimeAdjustment.FObjOptions.FIsCrystalCtrlOptionSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.TIMEADJUSTMENT.CRYSTLCONTROPT);
+                AObjCfgData.FObjTimeAdjustment.FObjOptions.FIsTimeSetAtLevel1OptionSupported = ConfigurationUtility.GetOptionSupported(ListOptionMaster, (int)ConstantDeclaration.TIMEADJUSTMENT.TIMESETATLEVEL1OPT);
             }
             catch (Exception ex)
             {
