@@ -7,6 +7,7 @@ using VelriNex.FactoryConfig;
 using ObteVan;
 using Spark.Extensions;
 using VelriNex.ConfigurationData;
+using ZalviLin;
 
 namespace PririNo
 {
@@ -177,7 +178,7 @@ namespace PririNo
             try
             {
                 Cfg_FactoryMiscellaneous ObjGlobalBillingMonths = (from row in AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc.AsEnumerable()
-                                                                   where row.FMiscOptionID == 7
+                                                                   where row.FMiscOptionID == FactoryModeConstants._LOGGER1DAYSMISCID
                                                                    select row).FirstOrDefault();
                 // Without option 7 nothing is checked and 0 is returned, so a missing option
                 // counts as valid.
@@ -242,10 +243,10 @@ namespace PririNo
                 // This runs even when an earlier check failed. First() repeats the option 7
                 // lookup, which has already been proven to exist.
                 Cfg_FactoryMiscellaneous ObjBillingDaysRecord = (from row in AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc.AsEnumerable()
-                                                                 where row.FMiscOptionID == 7
+                                                                 where row.FMiscOptionID == FactoryModeConstants._LOGGER1DAYSMISCID
                                                                  select row).First<Cfg_FactoryMiscellaneous>();
 
-                if (ObjBillingDaysRecord.FMiscOptionID == 7)
+                if (ObjBillingDaysRecord.FMiscOptionID == FactoryModeConstants._LOGGER1DAYSMISCID)
                 {
                     int intSelNoOfParameters = 0;
 
@@ -266,7 +267,7 @@ namespace PririNo
                             }
                     }
                     var list = (from row in AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc.AsEnumerable()
-                                where row.FMiscOptionID == 8
+                                where row.FMiscOptionID == FactoryModeConstants._LOGGER1PARAMDAYSMISCID
                                 select row).First<Cfg_FactoryMiscellaneous>();
                     // Option 8 is derived from option 7 as parameters × value × 30 / SIP,
                     // truncated. For example, 8 × 600 × 30 / 15 = 9600. This is the reverse of the

@@ -318,7 +318,7 @@ namespace PririNo
                 double.TryParse(AObjVSP.FParameterName, out dblTempResult);
 
                 //New Multilingual support enabled (Combined)
-                if (MiscObj.FMiscOptionID == 27)
+                if (MiscObj.FMiscOptionID == FactoryModeConstants._MULTILINGUALSUPPORTID)
                 {
                     // For this option a value of 0 means enabled. Turning it off also forces the
                     // display language back to English.
@@ -333,7 +333,7 @@ namespace PririNo
                     }
                 }
                 //New Enable Import/Export text (Combined)
-                if (MiscObj.FMiscOptionID == 28)
+                if (MiscObj.FMiscOptionID == FactoryModeConstants._DISPLAYENEGYWITHIMPEXPTEXTID)
                 {
                     if (dblTempResult == 0)
                     {
