@@ -537,15 +537,15 @@ namespace EvmeTia.StructureToTar
         /// <summary>
         /// Register number n sets bit n-1. For example, [1, 3] gives 0b101, which is 5.
         /// </summary>
-        private uint GetMDRegisterSelMask(List<int> Atemp)
+        private uint GetMDRegisterSelMask(List<int> AMDRegisters)
         {
             uint AMask = 0;
 
             try
             {
-                for (int i = 0; i < Atemp.Count; i++)
+                for (int i = 0; i < AMDRegisters.Count; i++)
                 {
-                    AMask = (uint)(AMask | (1 << (int)Atemp[i] - 1));
+                    AMask = (uint)(AMask | (1 << (int)AMDRegisters[i] - 1));
                 }
             }
             catch (Exception E)
