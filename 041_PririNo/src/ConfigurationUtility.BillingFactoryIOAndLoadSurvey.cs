@@ -188,7 +188,7 @@ namespace PririNo
                 dblSetValue = ObjGlobalBillingMonths.FValue;
                 if (dblSetValue > ObjGlobalBillingMonths.FMaxValue)
                 {
-                    intEventCode = 112;
+                    intEventCode = ValidationErrMsg.FACTORYMISC_MAX_LIMIT;
                 }
                 if (intEventCode == 0)
                 {
@@ -226,12 +226,12 @@ namespace PririNo
                     double dblMaxMonths = Math.Truncate((Math.Truncate(dblMaxRowsForERTM / intNoOfParameters) * AObjCfgData.FObjLoadSurveyData.dicLoggerData[1].FSIPSelValue)) / 30;
                     if (dblSetValue > dblMaxMonths)
                     {
-                        intEventCode = 112;
+                        intEventCode = ValidationErrMsg.FACTORYMISC_MAX_LIMIT;
                     }
                 }
                 if (intEventCode == 0 && dblSetValue < ObjGlobalBillingMonths.FMinValue)
                 {
-                    intEventCode = 113;
+                    intEventCode = ValidationErrMsg.FACTORYMISC_MIN_LIMIT;
                 }
                 // The value must be a whole multiple of FResolution. A resolution of 0 gives NaN,
                 // and NaN != 0 is true, so that case reports 114.
