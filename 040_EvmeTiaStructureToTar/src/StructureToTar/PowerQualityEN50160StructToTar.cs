@@ -503,7 +503,7 @@ namespace EvmeTia.StructureToTar
                                 // harmonic acceptance setting rather than from entry 8, but it is
                                 // still written only when the list has more than 8 entries.
                                 if (AObjCfgData.FObjEN50160.FObjListSupplyCharateristicsCustom.Count > 8)
-                                    LibraryListOperations.AddFourByteData(lst_SixthSubSection, (float)AObjCfgData.FObjEN50160.FCustmAceptncHarmonicLimit);
+                                    LibraryListOperations.AddFourByteData(lst_SixthSubSection, AObjCfgData.FObjEN50160.FCustmAceptncHarmonicLimit);
                             }
                         }
 

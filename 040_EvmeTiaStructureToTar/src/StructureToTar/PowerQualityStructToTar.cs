@@ -115,11 +115,11 @@ namespace EvmeTia.StructureToTar
                     {
                        // Point 7 meters use a step of 0.2, other meters 0.5. For example, 50
                        // becomes 250 on Point 7 and 100 on other meters.
-                       return (byte)Math.Round(value / (double)POINT_7_LEVELS, 1);
+                       return (byte)Math.Round(value / POINT_7_LEVELS, 1);
                     }
                     else
                     {
-                       return (byte)Math.Round(value / (double)LEVELS, 1);           
+                       return (byte)Math.Round(value / LEVELS, 1);           
                     }
                 case 2:
                 case 22:
@@ -127,23 +127,23 @@ namespace EvmeTia.StructureToTar
                     {
                         // These values are stored as an offset above 100. For example, 110 becomes
                         // (110-100)/0.5 = 20.
-                        return (byte)Math.Round((value - HUNDRED) / (double)POINT_7_LEVELS, 1);
+                        return (byte)Math.Round((value - HUNDRED) / POINT_7_LEVELS, 1);
                     }
                     else
                     {
-                        return (byte)Math.Round((value - HUNDRED) / (double)LEVELS, 1);                 
+                        return (byte)Math.Round((value - HUNDRED) / LEVELS, 1);                 
                     }
                 case 17:
                 case 18:
                 case 29:
                     // These cases always use the 0.2 step, whatever the meter type.
-                    return (byte)Math.Round(value / (double)POINT_7_LEVELS, 1);
+                    return (byte)Math.Round(value / POINT_7_LEVELS, 1);
                 case 27:
-                    return (byte)Math.Round((value - HUNDRED) / (double)POINT_7_LEVELS, 1);
+                    return (byte)Math.Round((value - HUNDRED) / POINT_7_LEVELS, 1);
                 case 26:
                     // This value is stored as a distance below 100. For example, 99 becomes
                     // (100-99)/0.2 = 5.
-                    return (byte)Math.Round(((double)HUNDRED - value) / (double)POINT_7_LEVELS, 1);
+                    return (byte)Math.Round((HUNDRED - value) / POINT_7_LEVELS, 1);
 
                 case 3:
                 case 21:
@@ -151,41 +151,41 @@ namespace EvmeTia.StructureToTar
                     {
                         // This value is stored as a distance below 100. For example, 90 becomes
                         // (100-90)/0.5 = 20 on non-Point 7 meters.
-                        return (byte)Math.Round(((double)HUNDRED - value) / (double)POINT_7_LEVELS, 1);
+                        return (byte)Math.Round((HUNDRED - value) / POINT_7_LEVELS, 1);
                     }
                     else
                     {
-                        return (byte)Math.Round(((double)HUNDRED - value) / (double)LEVELS, 1);        
+                        return (byte)Math.Round((HUNDRED - value) / LEVELS, 1);        
                     }
 
                 case 5:
                     if (AObjCfgData.FObjMasterConfig.DLMSMeterType == (int)MeterType.Point7)
                     {
-                        return (byte)Math.Round(value / (double)PLUS_MINUS_POINT_4_LEVELS, 1);
+                        return (byte)Math.Round(value / PLUS_MINUS_POINT_4_LEVELS, 1);
                     }
                     else
                     {
-                        return (byte)Math.Round(value / (double)LEVELS, 1);
+                        return (byte)Math.Round(value / LEVELS, 1);
                     }
                 case 7:
-                    return (byte)Math.Round(value / (double)CURRENT_LEVELS, 1);
+                    return (byte)Math.Round(value / CURRENT_LEVELS, 1);
                 case 10:
-                    return (byte)Math.Round(value / (double)PERCENT_5_LEVELS, 1);
+                    return (byte)Math.Round(value / PERCENT_5_LEVELS, 1);
                 case 14:
                     if (AObjCfgData.FObjMasterConfig.DLMSMeterType == (int)MeterType.Point7)
                     {
                         // Current steps are 0.004 on Point 7 and 0.005 otherwise. For example, 0.5
                         // becomes 125 or 100.
-                        return (byte)Math.Round(value / (double)CURRENT_8_LEVELS, 3);
+                        return (byte)Math.Round(value / CURRENT_8_LEVELS, 3);
                     }
                     else
                     {
-                        return (byte)Math.Round(value / (double)CURRENT_5_LEVELS, 3);
+                        return (byte)Math.Round(value / CURRENT_5_LEVELS, 3);
                     }
                 case 28:
                     // This value is stored as a distance below 50. For example, 49 becomes
                     // (50-49)/0.2 = 5.
-                    return (byte)Math.Round(((double)50 - value) / (double)POINT_7_LEVELS, 1);
+                    return (byte)Math.Round(((double)50 - value) / POINT_7_LEVELS, 1);
                 default:
                     // Codes not listed are written as the raw value, truncated to a byte.
                     return (byte)value;

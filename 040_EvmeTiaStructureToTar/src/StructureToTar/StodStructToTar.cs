@@ -545,7 +545,7 @@ namespace EvmeTia.StructureToTar
             {
                 for (int i = 0; i < AMDRegisters.Count; i++)
                 {
-                    AMask = (uint)(AMask | (1 << (int)AMDRegisters[i] - 1));
+                    AMask = (uint)(AMask | (1 << AMDRegisters[i] - 1));
                 }
             }
             catch (Exception E)

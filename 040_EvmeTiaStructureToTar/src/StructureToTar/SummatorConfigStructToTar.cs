@@ -62,8 +62,8 @@ namespace EvmeTia.StructureToTar
                 Add4byteFloatingVlaue((float)objFeederDetails.FPrimaryVoltage, tempTar);
                 Add4byteFloatingVlaue((float)objFeederDetails.FPrimaryCurrent, tempTar);
                 Add4byteFloatingVlaue((float)objFeederDetails.FSecondaryVoltage, tempTar);
-                Add4byteFloatingVlaue((float)objFeederDetails.FSecondaryCurrent, tempTar);
-                Add4byteFloatingVlaue((float)objFeederDetails.FMaxCurrent, tempTar);
+                Add4byteFloatingVlaue(objFeederDetails.FSecondaryCurrent, tempTar);
+                Add4byteFloatingVlaue(objFeederDetails.FMaxCurrent, tempTar);
             }
 
             int lStatus_SS2;
