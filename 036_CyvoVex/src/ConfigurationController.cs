@@ -1048,7 +1048,7 @@ namespace CyvoVex
                 if (ObjConfigurationData.FObjComSettings.FIsIEC1107Port)
                 {
                     //Fix to maintain 9600 as default baud rate
-                    ObjConfigurationData.FObjComSettings.FBaudRate = (int)objConnectionController.CommSettings.FBaudRate;
+                    ObjConfigurationData.FObjComSettings.FBaudRate = objConnectionController.CommSettings.FBaudRate;
 
                     objConnectionController.CloseConnection();
 
@@ -1613,7 +1613,7 @@ namespace CyvoVex
                 if (ObjConfigurationData.FObjComSettings.FIsIEC1107Port)
                 {
                     //Fix to maintain 9600 as default baud rate
-                    ObjConfigurationData.FObjComSettings.FBaudRate = (int)objConnectionController.CommSettings.FBaudRate;
+                    ObjConfigurationData.FObjComSettings.FBaudRate = objConnectionController.CommSettings.FBaudRate;
 
                     objConnectionController.CloseConnection();
 
@@ -3644,7 +3644,7 @@ namespace CyvoVex
                 if (ObjConfigurationData.FObjComSettings.FIsIEC1107Port)
                 {
                     //Fix to maintain 9600 as default baud rate
-                    ObjConfigurationData.FObjComSettings.FBaudRate = (int)objConnectionController.CommSettings.FBaudRate;
+                    ObjConfigurationData.FObjComSettings.FBaudRate = objConnectionController.CommSettings.FBaudRate;
 
                     objConnectionController.CloseConnection();
 
@@ -3719,7 +3719,7 @@ namespace CyvoVex
                 if (ObjConfigurationData.FObjComSettings.FIsIEC1107Port)
                 {
                     //Fix to maintain 9600 as default baud rate
-                    ObjConfigurationData.FObjComSettings.FBaudRate = (int)objConnectionController.CommSettings.FBaudRate;
+                    ObjConfigurationData.FObjComSettings.FBaudRate = objConnectionController.CommSettings.FBaudRate;
 
                     objConnectionController.CloseConnection();
                     if (!((DLMSConnectionController)objConnectionController).OpenDLMSConnectionIEC1107(this.ObjConfigurationData.FObjComSettings))
@@ -3781,7 +3781,7 @@ namespace CyvoVex
                 if (ObjConfigurationData.FObjComSettings.FIsIEC1107Port)
                 {
                     //Fix to maintain 9600 as default baud rate
-                    ObjConfigurationData.FObjComSettings.FBaudRate = (int)objConnectionController.CommSettings.FBaudRate;
+                    ObjConfigurationData.FObjComSettings.FBaudRate = objConnectionController.CommSettings.FBaudRate;
 
                     objConnectionController.CloseConnection();
                     if ( !( ( DLMSConnectionController ) objConnectionController ).OpenDLMSConnectionIEC1107 ( this.ObjConfigurationData.FObjComSettings ) )
@@ -3843,7 +3843,7 @@ namespace CyvoVex
                 if (ObjConfigurationData.FObjComSettings.FIsIEC1107Port)
                 {
                     //Fix to maintain 9600 as default baud rate
-                    ObjConfigurationData.FObjComSettings.FBaudRate = (int)objConnectionController.CommSettings.FBaudRate;
+                    ObjConfigurationData.FObjComSettings.FBaudRate = objConnectionController.CommSettings.FBaudRate;
 
                     objConnectionController.CloseConnection();
                     if ( !( ( DLMSConnectionController ) objConnectionController ).OpenDLMSConnectionIEC1107 ( this.ObjConfigurationData.FObjComSettings ) )
@@ -3909,7 +3909,7 @@ namespace CyvoVex
                 if (ObjConfigurationData.FObjComSettings.FIsIEC1107Port)
                 {
                     //Fix to maintain 9600 as default baud rate
-                    ObjConfigurationData.FObjComSettings.FBaudRate = (int)objConnectionController.CommSettings.FBaudRate;
+                    ObjConfigurationData.FObjComSettings.FBaudRate = objConnectionController.CommSettings.FBaudRate;
 
                     objConnectionController.CloseConnection();
                     if (!((DLMSConnectionController)objConnectionController).OpenDLMSConnectionIEC1107(this.ObjConfigurationData.FObjComSettings))
@@ -3987,7 +3987,7 @@ namespace CyvoVex
                 if ( ObjConfigurationData.FObjComSettings.FIsIEC1107Port )
                 {
                     //Fix to maintain 9600 as default baud rate
-                    ObjConfigurationData.FObjComSettings.FBaudRate = (int)objConnectionController.CommSettings.FBaudRate;
+                    ObjConfigurationData.FObjComSettings.FBaudRate = objConnectionController.CommSettings.FBaudRate;
 
                     objConnectionController.CloseConnection();
                     if ( !( ( DLMSConnectionController ) objConnectionController ).OpenDLMSConnectionIEC1107 ( this.ObjConfigurationData.FObjComSettings ) )
