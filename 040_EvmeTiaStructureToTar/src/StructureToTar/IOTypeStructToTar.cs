@@ -968,8 +968,8 @@ namespace EvmeTia.StructureToTar
                     LibraryListOperations.AddOneByteData(SecTariff, (byte)0x00);
                     return;
                 }
-                int lPulseWeighttest = 0;
-                int lPulseOffsettest = 0;
+                int lPulseWeightNibble = 0;
+                int lPulseOffsetNibble = 0;
                 foreach (var item in lObjListIOConfigRec)
                 {
                     LibraryListOperations.AddOneByteData(ListEnergyPulseOutPutSS, 0x00);
@@ -977,7 +977,7 @@ namespace EvmeTia.StructureToTar
                     // always 0.
                     LibraryListOperations.AddFourByteData(ListEnergyPulseOutPutSS, (uint)(byte)AObjCfgdata.FObjIOTypeDefinition.FIOPulseOffsetLimit.FDefault);
                     LibraryListOperations.AddOneByteData(ListEnergyPulseOutPutSS, (byte)AObjCfgdata.FObjIOTypeDefinition.FIOPulseWeightLimit.FDefault);
-                    lFormattedPulseWeightAndOffset = LibraryListOperations.AddNibbles((byte)lPulseWeighttest, (byte)lPulseOffsettest);
+                    lFormattedPulseWeightAndOffset = LibraryListOperations.AddNibbles((byte)lPulseWeightNibble, (byte)lPulseOffsetNibble);
                     LibraryListOperations.AddOneByteData(ListEnergyPulseOutPutSS, (byte)lFormattedPulseWeightAndOffset);
 
                     LibraryListOperations.AddOneByteData(ListEnergyPulseOutPutSS, (byte)(item.FPinNo - 1));
