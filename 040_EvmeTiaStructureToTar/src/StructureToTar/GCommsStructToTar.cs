@@ -29,13 +29,13 @@ namespace EvmeTia.StructureToTar
         /// throws and the method logs it and returns 0. A caller cannot tell that apart from a real
         /// code of 0.
         /// </summary>
-        private int GetBaudRateCodeByDescription(Cfg_ConfigurationData AObjCfgData, string Astr)
+        private int GetBaudRateCodeByDescription(Cfg_ConfigurationData AObjCfgData, string ABaudRateDescription)
         {
             int lInChCode = 0;
 
             try
             {
-                lInChCode = (from obj in AObjCfgData.FObjGCommsData.FObjListBaudRate where obj.FParameterName == Astr select obj.FParameterCode).AsEnumerable().First();
+                lInChCode = (from obj in AObjCfgData.FObjGCommsData.FObjListBaudRate where obj.FParameterName == ABaudRateDescription select obj.FParameterCode).AsEnumerable().First();
             }
             catch (Exception lExp)
             {
