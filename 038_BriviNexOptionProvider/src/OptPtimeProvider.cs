@@ -85,15 +85,15 @@ namespace BriviNex.OptionProvider
                 AObjCfgData.FObjPtimeData.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 5, 30);
                 AObjCfgData.FObjPtimeData.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjPtimeData.FObjSectionInfo);
 
-                AObjCfgData.FObjPtimeData.ObjPTimeEventLimits = ConfigurationUtility.GetLimitValues(AObjCfgData, 17);
+                AObjCfgData.FObjPtimeData.ObjPTimeEventLimits = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.PersistentTimeEvent);
                 // The persistence time and the restoration time both take their limits from limit
                 // id 44.
-                AObjCfgData.FObjPtimeData.FLimRecPTime = ConfigurationUtility.GetLimitValues(AObjCfgData, 44);
+                AObjCfgData.FObjPtimeData.FLimRecPTime = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.PTIMELIMIT);
                 // Both times are fixed starting values. Only the time of day, 01:00:05, is likely
                 // to matter.
                 AObjCfgData.FObjPtimeData.FPersistentTime = new DateTime(2011, 1, 1, 1, 0, 5);
 
-                AObjCfgData.FObjPtimeData.FLimRecRTime = ConfigurationUtility.GetLimitValues(AObjCfgData, 44);
+                AObjCfgData.FObjPtimeData.FLimRecRTime = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.PTIMELIMIT);
                 AObjCfgData.FObjPtimeData.FRestorationTime = new DateTime(2011, 1, 1, 1, 0, 5);
 
                 // Each sub section is read only if it appears in the supported list. This avoids

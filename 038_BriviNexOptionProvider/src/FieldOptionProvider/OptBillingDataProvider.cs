@@ -70,7 +70,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 AObjCfgData.FObjBillingDates.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 7, 5);
                 AObjCfgData.FObjBillingDates.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjBillingDates.FObjSectionInfo);
 
-                AObjCfgData.FObjBillingDates.FObjBillingNoofDatesLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 15);
+                AObjCfgData.FObjBillingDates.FObjBillingNoofDatesLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.BillingDatesNoOfDates);
                 
                 // Flag to confirm billing disabled
                 AObjCfgData.FObjBillingDates.FBillingDisabled = true;

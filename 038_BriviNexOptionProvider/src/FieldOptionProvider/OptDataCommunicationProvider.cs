@@ -64,8 +64,8 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 		}
 		private void AssignLimits(Cfg_ConfigurationData AObjCfgData)
 		{
-			AObjCfgData.FObjDataCOmmunication.FLockoutHoursLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 58);
-			AObjCfgData.FObjDataCOmmunication.FLockoutDaysLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 59);
+			AObjCfgData.FObjDataCOmmunication.FLockoutHoursLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.DATACOMMSLOCKOUTHOURSLIMIT);
+			AObjCfgData.FObjDataCOmmunication.FLockoutDaysLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.DATACOMMSLOCKOUTDAYSLIMIT);
 			// The selected lockout starts at the hour limit's default, given in hours, while the
 			// list entries hold minutes.
 			AObjCfgData.FObjDataCOmmunication.FSelLockoutTime = AObjCfgData.FObjDataCOmmunication.FLockoutHoursLimit.FDefault;

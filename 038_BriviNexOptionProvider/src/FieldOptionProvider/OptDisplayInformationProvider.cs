@@ -115,19 +115,19 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 
 		private void AssignLimits(Cfg_ConfigurationData AObjCfgData)
 		{
-			AObjCfgData.FObjDisplayData.FNormalTimeOutLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 21);
+			AObjCfgData.FObjDisplayData.FNormalTimeOutLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.DisplayNormalTimeOutMax);
 			// The normal and auto-scroll timeouts start at their minimum, while the display-off
 			// timeout starts at its default.
 			AObjCfgData.FObjDisplayData.FSelNormalTimeOut = AObjCfgData.FObjDisplayData.FNormalTimeOutLimit.FMin;
 
-			AObjCfgData.FObjDisplayData.FNormalTimeOutIntervalLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 22);
+			AObjCfgData.FObjDisplayData.FNormalTimeOutIntervalLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.DisplayNormalTimeInterval);
 
-			AObjCfgData.FObjDisplayData.FAutoScrollingTimeOutLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 23);
+			AObjCfgData.FObjDisplayData.FAutoScrollingTimeOutLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.DisplayAutoScrollTimeOutMax);
 			AObjCfgData.FObjDisplayData.FSelAutoScrollTimeOut = AObjCfgData.FObjDisplayData.FAutoScrollingTimeOutLimit.FMin;
 
-			AObjCfgData.FObjDisplayData.FAutoScrollingTimeOutIntervalLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 24);
+			AObjCfgData.FObjDisplayData.FAutoScrollingTimeOutIntervalLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.DisplayAutoScrollTimeOutIn);
 
-			AObjCfgData.FObjDisplayData.FDisplayOffTimeOutLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 25);
+			AObjCfgData.FObjDisplayData.FDisplayOffTimeOutLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.DisplayOffTimeOutMax);
 			AObjCfgData.FObjDisplayData.FSelDisplayOffTimeOut = AObjCfgData.FObjDisplayData.FDisplayOffTimeOutLimit.FDefault;
 
 			if (AObjCfgData.FObjMasterConfig.DLMSMeterType == 4)
@@ -142,18 +142,18 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 			AObjCfgData.FObjDisplayData.FSelDisplayConfigPagePassword = "000000";
 			AObjCfgData.FObjDisplayData.FSelDisplayLanguage = 	ConfigurationUtility.GetLanguageDescription(AObjCfgData, 0);  
 
-			AObjCfgData.FObjDisplayData.FDisplayPageSeparatorNameLenLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 38);
-			AObjCfgData.FObjDisplayData.FDisplayOffTimeOutIntervalLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 26);
+			AObjCfgData.FObjDisplayData.FDisplayPageSeparatorNameLenLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.PageSeparatorLength);
+			AObjCfgData.FObjDisplayData.FDisplayOffTimeOutIntervalLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.DisplayOffTimeOutInterval);
 
 			if (AObjCfgData.FObjHeaderData.FFamilyTypeID != 2)
 			{
 				// For family type 2 this is not set here, so the separator count keeps whatever
 				// value it already had.
-				AObjCfgData.FObjDisplayData.FNoOfDisplayPageSep = ConfigurationUtility.GetLimitValues(AObjCfgData, 37).FMax;
+				AObjCfgData.FObjDisplayData.FNoOfDisplayPageSep = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.DisplayPageSeparator).FMax;
 			}
 
 			AObjCfgData.FObjDisplayData.FDicOfDisplayList = new System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<ConfigurationData.Display>>();
-			AObjCfgData.FObjDisplayData.FDisplayLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 39);
+			AObjCfgData.FObjDisplayData.FDisplayLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.DisplaysMaxAutoPlusManual);
 			AObjCfgData.FObjDisplayData.FdicPageSeparatorNoAndName = new Dictionary<int, string>();
 
 			// Keys run from 0 to the separator count inclusive. Example: a count of 4 gives lists

@@ -42,7 +42,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 				AObjCfgData.FObjDSTDates.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjDSTDates.FObjSectionInfo);
 				// The number-of-dates limit and disable flag are set before the sub-section
 				// checks, so they apply even when neither sub-section is supported.
-				AObjCfgData.FObjDSTDates.FObjDSTDatesNoodDatesLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 16);
+				AObjCfgData.FObjDSTDates.FObjDSTDatesNoodDatesLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.DSTDatesNoOfDates);
 				// DST starts disabled regardless of whether the disable option is supported.
 				AObjCfgData.FObjDSTDates.FSelDisableDST = true;
 

@@ -3,6 +3,7 @@ using System;
 using VelriNex;
 using PririNo;
 using Spark.Extensions;
+using ZalviLin;
 
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
@@ -19,12 +20,12 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 // The assignments run in order. If one throws, the limits after it keep their
                 // earlier values, and the failure is logged under another provider's name.
                 AObjCfgData.FObjEN50160.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 22, 45);
-                AObjCfgData.FObjEN50160.FFrequencyLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 72);
-                AObjCfgData.FObjEN50160.FSupplyVoltageLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 73);
-                AObjCfgData.FObjEN50160.FFlickerLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 74);
-                AObjCfgData.FObjEN50160.FVoltageUnbalanceLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 75);
-                AObjCfgData.FObjEN50160.FMainSignalingLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 76);
-                AObjCfgData.FObjEN50160.FHarmonicVoltageLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 77);
+                AObjCfgData.FObjEN50160.FFrequencyLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MaxFrequencyEN50160);
+                AObjCfgData.FObjEN50160.FSupplyVoltageLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MaxSupplyVoltageEN50160);
+                AObjCfgData.FObjEN50160.FFlickerLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MaxFlickerEN50160);
+                AObjCfgData.FObjEN50160.FVoltageUnbalanceLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MaxVoltageUnbalanceEN50160);
+                AObjCfgData.FObjEN50160.FMainSignalingLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MaxMainSignalingEN50160);
+                AObjCfgData.FObjEN50160.FHarmonicVoltageLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MaxHarmonicVoltageEN50160);
             }
             catch (Exception LObjECp)
             {

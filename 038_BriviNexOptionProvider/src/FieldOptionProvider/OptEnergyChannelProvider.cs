@@ -158,10 +158,10 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                     ConfigurationUtility.SetStructSectionObject(AObjCfgData, 15, 2);
 
                 AObjCfgData.FObjEnergyData.FSelEnergyLimits =
-                    ConfigurationUtility.GetLimitValues(AObjCfgData, 10);
+                    ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.EnergyDefChannelDef);
 
                 AObjCfgData.FObjEnergyData.FSelEnergyBillingLimits =
-                    ConfigurationUtility.GetLimitValues(AObjCfgData, 18);
+                    ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.EnergyDefChannelforBilling);
 
                 // Holds the subsection numbers present in the definition; the SS constants are
                 // matched against its values, not its positions, so a missing subsection just
@@ -198,7 +198,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                     // Reads FObjListEnergyLimitsDef, which nothing in this method fills, so it
                     // must already be loaded on the data object.
                     AObjCfgData.FObjEnergyData.FObjOptions.FIsEnergyZeroVoltageLimitSupported =
-                        ConfigurationUtility.GetLimitSupported(AObjCfgData.FObjEnergyData.FObjListEnergyLimitsDef, 5);
+                        ConfigurationUtility.GetLimitSupported(AObjCfgData.FObjEnergyData.FObjListEnergyLimitsDef, (int)ConstantDeclaration.ENERGYLIMITTYPE.Zero_Voltage_Limit);
                 }
 
                 if (AObjCfgData.FObjEnergyData.FObjOptions.FlistSubSecSupp.IndexOf(SS7) >= 0)
@@ -206,7 +206,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                     AssignSeventhSubSection(AObjCfgData);
 
                     AObjCfgData.FObjEnergyData.FMDCLimitRange =
-                        ConfigurationUtility.GetLimitValues(AObjCfgData, 68);
+                        ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.ENERGYCHANNELMDCLIMIT);
 
                     // The MDC limit starts at the range default, so the range has to be fetched on
                     // the line before this one.

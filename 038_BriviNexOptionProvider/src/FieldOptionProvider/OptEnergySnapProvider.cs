@@ -59,7 +59,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 				AObjCfgData.FObjEnergySnapData.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjEnergySnapData.FObjSectionInfo);
 				// The snapshot limits are read for every meter, unlike the midnight limits, which
 				// depend on sub-section 2.
-				AObjCfgData.FObjEnergySnapData.FSelEnergySnapLimits = ConfigurationUtility.GetLimitValues(AObjCfgData, 11);
+				AObjCfgData.FObjEnergySnapData.FSelEnergySnapLimits = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MidnightSnapEnergyParam);
 
 				//Check First Sub Section Available
 				if (AObjCfgData.FObjEnergySnapData.FObjOptions.FlistSubSecSupp.IndexOf(SS1) >= 0)
@@ -80,10 +80,10 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 		
 		private void AssignLimits(Cfg_ConfigurationData AObjCfgData)
 		{
-			AObjCfgData.FObjEnergySnapData.FMidnightSnapshotLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 49);
+			AObjCfgData.FObjEnergySnapData.FMidnightSnapshotLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MAXMIDNIGHTSNAPSHOTTIME);
 			// The selected midnight snapshot starts at the limit's minimum.
 			AObjCfgData.FObjEnergySnapData.FSelMidnightSnapshot = AObjCfgData.FObjEnergySnapData.FMidnightSnapshotLimit.FMin;
-			AObjCfgData.FObjEnergySnapData.FMidnightSnapshotIntervalLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 50);
+			AObjCfgData.FObjEnergySnapData.FMidnightSnapshotIntervalLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MIDNIGHTSNAPSHOTTIMEINTERVAL);
 		}
 	}
 }

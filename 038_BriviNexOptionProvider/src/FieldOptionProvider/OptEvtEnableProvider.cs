@@ -49,13 +49,13 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 				AObjCfgData.FObjEventEnable.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 5, 36);
 				//Get Sub Section Support List
 				AObjCfgData.FObjEventEnable.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjEventEnable.FObjSectionInfo);		
-				AObjCfgData.FObjEventEnable.ObjEventEnableEventNameLimit = ConfigurationUtility.GetLimitValues(AObjCfgData,12);
+				AObjCfgData.FObjEventEnable.ObjEventEnableEventNameLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.EventEnableEventName);
 				// Occurrence and restoration times share limit 44, so both get identical limits.
-				AObjCfgData.FObjEventEnable.FLimRecOccurrenceTime = ConfigurationUtility.GetLimitValues(AObjCfgData, 44);
-				AObjCfgData.FObjEventEnable.FLimRecRestorationTime = ConfigurationUtility.GetLimitValues(AObjCfgData, 44);
+				AObjCfgData.FObjEventEnable.FLimRecOccurrenceTime = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.PTIMELIMIT);
+				AObjCfgData.FObjEventEnable.FLimRecRestorationTime = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.PTIMELIMIT);
 				// The limits are loaded before the sub-section checks, so they are set even when
 				// neither sub-section is supported.
-				AObjCfgData.FObjEventEnable.FPowerQualitySectionSize = ConfigurationUtility.GetLimitValues(AObjCfgData, 61);
+				AObjCfgData.FObjEventEnable.FPowerQualitySectionSize = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.PowerQualtiySectionSize);
 
 				//Check First Sub Section Available
 				if (AObjCfgData.FObjEventEnable.FObjOptions.FlistSubSecSupp.IndexOf(SS1) >= 0)

@@ -30,8 +30,8 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 // read.
                 AssignSubSectionOptions(AObjCfgData);
 
-                AObjCfgData.FObjIEC61850Data.FTimeSynLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 62);
-                AObjCfgData.FObjIEC61850Data.FUTCOffsetLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 63);
+                AObjCfgData.FObjIEC61850Data.FTimeSynLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.SNTPTIMESYNCLIMIT);
+                AObjCfgData.FObjIEC61850Data.FUTCOffsetLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.SNTPUTCOFFSETLIMIT);
                 // The time zone list covers FMin to FMax of the UTC offset limit, so limit 63 must
                 // be read first.
                 AObjCfgData.FObjIEC61850Data.FObjUTCTimeZoneList = ConfigurationUtility.PrepareUTCTimeZoneList(AObjCfgData.FObjIEC61850Data.FUTCOffsetLimit.FMin, AObjCfgData.FObjIEC61850Data.FUTCOffsetLimit.FMax, false);

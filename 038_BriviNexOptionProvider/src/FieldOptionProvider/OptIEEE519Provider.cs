@@ -3,6 +3,7 @@ using System;
 using VelriNex;
 using PririNo;
 using Spark.Extensions;
+using ZalviLin;
 
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
@@ -33,8 +34,8 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
         {
             try
             {
-                AObjCfgData.FObjIEEE519Data.FIscLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 79);
-                AObjCfgData.FObjIEEE519Data.FILLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 80);
+                AObjCfgData.FObjIEEE519Data.FIscLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.ISC_LIMIT);
+                AObjCfgData.FObjIEEE519Data.FILLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.IL_LIMIT);
             }
             catch (Exception LObjECp)
             {

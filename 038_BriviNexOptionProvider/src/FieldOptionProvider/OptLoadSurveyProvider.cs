@@ -182,19 +182,19 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 AObjCfgData.FObjLoadSurveyData.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjLoadSurveyData.FObjSectionInfo);
 
                 //Minimum values for selected parameters and selected parameter
-                AObjCfgData.FObjLoadSurveyData.ObjSelEnergyChanLimits = ConfigurationUtility.GetLimitValues(AObjCfgData, 8);
+                AObjCfgData.FObjLoadSurveyData.ObjSelEnergyChanLimits = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.LSEnergyChannel);
 
                 // Limits are fetched by their limit config id whether or not any sub section is
                 // supported.
-                AObjCfgData.FObjLoadSurveyData.ObjSelInstParametersLimits = ConfigurationUtility.GetLimitValues(AObjCfgData, 9);
+                AObjCfgData.FObjLoadSurveyData.ObjSelInstParametersLimits = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.LSInstantaneousParameter);
 
                 //Minimum and maximum values for Survey sampling period
-                AObjCfgData.FObjLoadSurveyData.ObjSelSurveySamplingLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 45);
+                AObjCfgData.FObjLoadSurveyData.ObjSelSurveySamplingLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.SURVEYSAMPLINGMAX);
                 // Dictionary key 1 must already be in dicLoggerData, or this throws and the catch
                 // skips every sub section assignment below.
                 AObjCfgData.FObjLoadSurveyData.dicLoggerData[1].FSurveySamplingPeriod = 0;
 
-                AObjCfgData.FObjLoadSurveyData.FObjMinLSParameter = ConfigurationUtility.GetLimitValues(AObjCfgData, 52);
+                AObjCfgData.FObjLoadSurveyData.FObjMinLSParameter = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MINLSPARAMETERS);
 
                 //First Sub Section in Load Survey
                 if (AObjCfgData.FObjLoadSurveyData.FObjOptions.FlistSubSecSupp.IndexOf(SS1) >= 0)

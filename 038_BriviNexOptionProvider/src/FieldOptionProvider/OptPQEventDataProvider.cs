@@ -4,6 +4,7 @@ using System.Linq;
 using VelriNex;
 using PririNo;
 using Spark.Extensions;
+using ZalviLin;
 
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
@@ -33,9 +34,9 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             try
             {
                 AObjCfgData.FObjPowerQualityEvent.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData: AObjCfgData, ALogicalSectionID: 21, AStructSectionID: 43);
-                AObjCfgData.FObjPowerQualityEvent.FRMSLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 70);
-                AObjCfgData.FObjPowerQualityEvent.FWaveformLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 69);
-                AObjCfgData.FObjPowerQualityEvent.FMainSignalVoltageChannelsLimit = ConfigurationUtility.GetLimitValues(AObjCfgData,78);
+                AObjCfgData.FObjPowerQualityEvent.FRMSLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MaxPowerQualtiyRMSCycle);
+                AObjCfgData.FObjPowerQualityEvent.FWaveformLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MaxPowerQualtiyWaveformCycle);
+                AObjCfgData.FObjPowerQualityEvent.FMainSignalVoltageChannelsLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MainSignalVoltageChannels);
             }
             catch (Exception LObjECp)
             {

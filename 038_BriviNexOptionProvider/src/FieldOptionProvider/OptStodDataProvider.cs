@@ -145,7 +145,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 // ObjSTODDSPLimit is left as it was.
                 if (AObjCfgData.FObjStodData.FObjOptions.FIsDSPPeriodSup)
                 {                    
-                    AObjCfgData.FObjStodData.ObjSTODDSPLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 46);
+                    AObjCfgData.FObjStodData.ObjSTODDSPLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.DEMANDSAMPLINGMAX);
                     AObjCfgData.FObjStodData.FDemandSamplingPeriod = 0;
                 }
             }
@@ -202,13 +202,13 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 AObjCfgData.FObjStodData.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjStodData.FObjSectionInfo);
 
                 //Minimum and Maximum Value of limit pass AObjCfgData and Limit ConfigId
-                AObjCfgData.FObjStodData.ObjSTODPrimaryMDChanLimits = ConfigurationUtility.GetLimitValues(AObjCfgData, 5);
-                AObjCfgData.FObjStodData.ObjSTODPrimaryRateChanLimits = ConfigurationUtility.GetLimitValues(AObjCfgData, 4);
-                AObjCfgData.FObjStodData.ObjSTODSeasonLimits = ConfigurationUtility.GetLimitValues(AObjCfgData, 19);
-                AObjCfgData.FObjStodData.ObjSTODSwitchingTimeZoneLimits = ConfigurationUtility.GetLimitValues(AObjCfgData, 20);
-                AObjCfgData.FObjStodData.ObjSTODMDRegister = ConfigurationUtility.GetLimitValues(AObjCfgData, 3);
-                AObjCfgData.FObjStodData.ObjSTODRateRegister = ConfigurationUtility.GetLimitValues(AObjCfgData, 2);
-                AObjCfgData.FObjStodData.FSeasonMaxDayType = ConfigurationUtility.GetLimitValues(AObjCfgData, 1);
+                AObjCfgData.FObjStodData.ObjSTODPrimaryMDChanLimits = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.STODEnergyChannel_MDRegister);
+                AObjCfgData.FObjStodData.ObjSTODPrimaryRateChanLimits = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.STODEnergyChannel_RateRegister);
+                AObjCfgData.FObjStodData.ObjSTODSeasonLimits = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.STODMaxSeason);
+                AObjCfgData.FObjStodData.ObjSTODSwitchingTimeZoneLimits = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.STODMaxSwitchingTimeZone);
+                AObjCfgData.FObjStodData.ObjSTODMDRegister = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.STODMDREGISTER);
+                AObjCfgData.FObjStodData.ObjSTODRateRegister = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.STODRATEREGISTER);
+                AObjCfgData.FObjStodData.FSeasonMaxDayType = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.STODDAYTYPE);
 
                 //First Sub Section in STOD
                 if (AObjCfgData.FObjStodData.FObjOptions.FlistSubSecSupp.IndexOf(SS1) >= 0)

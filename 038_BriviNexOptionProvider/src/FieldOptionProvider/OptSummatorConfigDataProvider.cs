@@ -4,6 +4,7 @@ using VelriNex;
 using ConfigurationData = VelriNex.ConfigurationData;
 using PririNo;
 using Spark.Extensions;
+using ZalviLin;
 
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
@@ -23,8 +24,8 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 AObjCfgData.FObjSummatorData.FObjOptions = new ConfigurationData.SummatorConfigOptions();
                 AObjCfgData.FObjSummatorData.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 20, 47);
                 AObjCfgData.FObjSummatorData.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjSummatorData.FObjSectionInfo);
-                AObjCfgData.FObjSummatorData.FModbusIDLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 55);
-                AObjCfgData.FObjSummatorData.FFeederLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, 67);
+                AObjCfgData.FObjSummatorData.FModbusIDLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.GENCOMMMODBUSIDLIMIT);
+                AObjCfgData.FObjSummatorData.FFeederLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.SUMMATORCONFIGFEEDERLIMIT);
 
             }
             catch (Exception LObjECp)

@@ -57,7 +57,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                     AssignFirstSubSection(AObjCfgData);
                 }
                 //Minimum and Maximum values for time adjustment
-                AObjCfgData.FObjTimeAdjustment.FTimeAdjustmentLimitRecord = ConfigurationUtility.GetLimitValues(AObjCfgData, 40);
+                AObjCfgData.FObjTimeAdjustment.FTimeAdjustmentLimitRecord = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.TimeAdjustmentLimit);
                 // The starting adjustment value is 25, no matter what limits were just loaded from
                 // config id 40.
                 AObjCfgData.FObjTimeAdjustment.FTimeAdjustmentValue = 25;
