@@ -82,7 +82,7 @@ namespace BriviNex.OptionProvider
                 AObjCfgData.FObjPtimeData.FObjOptions = new ConfigurationData.PtimeOptions();
                 // Reads section 30 from master section 5. The supported sub section list built
                 // below depends on this being set first.
-                AObjCfgData.FObjPtimeData.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 5, 30);
+                AObjCfgData.FObjPtimeData.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.EVENTS, (int)ConstantDeclaration.SectionNames.PERSISTENTTIME);
                 AObjCfgData.FObjPtimeData.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjPtimeData.FObjSectionInfo);
 
                 AObjCfgData.FObjPtimeData.ObjPTimeEventLimits = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.PersistentTimeEvent);

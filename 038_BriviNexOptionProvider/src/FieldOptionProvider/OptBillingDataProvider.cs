@@ -67,7 +67,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             try
             {
                 AObjCfgData.FObjBillingDates.FObjOptions = new ConfigurationData.BillingOptions();
-                AObjCfgData.FObjBillingDates.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 7, 5);
+                AObjCfgData.FObjBillingDates.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.Billing, (int)ConstantDeclaration.SectionNames.BILLDATES);
                 AObjCfgData.FObjBillingDates.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjBillingDates.FObjSectionInfo);
 
                 AObjCfgData.FObjBillingDates.FObjBillingNoofDatesLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.BillingDatesNoOfDates);

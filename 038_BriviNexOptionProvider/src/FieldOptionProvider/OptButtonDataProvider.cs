@@ -5,6 +5,7 @@ using VelriNex;
 using ConfigurationData = VelriNex.ConfigurationData;
 using PririNo;
 using Spark.Extensions;
+using ZalviLin;
 
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
@@ -20,7 +21,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             try
             {
                 AObjCfgData.FObjButton.FObjOptions = new ConfigurationData.ButtonOptions();
-                AObjCfgData.FObjButton.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 13, 8);
+                AObjCfgData.FObjButton.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.BUTTON, (int)ConstantDeclaration.SectionNames.BUTTON);
                 AObjCfgData.FObjButton.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjButton.FObjSectionInfo);
 
                 // SP, DP and T3 meters start at index 1 and all other types at 0. A null master

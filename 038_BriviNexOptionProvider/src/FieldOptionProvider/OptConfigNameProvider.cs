@@ -40,7 +40,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             try
             {
                 AObjCfgData.FObjConfigurationName.FObjOptions = new ConfigurationData.ConfigurationNameOptions();
-                AObjCfgData.FObjConfigurationName.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 12, 1);
+                AObjCfgData.FObjConfigurationName.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.CONFNAME, (int)ConstantDeclaration.SectionNames.CONFIGURATIONNAME);
                 AObjCfgData.FObjConfigurationName.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjConfigurationName.FObjSectionInfo);
                 if (AObjCfgData.FObjConfigurationName.FObjOptions.FlistSubSecSupp.IndexOf(1) >= 0)
                     AssignFirstSubSection(AObjCfgData);

@@ -48,7 +48,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 			try
 			{
 				AObjCfgData.FObjDataCOmmunication.FObjOptions = new ConfigurationData.DataCommunicationOptions();
-				AObjCfgData.FObjDataCOmmunication.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 14, 13);
+				AObjCfgData.FObjDataCOmmunication.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.DATACOMMUNICATION, (int)ConstantDeclaration.SectionNames.DATACOMMUNICATION);
 				//Get Sub Section Support List
 				AObjCfgData.FObjDataCOmmunication.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjDataCOmmunication.FObjSectionInfo);
 				//Check First Sub Section Available

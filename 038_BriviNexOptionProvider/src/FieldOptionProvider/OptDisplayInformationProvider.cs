@@ -29,7 +29,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 					case 1:
 					case 2:
 					case 3:
-						AObjCfgData.FObjDisplayData.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 11, 40);
+						AObjCfgData.FObjDisplayData.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.DISPLAY, (int)ConstantDeclaration.SectionNames.DISPLAY4Byte);
 						AObjCfgData.FObjDisplayData.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjDisplayData.FObjSectionInfo);
 						if (AObjCfgData.FObjDisplayData.FObjOptions.FlistSubSecSupp.IndexOf(SS1) >= 0)
 						{
@@ -37,7 +37,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 						}
 						break;
 					case 4:
-						AObjCfgData.FObjDisplayData.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 11, 9);
+						AObjCfgData.FObjDisplayData.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.DISPLAY, (int)ConstantDeclaration.SectionNames.DISPLAY);
 						AObjCfgData.FObjDisplayData.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjDisplayData.FObjSectionInfo);
 						if (AObjCfgData.FObjDisplayData.FObjOptions.FlistSubSecSupp.IndexOf(SS1) >= 0)
 						{
@@ -46,7 +46,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 
 						break;
 					default:
-						AObjCfgData.FObjDisplayData.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 11, 9);
+						AObjCfgData.FObjDisplayData.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.DISPLAY, (int)ConstantDeclaration.SectionNames.DISPLAY);
 						AObjCfgData.FObjDisplayData.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjDisplayData.FObjSectionInfo);
 						if (AObjCfgData.FObjDisplayData.FObjOptions.FlistSubSecSupp.IndexOf(SS1) >= 0)
 						{

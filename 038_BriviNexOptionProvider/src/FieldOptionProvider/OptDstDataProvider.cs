@@ -38,7 +38,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 			try
 			{
 				AObjCfgData.FObjDSTDates.FObjOptions = new ConfigurationData.DSTDateOptions();
-				AObjCfgData.FObjDSTDates.FObjSectionInfo =  ConfigurationUtility.SetStructSectionObject(AObjCfgData, 18, 6);			
+				AObjCfgData.FObjDSTDates.FObjSectionInfo =  ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.DSTDATE, (int)ConstantDeclaration.SectionNames.DSTDATES);			
 				AObjCfgData.FObjDSTDates.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjDSTDates.FObjSectionInfo);
 				// The number-of-dates limit and disable flag are set before the sub-section
 				// checks, so they apply even when neither sub-section is supported.

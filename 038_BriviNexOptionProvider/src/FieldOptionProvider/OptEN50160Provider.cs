@@ -19,7 +19,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             {
                 // The assignments run in order. If one throws, the limits after it keep their
                 // earlier values, and the failure is logged under another provider's name.
-                AObjCfgData.FObjEN50160.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 22, 45);
+                AObjCfgData.FObjEN50160.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.ComplianceReport, (int)ConstantDeclaration.SectionNames.PowerQualityEN50160);
                 AObjCfgData.FObjEN50160.FFrequencyLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MaxFrequencyEN50160);
                 AObjCfgData.FObjEN50160.FSupplyVoltageLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MaxSupplyVoltageEN50160);
                 AObjCfgData.FObjEN50160.FFlickerLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MaxFlickerEN50160);

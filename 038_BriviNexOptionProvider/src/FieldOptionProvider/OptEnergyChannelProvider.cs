@@ -155,7 +155,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 AObjCfgData.FObjEnergyData.FObjOptions = new ConfigurationData.EnergyOptions();
 
                 AObjCfgData.FObjEnergyData.FObjSectionInfo =
-                    ConfigurationUtility.SetStructSectionObject(AObjCfgData, 15, 2);
+                    ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.ENERGYCHANNEL, (int)ConstantDeclaration.SectionNames.ENERGYCHANNEL);
 
                 AObjCfgData.FObjEnergyData.FSelEnergyLimits =
                     ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.EnergyDefChannelDef);

@@ -55,7 +55,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 			try
 			{
 				AObjCfgData.FObjEnergySnapData.FObjOptions = new ConfigurationData.EnergySnapOptions();
-				AObjCfgData.FObjEnergySnapData.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 2, 33);			
+				AObjCfgData.FObjEnergySnapData.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.MIDNIGHTSNAP, (int)ConstantDeclaration.SectionNames.MIDNIGHTSNAP);			
 				AObjCfgData.FObjEnergySnapData.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjEnergySnapData.FObjSectionInfo);
 				// The snapshot limits are read for every meter, unlike the midnight limits, which
 				// depend on sub-section 2.

@@ -46,7 +46,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
 			try
 			{
 				AObjCfgData.FObjEventEnable.FObjOptions = new ConfigurationData.EventEnableOptions();
-				AObjCfgData.FObjEventEnable.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 5, 36);
+				AObjCfgData.FObjEventEnable.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.EVENTS, (int)ConstantDeclaration.SectionNames.EVENTENABLE);
 				//Get Sub Section Support List
 				AObjCfgData.FObjEventEnable.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjEventEnable.FObjSectionInfo);		
 				AObjCfgData.FObjEventEnable.ObjEventEnableEventNameLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.EventEnableEventName);

@@ -4,6 +4,7 @@ using System.Linq;
 using VelriNex;
 using PririNo;
 using Spark.Extensions;
+using ZalviLin;
 
 namespace BriviNex.OptionProvider.FieldOptionProvider
 {
@@ -34,7 +35,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             {
                 // Named arguments make it clear which number is the sub section and which is the
                 // master.
-                AObjCfgData.FObjFactoryDataProQ.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData: AObjCfgData, ALogicalSectionID: 23, AStructSectionID: 126);
+                AObjCfgData.FObjFactoryDataProQ.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData: AObjCfgData, ALogicalSectionID: (int)ConstantDeclaration.LogicalSectionOrder.FactoryConfiguration, AStructSectionID: (int)ConstantDeclaration.SectionNames.FactoryConfiguration);
            }
             catch (Exception LObjECp)
             {

@@ -23,7 +23,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             try
             {
                 AObjCfgData.FObjIEC61850Data.FObjOptions = new ConfigurationData.IEC61850Options();
-                AObjCfgData.FObjIEC61850Data.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 19, 42);
+                AObjCfgData.FObjIEC61850Data.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.IEC61850, (int)ConstantDeclaration.SectionNames.IEC61850);
                 AObjCfgData.FObjIEC61850Data.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjIEC61850Data.FObjSectionInfo);
                 // This runs without checking whether sub section 2 is supported. If it is missing,
                 // the index is -1 and the method logs the failure, then the limits below are still

@@ -17,7 +17,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
         {
             try
             {
-                AObjCfgData.FObjIEEE519Data.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 24, 46);
+                AObjCfgData.FObjIEEE519Data.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.IEEE519, (int)ConstantDeclaration.SectionNames.IEEE519);
 
                 // Limits are read after the section info. AssignLimits logs its own failures, so a
                 // failed limit read does not undo the section info.

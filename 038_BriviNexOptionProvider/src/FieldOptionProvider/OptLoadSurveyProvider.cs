@@ -177,7 +177,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 // sections that are not supported keep their flags false.
                 AObjCfgData.FObjLoadSurveyData.FObjOptions = new ConfigurationData.LoadSurveyOptions();
 
-                AObjCfgData.FObjLoadSurveyData.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 3, 10);
+                AObjCfgData.FObjLoadSurveyData.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.LOADSURVEY, (int)ConstantDeclaration.SectionNames.LOADSURVEY);
 
                 AObjCfgData.FObjLoadSurveyData.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjLoadSurveyData.FObjSectionInfo);
 

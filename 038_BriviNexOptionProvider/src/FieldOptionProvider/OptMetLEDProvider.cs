@@ -57,7 +57,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 AObjCfgData.FObjMetrologicalLED.FObjOptions = new ConfigurationData.MetLEDOptions();
                
                 //For Setting Up Option Master and Sub Section
-                AObjCfgData.FObjMetrologicalLED.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 1, 17);
+                AObjCfgData.FObjMetrologicalLED.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.MISCELLANEOUS, (int)ConstantDeclaration.SectionNames.METROLOGICALLED);
 
                 //Selected Meter model supported Subsection
                 AObjCfgData.FObjMetrologicalLED.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjMetrologicalLED.FObjSectionInfo);

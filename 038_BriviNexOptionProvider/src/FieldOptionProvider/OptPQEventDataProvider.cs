@@ -33,7 +33,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
         {
             try
             {
-                AObjCfgData.FObjPowerQualityEvent.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData: AObjCfgData, ALogicalSectionID: 21, AStructSectionID: 43);
+                AObjCfgData.FObjPowerQualityEvent.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData: AObjCfgData, ALogicalSectionID: (int)ConstantDeclaration.LogicalSectionOrder.PowerQualityEvent, AStructSectionID: (int)ConstantDeclaration.SectionNames.PowerQualityEvent);
                 AObjCfgData.FObjPowerQualityEvent.FRMSLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MaxPowerQualtiyRMSCycle);
                 AObjCfgData.FObjPowerQualityEvent.FWaveformLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MaxPowerQualtiyWaveformCycle);
                 AObjCfgData.FObjPowerQualityEvent.FMainSignalVoltageChannelsLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.MainSignalVoltageChannels);

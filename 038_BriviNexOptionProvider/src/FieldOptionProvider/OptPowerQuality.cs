@@ -25,7 +25,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             {
                 AObjCfgData.FObjPowerQuality.FObjOptions = new ConfigurationData.PowerQualityOptions();
 
-                AObjCfgData.FObjPowerQuality.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 5, 12);
+                AObjCfgData.FObjPowerQuality.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.EVENTS, (int)ConstantDeclaration.SectionNames.PowerQuality);
                 AObjCfgData.FObjPowerQuality.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjPowerQuality.FObjSectionInfo);
 
                 // The check is needed because AssignSecondSubSection has no try/catch of its own.

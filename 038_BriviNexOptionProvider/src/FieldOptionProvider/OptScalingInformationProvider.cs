@@ -230,7 +230,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
             AObjCfgData.FObjScalingInfo.FObjOptions.FObjNonLinearAdjustmentOptions.FLoadpointRatioCT3 = new double[LoadPoints];
 
             AObjCfgData.FObjScalingInfo.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData,
-                10, 11);
+                (int)ConstantDeclaration.LogicalSectionOrder.SCALINGINFO, (int)ConstantDeclaration.SectionNames.SCALINGINFO);
 
             AObjCfgData.FObjScalingInfo.FObjOptions.FlistSubSecSupp = ConfigurationUtility.
                 GetSupportedSubSectionList(AObjCfgData.FObjScalingInfo.FObjSectionInfo);

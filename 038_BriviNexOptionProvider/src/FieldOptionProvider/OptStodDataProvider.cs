@@ -196,7 +196,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 AObjCfgData.FObjStodData.FObjOptions = new ConfigurationData.STODOptions();               
 
                 //For Setting Up Option Master and Sub Section
-                AObjCfgData.FObjStodData.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 6, 3);
+                AObjCfgData.FObjStodData.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.TARIFFRATEMD, (int)ConstantDeclaration.SectionNames.STOD);
 
                 //Selected Meter model supported Subsection
                 AObjCfgData.FObjStodData.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjStodData.FObjSectionInfo);

@@ -22,7 +22,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 // Limits 55 and 67 are read only after the section info and the sub section list,
                 // in that order. A throw at any step skips the rest and is logged.
                 AObjCfgData.FObjSummatorData.FObjOptions = new ConfigurationData.SummatorConfigOptions();
-                AObjCfgData.FObjSummatorData.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 20, 47);
+                AObjCfgData.FObjSummatorData.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.SUMMATOR, (int)ConstantDeclaration.SectionNames.SUMMATOR);
                 AObjCfgData.FObjSummatorData.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjSummatorData.FObjSectionInfo);
                 AObjCfgData.FObjSummatorData.FModbusIDLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.GENCOMMMODBUSIDLIMIT);
                 AObjCfgData.FObjSummatorData.FFeederLimit = ConfigurationUtility.GetLimitValues(AObjCfgData, (int)ConstantDeclaration.LIMITSDEFINITION.SUMMATORCONFIGFEEDERLIMIT);

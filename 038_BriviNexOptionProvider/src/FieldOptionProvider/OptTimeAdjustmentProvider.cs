@@ -45,7 +45,7 @@ namespace BriviNex.OptionProvider.FieldOptionProvider
                 AObjCfgData.FObjTimeAdjustment.FObjOptions = new ConfigurationData.TimeAdjustmentOptions();
 
                 //For Setting Up Option Master and Sub Section
-                AObjCfgData.FObjTimeAdjustment.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, 8, 18);
+                AObjCfgData.FObjTimeAdjustment.FObjSectionInfo = ConfigurationUtility.SetStructSectionObject(AObjCfgData, (int)ConstantDeclaration.LogicalSectionOrder.TIME, (int)ConstantDeclaration.SectionNames.TIMEADJUSTMENT);
 
                 //Selected Meter model supported Subsection
                 AObjCfgData.FObjTimeAdjustment.FObjOptions.FlistSubSecSupp = ConfigurationUtility.GetSupportedSubSectionList(AObjCfgData.FObjTimeAdjustment.FObjSectionInfo);
