@@ -32,7 +32,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Collections.ObjectModel;
-using ConfigurationUtility = PririNo;
+using ConfigurationUtility = PririNo.ConfigurationUtility;
 using GenricClass = VelriNex.GenricClass;
 using DLMSMeterType = VelriNex.ConfigurationData.DLMSMeterType;
 
@@ -522,14 +522,14 @@ namespace CyvoVex
                 // Blocks are padded before the length check, so the check sees the saved size.
                 CommonLibrary.PadBytestoCollection(Cmd62TariffCollection);
 
-                ResultCode = ConfigurationUtility.ConfigurationUtility.ValidateTariffdataLength(ObjConfigurationData, Cmd62TariffCollection);
+                ResultCode = ConfigurationUtility.ValidateTariffdataLength(ObjConfigurationData, Cmd62TariffCollection);
                 if (ResultCode != 0)
                     return ResultCode;
 
                 if (Objsection.IsAllSectionsConfigured(ObjConfigurationData) && File.Exists(ObjConfigurationData.FObjFactoryFilePath.FClemObjectFilePath) && File.Exists(ObjConfigurationData.FObjFactoryFilePath.FClemVariableFilePath))
                 {
                     if ( ObjConfigurationData.FObjHeaderData.FVersionTypeID != 0 || ObjConfigurationData.FObjHeaderData.FMeterVersionId != 0)
-                        fFactoryValidatation = ConfigurationUtility.ConfigurationUtility.Validatefactorydata(ObjConfigurationData);
+                        fFactoryValidatation = ConfigurationUtility.Validatefactorydata(ObjConfigurationData);
                     // Code 259 comes from factory validation for the logger-days rule. The user
                     // may accept it, and it is then reset to 0 so that the factory file is still
                     // written.
@@ -1166,7 +1166,7 @@ namespace CyvoVex
                                     ASectionNumber = ObjConfigurationData.FObjListSectionInformation[LogicalCorrespondedSecno].FLogicalSectionOrderID;                                
                                 }
                                 else
-                                    LogicalCorrespondedSecno = ConfigurationUtility.ConfigurationUtility.GetLogicalSectionNo(ObjConfigurationData, ASectionNumber);
+                                    LogicalCorrespondedSecno = ConfigurationUtility.GetLogicalSectionNo(ObjConfigurationData, ASectionNumber);
 
                                 for (int StructSecCount = 0; StructSecCount < ObjConfigurationData.FObjListSectionInformation[LogicalCorrespondedSecno].FObjStructSectionMaster.Count; StructSecCount++)
                                 {
@@ -1214,7 +1214,7 @@ namespace CyvoVex
                                                     // read with the measuring section.
                                                     if (ObjConfigurationData.FObjIOTypeDefinition.FObjOptions.FIsHighResolutionSupported)
                                                     {
-                                                        int LogicCorrspndSecno = ConfigurationUtility.ConfigurationUtility.GetLogicalSectionNo(ObjConfigurationData, (int)SectionNumber.DIGITAL_IO_CB);
+                                                        int LogicCorrspndSecno = ConfigurationUtility.GetLogicalSectionNo(ObjConfigurationData, (int)SectionNumber.DIGITAL_IO_CB);
                                                         Status = objConnectionController.ReadConfigurationFromMeter(ObjConfigurationData.FObjListSectionInformation[LogicCorrspndSecno].FObjStructSectionMaster[0].FStructSectionNumber, readFromMeter);
                                                         if (Status == (int)MeterErrors.NONE)
                                                         {
@@ -1460,7 +1460,7 @@ namespace CyvoVex
                 {
                     if (ASectionNumber != (int)SectionNumber.HEADER_CD)
                     {
-                        int LogicalCorrespondedSecno = ConfigurationUtility.ConfigurationUtility.GetLogicalSectionNo(ObjConfigurationData, ASectionNumber);
+                        int LogicalCorrespondedSecno = ConfigurationUtility.GetLogicalSectionNo(ObjConfigurationData, ASectionNumber);
                         for (int StructSecCount = 0; StructSecCount < ObjConfigurationData.FObjListSectionInformation[LogicalCorrespondedSecno].FObjStructSectionMaster.Count; StructSecCount++)
                         {
                             ReadFromMeter.Clear();
@@ -1911,7 +1911,7 @@ namespace CyvoVex
                     {
                         if (ListData[3] == ObjConfigurationData.FObjHeaderData.FVersionTypeID)
                         {
-                            int LogicalCorrspondedSecno = ConfigurationUtility.ConfigurationUtility.GetLogicalSectionNo(ObjConfigurationData, ASectionNo);
+                            int LogicalCorrspondedSecno = ConfigurationUtility.GetLogicalSectionNo(ObjConfigurationData, ASectionNo);
 
                             for (int StructSecCount = 0; StructSecCount < ObjConfigurationData.FObjListSectionInformation[LogicalCorrspondedSecno].FObjStructSectionMaster.Count; StructSecCount++)
                             {
@@ -2666,7 +2666,7 @@ namespace CyvoVex
 
                 if (ListData[3] == ObjConfigurationData.FObjHeaderData.FVersionTypeID)
                 {
-                    int LogicalCorrspondedSecno = ConfigurationUtility.ConfigurationUtility.GetLogicalSectionNo(ObjConfigurationData, ASectionNo);
+                    int LogicalCorrspondedSecno = ConfigurationUtility.GetLogicalSectionNo(ObjConfigurationData, ASectionNo);
                     for (int StructSecCount = 0; StructSecCount < ObjConfigurationData.FObjListSectionInformation[LogicalCorrspondedSecno].FObjStructSectionMaster.Count; StructSecCount++)
                     {
                         if (ObjConfigurationData.FObjListSectionInformation[LogicalCorrspondedSecno].FObjStructSectionMaster[StructSecCount].FIsSupported)
@@ -2790,7 +2790,7 @@ namespace CyvoVex
          public bool SectionStatusBeforeApplyingTar(int LogicalSecID)
          {
              List<KeyValuePair<int, int>> ResultCodeList = new List<KeyValuePair<int, int>>();
-             int LogicalSectionNo = ConfigurationUtility.ConfigurationUtility.GetLogicalSectionNo(this.FObjConfigurationData, LogicalSecID);
+             int LogicalSectionNo = ConfigurationUtility.GetLogicalSectionNo(this.FObjConfigurationData, LogicalSecID);
              
              GenricClass.Singleton<IxmeLio.SectionValidation>.Instance.GetValidationCode(this.FObjConfigurationData, ref ResultCodeList);
 
@@ -2806,7 +2806,7 @@ namespace CyvoVex
 
          public bool SectionStatusBeforeApplyingTar(int LogicalSecID, ref List<KeyValuePair<int, int>> ResultCodeList)
          {
-             int LogicalSectionNo = ConfigurationUtility.ConfigurationUtility.GetLogicalSectionNo(this.FObjConfigurationData, LogicalSecID);
+             int LogicalSectionNo = ConfigurationUtility.GetLogicalSectionNo(this.FObjConfigurationData, LogicalSecID);
 
              GenricClass.Singleton<IxmeLio.SectionValidation>.Instance.GetValidationCode(this.FObjConfigurationData, ref ResultCodeList);
 
@@ -2822,7 +2822,7 @@ namespace CyvoVex
 
          public bool SectionStatusBeforeApplyingTar(int LogicalSecID, int SectionNumer, ref List<KeyValuePair<int, int>> ResultCodeList)
          {
-             int LogicalSectionNo = ConfigurationUtility.ConfigurationUtility.GetLogicalSectionNo(this.FObjConfigurationData, LogicalSecID);
+             int LogicalSectionNo = ConfigurationUtility.GetLogicalSectionNo(this.FObjConfigurationData, LogicalSecID);
 
              GenricClass.Singleton<IxmeLio.SectionValidation>.Instance.GetValidationCode(this.FObjConfigurationData, ref ResultCodeList);
              int fResultCode = ResultCodeList.Where(row => row.Key == SectionNumer).Select(row => row.Value).FirstOrDefault();
@@ -2859,7 +2859,7 @@ namespace CyvoVex
                  switch (fValidationType)
                  {
                      case "Single":
-                         ConfigurationUtility.ConfigurationUtility.UpdateHolidayRecord(this.ObjConfigurationData, objRec);
+                         ConfigurationUtility.UpdateHolidayRecord(this.ObjConfigurationData, objRec);
                          break;
                  }
              }
@@ -2873,7 +2873,7 @@ namespace CyvoVex
          {
              try
              {
-                 ConfigurationUtility.ConfigurationUtility.UpdateDeleteInstParamLoggerRecord(ObjConfigurationData, AObjRecord, ALoggerNo, true);
+                 ConfigurationUtility.UpdateDeleteInstParamLoggerRecord(ObjConfigurationData, AObjRecord, ALoggerNo, true);
              }
              catch (Exception ex)
              {
@@ -2885,7 +2885,7 @@ namespace CyvoVex
          {
              try
              {
-                 ConfigurationUtility.ConfigurationUtility.UpdateDeleteInstParamLoggerRecord(ObjConfigurationData, AObjRecord, ALoggerNo, false);
+                 ConfigurationUtility.UpdateDeleteInstParamLoggerRecord(ObjConfigurationData, AObjRecord, ALoggerNo, false);
              }
              catch (Exception ex)
              {
@@ -2900,10 +2900,10 @@ namespace CyvoVex
                  switch (AObjNewRecord.FValidationType)
                  {
                      case "Single":
-                         ConfigurationUtility.ConfigurationUtility.UpdateDSTDateRecord(ObjConfigurationData, AObjNewRecord);
+                         ConfigurationUtility.UpdateDSTDateRecord(ObjConfigurationData, AObjNewRecord);
                          break;
                      case "ForEveryYear":
-                         ConfigurationUtility.ConfigurationUtility.UpdateDSTDateRecordForEveryYear(ObjConfigurationData, AObjNewRecord);
+                         ConfigurationUtility.UpdateDSTDateRecordForEveryYear(ObjConfigurationData, AObjNewRecord);
                          break;
                  }
              }
@@ -2930,10 +2930,10 @@ namespace CyvoVex
                  switch (fValidationType)
                  {
                      case "Single":
-                         ConfigurationUtility.ConfigurationUtility.UpdateBillingRecord(this.ObjConfigurationData, objRec);
+                         ConfigurationUtility.UpdateBillingRecord(this.ObjConfigurationData, objRec);
                          break;
                      case "ForEveryMonth":
-                         ConfigurationUtility.ConfigurationUtility.UpdateBillingRecordForEveryMonth(this.ObjConfigurationData, objRec);
+                         ConfigurationUtility.UpdateBillingRecordForEveryMonth(this.ObjConfigurationData, objRec);
                          break;
                  }
              }
@@ -2965,7 +2965,7 @@ namespace CyvoVex
                  if (AIsDayTypeArray[6])
                      objRec.FSunDayType = ADayType;
 
-                 ConfigurationUtility.ConfigurationUtility.UpdateSeasonRecord(objRec, ObjConfigurationData, AIsDayTypeArray);
+                 ConfigurationUtility.UpdateSeasonRecord(objRec, ObjConfigurationData, AIsDayTypeArray);
 
              }
              catch (Exception ex)
@@ -2986,7 +2986,7 @@ namespace CyvoVex
                  objRec.FRateReg = RateReg;
                  objRec.FMDReg = MDList;
 
-                 ConfigurationUtility.ConfigurationUtility.UpdateDayTypeRecord(objRec, ObjConfigurationData);
+                 ConfigurationUtility.UpdateDayTypeRecord(objRec, ObjConfigurationData);
 
              }
              catch (Exception ex)
@@ -2999,7 +2999,7 @@ namespace CyvoVex
          {
              try
              {
-                 ConfigurationUtility.ConfigurationUtility.DeleteDayTypeRecord(ObjConfigurationData,AIndex);
+                 ConfigurationUtility.DeleteDayTypeRecord(ObjConfigurationData,AIndex);
              }
              catch (Exception ex)
              {
@@ -3050,14 +3050,14 @@ namespace CyvoVex
          }
          public void AddDisplayRecord(Display ObjRec, int Index, int ChildIndex)
          {
-             ConfigurationUtility.ConfigurationUtility.AddDisplayRecord(ObjRec, Index, this.ObjConfigurationData, ChildIndex);
+             ConfigurationUtility.AddDisplayRecord(ObjRec, Index, this.ObjConfigurationData, ChildIndex);
          }
 
          public void UpdateTamperLimitValue(ValidateObjectForFactoryLmt ObjTemp)
          {
              try
              {
-                 ConfigurationUtility.ConfigurationUtility.UpdateTamperLimitValue(this.ObjConfigurationData, ObjTemp);
+                 ConfigurationUtility.UpdateTamperLimitValue(this.ObjConfigurationData, ObjTemp);
              }
              catch (Exception ex)
              {
@@ -3069,7 +3069,7 @@ namespace CyvoVex
          {
              try
              {
-                 ConfigurationUtility.ConfigurationUtility.UpdateClemVarAndObjectFilePath(this.ObjConfigurationData, AObjVSP);
+                 ConfigurationUtility.UpdateClemVarAndObjectFilePath(this.ObjConfigurationData, AObjVSP);
              }
              catch (Exception ex)
              {
@@ -3081,7 +3081,7 @@ namespace CyvoVex
          {
              try
              {
-                 ConfigurationUtility.ConfigurationUtility.UpdateMiscOptionValue(this.ObjConfigurationData, AObjVSP);
+                 ConfigurationUtility.UpdateMiscOptionValue(this.ObjConfigurationData, AObjVSP);
              }
              catch (Exception ex)
              {
@@ -3093,7 +3093,7 @@ namespace CyvoVex
          {
              try
              {
-                 ConfigurationUtility.ConfigurationUtility.AddAllDisplaysFromGroup(this.ObjConfigurationData, AGroupno, ParentIndex, ChildIndex);
+                 ConfigurationUtility.AddAllDisplaysFromGroup(this.ObjConfigurationData, AGroupno, ParentIndex, ChildIndex);
              }
              catch (Exception ex)
              {
@@ -3105,7 +3105,7 @@ namespace CyvoVex
          {
              try
              {
-                 ConfigurationUtility.ConfigurationUtility.SwapDisplay(this.ObjConfigurationData,ParentIndex,ChildIndex,SwapPos);
+                 ConfigurationUtility.SwapDisplay(this.ObjConfigurationData,ParentIndex,ChildIndex,SwapPos);
              }
              catch (Exception ex)
              {
@@ -3117,7 +3117,7 @@ namespace CyvoVex
          {
              try
              {
-                 ConfigurationUtility.ConfigurationUtility.RemoveDisplay(this.ObjConfigurationData, ParentIndex, ChildIndex);
+                 ConfigurationUtility.RemoveDisplay(this.ObjConfigurationData, ParentIndex, ChildIndex);
              }
              catch (Exception ex)
              {
@@ -3130,24 +3130,24 @@ namespace CyvoVex
         {            
             if (this.ObjConfigurationData.FObjScalingInfo == null || this.ObjConfigurationData.FObjScalingInfo.FObjOptions.FIsScallingPageSupported == false)//Since we need to disable the "Diagonse" when above conditions are not forfilled,otherwise not(!) is used for the condition(before)
                 return true;
-            return ConfigurationUtility.ConfigurationUtility.GetScalingDiagnosedValue(this.ObjConfigurationData);
+            return ConfigurationUtility.GetScalingDiagnosedValue(this.ObjConfigurationData);
         }
 
         public bool ScalingCalculatedPowerValue()
         {
             if (this.ObjConfigurationData.FObjScalingInfo == null || this.ObjConfigurationData.FObjScalingInfo.FObjOptions.FIsScallingPageSupported == false)
                 return true;
-            return ConfigurationUtility.ConfigurationUtility.GetCalculatedPowerValue(this.ObjConfigurationData);
+            return ConfigurationUtility.GetCalculatedPowerValue(this.ObjConfigurationData);
         }
 
         public void UpdateMDTriggerList(string AMDReg, string ATriggerParam)
         {
-            ConfigurationUtility.ConfigurationUtility.UpdateMDTriggerList(this.ObjConfigurationData, Convert.ToInt32(AMDReg), ATriggerParam);
+            ConfigurationUtility.UpdateMDTriggerList(this.ObjConfigurationData, Convert.ToInt32(AMDReg), ATriggerParam);
         }
 
         public void UpdateIORecord(IOConfigurationRecord AObjTemp)
         {   
-            ConfigurationUtility.ConfigurationUtility.UpdateIORecord(this.ObjConfigurationData, AObjTemp);
+            ConfigurationUtility.UpdateIORecord(this.ObjConfigurationData, AObjTemp);
         }
 
         /// <summary>
@@ -3159,7 +3159,7 @@ namespace CyvoVex
             int[] ReadSectionsList = null;
             try
             {
-                ReadSectionsList = ConfigurationUtility.ConfigurationUtility.GetReadSectionArray(ObjConfigurationData, ASectionNo);
+                ReadSectionsList = ConfigurationUtility.GetReadSectionArray(ObjConfigurationData, ASectionNo);
             }
             catch (Exception ex)
             {
@@ -3170,7 +3170,7 @@ namespace CyvoVex
 
         public Dictionary<int, double> GetMeterConstantValues()
         {            
-            return ConfigurationUtility.ConfigurationUtility.GetMeterConstantValues(this.ObjConfigurationData);
+            return ConfigurationUtility.GetMeterConstantValues(this.ObjConfigurationData);
         }
 
         public void SetHeader(byte[] HeaderList)
@@ -3207,17 +3207,17 @@ namespace CyvoVex
 
         public int GetSelNoOfParameters(Cfg_ConfigurationData AObjCfgData)
         {
-            return ConfigurationUtility.ConfigurationUtility.GetSelNoOfParameters(AObjCfgData);
+            return ConfigurationUtility.GetSelNoOfParameters(AObjCfgData);
         }
 
         public int GetMaxDayType(Cfg_ConfigurationData AObjCfgData)
         {
-            return ConfigurationUtility.ConfigurationUtility.GetMaxDayType(AObjCfgData);
+            return ConfigurationUtility.GetMaxDayType(AObjCfgData);
         }        
         
         public void UpdateIORecords(Cfg_ConfigurationData AObjCfgData)
         {
-            ConfigurationUtility.ConfigurationUtility.UpdateIORecords(AObjCfgData);
+            ConfigurationUtility.UpdateIORecords(AObjCfgData);
         }
         /// <summary>
         /// Builds the status bar text with labels in Swedish, German or English. Password level -2
@@ -3619,7 +3619,7 @@ namespace CyvoVex
             ValidateSingleParameter fObjSingleVarSP = new ValidateSingleParameter();
             fObjSingleVarSP.FOptionId = 1;
             fObjSingleVarSP.FParameterName = aCLEMFilePath;
-            ConfigurationUtility.ConfigurationUtility.UpdateClemVarAndObjectFilePath(ObjConfigurationData, fObjSingleVarSP);
+            ConfigurationUtility.UpdateClemVarAndObjectFilePath(ObjConfigurationData, fObjSingleVarSP);
             this.FObjConfigurationData.FObjFactoryMiscMain.FIsVisited = true;
             this.FObjConfigurationData.FObjFactoryTamperMain.FIsVisited = true;
         }
