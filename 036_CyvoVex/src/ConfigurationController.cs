@@ -213,7 +213,7 @@ namespace CyvoVex
                 int cLanguageID = GetCultureSpecificLanguageID();
 
                 // Get ReadingTypeMaster
-                ds = ObjDataFilter.GetReadingOBISCodeDetailSupported(Convert.ToInt32(cLanguageID), ObjConfigurationData.FObjMasterConfig.FListClemDetailMaster[0].DLMSType);
+                ds = ObjDataFilter.GetReadingOBISCodeDetailSupported(cLanguageID, ObjConfigurationData.FObjMasterConfig.FListClemDetailMaster[0].DLMSType);
                 ObjConfigurationProvider.FObj_MasterData.FetchReadingOBISCodeDataFromDataSet(ds, ObjConfigurationData.FObjMasterConfig);
            
                 // Get OBISToParameterMapping
@@ -241,14 +241,14 @@ namespace CyvoVex
                 ObjConfigurationProvider.FObj_MasterData.FetchReadingEvents(ds, ObjConfigurationData.FObjMasterConfig);
 
                 // Get Language Wise Reading Parameters
-                ds = ObjDataFilter.GetLanguageWiseReadingParameter(Convert.ToInt32(cLanguageID));
+                ds = ObjDataFilter.GetLanguageWiseReadingParameter(cLanguageID);
                 ObjConfigurationProvider.FObj_MasterData.FetchLanguageWiseReadingParamFromDataSet(ds, ObjConfigurationData.FObjMasterConfig);
 
                 // Get Billing Cause
-                ds = ObjDataFilter.GetBillingCause(Convert.ToInt32(cLanguageID));
+                ds = ObjDataFilter.GetBillingCause(cLanguageID);
                 ObjConfigurationProvider.FObj_MasterData.FetchBillingCodeToDescription(ds, ObjConfigurationData.FObjMasterConfig);
 
-                ds = ObjDataFilter.GetLoadSurveyStatusFlag(Convert.ToInt32(cLanguageID));
+                ds = ObjDataFilter.GetLoadSurveyStatusFlag(cLanguageID);
                 ObjConfigurationProvider.FObj_MasterData.FetchLoadSurveyStatusFlagFromDataSet(ds, ObjConfigurationData.FObjMasterConfig);
 
                 // Get Load Survey Days
