@@ -33,7 +33,7 @@ namespace PririNo
             // Only rows whose FIsSecondaryConstant equals the selected constant type (0 or 1) are
             // kept. Any other FSelectedMeterConstant value matches no switch case, so the result
             // is an empty dictionary with unit "impulse/K".
-            lstMetrRecord = AObjCfgData.FObjMetrologicalLED.FObjListFlashingRate.AsEnumerable().Where(row => row.FIsSecondaryConstant == Convert.ToInt32(AObjCfgData.FObjMetrologicalLED.FSelectedMeterConstant)).ToList<Cfg_MetrologicalLED_ParameterDetail>();
+            lstMetrRecord = AObjCfgData.FObjMetrologicalLED.FObjListFlashingRate.AsEnumerable().Where(row => row.FIsSecondaryConstant == AObjCfgData.FObjMetrologicalLED.FSelectedMeterConstant).ToList<Cfg_MetrologicalLED_ParameterDetail>();
 
             switch (AObjCfgData.FObjMetrologicalLED.FSelectedMeterConstant)
             {
