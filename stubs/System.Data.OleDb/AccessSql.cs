@@ -1,4 +1,4 @@
-// Stand-in for the Access database engine's SQL dialect (ACE/Jet through OLE DB), BUILD.md decision 6: turns the few
+// Stand-in for the Access database engine's SQL dialect (ACE/Jet through OLE DB): turns the few
 // Access-only pieces the parts' SQL uses into SQLite, builds a database file from its part's script, and names result
 // columns as Access does. Everything else in the SQL runs unchanged.
 using System.Collections.Generic;

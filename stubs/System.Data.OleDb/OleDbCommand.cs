@@ -1,4 +1,4 @@
-// Stand-in for System.Data.OleDb.OleDbCommand (SQL run by the Access engine), BUILD.md decision 6: the SQL runs on SQLite,
+// Stand-in for System.Data.OleDb.OleDbCommand (SQL run by the Access engine): the SQL runs on SQLite,
 // unchanged but for the Access-only syntax AccessSql translates, with the ? parameters bound in order.
 using System.Globalization;
 using Mono.Data.Sqlite;

@@ -1,5 +1,5 @@
 // Stand-in for System.Data.OleDb.OleDbConnection (an Access .mdb/.accdb file through the ACE/Jet OLE DB provider), which
-// Mono does not implement; BUILD.md decision 6. It opens the SQLite file at the connection string's Data Source, built
+// Mono does not implement. It opens the SQLite file at the connection string's Data Source, built
 // from the part's script Name.sql (see AccessSql). The Provider and password keys are ignored.
 using System.Data.Common;
 using Mono.Data.Sqlite;

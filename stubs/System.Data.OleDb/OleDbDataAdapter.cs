@@ -1,4 +1,4 @@
-// Stand-in for System.Data.OleDb.OleDbDataAdapter (fills DataSets from the Access engine), BUILD.md decision 6: runs its
+// Stand-in for System.Data.OleDb.OleDbDataAdapter (fills DataSets from the Access engine): runs its
 // SELECT through the OleDbCommand stand-in and loads the rows into a DataTable, columns named and typed from the result.
 // Like the original it opens a closed connection for the fill and closes it again; an open connection stays open.
 using System.Collections.Generic;

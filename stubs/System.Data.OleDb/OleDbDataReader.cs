@@ -1,4 +1,4 @@
-// Stand-in for System.Data.OleDb.OleDbDataReader (rows read from the Access engine), BUILD.md decision 6: reads the
+// Stand-in for System.Data.OleDb.OleDbDataReader (rows read from the Access engine): reads the
 // SQLite result, with the columns named as Access names them.
 using System.Collections.Generic;
 using Mono.Data.Sqlite;

@@ -1,4 +1,4 @@
-// Stand-in for System.Data.OleDb.OleDbException (an error reported by the Access engine), BUILD.md decision 6: raised
+// Stand-in for System.Data.OleDb.OleDbException (an error reported by the Access engine): raised
 // for a missing database file, a failed database script and every SQLite error.
 using System.Data.Common;
 

@@ -1,5 +1,5 @@
 // Stand-in for System.Data.OleDb.OleDbParameter and OleDbParameterCollection (the Access engine's positional ?
-// parameters), BUILD.md decision 6: the values are bound to the ? marks in the order they were added; names are not used.
+// parameters): the values are bound to the ? marks in the order they were added; names are not used.
 using System.Collections.Generic;
 
 namespace System.Data.OleDb

@@ -1,4 +1,4 @@
-// Stand-in for System.Data.OleDb.OleDbTransaction (a local transaction of the Access engine), BUILD.md decision 6: a
+// Stand-in for System.Data.OleDb.OleDbTransaction (a local transaction of the Access engine): a
 // SQLite transaction on the connection's database file.
 using Mono.Data.Sqlite;
 
