@@ -1,5 +1,5 @@
 // Joins the binding classes Native (Spark.x86/x64.dll) and OpensslNative (Spark.Openssl.x86/x64.dll) to the
-// managed stand-in for those vendor native libraries (stubs/Spark.NativeCrypto, decision 7): the DLLs are
+// managed stand-in for those vendor native libraries (stubs/Spark.NativeCrypto): the DLLs are
 // Windows-only and cannot load here, so each static constructor binds its delegate fields here instead of
 // to its DllImports. Enums go over as their numbers, the key structs by address, as to the native library.
 using System;

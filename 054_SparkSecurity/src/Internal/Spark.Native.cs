@@ -791,7 +791,7 @@ namespace Spark.Security.Internal
         [MethodImpl(MethodImplOptions.NoInlining)]
         static Native()
         {
-            // Stand-in (decision 7): the vendor DLLs are Windows-only and cannot load here, so every
+            // Stand-in: the vendor DLLs are Windows-only and cannot load here, so every
             // field is bound to the managed stand-in (stubs/Spark.NativeCrypto) instead of the imports.
             NativeStandIn.BindNative();
             return;

@@ -217,7 +217,7 @@ namespace Spark.Security.Native
         [MethodImpl(MethodImplOptions.NoInlining)]
         static OpensslNative()
         {
-            // Stand-in (decision 7): the vendor DLLs are Windows-only and cannot load here, so every
+            // Stand-in: the vendor DLLs are Windows-only and cannot load here, so every
             // field is bound to the managed stand-in (stubs/Spark.NativeCrypto) instead of the imports.
             Spark.Security.Internal.NativeStandIn.BindOpenssl();
             return;
