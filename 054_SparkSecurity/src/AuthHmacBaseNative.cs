@@ -44,7 +44,7 @@ namespace Spark.Security
             {
                 // HashType is a virtual call, so the derived class decides which hash the key is
                 // bound to; Init must precede Begin.
-                CtxBaseDelegates.HmacInch.Invoke(this.HashType, gch_k.AddrOfPinnedObject().Add(ko), (uint)kc, this.m_ctx);
+                CtxBaseDelegates.HmacInit.Invoke(this.HashType, gch_k.AddrOfPinnedObject().Add(ko), (uint)kc, this.m_ctx);
             }
             finally
             {
@@ -60,7 +60,7 @@ namespace Spark.Security
         {
             // Begin restarts the computation with the key from Init, so several messages can be
             // authenticated after a single Init.
-            CtxBaseDelegates.HmacBeginch.Invoke(this.m_ctx);
+            CtxBaseDelegates.HmacBegin.Invoke(this.m_ctx);
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace Spark.Security
         {
             // HMAC has no IV, so the IV arguments are accepted only to satisfy the interface and
             // are never read.
-            CtxBaseDelegates.HmacBeginch.Invoke(this.m_ctx);
+            CtxBaseDelegates.HmacBegin.Invoke(this.m_ctx);
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace Spark.Security
 
             try
             {
-                CtxBaseDelegates.HmacUpdatech.Invoke(this.m_ctx, gch_ib.AddrOfPinnedObject().Add(ibo), (uint)ibc);
+                CtxBaseDelegates.HmacUpdate.Invoke(this.m_ctx, gch_ib.AddrOfPinnedObject().Add(ibo), (uint)ibc);
             }
             finally
             {
@@ -103,7 +103,7 @@ namespace Spark.Security
             try
             {
                 // The destination must have AuthSize bytes free from obo.
-                CtxBaseDelegates.HmacEndch.Invoke(this.m_ctx, gch_ob.AddrOfPinnedObject().Add(obo));
+                CtxBaseDelegates.HmacEnd.Invoke(this.m_ctx, gch_ob.AddrOfPinnedObject().Add(obo));
             }
             finally
             {
@@ -124,7 +124,7 @@ namespace Spark.Security
             try
             {
                 // The one-shot path hashes directly with the key and does not use m_ctx.
-                CtxBaseDelegates.HmacNativech.Invoke(
+                CtxBaseDelegates.Hmac.Invoke(
                     this.HashType,
                     gch_k.AddrOfPinnedObject().Add(ko), (uint)kc,
                     gch_ib.AddrOfPinnedObject().Add(ibo), (uint)ibc,

@@ -78,7 +78,7 @@ namespace Spark.Security
 
             try
             {
-                CtxBaseDelegates.HmacNativech.Invoke(
+                CtxBaseDelegates.Hmac.Invoke(
                     HashType.Sha1,
                     gch_k.AddrOfPinnedObject().Add(ko), (uint)kc,
                     gch_ib.AddrOfPinnedObject().Add(ibo), (uint)ibc,

@@ -24,10 +24,10 @@ namespace Spark.Security
         public static readonly GmacL CtxGmacL =
             (keyLength, key, iv, ivLength, buffer, size, mac) => Internal.Native.GmacFunc(KeyHelper.GetAesType((int)keyLength), key, iv, ivLength, buffer, size, mac);
 
-        public static readonly Internal.Native.HMacInit HmacInch = Internal.Native.HMacInitFunc;
-        public static readonly Internal.Native.HMacBegin HmacBeginch = Internal.Native.HMacBeginFunc;
-        public static readonly Internal.Native.HMacUpdate HmacUpdatech = Internal.Native.HMacUpdateFunc;
-        public static readonly Internal.Native.HMacEnd HmacEndch = Internal.Native.HMacEndFunc;
-        public static readonly Internal.Native.HMac HmacNativech = Internal.Native.HMacFunc;
+        public static readonly Internal.Native.HMacInit HmacInit = Internal.Native.HMacInitFunc;
+        public static readonly Internal.Native.HMacBegin HmacBegin = Internal.Native.HMacBeginFunc;
+        public static readonly Internal.Native.HMacUpdate HmacUpdate = Internal.Native.HMacUpdateFunc;
+        public static readonly Internal.Native.HMacEnd HmacEnd = Internal.Native.HMacEndFunc;
+        public static readonly Internal.Native.HMac Hmac = Internal.Native.HMacFunc;
     }
 }
