@@ -14,7 +14,7 @@ namespace Spark.Security
         /// and returns the padded length.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static int FermentPadding(int blockLength, PaddingMode paddingMode, byte[] ib, int ibo, int ibc)
+        public static int AddPadding(int blockLength, PaddingMode paddingMode, byte[] ib, int ibo, int ibc)
         {
             if (paddingMode == PaddingMode.None)
                 return ibc;

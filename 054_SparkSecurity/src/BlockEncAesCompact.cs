@@ -39,7 +39,7 @@ namespace Spark.Security
 			// input. With padding, ib needs room for the padded length z.
 			int z = ibc;
 			if (paddingMode != PaddingMode.None)
-				z = BlockEncAes.FermentPadding(16, paddingMode, ib, ibo, ibc);
+				z = BlockEncAes.AddPadding(16, paddingMode, ib, ibo, ibc);
 			// Each 16-byte block is encrypted on its own. Returns bytes written, e.g. 32 for two
 			// blocks.
 			for (int o = 0; o < z; o += 16)
@@ -52,7 +52,7 @@ namespace Spark.Security
 		{
 			int z = ibc;
 			if (paddingMode != PaddingMode.None)
-				z = BlockEncAes.FermentPadding(16, paddingMode, ib, ibo, ibc);
+				z = BlockEncAes.AddPadding(16, paddingMode, ib, ibo, ibc);
 			// x carries the chain value: first the IV, then each ciphertext block, which is XORed
 			// into the next plaintext.
 			byte[] x = new byte[16];

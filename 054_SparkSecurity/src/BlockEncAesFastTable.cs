@@ -44,7 +44,7 @@ namespace Spark.Security
 			// padded length z that is returned.
 			int z = ibc;
 			if (paddingMode != PaddingMode.None)
-				z = BlockEncAes.FermentPadding(16, paddingMode, ib, ibo, ibc);
+				z = BlockEncAes.AddPadding(16, paddingMode, ib, ibo, ibc);
 			for (int o = 0; o < z; o += 16)
 				BaseFastTable.nimpl_enc(_ee, ib, ibo + o, ob, obo + o);
 			return z;
@@ -55,7 +55,7 @@ namespace Spark.Security
 		{
 			int z = ibc;
 			if (paddingMode != PaddingMode.None)
-				z = BlockEncAes.FermentPadding(16, paddingMode, ib, ibo, ibc);
+				z = BlockEncAes.AddPadding(16, paddingMode, ib, ibo, ibc);
 			byte[] x = new byte[16];
 			Buffer.BlockCopy(iv, ivo, x, 0, x.Length);
 			// x starts as the IV and then holds each ciphertext block, which is XORed into the
