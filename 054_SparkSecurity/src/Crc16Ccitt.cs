@@ -8,7 +8,7 @@ namespace Spark.Security {
 		/// Set from refin: input bits are processed least-significant first and the table is built
 		/// reflected.
 		/// </summary>
-		private readonly bool automagic;
+		private readonly bool reverseInput;
 		private readonly bool reverseOutput;
 		private readonly ushort[] table;
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -16,11 +16,11 @@ namespace Spark.Security {
 			polynomial = poly;
 			this.initialValue = initialValue;
 			this.finalXorValue = finalXorValue;
-			automagic = refin;
+			reverseInput = refin;
 			reverseOutput = refout;
 			// The table is built once per instance; the reflected and normal update loops each
 			// need the matching table.
-			table = BuildTable(polynomial, automagic);
+			table = BuildTable(polynomial, reverseInput);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private ushort[] BuildTable(ushort poly, bool reverse = false) {
@@ -81,7 +81,7 @@ namespace Spark.Security {
 			// ADDRESS THE NULL VALUE STUFF
 			var crc = initialValue ?? this.initialValue;
 			// IF INPUT IS TO BE REVERSED
-			if(automagic) {
+			if(reverseInput) {
 				// SET THE LOW ORDER BIT FIRST
 				crc = (ushort)ReverseBits(crc, 16);
 				// ITERATE THROUGH EACH BYTE
@@ -98,7 +98,7 @@ namespace Spark.Security {
 				}
 			}
 			// IF INPUT MSB RECEIVED FIRST
-			if(automagic ^ reverseOutput) {
+			if(reverseInput ^ reverseOutput) {
 				crc = (ushort)ReverseBits(crc, 16);
 			}
 			// XOR THE OUTPUT VALUE IS SPECIFIED
