@@ -356,8 +356,7 @@ namespace Spark.Protocols.Thrift
             // The length is validated before allocating, so a negative or oversized prefix throws
             // ThriftException instead of reading past the buffer.
             CheckLength(buffer, index, len);
-            byte[] data = BufferUtils.ReadArray(buffer, ref index, len);
-            return data;
+            return BufferUtils.ReadArray(buffer, ref index, len);
         }
 
         private static void CheckLength(byte[] buffer, int index, int length)

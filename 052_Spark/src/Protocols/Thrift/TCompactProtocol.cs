@@ -442,8 +442,7 @@ namespace Spark.Protocols.Thrift
 			// The length is checked against the remaining bytes before copying, so a corrupt
 			// length fails with a protocol error.
 			CheckLength(numBytes, buffer, offset);
-			byte[] data = BufferUtils.ReadArray(buffer, ref offset, (int)numBytes);
-			return data;
+			return BufferUtils.ReadArray(buffer, ref offset, (int)numBytes);
 		}
 
         public string ReadString(byte[] buffer, ref int offset)
