@@ -445,8 +445,7 @@ namespace DLMS
         {
             AddressSize = 1;
             deviceaddr = 0;
-            byte val = objDLMSClient.sendDISC(AddressSize, clientID, ServerID, deviceaddr);
-            return val;
+            return objDLMSClient.sendDISC(AddressSize, clientID, ServerID, deviceaddr);
         }
 
         /// <summary>
