@@ -438,7 +438,7 @@ namespace Spark.Protocols.Thrift
 
         public byte[] ReadBinary(byte[] buffer, ref int offset)
 		{
-			uint numBytes = (uint)ReadVarUInt32(buffer, ref offset);
+			uint numBytes = ReadVarUInt32(buffer, ref offset);
 			// The length is checked against the remaining bytes before copying, so a corrupt
 			// length fails with a protocol error.
 			CheckLength(numBytes, buffer, offset);
