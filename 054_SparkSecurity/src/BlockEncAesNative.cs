@@ -39,7 +39,7 @@ namespace Spark.Security
                     {
                         m_worker = Win32Native.AcquireContext(ContextType.CtxAes);
                     }
-                    Win32Native.SetWorkMode(((int)kc).ToWorkMode(), CryptoMode.Encrypt, keyH.AddrOfPinnedObject().Offset(ko), m_worker);
+                    Win32Native.SetWorkMode(kc.ToWorkMode(), CryptoMode.Encrypt, keyH.AddrOfPinnedObject().Offset(ko), m_worker);
                 }
                 else if (cryptoMode == CryptoMode.Decrypt)
                 {
@@ -47,7 +47,7 @@ namespace Spark.Security
                     {
                         m_workerInv = Win32Native.AcquireContext(ContextType.CtxAes);
                     }
-                    Win32Native.SetWorkMode(((int)kc).ToWorkMode(), CryptoMode.Decrypt, keyH.AddrOfPinnedObject().Offset(ko), m_workerInv);
+                    Win32Native.SetWorkMode(kc.ToWorkMode(), CryptoMode.Decrypt, keyH.AddrOfPinnedObject().Offset(ko), m_workerInv);
                 }
             }
             finally
