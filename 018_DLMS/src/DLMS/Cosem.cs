@@ -1620,7 +1620,7 @@ namespace DLMS
                             }
                             dlmsData.ScriptTable.param.valLength = Convert.ToUInt16(read_index - tmpIndex);
                             dlmsData.ScriptTable.param.valType = 15;
-                            Array.Resize(ref dlmsData.ScriptTable.param.value, (int)dlmsData.ScriptTable.param.valLength);
+                            Array.Resize(ref dlmsData.ScriptTable.param.value, dlmsData.ScriptTable.param.valLength);
                             for (uint i = tmpIndex; i < read_index; i++)
                             {
                                 dlmsData.ScriptTable.param.value[i - tmpIndex] = cosemInBuf[i];

@@ -263,7 +263,7 @@ namespace DLMS
                     // They hold the client-to-server challenge, which must still be available
                     // after the AARQ to check the meter's reply.
                     AResponseArry = new byte[HDLCBufferSize];
-                    Array.Clear(AResponseArry, 0, (int)HDLCBufferSize);
+                    Array.Clear(AResponseArry, 0, HDLCBufferSize);
                     int j = 16;
                     // A fresh 16-byte random challenge is drawn on every handshake. Reusing one
                     // would let an old reply pass the comparison below.
