@@ -100,7 +100,7 @@ namespace Spark.Firmware
 
         internal void SerializeSignatureType(byte[] output, ref int offset)
         {
-            Extensions.BufferUtils.WriteUInt16_LE(output, ref offset, (ushort)0xF002);    // ECDSA signature tag id
+            Extensions.BufferUtils.WriteUInt16_LE(output, ref offset, 0xF002);    // ECDSA signature tag id
             // The declared length includes the signature that SerializeSignature appends later, so
             // the two calls must run back to back.
             Extensions.BufferUtils.WriteUInt32_LE(output, ref offset, (uint)(3 + GetSignatureLength(EcCurve)));

@@ -29,7 +29,7 @@ namespace Spark.Firmware
 
         internal void SerializeTo(byte[] output, ref int offset)
         {
-            Extensions.BufferUtils.WriteUInt16_LE(output, ref offset, (ushort)0xF000);    // hardware compatibility tag id
+            Extensions.BufferUtils.WriteUInt16_LE(output, ref offset, 0xF000);    // hardware compatibility tag id
             // The length covers only the count and the type list, not the 6-byte tag header.
             Extensions.BufferUtils.WriteUInt32_LE(output, ref offset, (uint)(2 + 2 * HwTypeList.Count));
             // The count is written as 16 bits, so a list longer than 65535 would wrap.

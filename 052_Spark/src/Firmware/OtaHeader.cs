@@ -446,8 +446,8 @@ namespace Spark.Firmware
             }
             if (MinHwVersion != null && MaxHwVersion != null)
             {
-                BufferUtils.WriteUInt16_LE(buffer, ref offset, (ushort)MinHwVersion.Value);
-                BufferUtils.WriteUInt16_LE(buffer, ref offset, (ushort)MaxHwVersion.Value);
+                BufferUtils.WriteUInt16_LE(buffer, ref offset, MinHwVersion.Value);
+                BufferUtils.WriteUInt16_LE(buffer, ref offset, MaxHwVersion.Value);
             }
             // This writes the header length into the reserved length slot. The slot sits 6 bytes
             // after the position where writing started.

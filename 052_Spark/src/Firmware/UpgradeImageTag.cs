@@ -130,7 +130,7 @@ namespace Spark.Firmware
 
         internal void SerializeTo(byte[] output, ref int offset)
         {
-            Extensions.BufferUtils.WriteUInt16_LE(output, ref offset, (ushort)0x0000);    // upgrade image tag id
+            Extensions.BufferUtils.WriteUInt16_LE(output, ref offset, 0x0000);    // upgrade image tag id
             int lengthOffset = offset;
             // Reserve the 4-byte length field and fill it in after the value has been written and
             // its size is known.

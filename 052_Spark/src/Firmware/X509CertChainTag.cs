@@ -39,7 +39,7 @@ namespace Spark.Firmware
 
         internal void SerializeTo(byte[] output, ref int offset)
         {
-            Extensions.BufferUtils.WriteUInt16_LE(output, ref offset, (ushort)0xF001);    // certificate chain tag id
+            Extensions.BufferUtils.WriteUInt16_LE(output, ref offset, 0xF001);    // certificate chain tag id
             int lengthOffset = offset;
             offset += 4;
 

@@ -35,7 +35,7 @@ namespace Spark.Firmware
                 throw new InvalidOperationException("CertData must be set to valid Zigbee certificate.");
             }
 
-            Extensions.BufferUtils.WriteUInt16_LE(output, ref offset, (ushort)0x0002);    // Zigbee certificate tag id
+            Extensions.BufferUtils.WriteUInt16_LE(output, ref offset, 0x0002);    // Zigbee certificate tag id
             Extensions.BufferUtils.WriteUInt32_LE(output, ref offset, 48u);
             Extensions.BufferUtils.WriteArray(output, ref offset, CertData);
         }

@@ -46,7 +46,7 @@ namespace Spark.Firmware
             byte[] mac = (byte[])SignerMacAddress.Clone();
             Array.Reverse(mac);
 
-            Extensions.BufferUtils.WriteUInt16_LE(output, ref offset, (ushort)0x0001);    // Zigbee signer info tag id
+            Extensions.BufferUtils.WriteUInt16_LE(output, ref offset, 0x0001);    // Zigbee signer info tag id
             // The declared length already includes the 42 signature bytes that SerializeSignature
             // appends later. The signature must follow straight after this, with no gap.
             Extensions.BufferUtils.WriteUInt32_LE(output, ref offset, 8u + 42u);
