@@ -14,7 +14,7 @@ namespace Spark.Protocols.Esp.Parameters
     /// </summary>
     public static class DeviceName
     {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private static bool IsDeviceNameParam(ReadParameter o) { return o != null && o.Id == (ushort)0x0002 && o.SubId == (byte)0x00; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private static bool IsDeviceNameParam(ReadParameter o) { return o != null && o.Id == 0x0002 && o.SubId == 0x00; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static Byte[] PackGet() { return SendParameter.NewGet(0x0002, 0x00, 0x00).Array; }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

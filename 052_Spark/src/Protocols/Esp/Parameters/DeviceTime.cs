@@ -17,7 +17,7 @@ namespace Spark.Protocols.Esp.Parameters
         /// </summary>
         private static readonly DateTime BaseDateTime = new DateTime(1988, 1, 1);
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private static bool IsDeviceTimeParam(ReadParameter o) { return o != null && o.Id == (ushort)0x0021; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private static bool IsDeviceTimeParam(ReadParameter o) { return o != null && o.Id == 0x0021; }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public static Byte[] PackGet(DeviceType aDeviceType) { return SendParameter.NewGet(0x0021, aDeviceType.ToByte(), 0x00).Array; }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

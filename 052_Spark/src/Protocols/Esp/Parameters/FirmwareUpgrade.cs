@@ -14,7 +14,7 @@ namespace Spark.Protocols.Esp.Parameters
     /// </summary>
     public class FirmwareUpgrade
     {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private static bool IsFirmwareUpgradeParam(ReadParameter o) { return o != null && o.Id == (ushort)0x0064 && o.SubId == (byte)0x01; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private static bool IsFirmwareUpgradeParam(ReadParameter o) { return o != null && o.Id == 0x0064 && o.SubId == 0x01; }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static Byte[] PackSet

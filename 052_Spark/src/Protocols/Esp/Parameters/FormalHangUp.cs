@@ -12,7 +12,7 @@ namespace Spark.Protocols.Esp.Parameters
     /// </summary>
     public static class FormalHangUp
     {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private static bool IsFormalHangUpParam(ReadParameter o) { return o != null && o.Id == (ushort)0x00CD && o.SubId == (byte)0x00; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private static bool IsFormalHangUpParam(ReadParameter o) { return o != null && o.Id == 0x00CD && o.SubId == 0x00; }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static Byte[] PackSet()

@@ -21,7 +21,7 @@ namespace Spark.Protocols.Esp.Parameters
         public const Byte ALL_HISTORY = 0xFF;
         public const Byte SINCE_LAST_READ = 0xFE;
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private static bool IsGsmModuleStatusParam(ReadParameter o) { return o != null && o.Id == (ushort)0x012E; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private static bool IsGsmModuleStatusParam(ReadParameter o) { return o != null && o.Id == 0x012E; }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static Byte[] PackGet(Byte aHistory)
