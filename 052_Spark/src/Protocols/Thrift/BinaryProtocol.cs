@@ -12,13 +12,13 @@ namespace Spark.Protocols.Thrift
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override byte GetProtocolId()
         {
-            return (byte)128;
+            return 128;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override byte GetVersionNo()
         {
-            return (byte)1;
+            return 1;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -247,8 +247,8 @@ namespace Spark.Protocols.Thrift
 		{
 			// These header bytes must equal GetProtocolId and GetVersionNo, because
 			// ReadMessageBegin rejects any other values.
-			buffer[index++] = (byte)128;
-			buffer[index++] = (byte)1;
+			buffer[index++] = 128;
+			buffer[index++] = 1;
 
 			// The message type is written as a big-endian 16-bit value, so the full header is 4
 			// bytes. For example, type 1 gives 80 01 00 01.
@@ -426,7 +426,7 @@ namespace Spark.Protocols.Thrift
 		public override void ReadListBegin(byte[] buffer, ref int index, out ThriftType elementType, out int count)
 		{
 			count = ReadInt32(buffer, ref index);
-            elementType = (ThriftType)BinaryDataTypeToThriftType((BinaryDataType)ReadByte(buffer, ref index));
+            elementType = BinaryDataTypeToThriftType((BinaryDataType)ReadByte(buffer, ref index));
 			// The count is only bounded by the remaining byte count: zero is allowed, negative
 			// values throw, and so does any count larger than the number of bytes left.
 			CheckLength(buffer, index, count);
@@ -436,7 +436,7 @@ namespace Spark.Protocols.Thrift
 		public override void ReadSetBegin(byte[] buffer, ref int index, out ThriftType elementType, out int count)
 		{
 			count = ReadInt32(buffer, ref index);
-			elementType = (ThriftType)BinaryDataTypeToThriftType((BinaryDataType)ReadByte(buffer, ref index));
+			elementType = BinaryDataTypeToThriftType((BinaryDataType)ReadByte(buffer, ref index));
 			CheckLength(buffer, index, count);
 		}
 		
@@ -444,8 +444,8 @@ namespace Spark.Protocols.Thrift
 		public override void ReadMapBegin(byte[] buffer, ref int index, out ThriftType keyType, out ThriftType valueType, out int count)
 		{
 			count = ReadInt32(buffer, ref index);
-			keyType = (ThriftType)BinaryDataTypeToThriftType((BinaryDataType)ReadByte(buffer, ref index));
-			valueType = (ThriftType)BinaryDataTypeToThriftType((BinaryDataType)ReadByte(buffer, ref index));
+			keyType = BinaryDataTypeToThriftType((BinaryDataType)ReadByte(buffer, ref index));
+			valueType = BinaryDataTypeToThriftType((BinaryDataType)ReadByte(buffer, ref index));
 			// Both type bytes are consumed before the count check, so the bound uses the index
 			// after them.
 			CheckLength(buffer, index, count);

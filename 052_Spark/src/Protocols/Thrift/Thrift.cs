@@ -212,7 +212,7 @@ namespace  Spark.Protocols.Thrift
 										// The reverse of the DateTime write: milliseconds since
 										// 1970 UTC are added to the epoch, so the result has Kind
 										// Utc.
-										return dt1970.AddMilliseconds ((double)messageSerializer.ReadI64 (buffer, ref index));
+										return dt1970.AddMilliseconds (messageSerializer.ReadI64 (buffer, ref index));
 								}
 								return messageSerializer.ReadI64 (buffer, ref index);
 						case Spark.Protocols.Thrift.ThriftType.List:
@@ -324,7 +324,7 @@ namespace  Spark.Protocols.Thrift
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				public static ThriftMethod Register (string serviceName, Type returnType, string methodName, Type argType)
 				{
-						return Register (serviceName, false, returnType, methodName, argType, (Dictionary<int,Type>)null);
+						return Register (serviceName, false, returnType, methodName, argType, null);
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
 				public static ThriftMethod Register (string serviceName, Type returnType, string methodName, Type argType, Type exceptionType)
@@ -368,7 +368,7 @@ namespace  Spark.Protocols.Thrift
 						}
 						// Field id 0 marks a normal return value in a reply; a declared exception
 						// replaces it with its own id.
-						short? exceptionId = new short? ((short)0);
+						short? exceptionId = new short? (0);
 						switch (msg.Type) {
 						case Spark.Protocols.Thrift.ThriftMessageType.Call:
 						case Spark.Protocols.Thrift.ThriftMessageType.Oneway:

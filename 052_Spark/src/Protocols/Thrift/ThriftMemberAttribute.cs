@@ -47,11 +47,11 @@ namespace  Spark.Protocols.Thrift
 				/// Members are required by default when only the field id is given.
 				/// </summary>
 				[MethodImpl(MethodImplOptions.NoInlining)]
-				public ThriftMemberAttribute (short fieldId) : this(fieldId, true, (string)null)
+				public ThriftMemberAttribute (short fieldId) : this(fieldId, true, null)
 				{
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
-				public ThriftMemberAttribute (short fieldId, bool isRequired) : this(fieldId, isRequired, (string)null)
+				public ThriftMemberAttribute (short fieldId, bool isRequired) : this(fieldId, isRequired, null)
 				{
 				}
 				[MethodImpl(MethodImplOptions.NoInlining)]
