@@ -135,7 +135,7 @@ namespace Spark.Communication.Tls
             }
 
             // Compression methods: count, then the only method "Null"
-            BufferUtils.WriteUInt8(buffer, pos, (byte)1);
+            BufferUtils.WriteUInt8(buffer, pos, 1);
             ++pos;
             BufferUtils.WriteUInt8(buffer, pos, (byte)CompressionMethod.None);
             ++pos;
@@ -155,7 +155,7 @@ namespace Spark.Communication.Tls
                 // Max Fragment Length Extension
                 BufferUtils.WriteUInt16_BE(buffer, pos, (ushort)HelloExtensionType.MaxFragmentLength);
                 pos += 2;
-                BufferUtils.WriteUInt16_BE(buffer, pos, (ushort)1);
+                BufferUtils.WriteUInt16_BE(buffer, pos, 1);
                 pos += 2;
                 buffer[pos++] = (byte)this.MaxFragmentLength.Value;
             }
@@ -247,7 +247,7 @@ namespace Spark.Communication.Tls
 
                 BufferUtils.WriteUInt16_BE(buffer, pos, (ushort)HelloExtensionType.MaxFragmentLength);
                 pos += 2;
-                BufferUtils.WriteUInt16_BE(buffer, pos, (ushort)1);
+                BufferUtils.WriteUInt16_BE(buffer, pos, 1);
                 pos += 2;
                 buffer[pos++] = (byte)this.MaxFragmentLength.Value;
 
@@ -1352,7 +1352,7 @@ namespace Spark.Communication.Tls
             byte[] hash = new byte[this.HandshakeHash.HashSize];
             this.HandshakeHash.Clone().End(hash, 0);
             byte[] verifyData = TlsPrf.ComputeVerifyData(this.MasterSecret, clientFinished ? TlsConst.ClientFinishedLabel : TlsConst.ServerFinishedLabel, hash, 12);
-            if (!BufferUtils.Memcmp(verifyData, 0, buffer, pos, (int)verifyData.Length))
+            if (!BufferUtils.Memcmp(verifyData, 0, buffer, pos, verifyData.Length))
             {
                 return AsyncResult.Failure(AsyncError.InvalidResponse, "Calculated 'Finished Data' doesn't match with Finished handshake message.");
             }

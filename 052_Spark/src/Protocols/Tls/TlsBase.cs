@@ -929,32 +929,32 @@ namespace Spark.Protocols.Tls
                     {
                         if (this.txAuthenticatedCipher != null)
                         {
-                            ((IDisposable)this.txAuthenticatedCipher).Dispose();
+                            this.txAuthenticatedCipher.Dispose();
                         }
 
                         if (this.rxAuthenticatedCipher != null)
                         {
-                            ((IDisposable)this.rxAuthenticatedCipher).Dispose();
+                            this.rxAuthenticatedCipher.Dispose();
                         }
 
                         if (this.txHmac != null)
                         {
-                            ((IDisposable)this.txHmac).Dispose();
+                            this.txHmac.Dispose();
                         }
 
                         if (this.rxHmac != null)
                         {
-                            ((IDisposable)this.rxHmac).Dispose();
+                            this.rxHmac.Dispose();
                         }
 
                         if (this.txCipher != null)
                         {
-                            ((IDisposable)this.txCipher).Dispose();
+                            this.txCipher.Dispose();
                         }
 
                         if (this.rxCipher != null)
                         {
-                            ((IDisposable)this.rxCipher).Dispose();
+                            this.rxCipher.Dispose();
                         }
                     }
                     catch
