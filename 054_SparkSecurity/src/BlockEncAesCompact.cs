@@ -14,7 +14,7 @@ namespace Spark.Security
 		public int KeyLength { [MethodImpl(MethodImplOptions.NoInlining)] get { return _k; } }
 
 		int _k;
-		Rijndael256Gcm.EncConfig _e;
+		CompactAes.EncConfig _e;
 		static byte[] _x = new byte[16];
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -22,13 +22,13 @@ namespace Spark.Security
         {
 			// The recorded length is reported as KeyLength. Its validity is left to nimpl_init.
 			_k = kc;
-			_e = Rijndael256Gcm.nimpl_init(k, ko, kc);
+			_e = CompactAes.nimpl_init(k, ko, kc);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int EncryptBlock(byte[] ib, int ibo, byte[] ob, int obo)
 		{
-			Rijndael256Gcm.nimpl_enc(_e, ib, ibo, ob, obo);
+			CompactAes.nimpl_enc(_e, ib, ibo, ob, obo);
 			return 16;
 		}
 
@@ -43,7 +43,7 @@ namespace Spark.Security
 			// Each 16-byte block is encrypted on its own. Returns bytes written, e.g. 32 for two
 			// blocks.
 			for (int o = 0; o < z; o += 16)
-				Rijndael256Gcm.nimpl_enc(_e, ib, ibo + o, ob, obo + o);
+				CompactAes.nimpl_enc(_e, ib, ibo + o, ob, obo + o);
 			return z;
 		}
 
@@ -61,7 +61,7 @@ namespace Spark.Security
 				// The input is XORed into the local copy, so ib itself is not modified by the
 				// chaining.
 				BufferUtils.XorBlock128(x, 0, ib, ibo + o);
-				Rijndael256Gcm.nimpl_enc(_e, x, 0, x, 0);
+				CompactAes.nimpl_enc(_e, x, 0, x, 0);
 				Buffer.BlockCopy(x, 0, ob, obo + o, 16);
 			}
 			return z;
@@ -70,7 +70,7 @@ namespace Spark.Security
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int DecryptBlock(byte[] ib, int ibo, byte[] ob, int obo)
 		{
-			Rijndael256Gcm.nimpl_dec(_e, ib, ibo, ob, obo);
+			CompactAes.nimpl_dec(_e, ib, ibo, ob, obo);
 			return 16;
 		}
 
@@ -80,7 +80,7 @@ namespace Spark.Security
 			// ibc must be a whole number of blocks. Padding is stripped only after every block is
 			// decrypted.
 			for (int o = 0; o < ibc; o += 16)
-				Rijndael256Gcm.nimpl_dec(_e, ib, ibo + o, ob, obo + o);
+				CompactAes.nimpl_dec(_e, ib, ibo + o, ob, obo + o);
 			if (paddingMode != PaddingMode.None)
 				return BlockEncAes.StripPadding(16, paddingMode, ob, obo, ibc);
 			return ibc;
@@ -96,7 +96,7 @@ namespace Spark.Security
 			Buffer.BlockCopy(iv, ivo, x, 0, x.Length);
 			for (int o = 0; o < ibc; o += 16) {
 				Buffer.BlockCopy(ib, ibo + o, w, 0, 16);
-				Rijndael256Gcm.nimpl_dec(_e, ib, ibo + o, ob, obo + o);
+				CompactAes.nimpl_dec(_e, ib, ibo + o, ob, obo + o);
 				BufferUtils.XorBlock128(ob, obo + o, x, 0);
 				// The saved ciphertext becomes the XOR value for the next block.
 				Buffer.BlockCopy(w, 0, x, 0, 16);

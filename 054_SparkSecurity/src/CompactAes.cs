@@ -6,7 +6,7 @@ namespace Spark.Security
     /// Compact software AES (FIPS-197): byte-wise rounds with the S-box and GF(2^8) arithmetic,
     /// no round tables; one key schedule serves both directions.
     /// </summary>
-    public static class Rijndael256Gcm
+    public static class CompactAes
     {
         public class EncConfig
         {
