@@ -43,8 +43,8 @@ namespace DLMS
         public const ushort DEFAULT_BASE_VALUE = 0;
         public const byte APP_CONTEXT = 0;
         public const int DEFAULT_CONNECTION_TIMEOUT = 10000;
-        public const int RESPONSE_TIME_OUT = 10000; // ST-290 value changed for(5000 to 10000);Wait for first response from meter before assuming there is no meter
-        public const int FRAME_TIME_OUT = 10000;    // ST-290 value changed for(5000 to 10000);wait between response from meter required a second time when meter does not understnad first command.
+        public const int RESPONSE_TIME_OUT = 10000; // Value changed for(5000 to 10000);Wait for first response from meter before assuming there is no meter
+        public const int FRAME_TIME_OUT = 10000;    // Value changed for(5000 to 10000);wait between response from meter required a second time when meter does not understnad first command.
           
         public const int HDLC_BUFFER_SIZE = 2048;
         /// <summary>
