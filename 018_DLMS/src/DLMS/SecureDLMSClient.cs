@@ -61,25 +61,25 @@ namespace DLMS
 
         private void SetProperties()
         {
-            ResponseTimeOut = 10000;
-            FrameTimeOut = 10000;
+            ResponseTimeOut = DLMSClassConstants.RESPONSE_TIME_OUT;
+            FrameTimeOut = DLMSClassConstants.FRAME_TIME_OUT;
 
-            HDLCBufferSize = 2048;
-            CosemBufferSize = 24576;
-            AddressSize = 1;
-            ServerID = 1;
-            deviceaddr = 256;
-            negoParams = true;
+            HDLCBufferSize = DLMSClassConstants.HDLC_BUFFER_SIZE;
+            CosemBufferSize = DLMSClassConstants.COSEM_BUFFER_SIZE;
+            AddressSize = DLMSClassConstants.ADDRESS_SIZE;
+            ServerID = DLMSClassConstants.SERVER_ID;
+            deviceaddr = DLMSClassConstants.DEVICE_ID;
+            negoParams = DLMSClassConstants.NEGO_PARAMS;
             //Window size is set to 1
-            windowRx = 1;
-            windowTx = 1;
-            infoFieldLenRx = 512;
-            infoFieldLenTx = 512;
-            app_ctxt = 1;
-            passwd_len = 0;
+            windowRx = DLMSClassConstants.WINDOW_RX;
+            windowTx = DLMSClassConstants.WINDOW_TX;
+            infoFieldLenRx = DLMSClassConstants.INFO_FIELD_LEN_RX;
+            infoFieldLenTx = DLMSClassConstants.INFO_FIELD_LEN_TX;
+            app_ctxt = DLMSClassConstants.APPL_CTXT;
+            passwd_len = DLMSClassConstants.PASSWORD_LEN;
             Password = new byte[0];
-            conformance = 0x1D1800;
-            max_apdu_size_recv = 0xffff;
+            conformance = DLMSClassConstants.CONFORMANCE_BLOCK;
+            max_apdu_size_recv = DLMSClassConstants.MAX_APDU_SIZE_RECV;
             S_To_C_Challenge = new byte[16];
             C_To_S_Challenge = new byte[16];
 
