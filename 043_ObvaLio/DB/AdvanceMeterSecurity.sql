@@ -1,4 +1,4 @@
--- Meter security database AdvanceMeterSecurity (BUILD.md decision 6): the tables 044's key look-ups
+-- Meter security database AdvanceMeterSecurity: the tables 044's key look-ups
 -- (GetMeterkeyInformation, GetDLMSkeyInformation, GetDLMSPasswordInformation) name, with the columns 036 reads.
 -- The Access engine stand-in (stubs/System.Data.OleDb) builds the SQLite file AdvanceMeterSecurity.accdb from this script.
 -- One invented meter, serial number TEST0000001. Its keys and passwords are obvious placeholders, never real ones.

@@ -1,4 +1,4 @@
--- Configuration database E300DLMS (BUILD.md decision 6): the schema of every table and column that 044's
+-- Configuration database E300DLMS: the schema of every table and column that 044's
 -- DataFilter names, with the column names 039 reads from its DataSets, and the rows of one meter.
 -- The Access engine stand-in (stubs/System.Data.OleDb) builds the SQLite file E300DLMS.accdb from this script.
 -- The content is invented, in the plainest form the jobs need:
