@@ -53,7 +53,7 @@ namespace IxmeLio.Sections.FieldValidation
                 var ObjSelectedDay = (from m in (Obj as Cfg_PowerQualityEN50160).FObjReportWeekDay where m.IsSelected == 1 select m).FirstOrDefault();
                 if (ObjSelectedDay == null || ObjSelectedDay.WeekDayCode < 0)
                 {
-                    ObjError = 283;
+                    ObjError = (int)ConstantDeclaration.ResultCodes.RC_EN50160_REPORTDAYTYPE;
 
                 }
             }

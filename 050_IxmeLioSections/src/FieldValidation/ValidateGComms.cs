@@ -3,6 +3,7 @@ using VelriNex;
 using VelriNex.CommonClass;
 using PririNo;
 using IxmeLio.Interface;
+using ZalviLin;
 
 namespace IxmeLio.Sections.FieldValidation
 {
@@ -39,7 +40,7 @@ namespace IxmeLio.Sections.FieldValidation
                             // include it.
                             if (dlmsAdressVal == 0 || (!ValidateDLMSPhysicalAddress(AObjCfgData, dlmsAdressVal)))
                             {
-                                lvReturn_Code = 227;
+                                lvReturn_Code = (int)ConstantDeclaration.ResultCodes.RC_GCOMMSPHYSICALIDLIMIT;
                             }
                         }
                         break;
@@ -51,7 +52,7 @@ namespace IxmeLio.Sections.FieldValidation
                         // zero is always rejected.
                         if (ModbusAdressVal == 0 || (!ValidateModbusAddress(AObjCfgData, ModbusAdressVal)))
                         {
-                            lvReturn_Code = 228;
+                            lvReturn_Code = (int)ConstantDeclaration.ResultCodes.RC_GCOMMSMODBUSIDLIMIT;
                         }
                         break;
 
@@ -64,8 +65,8 @@ namespace IxmeLio.Sections.FieldValidation
             catch (Exception ex)
             {
                 Spark.Extensions.Logger.Log("ValidateGComms", "GetOnlineValidationCode :" + ex.Message);
-                if (optionCode == 3) { lvReturn_Code = 227; }
-                else if (optionCode == 4) { lvReturn_Code = 228; }
+                if (optionCode == 3) { lvReturn_Code = (int)ConstantDeclaration.ResultCodes.RC_GCOMMSPHYSICALIDLIMIT; }
+                else if (optionCode == 4) { lvReturn_Code = (int)ConstantDeclaration.ResultCodes.RC_GCOMMSMODBUSIDLIMIT; }
             }
             return lvReturn_Code;
         }
@@ -107,7 +108,7 @@ namespace IxmeLio.Sections.FieldValidation
                         }
                         if (protocolTypeCount > 2)
                         {
-                            lvReturn_Code = 229;
+                            lvReturn_Code = (int)ConstantDeclaration.ResultCodes.RC_GCOMMSMODBUSMODEMAX2;
                             break;
                         }
 
@@ -181,7 +182,7 @@ namespace IxmeLio.Sections.FieldValidation
                         }
                         if (protoTypeCount > 2)
                         {
-                            lvReturn_Code = 229;
+                            lvReturn_Code = (int)ConstantDeclaration.ResultCodes.RC_GCOMMSMODBUSMODEMAX2;
                             break;
                         }
 
@@ -269,13 +270,13 @@ namespace IxmeLio.Sections.FieldValidation
                 case 3:
                     if (!ValidateDLMSPhysicalAddress(AObjCfgData, lvBusAddress))
                     {
-                        lvReturn_Code = 227;
+                        lvReturn_Code = (int)ConstantDeclaration.ResultCodes.RC_GCOMMSPHYSICALIDLIMIT;
                     }
                     break;
                 case 4:
                     if (!ValidateModbusAddress(AObjCfgData, lvBusAddress))
                     {
-                        lvReturn_Code = 228;
+                        lvReturn_Code = (int)ConstantDeclaration.ResultCodes.RC_GCOMMSMODBUSIDLIMIT;
                     }
                     break;
             }

@@ -4,6 +4,7 @@ using IxmeLio.Interface;
 using VelriNex.ConfigurationData;
 using PririNo;
 using Spark.Extensions;
+using ZalviLin;
 
 namespace IxmeLio.Sections.FieldValidation
 {
@@ -37,12 +38,12 @@ namespace IxmeLio.Sections.FieldValidation
                 {
                     if (valueCheckHrDesc == 1 || valueHrDesc == 1)
                     {
-                        lvReturn_Code = 1;
+                        lvReturn_Code = (int)ConstantDeclaration.ResultCodes.RC_HOLIDAY_DUPLICATEDATE;
                         break;
                     }
                     else if (valueCheckHrDesc == 2 && (valueHrDesc == 2 && valueHrYear == lvrHYear))
                     {
-                        lvReturn_Code = 1;
+                        lvReturn_Code = (int)ConstantDeclaration.ResultCodes.RC_HOLIDAY_DUPLICATEDATE;
                         break;
                     }
                 }
@@ -58,7 +59,7 @@ namespace IxmeLio.Sections.FieldValidation
             // day-of-week choice gives error 3.
             if ((valueHrDesc == 2) && (valueDOWHrDesc != 15))
             {
-                lvReturn_Code = 3;
+                lvReturn_Code = (int)ConstantDeclaration.ResultCodes.RC_HOLIDAY_DOWANDAPPLYNOTVAILD;
             }
             return lvReturn_Code;
 
@@ -70,7 +71,7 @@ namespace IxmeLio.Sections.FieldValidation
             // FMax 20 and 20 stored records, adding a 21st fails.
             if (AObjCfgData.FObjHolidayDates.FObjListHolidayRecord.Count >= AObjCfgData.FObjHolidayDates.ObjHolidayDatesNoofDatesLimit.FMax)
             {
-                lvReturn_Code = 2;
+                lvReturn_Code = (int)ConstantDeclaration.ResultCodes.RC_HOLIDAY_MAXIMUMDATES;
             }
             return lvReturn_Code;
         }
@@ -144,7 +145,7 @@ namespace IxmeLio.Sections.FieldValidation
                 if (ObjH.Fdtholiday.Day == 29)
                 {
                     if (ObjH.Fdtholiday.Month == 2)
-                        lvReturn_Code = 206;
+                        lvReturn_Code = (int)ConstantDeclaration.ResultCodes.RC_HOLIDAY_NOTVALIDFOREVERYYEAR;
                 }
             }
 
@@ -153,7 +154,7 @@ namespace IxmeLio.Sections.FieldValidation
                 // Only the date part is compared, so today's date is allowed and yesterday's gives
                 // 234.
                 if (ObjH.Fdtholiday.Date < DateTime.Now.Date)
-                    lvReturn_Code = 234;
+                    lvReturn_Code = (int)ConstantDeclaration.ResultCodes.RC_DATE_NOTVALIDFORSELECTEDYEAR;
             }
             return lvReturn_Code;
         }

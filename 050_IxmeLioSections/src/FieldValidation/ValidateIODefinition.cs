@@ -5,6 +5,7 @@ using VelriNex;
 using VelriNex.ConfigurationData;
 using IxmeLio.Interface;
 using Spark.Extensions;
+using ZalviLin;
 
 namespace IxmeLio.Sections.FieldValidation
 {
@@ -87,7 +88,7 @@ namespace IxmeLio.Sections.FieldValidation
                     (nCntOfSinglePhsFreeblePart > 0) ||
                     (nCntOfPressionRecord > 0))
                 {
-                    cResult = 131;
+                    cResult = (int)ConstantDeclaration.ResultCodes.RC_IODDUPLICATEIODEFINITION;
                     return cResult;
                 }
 
@@ -98,7 +99,7 @@ namespace IxmeLio.Sections.FieldValidation
                 {
                     if (ObjIORecDefn.FSubFunctionName == "---" || ObjIORecDefn.FSubFunctionName == "")
                     {
-                        cResult = 133;
+                        cResult = (int)ConstantDeclaration.ResultCodes.RC_IONOREGSELECTED;
                     }
                     return cResult;
                 }
@@ -120,7 +121,7 @@ namespace IxmeLio.Sections.FieldValidation
                     // least 2 apart (216). For example, 5 and 6 fails with 216.
                     if (nMaximumValue <= nMinimumValue)
                     {
-                        return 224;
+                        return (int)ConstantDeclaration.ResultCodes.RC_IO_HISTORICALPRD_MINSMALLERMAX;
                     }
 
                     if ((nMaximumValue - nMinimumValue) < 2)
@@ -184,19 +185,19 @@ namespace IxmeLio.Sections.FieldValidation
                     if (AObjCfgData.FObjIOTypeDefinition.FPulseConstantCurrentValueProQ < nMinimumPulseConst ||
                         AObjCfgData.FObjIOTypeDefinition.FPulseConstantCurrentValueProQ > AObjCfgData.FObjIOTypeDefinition.FPulseConstantProQ)
                     {
-                        return 288;
+                        return (int)ConstantDeclaration.ResultCodes.RC_IO_ENERGYPULSING_OUTOFLIMIT;
                     }
 
                     // A zero ProQ pulse length is rejected, as is a ProQ constant that differs
                     // from the common constant. All of these ProQ failures share code 288.
                     if (AObjCfgData.FObjIOTypeDefinition.FPulseLengthProQ == 0)
                     {
-                        return 288;
+                        return (int)ConstantDeclaration.ResultCodes.RC_IO_ENERGYPULSING_OUTOFLIMIT;
                     }
 
                     if (AObjCfgData.FObjIOTypeDefinition.FPulseConstantProQ != AObjCfgData.FObjIOTypeDefinition.FCommonPulseConstantProQ)
                     {
-                        return 288;
+                        return (int)ConstantDeclaration.ResultCodes.RC_IO_ENERGYPULSING_OUTOFLIMIT;
                     }
 
                 }
@@ -249,7 +250,7 @@ namespace IxmeLio.Sections.FieldValidation
 
                     if (ObjMultiplier == null)
                     {
-                        return 269;
+                        return (int)ConstantDeclaration.ResultCodes.RC_IO_PULSEWEIGHTR_INVALID;
                     }
 
                     // The width is the second pulse-length part, for example "150 ms" gives 150.
@@ -267,7 +268,7 @@ namespace IxmeLio.Sections.FieldValidation
                             Double.TryParse(arrMultiplier[1], out nVal2);
                             if (nVal1 / nVal2 > 1)
                             {
-                                return 270;
+                                return (int)ConstantDeclaration.ResultCodes.RC_IO_PULSEWEIGHT_NOTSUPPORTED;
                             }
                         }
                         else
@@ -275,7 +276,7 @@ namespace IxmeLio.Sections.FieldValidation
                             Double.TryParse(arrMultiplier[0], out nVal1);
                             if (nVal1 > 1)
                             {
-                                return 270;
+                                return (int)ConstantDeclaration.ResultCodes.RC_IO_PULSEWEIGHT_NOTSUPPORTED;
                             }
                         }
                     }
@@ -298,7 +299,7 @@ namespace IxmeLio.Sections.FieldValidation
                                 Double.TryParse(arrMultiplier[1], out nVal2);
                                 if (nVal1 / nVal2 > 1)
                                 {
-                                    return 237;
+                                    return (int)ConstantDeclaration.ResultCodes.RC_IO_MULTIPLIER_NOTSUPPORTED_PULSELENGTH;
                                 }
                             }
                             else
@@ -306,7 +307,7 @@ namespace IxmeLio.Sections.FieldValidation
                                 Double.TryParse(arrMultiplier[0], out nVal1);
                                 if (nVal1 > 1)
                                 {
-                                    return 237;
+                                    return (int)ConstantDeclaration.ResultCodes.RC_IO_MULTIPLIER_NOTSUPPORTED_PULSELENGTH;
                                 }
                             }
 
@@ -370,7 +371,7 @@ namespace IxmeLio.Sections.FieldValidation
                         (nCntOfFreeConfigurable == ObjIOTypeDef.FMaxIOConfigurablePin) &&
                         (nCntOfFreeAlarmLED == ObjIOTypeDef.FMaxIOAlarmLEDPin))
                     {
-                        nReturnValue = 132;
+                        nReturnValue = (int)ConstantDeclaration.ResultCodes.RC_OFLIOMINCONFIGERROR;
                         return nReturnValue;
                     }
 
@@ -422,15 +423,15 @@ namespace IxmeLio.Sections.FieldValidation
                                 {
                                     if (pResult == lstPins.Count)
                                     {
-                                        return 242;
+                                        return (int)ConstantDeclaration.ResultCodes.RC_ALARM_OUTPUT_PIN_PARTIALLY_DEFINED_IO;
                                     }
-                                    return 243;
+                                    return (int)ConstantDeclaration.ResultCodes.RC_ALARM_OUTPUT_PIN_PARTIALLY_DEFINED_EVENT;
                                 }
                                 ObjConfigData.FObjCommonInfo.FRelationShipStatus = ZalviLin.ConstantDeclaration.RelationShipStatus.WithRelationShip;
                             }
                             else
                             {
-                                return 243;
+                                return (int)ConstantDeclaration.ResultCodes.RC_ALARM_OUTPUT_PIN_PARTIALLY_DEFINED_EVENT;
                             }
                         }
                     }
@@ -476,23 +477,23 @@ namespace IxmeLio.Sections.FieldValidation
                                     // starting with LED 2, picks 252, 249, 251 or 248.
                                     if (lstLEDAlarms.Count > 1 && lstPins.Count == 0)
                                     {
-                                        return 247;
+                                        return (int)ConstantDeclaration.ResultCodes.RC_ALARM_LED_PINS_NOT_DEFINED_IO;
                                     }
                                     if (lstPins.Contains(2) && !lstLEDAlarms.Contains(2))
                                     {
-                                        return 252;
+                                        return (int)ConstantDeclaration.ResultCodes.RC_ALARM_LED_PIN2_NOT_DEFINED_EVENT;
                                     }
                                     if (!lstPins.Contains(2) && lstLEDAlarms.Contains(2))
                                     {
-                                        return 249;
+                                        return (int)ConstantDeclaration.ResultCodes.RC_ALARM_LED_PIN2_NOT_DEFINED_IO;
                                     }
                                     if (lstPins.Contains(1) && !lstLEDAlarms.Contains(1))
                                     {
-                                        return 251;
+                                        return (int)ConstantDeclaration.ResultCodes.RC_ALARM_LED_PIN1_NOT_DEFINED_EVENT;
                                     }
                                     if (!lstPins.Contains(1) && lstLEDAlarms.Contains(1))
                                     {
-                                        return 248;
+                                        return (int)ConstantDeclaration.ResultCodes.RC_ALARM_LED_PIN1_NOT_DEFINED_IO;
                                     }
                                 }
                                 else
@@ -506,13 +507,13 @@ namespace IxmeLio.Sections.FieldValidation
                                 // 250, only LED 1 gives 251, and otherwise 252.
                                 if (lstPins.Count > 1)
                                 {
-                                    return 250;
+                                    return (int)ConstantDeclaration.ResultCodes.RC_ALARM_LED_PINS_NOT_DEFINED_EVENT;
                                 }
                                 if (lstPins.Contains(1))
                                 {
-                                    return 251;
+                                    return (int)ConstantDeclaration.ResultCodes.RC_ALARM_LED_PIN1_NOT_DEFINED_EVENT;
                                 }
-                                return 252;
+                                return (int)ConstantDeclaration.ResultCodes.RC_ALARM_LED_PIN2_NOT_DEFINED_EVENT;
                             }
                         }
                     }
@@ -557,17 +558,17 @@ namespace IxmeLio.Sections.FieldValidation
                         if (ObjConfigData.FObjIOTypeDefinition.FPulseConstantCurrentValueProQ < nMinimumPulseConst ||
                         ObjConfigData.FObjIOTypeDefinition.FPulseConstantCurrentValueProQ > ObjConfigData.FObjIOTypeDefinition.FPulseConstantProQ)
                         {
-                            return 288;
+                            return (int)ConstantDeclaration.ResultCodes.RC_IO_ENERGYPULSING_OUTOFLIMIT;
                         }
 
                         if (ObjConfigData.FObjIOTypeDefinition.FPulseLengthProQ == 0)
                         {
-                            return 288;
+                            return (int)ConstantDeclaration.ResultCodes.RC_IO_ENERGYPULSING_OUTOFLIMIT;
                         }
 
                         if (ObjConfigData.FObjIOTypeDefinition.FPulseConstantProQ != ObjConfigData.FObjIOTypeDefinition.FCommonPulseConstantProQ)
                         {
-                            return 288;
+                            return (int)ConstantDeclaration.ResultCodes.RC_IO_ENERGYPULSING_OUTOFLIMIT;
                         }
                     }
                     return nReturnValue;
@@ -588,7 +589,7 @@ namespace IxmeLio.Sections.FieldValidation
                 lstLED1Alarms.AddRange(lstLED2AlarmsDisabled);
                 if (lstLED1Alarms.Count > 0)
                 {
-                    return 247;
+                    return (int)ConstantDeclaration.ResultCodes.RC_ALARM_LED_PINS_NOT_DEFINED_IO;
                 }
 
                 pResult = (from row in ObjConfigData.FObjEventEnable.FObjListEventAlarmRecord
@@ -598,7 +599,7 @@ namespace IxmeLio.Sections.FieldValidation
                            select row.FMainParameterCode).ToList().Count;
                 if (pResult > 0)
                 {
-                    return 242;
+                    return (int)ConstantDeclaration.ResultCodes.RC_ALARM_OUTPUT_PIN_PARTIALLY_DEFINED_IO;
                 }
             }
             catch (Exception ex)

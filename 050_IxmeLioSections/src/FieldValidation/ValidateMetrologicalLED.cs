@@ -20,7 +20,7 @@ namespace IxmeLio.Sections.FieldValidation
                 // The allowed range is 0.01 to 200.00 inclusive, and values outside it return 289.
                 if ((AObjCfgData.FObjMetrologicalLED.PulseconstantFreqProQ < 0.01) || (AObjCfgData.FObjMetrologicalLED.PulseconstantFreqProQ > 200.00))
                 {
-                    lResultCode = 289;
+                    lResultCode = (int)ConstantDeclaration.ResultCodes.RC_METROLOGY_INVALID__CONFIGURATION;
                 }
             }
             return lResultCode;
@@ -38,7 +38,7 @@ namespace IxmeLio.Sections.FieldValidation
                 {
                     if (lObJ.FObjMetrologicalLED.PulseconstantFlashProQ <= 0)
                     {
-                        lResultCode = 289;
+                        lResultCode = (int)ConstantDeclaration.ResultCodes.RC_METROLOGY_INVALID__CONFIGURATION;
                     }
                 }
             }

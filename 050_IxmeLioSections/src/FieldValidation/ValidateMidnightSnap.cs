@@ -23,7 +23,7 @@ namespace IxmeLio.Sections.FieldValidation
                 int lSelParamCount = ConfigurationUtility.GetSelectedParameterCount((Obj as ConfigurationData.Cfg_EnergySnapData).FObjListParameters);
                 if (lSelParamCount == 0)
                 {
-                    lResultCode = 105;
+                    lResultCode = (int)ConstantDeclaration.ResultCodes.RC_OFLMINSNAPPARAM;
                 }
             }
             catch (Exception ex)
@@ -56,7 +56,7 @@ namespace IxmeLio.Sections.FieldValidation
                     // with FMax 10, the 11th selection returns 12.
                     if (lSelectedParam.AsEnumerable().ToList().Count > AObjCfgData.FObjEnergySnapData.FSelEnergySnapLimits.FMax)
                     {
-                        lResultCode = 12;
+                        lResultCode = (int)ConstantDeclaration.ResultCodes.RC_ENERGYSNAPCHANNELMAX;
                     }
                 }
             }

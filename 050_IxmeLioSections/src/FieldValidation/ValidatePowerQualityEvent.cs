@@ -28,7 +28,7 @@ namespace IxmeLio.Sections.FieldValidation
                 if (ObjSelectedPowerQualityEvent.ObjListPowerQualityEvent.Where(m => m.FIsSelected == true).FirstOrDefault() == null)
                 {
                     if (ObjSelectedPowerQualityEvent.FDisablePQSection == false)
-                        ObjError = 284;
+                        ObjError = (int)ConstantDeclaration.ResultCodes.RC_PQEVENT_NOEVENT;
                 }
                 return ObjError;
             }
@@ -52,7 +52,7 @@ namespace IxmeLio.Sections.FieldValidation
                 if (ObjSelectedPowerQualityEvent.ObjListPowerQualityEvent.Where(m => m.FIsSelected == true).FirstOrDefault() == null)
                 {
                     if (ObjSelectedPowerQualityEvent.FDisablePQSection == false)
-                        ObjError = 284;
+                        ObjError = (int)ConstantDeclaration.ResultCodes.RC_PQEVENT_NOEVENT;
                 }
                 return ObjError;
             }

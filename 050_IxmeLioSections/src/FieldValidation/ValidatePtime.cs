@@ -32,7 +32,7 @@ namespace IxmeLio.Sections.FieldValidation
                                       select row).Count();
                 if (lSelectedCount == 0)
                 {
-                    return lResultCode = 29;
+                    return lResultCode = (int)ConstantDeclaration.ResultCodes.RC_PERSISTENTTIMENOTIMESELECTED;
                 }
             }
             catch (Exception ex)

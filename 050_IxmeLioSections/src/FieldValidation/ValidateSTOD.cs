@@ -41,13 +41,13 @@ using ZalviLin;
                                     // runs.
                                     if (AObjCfgData.FObjStodData.FObjListPrimaryChnMDReg.Where(row => row.FIsSelected == true).AsEnumerable().ToList().Count > AObjCfgData.FObjStodData.ObjSTODPrimaryMDChanLimits.FMax)
                                     {
-                                        retVal = 13;//Too many parameters selected for Primary MD Channel - Max Demand Registers!
+                                        retVal = (int)ConstantDeclaration.ResultCodes.RC_STODMDREGISTERMAX;//Too many parameters selected for Primary MD Channel - Max Demand Registers!
                                     }
                                     break;
                                 case 2:
                                     if (AObjCfgData.FObjStodData.FObjListPrimaryChnRateReg.Where(row => row.FIsSelected == true).AsEnumerable().ToList().Count > AObjCfgData.FObjStodData.ObjSTODPrimaryRateChanLimits.FMax)
                                     {
-                                        retVal = 14;//Too many parameters selected for Primary Rate Channel
+                                        retVal = (int)ConstantDeclaration.ResultCodes.RC_STODRATEREGISTERMAX;//Too many parameters selected for Primary Rate Channel
                                     }
                                     break;
                                 default:
@@ -98,7 +98,7 @@ using ZalviLin;
                                             {
                                                 if (ssr.FDOWType == AObjParam.FDOWType)
                                                 {
-                                                    return 17;
+                                                    return (int)ConstantDeclaration.ResultCodes.RC_STODSEASONDUPLICATEDATE;
                                                 }
                                             }
                                         }
@@ -117,7 +117,7 @@ using ZalviLin;
                 // refused, and only once the record count has reached FMax.
                 if (lssr.AsEnumerable().ToList().Count == 0 && AObjCfgData.FObjStodData.FObjListSeasonRecord.Count >= AObjCfgData.FObjStodData.ObjSTODSeasonLimits.FMax)
                 {
-                    retVal = 15;//Season Record limit reached in STOD!
+                    retVal = (int)ConstantDeclaration.ResultCodes.RC_STODSEASONMAX;//Season Record limit reached in STOD!
                 }
 
 
@@ -162,7 +162,7 @@ using ZalviLin;
 
                 if (AObjParam.FStartTimeMins >= AObjParam.FEndTimeMins)
                 {
-                    retVal = 18;//Start time must be less than End Time
+                    retVal = (int)ConstantDeclaration.ResultCodes.RC_STODDAYTYPESTARTTIMESMALLER;//Start time must be less than End Time
                     return retVal;
                 }
 
@@ -177,7 +177,7 @@ using ZalviLin;
                         case (int)EnumDLMSMeterType.ROD3WHPLC:
                             if ((AObjParam.FEndTimeMins - AObjParam.FStartTimeMins) < 30)
                             {
-                                retVal = 219;//Switching time zone must last at least 30 minutes!
+                                retVal = (int)ConstantDeclaration.ResultCodes.RC_STOD_TIMEINTERVALSMALLER;//Switching time zone must last at least 30 minutes!
                                 return retVal;
                             }
                             else
@@ -190,7 +190,7 @@ using ZalviLin;
                                 {
                                     if ((lsdto.AsEnumerable().First<DayTypeRecord>().FEndTimeMins - AObjParam.FEndTimeMins) < 30)
                                     {
-                                        retVal = 219;//Switching time zone must last at least 30 minutes!
+                                        retVal = (int)ConstantDeclaration.ResultCodes.RC_STOD_TIMEINTERVALSMALLER;//Switching time zone must last at least 30 minutes!
                                         return retVal;
                                     }
                                 }
@@ -207,7 +207,7 @@ using ZalviLin;
                 {
                     if (comparelist(AObjParam.FMDReg, lsdt.AsEnumerable<DayTypeRecord>().First<DayTypeRecord>().FMDReg))
                     {
-                        retVal = 19;//Rate/MD parameter combination already exists for the selected day type!
+                        retVal = (int)ConstantDeclaration.ResultCodes.RC_STODDUPLICATESWITCHINGTIME;//Rate/MD parameter combination already exists for the selected day type!
                         return retVal;
                     }
                 }
@@ -235,7 +235,7 @@ using ZalviLin;
                 var cnt = dayrecord.AsEnumerable().ToList().Count;
                 if (Dyrecordswctime == 0 && cnt >= AObjCfgData.FObjStodData.ObjSTODSwitchingTimeZoneLimits.FMax)
                 {
-                    retVal = 16;//Switching Time Zone limit reached in STOD!
+                    retVal = (int)ConstantDeclaration.ResultCodes.RC_STODSWITCHINGTIMEZONEMAX;//Switching Time Zone limit reached in STOD!
                     return retVal;
                 }
 
@@ -404,17 +404,17 @@ using ZalviLin;
 
                 if (mt.Count == 0)//At Least 1 Season Record is Required
                 {
-                    retVal = 107;
+                    retVal = (int)ConstantDeclaration.ResultCodes.RC_OFLMINSEASONDATES;
                 }
 
                 if (retVal == 0 && ConfigurationUtility.GetSelectedParameterCount(((Obj as Cfg_StodData)).FObjListPrimaryChnMDReg) == 0)//Atleast 1 Primary Channel - MD Register parameter Selection is Required!
                 {
-                    retVal = 22;
+                    retVal = (int)ConstantDeclaration.ResultCodes.RC_MINPRIMARYCHNMDREGISTER;
                 }
 
                 if (retVal == 0 && ConfigurationUtility.GetSelectedParameterCount(((Obj as Cfg_StodData)).FObjListPrimaryChnRateReg) == 0)//Atleast 1 Primary Channel - Rate Register parameter Selection is Required!
                 {
-                    retVal = 21;
+                    retVal = (int)ConstantDeclaration.ResultCodes.RC_MINPRIMARYCHNRATEREGISTER;
                 }
 
             }
@@ -438,7 +438,7 @@ using ZalviLin;
                 {
                     if (ObjSr.FSeasonDate.Month == 2)
                     {
-                        retVal = 211;
+                        retVal = (int)ConstantDeclaration.ResultCodes.RC_NOTVALIDFOREVERYYEAR;
                     }
                 }
             }

@@ -30,18 +30,18 @@ namespace IxmeLio.Sections.FieldValidation
             {
                 if (ObjValue < 1 || ObjValue > 9999900)
                 {
-                    ObjError = 118;
+                    ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGVOLTAGEPRIMARYLIMIT;
                 }
                 if (ObjError != 0) return ObjError;
                 if (ObjValue < Math.Round(Convert.ToDouble(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageSecondary), 2))
                 {
-                    ObjError = 127;
+                    ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGVOLTAGELSTHANSECONDARY;
                 }
                 else { ObjError = (int)ErrorList.Error.NoError; }
             }
             else
             {
-                ObjError = 117;
+                ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGVOLTAGEPRIMARY;
             }
 
             return ObjError;
@@ -59,21 +59,21 @@ namespace IxmeLio.Sections.FieldValidation
             {
                 if (ObjValue < 1 || ObjValue > 50000)
                 {
-                    ObjError = 120;
+                    ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGCURRENTPRIMARYLIMIT;
                 }
                 if (ObjError != 0) return ObjError;
 
                 // Cast to float so the comparison matches the float Currentbasic field.
                 if ((float)ObjValue < AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Currentbasic)
                 {
-                    ObjError = 128;
+                    ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGPRMCURRENTMAXLTSECCURRENT;
                 }
                 else { ObjError = (int)ErrorList.Error.NoError; }
 
             }
             else
             {
-                ObjError = 119;
+                ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGCURRENTPRIMARY;
             }
             return ObjError;
         }
@@ -106,24 +106,24 @@ namespace IxmeLio.Sections.FieldValidation
                         case 2:
                         case 3:
                         case 4:
-                            ObjError = 220;
+                            ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGCURRENTBASICLIMIT_5;
                             break;
 
                         default:
-                            ObjError = 122;
+                            ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGCURRENTBASICLIMIT;
                             break;
                     }
                 }
                 if (ObjError != 0) return ObjError;
                 if (ObjValue > AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentPrimary)
                 {
-                    ObjError = 128;
+                    ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGPRMCURRENTMAXLTSECCURRENT;
                     return ObjError;
                 }
             }
             else
             {
-                ObjError = 121;
+                ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGCURRENTBASIC;
 
             }
 
@@ -167,26 +167,26 @@ namespace IxmeLio.Sections.FieldValidation
                     {
                         case 1:
                         case 2:
-                            ObjError = 220;
+                            ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGCURRENTBASICLIMIT_5;
                             break;
                         case 4:
-                            ObjError = 122;
+                            ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGCURRENTBASICLIMIT;
                             break;
                         default:
-                            ObjError = 122;
+                            ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGCURRENTBASICLIMIT;
                             break;
                     }
                 }
                 if (ObjError != 0) return ObjError;
                 if (ObjValue > AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentPrimaryProq)
                 {
-                    ObjError = 128;
+                    ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGPRMCURRENTMAXLTSECCURRENT;
                     return ObjError;
                 }
             }
             else
             {
-                ObjError = 121;
+                ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGCURRENTBASIC;
 
             }
 
@@ -212,18 +212,18 @@ namespace IxmeLio.Sections.FieldValidation
             {
                 if (ObjValue < 1 || ObjValue > 10)
                 {
-                    ObjError = 124;
+                    ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGCURRENTMAXLIMIT;
                 }
                 if (ObjError != 0) return ObjError;
                 if (Math.Round(ObjValue, 1) < Math.Round(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Currentbasic, 1))
                 {
-                    ObjError = 125;
+                    ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGCURRENTMAXLTCURBASIC;
                 }
                 else { ObjError = (int)ErrorList.Error.NoError; }
             }
             else
             {
-                ObjError = 123;
+                ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGCURRENTMAX;
             }
 
             return ObjError;
@@ -240,7 +240,7 @@ namespace IxmeLio.Sections.FieldValidation
             {
                 return (int)ErrorList.Error.NoError;
             }
-            ObjError = 226;
+            ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALING_COMPENSATIONINVALID;
 
             return ObjError;
 
@@ -258,12 +258,12 @@ namespace IxmeLio.Sections.FieldValidation
 
                 if (enteredVal > ObjRecord.MaxValue)
                 {
-                    ObjError = 244;
+                    ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALING_SECONDARYVOLTAGE_GREATER_THAN_DEFINED_VALUE;
                     return ObjError;
                 }
                 else if (enteredVal < ObjRecord.MinValue)
                 {
-                    ObjError = 245;
+                    ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALING_SECONDARYVOLTAGE_LESS_THAN_DEFINED_VALUE;
                     return ObjError;
                 }
                 // The check against the primary voltage is skipped for the LV (3P4W) and LV4 wire
@@ -274,7 +274,7 @@ namespace IxmeLio.Sections.FieldValidation
                     {
                         if (enteredVal > AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltagePrimary)
                         {
-                            ObjError = 127;
+                            ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGVOLTAGELSTHANSECONDARY;
                         }
                         else { ObjError = (int)ErrorList.Error.NoError; }
                     }
@@ -285,7 +285,7 @@ namespace IxmeLio.Sections.FieldValidation
                     {
                         if (enteredVal > AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltagePrimaryProq)
                         {
-                            ObjError = 127;
+                            ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGVOLTAGELSTHANSECONDARY;
                         }
                         else { ObjError = (int)ErrorList.Error.NoError; }
 
@@ -294,7 +294,7 @@ namespace IxmeLio.Sections.FieldValidation
             }
             else
             {
-                ObjError = 246;
+                ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALING_ONLY_NUMBERS_ALLOWED;
 
             }
             return ObjError;
@@ -314,18 +314,18 @@ namespace IxmeLio.Sections.FieldValidation
             {
                 if (ObjValue < 1 || ObjValue > 10)
                 {
-                    ObjError = 124;
+                    ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGCURRENTMAXLIMIT;
                 }
                 if (ObjError != 0) return ObjError;
                 if (Math.Round(ObjValue, 1) < Math.Round(AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.Currentbasic, 1))
                 {
-                    ObjError = 125;
+                    ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGCURRENTMAXLTCURBASIC;
                 }
                 else { ObjError = (int)ErrorList.Error.NoError; }
             }
             else
             {
-                ObjError = 123;
+                ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGCURRENTMAX;
             }
 
             return ObjError;
@@ -343,12 +343,12 @@ namespace IxmeLio.Sections.FieldValidation
             {
                 if ((float)ObjValue < 100 || ObjValue > 2000000)
                 {
-                    ObjError = 280;
+                    ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGVOLTAGEPRIMARYLIMITProQ;
                 }
                 if (ObjError != 0) return ObjError;
                 if (ObjValue < AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.VoltageSecondaryProq)
                 {
-                    ObjError = 127;
+                    ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGVOLTAGELSTHANSECONDARY;
                 }
                 else { ObjError = (int)ErrorList.Error.NoError; }
             }
@@ -358,7 +358,7 @@ namespace IxmeLio.Sections.FieldValidation
                 // type gives 117.
                 if (!AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.MeterWireType.ToUpper().Equals("LV (3P4W)"))
                 {
-                    ObjError = 117;
+                    ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGVOLTAGEPRIMARY;
                 }
 
             }
@@ -376,7 +376,7 @@ namespace IxmeLio.Sections.FieldValidation
             {
                 if (ObjValue < 1 || ObjValue > 99999)
                 {
-                    ObjError = 120;
+                    ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGCURRENTPRIMARYLIMIT;
                 }
                 if (ObjError != 0) return ObjError;
                 if (ObjValue < AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.CurrentSecondaryProq)
@@ -387,7 +387,7 @@ namespace IxmeLio.Sections.FieldValidation
             }
             else
             {
-                ObjError = 119;
+                ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGCURRENTPRIMARY;
             }
             return ObjError;
         }
@@ -399,7 +399,7 @@ namespace IxmeLio.Sections.FieldValidation
             // Convert.ToInt32.
             if (Convert.ToInt32(objvalue) < 3)
             {
-                ObjError = 287;
+                ObjError = (int)ConstantDeclaration.ResultCodes.RS_CTVTScaling_MINIMUM2ROWS_REQUIRED;
             }
             return ObjError;
         }
@@ -501,7 +501,7 @@ namespace IxmeLio.Sections.FieldValidation
                     {
                         // 110 is set when none of the scaling page, the CT/PT page or the
                         // compensation data is enabled.
-                        ObjError = 110;
+                        ObjError = (int)ConstantDeclaration.ResultCodes.RC_OFLSCALINGNOTCONFIGURED;
                     }
                     if (ObjError == (int)ErrorList.Error.NoError)
                     {
@@ -512,12 +512,12 @@ namespace IxmeLio.Sections.FieldValidation
                             // is returned.
                             if (ConfigurationUtility.CalculateEnergyRegisterRollOverValue(ObjCfgData) < ObjCfgData.FObjScalingInfo.FObjOptions.FObjEnergyRegistersOptions.RolloverLimit.FMin)
                             {
-                                ObjError = 268;
+                                ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALING_ENERGYREGISTER_ROLlOVER;
                                 return ObjError;
                             }
                             else if (Math.Abs(ConfigurationUtility.CalculateBucketPortionValue(ObjCfgData.FObjScalingInfo)) > ObjCfgData.FObjScalingInfo.FObjOptions.FObjEnergyRegistersOptions.BucketValueLimit.FMax)
                             {
-                                return 267;
+                                return (int)ConstantDeclaration.ResultCodes.RC_SCALING_ENERGYREGISTER_BUCKETLIMIT;
                             }
 
 
@@ -531,12 +531,12 @@ namespace IxmeLio.Sections.FieldValidation
                       !(Obj as Cfg_ConfigurationData).FObjScalingInfo.FObjOptions.FIsCTPTPageSupported
                       && (!(Obj as Cfg_ConfigurationData).FObjScalingInfo.FObjOptions.FIsCompensationDataSelected))
                     {
-                        ObjError = 110;
+                        ObjError = (int)ConstantDeclaration.ResultCodes.RC_OFLSCALINGNOTCONFIGURED;
                     }
                     if ((Obj as Cfg_ConfigurationData).FObjScalingInfo.FObjOptions.FIsCTVTProQDataSelected == 1)
                     {
                         // This overrides 110 when the CT/VT ProQ data flag equals 1.
-                        ObjError = 287;
+                        ObjError = (int)ConstantDeclaration.ResultCodes.RS_CTVTScaling_MINIMUM2ROWS_REQUIRED;
                     }
 
                 }

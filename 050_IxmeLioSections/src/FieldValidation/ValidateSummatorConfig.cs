@@ -344,7 +344,7 @@ namespace IxmeLio.Sections.FieldValidation
             }
             else
             {
-                mMsgId = 123;
+                mMsgId = (int)ConstantDeclaration.ResultCodes.RC_SCALINGCURRENTMAX;
             }
 
             return mMsgId;
