@@ -102,7 +102,7 @@ namespace PelveLia.FactorySections
             string addbyte, valByte;
             double val = 0;
             addbyte = valByte = "";
-            ulong varValue = Convert.ToUInt64(0), tempAddress = Convert.ToUInt64(0);
+            ulong varValue = 0, tempAddress = 0;
             ulong videVarAddress = 0;
             string[] var = null;
             string value = "";
@@ -136,10 +136,10 @@ namespace PelveLia.FactorySections
                         // Active is written as 0xFF and Passive as 0x00; any other value keeps val
                         // from the previous option in the loop.
                         if (AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FValue == (int)Definition.EnumMiscValues.Active)
-                            val = (int)0xFF;
+                            val = 0xFF;
 
                         if (AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FValue == (int)Definition.EnumMiscValues.Passive)
-                            val = (int)0x00;
+                            val = 0x00;
                     }
                     else
                     {
