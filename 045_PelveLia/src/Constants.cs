@@ -8,7 +8,7 @@ namespace PelveLia
         /// <summary>
         /// Bytes per tamper limit option: each option is one 16-bit word, so its address is the index times two.
         /// </summary>
-        public const int TWO = 2;
+        public const int BYTES_PER_OPTION = 2;
 
         /// <summary>
         /// The byte written for an active reverse-running option: all bits set.

@@ -97,7 +97,7 @@ namespace PelveLia
 
                 // Holds a copy of the tamper limits taken before any removal, so the finally block
                 // can put the full list back after the file is written.
-                List<Cfg_FactoryLimitDefinition> tmpList = null;
+                List<Cfg_FactoryLimitDefinition> tamperLimitsCopy = null;
                 try
                 {
                     //Required for Apex150 Primary\Secondary meter.
@@ -111,7 +111,7 @@ namespace PelveLia
                             // The copy is taken whenever the CT Open / CT Bypass limit exists,
                             // even if it is then kept, so the finally block always has a list to
                             // restore.
-                            tmpList = new List<Cfg_FactoryLimitDefinition>(AObjCfgData.FObjFactoryTamperMain.FObjListFactoryLimits);
+                            tamperLimitsCopy = new List<Cfg_FactoryLimitDefinition>(AObjCfgData.FObjFactoryTamperMain.FObjListFactoryLimits);
                             if (factMisc != null && factMisc.FValue == 2)
                             {
                                 // With misc option 19 set to 2 this limit is left out of both the
@@ -166,14 +166,14 @@ namespace PelveLia
                 finally
                 {
                     // The same condition as above is checked again because the options could gate
-                    // the restore; tmpList is null when the CT limit was not found, and then the
+                    // the restore; tamperLimitsCopy is null when the CT limit was not found, and then the
                     // list was never changed.
-                    if (AObjCfgData.FObjScalingInfo != null && AObjCfgData.FObjScalingInfo.FObjOptions.FIsLV4ForApex150Supported && tmpList != null)
+                    if (AObjCfgData.FObjScalingInfo != null && AObjCfgData.FObjScalingInfo.FObjOptions.FIsLV4ForApex150Supported && tamperLimitsCopy != null)
                     {
                         AObjCfgData.FObjFactoryTamperMain.FObjListFactoryLimits.Clear();
                         // The list is cleared and then replaced by the copy, so any other holder
                         // of the old list object sees it emptied.
-                        AObjCfgData.FObjFactoryTamperMain.FObjListFactoryLimits = tmpList;
+                        AObjCfgData.FObjFactoryTamperMain.FObjListFactoryLimits = tamperLimitsCopy;
                     }
                 }
             }

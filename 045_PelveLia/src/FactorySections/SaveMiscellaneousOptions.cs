@@ -103,21 +103,21 @@ namespace PelveLia.FactorySections
             double val = 0;
             addbyte = valByte = "";
             ulong varValue = 0, tempAddress = 0;
-            ulong videVarAddress = 0;
-            string[] var = null;
+            ulong addressOffset = 0;
+            string[] nameParts = null;
             string value = "";
             try
             {
                 //Factory Miscellaneous Data
                 for (int i = 0; i < AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc.Count; i++)
                 {
-                    videVarAddress = 0;
+                    addressOffset = 0;
                     // A name like "var+4" gives base "var" and offset 4; the offset is decimal and
                     // added to the resolved address, so an address 0x1000 gives 0x00001004.
-                    var = AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FAddressVarName.Split('+');
-                    value = var[0];
-                    if(var.Length == 2)
-                        ulong.TryParse(var[var.Length-1], out videVarAddress);
+                    nameParts = AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FAddressVarName.Split('+');
+                    value = nameParts[0];
+                    if(nameParts.Length == 2)
+                        ulong.TryParse(nameParts[nameParts.Length-1], out addressOffset);
 
                     if (AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FMiscOptionID == (int)Definition.EnumMiscellaneous.inhibitDstDetection)
                     {
@@ -128,7 +128,7 @@ namespace PelveLia.FactorySections
                         AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FValue = firstun != 0 ? firstun : AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FMaxValue;
                     }
                     tempAddress = varValue = ObteVan.CommonLibrary.ExtractVarValueFromClemFile(value, AObjCfgData.FObjFactoryFilePath.FClemVariableFilePath);
-                    tempAddress += videVarAddress;
+                    tempAddress += addressOffset;
 
                     if (AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FMiscOptionID == (int)Definition.EnumMiscellaneous.tmcEnergySelection50Hz ||
                         AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FMiscOptionID == (int)Definition.EnumMiscellaneous.tmcEnergySelection60Hz)

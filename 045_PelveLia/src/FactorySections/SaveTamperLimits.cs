@@ -45,7 +45,7 @@ namespace PelveLia.FactorySections
                     {
                         // Each limit option is one 16-bit word, so option index 3 on a base of
                         // 0x2000 lands at 0x2006.
-                        tempAddress = (UInt64)(AObjCfgData.FObjFactoryTamperMain.FObjListFactoryLimits[i].FObjListFactoryLimitOptions[j].FAddressIndex * Constants.TWO) + (varValue);
+                        tempAddress = (UInt64)(AObjCfgData.FObjFactoryTamperMain.FObjListFactoryLimits[i].FObjListFactoryLimitOptions[j].FAddressIndex * Constants.BYTES_PER_OPTION) + (varValue);
                         // The scaled value is truncated to ushort; values outside 0..65535 do not
                         // raise an error.
                         val = (ushort)(AObjCfgData.FObjFactoryTamperMain.FObjListFactoryLimits[i].FObjListFactoryLimitOptions[j].FOptionValue *
