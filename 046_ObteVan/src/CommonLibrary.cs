@@ -846,7 +846,7 @@ namespace ObteVan
            }
            int[] ABinaryCode = new int[1];
            AStr.CopyTo(ABinaryCode, 0);
-           return (Convert.ToInt32(ABinaryCode[0]) + 1);
+           return (ABinaryCode[0] + 1);
        }
         #endregion
 

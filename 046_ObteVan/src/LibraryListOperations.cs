@@ -152,10 +152,8 @@ namespace ObteVan
 
         public static UInt64 ReadSixByteData(byte[] temp, int pos)
         {
-            UInt64 aValue;
-            aValue = ((UInt64)temp[pos] << 40) + ((UInt64)temp[pos + 1] << 32) + ((UInt64)temp[pos + 2] << 24) + ((UInt64)temp[pos + 3] << 16)
+            return ((UInt64)temp[pos] << 40) + ((UInt64)temp[pos + 1] << 32) + ((UInt64)temp[pos + 2] << 24) + ((UInt64)temp[pos + 3] << 16)
                      + ((UInt64)temp[pos + 4] << 8) + temp[pos + 5];
-            return aValue;
         }
 
         public static bool GetBit(byte b, int pos)

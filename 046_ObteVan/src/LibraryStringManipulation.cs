@@ -44,7 +44,7 @@ namespace ObteVan
             {
                 // Bytes stay in text order and BitConverter reads them in machine order
                 // (little-endian on usual Windows), so "0000803F" gives 1.0.
-                float lVal = Convert.ToSingle(BitConverter.ToSingle(StringToByteArray(AColOfString[i]), 0), CultureInfo.InvariantCulture);
+                float lVal = BitConverter.ToSingle(StringToByteArray(AColOfString[i]), 0);
                 lValues.Add(lVal);
             }
             return lValues;

@@ -31,7 +31,6 @@ namespace ObteVan
 
         public static string libxml(string filePath, string xmltag)
         {
-            string file_path = filePath;
             string encryptedXmlString = string.Empty;
             string decryptedXml = string.Empty;
             string xmlnodevalue = string.Empty;
@@ -43,7 +42,7 @@ namespace ObteVan
                 doc.XmlResolver = null;
                 try
                 {
-                    doc.Load(file_path);
+                    doc.Load(filePath);
                 }
                 catch (XmlException ex)
                 {
@@ -95,7 +94,7 @@ namespace ObteVan
                 if (propertyValueNode != null)
                 {
                     // The last value read is also kept in Log, so it carries over between calls.
-                    _Log = propertyValueNode.InnerText.Trim().ToString();
+                    _Log = propertyValueNode.InnerText.Trim();
                     tagValue = _Log;
                 }
             }
