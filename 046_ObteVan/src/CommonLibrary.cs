@@ -839,22 +839,22 @@ namespace ObteVan
        public static int ManageTwoComplement(double AValue)
        {
            string BinaryRepresentation = Convert.ToString(AValue < 0 ? (int)AValue * (-1) : (int)AValue, 2);
-           BitArray AStr = new BitArray(BinaryRepresentation.Length);
+           BitArray invertedBits = new BitArray(BinaryRepresentation.Length);
            for (int i = BinaryRepresentation.Length - 1, j = 0; i > -1; i--, j++)
            {
-               AStr[j] = (Convert.ToBoolean(Convert.ToInt32(BinaryRepresentation[i].ToString())) == true) ? false : true;
+               invertedBits[j] = (Convert.ToBoolean(Convert.ToInt32(BinaryRepresentation[i].ToString())) == true) ? false : true;
            }
            int[] ABinaryCode = new int[1];
-           AStr.CopyTo(ABinaryCode, 0);
+           invertedBits.CopyTo(ABinaryCode, 0);
            return (ABinaryCode[0] + 1);
        }
         #endregion
 
        #region ExtractNibbles
-       public static byte extractNibbles(byte byteValue, bool isMsb)
+       public static byte extractNibbles(byte byteValue, bool isLowNibble)
        {
            byte returnValue;
-           if (isMsb)//ls nibble
+           if (isLowNibble)//ls nibble
            {
                returnValue = Convert.ToByte(0x0F & byteValue);
            }

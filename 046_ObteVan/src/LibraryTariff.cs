@@ -29,16 +29,16 @@ namespace ObteVan
 
 			{
 				Int32 loopTarEnd = dicSecAndSubSec[BValue1].Count;
-				for (int AST = 1; AST <= loopTarEnd; AST++)
+				for (int subSectionId = 1; subSectionId <= loopTarEnd; subSectionId++)
 				{
 					// Each subsection starts with a count byte; the loop then moves past that byte
 					// before each data byte is read.
 					CountOfEntry = ATarArray[APOS];
-					NoOfBytesForEachEntry = dicSecAndSubSec[BValue1][AST];
+					NoOfBytesForEachEntry = dicSecAndSubSec[BValue1][subSectionId];
        
 					// For this type and section, subsection 4 holds one byte per entry, whatever
 					// the table says.
-					if ((dlmstype == 4 && BValue1 == 14) && AST == 4)//Single Entry
+					if ((dlmstype == 4 && BValue1 == 14) && subSectionId == 4)//Single Entry
 					{
 						NoOfBytesForEachEntry = 1;
 					}
@@ -56,7 +56,7 @@ namespace ObteVan
 					}
 					oneRecorddata = "";
 					// Subsection IDs are the table keys, so each one is added only once per call.
-					PartitionWiseDataWOLen.Add(AST, oneRecord);
+					PartitionWiseDataWOLen.Add(subSectionId, oneRecord);
 					oneRecord = new Collection<string> { };
 
 					// This moves past the last data byte to the next count byte; processing stops
