@@ -78,12 +78,11 @@ namespace JalveLio.FieldData
         /// </summary>
         private void PrintPtimetable(Cfg_ConfigurationData AObjCfgData, Section section)
         {
-            int mm;
-            int ss, ii = 0;
+            int occurrenceMinutes;
+            int occurrenceSeconds, restorationSeconds = 0;
 
-            // ii is reused below to hold the restoration seconds; these starting zeros are
-            // overwritten before each use.
-            int rr = ii; int cc = ii; int pp = ii;
+            // The restoration minutes start at zero too; both are overwritten before each use.
+            int restorationMinutes = restorationSeconds;
             int rowCounter = 1;
             Table Currtable = CreateTableForPtime(section);
 
@@ -93,10 +92,10 @@ namespace JalveLio.FieldData
                 {
                     Row row = Currtable.AddRow();
 
-                    mm = AObjCfgData.FObjPtimeData.FObjPtimeRecord[i].PTimeValue / 60;
-                    ss = AObjCfgData.FObjPtimeData.FObjPtimeRecord[i].PTimeValue % 60;
-                    pp = AObjCfgData.FObjPtimeData.FObjPtimeRecord[i].RTimeValue / 60;
-                    ii = AObjCfgData.FObjPtimeData.FObjPtimeRecord[i].RTimeValue % 60;
+                    occurrenceMinutes = AObjCfgData.FObjPtimeData.FObjPtimeRecord[i].PTimeValue / 60;
+                    occurrenceSeconds = AObjCfgData.FObjPtimeData.FObjPtimeRecord[i].PTimeValue % 60;
+                    restorationMinutes = AObjCfgData.FObjPtimeData.FObjPtimeRecord[i].RTimeValue / 60;
+                    restorationSeconds = AObjCfgData.FObjPtimeData.FObjPtimeRecord[i].RTimeValue % 60;
 
                     Cell currentCell = row.Cells[0];
                     currentCell.AddParagraph((rowCounter++).ToString());
@@ -105,14 +104,14 @@ namespace JalveLio.FieldData
                     currentCell = row.Cells[2];
                     currentCell.AddParagraph(AObjCfgData.FObjPtimeData.FObjPtimeRecord[i].FPtimetypeinfo);
                     currentCell = row.Cells[3];
-                    currentCell.AddParagraph(mm.ToString() + " mins " + ss.ToString() + " secs ");
+                    currentCell.AddParagraph(occurrenceMinutes.ToString() + " mins " + occurrenceSeconds.ToString() + " secs ");
                     currentCell = row.Cells[4];
                     // Events with code 31 show "On Power Resume" instead of a restoration time,
                     // even though their seconds were still computed. Event names are looked up, so
                     // if two events share a name, the first one's code is used.
                     if (GetEventCode(AObjCfgData, AObjCfgData.FObjPtimeData.FObjPtimeRecord[i].FPtimeEvtName) != 31)
                     {
-                        currentCell.AddParagraph(pp.ToString() + " mins " + ii.ToString() + " secs ");
+                        currentCell.AddParagraph(restorationMinutes.ToString() + " mins " + restorationSeconds.ToString() + " secs ");
                     }
                     else
                     {
