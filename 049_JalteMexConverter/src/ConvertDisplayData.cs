@@ -20,14 +20,14 @@ namespace JalteMex.Converter
 
                 // Walks the subsection layout to find where the fourth subsection begins, so the
                 // bytes after it can be taken as the page separator names.
-                Int32 cc = GetPosOfSubSection4(AObjCfgData, dicSubSecData);
+                Int32 subSection4Pos = GetPosOfSubSection4(AObjCfgData, dicSubSecData);
                 Collection<string> array = new Collection<string>();
 
                 // The page separator names are whatever bytes follow the computed position, up to
                 // the end of the section, so they must stay the last subsection in the section.
-                for (Int32 aa = cc + 1; aa < temp.Length; aa++)
+                for (Int32 pos = subSection4Pos + 1; pos < temp.Length; pos++)
                 {
-                    array.Add(temp[aa].ToString("X2"));
+                    array.Add(temp[pos].ToString("X2"));
                 }
 
 
