@@ -536,7 +536,7 @@ namespace JalteMex.Converter
             }
         }
         //"7/ EN50160 Harmonics Voltage Limit Configuration"
-        private void HarmonicsVoltageLimitConfiguration(Collection<float> x, Cfg_ConfigurationData ACfgObjData)
+        private void HarmonicsVoltageLimitConfiguration(Collection<float> harmonicLimits, Cfg_ConfigurationData ACfgObjData)
         {
             // This clear runs outside the try, so a null FObjListHarmonicRecordCustom throws to
             // ExtractSubSectionData rather than being logged here. It also runs for every report
@@ -550,21 +550,21 @@ namespace JalteMex.Converter
                 // empty, not keeping its old values.
                 if (ACfgObjData.FObjEN50160.FObjListReportType[0].FIsSelected == true)
                 {
-                    int z = 2;
+                    int harmonicOrder = 2;
                     ACfgObjData.FObjEN50160.FObjListHarmonicRecordLV = null;
                     ACfgObjData.FObjEN50160.FObjListHarmonicRecordLV = new List<HarmonicVoltage>();
                     if (ACfgObjData.FObjEN50160.PQReportEnable == 1)
                     {
-                        // Orders start at 2, so x[0] is harmonic 2 and x[n] is harmonic n+2. For
+                        // Orders start at 2, so harmonicLimits[0] is harmonic 2 and harmonicLimits[n] is harmonic n+2. For
                         // example, 24 floats give orders 2 to 25.
-                        for (i = 0; i < x.Count; i++)
+                        for (i = 0; i < harmonicLimits.Count; i++)
                         {
                             HarmonicVoltage dataHar = new HarmonicVoltage();
-                            dataHar.Harmonic_Order = z;
-                            dataHar.Harmonic_Value = (x[i]);
+                            dataHar.Harmonic_Order = harmonicOrder;
+                            dataHar.Harmonic_Value = (harmonicLimits[i]);
 
                             ACfgObjData.FObjEN50160.FObjListHarmonicRecordLV.Add(dataHar);
-                            z = z + 1;
+                            harmonicOrder = harmonicOrder + 1;
                         }
                     }
                    
@@ -573,56 +573,56 @@ namespace JalteMex.Converter
                 }
                 else if (ACfgObjData.FObjEN50160.FObjListReportType[1].FIsSelected == true)
                 {
-                    int z1 = 2;
+                    int harmonicOrder = 2;
                     ACfgObjData.FObjEN50160.FObjListHarmonicRecordMV = null;
                     ACfgObjData.FObjEN50160.FObjListHarmonicRecordMV = new List<HarmonicVoltage>();
                     if (ACfgObjData.FObjEN50160.PQReportEnable == 1)
                     {
-                        for (i = 0; i < x.Count; i++)
+                        for (i = 0; i < harmonicLimits.Count; i++)
                         {
                             HarmonicVoltage dataHar = new HarmonicVoltage();
-                            dataHar.Harmonic_Order = z1;
-                            dataHar.Harmonic_Value = (x[i]);
+                            dataHar.Harmonic_Order = harmonicOrder;
+                            dataHar.Harmonic_Value = (harmonicLimits[i]);
 
                             ACfgObjData.FObjEN50160.FObjListHarmonicRecordMV.Add(dataHar);
-                            z1 = z1 + 1;
+                            harmonicOrder = harmonicOrder + 1;
                         }
                     }
                    
                 }
                 else if (ACfgObjData.FObjEN50160.FObjListReportType[2].FIsSelected == true)
                 {
-                    int z2 = 2;
+                    int harmonicOrder = 2;
                     ACfgObjData.FObjEN50160.FObjListHarmonicRecordHV = null;
                     ACfgObjData.FObjEN50160.FObjListHarmonicRecordHV = new List<HarmonicVoltage>();
                     if (ACfgObjData.FObjEN50160.PQReportEnable == 1)
                     {
-                        for (i = 0; i < x.Count; i++)
+                        for (i = 0; i < harmonicLimits.Count; i++)
                         {
                             HarmonicVoltage dataHar = new HarmonicVoltage();
-                            dataHar.Harmonic_Order = z2;
-                            dataHar.Harmonic_Value = (x[i]);
+                            dataHar.Harmonic_Order = harmonicOrder;
+                            dataHar.Harmonic_Value = (harmonicLimits[i]);
 
                             ACfgObjData.FObjEN50160.FObjListHarmonicRecordHV.Add(dataHar);
-                            z2 = z2 + 1;
+                            harmonicOrder = harmonicOrder + 1;
                         }
                     }
                 }
                 else if (ACfgObjData.FObjEN50160.FObjListReportType[3].FIsSelected == true)
                 {
-                    int z3 = 2;
+                    int harmonicOrder = 2;
                     ACfgObjData.FObjEN50160.FObjListHarmonicRecordCustom = null;
                     ACfgObjData.FObjEN50160.FObjListHarmonicRecordCustom = new List<HarmonicVoltage>();
                     if (ACfgObjData.FObjEN50160.PQReportEnable == 1)
                     {
-                        for (i = 0; i < x.Count; i++)
+                        for (i = 0; i < harmonicLimits.Count; i++)
                         {
                             HarmonicVoltage dataHar = new HarmonicVoltage();
-                            dataHar.Harmonic_Order = z3;
-                            dataHar.Harmonic_Value = (x[i]);
+                            dataHar.Harmonic_Order = harmonicOrder;
+                            dataHar.Harmonic_Value = (harmonicLimits[i]);
 
                             ACfgObjData.FObjEN50160.FObjListHarmonicRecordCustom.Add(dataHar);
-                            z3 = z3 + 1;
+                            harmonicOrder = harmonicOrder + 1;
                         }
                     }
                 }

@@ -554,8 +554,8 @@ namespace JalteMex.Converter
         /// <param name="AObjCfgData">accepts cfg_configuration Data type</param>
         private void LoadCTAdjustmentDataProq(Collection<float> temp, Cfg_ConfigurationData AObjCfgData)
         {
-            List<ConfigurationData.CTAdjustmentProQ> temp1 = new List<ConfigurationData.CTAdjustmentProQ>();
-            ConfigurationData.CTAdjustmentProQ new1 = null;
+            List<ConfigurationData.CTAdjustmentProQ> ctAdjustments = new List<ConfigurationData.CTAdjustmentProQ>();
+            ConfigurationData.CTAdjustmentProQ ctAdjustment = null;
 
             if (temp.Count >= 9)
             {
@@ -564,7 +564,7 @@ namespace JalteMex.Converter
                 // caller only logs it.
                 for (int index = 0; index < temp.Count; index += 9)
                 {
-                    new1 = new ConfigurationData.CTAdjustmentProQ();
+                    ctAdjustment = new ConfigurationData.CTAdjustmentProQ();
 
                     float linearRatioCT1 = temp[index];
                     float phaseCT1 = temp[index + 1];
@@ -573,29 +573,29 @@ namespace JalteMex.Converter
                     // Only the first phase's gain and current fix the load point. The currents of
                     // phases 2 and 3 are read but not used, and all three ratios are taken against
                     // this load.
-                    new1.FIBasicDecimalAmpProQ = CalculateCTLoad(linearRatioCT1, IBasic);
+                    ctAdjustment.FIBasicDecimalAmpProQ = CalculateCTLoad(linearRatioCT1, IBasic);
 
                     // This is the load as a percentage of the primary current. A primary current
                     // of zero gives infinity.
-                    new1.FIBasicAmpProQ = Convert.ToSingle(((new1.FIBasicDecimalAmpProQ) * 100) / AObjCfgData.FObjScalingInfo.FObjOptions.FReadCommissioningParameter.CurrentPrimaryProq);
-                    new1.FLoadpointPhaseCT1ProQ = Convert.ToSingle(Math.Round(CalculateCTPhase(phaseCT1), 3), en_Culture);
-                    new1.FLoadpointRatioCT1ProQ = Convert.ToSingle(Math.Round(CalculateCTRatio(new1.FIBasicDecimalAmpProQ, linearRatioCT1), 3), en_Culture);
+                    ctAdjustment.FIBasicAmpProQ = Convert.ToSingle(((ctAdjustment.FIBasicDecimalAmpProQ) * 100) / AObjCfgData.FObjScalingInfo.FObjOptions.FReadCommissioningParameter.CurrentPrimaryProq);
+                    ctAdjustment.FLoadpointPhaseCT1ProQ = Convert.ToSingle(Math.Round(CalculateCTPhase(phaseCT1), 3), en_Culture);
+                    ctAdjustment.FLoadpointRatioCT1ProQ = Convert.ToSingle(Math.Round(CalculateCTRatio(ctAdjustment.FIBasicDecimalAmpProQ, linearRatioCT1), 3), en_Culture);
 
                     linearRatioCT1 = temp[index + 3];
                     phaseCT1 = temp[index + 4];
                     IBasic = temp[index + 5];
 
-                    new1.FLoadpointPhaseCT2ProQ = Convert.ToSingle(Math.Round(CalculateCTPhase(phaseCT1), 3), en_Culture);
-                    new1.FLoadpointRatioCT2ProQ = Convert.ToSingle(Math.Round(CalculateCTRatio(new1.FIBasicDecimalAmpProQ, linearRatioCT1), 3), en_Culture);
+                    ctAdjustment.FLoadpointPhaseCT2ProQ = Convert.ToSingle(Math.Round(CalculateCTPhase(phaseCT1), 3), en_Culture);
+                    ctAdjustment.FLoadpointRatioCT2ProQ = Convert.ToSingle(Math.Round(CalculateCTRatio(ctAdjustment.FIBasicDecimalAmpProQ, linearRatioCT1), 3), en_Culture);
 
                     linearRatioCT1 = temp[index + 6];
                     phaseCT1 = temp[index + 7];
                     IBasic = temp[index + 8];
 
-                    new1.FLoadpointPhaseCT3ProQ = Convert.ToSingle(Math.Round(CalculateCTPhase(phaseCT1), 3), en_Culture);
-                    new1.FLoadpointRatioCT3ProQ = Convert.ToSingle(Math.Round(CalculateCTRatio(new1.FIBasicDecimalAmpProQ, linearRatioCT1), 3), en_Culture);
+                    ctAdjustment.FLoadpointPhaseCT3ProQ = Convert.ToSingle(Math.Round(CalculateCTPhase(phaseCT1), 3), en_Culture);
+                    ctAdjustment.FLoadpointRatioCT3ProQ = Convert.ToSingle(Math.Round(CalculateCTRatio(ctAdjustment.FIBasicDecimalAmpProQ, linearRatioCT1), 3), en_Culture);
 
-                    temp1.Add(new1);
+                    ctAdjustments.Add(ctAdjustment);
 
                     AObjCfgData.FObjScalingInfo.FObjOptions.FIsCTPTPageSupported = true;
                     AObjCfgData.FObjScalingInfo.FObjOptions.FDisableCTNonLinearAdjustmentProQ = false;
@@ -603,12 +603,12 @@ namespace JalteMex.Converter
 
                 // Both lists are sorted by load percentage but built separately, so later edits to
                 // one do not reorder the other.
-                AObjCfgData.FObjScalingInfo.FObjListCTAdjustmentProQRead = temp1.OrderBy(m => (m.FIBasicAmpProQ)).ToList();
-                AObjCfgData.FObjScalingInfo.FObjListCTAdjustmentProQ = temp1.OrderBy(m => (m.FIBasicAmpProQ)).ToList();
+                AObjCfgData.FObjScalingInfo.FObjListCTAdjustmentProQRead = ctAdjustments.OrderBy(m => (m.FIBasicAmpProQ)).ToList();
+                AObjCfgData.FObjScalingInfo.FObjListCTAdjustmentProQ = ctAdjustments.OrderBy(m => (m.FIBasicAmpProQ)).ToList();
             }
             else
             {
-                AObjCfgData.FObjScalingInfo.FObjListCTAdjustmentProQ = temp1;
+                AObjCfgData.FObjScalingInfo.FObjListCTAdjustmentProQ = ctAdjustments;
             }
 
             if (temp.Count == 9)
@@ -642,13 +642,13 @@ namespace JalteMex.Converter
         /// <param name="AObjCfgData">accepts cfg_configuration Data type</param>
         private void LoadVTHarmonicsAdjustmentDataProq(Collection<float> temp, Cfg_ConfigurationData AObjCfgData)
         {
-            List<ConfigurationData.VTHarmonicsAdjustmentProQ> temp1 = new List<ConfigurationData.VTHarmonicsAdjustmentProQ>();
-            ConfigurationData.VTHarmonicsAdjustmentProQ new1 = null;
+            List<ConfigurationData.VTHarmonicsAdjustmentProQ> vtAdjustments = new List<ConfigurationData.VTHarmonicsAdjustmentProQ>();
+            ConfigurationData.VTHarmonicsAdjustmentProQ vtAdjustment = null;
             if (temp.Count >= 9)
             {
                 for (int index = 0; index < temp.Count; index += 9)
                 {
-                    new1 = new ConfigurationData.VTHarmonicsAdjustmentProQ();
+                    vtAdjustment = new ConfigurationData.VTHarmonicsAdjustmentProQ();
                     // Groups of nine again, as current, phase and gain per harmonic phase. Each
                     // assignment overwrites FVTHarmonicIBasicAmpProQ, so only the third current is
                     // kept. The phase is stored as given, without converting it to minutes.
@@ -657,44 +657,44 @@ namespace JalteMex.Converter
                     float Ratio = temp[index + 2];
                     float calAdjust = 0;
 
-                    new1.FVTHarmonicIBasicAmpProQ = vtHarmonicIBasicAmpProQ;
-                    new1.FLoadpointPhaseVTHarmonic1ProQ = vtHarmonicPhaseVT3;
+                    vtAdjustment.FVTHarmonicIBasicAmpProQ = vtHarmonicIBasicAmpProQ;
+                    vtAdjustment.FLoadpointPhaseVTHarmonic1ProQ = vtHarmonicPhaseVT3;
 
                     calAdjust = (100 / Ratio) - 100;
-                    new1.FLoadpointRatioVTHarmonic1ProQ =Convert.ToSingle(Math.Round(calAdjust,3));
+                    vtAdjustment.FLoadpointRatioVTHarmonic1ProQ =Convert.ToSingle(Math.Round(calAdjust,3));
 
                     vtHarmonicIBasicAmpProQ = temp[index + 3];
                     vtHarmonicPhaseVT3 = temp[index + 4];
                     Ratio = temp[index + 5];
 
-                    new1.FVTHarmonicIBasicAmpProQ = vtHarmonicIBasicAmpProQ;
-                    new1.FLoadpointPhaseVTHarmonic2ProQ = vtHarmonicPhaseVT3;
+                    vtAdjustment.FVTHarmonicIBasicAmpProQ = vtHarmonicIBasicAmpProQ;
+                    vtAdjustment.FLoadpointPhaseVTHarmonic2ProQ = vtHarmonicPhaseVT3;
 
                     calAdjust = (100 / Ratio) - 100;
-                    new1.FLoadpointRatioVTHarmonic2ProQ =Convert.ToSingle(Math.Round(calAdjust,3));
+                    vtAdjustment.FLoadpointRatioVTHarmonic2ProQ =Convert.ToSingle(Math.Round(calAdjust,3));
 
                     vtHarmonicIBasicAmpProQ = temp[index + 6];
                     vtHarmonicPhaseVT3 = temp[index + 7];
                     Ratio = temp[index + 8];
 
-                    new1.FVTHarmonicIBasicAmpProQ = vtHarmonicIBasicAmpProQ;
-                    new1.FLoadpointPhaseVTHarmonic3ProQ = vtHarmonicPhaseVT3;
+                    vtAdjustment.FVTHarmonicIBasicAmpProQ = vtHarmonicIBasicAmpProQ;
+                    vtAdjustment.FLoadpointPhaseVTHarmonic3ProQ = vtHarmonicPhaseVT3;
 
                     calAdjust = (100 / Ratio) - 100;
-                    new1.FLoadpointRatioVTHarmonic3ProQ = Convert.ToSingle(Math.Round(calAdjust,3));
+                    vtAdjustment.FLoadpointRatioVTHarmonic3ProQ = Convert.ToSingle(Math.Round(calAdjust,3));
 
-                    temp1.Add(new1);
+                    vtAdjustments.Add(vtAdjustment);
                     AObjCfgData.FObjScalingInfo.FObjOptions.FIsCTPTPageSupported = true;
                     AObjCfgData.FObjScalingInfo.FObjOptions.FDisableVTHarmonicsProQ = false;
 
                 }
                 // Unlike the CT lists, both properties point to the same list instance.
-                AObjCfgData.FObjScalingInfo.FObjListVTHarmonicAdjustmentProQRead = temp1;
-                AObjCfgData.FObjScalingInfo.FObjListVTHarmonicAdjustmentProQ = temp1;
+                AObjCfgData.FObjScalingInfo.FObjListVTHarmonicAdjustmentProQRead = vtAdjustments;
+                AObjCfgData.FObjScalingInfo.FObjListVTHarmonicAdjustmentProQ = vtAdjustments;
             }
             else
             {
-                AObjCfgData.FObjScalingInfo.FObjListVTHarmonicAdjustmentProQ = temp1;
+                AObjCfgData.FObjScalingInfo.FObjListVTHarmonicAdjustmentProQ = vtAdjustments;
             }
 
             if (temp.Count == 9)
