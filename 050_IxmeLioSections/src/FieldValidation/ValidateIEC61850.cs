@@ -69,8 +69,7 @@ namespace IxmeLio.Sections.FieldValidation
         /// </summary>
         private int CheckFirmwareUpgradeActivationTime(double p)
         {
-            int ObjError = (int)ErrorList.Error.NoError;
-            return ObjError;
+            return (int)ErrorList.Error.NoError;
         }
 
         /// <summary>
@@ -78,8 +77,7 @@ namespace IxmeLio.Sections.FieldValidation
         /// </summary>
         private int CheckPackageName(string p, VelriNex.Cfg_ConfigurationData AObjCfgData)
         {
-            int ObjError = (int)ErrorList.Error.NoError;
-            return ObjError;
+            return (int)ErrorList.Error.NoError;
 
         }
 

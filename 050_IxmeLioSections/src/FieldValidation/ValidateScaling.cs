@@ -341,7 +341,7 @@ namespace IxmeLio.Sections.FieldValidation
             int ObjError = (int)ErrorList.Error.NoError;
             if (ObjValue > 0 && IsValidInput(Convert.ToString(ObjValue)))
             {
-                if ((float)ObjValue < 100 || ObjValue > 2000000)
+                if (ObjValue < 100 || ObjValue > 2000000)
                 {
                     ObjError = (int)ConstantDeclaration.ResultCodes.RC_SCALINGVOLTAGEPRIMARYLIMITProQ;
                 }
