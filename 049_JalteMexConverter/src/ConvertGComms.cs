@@ -205,7 +205,7 @@ namespace JalteMex.Converter
 
                 if (TempOffset < temp.Length) { TempOffset++; }
                 // FMeterRdngOnBattery takes the raw byte value without any lookup.
-                if (TempOffset < temp.Length) { ACfgObjData.FObjGCommsData.FMeterRdngOnBattery = (int)temp[TempOffset++]; }
+                if (TempOffset < temp.Length) { ACfgObjData.FObjGCommsData.FMeterRdngOnBattery = temp[TempOffset++]; }
                 if (TempOffset < temp.Length)
                 {
                     // The four-byte hardware-security word follows; the offset advances by 4 to
@@ -282,26 +282,26 @@ namespace JalteMex.Converter
             int TempOffset = 0;
             try
             {
-                if (TempOffset < temp.Length) { ACfgObjData.FObjGCommsData.FProtocolChnA = ConfigurationUtility.GetProtocolDescByCode((int)temp[TempOffset++], ACfgObjData); }
+                if (TempOffset < temp.Length) { ACfgObjData.FObjGCommsData.FProtocolChnA = ConfigurationUtility.GetProtocolDescByCode(temp[TempOffset++], ACfgObjData); }
                 if (TempOffset < temp.Length)
                 {
                     if (ACfgObjData.FObjMasterConfig.DLMSMeterType == 4)
-                        ACfgObjData.FObjGCommsData.FProtocolChnC = ConfigurationUtility.GetProtocolDescByCode((int)temp[TempOffset++], ACfgObjData);
+                        ACfgObjData.FObjGCommsData.FProtocolChnC = ConfigurationUtility.GetProtocolDescByCode(temp[TempOffset++], ACfgObjData);
                     else
-                        ACfgObjData.FObjGCommsData.FProtocolChnB = ConfigurationUtility.GetProtocolDescByCode((int)temp[TempOffset++], ACfgObjData);                   
+                        ACfgObjData.FObjGCommsData.FProtocolChnB = ConfigurationUtility.GetProtocolDescByCode(temp[TempOffset++], ACfgObjData);                   
                 }
 
                 if (TempOffset < temp.Length)
                 {
                     if (ACfgObjData.FObjMasterConfig.DLMSMeterType == 4)
-                        ACfgObjData.FObjGCommsData.FProtocolChnB = ConfigurationUtility.GetProtocolDescByCode((int)temp[TempOffset++], ACfgObjData);
+                        ACfgObjData.FObjGCommsData.FProtocolChnB = ConfigurationUtility.GetProtocolDescByCode(temp[TempOffset++], ACfgObjData);
                     else
-                        ACfgObjData.FObjGCommsData.FProtocolChnC = ConfigurationUtility.GetProtocolDescByCode((int)temp[TempOffset++], ACfgObjData);
+                        ACfgObjData.FObjGCommsData.FProtocolChnC = ConfigurationUtility.GetProtocolDescByCode(temp[TempOffset++], ACfgObjData);
                     
                 }
 
-                if (TempOffset < temp.Length) { ACfgObjData.FObjGCommsData.FProtocolChnTCP1 = ConfigurationUtility.GetProtocolDescByCode((int)temp[TempOffset++], ACfgObjData); }
-                if (TempOffset < temp.Length) { ACfgObjData.FObjGCommsData.FProtocolChnTCP2 = ConfigurationUtility.GetProtocolDescByCode((int)temp[TempOffset++], ACfgObjData); }
+                if (TempOffset < temp.Length) { ACfgObjData.FObjGCommsData.FProtocolChnTCP1 = ConfigurationUtility.GetProtocolDescByCode(temp[TempOffset++], ACfgObjData); }
+                if (TempOffset < temp.Length) { ACfgObjData.FObjGCommsData.FProtocolChnTCP2 = ConfigurationUtility.GetProtocolDescByCode(temp[TempOffset++], ACfgObjData); }
                 switch (ACfgObjData.FObjMasterConfig.DLMSMeterType)
                 {
                     case 1:
@@ -375,11 +375,11 @@ namespace JalteMex.Converter
                 // Byte 0 is skipped; module values start at byte 1.
                 TempOffset++;
                 // Bus Address Configured  Comm Module 
-                if (TempOffset < temp.Length) { ACfgObjData.FObjGCommsData.FCommModuleChnB = (int)temp[TempOffset++]; }
+                if (TempOffset < temp.Length) { ACfgObjData.FObjGCommsData.FCommModuleChnB = temp[TempOffset++]; }
                 // RF Address Configured Comm Module
-                if (TempOffset < temp.Length) { ACfgObjData.FObjGCommsData.FCommModuleChnC = (int)temp[TempOffset++]; }
+                if (TempOffset < temp.Length) { ACfgObjData.FObjGCommsData.FCommModuleChnC = temp[TempOffset++]; }
                 // TCP Address Configured Comm Module
-                if (TempOffset < temp.Length) { ACfgObjData.FObjGCommsData.FCommModuleTCPChn = (int)temp[TempOffset++]; }
+                if (TempOffset < temp.Length) { ACfgObjData.FObjGCommsData.FCommModuleTCPChn = temp[TempOffset++]; }
 
             }
             catch (Exception ex)

@@ -15,17 +15,17 @@ namespace JalteMex.Converter
         {
             try
             {
-                ACfgObjData.FObjHeaderData.FStructTypeIdentifier = (int)temp[0];
-                ACfgObjData.FObjHeaderData.FProcessorTypeIdentifier = (int)temp[1];
-                ACfgObjData.FObjHeaderData.FFamilyTypeIdentifier = (int)temp[2];
+                ACfgObjData.FObjHeaderData.FStructTypeIdentifier = temp[0];
+                ACfgObjData.FObjHeaderData.FProcessorTypeIdentifier = temp[1];
+                ACfgObjData.FObjHeaderData.FFamilyTypeIdentifier = temp[2];
 
                 if (ACfgObjData.FObjMasterConfig.DLMSMeterType == 4)
                 {
                     // Meter type 4 uses byte 5 shifted right by one as the billing-date flag; only
                     // values 0 and 1 change the invoke settings. The class is taken from the same
                     // byte, as for the other types, so a meter read later matches it.
-                    ACfgObjData.FObjHeaderData.FClassTypeID = CommonLibrary.GetCategoryTypeId((int)temp[5]);
-                    int ACFlag = (int)temp[5] >> 1;
+                    ACfgObjData.FObjHeaderData.FClassTypeID = CommonLibrary.GetCategoryTypeId(temp[5]);
+                    int ACFlag = temp[5] >> 1;
 
                     if (ACFlag == 0)
                     {
@@ -77,16 +77,16 @@ namespace JalteMex.Converter
                             if(ACfgObjData.FObjHeaderData.FSubProductTypeID != 0)
                                 ACfgObjData.FObjHeaderData.FSubProductSupported = true;
 
-                            ACfgObjData.FObjHeaderData.FClassTypeID= CommonLibrary.GetCategoryTypeId((int)temp[5]);
+                            ACfgObjData.FObjHeaderData.FClassTypeID= CommonLibrary.GetCategoryTypeId(temp[5]);
                             break;
 
                         default:
-                            ACfgObjData.FObjHeaderData.FClassTypeID = CommonLibrary.GetCategoryTypeId((int)temp[5]);
+                            ACfgObjData.FObjHeaderData.FClassTypeID = CommonLibrary.GetCategoryTypeId(temp[5]);
                             break;
                     }
                 }
 
-                ACfgObjData.FObjHeaderData.FVersionTypeID = (int)temp[3];
+                ACfgObjData.FObjHeaderData.FVersionTypeID = temp[3];
 
                 string Index;
                 // The family identifier maps to a name and then to a type id; an unknown

@@ -287,13 +287,13 @@ namespace JalteMex.Converter
             {
                 //start:DefaultPinNosAreSet
                 int ACode = 6;
-                if ((int)temp[APOS] > AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin - 1)
+                if (temp[APOS] > AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin - 1)
                 {
-                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOConfigurableCfgRecord[(int)temp[ACode] - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin].FPinNo = (int)temp[ACode] + 1 - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin;
+                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOConfigurableCfgRecord[temp[ACode] - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin].FPinNo = temp[ACode] + 1 - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin;
                 }
                 else
                 {
-                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOInputCfgRecord[(int)temp[ACode]].FPinNo = (int)temp[ACode] + 1;
+                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOInputCfgRecord[temp[ACode]].FPinNo = temp[ACode] + 1;
                 }
 
                 var vCfg_IOMaster = (from row in AObjCfgdata.FObjIOTypeDefinition.FListIOMaster
@@ -316,16 +316,16 @@ namespace JalteMex.Converter
                                            select row).FirstOrDefault();
                 }
                 //start:FunctionNameAndSubFunctionNameSet
-                if ((int)temp[APOS] > AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin - 1)
+                if (temp[APOS] > AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin - 1)
                 {
-                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOConfigurableCfgRecord[(int)temp[APOS] - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin].FFunctionName = vCfg_IOMaster.FIOFunctionName;
-                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOConfigurableCfgRecord[(int)temp[APOS] - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin].FSubFunctionName = ObjCfgIOSubFnRecord.FSubFunctionName;
-                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOConfigurableCfgRecord[(int)temp[APOS] - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin].FPinType = "Configurable Input";
+                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOConfigurableCfgRecord[temp[APOS] - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin].FFunctionName = vCfg_IOMaster.FIOFunctionName;
+                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOConfigurableCfgRecord[temp[APOS] - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin].FSubFunctionName = ObjCfgIOSubFnRecord.FSubFunctionName;
+                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOConfigurableCfgRecord[temp[APOS] - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin].FPinType = "Configurable Input";
                 }
                 else
                 {
-                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOInputCfgRecord[(int)temp[APOS]].FFunctionName = vCfg_IOMaster.FIOFunctionName;
-                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOInputCfgRecord[(int)temp[APOS]].FSubFunctionName = ObjCfgIOSubFnRecord.FSubFunctionName;
+                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOInputCfgRecord[temp[APOS]].FFunctionName = vCfg_IOMaster.FIOFunctionName;
+                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOInputCfgRecord[temp[APOS]].FSubFunctionName = ObjCfgIOSubFnRecord.FSubFunctionName;
                 }
             }
             catch (Exception ex)
@@ -716,36 +716,36 @@ namespace JalteMex.Converter
                 // LED2 masks, and byte 23 is the historical input. 0xFF means unused.
                 int POS = 0;
 
-                if ((int)temp[POS] != 0xFF)
+                if (temp[POS] != 0xFF)
                 {
-                    SetSS1OPFunctionAndSubFunctionName(AObjCfgData, (int)temp[POS], 1, 2);
+                    SetSS1OPFunctionAndSubFunctionName(AObjCfgData, temp[POS], 1, 2);
                 }
-                if ((int)temp[POS + 1] != 0xFF)
+                if (temp[POS + 1] != 0xFF)
                 {
-                    SetSS1OPFunctionAndSubFunctionName(AObjCfgData, (int)temp[POS + 1], 1, 3);
+                    SetSS1OPFunctionAndSubFunctionName(AObjCfgData, temp[POS + 1], 1, 3);
                 }
-                if ((int)temp[POS + 2] != 0xFF)
+                if (temp[POS + 2] != 0xFF)
                 {
-                    SetSS1OPFunctionAndSubFunctionName(AObjCfgData, (int)temp[POS + 2], 1, 4);
+                    SetSS1OPFunctionAndSubFunctionName(AObjCfgData, temp[POS + 2], 1, 4);
                 }
-                if ((int)temp[POS + 3] != 0xFF)
+                if (temp[POS + 3] != 0xFF)
                 {
-                    SetSS1OPFunctionAndSubFunctionName(AObjCfgData, (int)temp[POS + 3], 1, 5);
+                    SetSS1OPFunctionAndSubFunctionName(AObjCfgData, temp[POS + 3], 1, 5);
                 }
 
-                if ((int)temp[POS + 6] != 0xFF)
+                if (temp[POS + 6] != 0xFF)
                 {
                     SetSS1IPFunctionAndSubFunctionName(AObjCfgData, temp, POS + 6, 9);
                 }
 
-                if ((int)temp[POS + 12] != 0xFF)
+                if (temp[POS + 12] != 0xFF)
                 {
-                    SetSS1OPFunctionAndSubFunctionName(AObjCfgData, (int)temp[POS + 12], 1, 1);
+                    SetSS1OPFunctionAndSubFunctionName(AObjCfgData, temp[POS + 12], 1, 1);
                 }
                 POS = POS + 12 + 2;//LoadAlarmChannels
                 if (POS < temp.Length && temp[POS] != 0xFF)
                 {
-                    SetSS1OPFunctionAndSubFunctionName(AObjCfgData, (int)temp[POS], 1, 6);
+                    SetSS1OPFunctionAndSubFunctionName(AObjCfgData, temp[POS], 1, 6);
                 }
                 long AlarmLEDBits = 0;//load alarm LED ACTION 
                 POS = POS + 1;
@@ -857,9 +857,9 @@ namespace JalteMex.Converter
                 // to pin 3.
                 for (int i = 0; i < temp.Length; i++)
                 {
-                    if ((int)temp[i] != 0xFF)
+                    if (temp[i] != 0xFF)
                     {
-                        SetAlarmOutPutSubFunction(ACfgObjData, (int)temp[i], i + 1);
+                        SetAlarmOutPutSubFunction(ACfgObjData, temp[i], i + 1);
                     }
                 }
             }
@@ -1220,13 +1220,13 @@ namespace JalteMex.Converter
             try
             {
                 //start:DefaultPinNosAreSet   
-                if ((int)temp[APOS] > AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin - 1)
+                if (temp[APOS] > AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin - 1)
                 {
-                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOConfigurableCfgRecord[(int)temp[APOS] - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin].FPinNo = (int)temp[APOS] + 1 - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin;
+                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOConfigurableCfgRecord[temp[APOS] - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin].FPinNo = temp[APOS] + 1 - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin;
                 }
                 else
                 {
-                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOInputCfgRecord[(int)temp[APOS]].FPinNo = (int)temp[APOS] + 1;
+                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOInputCfgRecord[temp[APOS]].FPinNo = temp[APOS] + 1;
                 }
                 var vCfg_IOMaster = (from row in AObjCfgdata.FObjIOTypeDefinition.FListIOMaster
                                      where row.FIOFunctionCode == 11
@@ -1240,16 +1240,16 @@ namespace JalteMex.Converter
                 AStr = "MINIMUM : " + Temp + " sec, MAXIMUM : " + AMin + " sec";
 
                 //start:FunctionNameAndSubFunctionNameSet   
-                if ((int)temp[APOS] > AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin - 1)
+                if (temp[APOS] > AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin - 1)
                 {
-                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOConfigurableCfgRecord[(int)temp[APOS] - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin].FFunctionName = vCfg_IOMaster.FIOFunctionName;
-                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOConfigurableCfgRecord[(int)temp[APOS] - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin].FSubFunctionName = AStr;
-                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOConfigurableCfgRecord[(int)temp[APOS] - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin].FPinType = "Configurable Input";
+                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOConfigurableCfgRecord[temp[APOS] - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin].FFunctionName = vCfg_IOMaster.FIOFunctionName;
+                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOConfigurableCfgRecord[temp[APOS] - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin].FSubFunctionName = AStr;
+                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOConfigurableCfgRecord[temp[APOS] - AObjCfgdata.FObjIOTypeDefinition.FMaxIOInputPin].FPinType = "Configurable Input";
                 }
                 else
                 {
-                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOInputCfgRecord[(int)temp[APOS]].FFunctionName = vCfg_IOMaster.FIOFunctionName;
-                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOInputCfgRecord[(int)temp[APOS]].FSubFunctionName = AStr;
+                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOInputCfgRecord[temp[APOS]].FFunctionName = vCfg_IOMaster.FIOFunctionName;
+                    AObjCfgdata.FObjIOTypeDefinition.FObjListIOInputCfgRecord[temp[APOS]].FSubFunctionName = AStr;
                 }
             }
             catch (Exception ex)

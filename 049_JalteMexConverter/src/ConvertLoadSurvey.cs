@@ -529,7 +529,7 @@ namespace JalteMex.Converter
             {
                 if (Index < temp.Length)
                 {
-                    AObjCfgData.FObjLoadSurveyData.dicLoggerData[1].FSIPSelValue = (int)temp[Index++];
+                    AObjCfgData.FObjLoadSurveyData.dicLoggerData[1].FSIPSelValue = temp[Index++];
                 }
 
                 // Every field advances Index only when it is inside the array, so a short array
@@ -555,7 +555,7 @@ namespace JalteMex.Converter
                     {
                         // When sampling period is unsupported the byte is still skipped so later
                         // offsets stay aligned.
-                        AObjCfgData.FObjLoadSurveyData.dicLoggerData[1].FSurveySamplingPeriod = (int)temp[Index++]; 
+                        AObjCfgData.FObjLoadSurveyData.dicLoggerData[1].FSurveySamplingPeriod = temp[Index++]; 
                     }
                     else
                     {
@@ -585,7 +585,7 @@ namespace JalteMex.Converter
                 {
                     if (AObjCfgData.FObjLoadSurveyData.dicLoggerData.ContainsKey(2))
                     {
-                        AObjCfgData.FObjLoadSurveyData.dicLoggerData[2].FSIPSelValue = (int)temp[Index++];
+                        AObjCfgData.FObjLoadSurveyData.dicLoggerData[2].FSIPSelValue = temp[Index++];
                     }
                     else
                     {
@@ -615,7 +615,7 @@ namespace JalteMex.Converter
                     if (AObjCfgData.FObjLoadSurveyData.FObjOptions.FIsSSPparamSupported
                         && AObjCfgData.FObjLoadSurveyData.dicLoggerData.ContainsKey(2))
                     {
-                        AObjCfgData.FObjLoadSurveyData.dicLoggerData[2].FSurveySamplingPeriod = (int)temp[Index++];
+                        AObjCfgData.FObjLoadSurveyData.dicLoggerData[2].FSurveySamplingPeriod = temp[Index++];
                     }
                     else
                     {
@@ -729,8 +729,8 @@ namespace JalteMex.Converter
                     {
                         // The same value is stored as both the working and the as-read compression
                         // method.
-                        AObjCfgData.FObjLoadSurveyData.FDataCompressionMethod = (int)temp[Index];
-                        AObjCfgData.FObjLoadSurveyData.FReadDataCompressionMethod = (int)temp[Index];
+                        AObjCfgData.FObjLoadSurveyData.FDataCompressionMethod = temp[Index];
+                        AObjCfgData.FObjLoadSurveyData.FReadDataCompressionMethod = temp[Index];
                     }                    
                 }
 

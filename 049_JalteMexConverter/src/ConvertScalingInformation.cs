@@ -848,7 +848,7 @@ namespace JalteMex.Converter
                     {
                         float fResult = 0;
                         string ValResult = string.Empty;
-                        AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.IBasicResolution = (int)temp[35];
+                        AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.IBasicResolution = temp[35];
                         AObjCfgData.FObjScalingInfo.FObjOptions.FReadCommissioningParameter.IBasicResolution = AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.IBasicResolution;
                         if (AObjCfgData.FObjScalingInfo.FObjOptions.FReadCommissioningParameter.IBasicResolution > 9)
                         {
@@ -872,7 +872,7 @@ namespace JalteMex.Converter
                     {
                         float fResult = 0;
                         string ValResult = string.Empty;
-                        AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.IMaxResolution = (int)temp[36];
+                        AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.IMaxResolution = temp[36];
                         AObjCfgData.FObjScalingInfo.FObjOptions.FReadCommissioningParameter.IMaxResolution = AObjCfgData.FObjScalingInfo.FObjOptions.FCommissioningParameter.IMaxResolution;
                         if (AObjCfgData.FObjScalingInfo.FObjOptions.FReadCommissioningParameter.IMaxResolution > 9)
                         {

@@ -142,7 +142,7 @@ namespace JalteMex.Converter
             {
                 for (int i = 0; i < temp.Length; i++)
                 {
-                    Cfg_Parameters obj = AObjCfgData.FObjStodData.FObjListMDTriggerParameters.Where(row => row.FParameterCode == (int)temp[i]).AsEnumerable().First();
+                    Cfg_Parameters obj = AObjCfgData.FObjStodData.FObjListMDTriggerParameters.Where(row => row.FParameterCode == temp[i]).AsEnumerable().First();
                     // Relies on the trigger record list already holding at least as many entries
                     // as there are bytes.
                     AObjCfgData.FObjStodData.FObjListMDTriggerRecord[i].FParameterCode = obj.FParameterCode;
@@ -362,10 +362,10 @@ namespace JalteMex.Converter
                 tempIndex = 6;
                 if (AObjCfgData.FObjStodData.FObjOptions.FIsDSPPeriodSup)
                 {
-                    AObjCfgData.FObjStodData.FDemandSamplingPeriod = (int)temp[tempIndex];
+                    AObjCfgData.FObjStodData.FDemandSamplingPeriod = temp[tempIndex];
                 }
                 tempIndex = 7;
-                AObjCfgData.FObjStodData.FDIPValue = ConfigurationUtility.GetParameterDescriptionByCode(AObjCfgData.FObjStodData.FObjListDIPValue, (int)temp[tempIndex]);
+                AObjCfgData.FObjStodData.FDIPValue = ConfigurationUtility.GetParameterDescriptionByCode(AObjCfgData.FObjStodData.FObjListDIPValue, temp[tempIndex]);
 
                 tempIndex = 8;
                 int tempValue = temp[8];
