@@ -317,7 +317,7 @@ namespace JalveLio.FieldData
             column.Format.Alignment = ParagraphAlignment.Justify;
 
             Row row = table.AddRow();
-            row.Cells[0].AddParagraph( commondicAttribute["ColPinType.Text"].ToString().ToString());
+            row.Cells[0].AddParagraph( commondicAttribute["ColPinType.Text"].ToString());
             row.Cells[1].AddParagraph( commondicAttribute["lblIODescription.Text"].ToString());
             Row row1 = table.AddRow();
             row1.Cells[0].AddParagraph(AObjCfgData.FObjIOTypeDefinition.FSelectedIOVariantCode.ToString());
