@@ -134,7 +134,7 @@ using ZalviLin;
         /// </summary>
         private int GetParameterResultCode(DayTypeRecord AObjParam, Cfg_ConfigurationData AObjCfgData)
         {
-            bool srmidneighte = false;
+            bool isNewWholeDayType = false;
             int retVal = 0;
             try
             {
@@ -157,7 +157,7 @@ using ZalviLin;
                     }
                     // A new whole-day type skips the "matching switching time" check further down,
                     // because no zones exist yet to match against.
-                    srmidneighte = true;
+                    isNewWholeDayType = true;
                 }
 
                 if (AObjParam.FStartTimeMins >= AObjParam.FEndTimeMins)
@@ -212,7 +212,7 @@ using ZalviLin;
                     }
                 }
 
-                if (!srmidneighte)
+                if (!isNewWholeDayType)
                 {
 
                     // For an existing day type, the start time must match a zone that already
