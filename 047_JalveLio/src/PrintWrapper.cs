@@ -55,7 +55,7 @@ namespace JalveLio
          {
           if (Process.GetProcessesByName("AcroRd32").Count() >0)
           {
-           return_value = 129;
+           return_value = (int)ZalviLin.ConstantDeclaration.ResultCodes.RC_PDFFILEALREADYOPENED;
            return return_value;
           }
           File.Delete (AFilePath);
@@ -124,7 +124,7 @@ namespace JalveLio
           // PDF is deleted and 129 is returned.
           if (Process.GetProcessesByName("AcroRd32").Count() >0)
           {
-           return_value = 129;
+           return_value = (int)ZalviLin.ConstantDeclaration.ResultCodes.RC_PDFFILEALREADYOPENED;
            File.Delete(pdfFilePath);
            return return_value;
           }
@@ -181,7 +181,7 @@ namespace JalveLio
         {
           if (Process.GetProcessesByName("AcroRd32").Count() >0)
           {
-           return_value = 129;
+           return_value = (int)ZalviLin.ConstantDeclaration.ResultCodes.RC_PDFFILEALREADYOPENED;
            return return_value;
           }
           File.Delete (AFilePath);
@@ -223,7 +223,7 @@ namespace JalveLio
         {
           if (Process.GetProcessesByName("AcroRd32").Count() >0)
           {
-           return_value = 129;
+           return_value = (int)ZalviLin.ConstantDeclaration.ResultCodes.RC_PDFFILEALREADYOPENED;
            File.Delete(pdfFilePath);
            return return_value;
           }
