@@ -81,7 +81,7 @@ namespace IxmeLio.Sections.FieldValidation
                     // returns code 6.
                     if (lSelectedParamCount > AObjCfgData.FObjLoadSurveyData.ObjSelEnergyChanLimits.FMax)
                     {
-                        lResultCode = 6;
+                        lResultCode = (int)ConstantDeclaration.ResultCodes.RC_LOADSURVEYMAXIMUMCHANNEL;
                     }
                 }
             }
@@ -146,7 +146,7 @@ namespace IxmeLio.Sections.FieldValidation
                     }
                     if (lSelectedParamCount > 0)
                     {
-                        lResultCode = 212;
+                        lResultCode = (int)ConstantDeclaration.ResultCodes.RC_LOGGER_DUPLICATEPARAM;
                     }
                     // This counts the parameter being added before the list totals are added to it
                     // below. That way, a total that reaches the limit only once the new entry is
@@ -183,16 +183,16 @@ namespace IxmeLio.Sections.FieldValidation
                         // though neither logger exceeds 100.
                         if (lSelectedParamCount + lSelectedParamTotalCount + lSelectedParamTotalCount1 + lSelectedParamTotalCount2 > 150)
                         {
-                            lResultCode = 6;
+                            lResultCode = (int)ConstantDeclaration.ResultCodes.RC_LOADSURVEYMAXIMUMCHANNEL;
                         }
                         else if (lSelectedParamTotalCount1 + lSelectedParamTotalCount2 > 100 && ALoggerNo == (int)LoggerNo.LoggerNo2)
                         {
-                            lResultCode = 6;
+                            lResultCode = (int)ConstantDeclaration.ResultCodes.RC_LOADSURVEYMAXIMUMCHANNEL;
 
                         }
                         else if (lSelectedParamCount + lSelectedParamTotalCount > 100 && ALoggerNo == (int)LoggerNo.LoggerNo1)
                         {
-                            lResultCode = 6;
+                            lResultCode = (int)ConstantDeclaration.ResultCodes.RC_LOADSURVEYMAXIMUMCHANNEL;
                         }
                         #endregion
                     }
@@ -208,7 +208,7 @@ namespace IxmeLio.Sections.FieldValidation
 
                         if (lSelectedParamCount + lSelectedParamTotalCount > AObjCfgData.FObjLoadSurveyData.ObjSelInstParametersLimits.FMax)
                         {
-                            lResultCode = 6;
+                            lResultCode = (int)ConstantDeclaration.ResultCodes.RC_LOADSURVEYMAXIMUMCHANNEL;
                         }
                     }
                 }
@@ -256,7 +256,7 @@ namespace IxmeLio.Sections.FieldValidation
                         // and stops checking the remaining loggers.
                         if (lSelectedParam == 1)
                         {
-                            lResultCode = 254;
+                            lResultCode = (int)ConstantDeclaration.ResultCodes.RC_LOAD_SURVERY_ONLY_STATUS_FLAG_CHECKED;
                             break;
                         }
                     }
@@ -266,13 +266,13 @@ namespace IxmeLio.Sections.FieldValidation
                 // 254.
                 if (lSelectedParamCount == 0)
                 {
-                    lResultCode = 103;
+                    lResultCode = (int)ConstantDeclaration.ResultCodes.RC_OFLMININSTPARAM;
                 }
                 // FMax of FObjMinLSParameter is used here as the minimum total number of selected
                 // parameters.
                 if (lResultCode == 0 && lSelectedParamCount < (Obj as ConfigurationData.Cfg_LoadSurveyData).FObjMinLSParameter.FMax)
                 {
-                    lResultCode = 104;
+                    lResultCode = (int)ConstantDeclaration.ResultCodes.RC_OFLMININSURVEYCHANNEL;
                 }
             }
             catch (Exception ex)
