@@ -115,11 +115,11 @@ namespace JalveLio.FieldData
 
                 Row row = table.AddRow();
                 row.Cells[0].AddParagraph(commondicAttribute["MidnightSnapCaptureTime"].ToString());
-                Cell row0 = row.Cells[1];
+                Cell captureTimeCell = row.Cells[1];
                 // The capture time in minutes is FSnapTime multiplied by FMax; for example, 5 × 15
                 // = 75 minutes prints as 1 hour and 15 minutes.
                 int minutescnt = AObjCfgData.FObjEnergySnapData.FSnapTime * AObjCfgData.FObjEnergySnapData.FMidnightSnapshotIntervalLimit.FMax;
-                row0.AddParagraph((minutescnt / 60).ToString() + commondicAttribute["MidnightSnapHrs"].ToString() + (minutescnt % 60).ToString() + commondicAttribute["MidnightSnapMins"].ToString());
+                captureTimeCell.AddParagraph((minutescnt / 60).ToString() + commondicAttribute["MidnightSnapHrs"].ToString() + (minutescnt % 60).ToString() + commondicAttribute["MidnightSnapMins"].ToString());
             }
             catch (Exception ex)
             {
