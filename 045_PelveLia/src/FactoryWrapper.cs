@@ -64,8 +64,8 @@ namespace PelveLia
                 {
                     // Only lines holding "#04 0031" are rewritten, with the bits chosen by the
                     // selected IO variant code; all other hash lines pass through unchanged.
-                    if (TransparentModeFileDataList[i].Contains("#04 0031"))
-                        TransparentModeFileDataList[i] = CommonLibrary.GetHashStringWithBitEnabled(TransparentModeFileDataList[i], "#04 0031", true, AObjCfgData.FObjIOTypeDefinition.FSelectedIOVariantCode);
+                    if (TransparentModeFileDataList[i].Contains(ZalviLin.ConstantDeclaration.HashAddressIOType))
+                        TransparentModeFileDataList[i] = CommonLibrary.GetHashStringWithBitEnabled(TransparentModeFileDataList[i], ZalviLin.ConstantDeclaration.HashAddressIOType, true, AObjCfgData.FObjIOTypeDefinition.FSelectedIOVariantCode);
                 }
 
                 this.TransparentModeFileDataList.AddRange(TransparentModeFileDataList);
