@@ -74,7 +74,7 @@ namespace PelveLia
                 TransparentModeFileDataList = new List<string>();
                 // Tariff lines are addressed relative to this variable's address; if the name is
                 // not found the lookup gives 0 and the tariff data is placed from address 0.
-                ulong videVarAddress = CommonLibrary.ExtractVarValueFromClemFile("cfaAbsFlexBuf1", AObjCfgData.FObjFactoryFilePath.FClemVariableFilePath);
+                ulong videVarAddress = CommonLibrary.ExtractVarValueFromClemFile(ZalviLin.FactoryModeConstants._BASEADDRESSTARIFF, AObjCfgData.FObjFactoryFilePath.FClemVariableFilePath);
 
                 TransparentModeFileDataList = CommonLibrary.AppendTariffDataForFactoryConfiguration(FTariffCollection, videVarAddress);
 

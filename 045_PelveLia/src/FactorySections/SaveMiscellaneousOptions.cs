@@ -124,7 +124,7 @@ namespace PelveLia.FactorySections
                         // For this option the value comes from the variable file when non-zero,
                         // otherwise from the option's maximum, so a user-entered value is never
                         // used; it is also never written to or read from the settings file.
-                        ulong firstun = CommonLibrary.ExtractVarValueFromClemFile("piFirstRunPending", AObjCfgData.FObjFactoryFilePath.FClemVariableFilePath);
+                        ulong firstun = CommonLibrary.ExtractVarValueFromClemFile(ZalviLin.FactoryModeConstants._CLEMFIRSTRUN, AObjCfgData.FObjFactoryFilePath.FClemVariableFilePath);
                         AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FValue = firstun != 0 ? firstun : AObjCfgData.FObjFactoryMiscMain.FObjListFactoryMisc[i].FMaxValue;
                     }
                     tempAddress = varValue = ObteVan.CommonLibrary.ExtractVarValueFromClemFile(value, AObjCfgData.FObjFactoryFilePath.FClemVariableFilePath);
@@ -153,7 +153,7 @@ namespace PelveLia.FactorySections
                 }
 
                 //Adding DLMS variant
-                varValue = ObteVan.CommonLibrary.ExtractVarValueFromClemFile("fcaVariantInfo", AObjCfgData.FObjFactoryFilePath.FClemVariableFilePath);
+                varValue = ObteVan.CommonLibrary.ExtractVarValueFromClemFile(ZalviLin.FactoryModeConstants._VARIANTINFO, AObjCfgData.FObjFactoryFilePath.FClemVariableFilePath);
                 // The variant line is added only when the variant variable exists in the variable
                 // file.
                 if (varValue != 0)
