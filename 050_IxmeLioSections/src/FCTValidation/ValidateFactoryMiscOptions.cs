@@ -83,7 +83,7 @@ namespace IxmeLio.Sections.FCTValidation
                         //HP03C1.V--> Version Number Should be present at the end of the header  although the binary file for this could be HP03F1.V 
                         if (mMsgId != ValidationErrMsg.FCT_CLEM_JFILE_SUCCESS)
                         {
-                            ulong mVersion = CommonLibrary.ExtractVarValueFromClemFile("cfHdrVer", AClemVarFilePath);
+                            ulong mVersion = CommonLibrary.ExtractVarValueFromClemFile(FactoryModeConstants._VERSIONNUMBER, AClemVarFilePath);
                             // Substring(0, 4) throws for file names shorter than four characters;
                             // the catch below then returns the code set so far, which is
                             // FCT_CLEM_JFILE_UNSUPORTED_UPDTD_CLEM.
