@@ -95,7 +95,7 @@ namespace IxmeLio.Sections.FCTValidation
                             string[] mprogNames = AProgramName.ToUpper().Substring(0, AProgramName.IndexOf("-")).Split(',');
                             foreach (string pName in mprogNames)
                             {
-                                if ((pName.ToString().ToUpper().Trim() + (mSIMType)).Equals(mExtractedWord.ToUpper().Trim()))
+                                if ((pName.ToUpper().Trim() + (mSIMType)).Equals(mExtractedWord.ToUpper().Trim()))
                                 {
                                     mMsgId = ValidationErrMsg.FCT_CLEM_JFILE_SUCCESS;
                                     break;
