@@ -659,7 +659,7 @@ namespace GBLiberty112.Classes
                                 // Any text other than "true", in any letter case, clears the flag.
                                 // If the element is missing, the flag keeps whatever it held
                                 // before.
-                                if (innerNodes1["defaultconfig"].InnerText.ToString().ToUpper() == "TRUE")
+                                if (innerNodes1["defaultconfig"].InnerText.ToUpper() == "TRUE")
                                 {
                                     GlobalDataInfo.blnSetDefaultConfig = true;
                                 }

@@ -82,7 +82,7 @@ namespace P2PSmartMetersMultiElement.Classes
                         XmlAttributeCollection attributeCollection = node.Attributes;
                         if (attributeCollection != null)
                         {
-                            if (attributeCollection["defaultconfig"].InnerText.ToString().ToUpper() == "TRUE")
+                            if (attributeCollection["defaultconfig"].InnerText.ToUpper() == "TRUE")
                             {
                                 GlobalDataInfo.blnSetDefaultConfig = true;
                             }

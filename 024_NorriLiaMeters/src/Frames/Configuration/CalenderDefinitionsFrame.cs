@@ -419,7 +419,7 @@ namespace NorriLiaMeters.Frames.Configuration
                 return false;
             }
 
-             calendarinfo.CalendarName = txtbxCalName.Text.ToString();
+             calendarinfo.CalendarName = txtbxCalName.Text;
             calendarinfo.TimeReference = (NorriLia.Interpretation.ZSep.ZbTimeReference)Convert.ToInt32(cmbxCalTimeRef.SelectedValue);
             #endregion Calendar Information
 

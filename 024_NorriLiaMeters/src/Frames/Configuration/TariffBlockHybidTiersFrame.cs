@@ -533,7 +533,7 @@ namespace NorriLiaMeters.Frames.Configuration
                     return false;
                 }
             }
-            Touclndr.CalendarName = txtbxCalName.Text.ToString();
+            Touclndr.CalendarName = txtbxCalName.Text;
             Touclndr.TimeReference = (ZbTimeReference)Convert.ToInt32(cmbxCalTimeRef.SelectedValue);
 
             // The saved arrays are rebuilt from the grids each time, so rows removed in the UI are

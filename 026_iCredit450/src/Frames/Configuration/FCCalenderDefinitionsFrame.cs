@@ -329,7 +329,7 @@ namespace iCredit450.Frames.Configuration
                 MessageBox.Show("One FC Season definition must be defined.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
-            cal.CalendarName = txtbxCalName.Text.ToString();
+            cal.CalendarName = txtbxCalName.Text;
             cal.TimeReference = (ZbTimeReference)Convert.ToInt32(cmbxCalTimeRef.SelectedValue);
             #region Save FC Day Definition
             //save day list

@@ -656,7 +656,7 @@ namespace P2PSmartMetersMultiElement.Frames.Configuration
                     return false;
                 }
             }
-            Touclndr.CalendarName = txtbxCalName.Text.ToString();
+            Touclndr.CalendarName = txtbxCalName.Text;
             Touclndr.TimeReference = (ZbTimeReference)Convert.ToInt32(cmbxCalTimeRef.SelectedValue);
 
             // The saved arrays are rebuilt from the grids each time, so rows removed in the UI are
