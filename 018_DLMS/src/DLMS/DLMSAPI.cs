@@ -19,8 +19,8 @@ namespace DLMS
         /// <summary>
         /// Stored as given, with no range check.
         /// </summary>
-        private int _TCPConnectionTimeOut = 10000;
-        private int _MaxRetries = 3;
+        private int _TCPConnectionTimeOut = DLMSClassConstants.DEFAULT_CONNECTION_TIMEOUT;
+        private int _MaxRetries = DLMSClassConstants.DEFAULT_RETRY_COUNT;
         private bool _IsLogData = false;
         private bool _IsReadSectionData = false;
         private bool _IsIEC1107Port = false;
