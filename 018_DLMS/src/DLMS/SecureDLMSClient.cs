@@ -149,9 +149,9 @@ namespace DLMS
                 {
                     objDLMSRequiredInput.SelParams.selector = 1;
 
-                    objDLMSRequiredInput.SelParams.obj7attr2Params.rangeParams.restrictingObject.class_id = 8;
-                    objDLMSRequiredInput.SelParams.obj7attr2Params.rangeParams.restrictingObject.obis = objDLMSClient.ConvertStrToOBISCode("0.0.1.0.0.255");
-                    objDLMSRequiredInput.SelParams.obj7attr2Params.rangeParams.restrictingObject.attr_index = 2;
+                    objDLMSRequiredInput.SelParams.obj7attr2Params.rangeParams.restrictingObject.class_id = DLMSClassConstants.CLOCK_CLASS_ID;
+                    objDLMSRequiredInput.SelParams.obj7attr2Params.rangeParams.restrictingObject.obis = objDLMSClient.ConvertStrToOBISCode(DLMSClassConstants.CLOCK_OBIS_CODE);
+                    objDLMSRequiredInput.SelParams.obj7attr2Params.rangeParams.restrictingObject.attr_index = DLMSClassConstants.CLOCK_ATTR_ID;
                     objDLMSRequiredInput.SelParams.obj7attr2Params.rangeParams.restrictingObject.data_index = 0;
 
                     objDLMSRequiredInput.SelParams.obj7attr2Params.rangeParams.fromValue.valType = (byte)DataType.DT_OCTET_STRING;
@@ -914,12 +914,12 @@ namespace DLMS
 
                     // These two OBIS codes are decoded as time values rather than as numbers. The
                     // flags are recomputed for every column so they never leak to the next one.
-                    if (Utility.compareObis(ch_obis, Utility.ConvertStrToOBISCode("0.0.0.1.2.255")) == true)
+                    if (Utility.compareObis(ch_obis, Utility.ConvertStrToOBISCode(DLMSClassConstants.BIS_BIILING_PERIOD_OBIS_CODE)) == true)
                         isBillingCount = true;
                     else
                         isBillingCount = false;
 
-                    if (Utility.compareObis(ch_obis, Utility.ConvertStrToOBISCode("0.0.1.2.0.255")) == true)
+                    if (Utility.compareObis(ch_obis, Utility.ConvertStrToOBISCode(DLMSClassConstants.UNIX_DATE_TIME_OBIS_CODE)) == true)
                         isBillingDate = true;
                     else
                         isBillingDate = false;
