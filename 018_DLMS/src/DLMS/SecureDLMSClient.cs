@@ -479,7 +479,7 @@ namespace DLMS
         {
             // Attribute 3 (capture objects) is always read whole: any selective-access settings
             // would otherwise also be applied to the column list.
-            if (aDLMSRequiredInput.AttributeId == 3)
+            if (aDLMSRequiredInput.AttributeId == DLMSClassConstants.PROFILE_ATTR_ID_CAPTURE_OBJECTS)
             {
                 aDLMSRequiredInput.SelParams.selector = 0xff;
                 //Profile Capture Objects (Return ALL Objects)
@@ -1938,7 +1938,7 @@ namespace DLMS
 
                 // Only attribute 5 yields a sort method. For any other attribute the read still
                 // happens, but sortMethod is left unchanged.
-                if (aDLMSRequiredInput.AttributeId == 5)
+                if (aDLMSRequiredInput.AttributeId == DLMSClassConstants.PROFILE_ATTR_ID_SORT_METHOD)
                 {
                     if (ret == (byte)Errors.OK)
                     {
