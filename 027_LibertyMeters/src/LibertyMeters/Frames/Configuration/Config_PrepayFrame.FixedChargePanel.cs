@@ -361,34 +361,34 @@ namespace LibertyMeters.Frames.Configuration
                             j = TabRow.Rows.Add();
                             TabRow[0, j].Value = "Price " + (l + 1);
                             double Rate = 0;
-                            double ru = tempD1Request.mMinimumCharge.mFixedCharge.FCPrice[l];
+                            double rawPrice = tempD1Request.mMinimumCharge.mFixedCharge.FCPrice[l];
                             // The resolution sets a power-of-ten scale: zero gives 10^-3, one
                             // 10^-2, two 10^0, three 10^1, four 10^2 and five 10^3. For example, a
                             // raw value of 1234 at resolution one gives 12.34. An unmatched
                             // resolution leaves Rate at 0.
                             if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeResolution == D1FCResolution.LCP001)
                             {
-                                Rate = ru * Math.Pow(10, -3);
+                                Rate = rawPrice * Math.Pow(10, -3);
                             }
                             if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeResolution == D1FCResolution.LCP01)
                             {
-                                Rate = ru * Math.Pow(10, -2);
+                                Rate = rawPrice * Math.Pow(10, -2);
                             }
                             if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeResolution == D1FCResolution.LC1)
                             {
-                                Rate = ru  * Math.Pow(10, 0);
+                                Rate = rawPrice  * Math.Pow(10, 0);
                             }
                             else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeResolution == D1FCResolution.LC10)
                             {
-                                Rate = ru  * Math.Pow(10, 1);
+                                Rate = rawPrice  * Math.Pow(10, 1);
                             }
                             else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeResolution == D1FCResolution.LC100)
                             {
-                                Rate = ru * Math.Pow(10, 2);
+                                Rate = rawPrice * Math.Pow(10, 2);
                             }
                             else if (tempD1Request.mMinimumCharge.mFixedCharge.FixedChargeResolution == D1FCResolution.LC1000)
                             {
-                                Rate = ru  * Math.Pow(10, 3);
+                                Rate = rawPrice  * Math.Pow(10, 3);
                             }                        
                             // When the save name is "PP", the scaled rate is shown as is. Any
                             // other name shows it divided by 100, so 12.34 appears as 0.1234.
