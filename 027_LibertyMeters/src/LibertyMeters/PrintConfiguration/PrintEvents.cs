@@ -161,9 +161,9 @@ namespace LibertyMeters.PrintConfiguration
                 Cell logCell = nnRow.Cells[7];
                 logCell.Format.Font.Bold = true;
                 logCell.AddParagraph("IHD Display and Alarm Notification");
-                Cell se9 = nnRow.Cells[8];
-                se9.Format.Font.Bold = true;
-                se9.AddParagraph("Load Switch Disconnection");
+                Cell switchCell = nnRow.Cells[8];
+                switchCell.Format.Font.Bold = true;
+                switchCell.AddParagraph("Load Switch Disconnection");
             }
             catch (Exception ex)
             {
