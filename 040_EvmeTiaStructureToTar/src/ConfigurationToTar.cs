@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
 using VelriNex;
+using ZalviLin;
 
 namespace EvmeTia
 {
@@ -43,86 +44,86 @@ namespace EvmeTia
             // encoder, and SaveAllConfigurationData picks between them by meter type.
             switch (ASectionNumber)
             {
-                case 0:
+                case (int)ConstantDeclaration.SectionNames.HEADERDATA:
                     IObj = new StructureToTar.HeaderStructToTar();
                     break;
-                case 1:
+                case (int)ConstantDeclaration.SectionNames.CONFIGURATIONNAME:
                     IObj = new StructureToTar.ConfigurationNameStructToTar();
                     break;
-                case 2:
+                case (int)ConstantDeclaration.SectionNames.ENERGYCHANNEL:
                     IObj = new StructureToTar.EnergyStructToTar();
                     break;
-                case 3:
+                case (int)ConstantDeclaration.SectionNames.STOD:
                     IObj = new StructureToTar.StodStructToTar();
                     break;
-                case 4:
+                case (int)ConstantDeclaration.SectionNames.HOLIDAYDATES:
                     IObj = new StructureToTar.HolidayStructToTar();
                     break;
-                case 5:
+                case (int)ConstantDeclaration.SectionNames.BILLDATES:
                     IObj = new StructureToTar.BillDateStructToTar();
                     break;
-                case 6:
+                case (int)ConstantDeclaration.SectionNames.DSTDATES:
                     IObj = new StructureToTar.DSTdateStructToTar();
                     break;
-                case 7:
+                case (int)ConstantDeclaration.SectionNames.IODEFINITION:
                     IObj = new StructureToTar.IOTypeStructToTar();
                     break;
-                case 40:
-                case 9:
+                case (int)ConstantDeclaration.SectionNames.DISPLAY4Byte:
+                case (int)ConstantDeclaration.SectionNames.DISPLAY:
                     IObj = new StructureToTar.DisplayDefStructToTar();
                     break;
-                case 10:
+                case (int)ConstantDeclaration.SectionNames.LOADSURVEY:
                     IObj = new StructureToTar.LoadSurveyStructToTar();
                     break;
-                case 11:
+                case (int)ConstantDeclaration.SectionNames.SCALINGINFO:
                     IObj = new StructureToTar.ScalingInformationToTar();
                     break;
-                case 46:
+                case (int)ConstantDeclaration.SectionNames.IEEE519:
                     IObj = new StructureToTar.IEEE519StructToTar();
                     break;
-                case 12:
+                case (int)ConstantDeclaration.SectionNames.PowerQuality:
                     IObj = new StructureToTar.PowerQualityStructToTar();
                     break;
-                case 13:
+                case (int)ConstantDeclaration.SectionNames.DATACOMMUNICATION:
                     IObj = new StructureToTar.DataCommStructToTar();
                     break;
-                case 14:
+                case (int)ConstantDeclaration.SectionNames.GCOMMS:
                     IObj = new StructureToTar.GCommsStructToTar();
                     break;
-                case 8:
+                case (int)ConstantDeclaration.SectionNames.BUTTON:
                     IObj = new StructureToTar.ButtonStructToTar();
                     break;
-                case 17:
+                case (int)ConstantDeclaration.SectionNames.METROLOGICALLED:
                     IObj = new StructureToTar.MetrologicalLEDStructToTar();
                     break;
-                case 18:
+                case (int)ConstantDeclaration.SectionNames.TIMEADJUSTMENT:
                     IObj = new StructureToTar.TimeAdjustmentStructToTar();
                     break;
-                case 30:
+                case (int)ConstantDeclaration.SectionNames.PERSISTENTTIME:
                     IObj = new StructureToTar.PtimeStructToTar();
                     break;
-                case 33:
+                case (int)ConstantDeclaration.SectionNames.MIDNIGHTSNAP:
                     IObj = new StructureToTar.MidnightSnapStructToTar();
                     break;
-                case 34:
+                case (int)ConstantDeclaration.SectionNames.VARSECTION:
                     IObj = new StructureToTar.VarSectionToTar();
                     break;
-                case 36:
+                case (int)ConstantDeclaration.SectionNames.EVENTENABLE:
                     IObj = new StructureToTar.EventEnableStructToTar();
                     break;
-                case 42:
+                case (int)ConstantDeclaration.SectionNames.IEC61850:
                     IObj = new StructureToTar.IEC61850StructToTar();
                     break;
-                case 43:
+                case (int)ConstantDeclaration.SectionNames.PowerQualityEvent:
                     IObj = new StructureToTar.PowerQualityEventStructToTar();
                     break;
-                case 45:
+                case (int)ConstantDeclaration.SectionNames.PowerQualityEN50160:
                     IObj = new StructureToTar.PowerQualityEN50160StructToTar();
                     break;
-                case 47:
+                case (int)ConstantDeclaration.SectionNames.SUMMATOR:
                     IObj = new StructureToTar.SummatorConfigStructToTar();
                     break;
-                case 126:
+                case (int)ConstantDeclaration.SectionNames.FactoryConfiguration:
                     IObj = new StructureToTar.FactoryConfigurationStructToTar();
                     break;
                 default:
@@ -140,43 +141,43 @@ namespace EvmeTia
             // Block order is the order written to the file. The header comes first, section 34
             // always comes next to last, and the 0xFFFF marker always comes last.
             Collection<List<byte>> LtrConfigCollNData  = new Collection<List<byte>>();
-            LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 0));
+            LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.HEADERDATA));
             // Each optional section is emitted only when its data object exists and is flagged as
             // configured. A null object or an unconfigured section is skipped and produces no
             // block.
             if (AObjCfgData.FObjConfigurationName != null && AObjCfgData.FObjConfigurationName.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 1));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.CONFIGURATIONNAME));
             }
             // Section 47 is placed directly after the name section, ahead of energy, rather than
             // in numeric order.
             if (AObjCfgData.FObjSummatorData != null && AObjCfgData.FObjSummatorData.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 47));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.SUMMATOR));
             }
             if (AObjCfgData.FObjEnergyData != null && AObjCfgData.FObjEnergyData.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 2));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.ENERGYCHANNEL));
             }
             if (AObjCfgData.FObjStodData != null && AObjCfgData.FObjStodData.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 3));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.STOD));
             }
             if (AObjCfgData.FObjHolidayDates != null && AObjCfgData.FObjHolidayDates.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 4));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.HOLIDAYDATES));
             }
             if (AObjCfgData.FObjBillingDates != null && AObjCfgData.FObjBillingDates.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 5));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.BILLDATES));
             }
             if (AObjCfgData.FObjDSTDates != null && AObjCfgData.FObjDSTDates.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 6));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.DSTDATES));
             }
             if (AObjCfgData.FObjIOTypeDefinition != null && AObjCfgData.FObjIOTypeDefinition.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 7));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.IODEFINITION));
             }
             if (AObjCfgData.FObjDisplayData != null && AObjCfgData.FObjDisplayData.FObjSectionInfo.FIsConfigured)
             {
@@ -188,75 +189,75 @@ namespace EvmeTia
                     case 2://DLMS_SP
                     case 3://DLMS_HPL
                     case 4://DLMS_PROQ
-                        LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 40));
+                        LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.DISPLAY4Byte));
                         break;
                     default:
-                        LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 9));
+                        LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.DISPLAY));
                         break;
                 }
             }
             if (AObjCfgData.FObjLoadSurveyData != null && AObjCfgData.FObjLoadSurveyData.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 10));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.LOADSURVEY));
             }
             if (AObjCfgData.FObjScalingInfo != null && AObjCfgData.FObjScalingInfo.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 11));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.SCALINGINFO));
             }
             if (AObjCfgData.FObjDataCOmmunication != null && AObjCfgData.FObjDataCOmmunication.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 13));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.DATACOMMUNICATION));
             }
             if (AObjCfgData.FObjGCommsData != null && AObjCfgData.FObjGCommsData.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 14));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.GCOMMS));
             }
             if (AObjCfgData.FObjMetrologicalLED != null && AObjCfgData.FObjMetrologicalLED.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 17));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.METROLOGICALLED));
             }
             if (AObjCfgData.FObjTimeAdjustment != null && AObjCfgData.FObjTimeAdjustment.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 18));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.TIMEADJUSTMENT));
             
             }
             // Ptime is emitted only when the event-enable object exists and is also configured.
             // A null event-enable object skips the section.
             if (AObjCfgData.FObjPtimeData != null && AObjCfgData.FObjPtimeData.FObjSectionInfo.FIsConfigured && AObjCfgData.FObjEventEnable != null && AObjCfgData.FObjEventEnable.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 30));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.PERSISTENTTIME));
             }
             if (AObjCfgData.FObjEnergySnapData != null && AObjCfgData.FObjEnergySnapData.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 33));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.MIDNIGHTSNAP));
             }
             // The button section (8) is written after the midnight snapshot section (33), not in
             // numeric order.
             if (AObjCfgData.FObjButton != null && AObjCfgData.FObjButton.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 8));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.BUTTON));
             }
             // Power quality is emitted only when event enable is also configured. A null
             // event-enable object skips it, as for section 30.
             if (AObjCfgData.FObjPowerQuality != null && AObjCfgData.FObjPowerQuality.FObjSectionInfo.FIsConfigured && AObjCfgData.FObjEventEnable != null && AObjCfgData.FObjEventEnable.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 12));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.PowerQuality));
             }
             if (AObjCfgData.FObjEN50160 != null && AObjCfgData.FObjEN50160.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 45));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.PowerQualityEN50160));
             }
             if (AObjCfgData.FObjPowerQualityEvent != null && AObjCfgData.FObjPowerQualityEvent.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 43));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.PowerQualityEvent));
             }
             if (AObjCfgData.FObjEventEnable != null && AObjCfgData.FObjEventEnable.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 36));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.EVENTENABLE));
             }
             if (AObjCfgData.FObjIEC61850Data != null && AObjCfgData.FObjIEC61850Data.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 42));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.IEC61850));
             }
             // The factory section 126 is written only for meter type 4, and only if it is
             // configured.
@@ -264,15 +265,15 @@ namespace EvmeTia
             {
                 if (AObjCfgData.FObjFactoryDataProQ.FObjSectionInfo.FIsConfigured)
                 {
-                    LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 126));
+                    LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.FactoryConfiguration));
                 }
             }
             if (AObjCfgData.FObjIEEE519Data != null && AObjCfgData.FObjIEEE519Data.FObjSectionInfo.FIsConfigured)
             {
-                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 46));
+                LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.IEEE519));
             }
             // Section 34 is added unconditionally, whatever the configured flags say.
-            LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, 34));
+            LtrConfigCollNData.Add(ConvertConfigurationStructureToTariff(AObjCfgData, (int)ConstantDeclaration.SectionNames.VARSECTION));
 
             LtrConfigCollNData.Add(AddEndOfFileMarker());
 
