@@ -20,17 +20,13 @@ namespace EvmeTia
         /// <returns>Return Tariff byte code array.</returns>
         public static List<byte> ConvertConfigurationStructureToTariff(Cfg_ConfigurationData AObjCfgData, int ASectionNumber)
         {
-            List<byte> LtrTariff = new List<byte>();
-
             EvmeTia.Interface.IConfigurationToTar IObj = null;
 
             // An unmapped section number leaves IObj null, so the call below then throws
             // NullReferenceException. It is not caught here.
             AssignObject(ref IObj, ASectionNumber);
 
-            LtrTariff = IObj.ConvertConfigurationToTariff(AObjCfgData);
-
-            return LtrTariff;
+            return IObj.ConvertConfigurationToTariff(AObjCfgData);
         }
 
         /// <summary>
