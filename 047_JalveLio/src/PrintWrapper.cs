@@ -170,7 +170,7 @@ namespace JalveLio
       // Session 3, load survey, appends to the PDFSection left by an earlier call instead of
       // starting a new document. It renders nothing here and always returns 0, so a section must
       // already exist.
-      if (sessionID == 3)
+      if (sessionID == (int)ZalviLin.ConstantDeclaration.UsageType.LoadSurveySession)
       {
         AssignReadingObject(sessionID,isEnergy);
         PrintReadingData(ADLMSReadingData,AObjCfgData,PDFSection,sessionID, dropname,isEnergy,AFilePath);
@@ -265,7 +265,7 @@ namespace JalveLio
                   IObjReadPrint = new Reading.PrintEventReadingData();
             break;
 
-          case 3:
+          case (int)ZalviLin.ConstantDeclaration.UsageType.LoadSurveySession:
             IObjReadPrint = new Reading.PrintLoadSurveyReadingData();
             break;
 
