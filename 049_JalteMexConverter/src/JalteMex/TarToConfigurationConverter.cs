@@ -57,86 +57,86 @@ namespace JalteMex
         {
             switch (SectionNo)
             {
-                case 0:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.HEADERDATA:
                     IObj = new Converter.ConvertHeader();
                     break;
-                case 17:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.METROLOGICALLED:
                     IObj = new Converter.ConvertMetrologicalLED();
                     break;
-                case 1:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.CONFIGURATIONNAME:
                     IObj = new Converter.ConvertConfigurationName();
                     break;
-                case 33:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.MIDNIGHTSNAP:
                     IObj = new Converter.ConvertMidnightSnap();
                     break;
-                case 10:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.LOADSURVEY:
                     IObj = new Converter.ConvertLoadSurvey();
                     break;
-                case 14:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.GCOMMS:
                     IObj = new Converter.ConvertGComms();
                     break;
-                case 36:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.EVENTENABLE:
                     IObj = new Converter.ConvertEvtEnable();
                     break;
-                case 30:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.PERSISTENTTIME:
                     IObj = new Converter.ConvertPtime();
                     break;
-                case 4:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.HOLIDAYDATES:
                     IObj = new Converter.ConvertHolidayDates();
                     break;
-                case 13:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.DATACOMMUNICATION:
                     IObj = new Converter.COnvertDataCommunication();
                     break;
-                case 18:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.TIMEADJUSTMENT:
                     IObj = new Converter.ConvertTimeAdjustment();
                     break;
-                case 6:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.DSTDATES:
                     IObj = new Converter.ConvertDSTData();
                     break;
-                case 5:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.BILLDATES:
                     IObj = new Converter.ConvertBillingData();
                     break;
-                case 3:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.STOD:
                     IObj = new Converter.ConvertStod();
                     break;
-                case 2:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.ENERGYCHANNEL:
                     IObj = new Converter.ConvertEnergyChannels();
                     break;
-                case 7:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.IODEFINITION:
                     IObj = new Converter.ConvertIODefinition();
                     break;
-                case 11:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.SCALINGINFO:
                     IObj = new Converter.ConvertScalingInformation();
                     break;
-                case 9:
-                case 40:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.DISPLAY:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.DISPLAY4Byte:
                     IObj = new Converter.ConvertDisplayData();
                     break;
-                case 8:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.BUTTON:
                     IObj = new Converter.ConvertButtonData();
                     break;
-                case 34:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.VARSECTION:
                     IObj = new Converter.ConvertVariant();
                     break;
-                case 12:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.PowerQuality:
                     IObj = new Converter.ConvertPowerQuality();
                     break;
-                case 42:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.IEC61850:
                     IObj = new Converter.ConvertIEC61850();
                     break;
-                case 47:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.SUMMATOR:
                     IObj = new Converter.ConvertSmmatorConfig();
                     break;
-                case 43:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.PowerQualityEvent:
                     IObj = new Converter.ConvertPowerQualityEvent();
                     break;
-                case 45:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.PowerQualityEN50160:
                     IObj = new Converter.ConvertPowerQualityEN50160();
                     break;
-                case 126:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.FactoryConfiguration:
                     IObj = new Converter.ConvertFactoryConfiguration();
                     break;
-                case 46:
+                case (int)ZalviLin.ConstantDeclaration.SectionNames.IEEE519:
                     IObj = new Converter.ConvertIEEE519Data();
                     break;
                 default:
