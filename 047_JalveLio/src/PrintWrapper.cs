@@ -553,97 +553,97 @@ namespace JalveLio
 
         switch (ASectionNumber)
         {
-          case 14:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.GCOMMS:
             IObjPrint = new FieldData.PrintGCommsData();
             break;
           
-          case 10:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.LOADSURVEY:
             IObjPrint = new FieldData.PrintLoadSurveyData();
             break;
           
-          case 33:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.MIDNIGHTSNAP:
             IObjPrint = new FieldData.PrintMidnightSnapData();
             break;
           
-          case 17:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.METROLOGICALLED:
             IObjPrint = new FieldData.PrintMetrologicalLEDData();
             break;
           
-          case 1:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.CONFIGURATIONNAME:
             IObjPrint = new FieldData.PrintConfigurationNameData();
             break;
           
-          case 36:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.EVENTENABLE:
             IObjPrint = new FieldData.PrintEventEnableData();
             break;
           
-          case 13:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.DATACOMMUNICATION:
             IObjPrint = new FieldData.PrintDataComms();
             break;
           
-          case 18:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.TIMEADJUSTMENT:
             IObjPrint = new FieldData.PrintTimeAdjData();
             break;
           
-          case 5:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.BILLDATES:
             IObjPrint = new FieldData.PrintBillingData();
             break;
           
-          case 6:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.DSTDATES:
             IObjPrint = new FieldData.PrintDSTData();
             break;
           
-          case 3:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.STOD:
             IObjPrint = new FieldData.PrintTODData();
             break;
           
-          case 2:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.ENERGYCHANNEL:
             IObjPrint = new FieldData.PrintEnergyData();
             break;
          
-          case 7:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.IODEFINITION:
             IObjPrint = new FieldData.PrintIODefinitionData();
             break;
          
-          case 11:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.SCALINGINFO:
             IObjPrint = new FieldData.PrintCommissioningData();
             break;
         
-          case 9:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.DISPLAY:
           // Sections 9 and 40 share one display printer.
-          case 40:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.DISPLAY4Byte:
             IObjPrint = new FieldData.PrintDisplayData();
             break;
         
-          case 4:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.HOLIDAYDATES:
             IObjPrint = new FieldData.PrintHolidayData();
             break;
         
-          case 8:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.BUTTON:
             IObjPrint = new FieldData.PrintButtonData();
             break;
          
-          case 42:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.IEC61850:
             IObjPrint = new FieldData.PrintIEC61850();
             break;
 
-          case 43:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.PowerQualityEvent:
             IObjPrint = new FieldData.PrintPowerQualityEvent();
             break;
 
-          case 45:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.PowerQualityEN50160:
             IObjPrint = new FieldData.PrintEN50160ReportData();
             break;
             
-          case 126:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.FactoryConfiguration:
             IObjPrint = new FieldData.PrintFactoryConfigurationData();
             break;
             
-          case 47:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.SUMMATOR:
             IObjPrint = new FieldData.PrintSummatorConfig();
             break;
           
-          case 46:
+          case (int)ZalviLin.ConstantDeclaration.SectionNames.IEEE519:
             IObjPrint = new FieldData.PrintIEEE519Data();
             break;
 
