@@ -432,7 +432,7 @@ namespace JalveLio
       // sections.
       try
       {
-        switch ((int)AObjCfgData.FObjMasterConfig.DLMSMeterType)
+        switch (AObjCfgData.FObjMasterConfig.DLMSMeterType)
         {
           case 0:
           case 2:

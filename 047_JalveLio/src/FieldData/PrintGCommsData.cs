@@ -401,7 +401,7 @@ namespace JalveLio.FieldData
                 Dictionary<string, string> commondicAttribute = objPrintUtility.GetResourceDictionary("JalveLio.Resources.PrintConfigResource", Assembly.Load("JalveLio"));
                 // These four meter types use the per-port layout with headings. All other types
                 // use the flat table.
-                switch ((int)AObjCfgData.FObjMasterConfig.DLMSMeterType)
+                switch (AObjCfgData.FObjMasterConfig.DLMSMeterType)
                 {
                     case (int)ZalviLin.MeterTypes.FIELD_ST5800:
                     case (int)ZalviLin.MeterTypes.TL5800R3:                    
