@@ -272,7 +272,6 @@ namespace IxraRen
                                                 Environment.Exit(-1);
                                             }
                                         }
-                                        //SEMGEOA-700
                                         else if (_REFMU_Result != 259)
                                         {
                                             MessageBox.Show(ResultCodeDesc.GetResultCodeMessage(_REFMU_Result), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -316,7 +315,6 @@ namespace IxraRen
                                         {
                                             MessageBox.Show(ResultCodeDesc.GetResultCodeMessage(236), "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                         }
-                                        //SEMGEOA-700
                                         else if (_REFMU_Result != 259)
                                         {
                                             MessageBox.Show(ResultCodeDesc.GetResultCodeMessage(_REFMU_Result), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -383,7 +381,6 @@ namespace IxraRen
                     }
                 }
             }
-            //SEMGEOA-700
             panelMeterFrame.PanelMeter.FObjController.GetValidationCode();
             return true;
         }
@@ -523,7 +520,6 @@ namespace IxraRen
                         openFileDialog.Filter = "Tariff files (*.TAR, *.XML)|*.TAR;*.XML";
                         if (openFileDialog.ShowDialog() == DialogResult.OK)
                         {
-                            //SEMGEOA-678 
                             if (!CommonLibrary.ValidateConfigurationFile(openFileDialog.FileName))
                             {
                                 MessageBox.Show("Tariff Configuration file is invalid...");
@@ -540,7 +536,6 @@ namespace IxraRen
 
                                 (panelMeterFrame as CeweMCPlugIn).Caption = (panelMeterFrame as CeweMCPlugIn).Caption + "-" + meterNamesList[0].ToString();
                                 this.AddDynamicChildPlugIn(panelMeterFrame, childPlugIn.treeNode);
-                                //SEMGEOA 96 and mp 3.6
                                 if (panelMeterFrame != null)
                                 {
                                     {
@@ -613,7 +608,7 @@ namespace IxraRen
         private void ValidateAndCleanEventMergedList(Cfg_ConfigurationData aObjConfigurationData)
         {
             //S31 stabilisation:clear events which has alarmEvent Off/On but relay state and led state is same
-            //SEMGEOA-735 ::in case of qa configuration having invalid alarmeventon/off in previous version and restoration is false and parametername by power factor and voltage reversal avoid cleaning those events before displaying.
+            //in case of qa configuration having invalid alarmeventon/off in previous version and restoration is false and parametername by power factor and voltage reversal avoid cleaning those events before displaying.
             if (aObjConfigurationData.FObjEventEnable != null && aObjConfigurationData.FObjEventEnable.FObjListEventAlarmRecord != null && aObjConfigurationData.FObjEventEnable.FObjListEventAlarmRecord.Count > 0)
             {
                 // Drops every record that drives nothing, meaning no digital output, neither LED
@@ -635,7 +630,7 @@ namespace IxraRen
         {
             if (sender is ToolStripMenuItem)
             {
-                //SEMGEOA-335_Variant- Diagnostics tab not in readonly mode - reset connection string so that AddMeter is performed in offline
+                //Diagnostics tab not in readonly mode - reset connection string so that AddMeter is performed in offline
                 BaseConnectionProperty = string.Empty;
                 try
                 {
@@ -814,7 +809,7 @@ namespace IxraRen
         /// <param name="toolStrip">The tool strip.</param>
         public override void InsertToolBarItems(ToolStrip toolStrip)
         {
-            //SEMGEOA-329 Com settings should be enabled only for avaliable DLMSMeterType and communication port should be available for meters supporting principal interfaces.
+            //Com settings should be enabled only for avaliable DLMSMeterType and communication port should be available for meters supporting principal interfaces.
             if (this.treeNode.TreeView.SelectedNode.Level > (int)OStandard.LncPItemslvl.Len_GroupMeterConfigurationLVL)
             {
                 // The frame is read without a null check, so a node this deep is expected to sit
@@ -941,7 +936,7 @@ namespace IxraRen
             List<string> meterNamesList = new List<string>();
             meterNamesList.Add(this.treeNode.Text);
             GeneralSettingForm gsfDLMS = new GeneralSettingForm(meterNamesList);
-            //SEMGEOA-764  CONFIGVIEW READS NEW METER DETAILS DIRECTLY ON RETRIVE THE DETAILS,IF METER CONFIGURED LOADS THE CONFIGURATION
+            //CONFIGVIEW READS NEW METER DETAILS DIRECTLY ON RETRIVE THE DETAILS,IF METER CONFIGURED LOADS THE CONFIGURATION
             gsfDLMS.ReadMeterDetailsAtBackend();
             if (gsfDLMS.FStatusCode == 0)
             {
