@@ -239,11 +239,11 @@ namespace Evnevio.Components.Graphic
 			double y3 = p[1].y;
 			double x4 = p[1].x + Math.Cos(bB)*uBC/2;
 			double y4 = p[1].y - Math.Sin(bB)*uBC/2;
-			DblPnt tmpPnt = CalcIntersec(x1,y1,x2,y2,x3,y3,x4,y4);
+			DblPnt centroid = CalcIntersec(x1,y1,x2,y2,x3,y3,x4,y4);
 			for(int i=0; i<3; i++)
 			{
-				p[i].x += center.x - tmpPnt.x;
-				p[i].y += center.y - tmpPnt.y;
+				p[i].x += center.x - centroid.x;
+				p[i].y += center.y - centroid.y;
 			}
 		}
 
