@@ -118,13 +118,13 @@ namespace Evnevio.MeasuringEquipment
 		/// <returns>a copy of the instance</returns>
 		public Signal Copy()
 		{
-            Signal tmpSignal = new Signal(_signalIx);
+            Signal copy = new Signal(_signalIx);
 			foreach(Harmonic harmonic in this)
 			{
 				// Each harmonic is copied, so changing the copy leaves this instance untouched.
-				tmpSignal.Add( harmonic.Copy() );
+				copy.Add( harmonic.Copy() );
 			}
-			return tmpSignal;
+			return copy;
 		}
 
 		/// <param name="maxAmplitude">maximum allowed amplitude across all harmonics</param>
