@@ -114,7 +114,7 @@ namespace Evnevio.EvviFen.Readers
 
 
                 var register = ModBusInputRegister.EventLogStart;
-                var temp = new List<UInt16>();
+                var eventLogWords = new List<UInt16>();
                 // Reads in blocks of at most 120 words, moving the start register on by what was
                 // read.
                 while (unitToRead > 0)
@@ -123,7 +123,7 @@ namespace Evnevio.EvviFen.Readers
                     transmitResult.Add(persist.Read(ref readmessage));
                     if (transmitResult.Success())
                     {
-                        temp.AddRange(readmessage.Parameters);
+                        eventLogWords.AddRange(readmessage.Parameters);
                         //Prepare for next register
                         register = register + unitToRead;
                         remainingUnitCount -= unitToRead;
@@ -138,7 +138,7 @@ namespace Evnevio.EvviFen.Readers
                 // Assumes every word arrived; a partial read has already returned.
                 for (int i = 0; i < _eventLogRecordCount; i++)
                 {
-                    Events.Add(new EventLogEntry(temp.GetRange(i * 8, 8)));
+                    Events.Add(new EventLogEntry(eventLogWords.GetRange(i * 8, 8)));
                 }
                 //Read all the event log entries
             }

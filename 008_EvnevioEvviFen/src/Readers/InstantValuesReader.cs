@@ -60,18 +60,18 @@ namespace Evnevio.EvviFen.Readers
 
         public List<string> GetModBusInputRegisterIdentifiers()
         {
-            var temp = new List<string>();
+            var identifiers = new List<string>();
             foreach (var entry in _registerMap)
             {
                 // These two members are listed by fixed names rather than by ToString.
                 if (entry == ModBusInputRegister.MDApparentPowerL3) ////Harmonic 5 phase C (closely pointed the value only if MNC Version V1.1)
-                    temp.Add("MDApparentPowerL3");
+                    identifiers.Add("MDApparentPowerL3");
                 else if (entry == ModBusInputRegister.MDReactivePowerExpL3) //Harmonic 5 phase A (closely pointed the value only if MNC Version V1.1)
-                    temp.Add("MDReactivePowerExpL3");
+                    identifiers.Add("MDReactivePowerExpL3");
                 else
-                    temp.Add(entry.ToString());
+                    identifiers.Add(entry.ToString());
             }
-            return temp;
+            return identifiers;
         }
 
         public override TransmitResult Read(IMessagePersistablePT persist)
@@ -144,7 +144,7 @@ namespace Evnevio.EvviFen.Readers
                 transmitResult.Add(persist.Read(ref readmessage));
                 if (transmitResult.Success())
                 {
-                    var temp = readmessage.Parameters.ToArray();
+                    var words = readmessage.Parameters.ToArray();
                     var i = 0;
                     for (var register = firstRegister; register < firstRegister + count; register++)
                     {
@@ -154,12 +154,12 @@ namespace Evnevio.EvviFen.Readers
                         if (_calcCounterIndex != -1 && (register == ModBusInputRegister.FirstInstantValue + _calcCounterIndex))
                         {
                             // Words 0x0001 and 0x0002 give 65538.
-                            _calcCounter = temp[i] * 65536U + temp[i + 1];
+                            _calcCounter = words[i] * 65536U + words[i + 1];
                             _calcCounterValid = true;
                             _values.Add(0);
                         }
                         else
-                            _values.Add(TwoAddressFloatHelper.ToFloat(temp, i));
+                            _values.Add(TwoAddressFloatHelper.ToFloat(words, i));
 
 
                         i += 2;
