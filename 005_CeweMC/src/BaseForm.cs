@@ -1312,9 +1312,9 @@ namespace CeweMC
                         Thread.CurrentThread.CurrentUICulture = culture;
                         for (int j = 0; j < treeView.Nodes.Count; j++)
                         {
-                            JalnoDor.CeweMCPlugIn plugIn2 = (treeView.Nodes[j].Tag as JalnoDor.CeweMCPlugIn);
-                            if (plugIn2 != null)
-                                plugIn2.SetLanguage(culture);
+                            JalnoDor.CeweMCPlugIn rootPlugIn = (treeView.Nodes[j].Tag as JalnoDor.CeweMCPlugIn);
+                            if (rootPlugIn != null)
+                                rootPlugIn.SetLanguage(culture);
                         }
                         ChangeFormLanguage(culture);
 
@@ -1365,9 +1365,9 @@ namespace CeweMC
                 Thread.CurrentThread.CurrentUICulture = language;
                 for (int i = 0; i < treeView.Nodes.Count; i++)
                 {
-                    JalnoDor.CeweMCPlugIn plugIn3 = (treeView.Nodes[i].Tag as JalnoDor.CeweMCPlugIn);
-                    if (plugIn3 != null)
-                        plugIn3.SetLanguage(language);
+                    JalnoDor.CeweMCPlugIn rootPlugIn = (treeView.Nodes[i].Tag as JalnoDor.CeweMCPlugIn);
+                    if (rootPlugIn != null)
+                        rootPlugIn.SetLanguage(language);
                 }
                 ChangeFormLanguage(language);
 
