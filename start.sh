@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Builds the host (005_CeweMC) and every plug-in in CeweMC.sln, lays out the program in run/ConfigViewMC/ as its
+# Builds the host (CeweMC) and every plug-in in CeweMC.sln, lays out the program in run/ConfigViewMC/ as its
 # installer would, registers the plug-ins in the user's Config.xml and starts the program under Mono, without
 # arguments (the licence then comes from CeweMC.exe.config). Arguments are passed on to `dotnet build`.
 # Needs a display: on a machine without one, run `xvfb-run -a ./start.sh`.
@@ -14,13 +14,13 @@ export userprofile="${userprofile:-$HOME}"
 # Plug-in projects: the solution's parts (not tests or stand-ins) with a MainFrame; checked by reflection below.
 candidates=()
 while read -r project; do
-  [ "$project" = 005_CeweMC/CeweMC.csproj ] && continue
+  [ "$project" = CeweMC/CeweMC.csproj ] && continue
   grep -rqsE --include='*.cs' 'class MainFrame\b' "$(dirname "$project")" && candidates+=("$project")
 done < <(grep -oE '"[^"]+\.csproj"' CeweMC.sln | tr -d '"' | tr '\\' '/' | grep -vE '^(tests|stubs)/')
 
 echo "Building the host..."
 # A second try shows the errors (and gets past a file that a build running beside this one held).
-dotnet build 005_CeweMC/CeweMC.csproj -v q -nologo "$@" >/dev/null || dotnet build 005_CeweMC/CeweMC.csproj -v q -nologo "$@" || exit 1
+dotnet build CeweMC/CeweMC.csproj -v q -nologo "$@" >/dev/null || dotnet build CeweMC/CeweMC.csproj -v q -nologo "$@" || exit 1
 
 rm -rf "$app"
 mkdir -p "$app"
@@ -40,7 +40,7 @@ for project in "${candidates[@]}"; do
   cp "$out/$name.dll" "$app/$name"/
   plugins+=("$app/$name/$name.dll")
 done
-cp -r 005_CeweMC/bin/Debug/. "$app"/
+cp -r CeweMC/bin/Debug/. "$app"/
 # The splash picture is opened as "<program folder>\Branding\<file>", which Mono's image loader does not map
 # (MONO_IOMAP covers file and folder calls, not GDI+): under Mono that names a file beside the program folder.
 for picture in "$app"/Branding/*.jpg; do
