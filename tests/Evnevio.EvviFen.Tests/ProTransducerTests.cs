@@ -82,6 +82,25 @@ namespace Evnevio.EvviFen.Tests
         }
 
         [Fact]
+        public void CommonCalibrationFrequenciesAreReadBackFromTheRegistersWritten()
+        {
+            using (var device = new RegisterResponder())
+            {
+                ProTransducer transducer = Connect(device);
+                CalibrationConfig calibration = transducer.CalibrationConfig;
+                ushort[] frequencies = { 4500, 4600, 4700, 4800, 4900, 5000, 5100, 5200 };
+                calibration.CommonCalibrationFrequency = (ushort[])frequencies.Clone();
+
+                Assert.True(calibration.WriteCommonCalibrationBreakpoints(null).Success());
+                calibration.CommonCalibrationFrequency = new ushort[8];
+                Assert.True(calibration.ReadCommonCalibrationBreakpoints(null).Success());
+
+                Assert.Equal(frequencies, calibration.CommonCalibrationFrequency);
+                transducer.Dispose();
+            }
+        }
+
+        [Fact]
         public void ARejectedPasswordLeavesTheDeviceUnchanged()
         {
             using (var device = new RegisterResponder())

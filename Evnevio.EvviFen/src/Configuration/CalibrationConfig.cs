@@ -110,9 +110,8 @@ namespace Evnevio.EvviFen.Configuration
 				}
 			}
 
-			// The write covers only the length of the array. ReadCommonCalibrationBreakpoints
-			// reads three times that span, so the two directions do not cover the same register
-			// range.
+			// The write covers only the length of the array, the same span that
+			// ReadCommonCalibrationBreakpoints reads back.
 			TransducerMessage message = new TransducerMessage( ModBusHoldingRegister.CommonCalibrationBreakpointsFrequency );
 			message.Parameters.AddRange( _commonCalibrationFrequency );
 			result.Add( persist.Write( message ) );
@@ -728,15 +727,12 @@ namespace Evnevio.EvviFen.Configuration
 				}
 			}
 
-			// It requests three times the table length, starting at the same register. With 8
-			// entries that is 24 registers.
-			TransducerReadMessage message = new TransducerReadMessage( ModBusHoldingRegister.CommonCalibrationBreakpointsFrequency, (ushort)( _commonCalibrationFrequency.Length * 3 ) );
+			// It requests the table length, starting at the register the write starts at.
+			TransducerReadMessage message = new TransducerReadMessage( ModBusHoldingRegister.CommonCalibrationBreakpointsFrequency, (ushort)_commonCalibrationFrequency.Length );
 			result.Add( persist.Read( ref message ) );
 			if( result.Success() )
 			{
-				// Only the last third of the response is kept. With 8 entries, the copy takes
-				// response entries 16 to 23 into slots 0 to 7. Entries 0 to 15 are discarded.
-				message.Parameters.CopyTo( 2 * _commonCalibrationFrequency.Length, _commonCalibrationFrequency, 0, _commonCalibrationFrequency.Length );
+				message.Parameters.CopyTo( 0, _commonCalibrationFrequency, 0, _commonCalibrationFrequency.Length );
 			}
 			else return result;
 
