@@ -543,6 +543,23 @@ namespace LibertyMeters.Tests
         }
 
         [Fact]
+        public void LoadSurveyUnpacksWhatPackWrote()
+        {
+            var survey = new LibertyMeters.ConfigurationData.LoadSurvey
+            {
+                ConfiguredIPCode = new byte[] { 1, 2 }, ConfiguredEngiesCode = new byte[] { 5, 6, 7 },
+                IPcount = 2, LScount = 3, SIP = 30, NoOfDaysIndex = 40,
+            };
+            // Packed as the save packs it: into its scratch buffer, the bytes written then copied out.
+            byte[] scratch = new byte[5120];
+            byte[] packed = scratch.Take(LibertyMeters.ConfigurationData.LoadSurvey.Pack(scratch, 0, survey, 0)).ToArray();
+            Assert.Equal(packed.Length, LibertyMeters.ConfigurationData.LoadSurvey.Unpack(packed, 0, 0, out var unpacked));
+            Assert.Equal(new byte[] { 1, 2 }, unpacked.ConfiguredIPCode);
+            Assert.Equal(new byte[] { 5, 6, 7 }, unpacked.ConfiguredEngiesCode);
+            Assert.Equal(new uint[] { 2, 3, 30, 40 }, new[] { unpacked.IPcount, unpacked.LScount, unpacked.SIP, unpacked.NoOfDaysIndex });
+        }
+
+        [Fact]
         public void EnergyChannelOverTheMaximumIsRefusedAtItsClick()
         {
             var host = new Host();

@@ -56,6 +56,11 @@ namespace LibertyMeters.ConfigurationData
         {
             int offset = startindex;
             config = new LoadSurvey();
+            // The codes have no length prefix: the counts Pack writes after them, in the buffer's
+            // last 16 bytes, give both lengths.
+            int counts = buff.Length - 16;
+            config.ConfiguredIPCode = new byte[IsLittleEndean == 0 ? buff.ReadUInt32_BE(counts) : buff.ReadUInt32_LE(counts)];
+            config.ConfiguredEngiesCode = new byte[IsLittleEndean == 0 ? buff.ReadUInt32_BE(counts + 4) : buff.ReadUInt32_LE(counts + 4)];
 
             for (int i = 0; i < config.ConfiguredIPCode.Length; i++)
             {
