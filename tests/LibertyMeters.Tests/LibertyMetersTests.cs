@@ -317,6 +317,19 @@ namespace LibertyMeters.Tests
         }
 
         [Fact]
+        public void AbcParameterWithOnlyRemainingDebtKeepsTheAlwaysIncludedReadings()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15014");
+            // Only Remaining Debt ticked beside the two readings always included: bits 1, 2 and 8.
+            Find<CheckBox>(meter._CreditFrame._ABCCodeFrame, "chkbxCMC").Checked = false;
+            string file = Path.Combine(TempFolder("Abc"), "CFG15014.J2D");
+            Save(host, meter, file);
+            // The parameter goes to the meter at aciABCPara's place, aacConfig (0x001300 in the parameter file).
+            Assert.Contains("001300 000B", File.ReadAllLines(file));
+        }
+
+        [Fact]
         public void EnergyDefinitionListsEveryTariffSetsEnergyAfterALoad()
         {
             // The tariff export with a second set: the first set's tariff under another code, on the second active energy.

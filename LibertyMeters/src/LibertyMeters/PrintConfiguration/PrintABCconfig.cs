@@ -77,7 +77,7 @@ namespace LibertyMeters.PrintConfiguration
                 cell.Format.Font.Bold = true;
                 cell.AddParagraph("ABC Parameter Configured");
                 string ABCString;
-                // 0 and 3 both map to the two base fields; 7 adds money consumed, 12 adds
+                // 0 and 3 both map to the two base fields; 7 adds money consumed, 11 adds
                 // remaining debt, and any other value lists all four.
                 if (mGlobalData.ABCCodeGenerationConfig.ABCParameter == 3 || mGlobalData.ABCCodeGenerationConfig.ABCParameter == 0)
                 {
@@ -89,7 +89,7 @@ namespace LibertyMeters.PrintConfiguration
                     {
                         ABCString = "Meter Health Status \n Cumulative Energy \n Cumulative money consumed";
                     }
-                    else if (mGlobalData.ABCCodeGenerationConfig.ABCParameter == 12)
+                    else if (mGlobalData.ABCCodeGenerationConfig.ABCParameter == 11)
                     {
                         ABCString = "Meter Health Status \n Cumulative Energy \n Remaining Debt";
                     }

@@ -53,7 +53,7 @@ namespace LibertyMeters.Frames.Configuration
             globaldata = GlobalDataInfo.GlobalDataDic[GlobalDataInfo.ProductInfoKey];
 
             // Only the defaults 3 and 7 are told apart here; any other default ticks all four
-            // readings. Unlike LoadConfig, a default of 12 is not recognised.
+            // readings. Unlike LoadConfig, a default of 11 is not recognised.
             if (globaldata.DfABCPara == 3)
             {
                 ckbxMHS.Checked = chkbxCE.Checked = true;
@@ -126,7 +126,7 @@ namespace LibertyMeters.Frames.Configuration
                     }
                 }
 
-                // Any parameter other than 3, 7 or 12 ticks all four readings, the same as 15.
+                // Any parameter other than 3, 7 or 11 ticks all four readings, the same as 15.
                 if (config.ABCParameter == 3)
                 {
                     ckbxMHS.Checked = chkbxCE.Checked = true;
@@ -137,7 +137,7 @@ namespace LibertyMeters.Frames.Configuration
                     ckbxMHS.Checked = chkbxCE.Checked = chkbxCMC.Checked = true;
                     chkbxRD.Checked = false;
                 }
-                else if (config.ABCParameter == 12)
+                else if (config.ABCParameter == 11)
                 {
                     ckbxMHS.Checked = chkbxCE.Checked = chkbxRD.Checked = true;
                     chkbxCMC.Checked = false;
@@ -187,7 +187,7 @@ namespace LibertyMeters.Frames.Configuration
 
             // The parameter is built from the two optional readings; Meter Health Status and
             // Cumulative Energy are always included. Both ticked gives 15, only Cumulative money
-            // consumed gives 7, only Remaining Debt gives 12, neither gives 3. LoadConfig reads
+            // consumed gives 7, only Remaining Debt gives 11, neither gives 3. LoadConfig reads
             // these same four values back.
             if (chkbxCMC.Checked == true)
             {
@@ -204,7 +204,7 @@ namespace LibertyMeters.Frames.Configuration
             {
                 if (chkbxRD.Checked == true)
                 {
-                    config.ABCParameter = Convert.ToUInt16(12);
+                    config.ABCParameter = Convert.ToUInt16(11);
                 }
                 else
                 {
