@@ -330,6 +330,25 @@ namespace LibertyMeters.Tests
         }
 
         [Fact]
+        public void AutoDisplayIndexGoesToTheSameAddressInTheTextAndTheXml()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15016");
+            Validate(host, meter);
+            // A parameter file whose auto display index line is the table's line 10 (key 9's on line 0).
+            var parameters = (Dictionary<string, string>)Get(Data(Key), "mVarFileParametersdic");
+            parameters["dsiCfgAutoTbl"] = "0000000A";
+            parameters["dsiCfgKey9Tbl"] = "00000000";
+            string file = Path.Combine(TempFolder("AutoIndex"), "CFG15016.J2D");
+            Assert.Equal(0, host.Main.SaveConfigurationFile(file, Key));
+            // Line 10 of the table at adsCfgCycles (0x001500), two bytes a line.
+            string[] lines = File.ReadAllLines(file);
+            Assert.Equal("001514 000B", lines[Array.IndexOf(lines, ";(Auto Display Index)") + 1]);
+            var xml = System.Xml.Linq.XDocument.Load(Path.ChangeExtension(file, ".xml"));
+            Assert.Equal("001514", xml.Root.Elements("Config").Single(e => (string)e.Attribute("TagName") == "AutoDisplayIndexValue").Attribute("Address").Value);
+        }
+
+        [Fact]
         public void EnergyDefinitionListsEveryTariffSetsEnergyAfterALoad()
         {
             // The tariff export with a second set: the first set's tariff under another code, on the second active energy.

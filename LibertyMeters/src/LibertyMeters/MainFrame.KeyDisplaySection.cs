@@ -68,10 +68,9 @@ namespace LibertyMeters
             // are printed. An address above 0xFFFFFF loses its top byte in both the text and the
             // XML. Each text line reads "address data" in hex.
             outputStrList.Add($"{BufferUtils.ToHex(addressBuf, 1, 3)} {BufferUtils.ToHex(lengthBuf)}");
-            // The XML Address attribute is taken after this line overwrites addressBuf with the
-            // table base address. So the XML Address can differ from the address in the text line
-            // just written.
-            BufferUtils.WriteInt32_BE(addressBuf, 0, AutoDisplayFileAddr);
+            // The XML Address attribute is the auto index line address, the same as in the text
+            // line just written.
+            BufferUtils.WriteInt32_BE(addressBuf, 0, address);
             xmlTextWriter.WriteStartElement("Config");
             xmlTextWriter.WriteAttributeString("TagName", "AutoDisplayIndexValue");
             xmlTextWriter.WriteAttributeString("Address", BufferUtils.ToHex(addressBuf, 1, 3));
