@@ -662,6 +662,16 @@ namespace LibertyMeters.Tests
         }
 
         [Fact]
+        public void ClearedCustomerRecordKeepsNoSearchKey()
+        {
+            // 028's customer record, which the plug-in's library references, cleared for reuse.
+            var customer = new RalleRex.Common.Contracts.Customers.CustomerInfo { SearchKey = "smith", LastName = "Smith" };
+            customer.Clear();
+            Assert.Null(customer.LastName);
+            Assert.Null(customer.SearchKey);
+        }
+
+        [Fact]
         public void CrcAppendedAgainReplacesTheOldCrcLine()
         {
             string file = Path.Combine(TempFolder("Crc2"), "A.J2D");

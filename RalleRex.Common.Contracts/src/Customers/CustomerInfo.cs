@@ -239,6 +239,7 @@ namespace RalleRex.Common.Contracts.Customers
             RecoveryRate = 0;
             IsRuleBasedMonetaryLimits = false;
             SanctionedLoad = 0;
+            searchKey = null;
             Status = CustomerStatus.Deactive;
             TariffCode = null;
             Title = null;
