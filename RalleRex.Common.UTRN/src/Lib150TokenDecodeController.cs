@@ -33,7 +33,7 @@ namespace RalleRex.Common.UTRN
         public object Decoder(string token)
         {
             // The class code is compared as a literal string, so the classes after "09" use the
-            // codes "10" to "15", not "0A" to "0F".
+            // codes "10" to "15" and "17", not "0A" to "0F" and "11".
             Lib150TokenRequestType TT = GetTokenType(token.Substring(0, 2));//Select Command class from first byte
 
             // The second byte holds a byte count, which sets how many 64-bit words are read from
@@ -167,6 +167,8 @@ namespace RalleRex.Common.UTRN
                     return Lib150TokenRequestType.TariffSettlementCode;
                 case "15":
                     return Lib150TokenRequestType.TariffRefundCode;
+                case "17":
+                    return Lib150TokenRequestType.TariffE4;
                 default:
                     return Lib150TokenRequestType.TariffABC;
             }
@@ -2172,8 +2174,8 @@ namespace RalleRex.Common.UTRN
             return t;
         }
         /// <summary>
-        /// E4 reads one bit each at offsets 39, 53, 59 and 60. The shifts of 14 and 6 step over the
-        /// rest of those wider fields.
+        /// E4 reads 14 bits at offset 39, 6 bits at offset 53 and one bit each at offsets 59 and 60,
+        /// the widths the generator writes.
         /// </summary>
         public object DecodeE4Token(ulong[] Tokens)
         {
@@ -2183,9 +2185,9 @@ namespace RalleRex.Common.UTRN
             t.TxnNo = Convert.ToUInt32((Convert.ToUInt64(Tokens[0]) >> 0) & ((1 << 10) - 1));
             Tokens[0] = Tokens[0] >> 10;
             Tokens[0] = Tokens[0] >> 24;
-            t.ExpiryTime = Convert.ToByte((Convert.ToUInt64(Tokens[0]) >> 0) & ((1 << 1) - 1));
+            t.ExpiryTime = Convert.ToUInt32((Convert.ToUInt64(Tokens[0]) >> 0) & ((1 << 14) - 1));
             Tokens[0] = Tokens[0] >> 14;
-            t.ValidityInMin = Convert.ToByte((Convert.ToUInt64(Tokens[0]) >> 0) & ((1 << 1) - 1));
+            t.ValidityInMin = Convert.ToUInt32((Convert.ToUInt64(Tokens[0]) >> 0) & ((1 << 6) - 1));
             Tokens[0] = Tokens[0] >> 6;
             t.TestModeState = Convert.ToByte((Convert.ToUInt64(Tokens[0]) >> 0) & ((1 << 1) - 1));
             Tokens[0] = Tokens[0] >> 1;

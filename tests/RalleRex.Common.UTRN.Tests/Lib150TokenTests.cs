@@ -66,6 +66,25 @@ namespace RalleRex.Common.UTRN.Tests
         }
 
         [Fact]
+        public void TestModeTokenDecodesBackToTheRequest()
+        {
+            var request = new Lib150TariffE4CodeRequest
+            {
+                Lib150TokenRequestType = Lib150TokenRequestType.TariffE4, TxnType = (byte)Lib150TokenRequestType.TariffE4,
+                MeterNo = "1234", TxnNo = 7, ExpiryTime = 300, ValidityInMin = 30, TestModeState = 1, Previleges = 1,
+                PerformLib150Authentication = false, PerformEncryption = false,
+            };
+            string raw;
+            byte[] tokenBytes;
+            Assert.Equal(ResultCode.Success, new Lib150TokenGenerationController().GenerateLib150VendCode(request, out raw, out tokenBytes).Result);
+
+            // Its class code is its request type's number, 17, written as the decoder's other two-digit codes are.
+            var decoded = (Lib150TariffE4CodeRequest)new Lib150TokenDecodeController().Decoder("1708" + raw);
+            Assert.Equal(new object[] { 7u, 300u, 30u, (byte)1, (byte)1 },
+                         new object[] { decoded.TxnNo, decoded.ExpiryTime, decoded.ValidityInMin, decoded.TestModeState, decoded.Previleges });
+        }
+
+        [Fact]
         public void TokenWithAFourByteTailDecryptsBackToTheRawBlocks()
         {
             // 80 bits: one 62-bit block and an 18-bit tail, sent as 20 + 10 digits.
