@@ -3493,14 +3493,13 @@ namespace PTransducer
             HexStr += CommonFunction.GetV41CRC(CommonFunction.StringToByteArray(HexStr)).ToString("X4");
             revBytes = CommonFunction.StringToByteArray(HexStr);
 
-            try
+            // The static lock covers flush, send, wait and read, so commands from several instances
+            // or threads never interleave their bytes on the wire, and each reply is read by the
+            // command that asked for it.
+            lock (_object)
             {
-                // The static lock covers only flush and send, so commands from several instances
-                // or threads never interleave their bytes on the wire. The wait and the read below
-                // run outside the lock.
-                lock (_object)
+                try
                 {
-
                     if (!(_serialConnection is null))
                     {
                         string[] ports = SerialPort.GetPortNames();
@@ -3525,50 +3524,49 @@ namespace PTransducer
                         return "";
                     }
                 }
-
-            }
-            catch (Exception ex)
-            {
-                _error = Enum_ErrorCode.WriteUnsuccessful;
-                FileLogger.WriteLog("WriteUnsuccessful");
-                return "";
-            }
-            FileLogger.WriteLog("Command send: " + HexStr);
-
-            // Wait till the reply received
-            WaitforReceiving();
-            try
-            {
-                // The buffer is resized to exactly BytesAvailable, so only what has arrived by the
-                // end of the wait is read. A reply still arriving later is cut short and then
-                // fails the CRC check.
-                Array.Resize<byte>(ref revBytes, 0);
-
-                if (!(_serialConnection is null))
+                catch (Exception ex)
                 {
-                    Array.Resize<byte>(ref revBytes, _serialConnection.BytesAvailable);
-                    FileLogger.WriteLog("SerialConnection bytes available: " + _serialConnection.BytesAvailable);
-                    Array.Clear(revBytes, 0, revBytes.Length);
-
-                    string[] ports = SerialPort.GetPortNames();
-                    if (ports.Contains(_serialConnection.PortName))
-                    {
-                        _serialConnection.Read(revBytes, 0, revBytes.Length);
-                    }
+                    _error = Enum_ErrorCode.WriteUnsuccessful;
+                    FileLogger.WriteLog("WriteUnsuccessful");
+                    return "";
                 }
-                else
+                FileLogger.WriteLog("Command send: " + HexStr);
+
+                // Wait till the reply received
+                WaitforReceiving();
+                try
+                {
+                    // The buffer is resized to exactly BytesAvailable, so only what has arrived by the
+                    // end of the wait is read. A reply still arriving later is cut short and then
+                    // fails the CRC check.
+                    Array.Resize<byte>(ref revBytes, 0);
+
+                    if (!(_serialConnection is null))
+                    {
+                        Array.Resize<byte>(ref revBytes, _serialConnection.BytesAvailable);
+                        FileLogger.WriteLog("SerialConnection bytes available: " + _serialConnection.BytesAvailable);
+                        Array.Clear(revBytes, 0, revBytes.Length);
+
+                        string[] ports = SerialPort.GetPortNames();
+                        if (ports.Contains(_serialConnection.PortName))
+                        {
+                            _serialConnection.Read(revBytes, 0, revBytes.Length);
+                        }
+                    }
+                    else
+                    {
+                        _error = Enum_ErrorCode.ReadUnsuccessful;
+                        FileLogger.WriteLog("ReadUnsuccessful");
+                        return "";
+                    }
+
+                }
+                catch (Exception ex)
                 {
                     _error = Enum_ErrorCode.ReadUnsuccessful;
                     FileLogger.WriteLog("ReadUnsuccessful");
                     return "";
                 }
-
-            }
-            catch (Exception ex)
-            {
-                _error = Enum_ErrorCode.ReadUnsuccessful;
-                FileLogger.WriteLog("ReadUnsuccessful");
-                return "";
             }
 
             string CheckForEmptyString = CommonFunction.ByteArrayToString(revBytes);
