@@ -66,6 +66,33 @@ namespace IxraRen.Tests
         }
 
         [Fact]
+        public void StoredMDCChannelIsKeptOnLoad()
+        {
+            int stored = 0;
+            PanelMeterFrame panelMeterFrame = IxraRenFolder.AddMeter(12, "PROMETER 100", controller =>
+            {
+                Cfg_EnergyData energy = controller.FObjConfigurationData.FObjEnergyData;
+                energy.FObjOptions.FIsMDCSupported = true;
+                energy.FObjOptions.FIsMDCConfigured = true;
+                energy.FMDCLimitRange = new LimitRecord { FMin = 1, FMax = 100 };
+                stored = controller.FObjConfigurationData.FObjEnergySnapData.FObjListParameters[1].FParameterCode;
+                energy.FMDCEnergyChannelIndex = stored;
+            });
+            EnergyDefintionFrame frame = panelMeterFrame.GetChildPlugIns().OfType<ConfigFrame>().Single().GetChildPlugIns().OfType<EnergyDefintionFrame>().Single();
+            frame.UpdateProgressStatus += code => { };
+            frame.UpdateMeterStatusDetail += text => { };
+            using (Form form = new Form())
+            {
+                form.Controls.Add(frame);
+                form.Show();
+                Application.DoEvents();
+
+                Assert.Equal(stored, Data.FObjEnergyData.FMDCEnergyChannelIndex);
+                Assert.Equal(stored, ((Cfg_Parameters)Find<ComboBox>(frame, "cmbbxMDcEnergy").SelectedItem).FParameterCode);
+            }
+        }
+
+        [Fact]
         public void EventIsAddedOnlyWithAnOutput()
         {
             using (Form form = new Form())

@@ -1414,9 +1414,6 @@ namespace IxraRen.Frames.Config
         /// </summary>
         internal void SetUpValuesMDC()
         {
-            // Setting Checked raises chkbxConfigureMDC_CheckedChanged when the value changes. That
-            // handler writes FIsMDCConfigured and toggles the MDC inputs.
-            chkbxConfigureMDC.Checked = _panelMeter.FObjController.FObjConfigurationData.FObjEnergyData.FObjOptions.FIsMDCConfigured;
             txtbxMDcLimitValue.Text = _panelMeter.FObjController.FObjConfigurationData.FObjEnergyData.FMDCLimitValue.ToString();
             // Looks for the stored channel by parameter code. If it is not found, the first entry
             // is selected, which requires a non-empty parameter list.
@@ -1429,6 +1426,10 @@ namespace IxraRen.Frames.Config
             {
                 cmbbxMDcEnergy.SelectedIndex = 0;
             }
+            // Setting Checked raises chkbxConfigureMDC_CheckedChanged when the value changes. That
+            // handler writes FIsMDCConfigured, toggles the MDC inputs and, when checked, stores the
+            // channel selected above.
+            chkbxConfigureMDC.Checked = _panelMeter.FObjController.FObjConfigurationData.FObjEnergyData.FObjOptions.FIsMDCConfigured;
             CalculateandShowMDCMaxRefPowerValue();
         }
         /// <summary>
