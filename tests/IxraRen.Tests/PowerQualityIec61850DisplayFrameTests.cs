@@ -198,6 +198,23 @@ namespace IxraRen.Tests
         }
 
         [Fact]
+        public void Iec61850UploadValidatesACidFileWithAnUpperCaseExtension()
+        {
+            PanelMeterFrame panelMeterFrame = AddMeter();
+            Data.FObjIEC61850Data = new Cfg_IEC61850Data { FObjSectionInfo = new StructSectionMaster { FStructSectionNumber = 42 }, FObjOptions = new IEC61850Options() };
+            string cidFile = Path.Combine(Folder, "upper.CID");
+            File.WriteAllText(cidFile, SampleCid);
+            IEC61850ConfigurationFrame frame = new IEC61850ConfigurationFrame(panelMeterFrame);
+            using (Form host = Show(frame))
+            {
+                Get<TextBox>(frame, "txtBxIEDIPAddress").Text = "127.0.0.1";
+                frame.GetType().GetField("strBrowseFilePath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frame, cidFile);
+
+                Assert.Equal(0, Call(frame, "ValidateBeforeUploadingFile"));
+            }
+        }
+
+        [Fact]
         public void Ieee519CurrentsOutsideTheirLimitsAreRefused()
         {
             PanelMeterFrame panelMeterFrame = AddMeter();

@@ -109,10 +109,6 @@ namespace IxraRen.Frames.Config
                 }
                 else if (ext.ToUpper().Equals(".CID"))
                 {
-                    if (ext.Equals(".CID"))
-                    {
-                        return 57;
-                    }
                     return ValidateCIDFile(strBrowseFilePath);
                 }
             }
@@ -187,7 +183,7 @@ namespace IxraRen.Frames.Config
                     Directory.CreateDirectory(aDefaultFilePath);
 
                     FileInfo aTemp = new FileInfo(strBrowseFilePath);
-                    aTemp.CopyTo(string.Format("{0}{1}{2}", aDefaultFilePath, ResourceFile.Rx_IEC61850.RS_NewSCLFileName, aTemp.Extension), true);
+                    aTemp.CopyTo(string.Format("{0}{1}{2}", aDefaultFilePath, ResourceFile.Rx_IEC61850.RS_NewSCLFileName, aTemp.Extension.ToLower()), true);
                     retValue = UploadSCLFiletoFTP();
                 }
             }
