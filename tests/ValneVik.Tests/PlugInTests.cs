@@ -151,6 +151,27 @@ namespace ValneVik.Tests
             }
         }
 
+        [Fact]
+        public void AnalogueOutputPageGivesTheLinePairPhaseAnglesTheirOwnQuantities()
+        {
+            MainFrame mainFrame = AddPlugIn(new TreeView());
+            TransducerFrame transducerFrame = new TransducerFrame(1, mainFrame);
+            transducerFrame.Transducer.InputConfig.MeasuringMethod = MeasuringMethod.TwoElementAsymetricalD;
+            AnalogueOutputConfigFrame page = ((AnalogueOutputsConfigFrame)transducerFrame.GetChildPlugIns()[0].GetChildPlugIns()[1]).AnalogueFrame1;
+            Invoke(page, "UpdateParameters");
+
+            // Phase angle voltage offers L1-L2, L2-L3 and L3-L1 on a three-wire system.
+            ComboBox quantityCbo = Field<ComboBox>(page, "quantityCbo");
+            quantityCbo.SelectedIndex = quantityCbo.Items.Cast<object>().ToList().FindIndex(item => item.ToString() == "Phase angle voltage");
+            ComboBox phaseCbo = Field<ComboBox>(page, "phaseCbo");
+            PropertyInfo selected = page.GetType().GetProperty("SelectedQuantity", BindingFlags.Instance | BindingFlags.NonPublic);
+            AnalogueOutputQuantity[] quantities = Enumerable.Range(0, phaseCbo.Items.Count)
+                .Select(i => { phaseCbo.SelectedIndex = i; return (AnalogueOutputQuantity)selected.GetValue(page); }).ToArray();
+
+            Assert.Equal(new[] { AnalogueOutputQuantity.PhaseAngleVoltageL1L2, AnalogueOutputQuantity.PhaseAngleVoltageL2L3,
+                AnalogueOutputQuantity.PhaseAngleVoltageL3L1 }, quantities);
+        }
+
         /// <summary>The text a PDF shows, without spaces: its strings of glyph numbers read through the fonts' ToUnicode maps.</summary>
         private static string PdfText(string file)
         {

@@ -186,11 +186,11 @@ namespace ValneVik.Common
                         _measureType.Add(new MeasureTypeHelper(quantity, MeasurementPhase.L3));
                     }
                     if (MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupH))
-                        _measureType.Add(new MeasureTypeHelper(quantity++, MeasurementPhase.L1L2));
+                        _measureType.Add(new MeasureTypeHelper(AnalogueOutputQuantity.PhaseAngleVoltageL1L2, MeasurementPhase.L1L2));
                     if (MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupI))
-                        _measureType.Add(new MeasureTypeHelper(quantity++, MeasurementPhase.L2L3));
+                        _measureType.Add(new MeasureTypeHelper(AnalogueOutputQuantity.PhaseAngleVoltageL2L3, MeasurementPhase.L2L3));
                     if (MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupJ))
-                        _measureType.Add(new MeasureTypeHelper(quantity, MeasurementPhase.L3L1));
+                        _measureType.Add(new MeasureTypeHelper(AnalogueOutputQuantity.PhaseAngleVoltageL3L1, MeasurementPhase.L3L1));
                     break;
                 case AnalogueOutputQuantity.THDVoltageL1N:
                     if (MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupB))
