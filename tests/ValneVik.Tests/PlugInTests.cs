@@ -172,6 +172,29 @@ namespace ValneVik.Tests
                 AnalogueOutputQuantity.PhaseAngleVoltageL3L1 }, quantities);
         }
 
+        [Fact]
+        public void InputPageTellsOfRescaledOutputsOnlyForASystemChange()
+        {
+            MainFrame mainFrame = AddPlugIn(new TreeView());
+            mainFrame.ContextMenuStripItem.Items[0].PerformClick();
+            ((TransducerFrame)mainFrame.treeNode.Nodes[0].Tag).Transducer.DigitalOutputConfig.DigitalOutput[0].Function = DigitalOutputType.EnergyPulse;
+            InputConfigFrame page = (InputConfigFrame)mainFrame.treeNode.Nodes[0].Nodes[0].Nodes[0].Tag;
+            Invoke(page, "UpdateParameters");
+            List<Form> shown = new List<Form>();
+
+            // The integration time alone leaves the pulse output as it is.
+            Field<TextBox>(page, "integrationTimeUtb").Text = "30";
+            CloseDialogs(() => Invoke(page, "applyBtn_Click", null, EventArgs.Empty), shown.Add);
+            Assert.Empty(shown);
+
+            // A new measuring method, then a new current transformer, rescale it, and each tells so.
+            Field<ComboBox>(page, "systemConfigurationCbo").SelectedIndex = 1;
+            CloseDialogs(() => Invoke(page, "applyBtn_Click", null, EventArgs.Empty), shown.Add);
+            Field<TextBox>(page, "currentPriEdt").Text = "100";
+            CloseDialogs(() => Invoke(page, "applyBtn_Click", null, EventArgs.Empty), shown.Add);
+            Assert.Equal(2, shown.Count);
+        }
+
         /// <summary>The text a PDF shows, without spaces: its strings of glyph numbers read through the fonts' ToUnicode maps.</summary>
         private static string PdfText(string file)
         {

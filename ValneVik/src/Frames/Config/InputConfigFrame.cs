@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using Evnevio.EvviFen;
 using Evnevio.EvviFen.Common;
@@ -878,10 +879,10 @@ namespace ValneVik.Frames.Config
             if (!IsDirty)
                 return;
 
-            _systemConfigurationChanged = !Config.VoltagePrimary.Equals(voltagePriEdt.Value * 1000) ||
-                                          !Config.VoltageSecondary.Equals(voltageSecEdt.Value) ||
-                                          !Config.CurrentPrimary.Equals(currentPriEdt.Value) ||
-                                          !Config.CurrentSecondary.Equals(currentSecEdt.Value) ||
+            _systemConfigurationChanged = !Config.VoltagePrimary.SequenceEqual(new[] { voltagePriEdt.Value * 1000, voltagePriEdt2.Value * 1000, voltagePriEdt3.Value * 1000 }) ||
+                                          !Config.VoltageSecondary.SequenceEqual(new[] { voltageSecEdt.Value, voltageSecEdt2.Value, voltageSecEdt3.Value }) ||
+                                          !Config.CurrentPrimary.SequenceEqual(new[] { currentPriEdt.Value, currentPriEdt2.Value, currentPriEdt3.Value }) ||
+                                          !Config.CurrentSecondary.SequenceEqual(new[] { currentSecEdt.Value, currentSecEdt2.Value, currentSecEdt3.Value }) ||
                                           !Config.MeasuringMethod.Equals(GetSelectedMeasuringMethod(systemConfigurationCbo.SelectedIndex, couplingCbo.SelectedIndex));
             // Only a change in ratios or method marks the system configuration as changed. A
             // change in integration time alone still makes the frame dirty, but does not trigger
@@ -907,6 +908,10 @@ namespace ValneVik.Frames.Config
             Evnevio.Components.Common.FloatTextBox[] cp = { currentPriEdt, currentPriEdt2, currentPriEdt3 };
             Evnevio.Components.Common.FloatTextBox[] cs = { currentSecEdt, currentSecEdt2, currentSecEdt3 };
 
+            // The copies into sets 1 and 2 below run CheckChanged against the method already
+            // taken, so the flag the user's edits left is kept and put back after them.
+            bool systemConfigurationChanged = _systemConfigurationChanged;
+
             // Update measuring method
             Config.MeasuringMethod = GetSelectedMeasuringMethod(systemConfigurationCbo.SelectedIndex, couplingCbo.SelectedIndex);
 
@@ -924,6 +929,7 @@ namespace ValneVik.Frames.Config
                     cs[i].Value = cs[0].Value;
                 }
             }
+            _systemConfigurationChanged = systemConfigurationChanged;
 
 
             for (int i = 0; i < 3; i++)
@@ -1219,7 +1225,9 @@ namespace ValneVik.Frames.Config
             if (_transducer.IsConnected)
                 SetInstanceParameters();
 
-            // A successful apply leaves the frame clean, so apply is disabled until the next edit.
+            // A successful apply leaves the frame clean, with no system change pending, so apply is
+            // disabled until the next edit.
+            _systemConfigurationChanged = false;
             IsDirty = false;
         }
 
