@@ -195,6 +195,31 @@ namespace ValneVik.Tests
             Assert.Equal(2, shown.Count);
         }
 
+        [Fact]
+        public void FirmwareUploadPageClearsWhenHiddenAfterAnUpload()
+        {
+            TreeView treeView = new TreeView();
+            MainFrame mainFrame = AddPlugIn(treeView);
+            mainFrame.ContextMenuStripItem.Items[0].PerformClick();
+            treeView.SelectedNode = mainFrame.treeNode.Nodes[0];
+            FirmwareUploadFrame page = Field<FirmwareUploadFrame>(mainFrame, "_firmwareUploadFrame");
+            typeof(FirmwareUploadFrame).GetField("_proTransducer", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(page, ((TransducerFrame)treeView.SelectedNode.Tag).Transducer);
+            Field<TextBox>(page, "filenameEdt").Text = "firmware.s19";
+
+            // The status dialog is closed once the upload has ended (its Close button is enabled then).
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) => Application.OpenForms.OfType<UploadStatusForm>()
+                    .Where(form => form.Status == UpLoadStatus.Finished || form.Status == UpLoadStatus.Failed).ToList().ForEach(form => form.Close());
+                timer.Start();
+                Invoke(page, "uploadFirmwareBtn_Click", null, EventArgs.Empty);
+            }
+            Invoke(page, "FirmwareUploadFrame_VisibleChanged", null, EventArgs.Empty);
+
+            Assert.Equal("...", Field<TextBox>(page, "filenameEdt").Text);
+        }
+
         /// <summary>The text a PDF shows, without spaces: its strings of glyph numbers read through the fonts' ToUnicode maps.</summary>
         private static string PdfText(string file)
         {

@@ -100,13 +100,12 @@ namespace ValneVik.Frames {
             detailedMessagesLbx.Items.Clear();
             uploadFirmwareBtn.Enabled = false;
             chooseFirmwareFileBtn.Enabled = false;
+            _upLoadStatus = UpLoadStatus.Started;
             uploadWorker.RunWorkerAsync(_proTransducer);
-            // ShowDialog blocks here until the status form is closed, so Started is set only after
-            // that. While the dialog is open, the worker's ProgressChanged events still run
-            // because the modal loop pumps messages.
+            // ShowDialog blocks here until the status form is closed. While the dialog is open,
+            // the worker's ProgressChanged events still run because the modal loop pumps messages.
             _upLoadStatusForm.ReportProgress("", UpLoadStatus.NotStarted);
             _upLoadStatusForm.ShowDialog();
-            _upLoadStatus = UpLoadStatus.Started;
         }
         
         private void applicationLoaderWorker_DoWork(object sender, DoWorkEventArgs e) {
