@@ -193,6 +193,11 @@ namespace ValneVik.Tests
             Field<TextBox>(page, "currentPriEdt").Text = "100";
             CloseDialogs(() => Invoke(page, "applyBtn_Click", null, EventArgs.Empty), shown.Add);
             Assert.Equal(2, shown.Count);
+
+            // After those, the integration time alone again tells nothing.
+            Field<TextBox>(page, "integrationTimeUtb").Text = "20";
+            CloseDialogs(() => Invoke(page, "applyBtn_Click", null, EventArgs.Empty), shown.Add);
+            Assert.Equal(2, shown.Count);
         }
 
         [Fact]
