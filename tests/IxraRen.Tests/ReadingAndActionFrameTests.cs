@@ -259,6 +259,55 @@ namespace IxraRen.Tests
             Directory.Delete(ours, true);
         }
 
+        [Fact]
+        public void RecustomizationTimeSetSendsTheClockOffsetFromTheMetersClockSeconds()
+        {
+            MeterRecustomizationFrame frame = Child<MeterRecustomizationFrame>(Child<ActionFrame>(AddMeter(12, true)));
+            Find<TextBox>(frame, "txtIPAddress").Text = "127.0.0.1";
+            // The meter's time port: the handshake's echoes, then its clock (seconds since 1988, bytes 1 to 4, with
+            // bytes 5 and 6 set) and the acknowledgement of the offset it is sent.
+            TcpListener meter = new TcpListener(IPAddress.Loopback, 33333);
+            meter.Start();
+            int expected = 0;
+            byte[] sent = new byte[9];
+            Thread serve = new Thread(() =>
+            {
+                using (TcpClient client = meter.AcceptTcpClient())
+                {
+                    NetworkStream stream = client.GetStream();
+                    byte[] request = new byte[100];
+                    foreach (byte[] reply in new[] { new byte[] { 0xFF }, new byte[] { 0xFF }, new byte[11], new byte[] { 0xC1 } })
+                    {
+                        stream.Read(request, 0, 100);
+                        stream.Write(reply, 0, reply.Length);
+                    }
+                    stream.Read(request, 0, 100);
+                    uint now = (uint)(DateTime.UtcNow - new DateTime(1988, 1, 1)).TotalSeconds;
+                    uint clock = now & 0xFFFF0000;
+                    expected = (int)(now - clock);
+                    byte[] time = { 0x88, (byte)clock, (byte)(clock >> 8), (byte)(clock >> 16), (byte)(clock >> 24), 0x12, 0x34, 0 };
+                    for (int i = 0; i < 7; i++)
+                        time[7] ^= time[i];
+                    stream.Write(time, 0, 8);
+                    stream.Read(sent, 0, 9);
+                    stream.WriteByte(0xFC);
+                }
+            }) { IsBackground = true };
+            serve.Start();
+            try
+            {
+                Assert.Equal(ConstantDeclaration.SUCCESS, typeof(MeterRecustomizationFrame).GetMethod("PerformPactTimeSet", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(frame, null));
+                serve.Join();
+            }
+            finally
+            {
+                meter.Stop();
+            }
+            Assert.Equal(0xF9, sent[0]);
+            Assert.InRange(BitConverter.ToInt32(sent, 1), expected, expected + 2);
+        }
+
         /// <summary>
         /// An FTP server on 127.0.0.1: signs in anyone, lists its names (NLST) over an active data connection (PORT), as
         /// the diagnostics frame asks for, and gives its files' sizes and contents (SIZE, RETR) over a passive one (PASV).

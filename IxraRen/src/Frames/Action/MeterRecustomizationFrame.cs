@@ -1184,7 +1184,7 @@ namespace IxraRen.Frames.Action
 
             try
             {
-                uint rawMeterTimeDate;
+                ulong rawMeterTimeDate;
                 byte[] data = new Byte[100];
                 byte[] buffer = new Byte[100];
 
@@ -1240,22 +1240,22 @@ namespace IxraRen.Frames.Action
                 if (checksum != buffer[7])
                     return 1;
 
-                // The clock value is built little-endian from bytes 1 to 4. Bytes 5 and 6 are ORed
-                // in as well, at shifts of 4 and 8, so they overlap the lower bits.
+                // The clock value is built little-endian from bytes 1 to 6. Bytes 5 and 6 lie above
+                // the 32 bits of the offset sent back, so they do not change it.
                 rawMeterTimeDate = 0;
                 rawMeterTimeDate |= buffer[1];
                 rawMeterTimeDate |= (uint)(buffer[2] << 8);
                 rawMeterTimeDate |= (uint)(buffer[3] << 16);
                 rawMeterTimeDate |= (uint)(buffer[4] << 24);
-                rawMeterTimeDate |= (uint)(buffer[5] << 4);
-                rawMeterTimeDate |= (uint)(buffer[6] << 8);
+                rawMeterTimeDate |= (ulong)buffer[5] << 32;
+                rawMeterTimeDate |= (ulong)buffer[6] << 40;
 
                 // The meter clock counts seconds since 1 January 1988, and the PC side uses UTC.
                 // For example, 2000-01-01 00:00 UTC gives 4383 days × 86400 = 378,691,200.
                 uint newRawMeterTimeDate = (uint)(DateTime.UtcNow - new DateTime(1988, 01, 01)).TotalSeconds;
                 // The meter is sent the difference between the two clocks, not an absolute time. A
                 // positive offset means the meter is behind. Casting to int keeps the sign even
-                // though both operands are uint.
+                // though both operands are unsigned.
                 int offset = (int)(newRawMeterTimeDate - rawMeterTimeDate);
 
                 data[0] = (byte)'\xF9';
