@@ -182,5 +182,57 @@ namespace IxraRen.Tests
                 Assert.Equal(System.Drawing.Color.Red, Find<Control>(frame, "FdgLblErrorMsg").ForeColor);
             }
         }
+
+        [Fact]
+        public void CustomComplianceLimitsAreEditedApartFromTheFixedProfileAndKept()
+        {
+            // The compliance report section as its providers give it (PROMETER 100 has none): LV chosen, no custom limits.
+            PanelMeterFrame panelMeterFrame = IxraRenFolder.AddMeter(12, "PROMETER 100");
+            Cfg_PowerQualityEN50160 report = new Cfg_PowerQualityEN50160
+            {
+                FObjSectionInfo = new StructSectionMaster(),
+                FObjListReportType = new[] { "EN50160LV", "EN50160MV", "EN50160HV", "Custom" }.Select(n => new Cfg_Parameters { FParameterName = n }).ToList(),
+                FObjReportWeekDay = new System.Collections.Generic.List<WeekDay> { new WeekDay { DayofWeek = "Monday", WeekDayCode = 1 } },
+                FObjListHarmonicRecordCustom = new System.Collections.Generic.List<HarmonicVoltage>(),
+                FObjListSupplyCharateristicsCustom = new System.Collections.Generic.List<SupplyCharateristics>(),
+                FFlickerLimit = new LimitRecord { FMin = 0, FMax = 10 },
+                PQReportEnable = 1,
+            };
+            report.FObjListReportType[0].FIsSelected = true;
+            report.FObjListHarmonicRecordLV = Enumerable.Range(2, 24).Select(o => new HarmonicVoltage { Harmonic_Order = o, Harmonic_Value = 5 }).ToList();
+            report.FObjListHarmonicRecordMV = report.FObjListHarmonicRecordLV;
+            report.FObjListHarmonicRecordHV = report.FObjListHarmonicRecordLV;
+            report.FObjListSupplyCharateristicsLV = Enumerable.Range(0, 9).Select(r => new SupplyCharateristics { AmplitudeType = "EN50160LV", Feature = "F" + r, LimitFirst = 1, LimitSecond = 2, MeasuringPeriod = 10, Acceptance = 95, MonitoringPeriod = "1 week" }).ToList();
+            report.FObjListSupplyCharateristicsMV = report.FObjListSupplyCharateristicsLV;
+            report.FObjListSupplyCharateristicsHV = report.FObjListSupplyCharateristicsLV;
+            Data.FObjEN50160 = report;
+            EN50160ReportFrame frame = new EN50160ReportFrame(panelMeterFrame);
+            frame.UpdateProgressStatus += code => { };
+            frame.UpdateMeterStatusDetail += text => { };
+            using (Form form = new Form())
+            {
+                form.Controls.Add(frame);
+                form.Show();
+                Application.DoEvents();
+                ComboBox profile = Find<ComboBox>(frame, "cmbxReportType");
+                System.Reflection.MethodInfo commit = typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+                // Custom, and its flicker limit (row 5) set to 0.9.
+                profile.SelectedIndex = 3;
+                commit.Invoke(profile, new object[] { System.EventArgs.Empty });
+                TextBox flicker = Find<TextBox>(frame, "txtMaxFrequency_5");
+                flicker.Text = "0.9";
+                typeof(Control).GetMethod("OnValidating", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(flicker, new object[] { new System.ComponentModel.CancelEventArgs() });
+                Assert.Equal(2f, report.FObjListSupplyCharateristicsLV[4].LimitSecond);
+
+                // LV again, then custom: the custom limit is still there.
+                profile.SelectedIndex = 0;
+                commit.Invoke(profile, new object[] { System.EventArgs.Empty });
+                profile.SelectedIndex = 3;
+                commit.Invoke(profile, new object[] { System.EventArgs.Empty });
+                Assert.Equal(0.9f, report.FObjListSupplyCharateristicsCustom[4].LimitSecond);
+            }
+        }
     }
 }

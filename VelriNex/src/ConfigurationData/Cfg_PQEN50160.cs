@@ -136,6 +136,15 @@ namespace VelriNex.ConfigurationData
         public int Harmonic_Order { get; set; }
 
         public float Harmonic_Value { get; set; }
+
+        /// <summary>
+        /// A new record with the same values, so a custom limit can be edited apart from the
+        /// profile it was taken from.
+        /// </summary>
+        public static HarmonicVoltage Copy(HarmonicVoltage ASource)
+        {
+            return (HarmonicVoltage)ASource.MemberwiseClone();
+        }
     }
 
     public class WeekDay
@@ -161,5 +170,13 @@ namespace VelriNex.ConfigurationData
         public float? Acceptance { get; set; }
         public string MonitoringPeriod { get; set; }
 
+        /// <summary>
+        /// A new row with the same values, so a custom limit can be edited apart from the profile
+        /// it was taken from.
+        /// </summary>
+        public static SupplyCharateristics Copy(SupplyCharateristics ASource)
+        {
+            return (SupplyCharateristics)ASource.MemberwiseClone();
+        }
     }
 }

@@ -1935,9 +1935,9 @@ namespace IxraRen.Frames.Config
                         cmbHarmoniclimit.SelectedIndex = cmbHarmoniclimit.Items.Count - 1;
                     }
 
-                    // tempcount holds the fixed profile chosen last (0 LV, 1 MV, 2 HV), so custom
-                    // starts from that profile's values. While it is still -1 no branch runs, both
-                    // lists stay null, and FilltableData leaves the table as it is.
+                    // tempcount holds the fixed profile chosen last (0 LV, 1 MV, 2 HV), so an empty
+                    // custom list starts from copies of that profile's values. While it is still -1
+                    // no branch runs, both lists stay null, and FilltableData leaves the table as it is.
                     if (tempcount == 0)
                     {
                         // An existing custom harmonic list is kept. Only when it is empty is it
@@ -1950,16 +1950,17 @@ namespace IxraRen.Frames.Config
                         }
                         else
                         {
-                            templist1 = _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListHarmonicRecordLV.Select(lq => lq).AsEnumerable().ToList();
+                            templist1 = _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListHarmonicRecordLV.Select(lq => VelriNex.ConfigurationData.HarmonicVoltage.Copy(lq)).AsEnumerable().ToList();
                             int maxOrderlimit = templist1.Max(r => r.Harmonic_Order);
                             cmbHarmoniclimit.SelectedItem = maxOrderlimit;
                         }
 
                         _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListHarmonicRecordCustom = templist1;
                         _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListReportType[3].FIsSelected = true;
-                        templist2 = _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsLV.Select(lq => lq).AsEnumerable().ToList();
-                        // The supply limits are always reseeded from the fixed profile, replacing
-                        // earlier custom limits.
+                        templist2 = (_panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsCustom.Count > 0 ? _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsCustom : _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsLV).Select(lq => VelriNex.ConfigurationData.SupplyCharateristics.Copy(lq)).AsEnumerable().ToList();
+                        // As with the harmonics, earlier custom supply limits are kept and only an
+                        // empty list is seeded from the fixed profile. Copies are taken, so editing
+                        // custom leaves the fixed profile as it is.
                         _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsCustom = templist2;
                     }
                     else if (tempcount == 1)
@@ -1972,13 +1973,13 @@ namespace IxraRen.Frames.Config
                         }
                         else
                         {
-                            templist1 = _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListHarmonicRecordMV.Select(lq => lq).AsEnumerable().ToList();
+                            templist1 = _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListHarmonicRecordMV.Select(lq => VelriNex.ConfigurationData.HarmonicVoltage.Copy(lq)).AsEnumerable().ToList();
                             int maxOrderlimit = templist1.Max(r => r.Harmonic_Order);
                             cmbHarmoniclimit.SelectedItem = maxOrderlimit;
                         }
                         _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListHarmonicRecordCustom = templist1;
                         _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListReportType[3].FIsSelected = true;
-                        templist2 = _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsMV.Select(lq => lq).AsEnumerable().ToList();
+                        templist2 = (_panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsCustom.Count > 0 ? _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsCustom : _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsMV).Select(lq => VelriNex.ConfigurationData.SupplyCharateristics.Copy(lq)).AsEnumerable().ToList();
                         _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsCustom = templist2;
                     }
                     else if (tempcount == 2)
@@ -1991,13 +1992,13 @@ namespace IxraRen.Frames.Config
                         }
                         else
                         {
-                            templist1 = _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListHarmonicRecordHV.Select(lq => lq).AsEnumerable().ToList();
+                            templist1 = _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListHarmonicRecordHV.Select(lq => VelriNex.ConfigurationData.HarmonicVoltage.Copy(lq)).AsEnumerable().ToList();
                             int maxOrderlimit = templist1.Max(r => r.Harmonic_Order);
                             cmbHarmoniclimit.SelectedItem = maxOrderlimit;
                         }
                         _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListHarmonicRecordCustom = templist1;
                         _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListReportType[3].FIsSelected = true;
-                        templist2 = _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsHV.Select(lq => lq).AsEnumerable().ToList();
+                        templist2 = (_panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsCustom.Count > 0 ? _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsCustom : _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsHV).Select(lq => VelriNex.ConfigurationData.SupplyCharateristics.Copy(lq)).AsEnumerable().ToList();
                         _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsCustom = templist2;
                     }
 
@@ -2048,7 +2049,7 @@ namespace IxraRen.Frames.Config
                 List<VelriNex.ConfigurationData.HarmonicVoltage> templist1 = null;
                 // The trimmed list always starts from a fresh copy of the LV records, never from
                 // the current custom list.
-                templist1 = _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListHarmonicRecordLV.Select(lq => lq).AsEnumerable().ToList();
+                templist1 = _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListHarmonicRecordLV.Select(lq => VelriNex.ConfigurationData.HarmonicVoltage.Copy(lq)).AsEnumerable().ToList();
                
                     // The item list is filled with the integers 2 to 25, so the cast to int holds
                     // while an item is selected.
