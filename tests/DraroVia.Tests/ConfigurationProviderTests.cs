@@ -74,6 +74,26 @@ namespace DraroVia.Tests
         }
 
         [Fact]
+        public void EachChannelTakesTheBaudRateRowMarkedWithItsOwnKey()
+        {
+            // Rows as in Tb_BaudRateDetail, channel C's default (marked 3) listed first.
+            var table = new System.Data.DataTable();
+            foreach (string column in new[] { "DefaultBehaviour", "BaudRateCode", "ChannelTypeSupported", "SubOptionKey" })
+                table.Columns.Add(column, typeof(int));
+            table.Columns.Add("BaudRate", typeof(string));
+            table.Rows.Add(3, 1, 7, 3, "9600");
+            table.Rows.Add(1, 2, 7, 1, "19200");
+            table.Rows.Add(2, 3, 7, 2, "38400");
+            var ds = new System.Data.DataSet();
+            ds.Tables.Add(table);
+            var cfg = new Cfg_ConfigurationData { FObjGCommsData = new Cfg_GCommsData() };
+
+            ((DraroVia.Interface.IConfigurationProvider)new DraroVia.ConfigurationProvider.GCommsBaudRateProvider()).FetchParameters(ds, cfg);
+            Assert.Equal(new[] { "19200", "38400", "9600" },
+                new[] { cfg.FObjGCommsData.FBaudRateChnA, cfg.FObjGCommsData.FBaudRateChnB, cfg.FObjGCommsData.FBaudRateChnC });
+        }
+
+        [Fact]
         public void AllButTheAntiTheftVariantGetTheSecondLoadSurveyLogger()
         {
             Cfg_ConfigurationProvider provider = ShippedMeter();

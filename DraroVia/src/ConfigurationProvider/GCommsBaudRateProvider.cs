@@ -42,9 +42,8 @@ namespace DraroVia.ConfigurationProvider
         {
             try
             {
-                // Channel codes 1, 2 and 3 are tested as masks against DefaultBehaviour. Code 3
-                // needs both bits 1 and 2, so a row marked 3 can also become the default for
-                // channels A and B.
+                // Channel codes 1, 2 and 3 are the channels' sub-option keys; a row is a
+                // channel's default when its DefaultBehaviour equals that key.
                 AObjCfgData.FObjGCommsData.FBaudRateChnA = ChannelDefaultValue(AObjCfgData, 1);
                 AObjCfgData.FObjGCommsData.FBaudRateChnB = ChannelDefaultValue(AObjCfgData, 2);
                 AObjCfgData.FObjGCommsData.FBaudRateChnC = ChannelDefaultValue(AObjCfgData, 3);
@@ -56,8 +55,8 @@ namespace DraroVia.ConfigurationProvider
         }
 
         /// <summary>
-        /// Returns the name of the first row whose DefaultBehaviour contains every bit in Code, in
-        /// table order. If there is no such row, First throws, the error is logged and an empty
+        /// Returns the name of the first row whose DefaultBehaviour equals Code, in table order.
+        /// If there is no such row, First throws, the error is logged and an empty
         /// string is returned.
         /// </summary>
         private string ChannelDefaultValue(Cfg_ConfigurationData AObjCfgData, int Code)
@@ -65,7 +64,7 @@ namespace DraroVia.ConfigurationProvider
             string name = "";
             try
             {
-                name = AObjCfgData.FObjGCommsData.FObjListBaudRate.Where(q => (q.FDefaultBehaviour & Code) == Code).Select(q => q.FParameterName).First();
+                name = AObjCfgData.FObjGCommsData.FObjListBaudRate.Where(q => q.FDefaultBehaviour == Code).Select(q => q.FParameterName).First();
             }
             catch (Exception Ex)
             {
