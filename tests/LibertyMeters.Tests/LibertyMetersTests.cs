@@ -349,6 +349,22 @@ namespace LibertyMeters.Tests
         }
 
         [Fact]
+        public void KeyListAfterAnEmptyKeyGoesToTheLineItsIndexNames()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15017");
+            Validate(host, meter);
+            // Key 0's list emptied; key 1 keeps its default display.
+            Set(Get(Get(Data(Key), "DisplayConfig"), "displayOneachKey"), "K0DispCount", (ushort)0);
+            string file = Path.Combine(TempFolder("EmptyKey"), "CFG15017.J2D");
+            Assert.Equal(0, host.Main.SaveConfigurationFile(file, Key));
+            // Key 1's count goes to the line its index value names, in the table at adsCfgCycles (0x001500), two bytes a line.
+            string[] lines = File.ReadAllLines(file);
+            int line = Convert.ToInt32(lines[Array.IndexOf(lines, ";(Key 1 Display Index)") + 1].Split(' ')[1], 16);
+            Assert.Equal((0x1500 + 2 * line).ToString("X6"), lines[Array.IndexOf(lines, ";(KEY 1 display)") + 1].Split(' ')[0]);
+        }
+
+        [Fact]
         public void EnergyDefinitionListsEveryTariffSetsEnergyAfterALoad()
         {
             // The tariff export with a second set: the first set's tariff under another code, on the second active energy.

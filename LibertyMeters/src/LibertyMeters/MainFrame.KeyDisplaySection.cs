@@ -293,11 +293,10 @@ namespace LibertyMeters
                 }
             }
             // Tracks the line where the next key's list begins. It starts where key 0's index
-            // value said it would, 12 + AutokeyDispCount. It only advances for keys with a nonzero
-            // count.
+            // value said it would, 12 + AutokeyDispCount, and advances as the index values do.
             int start = 12 + display.displayOneachKey.AutokeyDispCount;
-            // A key with no displays writes nothing at all, not even its comment line. Its start
-            // value is also left unchanged for the next key.
+            // A key with no displays writes nothing at all, not even its comment line, but start
+            // still steps past the count line its index value keeps for it.
             if (display.displayOneachKey.K0DispCount > 0)
             {
                 outputStrList.Add(";(KEY 0 display)");
@@ -330,11 +329,10 @@ namespace LibertyMeters
                         xmlTextWriter.WriteEndElement();    //End of TagName for  KEY0Display
                     }
                 }
-                // This steps past the count line and the entries. Example: start 15 with 2
-                // displays gives 18, which matches key 1's index value when every earlier key has
-                // a nonzero count.
-                start = start + 1 + display.displayOneachKey.K0DispCount;
             }
+            // This steps past the count line and the entries, the count line even when key 0 has
+            // no displays, as key 1's index value does. Example: start 15 with 2 displays gives 18.
+            start = start + 1 + display.displayOneachKey.K0DispCount;
 
             // Same layout as key 0, beginning at the running start line.
             if (display.displayOneachKey.K1DispCount > 0)
@@ -369,9 +367,9 @@ namespace LibertyMeters
                         xmlTextWriter.WriteEndElement();    //End of TagName for  KEY1Display
                     }
                 }
-                // Advances past key 1's count line and entries.
-                start = start + 1 + display.displayOneachKey.K1DispCount;
             }
+            // Advances past key 1's count line and entries.
+            start = start + 1 + display.displayOneachKey.K1DispCount;
 
             // Same layout as key 0, beginning at the running start line.
             if (display.displayOneachKey.K2DispCount > 0)
@@ -404,9 +402,9 @@ namespace LibertyMeters
                         xmlTextWriter.WriteEndElement();    //End of TagName for  KEY2Display
                     }
                 }
-                // Advances past key 2's count line and entries.
-                start = start + 1 + display.displayOneachKey.K2DispCount;
             }
+            // Advances past key 2's count line and entries.
+            start = start + 1 + display.displayOneachKey.K2DispCount;
 
             // Same layout as key 0, beginning at the running start line.
             if (display.displayOneachKey.K3DispCount > 0)
@@ -439,9 +437,9 @@ namespace LibertyMeters
                         xmlTextWriter.WriteEndElement();    //End of TagName for  KEY3Display
                     }
                 }
-                // Advances past key 3's count line and entries.
-                start = start + 1 + display.displayOneachKey.K3DispCount;
             }
+            // Advances past key 3's count line and entries.
+            start = start + 1 + display.displayOneachKey.K3DispCount;
 
             // Same layout as key 0, beginning at the running start line.
             if (display.displayOneachKey.K4DispCount > 0)
@@ -474,9 +472,9 @@ namespace LibertyMeters
                         xmlTextWriter.WriteEndElement();    //End of TagName for  KEY4Display
                     }
                 }
-                // Advances past key 4's count line and entries.
-                start = start + 1 + display.displayOneachKey.K4DispCount;
             }
+            // Advances past key 4's count line and entries.
+            start = start + 1 + display.displayOneachKey.K4DispCount;
 
             // Same layout as key 0, beginning at the running start line.
             if (display.displayOneachKey.K5DispCount > 0)
@@ -509,9 +507,9 @@ namespace LibertyMeters
                         xmlTextWriter.WriteEndElement();    //End of TagName for  KEY5Display
                     }
                 }
-                // Advances past key 5's count line and entries.
-                start = start + 1 + display.displayOneachKey.K5DispCount;
             }
+            // Advances past key 5's count line and entries.
+            start = start + 1 + display.displayOneachKey.K5DispCount;
 
             // Same layout as key 0, beginning at the running start line.
             if (display.displayOneachKey.K6DispCount > 0)
@@ -544,9 +542,9 @@ namespace LibertyMeters
                         xmlTextWriter.WriteEndElement();    //End of TagName for  KEY6Display
                     }
                 }
-                // Advances past key 6's count line and entries.
-                start = start + 1 + display.displayOneachKey.K6DispCount;
             }
+            // Advances past key 6's count line and entries.
+            start = start + 1 + display.displayOneachKey.K6DispCount;
 
             // Same layout as key 0, beginning at the running start line.
             if (display.displayOneachKey.K7DispCount > 0)
@@ -579,9 +577,9 @@ namespace LibertyMeters
                         xmlTextWriter.WriteEndElement();    //End of TagName for  KEY7Display
                     }
                 }
-                // Advances past key 7's count line and entries.
-                start = start + 1 + display.displayOneachKey.K7DispCount;
             }
+            // Advances past key 7's count line and entries.
+            start = start + 1 + display.displayOneachKey.K7DispCount;
 
             // Same layout as key 0, beginning at the running start line.
             if (display.displayOneachKey.K8DispCount > 0)
@@ -614,9 +612,9 @@ namespace LibertyMeters
                         xmlTextWriter.WriteEndElement();    //End of TagName for  KEY8Display
                     }
                 }
-                // Advances past key 8's count line and entries.
-                start = start + 1 + display.displayOneachKey.K8DispCount;
             }
+            // Advances past key 8's count line and entries.
+            start = start + 1 + display.displayOneachKey.K8DispCount;
 
             // Same layout as key 0. Key 9 is the last list in the table.
             if (display.displayOneachKey.K9DispCount > 0)
