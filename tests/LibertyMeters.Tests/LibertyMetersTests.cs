@@ -442,6 +442,24 @@ namespace LibertyMeters.Tests
             Assert.Contains("LoadSurveyLoggingInstantaneousParameterPhaseVoltageLoadSurveyLoggingEnergyParameter", text);
         }
 
+        [Fact]
+        public void DisplaysReportThatCannotBeWrittenShowsThePdfError()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15018");
+            Validate(host, meter);
+            // The display images are looked for beside the program's folder; beside the test host there are none.
+            string images = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Application.ExecutablePath)), "LibertyMeters", "Images", "DisplayImages");
+            Assert.False(Directory.Exists(images));
+            string report = Path.Combine(TempFolder("Displays"), "CFG15018");
+            using (var dialogs = new Dialogs())
+            {
+                host.Main.DisplayImagesInPDF(report);
+                Assert.Equal(new[] { Text("PDFerror") }, dialogs.Messages);
+            }
+            Assert.False(File.Exists(report + "_Displays.PDF"));
+        }
+
         /// <summary>The text a PDF shows: its strings of glyph numbers (&lt;0026...&gt; Tj) read through the fonts' ToUnicode maps.</summary>
         static string PdfText(string file)
         {

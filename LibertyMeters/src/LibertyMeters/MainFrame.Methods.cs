@@ -294,12 +294,13 @@ namespace LibertyMeters
 
                 AddPageNumber(fname + "_TempDisplays.PDF", fname + "_Displays.PDF");
                 // The temporary file is removed only after numbering succeeds; any earlier
-                // exception is swallowed and leaves it behind.
+                // exception leaves it behind and is shown as the PDF error, except in auto-save.
                 File.Delete(fname + "_TempDisplays.PDF");
             }
             catch (Exception)
             {
-
+                if (IsAutoSave == false)
+                    MessageBox.Show(Properties.Resources.PDFerror.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
