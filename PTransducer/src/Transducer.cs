@@ -440,7 +440,7 @@ namespace PTransducer
         public bool IsValidConfiguration()
         {
             // ret &= false is used throughout so that every rule is evaluated and one failure
-            // keeps the result false. One case further down returns immediately instead.
+            // keeps the result false.
             bool ret = true;
             Error = Enum_ErrorCode.None;
 
@@ -761,6 +761,9 @@ namespace PTransducer
                 else if (_generalConfig.FunctionType == Enum_FunctionType.DCCurrent &&
                     (_inputOutputConfig.AnalogueOutput[i].OutputMeasurand == Enum_Measurand.DCCurrent ||
                     _inputOutputConfig.AnalogueOutput[i].OutputMeasurand == Enum_Measurand.RemoteControl)) { }
+                else if (_generalConfig.FunctionType == Enum_FunctionType.Resistance &&
+                    (_inputOutputConfig.AnalogueOutput[i].OutputMeasurand == Enum_Measurand.Resistance ||
+                    _inputOutputConfig.AnalogueOutput[i].OutputMeasurand == Enum_Measurand.RemoteControl)) { }
                 else if (_generalConfig.FunctionType == Enum_FunctionType.ActivePower &&
                     (_inputOutputConfig.AnalogueOutput[i].OutputMeasurand == Enum_Measurand.ActivePower ||
                     _inputOutputConfig.AnalogueOutput[i].OutputMeasurand == Enum_Measurand.RemoteControl)) { }
@@ -1055,10 +1058,8 @@ namespace PTransducer
 
                             switch ((int)_inputOutputConfig.AnalogueOutput[i].OutputMaxValue)
                             {
-                                // This case returns at once, so the checks for later outputs and
-                                // for remote control values are not evaluated once it is reached.
-                                case (int)Enum_OutputRangeValue.one: return (_generalConfig.MeasurementAccuracy == Enum_MeasurementAccuracy.class1 ||
-                                                                              _generalConfig.MeasurementAccuracy == Enum_MeasurementAccuracy.classOpen) ? true : false;
+                                case (int)Enum_OutputRangeValue.one: ret &= (_generalConfig.MeasurementAccuracy == Enum_MeasurementAccuracy.class1 ||
+                                                                              _generalConfig.MeasurementAccuracy == Enum_MeasurementAccuracy.classOpen); break;
 
                                 case (int)Enum_OutputRangeValue.two: ret &= (_generalConfig.MeasurementAccuracy == Enum_MeasurementAccuracy.class1 ||
                                                                               _generalConfig.MeasurementAccuracy == Enum_MeasurementAccuracy.Pt5 ||

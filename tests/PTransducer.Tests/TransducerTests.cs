@@ -83,6 +83,32 @@ namespace PTransducer.Tests
         }
 
         [Fact]
+        public void AResistanceUnitWithOneMilliampereOutputsIsStillCheckedForItsOtherRules()
+        {
+            // Resistance (PT1, hardware 4), current outputs, class 1.0, resistance function; 4-wire PT100.
+            Transducer transducer = new Transducer();
+            transducer.ItemCode = "PT1614110";
+            transducer.InputOutputConfig.MeasuringMethod = Enum_MeasuringMethod.FourWire;
+            transducer.InputOutputConfig.Wiring = Enum_Wiring.PT100;
+            transducer.InputOutputConfig.ResponseTime = 250;
+            foreach (AnalogueOutputs output in transducer.InputOutputConfig.AnalogueOutput)
+            {
+                output.OutputMeasurand = Enum_Measurand.Resistance;
+                output.LineParameter = Enum_LineParameter.Resistance;
+                output.InputMaxValue = 100;
+                output.InputBreakpoint = 50;
+                output.OutputMinValue = 0;
+                output.OutputMaxValue = 1;
+                output.OutputBreakpoint = 0.5;
+            }
+            Assert.True(transducer.IsValidConfiguration());
+
+            // Resistance units take 200 to 10000 ms.
+            transducer.InputOutputConfig.ResponseTime = 5;
+            Assert.False(transducer.IsValidConfiguration());
+        }
+
+        [Fact]
         public void ItemCodesDecodeAndMatchAsTheValidatorAccepts()
         {
             // Self-powered (8) three-phase (3) active power (6) is valid; with the current function (5) it is not.
