@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -98,6 +99,19 @@ namespace ConfigViewSPM.Tests
             string report = Path.Combine(_folder, "Report.pdf");
             new ConfigAutoUnitTest.AppReport.Report().PublishReport(report);
             Assert.True(new FileInfo(report).Length > 0);
+        }
+
+        [Fact]
+        public void TariffAnalysisReadsEachClassSizeUpToTheEndMarker()
+        {
+            // The header, a class of size 3 (its section number and two bytes), the end marker and padding.
+            byte[] tariff = { 1, 2, 3, 4, 5, 6, 7, 8, 0x00, 0x03, 0x05, 0xAA, 0xBB, 0xFF, 0xFF, 0xFF };
+            Color[] colours = new Color[tariff.Length];
+
+            new App_w_ViewTariff().AnalyzeE300Tariff(tariff, colours);
+
+            Assert.Equal(new[] { Color.Blue, Color.Blue, Color.Brown, Color.Black, Color.Black, Color.Violet, Color.Violet, Color.Tomato },
+                colours.Skip(8));
         }
 
         public void Dispose()

@@ -118,7 +118,7 @@ namespace ConfigAutoUnitTest.AppWorker
             UInt16 lClassSize = 0;
             while (lTarIndex < ATarArray.Count())
             {
-                lClassSize = 0;
+                lClassSize = (UInt16)((ATarArray[lTarIndex] << 8) + ATarArray[lTarIndex + 1]);
                 if (lClassSize == 0xFFFF)
                 {
                     FColorArray[lTarIndex] = Color.Violet;
