@@ -201,6 +201,32 @@ namespace ValneVik.Tests
         }
 
         [Fact]
+        public void InputPageRescalesPulseOutputsByTheFirstTransformerWhenAChannelsOwnChanges()
+        {
+            MainFrame mainFrame = AddPlugIn(new TreeView());
+            mainFrame.ContextMenuStripItem.Items[0].PerformClick();
+            var transducer = ((TransducerFrame)mainFrame.treeNode.Nodes[0].Tag).Transducer;
+            transducer.InputConfig.MeasuringMethod = MeasuringMethod.Independent;
+            // A current output on L2, ahead of a pulse output.
+            AnalogueOutputControlConfig output = transducer.AnalogueOutputConfig.AnalogueOutput[0];
+            output.Quantity = AnalogueOutputQuantity.CurrentL2;
+            output.BreakPointList = new List<BreakPoint> { new BreakPoint(0, 0), new BreakPoint(5, 0.02f) };
+            output.VirtualBreakpointMin = new BreakPoint(0, 0);
+            output.VirtualBreakpointMax = new BreakPoint(5, 0.02f);
+            transducer.DigitalOutputConfig.DigitalOutput[0].Function = DigitalOutputType.EnergyPulse;
+            transducer.DigitalOutputConfig.DigitalOutput[0].PulseConstant = 10;
+            InputConfigFrame page = (InputConfigFrame)mainFrame.treeNode.Nodes[0].Nodes[0].Nodes[0].Tag;
+            Invoke(page, "UpdateParameters");
+
+            // Only L2's current transformer changes, from 5/5 to 10/5.
+            Field<TextBox>(page, "currentPriEdt2").Text = "10";
+            CloseDialogs(() => Invoke(page, "applyBtn_Click", null, EventArgs.Empty));
+
+            Assert.Equal(10, output.BreakPointList.Max(breakPoint => breakPoint.X), 3);
+            Assert.Equal(10, transducer.DigitalOutputConfig.DigitalOutput[0].PulseConstant);
+        }
+
+        [Fact]
         public void FirmwareUploadPageClearsWhenHiddenAfterAnUpload()
         {
             TreeView treeView = new TreeView();

@@ -1035,21 +1035,23 @@ namespace ValneVik.Frames.Config
                     {
 
                         // Ratios needs to be calculated for each setting (if measuring method is Independent) 
+                        // A channel's ratio serves its own output only; later outputs and pulse constants keep set 0's.
+                        float outputCurrentRatio = currentRatio;
                         if (oldMethod == MeasuringMethod.Independent)
                         {
                             switch (aConfig.Quantity)
                             {
                                 // CT - 1
                                 case AnalogueOutputQuantity.CurrentL1:
-                                    currentRatio = Config.CurrentPrimary[0] / Config.CurrentSecondary[0] / (oldCp[0] / oldCs[0]);
+                                    outputCurrentRatio = Config.CurrentPrimary[0] / Config.CurrentSecondary[0] / (oldCp[0] / oldCs[0]);
                                     break;
                                 // CT - 2
                                 case AnalogueOutputQuantity.CurrentL2:
-                                    currentRatio = Config.CurrentPrimary[1] / Config.CurrentSecondary[1] / (oldCp[1] / oldCs[1]);
+                                    outputCurrentRatio = Config.CurrentPrimary[1] / Config.CurrentSecondary[1] / (oldCp[1] / oldCs[1]);
                                     break;
                                 // CT - 3
                                 case AnalogueOutputQuantity.CurrentL3:
-                                    currentRatio = Config.CurrentPrimary[2] / Config.CurrentSecondary[2] / (oldCp[2] / oldCs[2]);
+                                    outputCurrentRatio = Config.CurrentPrimary[2] / Config.CurrentSecondary[2] / (oldCp[2] / oldCs[2]);
                                     break;
                             }
                         }
@@ -1119,7 +1121,7 @@ namespace ValneVik.Frames.Config
                             case AnalogueOutputQuantity.MaximumDemandCurrentL1:
                             case AnalogueOutputQuantity.MaximumDemandCurrentL2:
                             case AnalogueOutputQuantity.MaximumDemandCurrentL3:
-                                ratio = currentRatio;
+                                ratio = outputCurrentRatio;
                                 break;
                             //Calculating Breakpoint X Value if output is Voltage Base Quantity
                             case AnalogueOutputQuantity.VoltageL1N:
@@ -1212,8 +1214,8 @@ namespace ValneVik.Frames.Config
                     if (digitalOutputControlConfig.Function == DigitalOutputType.EnergyPulse)
                     {
                         // Pulse constants scale with energy, which is voltage times current. They
-                        // use the same factors as the analogue outputs, including any per-channel
-                        // currentRatio left over from the loop above.
+                        // use the factors of set 0, as the analogue outputs outside independent
+                        // measuring do.
                         digitalOutputControlConfig.PulseConstant *= currentRatio * voltageRatio;
                     }
                 }
