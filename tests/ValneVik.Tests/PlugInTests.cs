@@ -227,6 +227,25 @@ namespace ValneVik.Tests
         }
 
         [Fact]
+        public void InputPageLeavesAFrequencyOutputsRangeWhenTheCurrentTransformerChanges()
+        {
+            MainFrame mainFrame = AddPlugIn(new TreeView());
+            mainFrame.ContextMenuStripItem.Items[0].PerformClick();
+            AnalogueOutputControlConfig output = ((TransducerFrame)mainFrame.treeNode.Nodes[0].Tag).Transducer.AnalogueOutputConfig.AnalogueOutput[0];
+            output.Quantity = AnalogueOutputQuantity.Frequency;
+            output.BreakPointList = new List<BreakPoint> { new BreakPoint(48, 0), new BreakPoint(52, 0.02f) };
+            output.VirtualBreakpointMin = new BreakPoint(48, 0);
+            output.VirtualBreakpointMax = new BreakPoint(52, 0.02f);
+            InputConfigFrame page = (InputConfigFrame)mainFrame.treeNode.Nodes[0].Nodes[0].Nodes[0].Tag;
+            Invoke(page, "UpdateParameters");
+
+            Field<TextBox>(page, "currentPriEdt").Text = "10";
+            CloseDialogs(() => Invoke(page, "applyBtn_Click", null, EventArgs.Empty));
+
+            Assert.Equal(new[] { 48f, 52f }, output.BreakPointList.Select(breakPoint => (float)Math.Round(breakPoint.X, 3)).ToArray());
+        }
+
+        [Fact]
         public void FirmwareUploadPageClearsWhenHiddenAfterAnUpload()
         {
             TreeView treeView = new TreeView();

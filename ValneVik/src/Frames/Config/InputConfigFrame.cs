@@ -1021,7 +1021,7 @@ namespace ValneVik.Frames.Config
             // overwritten, or every factor comes out as 1.
             float voltageRatio = Config.VoltagePrimary[0] / Config.VoltageSecondary[0] / (oldVp[0] / oldVs[0]);
             // Power quantities scale with both transformer ratios, so this product is used for
-            // every power output and for the virtual minimum breakpoint.
+            // every power output.
             float volTimesCurrentRatio = voltageRatio * currentRatio;
 
             //Checking if Auxillary Analog has been enabled and Config is sent with no errors.
@@ -1147,7 +1147,7 @@ namespace ValneVik.Frames.Config
                             tempBreakPointList.Add(bp);
                         }
                         aConfig.VirtualBreakpointMax.X *= ratio;
-                        aConfig.VirtualBreakpointMin.X *= volTimesCurrentRatio;
+                        aConfig.VirtualBreakpointMin.X *= ratio;
 
                         aConfig.BreakPointList = new List<BreakPoint>(tempBreakPointList);
 
