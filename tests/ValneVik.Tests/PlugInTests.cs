@@ -270,6 +270,30 @@ namespace ValneVik.Tests
             Assert.Equal("...", Field<TextBox>(page, "filenameEdt").Text);
         }
 
+        [Fact]
+        public void FirmwareUploadReportsAFailureWhenTheUnitIsNotReadyForTheLoader()
+        {
+            TreeView treeView = new TreeView();
+            MainFrame mainFrame = AddPlugIn(treeView);
+            mainFrame.ContextMenuStripItem.Items[0].PerformClick();
+            FirmwareUploadFrame page = Field<FirmwareUploadFrame>(mainFrame, "_firmwareUploadFrame");
+            // A transducer that is not connected is in neither the application nor the boot loader mode.
+            typeof(FirmwareUploadFrame).GetField("_proTransducer", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(page, ((TransducerFrame)mainFrame.treeNode.Nodes[0].Tag).Transducer);
+
+            List<UpLoadStatus> ended = new List<UpLoadStatus>();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) => Application.OpenForms.OfType<UploadStatusForm>()
+                    .Where(form => form.Status == UpLoadStatus.Finished || form.Status == UpLoadStatus.Failed).ToList()
+                    .ForEach(form => { ended.Add(form.Status); form.Close(); });
+                timer.Start();
+                Invoke(page, "uploadFirmwareBtn_Click", null, EventArgs.Empty);
+            }
+
+            Assert.Equal(UpLoadStatus.Failed, Assert.Single(ended));
+        }
+
         /// <summary>The text a PDF shows, without spaces: its strings of glyph numbers read through the fonts' ToUnicode maps.</summary>
         private static string PdfText(string file)
         {

@@ -224,8 +224,8 @@ namespace ValneVik.Frames {
                 //reset the firmware to clear internal data
                 bool success = false;
                 // An offline unit is first put into its bootloader. An online unit is assumed to
-                // be ready for the loader already. In any other mode, success stays false, nothing
-                // is sent, and the worker still goes on to reconnect in the finally block.
+                // be ready for the loader already. In any other mode, or when the bootloader is not
+                // entered, success stays false, nothing is sent and the upload is reported failed.
                 if (transducer.ConnectionMode == ConnectionMode.ApplicationMode) {
                     uploadWorker.ReportProgress(-1, messagesSL.Items[0]);
                     success = transducer.EnterBootloader().Success();
@@ -365,11 +365,15 @@ namespace ValneVik.Frames {
                         }
                     }
                 }
+                else {
+                    e.Cancel = true;
+                    _errorMessage = Resources.ConnectionVerificationMessage;
+                }
             }
             catch (TimeoutException exception) {
                 // Setting Cancel makes the completed handler report a failure and also skips the
                 // reconnect in the finally block. Cancel is true only when one of these handlers
-                // has run.
+                // has run, or when the unit was not ready for the loader.
                 e.Cancel = true;
                 _errorMessage = new StringBuilder(messagesSL.Items[23] + "\n" + exception.Message).ToString();
                 // Put the transducer back in normal mode if timeout
