@@ -298,9 +298,10 @@ namespace ValneVik.Common
                 // Same rule for PdL1: it is shown only if one of its conditions holds. Its display
                 // text comes from slot 12, although it is added before the slot 11 entry.
                 if (MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupB) ||
-                    MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupE) ||
-                    MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupF) ||
-                    MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupG))
+                    MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupC) ||
+                    MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupH) ||
+                    MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupI) ||
+                    MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupJ))
                     analogueOutputs.Add(new AnalogueOutputQuantityHelper(AnalogueOutputQuantity.PhaseAngleVoltageL1, measuringMethod, displayValues[12]));
                 // PsL1 uses display slot 11 and is listed after PdL1, so list order and slot order
                 // differ here.
@@ -314,9 +315,10 @@ namespace ValneVik.Common
                     MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupC) ||
                     MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupD))
                     analogueOutputs.Add(new AnalogueOutputQuantityHelper(AnalogueOutputQuantity.THDCurrentL1, measuringMethod, displayValues[13]));
-                // PiPe is shown when either its L1 phase or one of its line pair entries would be
-                // shown.
+                // PiPe is shown when its L1 phase, its L2 and L3 phases or one of its line pair
+                // entries would be shown.
                 if (MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupB) ||
+                    MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupC) ||
                     MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupH) ||
                     MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupI) ||
                     MeasurementSystemHelper.ShouldShow(measuringMethod, MeasurementSystem.GroupJ))
