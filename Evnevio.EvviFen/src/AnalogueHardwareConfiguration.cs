@@ -21,9 +21,12 @@ namespace Evnevio.EvviFen
         public List<AnalogueHardware> AnalogueChannels
         {
             get { return this._analogueChannels; }
-            // Replacing the list does not recount the outputs; only the word-array constructor
-            // counts them.
-            set { this._analogueChannels = value; }
+            // Replacing the list recounts the outputs, as the word-array constructor counts them.
+            set
+            {
+                this._analogueChannels = value;
+                this._numberOfOutputs = (ushort)value.FindAll(ah => ah.HardwareType != AnalogueHardwareType.NoHardware).Count;
+            }
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Evnevio.EvviFen.Communication;
 using Evnevio.EvviFen.Readers;
 using Xunit;
@@ -110,6 +111,15 @@ namespace Evnevio.EvviFen.Tests
 
             Assert.Equal(ampere.Equals(none), none.Equals(ampere));
             Assert.False(built.Equals(new AnalogueHardwareConfiguration()));
+        }
+
+        [Fact]
+        public void HardwareFilledThroughItsListComparesItsChannels()
+        {
+            var ampere = new AnalogueHardwareConfiguration { AnalogueChannels = new List<AnalogueHardware> { new AnalogueHardware(0x1400), new AnalogueHardware(0x1400) } };
+            var volt = new AnalogueHardwareConfiguration(new ushort[] { 0x2400, 0x2400, 0, 0 });
+
+            Assert.False(ampere.Equals(volt));
         }
 
         [Fact]
