@@ -119,6 +119,18 @@ namespace Evnevio.EvviFen.Tests
         }
 
         [Fact]
+        public void LineToLineVoltageLimitsStartAtZeroVoltsAsLineToNeutralOnes()
+        {
+            var transducer = new ProTransducer(1);
+            transducer.InputConfig.MeasuringMethod = MeasuringMethod.ThreeElementAsymetricalY;
+            AnalogueOutputControlConfig output = transducer.AnalogueOutputConfig.AnalogueOutput[0];
+
+            Assert.Equal(0, output.GetLimits(AnalogueOutputQuantity.VoltageL1N, 0)[2]);
+            Assert.Equal(0, output.GetLimits(AnalogueOutputQuantity.VoltageL1L2, 0)[2]);
+            transducer.Dispose();
+        }
+
+        [Fact]
         public void AnUnreachableTransducerReportsNotConnected()
         {
             var transducer = new ProTransducer(1);
