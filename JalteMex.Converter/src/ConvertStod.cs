@@ -349,12 +349,19 @@ namespace JalteMex.Converter
                     // Cfg_Parameters objects inside them are still shared.
                     List<Cfg_Parameters> tempSecMDReg = new List<Cfg_Parameters>(AObjCfgData.FObjStodData.FObjListPrimaryChnMDReg);
                     List<Cfg_Parameters> tempSecRateReg = new List<Cfg_Parameters>(AObjCfgData.FObjStodData.FObjListPrimaryChnRateReg);
+                    // The renumbering in GetTempEnergyList is only for reading these masks: the
+                    // entries get their own codes back afterwards, as StodStructToTar does.
+                    var savedCodes = tempSecMDReg.Concat(tempSecRateReg).Select(x => new { P = x, C = x.FParameterCode }).ToList();
                     
                     tempSecMDReg = GetTempEnergyList(tempSecMDReg);
                     tempSecRateReg = GetTempEnergyList(tempSecRateReg);
 
                     ConfigurationUtility.AssignSelectedParameterByMask(tempSecMDReg, (uint)secMDReg);
                     ConfigurationUtility.AssignSelectedParameterByMask(tempSecRateReg, (uint)secRateReg);
+                    foreach (var saved in savedCodes)
+                    {
+                        saved.P.FParameterCode = saved.C;
+                    }
                 }
 
                 // The sampling period is applied only when the options say it is supported;

@@ -221,6 +221,35 @@ namespace JalteMex.Converter.Tests
         }
 
         [Fact]
+        public void LongStodHeaderKeepsTheCodesOfThePrimaryRegisters()
+        {
+            var data = new Cfg_ConfigurationData();
+            int[] codes = Enumerable.Range(0, 20).ToArray();
+            data.FObjStodData = new Cfg_StodData
+            {
+                FObjSectionInfo = Info(3),
+                FObjOptions = new STODOptions(),
+                FObjListPrimaryChnMDReg = Parameters(codes),
+                FObjListPrimaryChnRateReg = Parameters(codes),
+                FObjListDIPValue = Parameters(1),
+                FObjListSTODOffset = Parameters(0, 1, 2),
+                FObjListTime = Parameters(1)
+            };
+            data.FDicSecNodicSSNoSize = new Dictionary<int, Dictionary<int, int>> { { 3, new Dictionary<int, int> { { 1, 1 } } } };
+            // 20-byte header: registers 0 (masks at 2 and 4), DIP 1, no offset; the masks of the last four
+            // registers at 16 and 18 select register 16 (MD) and register 17 (rate).
+            byte[] image = Image(Section(3, 20, 0, 0, 0, 1, 0, 1, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 0, 2));
+
+            TarToConfigurationConverter.AssignTariffData(image.ToList());
+            TarToConfigurationConverter.AssignConfigurationObject(data);
+
+            Assert.Equal(codes, data.FObjStodData.FObjListPrimaryChnMDReg.Select(p => p.FParameterCode));
+            Assert.Equal(codes, data.FObjStodData.FObjListPrimaryChnRateReg.Select(p => p.FParameterCode));
+            Assert.Equal(new[] { 0, 16 }, data.FObjStodData.FObjListPrimaryChnMDReg.Where(p => p.FIsSelected).Select(p => p.FParameterCode));
+            Assert.Equal(new[] { 0, 17 }, data.FObjStodData.FObjListPrimaryChnRateReg.Where(p => p.FIsSelected).Select(p => p.FParameterCode));
+        }
+
+        [Fact]
         public void NewAlarmRecordKeepsItsAlarmTime()
         {
             var data = new Cfg_ConfigurationData();
