@@ -119,6 +119,28 @@ namespace JalveLio.Tests
         }
 
         [Fact]
+        public void EachSerialPortHeadingNamesTheChannelWhoseSettingsFollowIt()
+        {
+            var cfg = Configuration(Section(1, "Configuration Name", true), Section(14, "General comms", true));
+            cfg.FObjMasterConfig.DLMSMeterType = ZalviLin.MeterTypes.FIELD_STAR2_24X;
+            cfg.FObjGCommsData = new Cfg_GCommsData
+            {
+                FObjOptions = new GCommsOptions { FlistSubSecSupp = new List<int>() },
+                FBaudRateChnA = "9600", FProtocolChnA = "IEC",
+                FCommModuleChnB = 1, FBaudRateChnB = "4800", FProtocolChnB = "Disabled",
+                FCommModuleChnC = 2, FBaudRateChnC = "19200", FProtocolChnC = "Disabled",
+            };
+            string pdf = Path.Combine(Path.GetTempPath(), "JalveLio.Tests.gcomms.PDF");
+            File.Delete(pdf);
+
+            Assert.Equal(0, new PrintWrapper().SavePDFReportFile(cfg, pdf, false));
+
+            string text = PdfText(pdf);
+            Assert.Matches(@"Channel C -\s?RS485 Baud Rate 19200", text);
+            Assert.Matches(@"Channel B -\s?RS232 Baud Rate 4800", text);
+        }
+
+        [Fact]
         public void AReportThatCannotBeSavedIsNotReportedAsSaved()
         {
             var cfg = Configuration(Section(1, "Configuration Name", true));

@@ -189,12 +189,12 @@ namespace JalveLio.FieldData
             if (AObjCfgData.FObjHeaderData.FMeterVariantCode != ConfigurationData.MeterVariantCode.Non_Communicable)
             {
                 section.AddParagraph();
-                // On FIELD_STAR2_24X the first serial heading is labelled with channel B's module,
-                // but the table under it shows channel C's settings. The second block below does
-                // the reverse. Heading and data must be changed together.
+                // On FIELD_STAR2_24X the first serial block shows channel C's settings and the
+                // second block below channel B's, so each heading names that channel and module.
+                // Heading and data must be changed together.
                 if (AObjCfgData.FObjMasterConfig.DLMSMeterType == ZalviLin.MeterTypes.FIELD_STAR2_24X)
                 {
-                    CreateSubHeadingTable(section, commondicAttribute["RS_ChannelB_IECProQ"].ToString() + ConfigurationUtility.GetGCommsModuleNameByCode((int)ModuleType.RS232, AObjCfgData.FObjGCommsData.FCommModuleChnB));
+                    CreateSubHeadingTable(section, commondicAttribute["RS_ChannelC_IECProQ"].ToString() + ConfigurationUtility.GetGCommsModuleNameByCode((int)ModuleType.RS232, AObjCfgData.FObjGCommsData.FCommModuleChnC));
                 }
                 else
                 {
@@ -274,7 +274,7 @@ namespace JalveLio.FieldData
             section.AddParagraph();
             if (AObjCfgData.FObjMasterConfig.DLMSMeterType == ZalviLin.MeterTypes.FIELD_STAR2_24X)
             {
-                CreateSubHeadingTable(section, commondicAttribute["RS_ChannelC_IECProQ"].ToString() + ConfigurationUtility.GetGCommsModuleNameByCode((int)ModuleType.RS232, AObjCfgData.FObjGCommsData.FCommModuleChnC));
+                CreateSubHeadingTable(section, commondicAttribute["RS_ChannelB_IECProQ"].ToString() + ConfigurationUtility.GetGCommsModuleNameByCode((int)ModuleType.RS232, AObjCfgData.FObjGCommsData.FCommModuleChnB));
             }
             else
             {
