@@ -579,11 +579,7 @@ namespace Evnevio.EvviFen.Configuration
                         ret.Add(limitX);
                     // The lower Y bound is 0 for line-to-neutral and line-to-line quantities alike.
                     // The upper Y bound is divided by sqrt(3) only for line-to-neutral quantities.
-                    if (quantity == AnalogueOutputQuantity.Voltage || quantity == AnalogueOutputQuantity.VoltageL1N ||
-                        quantity == AnalogueOutputQuantity.VoltageL2N || quantity == AnalogueOutputQuantity.VoltageL3N)
-                        ret.Add(0);
-                    else
-                        ret.Add(0);
+                    ret.Add(0);
                     if (quantity == AnalogueOutputQuantity.Voltage || quantity == AnalogueOutputQuantity.VoltageL1N ||
                         quantity == AnalogueOutputQuantity.VoltageL2N || quantity == AnalogueOutputQuantity.VoltageL3N)
                         ret.Add(limitY / (float)Math.Sqrt(3));
