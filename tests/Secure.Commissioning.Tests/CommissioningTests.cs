@@ -87,6 +87,17 @@ namespace Secure.Commissioning.Tests
         }
 
         [Fact]
+        public void CommissioningJobThatWritesNoFileReportsFailure()
+        {
+            SetInputs("Elite 440", "HT3", 1.0e7, 110, 100000);
+            Type manager = typeof(XMLOperations).Assembly.GetType("Secure.Commissioning.Controller.CommissioningManager");
+            string objectFile = TempObjectFile();
+
+            Assert.False((bool)manager.GetMethod("ExecuteJob").Invoke(Activator.CreateInstance(manager), new object[] { CommissioningOperationType.Commissioning, objectFile }));
+            Assert.False(File.Exists(Path.ChangeExtension(objectFile, ".HDE")));
+        }
+
+        [Fact]
         public void ParameterFileEditsReachEveryRow()
         {
             string file = Path.Combine(Path.GetTempPath(), "parameters-" + Guid.NewGuid().ToString("N") + ".xml");

@@ -8,15 +8,14 @@ namespace Secure.Commissioning.Controller
 
 
         /// <summary>
-        /// Always returns true; the resultCode from the controller is dropped. An operation type
+        /// Returns true only when the controller's job returns RC_SUCCESS. An operation type
         /// with no case leaves objController as it was, which is null on first use.
         /// </summary>
         public bool ExecuteJob(CommissioningOperationType operation,string ObjectFilePath)
         {
             CreateControllerClass(operation);
 
-             objController.ExecuteJob(ObjectFilePath);
-            return true;
+            return objController.ExecuteJob(ObjectFilePath) == resultCode.RC_SUCCESS;
         }
         /// <summary>
         /// Both Commissioning and Dignose build the same controller.
