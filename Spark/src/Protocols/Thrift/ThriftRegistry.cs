@@ -8,8 +8,8 @@ namespace Spark.Protocols.Thrift {
     internal static class ThriftRegistry
     {
         /// <summary>
-        /// Caches are shared by every connection. Only the registration of a missing struct type
-        /// takes a lock; plain lookups do not.
+        /// Caches are shared by every connection. Lookups and registrations alike take the lock on
+        /// structTypes.
         /// </summary>
         static Dictionary<Type, ThriftContractSchema> structTypes = new Dictionary<Type,ThriftContractSchema>();
         static Dictionary<string, Dictionary<string, ThriftMethod>> serviceMethods =
@@ -17,13 +17,13 @@ namespace Spark.Protocols.Thrift {
 
         internal static ThriftContractSchema GetStructType(Type type) {
             ThriftContractSchema structType;
+            lock (structTypes) {
             if (!structTypes.TryGetValue(type, out structType)) {
-                lock (structTypes) {
                 // Registration walks into element types, generic arguments and struct fields
                 // recursively, so every nested struct is cached before it is needed.
                 RegisterType(type);
-                }
                 structType = structTypes[type];
+            }
             }
 
             return structType;
@@ -64,6 +64,7 @@ namespace Spark.Protocols.Thrift {
         public static ThriftMethod RegisterMethod(string serviceName, bool isOneway, Type argsType,
                                             string methodName, Type resultType, Dictionary<int, Type> exceptionTypes)
         {
+            lock (structTypes) {
             // Method names must be unique within a service; registering the same one twice throws
             // instead of replacing it.
             if (serviceMethods.ContainsKey(serviceName)
@@ -93,12 +94,14 @@ namespace Spark.Protocols.Thrift {
 
             serviceMethods[serviceName].Add(methodName, method);
             return method;
+            }
         }
 
         /// <summary>
         /// An unknown service throws, while a known service with an unknown method returns null.
         /// </summary>
         public static ThriftMethod GetMethod(string serviceName, string methodName) {
+            lock (structTypes) {
             Dictionary<string, ThriftMethod> methods;
             if (!serviceMethods.TryGetValue(serviceName, out methods)) {
                 throw new InvalidOperationException(string.Format("Service '{0}' is not registered.", serviceName));
@@ -109,6 +112,7 @@ namespace Spark.Protocols.Thrift {
                 return null;
 
             return method;
+            }
         }
     }
 }
