@@ -242,6 +242,35 @@ namespace IxraRen.Tests
             }
         }
 
+        /// <summary>The IEEE 519 page as Ieee519CurrentsOutsideTheirLimitsAreRefused shows it.</summary>
+        private static IEEE519ConfigFrame Ieee519Frame()
+        {
+            PanelMeterFrame panelMeterFrame = AddMeter();
+            Data.FObjIEEE519Data = new Cfg_IEEE519Data
+            {
+                FObjSectionInfo = new StructSectionMaster { FStructSectionNumber = 46 },
+                FIsIEEE519_Enable = true,
+                FObjPQWeekDay = new List<PQWeekDay> { new PQWeekDay { sDayName = "Monday", WeekDayCode = 1, IsSelected = 1 } },
+                FIsc = 100,
+                FIL = 10,
+                FIscLimit = new LimitRecord { FMin = 1, FMax = 1000 },
+                FILLimit = new LimitRecord { FMin = 1, FMax = 100 },
+            };
+            return new IEEE519ConfigFrame(panelMeterFrame);
+        }
+
+        /// <summary>"5." typed and the 5 deleted again: the lone point is no value, as an empty box.</summary>
+        [Fact]
+        public void Ieee519IscOfALonePointIsNoValue()
+        {
+            IEEE519ConfigFrame frame = Ieee519Frame();
+            using (Form host = Show(frame))
+            {
+                Get<TextBox>(frame, "txtIsc").Text = ".";
+                Assert.Equal(0f, Data.FObjIEEE519Data.FIsc);
+            }
+        }
+
         [Fact]
         public void PowerQualityEventsNeedOneEventAndLimitsInRange()
         {

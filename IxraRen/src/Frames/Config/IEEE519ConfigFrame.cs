@@ -673,13 +673,12 @@ namespace IxraRen.Frames.Config
             objVal.FParameterName = "ISC";
             int iRetValue = -1;
             float data = 0f;
-            // For an empty box iRetValue stays -1, so the value is set to 0 and focus returns to
-            // the box.
-            if (txtIsc.Text != null && txtIsc.Text != "")
+            // For an empty box or one that holds no number (such as a lone ".") iRetValue stays
+            // -1, so the value is set to 0 and focus returns to the box.
+            // Commas become points and the text is parsed as en-GB, so "12,5" and "12.5" both
+            // give 12.5 whatever the thread culture is.
+            if (txtIsc.Text != null && txtIsc.Text != "" && float.TryParse(txtIsc.Text.Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, en_Culture, out data))
             {
-                // Commas become points and the text is parsed as en-GB, so "12,5" and "12.5" both
-                // give 12.5 whatever the thread culture is.
-                data = Convert.ToSingle(txtIsc.Text.Replace(",", "."), en_Culture);
                 objVal.FUpdateVal = data.ToString();
                 iRetValue = ValidateRecords(objVal);
             }
@@ -707,9 +706,8 @@ namespace IxraRen.Frames.Config
             objVal.FParameterName = "IL";
             int iRetValue = -1;
             float data = 0f;
-            if (txtIL.Text != null && txtIL.Text != "")
+            if (txtIL.Text != null && txtIL.Text != "" && float.TryParse(txtIL.Text.Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, en_Culture, out data))
             {
-                data = Convert.ToSingle(txtIL.Text.Replace(",", "."), en_Culture);
                 objVal.FUpdateVal = data.ToString(en_Culture);
                 iRetValue = ValidateRecords(objVal);
             }
@@ -737,16 +735,16 @@ namespace IxraRen.Frames.Config
             objVal.FParameterName = "ISC";
             int iRetValue = -1;
             float data = 0f;
-            if (txtIsc.Text != null && txtIsc.Text != "")
+            if (txtIsc.Text != null && txtIsc.Text != "" && float.TryParse(txtIsc.Text.Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, en_Culture, out data))
             {
-                data = Convert.ToSingle(txtIsc.Text.Replace(",", "."), en_Culture);
                 objVal.FUpdateVal = data.ToString(en_Culture);
                 iRetValue = ValidateRecords(objVal);
             }
             else
             {
-                // Only an empty box cancels validation, because iRetValue is still -1 here. An
-                // invalid number does not cancel but stores 0 and pulls focus back.
+                // Only an empty box or one that holds no number cancels validation, because
+                // iRetValue is still -1 here. An invalid number does not cancel but stores 0 and
+                // pulls focus back.
                 e.Cancel = iRetValue != 0;
             }
             if (iRetValue != 0)
@@ -772,15 +770,15 @@ namespace IxraRen.Frames.Config
             objVal.FParameterName = "IL";
             float data = 0f;
             int iRetValue = -1;
-            if (txtIL.Text != null && txtIL.Text != "")
+            if (txtIL.Text != null && txtIL.Text != "" && float.TryParse(txtIL.Text.Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, en_Culture, out data))
             {
-                data = Convert.ToSingle(txtIL.Text.Replace(",", "."), en_Culture);
                 objVal.FUpdateVal = data.ToString(en_Culture);
                 iRetValue = ValidateRecords(objVal);
             }
             else
             {
-                // An empty IL box cancels leaving the control, the same as for Isc.
+                // An empty IL box, or one that holds no number, cancels leaving the control, the
+                // same as for Isc.
                 e.Cancel = iRetValue != 0;
             }
             if (iRetValue != 0)
