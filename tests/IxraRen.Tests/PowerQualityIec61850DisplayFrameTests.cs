@@ -271,6 +271,27 @@ namespace IxraRen.Tests
             }
         }
 
+        /// <summary>The current typed with a point where the culture writes a decimal comma.</summary>
+        [Fact]
+        public void Ieee519IscWithAPointIsTakenUnderACommaCulture()
+        {
+            IEEE519ConfigFrame frame = Ieee519Frame();
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            using (Form host = Show(frame))
+            {
+                try
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                    Get<TextBox>(frame, "txtIsc").Text = "500.25";
+                    Assert.Equal(500.25f, Data.FObjIEEE519Data.FIsc);
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                }
+            }
+        }
+
         [Fact]
         public void PowerQualityEventsNeedOneEventAndLimitsInRange()
         {

@@ -679,7 +679,7 @@ namespace IxraRen.Frames.Config
             // give 12.5 whatever the thread culture is.
             if (txtIsc.Text != null && txtIsc.Text != "" && float.TryParse(txtIsc.Text.Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, en_Culture, out data))
             {
-                objVal.FUpdateVal = data.ToString();
+                objVal.FUpdateVal = data.ToString(en_Culture);
                 iRetValue = ValidateRecords(objVal);
             }
             if (iRetValue != 0)
