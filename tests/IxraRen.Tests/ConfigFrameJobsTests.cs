@@ -183,6 +183,82 @@ namespace IxraRen.Tests
             }
         }
 
+        /// <summary>
+        /// The compliance report page shown in the form with its section as in
+        /// CustomComplianceLimitsAreEditedApartFromTheFixedProfileAndKept (LV chosen, no custom limits), MV's harmonics
+        /// at 4 % where LV's are at 5 %; aSetUp changes the section before the page loads.
+        /// </summary>
+        private static EN50160ReportFrame ShowComplianceReport(Form aForm, System.Action<Cfg_PowerQualityEN50160> aSetUp)
+        {
+            PanelMeterFrame panelMeterFrame = IxraRenFolder.AddMeter(12, "PROMETER 100");
+            Cfg_PowerQualityEN50160 report = new Cfg_PowerQualityEN50160
+            {
+                FObjSectionInfo = new StructSectionMaster(),
+                FObjListReportType = new[] { "EN50160LV", "EN50160MV", "EN50160HV", "Custom" }.Select(n => new Cfg_Parameters { FParameterName = n }).ToList(),
+                FObjReportWeekDay = new System.Collections.Generic.List<WeekDay> { new WeekDay { DayofWeek = "Monday", WeekDayCode = 1 } },
+                FObjListHarmonicRecordCustom = new System.Collections.Generic.List<HarmonicVoltage>(),
+                FObjListSupplyCharateristicsCustom = new System.Collections.Generic.List<SupplyCharateristics>(),
+                FFlickerLimit = new LimitRecord { FMin = 0, FMax = 10 },
+                PQReportEnable = 1,
+            };
+            report.FObjListReportType[0].FIsSelected = true;
+            report.FObjListHarmonicRecordLV = Enumerable.Range(2, 24).Select(o => new HarmonicVoltage { Harmonic_Order = o, Harmonic_Value = 5 }).ToList();
+            report.FObjListHarmonicRecordMV = Enumerable.Range(2, 24).Select(o => new HarmonicVoltage { Harmonic_Order = o, Harmonic_Value = 4 }).ToList();
+            report.FObjListHarmonicRecordHV = report.FObjListHarmonicRecordLV;
+            report.FObjListSupplyCharateristicsLV = Enumerable.Range(0, 9).Select(r => new SupplyCharateristics { AmplitudeType = "EN50160LV", Feature = "F" + r, LimitFirst = 1, LimitSecond = 2, MeasuringPeriod = 10, Acceptance = 95, MonitoringPeriod = "1 week" }).ToList();
+            report.FObjListSupplyCharateristicsMV = report.FObjListSupplyCharateristicsLV;
+            report.FObjListSupplyCharateristicsHV = report.FObjListSupplyCharateristicsLV;
+            aSetUp(report);
+            Data.FObjEN50160 = report;
+            EN50160ReportFrame frame = new EN50160ReportFrame(panelMeterFrame);
+            frame.UpdateProgressStatus += code => { };
+            frame.UpdateMeterStatusDetail += text => { };
+            aForm.Controls.Add(frame);
+            aForm.Show();
+            Application.DoEvents();
+            return frame;
+        }
+
+        /// <summary>Raises the control's SelectionChangeCommitted (combo boxes) or Validating (text boxes), as a user's choice or leaving the box does.</summary>
+        private static void Commit(Control aControl)
+        {
+            if (aControl is ComboBox)
+            {
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(aControl, new object[] { System.EventArgs.Empty });
+            }
+            else
+            {
+                typeof(Control).GetMethod("OnValidating", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(aControl, new object[] { new System.ComponentModel.CancelEventArgs() });
+            }
+        }
+
+        /// <summary>Custom limits stored for orders 2 to 10 at 3 %: kept as the page loads, and the orders added when the limit is raised come from the profile chosen last.</summary>
+        [Fact]
+        public void CustomHarmonicAmplitudesAreKeptAndRaisedFromTheLastProfile()
+        {
+            using (Form form = new Form())
+            {
+                EN50160ReportFrame frame = ShowComplianceReport(form, report =>
+                {
+                    report.FObjListReportType[0].FIsSelected = false;
+                    report.FObjListReportType[3].FIsSelected = true;
+                    report.FObjListHarmonicRecordCustom = Enumerable.Range(2, 9).Select(o => new HarmonicVoltage { Harmonic_Order = o, Harmonic_Value = 3 }).ToList();
+                    report.FObjListSupplyCharateristicsCustom = report.FObjListSupplyCharateristicsLV.Select(SupplyCharateristics.Copy).ToList();
+                });
+                Assert.Equal(Enumerable.Repeat(3f, 9), Data.FObjEN50160.FObjListHarmonicRecordCustom.Select(h => h.Harmonic_Value));
+
+                ComboBox profile = Find<ComboBox>(frame, "cmbxReportType");
+                profile.SelectedIndex = 1;
+                Commit(profile);
+                profile.SelectedIndex = 3;
+                Commit(profile);
+                ComboBox limit = Find<ComboBox>(frame, "cmbHarmoniclimit");
+                limit.SelectedItem = 12;
+                Commit(limit);
+                Assert.Equal(Enumerable.Repeat(3f, 9).Concat(new[] { 4f, 4f }), Data.FObjEN50160.FObjListHarmonicRecordCustom.Select(h => h.Harmonic_Value));
+            }
+        }
+
         [Fact]
         public void CustomComplianceLimitsAreEditedApartFromTheFixedProfileAndKept()
         {

@@ -2041,15 +2041,18 @@ namespace IxraRen.Frames.Config
             }
         }
 
-        // cmbHarmoniclimit
+        // cmbHarmoniclimit: runs on the user's choice only, not on the selections made in code
+        // while the page loads or the report type changes.
         private void cmbHarmoniclimit_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
             {
                 List<VelriNex.ConfigurationData.HarmonicVoltage> templist1 = null;
-                // The trimmed list always starts from a fresh copy of the LV records, never from
-                // the current custom list.
-                templist1 = _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListHarmonicRecordLV.Select(lq => VelriNex.ConfigurationData.HarmonicVoltage.Copy(lq)).AsEnumerable().ToList();
+                // The trimmed list keeps the custom records of the orders the custom list holds;
+                // the other orders start from fresh copies of the profile chosen last (MV, HV,
+                // else LV).
+                List<VelriNex.ConfigurationData.HarmonicVoltage> customlist = _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListHarmonicRecordCustom;
+                templist1 = (tempcount == 1 ? _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListHarmonicRecordMV : tempcount == 2 ? _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListHarmonicRecordHV : _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListHarmonicRecordLV).Select(lq => customlist.FirstOrDefault(c => c.Harmonic_Order == lq.Harmonic_Order) ?? VelriNex.ConfigurationData.HarmonicVoltage.Copy(lq)).AsEnumerable().ToList();
                
                     // The item list is filled with the integers 2 to 25, so the cast to int holds
                     // while an item is selected.
@@ -2802,7 +2805,7 @@ namespace IxraRen.Frames.Config
             componentResources.ApplyResources(this.cmbHarmoniclimit, "cmbHarmoniclimit");
             this.cmbHarmoniclimit.FormattingEnabled = true;
             this.cmbHarmoniclimit.Name = "cmbHarmoniclimit";
-            this.cmbHarmoniclimit.SelectedIndexChanged += new System.EventHandler(this.cmbHarmoniclimit_SelectedIndexChanged);
+            this.cmbHarmoniclimit.SelectionChangeCommitted += new System.EventHandler(this.cmbHarmoniclimit_SelectedIndexChanged);
             // 
             // txtbxHarmonicsAcceptance
             // 
