@@ -259,6 +259,31 @@ namespace IxraRen.Tests
             }
         }
 
+        /// <summary>The custom harmonic acceptance, 97.5 %, loaded where the culture writes a decimal comma.</summary>
+        [Fact]
+        public void CustomHarmonicAcceptanceIsKeptOnLoadUnderACommaCulture()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            using (Form form = new Form())
+            {
+                try
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                    ShowComplianceReport(form, report =>
+                    {
+                        report.FObjListReportType[0].FIsSelected = false;
+                        report.FObjListReportType[3].FIsSelected = true;
+                        report.FCustmAceptncHarmonicLimit = 97.5f;
+                    });
+                    Assert.Equal(97.5f, Data.FObjEN50160.FCustmAceptncHarmonicLimit);
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                }
+            }
+        }
+
         [Fact]
         public void CustomComplianceLimitsAreEditedApartFromTheFixedProfileAndKept()
         {

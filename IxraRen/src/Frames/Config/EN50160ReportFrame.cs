@@ -57,6 +57,9 @@ namespace IxraRen.Frames.Config
 
         private void ReportFrame_Load(object sender, EventArgs e)
         {
+            // en-GB is used for parsing, so after commas are turned into dots, decimals parse the
+            // same way under any thread culture. It is made first, as loading the values parses.
+            en_Culture = System.Globalization.CultureInfo.CreateSpecificCulture("en-GB");
             // Green is the colour for the no-error state, and SetStatusMessage switches it to red
             // on errors.
             FdglblErrorMsg.ForeColor = System.Drawing.Color.Green;
@@ -64,9 +67,6 @@ namespace IxraRen.Frames.Config
             FillReportType();
             SetUpValues();
             _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjSectionInfo.FIsVisited = true;
-            // en-GB is used for parsing, so after commas are turned into dots, decimals parse the
-            // same way under any thread culture.
-            en_Culture = System.Globalization.CultureInfo.CreateSpecificCulture("en-GB");
         }
 
         private void SetUpGUI()
