@@ -284,6 +284,45 @@ namespace IxraRen.Tests
             }
         }
 
+        /// <summary>Custom, LV and custom again: a flicker limit above its maximum is refused with one message.</summary>
+        [Fact]
+        public void CustomLimitIsRefusedOnceAfterTheProfileIsSwitched()
+        {
+            int messages = 0;
+            Timer closer = new Timer { Interval = 50 };
+            closer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                if (box != null)
+                {
+                    messages++;
+                    box.Close();
+                }
+            };
+            using (Form form = new Form())
+            {
+                EN50160ReportFrame frame = ShowComplianceReport(form, report => { });
+                ComboBox profile = Find<ComboBox>(frame, "cmbxReportType");
+                foreach (int index in new[] { 3, 0, 3 })
+                {
+                    profile.SelectedIndex = index;
+                    Commit(profile);
+                }
+                TextBox flicker = Find<TextBox>(frame, "txtMaxFrequency_5");
+                flicker.Text = "20";
+                closer.Start();
+                try
+                {
+                    Commit(flicker);
+                }
+                finally
+                {
+                    closer.Stop();
+                }
+                Assert.Equal(1, messages);
+            }
+        }
+
         [Fact]
         public void CustomComplianceLimitsAreEditedApartFromTheFixedProfileAndKept()
         {

@@ -45,6 +45,9 @@ namespace IxraRen.Frames.Config
 
         private ResourceManager resources;
         private CultureInfo en_Culture;
+        // Undoes the handlers FilltableData attached to the table's boxes, before the next fill
+        // attaches its own.
+        private List<System.Action> cellHandlerRemovals = new List<System.Action>();
         #endregion
 
         public EN50160ReportFrame(PanelMeterFrame panelMeterFrame)
@@ -481,6 +484,8 @@ namespace IxraRen.Frames.Config
             {
                 if (templist2 != null && templist1 != null)
                 {
+                    cellHandlerRemovals.ForEach(remove => remove());
+                    cellHandlerRemovals.Clear();
                     int maxRowCount = 10;
                     // Table row is list row + 1. Only as many rows as templist2 holds are filled,
                     // and columns 0 to 9 are scanned.
@@ -496,15 +501,18 @@ namespace IxraRen.Frames.Config
                                 if (tb != null && tb.Name.Contains("txtMinFrequency_"))
                                 {
                                     tb.KeyPress += new KeyPressEventHandler(tb_KeyPress);
+                                    cellHandlerRemovals.Add(() => tb.KeyPress -= new KeyPressEventHandler(tb_KeyPress));
                                     if (cmbxReportType.SelectedIndex != 3)
                                     {
-                                        // Handlers are attached inside the row loop, so each call
-                                        // to this method adds another set to the same boxes.
+                                        // Handlers are attached inside the row loop; each call to
+                                        // this method first removes the set the last call added.
                                         tb.TextChanged -= new EventHandler((sender, e) => UpdateCellDataEvent(sender, e, templist2, ctl1, row));
                                     }
                                     if (cmbxReportType.SelectedIndex == 3)
                                     {
-                                        tb.Validating += new System.ComponentModel.CancelEventHandler((sender, e) => UpdateCellDataEventValidate(sender, e, templist2, ctl1, row));
+                                        System.ComponentModel.CancelEventHandler validate = (sender, e) => UpdateCellDataEventValidate(sender, e, templist2, ctl1, row);
+                                        tb.Validating += validate;
+                                        cellHandlerRemovals.Add(() => tb.Validating -= validate);
                                     }
                                 }
 
@@ -515,17 +523,21 @@ namespace IxraRen.Frames.Config
                                     if (row != 7)
                                     {
                                         tb.KeyPress += new KeyPressEventHandler(tb_KeyPress);
+                                        cellHandlerRemovals.Add(() => tb.KeyPress -= new KeyPressEventHandler(tb_KeyPress));
                                     }
                                     else 
                                     {
                                         tb.KeyPress += new KeyPressEventHandler(tb_KeyPressMainsignal);
+                                        cellHandlerRemovals.Add(() => tb.KeyPress -= new KeyPressEventHandler(tb_KeyPressMainsignal));
                                     }
                                   
                                     // Row 8's max value is validated for every profile, not only
                                     // custom.
                                     if(row == 7 && cmbxReportType.SelectedIndex != 3)
                                     {
-                                        tb.Validating += new System.ComponentModel.CancelEventHandler((sender, e) => UpdateCellDataEventValidate(sender, e, templist2, ctl1, row));
+                                        System.ComponentModel.CancelEventHandler validate = (sender, e) => UpdateCellDataEventValidate(sender, e, templist2, ctl1, row);
+                                        tb.Validating += validate;
+                                        cellHandlerRemovals.Add(() => tb.Validating -= validate);
 
                                     }
                                     if (cmbxReportType.SelectedIndex != 3)
@@ -535,18 +547,23 @@ namespace IxraRen.Frames.Config
 
                                     if (cmbxReportType.SelectedIndex == 3)
                                     {
-                                        tb.Validating += new System.ComponentModel.CancelEventHandler((sender, e) => UpdateCellDataEventValidate(sender, e, templist2, ctl1, row));
+                                        System.ComponentModel.CancelEventHandler validate = (sender, e) => UpdateCellDataEventValidate(sender, e, templist2, ctl1, row);
+                                        tb.Validating += validate;
+                                        cellHandlerRemovals.Add(() => tb.Validating -= validate);
                                     }
                                 }
 
                                 else if (tb != null && tb.Name.Contains("txtMeasuringPeriod_"))
                                 {
                                     tb.KeyPress += new KeyPressEventHandler(tb_KeyPress);
+                                    cellHandlerRemovals.Add(() => tb.KeyPress -= new KeyPressEventHandler(tb_KeyPress));
                                     if (cmbxReportType.SelectedIndex == 3)
                                     {
                                         // Only the custom profile writes measuring periods back to
                                         // the list as the text changes.
-                                        tb.TextChanged += new EventHandler((sender, e) => UpdateCellDataEvent(sender, e, templist2, ctl1, row));
+                                        EventHandler update = (sender, e) => UpdateCellDataEvent(sender, e, templist2, ctl1, row);
+                                        tb.TextChanged += update;
+                                        cellHandlerRemovals.Add(() => tb.TextChanged -= update);
                                     }
                                     else
                                     {
@@ -557,9 +574,12 @@ namespace IxraRen.Frames.Config
                                 {
 
                                     tb.KeyPress += new KeyPressEventHandler(tb1_KeyPress);
+                                    cellHandlerRemovals.Add(() => tb.KeyPress -= new KeyPressEventHandler(tb1_KeyPress));
                                     if (cmbxReportType.SelectedIndex == 3)
                                     {
-                                        tb.Validating += new System.ComponentModel.CancelEventHandler((sender, e) => UpdateCellDataEventValidateAcceptance(sender, e, templist2, ctl1, row));
+                                        System.ComponentModel.CancelEventHandler validate = (sender, e) => UpdateCellDataEventValidateAcceptance(sender, e, templist2, ctl1, row);
+                                        tb.Validating += validate;
+                                        cellHandlerRemovals.Add(() => tb.Validating -= validate);
                                     }
                                     else
                                     {
