@@ -151,6 +151,45 @@ namespace IxraRen.Tests
             }
         }
 
+        /// <summary>Five load points drawn, one ratio left as a lone point: no fit is drawn and the section is not marked configured.</summary>
+        [Fact]
+        public void NonLinearPointsThatCannotBeReadAreNotDrawnNorConfigured()
+        {
+            bool drawn = false;
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
+            closer.Tick += delegate
+            {
+                Form graph = Application.OpenForms.OfType<frmScalingInfoGraphDraw>().FirstOrDefault();
+                if (graph != null)
+                {
+                    drawn = true;
+                    graph.Close();
+                }
+            };
+            Form host;
+            ScalingInformationFrame frame = OpenScalingFrame(out host);
+            try
+            {
+                Controller.FObjConfigurationData.FObjScalingInfo.FObjSectionInfo.FIsConfigured = false;
+                DataGridView grid = Field<DataGridView>(frame, "dgvNewNonLinear");
+                foreach (string load in new[] { "10", "20", "50", "100", "120" })
+                {
+                    grid.Rows.Add(load, null, "0.1", "1", "0.1", "1", "0.1", "1");
+                }
+                grid.Rows[2].Cells[2].Value = ".";
+                closer.Start();
+                Call(frame, "gtnDrawNLinNew_Click", null, EventArgs.Empty);
+
+                Assert.False(drawn);
+                Assert.False(Controller.FObjConfigurationData.FObjScalingInfo.FObjSectionInfo.FIsConfigured);
+            }
+            finally
+            {
+                closer.Stop();
+                host.Close();
+            }
+        }
+
         /// <summary>The ProQ 100 added offline through the general settings dialog, its scaling page shown as the host shows it.</summary>
         private static ScalingInformationFrame OpenProQScalingFrame(Form aHost)
         {

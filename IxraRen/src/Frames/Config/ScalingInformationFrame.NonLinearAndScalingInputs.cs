@@ -257,9 +257,9 @@ namespace IxraRen.Frames.Config
             catch (Exception ex)
             {
                 Logger.Log("ScalingInformationFrame", "SetNonLinearLimits :" + ex.Message);
+                // A grid that cannot be read gives no table: the caller stops before the fit.
+                throw;
             }
-            // If an exception occurs, the array is returned with the rows not yet filled left at
-            // 0.
             return dLoadPoints;
         }
 
