@@ -190,6 +190,43 @@ namespace IxraRen.Tests
             }
         }
 
+        /// <summary>Five load points with ratios typed with a point where the culture writes a decimal comma, drawn: the ratios are kept as typed.</summary>
+        [Fact]
+        public void NonLinearRatiosWithAPointAreKeptUnderACommaCulture()
+        {
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
+            closer.Tick += delegate
+            {
+                Form graph = Application.OpenForms.OfType<frmScalingInfoGraphDraw>().FirstOrDefault();
+                if (graph != null)
+                {
+                    graph.Close();
+                }
+            };
+            Form host;
+            ScalingInformationFrame frame = OpenScalingFrame(out host);
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                DataGridView grid = Field<DataGridView>(frame, "dgvNewNonLinear");
+                foreach (string load in new[] { "10", "20", "50", "100", "120" })
+                {
+                    grid.Rows.Add(load, null, "0.5", "1", "0.5", "1", "0.5", "1");
+                }
+                closer.Start();
+                Call(frame, "gtnDrawNLinNew_Click", null, EventArgs.Empty);
+
+                Assert.Equal(Enumerable.Repeat(0.5, 5), Controller.FObjConfigurationData.FObjScalingInfo.FUInputNonLinearLoadPoints.Select(p => p.FRatioPhase1));
+            }
+            finally
+            {
+                closer.Stop();
+                Thread.CurrentThread.CurrentCulture = culture;
+                host.Close();
+            }
+        }
+
         /// <summary>The ProQ 100 added offline through the general settings dialog, its scaling page shown as the host shows it.</summary>
         private static ScalingInformationFrame OpenProQScalingFrame(Form aHost)
         {

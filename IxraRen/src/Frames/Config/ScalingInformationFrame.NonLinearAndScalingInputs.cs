@@ -199,36 +199,36 @@ namespace IxraRen.Frames.Config
                     nonLinear = new VelriNex.ConfigurationData.NonLinearLoadPoints();
                     nonLinearUploaded = new ConfigurationData.NonLinearLoadPoints();
 
-                    strLoadPoint = Convert.ToString(dgvNewNonLinear[0, k].EditedFormattedValue);
+                    strLoadPoint = Convert.ToString(dgvNewNonLinear[0, k].EditedFormattedValue).Replace(",", ".");
                     // Load points are stored in amperes, not percent. For example, 50 with
-                    // FIBasicAmp 5 gives 2.5. This parse uses the current culture, unlike the
-                    // invariant parses used elsewhere.
-                    strLoadPoint = string.IsNullOrEmpty(strLoadPoint) ? strLoadPoint : ((Convert.ToDouble(strLoadPoint) * this._panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FObjNonLinearAdjustmentOptions.FIBasicAmp) / 100).ToString();
-                    strRatioPhase1 = Convert.ToString(dgvNewNonLinear[2, k].EditedFormattedValue);
-                    strPhasePhase1 = Convert.ToString(dgvNewNonLinear[3, k].EditedFormattedValue);
-                    strRatioPhase2 = Convert.ToString(dgvNewNonLinear[4, k].EditedFormattedValue);
-                    strPhasePhase2 = Convert.ToString(dgvNewNonLinear[5, k].EditedFormattedValue);
-                    strRatioPhase3 = Convert.ToString(dgvNewNonLinear[6, k].EditedFormattedValue);
-                    strPhasePhase3 = Convert.ToString(dgvNewNonLinear[7, k].EditedFormattedValue);
+                    // FIBasicAmp 5 gives 2.5. Commas become points and the texts are parsed with
+                    // the invariant culture, as SetNonLinearLimits checked them.
+                    strLoadPoint = string.IsNullOrEmpty(strLoadPoint) ? strLoadPoint : ((Convert.ToDouble(strLoadPoint, CultureInfo.InvariantCulture) * this._panelMeter.FObjController.FObjConfigurationData.FObjScalingInfo.FObjOptions.FObjNonLinearAdjustmentOptions.FIBasicAmp) / 100).ToString(CultureInfo.InvariantCulture);
+                    strRatioPhase1 = Convert.ToString(dgvNewNonLinear[2, k].EditedFormattedValue).Replace(",", ".");
+                    strPhasePhase1 = Convert.ToString(dgvNewNonLinear[3, k].EditedFormattedValue).Replace(",", ".");
+                    strRatioPhase2 = Convert.ToString(dgvNewNonLinear[4, k].EditedFormattedValue).Replace(",", ".");
+                    strPhasePhase2 = Convert.ToString(dgvNewNonLinear[5, k].EditedFormattedValue).Replace(",", ".");
+                    strRatioPhase3 = Convert.ToString(dgvNewNonLinear[6, k].EditedFormattedValue).Replace(",", ".");
+                    strPhasePhase3 = Convert.ToString(dgvNewNonLinear[7, k].EditedFormattedValue).Replace(",", ".");
                     
                     // Empty cells are stored as 0 rather than rejected.
-                    nonLinear.FLoadPoint = Convert.ToDouble(string.IsNullOrEmpty(strLoadPoint) ? "0" : strLoadPoint);
-                    nonLinear.FRatioPhase1 = Convert.ToDouble(string.IsNullOrEmpty(strRatioPhase1) ? "0" : strRatioPhase1);
-                    nonLinear.FPhasePhase1 = Convert.ToDouble(string.IsNullOrEmpty(strPhasePhase1) ? "0" : strPhasePhase1);
-                    nonLinear.FRatioPhase2 = Convert.ToDouble(string.IsNullOrEmpty(strRatioPhase2) ? "0" : strRatioPhase2);
-                    nonLinear.FPhasePhase2 = Convert.ToDouble(string.IsNullOrEmpty(strPhasePhase2) ? "0" : strPhasePhase2);
-                    nonLinear.FRatioPhase3 = Convert.ToDouble(string.IsNullOrEmpty(strRatioPhase3) ? "0" : strRatioPhase3);
-                    nonLinear.FPhasePhase3 = Convert.ToDouble(string.IsNullOrEmpty(strPhasePhase3) ? "0" : strPhasePhase3);
+                    nonLinear.FLoadPoint = Convert.ToDouble(string.IsNullOrEmpty(strLoadPoint) ? "0" : strLoadPoint, CultureInfo.InvariantCulture);
+                    nonLinear.FRatioPhase1 = Convert.ToDouble(string.IsNullOrEmpty(strRatioPhase1) ? "0" : strRatioPhase1, CultureInfo.InvariantCulture);
+                    nonLinear.FPhasePhase1 = Convert.ToDouble(string.IsNullOrEmpty(strPhasePhase1) ? "0" : strPhasePhase1, CultureInfo.InvariantCulture);
+                    nonLinear.FRatioPhase2 = Convert.ToDouble(string.IsNullOrEmpty(strRatioPhase2) ? "0" : strRatioPhase2, CultureInfo.InvariantCulture);
+                    nonLinear.FPhasePhase2 = Convert.ToDouble(string.IsNullOrEmpty(strPhasePhase2) ? "0" : strPhasePhase2, CultureInfo.InvariantCulture);
+                    nonLinear.FRatioPhase3 = Convert.ToDouble(string.IsNullOrEmpty(strRatioPhase3) ? "0" : strRatioPhase3, CultureInfo.InvariantCulture);
+                    nonLinear.FPhasePhase3 = Convert.ToDouble(string.IsNullOrEmpty(strPhasePhase3) ? "0" : strPhasePhase3, CultureInfo.InvariantCulture);
 
                     // The uploaded list holds separate objects with the same values, so later
                     // changes to one list do not affect the other.
-                    nonLinearUploaded.FLoadPoint = Convert.ToDouble(string.IsNullOrEmpty(strLoadPoint) ? "0" : strLoadPoint);
-                    nonLinearUploaded.FRatioPhase1 = Convert.ToDouble(string.IsNullOrEmpty(strRatioPhase1) ? "0" : strRatioPhase1);
-                    nonLinearUploaded.FPhasePhase1 = Convert.ToDouble(string.IsNullOrEmpty(strPhasePhase1) ? "0" : strPhasePhase1);
-                    nonLinearUploaded.FRatioPhase2 = Convert.ToDouble(string.IsNullOrEmpty(strRatioPhase2) ? "0" : strRatioPhase2);
-                    nonLinearUploaded.FPhasePhase2 = Convert.ToDouble(string.IsNullOrEmpty(strPhasePhase2) ? "0" : strPhasePhase2);
-                    nonLinearUploaded.FRatioPhase3 = Convert.ToDouble(string.IsNullOrEmpty(strRatioPhase3) ? "0" : strRatioPhase3);
-                    nonLinearUploaded.FPhasePhase3 = Convert.ToDouble(string.IsNullOrEmpty(strPhasePhase3) ? "0" : strPhasePhase3);
+                    nonLinearUploaded.FLoadPoint = Convert.ToDouble(string.IsNullOrEmpty(strLoadPoint) ? "0" : strLoadPoint, CultureInfo.InvariantCulture);
+                    nonLinearUploaded.FRatioPhase1 = Convert.ToDouble(string.IsNullOrEmpty(strRatioPhase1) ? "0" : strRatioPhase1, CultureInfo.InvariantCulture);
+                    nonLinearUploaded.FPhasePhase1 = Convert.ToDouble(string.IsNullOrEmpty(strPhasePhase1) ? "0" : strPhasePhase1, CultureInfo.InvariantCulture);
+                    nonLinearUploaded.FRatioPhase2 = Convert.ToDouble(string.IsNullOrEmpty(strRatioPhase2) ? "0" : strRatioPhase2, CultureInfo.InvariantCulture);
+                    nonLinearUploaded.FPhasePhase2 = Convert.ToDouble(string.IsNullOrEmpty(strPhasePhase2) ? "0" : strPhasePhase2, CultureInfo.InvariantCulture);
+                    nonLinearUploaded.FRatioPhase3 = Convert.ToDouble(string.IsNullOrEmpty(strRatioPhase3) ? "0" : strRatioPhase3, CultureInfo.InvariantCulture);
+                    nonLinearUploaded.FPhasePhase3 = Convert.ToDouble(string.IsNullOrEmpty(strPhasePhase3) ? "0" : strPhasePhase3, CultureInfo.InvariantCulture);
 
                     
                     lstnonLinear.Add(nonLinear);
