@@ -428,5 +428,25 @@ namespace EvmeTia.Tests
 
             Assert.Equal(35, models[1].FObjLoadSurveyData.dicLoggerData[1].FLoggerParameterDay);
         }
+
+        [Fact]
+        public void EnabledIEEE519WithoutAWeekdayKeepsItsRecord()
+        {
+            Cfg_ConfigurationData[] models = { new Cfg_ConfigurationData(), new Cfg_ConfigurationData() };
+            foreach (Cfg_ConfigurationData model in models)
+            {
+                model.FObjIEEE519Data = new Cfg_IEEE519Data { FObjSectionInfo = Info(46), FObjPQWeekDay = new List<PQWeekDay> { new PQWeekDay { WeekDayCode = 1 } } };
+                model.FDicSecNodicSSNoSize[46] = Sizes(1);
+            }
+            models[0].FObjIEEE519Data.FIsIEEE519_Enable = true;
+            models[0].FObjIEEE519Data.FIsc = 20;
+            models[0].FObjIEEE519Data.FIL = 5;
+
+            RoundTrip(models[0], models[1], 46);
+
+            Cfg_IEEE519Data result = models[1].FObjIEEE519Data;
+            Assert.True(result.FIsIEEE519_Enable);
+            Assert.Equal(new[] { 20f, 5f }, new[] { result.FIsc, result.FIL });
+        }
     }
 }

@@ -53,11 +53,10 @@ namespace EvmeTia.StructureToTar
                 lstTariffSubSectionData.AddOneByteData((byte)lIsIEEE519Enable);
                 if (AObjCfgData.FObjIEEE519Data.FIsIEEE519_Enable)
                 {
-                    // FirstOrDefault returns null when no weekday has IsSelected == 1, so the next
-                    // line throws; the catch then logs it, and this subsection is never appended
-                    // to SecTariff.
+                    // FirstOrDefault returns null when no weekday has IsSelected == 1; that day is
+                    // then written as 0xFF, the code of the frame's "select day" entry (-1).
                     var PQWeek = AObjCfgData.FObjIEEE519Data.FObjPQWeekDay.Where(x => x.IsSelected == 1).FirstOrDefault();
-                    lstTariffSubSectionData.AddOneByteData((byte)PQWeek.WeekDayCode);
+                    lstTariffSubSectionData.AddOneByteData((byte)(PQWeek == null ? -1 : PQWeek.WeekDayCode));
                     lstTariffSubSectionData.AddOneByteData((byte)(int)AObjCfgData.FObjIEEE519Data.FEnergyFlow);
                     lstTariffSubSectionData.AddOneByteData((byte)(int)AObjCfgData.FObjIEEE519Data.FIL_ComputationMethod);
                     lstTariffSubSectionData.AddFourByteData(AObjCfgData.FObjIEEE519Data.FIsc);
