@@ -448,5 +448,42 @@ namespace EvmeTia.Tests
             Assert.True(result.FIsIEEE519_Enable);
             Assert.Equal(new[] { 20f, 5f }, new[] { result.FIsc, result.FIL });
         }
+
+        static Cfg_ConfigurationData IOModel(int meterType, int subSection, string function, string subFunction)
+        {
+            var data = new Cfg_ConfigurationData();
+            data.FObjMasterConfig.DLMSMeterType = meterType;
+            data.FObjIOTypeDefinition = new Cfg_IOTypeDefintion
+            {
+                FObjSectionInfo = Info(7),
+                FObjOptions = new IOTypeOptions { FlistSubSecSupp = new List<int> { subSection } },
+                FListIOMaster = new List<Cfg_IOMaster>
+                {
+                    new Cfg_IOMaster { FIOPinType = 0, FIOFunctionCode = 2, FIOFunctionName = "Energy Pulse", FListIOSubFunction = new List<Cfg_IOSubFunction>() },
+                    new Cfg_IOMaster { FIOPinType = 1, FIOFunctionCode = 9, FIOFunctionName = "Time Sync", FListIOSubFunction = new List<Cfg_IOSubFunction>() }
+                },
+                FObjListEnergyPulseParam = Parameters("kWh Import"),
+                FObjListMultiplier = new List<IOMultiplierMaster> { new IOMultiplierMaster { FParameterName = "1", FParameterCode = 1 } },
+                FObjListIOOutputCfgRecord = new List<IOConfigurationRecord>(),
+                FObjListIOInputCfgRecord = new List<IOConfigurationRecord>(),
+                FObjListIOConfigurableCfgRecord = new List<IOConfigurationRecord>()
+            };
+            var record = new IOConfigurationRecord { FPinNo = 1, FFunctionName = function, FSubFunctionName = subFunction, FPulseLength = "50 ms" };
+            (function == "Time Sync" ? data.FObjIOTypeDefinition.FObjListIOInputCfgRecord : data.FObjIOTypeDefinition.FObjListIOOutputCfgRecord).Add(record);
+            data.FDicSecNodicSSNoSize[7] = Sizes(1);
+            return data;
+        }
+
+        [Fact]
+        public void TimeSyncMinutesStayTheSameOnTheNextConversion()
+        {
+            Cfg_ConfigurationData data = IOModel(0, 1, "Time Sync", "15 Minutes");
+
+            List<byte> first = ConfigurationToTar.ConvertConfigurationStructureToTariff(data, 7);
+            List<byte> second = ConfigurationToTar.ConvertConfigurationStructureToTariff(data, 7);
+
+            Assert.Equal(first, second);
+            Assert.Equal("15 Minutes", data.FObjIOTypeDefinition.FObjListIOInputCfgRecord[0].FSubFunctionName);
+        }
     }
 }

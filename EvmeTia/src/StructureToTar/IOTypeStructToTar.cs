@@ -134,12 +134,10 @@ namespace EvmeTia.StructureToTar
                 {
                     LibraryListOperations.AddOneByteData(ListIOHeaderInfoSS, (byte)(lSubFn9Pin0.FPinNo - 1));
 
-                    // "15 Minutes" becomes 15. The stored sub-function name is rewritten here and
-                    // stays changed after this call.
+                    // "15 Minutes" becomes 15. The stored sub-function name is left as it is.
                     if (lSubFn9Pin0.FSubFunctionName.ToUpper().Contains("MINUTE"))
                     {
-                        lSubFn9Pin0.FSubFunctionName = lSubFn9Pin0.FSubFunctionName.Trim().ToUpper().Replace("MINUTES", "").Replace("MINUTE", "");
-                        Min = Convert.ToInt32(lSubFn9Pin0.FSubFunctionName.Trim());
+                        Min = Convert.ToInt32(lSubFn9Pin0.FSubFunctionName.Trim().ToUpper().Replace("MINUTES", "").Replace("MINUTE", "").Trim());
                         LibraryListOperations.AddOneByteData(ListIOHeaderInfoSS, (byte)Min);
                     }
                     else
@@ -175,13 +173,11 @@ namespace EvmeTia.StructureToTar
                         }
                         else
                         {
-                            // This reads the same time sync record whose name was already
-                            // rewritten above, so an "HOURS" value only appears when the name had
-                            // no "MINUTE" in it.
+                            // This reads the same time sync record as above, so "2 Hours" gives 2
+                            // here, and a name in minutes gives 0.
                             if (lSubFn9Pin0.FSubFunctionName.ToUpper().Contains("HOURS"))
                             {
-                                lSubFn9Pin0.FSubFunctionName = lSubFn9Pin0.FSubFunctionName.ToUpper().Replace("HOURS", "");
-                                Min = Convert.ToInt32(lSubFn9Pin0.FSubFunctionName.Trim());
+                                Min = Convert.ToInt32(lSubFn9Pin0.FSubFunctionName.ToUpper().Replace("HOURS", "").Trim());
                                 LibraryListOperations.AddOneByteData(ListIOHeaderInfoSS, (byte)Min);
                             }
                             else
