@@ -485,5 +485,16 @@ namespace EvmeTia.Tests
             Assert.Equal(first, second);
             Assert.Equal("15 Minutes", data.FObjIOTypeDefinition.FObjListIOInputCfgRecord[0].FSubFunctionName);
         }
+
+        [Fact]
+        public void EnergyPulseWithAnUnknownMultiplierStillWritesItsZeroCount()
+        {
+            Cfg_ConfigurationData data = IOModel(0, 2, "Energy Pulse", "ENERGY TYPE : kWh Import, MULTIPLIER : 2");
+
+            List<byte> section = ConfigurationToTar.ConvertConfigurationStructureToTariff(data, 7);
+
+            // Size 9, section 7, a zero count for each of sub sections 1 to 8.
+            Assert.Equal(new byte[] { 0, 9, 7, 0, 0, 0, 0, 0, 0, 0, 0 }, section);
+        }
     }
 }

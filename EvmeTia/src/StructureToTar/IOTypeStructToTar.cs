@@ -279,7 +279,7 @@ namespace EvmeTia.StructureToTar
                                             where row.FParameterName.ToUpper().Equals(sTemp.ToUpper())
                                             select row).AsEnumerable().FirstOrDefault();
                         // If no multiplier or parameter matches, the lookup gives null, this
-                        // throws, and the bytes collected so far for this sub section are dropped.
+                        // throws, and the catch writes the sub section as empty (a 0 count).
                         LibraryListOperations.AddOneByteData(ListEnergyPulseOutPutSS, (byte)lObjIOMultiplier.FParameterCode);
 
                         sTemp = SubFnDetails[0].Trim().ToUpper().Replace("ENERGY TYPE : ", "");
@@ -298,6 +298,7 @@ namespace EvmeTia.StructureToTar
             catch (Exception re)
             {
                 Logger.Log("IOTypeStructToTar", "SaveEnergyPulseOutPut" + re.Message);
+                LibraryListOperations.AddOneByteData(SecTariff, 0x00);
             }
         }
         private void SaveEnergyPulseOutPutSS13(Cfg_ConfigurationData AObjCfgdata)
@@ -327,7 +328,7 @@ namespace EvmeTia.StructureToTar
                 for (int ssRecord = 0; ssRecord < lObjListIOConfigRec.Count; ssRecord++)
                 {
                     // The sub-function text is split on ':' and indexes 1 and 2 are read, so text
-                    // with fewer than two colons throws and this sub section is not written.
+                    // with fewer than two colons throws and this sub section is written empty.
                     string[] SubFnDetails = lObjListIOConfigRec[ssRecord].FSubFunctionName.Split(':');
                     if (SubFnDetails[1].ToUpper().Contains("PULSE CONSTANT"))
                     {
@@ -398,6 +399,7 @@ namespace EvmeTia.StructureToTar
             catch (Exception re)
             {
                 Logger.Log("IOTypeStructToTar", "SaveEnergyPulseOutPut" + re.Message);
+                LibraryListOperations.AddOneByteData(SecTariff, 0x00);
             }
         }
         private Byte GetAlarmOutPutCode(Cfg_IOMaster AObjIOMaster, List<IOConfigurationRecord> AObjListIOCfgRec, int AlarmSbFnCode)
