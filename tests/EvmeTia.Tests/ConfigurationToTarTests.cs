@@ -496,5 +496,16 @@ namespace EvmeTia.Tests
             // Size 9, section 7, a zero count for each of sub sections 1 to 8.
             Assert.Equal(new byte[] { 0, 9, 7, 0, 0, 0, 0, 0, 0, 0, 0 }, section);
         }
+
+        [Fact]
+        public void ProQPulseConstantWithoutAPrefixIsWritten()
+        {
+            Cfg_ConfigurationData data = IOModel(4, 13, "Energy Pulse", "ENERGY TYPE : kWh Import, PULSE CONSTANT : 1000 ");
+
+            List<byte> section = ConfigurationToTar.ConvertConfigurationStructureToTariff(data, 7);
+
+            // Sub section 13 last: one record, the constant 1000, then length 50, parameter 1, pin 0.
+            Assert.Equal(new byte[] { 1 }.Concat(BitConverter.GetBytes(1000f)).Concat(new byte[] { 0x00, 0x32, 0x01, 0x00 }), section.Skip(section.Count - 9));
+        }
     }
 }

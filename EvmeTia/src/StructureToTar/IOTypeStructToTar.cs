@@ -344,9 +344,9 @@ namespace EvmeTia.StructureToTar
                     }
 
                     lTempUnit = SubFnDetails[2].Trim().Replace(",", ".");
+                    lMultiplier = lTempUnit;
                     // Only the last matching prefix of KILO, MEGA or GIGA is stripped; with none
-                    // present, lMultiplier keeps the previous record's value, or stays empty on
-                    // the first record.
+                    // present, the value is the unit text itself.
                     if (lTempUnit.ToUpper().Contains("KILO"))
                     {
                         lMultiplier = lTempUnit.ToUpper().Trim().Replace("KILO", "");
