@@ -507,5 +507,18 @@ namespace EvmeTia.Tests
             // Sub section 13 last: one record, the constant 1000, then length 50, parameter 1, pin 0.
             Assert.Equal(new byte[] { 1 }.Concat(BitConverter.GetBytes(1000f)).Concat(new byte[] { 0x00, 0x32, 0x01, 0x00 }), section.Skip(section.Count - 9));
         }
+
+        [Fact]
+        public void GCommsWithoutSubSection2KeepsItsZeroCount()
+        {
+            var data = new Cfg_ConfigurationData();
+            data.FObjGCommsData = new Cfg_GCommsData { FObjSectionInfo = Info(14), FObjOptions = new GCommsOptions { FlistSubSecSupp = new List<int> { 1 } } };
+            data.FDicSecNodicSSNoSize[14] = Sizes(1, 1, 1, 1, 1);
+
+            List<byte> section = ConfigurationToTar.ConvertConfigurationStructureToTariff(data, 14);
+
+            // Size 10, section 14, sub section 1 with seven unsupported 0xFF slots, sub section 2's zero count.
+            Assert.Equal(new byte[] { 0, 10, 14, 7, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0 }, section);
+        }
     }
 }

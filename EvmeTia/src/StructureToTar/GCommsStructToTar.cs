@@ -305,9 +305,8 @@ namespace EvmeTia.StructureToTar
                 }
                 else
                 {
-                    // Only the local list receives this byte, so when sub-section 2 is absent the
-                    // section gets no byte for it.
-                    lListCommsMode.Add(0x00);           // reserved
+                    // When sub-section 2 is absent, the section gets this byte for it.
+                    this.SecTariff.Add(0x00);           // reserved
                 }
             }
             catch (Exception lExp)
@@ -508,8 +507,8 @@ namespace EvmeTia.StructureToTar
                 }
                 else
                 {
-                    // Unlike sub-sections 1 and 2, the reserved byte here goes straight into the
-                    // section.
+                    // As in sub-section 2 and unlike sub-section 1, the reserved byte here goes
+                    // straight into the section.
                     LibraryListOperations.AddOneByteData(this.SecTariff, 0x00);     // Reserved
                 }
             }
