@@ -702,7 +702,7 @@ namespace JalnoDor
          {
            ProgressBar.Minimum = minimum;
            ProgressBar.Maximum = maximum;
-           ProgressBar.Value = 0;
+           ProgressBar.Value = minimum;
          }
        }
 
@@ -753,9 +753,9 @@ namespace JalnoDor
          if (ProgressBar != null)
          {
            // Multiplies before dividing so integer division loses as little as possible. With
-           // Maximum 200 and percentChange 10, change is 10 * 200 / 100 = 20; with Maximum 30 and
-           // percentChange 5, 150 / 100 truncates to 1.
-           int change = percentChange * ProgressBar.Maximum / 100;
+           // Minimum 0, Maximum 200 and percentChange 10, change is 10 * 200 / 100 = 20; with
+           // Maximum 30 and percentChange 5, 150 / 100 truncates to 1.
+           int change = percentChange * (ProgressBar.Maximum - ProgressBar.Minimum) / 100;
            if (change > ProgressBar.Maximum || ProgressBar.Value + change > ProgressBar.Maximum)
            {
              ProgressBar.Value = ProgressBar.Maximum;
@@ -774,10 +774,10 @@ namespace JalnoDor
 			 {
         if (ProgressBar != null)
 				 {
-					 // Converts a percentage into bar units against Maximum. With Maximum 250 and
-					 // percentComplete 40 the bar is set to 40 * 250 / 100 = 100; 120 percent
-					 // gives 300, which the next test caps at 250.
-					 int complete = percentComplete * ProgressBar.Maximum / 100;
+					 // Converts a percentage into bar units from Minimum to Maximum. With Minimum 0,
+					 // Maximum 250 and percentComplete 40 the bar is set to 40 * 250 / 100 = 100;
+					 // 120 percent gives 300, which the next test caps at 250.
+					 int complete = ProgressBar.Minimum + percentComplete * (ProgressBar.Maximum - ProgressBar.Minimum) / 100;
 					 if (complete > ProgressBar.Maximum)
 					 {
 						 ProgressBar.Value = ProgressBar.Maximum;

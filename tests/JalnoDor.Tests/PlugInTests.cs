@@ -104,6 +104,21 @@ namespace JalnoDor.Tests
     }
 
     [Fact]
+    public void ProgressPercentagesCountFromTheMinimum()
+    {
+      var statusStrip = new StatusStrip();
+      var progressBar = new ToolStripProgressBar();
+      statusStrip.Items.Add(progressBar);
+      var plugIn = new CeweMCPlugIn { StatusPanel = statusStrip };
+
+      plugIn.InitializeProgressBar(50, 150);
+      plugIn.ReportProgressPercent(10);
+      Assert.Equal(60, progressBar.Value);
+      plugIn.ReportProgressChangePercent(20);
+      Assert.Equal(80, progressBar.Value);
+    }
+
+    [Fact]
     public void InstallingAgainRegistersThePlugInsOwnAssemblyOnce()
     {
       string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "installer-" + System.Guid.NewGuid().ToString("N"));
