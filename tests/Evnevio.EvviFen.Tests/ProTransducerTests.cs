@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Xml.Linq;
 using Evnevio.EvviFen.Common;
 using Evnevio.EvviFen.Communication;
 using Evnevio.EvviFen.Configuration;
@@ -127,6 +128,24 @@ namespace Evnevio.EvviFen.Tests
 
             Assert.Equal(0, output.GetLimits(AnalogueOutputQuantity.VoltageL1N, 0)[2]);
             Assert.Equal(0, output.GetLimits(AnalogueOutputQuantity.VoltageL1L2, 0)[2]);
+            transducer.Dispose();
+        }
+
+        [Fact]
+        public void AConfigurationWithoutOutputNumbersIsTakenOverWithEachOutputsChannel()
+        {
+            var transducer = new ProTransducer(1);
+            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(ProTransducer));
+            var xml = new System.IO.StringWriter();
+            serializer.Serialize(xml, transducer);
+            var file = XDocument.Parse(xml.ToString());
+            file.Descendants("OutputNumber").Remove();
+            var loaded = (ProTransducer)serializer.Deserialize(file.CreateReader());
+
+            transducer.CopyFrom(loaded);
+
+            Assert.Equal(transducer.InternalsReader.AnalogueHardwareConfiguration.AnalogueChannels[0].Range[1],
+                transducer.AnalogueOutputConfig.AnalogueOutput[0].NominalValue);
             transducer.Dispose();
         }
 

@@ -441,14 +441,15 @@ namespace Evnevio.EvviFen.Configuration
         }
 
         /// <summary>
-        /// Passes this context's transducer down to each output and re-initializes it with index i.
+        /// Passes this context's transducer down to each output and re-initializes it with its
+        /// 1-based number i + 1.
         /// </summary>
         internal void UpdateChilds()
         {
             for (int i = 0; i < NumberOfOutputs; i++)
             {
                 _analogueOutput[i].Transducer = this.Transducer;
-                _analogueOutput[i].ReadInitialization(i);
+                _analogueOutput[i].ReadInitialization(i + 1);
             }
         }
 
