@@ -425,6 +425,34 @@ namespace LibertyMeters.Tests
         }
 
         [Fact]
+        public void TimeZoneTariffWithoutRatePricesShowsItsTimeZones()
+        {
+            // The tariff export's set as a time-of-day tariff: three zones, no rate register prices.
+            string tariff = Path.Combine(TempFolder("TouNoPrices"), "LIB150Tariff.xml");
+            var export = System.Xml.Linq.XDocument.Load(Tariff);
+            var basic = export.Root.Element("TariffDataSet").Element("SubmitTariffInfo").Element("BasicTariffInfo");
+            basic.Element("TariffType").Value = "TOU";
+            basic.Add(new System.Xml.Linq.XElement("TODDefinition",
+                new System.Xml.Linq.XElement("TimeZones", new[] { 0, 360, 1080 }.Select(m => new System.Xml.Linq.XElement("int", m))),
+                new System.Xml.Linq.XElement("DaysDefinitions", new System.Xml.Linq.XElement("DaysDefinition",
+                    new System.Xml.Linq.XElement("TimeZoneRateIndex", new[] { 0, 1, 0 }.Select(r => new System.Xml.Linq.XElement("int", r)))))));
+            export.Root.Element("CRC").Remove();
+            export.Save(tariff);
+            var doc = new System.Xml.XmlDocument();
+            doc.Load(tariff);
+            export.Root.Add(new System.Xml.Linq.XElement("CRC", Plugin.GetType("LibertyMeters.Common.CommonLibrary").GetMethod("GetByteCrc").Invoke(null, new object[] { doc.InnerXml, (ushort)0 })));
+            export.Save(tariff);
+
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15019", tariff);
+            var touPage = (TabPage)Get(meter._GeneralFrame._PrepayFrame, "tpcTimeZone");
+            // The TOU page gets its panel, with the zone table (00:00-06:00, 06:00-18:00, 18:00-00:00) in it.
+            DataGridView zones = touPage.Controls.OfType<Panel>().Single().Controls.OfType<GroupBox>()
+                .SelectMany(g => g.Controls.OfType<DataGridView>()).Single(g => g.Columns.Contains("colfrom"));
+            Assert.Equal(new[] { "00:00", "06:00", "18:00" }, zones.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
+        }
+
+        [Fact]
         public void PrintWritesTheReportOfTheConfiguration()
         {
             var host = new Host();

@@ -401,9 +401,8 @@ namespace LibertyMeters.Frames.Configuration
                         }
                     }
                 }
-                // Everything below, including attaching the panel, runs only when rate prices are
-                // present. Without them the grids are built but never shown, so the tab gets
-                // nothing.
+                // The price grid is filled only when rate prices are present. Without them the
+                // Rate Price box shows no prices, and the rest of the panel is still shown.
                 if (Convert.ToBoolean(tempD1Request.HasRatePrice) == true)
                 {
                     dgv3.Dock = DockStyle.Fill;
@@ -483,89 +482,89 @@ namespace LibertyMeters.Frames.Configuration
                     {
                         dgv3[i, index].Value = (tempD1Request.mRatePrice.Prices[i] * multipversion) / 100;
                     }
+                }
 
-                    // The time-zone, weekday and price grids are put into their group boxes only
-                    // when time zones exist. Otherwise gb3, gb4 and gb5 are still added to the
-                    // panel but stay empty, prices included.
-                    if (Convert.ToBoolean(tempD2Request.HasTimeZone) == true)
-                    {
-                        gb3.Controls.Add(dgv3);
-                        gb4.Controls.Add(dgv2);
-                        gb5.Controls.Add(dgv);
-                    }
-                    gb0.Controls.Add(dgv1);
+                // The time-zone, weekday and price grids are put into their group boxes only
+                // when time zones exist. Otherwise gb3, gb4 and gb5 are still added to the
+                // panel but stay empty, prices included.
+                if (Convert.ToBoolean(tempD2Request.HasTimeZone) == true)
+                {
+                    gb3.Controls.Add(dgv3);
+                    gb4.Controls.Add(dgv2);
+                    gb5.Controls.Add(dgv);
+                }
+                gb0.Controls.Add(dgv1);
 
-                    Label lblBasicParameters = new Label();
-                    lblBasicParameters.Dock = DockStyle.Top;
-                    lblBasicParameters.Height = 15;
-                    lblBasicParameters.BackColor = Color.LightGray;
-                    lblBasicParameters.Text = "Basic Parameters";
-                    lblBasicParameters.Font = new Font("Arial", 9f, FontStyle.Bold);
-                    Label lblTOUDetails = new Label();
-                    lblTOUDetails.Dock = DockStyle.Top;
-                    lblTOUDetails.Height = 15;
-                    lblTOUDetails.BackColor = Color.LightGray;
-                    lblTOUDetails.Text = "TOU Details";
-                    lblTOUDetails.Font = new Font("Arial", 9f, FontStyle.Bold);
-                    Label lblRatePrice = new Label();
-                    lblRatePrice.Dock = DockStyle.Top;
-                    lblRatePrice.Height = 15;
-                    lblRatePrice.BackColor = Color.LightGray;
-                    lblRatePrice.Text = "Rate Price (High Currency)";
-                    lblRatePrice.Font = new Font("Arial", 9f, FontStyle.Bold);
-                    Label lblWeekends = new Label();
-                    lblWeekends.Dock = DockStyle.Top;
-                    lblWeekends.Height = 15;
-                    lblWeekends.BackColor = Color.LightGray;
-                    lblWeekends.Text = "Weekends";
-                    lblWeekends.Font = new Font("Arial", 9f, FontStyle.Bold);
-                    // All children are docked Top, and a later-added Top control docks above the
-                    // earlier ones. The add order is therefore the reverse of the screen order:
-                    // Basic Parameters, gb0, Rate Price, gb3, Weekends, gb5, TOU Details, gb4.
-                    // Keep the reversal when inserting a section.
-                    pnl.Controls.Add(gb4);
-                    pnl.Controls.Add(lblTOUDetails);
-                    pnl.Controls.Add(gb5);
-                    pnl.Controls.Add(lblWeekends);
-                    pnl.Controls.Add(gb3);
-                    pnl.Controls.Add(lblRatePrice);
-                    pnl.Controls.Add(gb0);
-                    pnl.Controls.Add(lblBasicParameters);
-                    // The tab text chooses the target container. Only "Tariff Set 1" to "Tariff
-                    // Set 6" match, and any other text leaves the panel unattached.
-                    switch (tp.Text.ToString())
-                    {
-                        case ("Tariff Set 1"):
-                            {
-                                tpcTimeZone.Controls.Add(pnl);
-                                break;
-                            }
-                        case ("Tariff Set 2"):
-                            {
-                                tpcTimeZone2.Controls.Add(pnl);
-                                break;
-                            }
-                        case ("Tariff Set 3"):
-                            {
-                                tpcTimeZone3.Controls.Add(pnl);
-                                break;
-                            }
-                        case ("Tariff Set 4"):
-                            {
-                                tpcTimeZone4.Controls.Add(pnl);
-                                break;
-                            }
-                        case ("Tariff Set 5"):
-                            {
-                                tpcTimeZone5.Controls.Add(pnl);
-                                break;
-                            }
-                        case ("Tariff Set 6"):
-                            {
-                                tpcTimeZone6.Controls.Add(pnl);
-                                break;
-                            }
-                    }
+                Label lblBasicParameters = new Label();
+                lblBasicParameters.Dock = DockStyle.Top;
+                lblBasicParameters.Height = 15;
+                lblBasicParameters.BackColor = Color.LightGray;
+                lblBasicParameters.Text = "Basic Parameters";
+                lblBasicParameters.Font = new Font("Arial", 9f, FontStyle.Bold);
+                Label lblTOUDetails = new Label();
+                lblTOUDetails.Dock = DockStyle.Top;
+                lblTOUDetails.Height = 15;
+                lblTOUDetails.BackColor = Color.LightGray;
+                lblTOUDetails.Text = "TOU Details";
+                lblTOUDetails.Font = new Font("Arial", 9f, FontStyle.Bold);
+                Label lblRatePrice = new Label();
+                lblRatePrice.Dock = DockStyle.Top;
+                lblRatePrice.Height = 15;
+                lblRatePrice.BackColor = Color.LightGray;
+                lblRatePrice.Text = "Rate Price (High Currency)";
+                lblRatePrice.Font = new Font("Arial", 9f, FontStyle.Bold);
+                Label lblWeekends = new Label();
+                lblWeekends.Dock = DockStyle.Top;
+                lblWeekends.Height = 15;
+                lblWeekends.BackColor = Color.LightGray;
+                lblWeekends.Text = "Weekends";
+                lblWeekends.Font = new Font("Arial", 9f, FontStyle.Bold);
+                // All children are docked Top, and a later-added Top control docks above the
+                // earlier ones. The add order is therefore the reverse of the screen order:
+                // Basic Parameters, gb0, Rate Price, gb3, Weekends, gb5, TOU Details, gb4.
+                // Keep the reversal when inserting a section.
+                pnl.Controls.Add(gb4);
+                pnl.Controls.Add(lblTOUDetails);
+                pnl.Controls.Add(gb5);
+                pnl.Controls.Add(lblWeekends);
+                pnl.Controls.Add(gb3);
+                pnl.Controls.Add(lblRatePrice);
+                pnl.Controls.Add(gb0);
+                pnl.Controls.Add(lblBasicParameters);
+                // The tab text chooses the target container. Only "Tariff Set 1" to "Tariff
+                // Set 6" match, and any other text leaves the panel unattached.
+                switch (tp.Text.ToString())
+                {
+                    case ("Tariff Set 1"):
+                        {
+                            tpcTimeZone.Controls.Add(pnl);
+                            break;
+                        }
+                    case ("Tariff Set 2"):
+                        {
+                            tpcTimeZone2.Controls.Add(pnl);
+                            break;
+                        }
+                    case ("Tariff Set 3"):
+                        {
+                            tpcTimeZone3.Controls.Add(pnl);
+                            break;
+                        }
+                    case ("Tariff Set 4"):
+                        {
+                            tpcTimeZone4.Controls.Add(pnl);
+                            break;
+                        }
+                    case ("Tariff Set 5"):
+                        {
+                            tpcTimeZone5.Controls.Add(pnl);
+                            break;
+                        }
+                    case ("Tariff Set 6"):
+                        {
+                            tpcTimeZone6.Controls.Add(pnl);
+                            break;
+                        }
                 }
             }
             catch (Exception)
