@@ -381,6 +381,24 @@ namespace IxmeLio.Tests
         }
 
         [Fact]
+        public void ABlankBusAddressFailsOfflineAsOnline()
+        {
+            var data = new Cfg_ConfigurationData();
+            data.FObjMasterConfig.DLMSMeterType = 1;
+            data.FObjGCommsData = new Cfg_GCommsData
+            {
+                FObjOptions = new GCommsOptions(),
+                FObjProtocolMasterList = new List<Cfg_Parameters> { new Cfg_Parameters { FParameterName = "Modbus master", FParameterCode = 4 } },
+                FProtocolChnB = "Modbus master",
+                FBusAddressChnB = "",
+                FModbusIDLimit = Limit(247, 1)
+            };
+
+            Assert.Equal(228, Online(new ValidateSingleParameter { FOptionId = 4, FUpdateVal = "" }, ESectionNumber.eSecGCommunication, data));
+            Assert.Equal(228, Offline(data, ESectionNumber.eSecGCommunication));
+        }
+
+        [Fact]
         public void IEC61850ServerSettingsRules()
         {
             var data = new Cfg_ConfigurationData();

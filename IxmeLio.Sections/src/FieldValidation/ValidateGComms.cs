@@ -236,8 +236,8 @@ namespace IxmeLio.Sections.FieldValidation
             }
             catch (Exception ex)
             {
-                // Logged exceptions, such as a null section or a failed conversion, fall through
-                // and return whatever code was reached, usually 0.
+                // Logged exceptions, such as a null section, fall through and return whatever
+                // code was reached, usually 0.
                 Spark.Extensions.Logger.Log("ValidateGComms", "GetOffLineValidationCode :" + ex.Message);
             }
             return lvReturn_Code;
@@ -245,7 +245,9 @@ namespace IxmeLio.Sections.FieldValidation
 
         /// <summary>
         /// aChannelNo 1 means channel B and 2 means channel C. Any other value leaves mode 4 and
-        /// address 1, which is then checked against the Modbus limits.
+        /// address 1, which is then checked against the Modbus limits. A blank or non-numeric
+        /// address reads as 0, as a missing one does, so it fails limits that start at 1, as the
+        /// single-field check fails it.
         /// </summary>
         private int ValidateBusAddressLimit(Cfg_ConfigurationData AObjCfgData, int aChannelNo)
         {
@@ -257,11 +259,11 @@ namespace IxmeLio.Sections.FieldValidation
             {
                 case 1:
                     lvCommsModeCode = ConfigurationUtility.GetCommsModeCodeByDescription(AObjCfgData, AObjCfgData.FObjGCommsData.FProtocolChnB);
-                    lvBusAddress = Convert.ToDouble(AObjCfgData.FObjGCommsData.FBusAddressChnB);
+                    double.TryParse(AObjCfgData.FObjGCommsData.FBusAddressChnB, out lvBusAddress);
                     break;
                 case 2:
                     lvCommsModeCode = ConfigurationUtility.GetCommsModeCodeByDescription(AObjCfgData, AObjCfgData.FObjGCommsData.FProtocolChnC);
-                    lvBusAddress = Convert.ToDouble(AObjCfgData.FObjGCommsData.FBusAddressChnC);
+                    double.TryParse(AObjCfgData.FObjGCommsData.FBusAddressChnC, out lvBusAddress);
                     break;
             }
 
