@@ -1945,7 +1945,7 @@ namespace PTransducer
         {
             // 8 hex digits above 7FFFFFFF come back negative, which keeps signed readings such as
             // negative power.
-            return Convert.ToInt32(reply, 16);
+            return int.Parse(reply, System.Globalization.NumberStyles.HexNumber);
         }
 
         /// <summary>
@@ -2079,12 +2079,12 @@ namespace PTransducer
                     if (_abortedByUser)
                         return false;
                     reply = ReadReadingParameter(Enum_ReadingParameterType.DAC_CurrentConstant, 4);
-                    float CalConst_i = CommonFunction.GetHexToFloat(Convert.ToInt32(reply, 16));
+                    float CalConst_i = CommonFunction.GetHexToFloat(int.Parse(reply, System.Globalization.NumberStyles.HexNumber));
 
                     if (_abortedByUser)
                         return false;
                     reply = ReadReadingParameter(Enum_ReadingParameterType.DAC_VoltageConstant, 4);
-                    float CalConst_v = CommonFunction.GetHexToFloat(Convert.ToInt32(reply, 16));
+                    float CalConst_v = CommonFunction.GetHexToFloat(int.Parse(reply, System.Globalization.NumberStyles.HexNumber));
 
                     // The DAC constant is chosen by output type: current devices use the current
                     // constant, all others the voltage one.

@@ -134,5 +134,15 @@ namespace PTransducer.Tests
             Assert.False(transducer.IsConnected);
             Assert.Equal(Enum_ErrorCode.CommunicationFailure, Transducer.Error);
         }
+
+        [Fact]
+        public void ContinuousReadingFailsWhenTheDeviceGivesNoReply()
+        {
+            // Marked connected, but no device answers the reading requests.
+            Transducer transducer = new Transducer();
+            transducer.IsConnected = true;
+
+            Assert.False(transducer.ReadContinuousData(transducer));
+        }
     }
 }
