@@ -1157,8 +1157,9 @@ namespace ConfigViewSPM.Frames
                         par.Format.Alignment = ParagraphAlignment.Center;
                         par.AddFormattedText("Advance Setting", TextFormat.Bold);
 
-                        object alarm_ctrl = ESL.EliteConfigLibrary.ELT_Cfg_o_AlarmAndControlOutput.MDCMode.AlarmAndControlMode;
-                        if (!System.Convert.ToBoolean((int)alarm_ctrl))
+                        // Reset relay and hysteresis belong to an output in the alarm-and-control
+                        // (Predictive) mode.
+                        if (string.Equals("PREDICTIVE", moduleSetting.AlarmAndControlOutput[i].Mode.ToUpper()))
                         {
                             dataValue = moduleSetting.AlarmAndControlOutput[i].RelayActivation;
                             sec.AddParagraph("Reset Relay : " + dataValue);
