@@ -4,10 +4,13 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Xml;
 using ConfigAutoUnitTest.AppWorker;
 using ConfigAutoUnitTest.AppDataObject;
+using ConfigViewSPM.ConfigOptionProvider;
 using ConfigViewSPM.Frames;
 using ESL.EliteConfigLibrary;
+using ESL.ModbusDriver.DO;
 using Xunit;
 
 namespace ConfigViewSPM.Tests
@@ -98,6 +101,23 @@ namespace ConfigViewSPM.Tests
             // The report is written, then opened with the desktop's PDF viewer (none here: the failure is logged).
             string report = Path.Combine(_folder, "Report.pdf");
             new ConfigAutoUnitTest.AppReport.Report().PublishReport(report);
+            Assert.True(new FileInfo(report).Length > 0);
+        }
+
+        [Fact]
+        public void ReportOfAControllerWithTwoTripCircuitsIsWritten()
+        {
+            XmlDocument catalogue = new XmlDocument();
+            catalogue.LoadXml("<Product Id=\"441\" Description=\"Elite 441\" Identity=\"1\" ProductGroup=\"Elite\"><HeaderInformation><TariffInvoke Code=\"1\" Description=\"Tariff\" /></HeaderInformation><Commissioning><Type Code=\"1\" Description=\"HT4\" /></Commissioning></Product>");
+            _host.MainFrame.ConfigurationOptions.Products.Add(new ProductOptionProvider(catalogue.DocumentElement));
+            _meterFrame.PanelMeter.ModuleConfgiData = new MBS_o_Config_Modules { MDC_Configs = new MBS_o_Config_MDC_AlarmAndControlOutput() };
+            ELT_Cfg_o_AlarmAndControlOutput output = new ELT_Cfg_o_AlarmAndControlOutput { Mode = "Predictive", ShiftCounts = "1", ShiftColumnCount = 5, TripCounts = "2" };
+            output.Shift_Info.Add(new ELT_Cfg_o_ShiftInfo { TripCircuitInfo = { new ELT_Cfg_o_TripCircuitInfo(), new ELT_Cfg_o_TripCircuitInfo() } });
+            _meterFrame.PanelMeter.PanelMeterConfiguration.ModuleConfig.AlarmAndControlOutput.Add(output);
+
+            string report = Path.Combine(_folder, "Controller.pdf");
+            new Report(_meterFrame, report, false, false);
+
             Assert.True(new FileInfo(report).Length > 0);
         }
 

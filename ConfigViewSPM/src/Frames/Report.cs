@@ -1187,14 +1187,14 @@ namespace ConfigViewSPM.Frames
                             sec.AddParagraph("No.of Trip : " + dataValue);
                             
                             // There is one column for the shift number plus one per trip circuit.
-                            // For example, 3 trips give 4 columns.
+                            // For example, 3 trips give 4 columns, and 2 trips take the first 3 headers.
                             col = mdc_Trips + 1;
                             table = CreateTableColumn(col, tableName, sec, par, widthSize);
 
                             row = table.AddRow();
                             row.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.PaleGoldenrod;
                             colmunHeader = new String[] { "Shift No.", "Load On Trip Circuit1(" + enUnit + ")", "Load On Trip Circuit2(" + enUnit + ")", "Load On Trip Circuit3(" + enUnit + ")" };
-                            cell = CeateRowCells(colmunHeader, row);
+                            cell = CeateRowCells(colmunHeader.Take(col).ToArray(), row);
 
                             for (int j = 0; j < mdc_shifts; j++)
                             {
@@ -1221,7 +1221,7 @@ namespace ConfigViewSPM.Frames
                             row = table.AddRow();
                             row.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.PaleGoldenrod;
                             colmunHeader = new String[] { "Shift No.", "Trip Circuit1", "Trip Circuit2", "Trip Circuit3" };
-                            cell = CeateRowCells(colmunHeader, row);
+                            cell = CeateRowCells(colmunHeader.Take(col).ToArray(), row);
                             for (int j = 0; j < mdc_shifts; j++)
                             {
                                 row = table.AddRow();
