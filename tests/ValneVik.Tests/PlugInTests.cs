@@ -294,6 +294,20 @@ namespace ValneVik.Tests
             Assert.Equal(UpLoadStatus.Failed, Assert.Single(ended));
         }
 
+        [Fact]
+        public void InputPageKeepsApplyOffWhileAnIndependentChannelsSecondaryCurrentIsZero()
+        {
+            MainFrame mainFrame = AddPlugIn(new TreeView());
+            mainFrame.ContextMenuStripItem.Items[0].PerformClick();
+            ((TransducerFrame)mainFrame.treeNode.Nodes[0].Tag).Transducer.InputConfig.MeasuringMethod = MeasuringMethod.Independent;
+            InputConfigFrame page = (InputConfigFrame)mainFrame.treeNode.Nodes[0].Nodes[0].Nodes[0].Tag;
+            Invoke(page, "UpdateParameters");
+
+            Field<TextBox>(page, "currentSecEdt2").Text = "0";
+
+            Assert.False(page.IsDirty);
+        }
+
         /// <summary>The text a PDF shows, without spaces: its strings of glyph numbers read through the fonts' ToUnicode maps.</summary>
         private static string PdfText(string file)
         {

@@ -338,6 +338,15 @@ namespace ValneVik.Frames.Config
             Evnevio.Components.Common.FloatTextBox[] cs = { currentSecEdt, currentSecEdt2, currentSecEdt3 };
             for (int i = 0; i < 3; i++)
             {
+                // Sets 1 and 2 take set 0's limits, as a change of method gives them.
+                vp[i].MinValue = vp[0].MinValue;
+                vp[i].MaxValue = vp[0].MaxValue;
+                vs[i].MinValue = vs[0].MinValue;
+                vs[i].MaxValue = vs[0].MaxValue;
+                cp[i].MinValue = cp[0].MinValue;
+                cp[i].MaxValue = cp[0].MaxValue;
+                cs[i].MinValue = cs[0].MinValue;
+                cs[i].MaxValue = cs[0].MaxValue;
                 // Config holds primary voltage in volts, while the control shows kV.
                 float valueV = Config.VoltagePrimary[i] / 1000;
                 vp[i].Text = MainFrame.GetDisplayFormat(valueV);
@@ -875,6 +884,19 @@ namespace ValneVik.Frames.Config
                 IsDirty = false;
             }
             inputFrameEpr.SetError(integrationTimeUtb, error);
+
+            // In independent measuring the L2 and L3 sets are written as well, so they are checked the same way.
+            Evnevio.Components.Common.FloatTextBox[] sets = { voltagePriEdt2, voltageSecEdt2, currentPriEdt2, currentSecEdt2, voltagePriEdt3, voltageSecEdt3, currentPriEdt3, currentSecEdt3 };
+            for (int i = 0; i < sets.Length; i++)
+            {
+                error = string.Empty;
+                if (systemConfigurationCbo.SelectedIndex == 3 && !sets[i].IsValid)
+                {
+                    error = string.Format(errorProviderSL.Items[i % 4], sets[i].MinValue, sets[i].MaxValue);
+                    IsDirty = false;
+                }
+                inputFrameEpr.SetError(sets[i], error);
+            }
 
             if (!IsDirty)
                 return;
