@@ -36,6 +36,7 @@ namespace ValneVik.Tests
             arguments.FISPATLaunchCorrectly = false;
             arguments.FPATSaveTariffFileName = null;
             files.Where(File.Exists).ToList().ForEach(File.Delete);
+            files.Select(Path.GetDirectoryName).Where(folder => Path.GetFileName(folder).StartsWith("valnevik-") && Directory.Exists(folder)).ToList().ForEach(folder => Directory.Delete(folder));
         }
 
         [Fact]
@@ -306,6 +307,70 @@ namespace ValneVik.Tests
             Field<TextBox>(page, "currentSecEdt2").Text = "0";
 
             Assert.False(page.IsDirty);
+        }
+
+        [Fact]
+        public void FirmwareUploadPageKeepsItsButtonsOffWhileAFileLoads()
+        {
+            FirmwareUploadFrame page = FirmwareUploadPage();
+            ChooseFirmwareFile(page, "S00700007465737438", "S20A3F7F66AABBCC0003009D", "S2073F7F6C120000BC", "S8043F0000BC");
+            AwaitFirmwareFile(page);
+            Assert.True(Field<Button>(page, "uploadFirmwareBtn").Enabled);
+
+            ChooseFirmwareFile(page, "S00700007465737438", "S20A3F7F66AABBCC0003009D", "S2073F7F6C120000BC", "S8043F0000BC");
+            bool[] enabled = { Field<Button>(page, "chooseFirmwareFileBtn").Enabled, Field<Button>(page, "uploadFirmwareBtn").Enabled };
+            AwaitFirmwareFile(page);
+
+            Assert.Equal(new[] { false, false }, enabled);
+        }
+
+        private FirmwareUploadFrame FirmwareUploadPage()
+        {
+            MainFrame mainFrame = AddPlugIn(new TreeView());
+            mainFrame.ContextMenuStripItem.Items[0].PerformClick();
+            FirmwareUploadFrame page = Field<FirmwareUploadFrame>(mainFrame, "_firmwareUploadFrame");
+            typeof(FirmwareUploadFrame).GetField("_proTransducer", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(page, ((TransducerFrame)mainFrame.treeNode.Nodes[0].Tag).Transducer);
+            return page;
+        }
+
+        /// <summary>Writes the lines as an S-record file and chooses it in the page's open dialog.</summary>
+        private void ChooseFirmwareFile(FirmwareUploadFrame page, params string[] lines)
+        {
+            // A folder of its own: Mono's dialog deadlocks when closed while it draws the thumbnails of a folder's pictures.
+            string file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "valnevik-" + Guid.NewGuid().ToString("N"))).FullName, "firmware.s19");
+            files.Add(file);
+            File.WriteAllLines(file, lines);
+            // The dialog opens on the last chosen file.
+            ((System.Configuration.ApplicationSettingsBase)typeof(MainFrame).Assembly.GetType("ValneVik.Properties.Settings")
+                .GetProperty("Default").GetValue(null))["LastUploadedFirmware"] = file;
+            Button open = (Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic)
+                .GetValue(Field<OpenFileDialog>(page, "openFileDialog"));
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    if (open.Visible)
+                    {
+                        open.PerformClick();
+                    }
+                };
+                timer.Start();
+                Invoke(page, "chooseFirmwareFileBtn_Click", null, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>Waits till the page has loaded the chosen file, closing the messages it shows.</summary>
+        private static void AwaitFirmwareFile(FirmwareUploadFrame page)
+        {
+            BackgroundWorker loader = Field<BackgroundWorker>(page, "applicationLoaderWorker");
+            CloseDialogs(() =>
+            {
+                while (loader.IsBusy)
+                {
+                    Application.DoEvents();
+                }
+            });
         }
 
         /// <summary>The text a PDF shows, without spaces: its strings of glyph numbers read through the fonts' ToUnicode maps.</summary>

@@ -86,6 +86,9 @@ namespace ValneVik.Frames {
                 Application.UseWaitCursor = true;
                 Cursor.Current = Cursors.WaitCursor;
                 uploadProgressBar.Value = 0;
+                // No other file is chosen or uploaded till this one is loaded.
+                uploadFirmwareBtn.Enabled = false;
+                chooseFirmwareFileBtn.Enabled = false;
                 applicationLoaderWorker.RunWorkerAsync();
             }
         }
@@ -154,6 +157,7 @@ namespace ValneVik.Frames {
             ClearStatusLabelText();
             Application.UseWaitCursor = false;
             Cursor.Current = Cursors.Default;
+            chooseFirmwareFileBtn.Enabled = true;
 
             // Internal program versions skip the version check and always enable the upload
             // button.
