@@ -324,6 +324,20 @@ namespace ValneVik.Tests
             Assert.Equal(new[] { false, false }, enabled);
         }
 
+        [Fact]
+        public void FirmwareUploadPageKeepsUploadOffWhenTheChosenFileIsNoFirmware()
+        {
+            FirmwareUploadFrame page = FirmwareUploadPage();
+            ChooseFirmwareFile(page, "S00700007465737438", "S20A3F7F66AABBCC0003009D", "S2073F7F6C120000BC", "S8043F0000BC");
+            AwaitFirmwareFile(page);
+
+            // The second record's checksum is wrong.
+            ChooseFirmwareFile(page, "S00700007465737438", "S2073F7F6C120000BD");
+            AwaitFirmwareFile(page);
+
+            Assert.False(Field<Button>(page, "uploadFirmwareBtn").Enabled);
+        }
+
         private FirmwareUploadFrame FirmwareUploadPage()
         {
             MainFrame mainFrame = AddPlugIn(new TreeView());

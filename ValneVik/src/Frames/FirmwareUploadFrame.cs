@@ -158,6 +158,12 @@ namespace ValneVik.Frames {
             Application.UseWaitCursor = false;
             Cursor.Current = Cursors.Default;
             chooseFirmwareFileBtn.Enabled = true;
+            // A file that could not be read leaves the upload off, so no earlier file is checked or uploaded.
+            if (e.Error != null) {
+                MessageForm mf = new MessageForm(Resources.UploadFailureCaption, e.Error.Message, MessagePicture.Error, MessageFormButtons.Ok);
+                mf.ShowDialog();
+                return;
+            }
 
             // Internal program versions skip the version check and always enable the upload
             // button.
