@@ -323,6 +323,49 @@ namespace IxraRen.Tests
             }
         }
 
+        /// <summary>Leaves the box as Commit does, closing each message shown; gives whether leaving was refused.</summary>
+        private static bool Leave(TextBox aBox)
+        {
+            System.ComponentModel.CancelEventArgs leaving = new System.ComponentModel.CancelEventArgs();
+            Timer closer = new Timer { Interval = 50 };
+            closer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                if (box != null)
+                {
+                    box.Close();
+                }
+            };
+            closer.Start();
+            try
+            {
+                typeof(Control).GetMethod("OnValidating", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(aBox, new object[] { leaving });
+            }
+            finally
+            {
+                closer.Stop();
+            }
+            return leaving.Cancel;
+        }
+
+        /// <summary>LV chosen: row 8's max value left empty, then set above its maximum, is shown as 100 and kept as 100.</summary>
+        [Fact]
+        public void MainSignalingLimitIsKeptAsTheValueItIsResetTo()
+        {
+            using (Form form = new Form())
+            {
+                EN50160ReportFrame frame = ShowComplianceReport(form, report => report.FMainSignalingLimit = new LimitRecord { FMin = 0, FMax = 100 });
+                TextBox signaling = Find<TextBox>(frame, "txtMaxFrequency_8");
+                foreach (string text in new[] { "", "150" })
+                {
+                    signaling.Text = text;
+                    Leave(signaling);
+                    Assert.Equal("100", signaling.Text);
+                    Assert.Equal(100f, Data.FObjEN50160.FObjListSupplyCharateristicsCustom[7].LimitSecond);
+                }
+            }
+        }
+
         [Fact]
         public void CustomComplianceLimitsAreEditedApartFromTheFixedProfileAndKept()
         {

@@ -1120,13 +1120,13 @@ namespace IxraRen.Frames.Config
                     case 5:
                         if (txtbx1.Name == "txtMaxFrequency_5")
                         {
-                            tempvalue = Convert.ToSingle(txtbx1.Text.Replace(",", "."), en_Culture);
                             if (txtbx1.Text == "")
                             {
                                 MessageBox.Show(resources.GetString("RS_Flicker5"));
                                 e.Cancel = true;
                                 k.Focus();
                             }
+                            tempvalue = Convert.ToSingle(txtbx1.Text.Replace(",", "."), en_Culture);
                             if(tempvalue > _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FFlickerLimit.FMax)
                             {
                                 // Flicker, unbalance and harmonic limits are checked against FMin
@@ -1148,13 +1148,13 @@ namespace IxraRen.Frames.Config
                     case 6:
                         if (txtbx1.Name == "txtMaxFrequency_6")
                         {
-                            tempvalue = Convert.ToSingle(txtbx1.Text.Replace(",", "."), en_Culture);
                             if (txtbx1.Text == "")
                             {
                                 MessageBox.Show(resources.GetString("RS_VoltageUnbalance5"));
                                 e.Cancel = true;
                                 k.Focus();
                             }
+                            tempvalue = Convert.ToSingle(txtbx1.Text.Replace(",", "."), en_Culture);
                             if (tempvalue > _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FVoltageUnbalanceLimit.FMax)
                             {
                                 MessageBox.Show(resources.GetString("RS_VoltageUnbalanceMax"));
@@ -1174,13 +1174,13 @@ namespace IxraRen.Frames.Config
                     case 7:
                         if (txtbx1.Name == "txtMaxFrequency_7")
                         {
-                            tempvalue = Convert.ToSingle(txtbx1.Text.Replace(",", "."), en_Culture);
                             if (txtbx1.Text == "")
                             {
                                 MessageBox.Show(resources.GetString("RS_HarmonicVolt15"));
                                 e.Cancel = true;
                                 k.Focus();
                             }
+                            tempvalue = Convert.ToSingle(txtbx1.Text.Replace(",", "."), en_Culture);
                             if (tempvalue > _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FHarmonicVoltageLimit.FMax)
                             {
                                 MessageBox.Show(resources.GetString("RS_HarmonicVoltMax"));
@@ -1202,23 +1202,25 @@ namespace IxraRen.Frames.Config
                         {
                             // Unlike the other cases, row 8 does not cancel validation. It
                             // rewrites the text to 100 or 0 when the value is empty or out of
-                            // range.
-                            tempvalue = Convert.ToSingle(txtbx1.Text.Replace(",", "."), en_Culture);
-
+                            // range, and stores the rewritten value.
                             if (txtbx1.Text == "")
                             {
                                 MessageBox.Show(resources.GetString("RS_SingalingMax100"));
                                 txtbx1.Text = "100";
                             }
+                            tempvalue = Convert.ToSingle(txtbx1.Text.Replace(",", "."), en_Culture);
+
                             if (tempvalue > _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FMainSignalingLimit.FMax)
                             {
                                 MessageBox.Show(resources.GetString("RS_SingalingMax"));
                                 txtbx1.Text = "100";
+                                tempvalue = 100;
                             }
                             if (tempvalue < _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FMainSignalingLimit.FMin)
                             {
                                 MessageBox.Show(resources.GetString("RS_HarmonicVoltageMin"));
                                 txtbx1.Text = "0";
+                                tempvalue = 0;
                             }
                             templist2[count1].LimitSecond = Convert.ToSingle(tempvalue);
                             _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsCustom = templist2;
