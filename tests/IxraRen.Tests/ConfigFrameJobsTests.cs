@@ -366,6 +366,31 @@ namespace IxraRen.Tests
             }
         }
 
+        /// <summary>Custom chosen with no custom limits yet: the harmonic acceptance left as a lone dot or at 150 % is refused and 97.5 % kept; 90 % is taken.</summary>
+        [Fact]
+        public void HarmonicAcceptanceIsRefusedOrTakenWithoutTheCustomLimits()
+        {
+            using (Form form = new Form())
+            {
+                EN50160ReportFrame frame = ShowComplianceReport(form, report =>
+                {
+                    report.FObjListReportType[0].FIsSelected = false;
+                    report.FObjListReportType[3].FIsSelected = true;
+                    report.FCustmAceptncHarmonicLimit = 97.5f;
+                });
+                TextBox acceptance = Find<TextBox>(frame, "txtbxHarmonicsAcceptance");
+                foreach (string text in new[] { ".", "150" })
+                {
+                    acceptance.Text = text;
+                    Assert.True(Leave(acceptance));
+                    Assert.Equal(97.5f, Data.FObjEN50160.FCustmAceptncHarmonicLimit);
+                }
+                acceptance.Text = "90";
+                Assert.False(Leave(acceptance));
+                Assert.Equal(90f, Data.FObjEN50160.FCustmAceptncHarmonicLimit);
+            }
+        }
+
         [Fact]
         public void CustomComplianceLimitsAreEditedApartFromTheFixedProfileAndKept()
         {

@@ -2620,10 +2620,10 @@ namespace IxraRen.Frames.Config
 
         private void txtbxHarmonicsAcceptance_Validating(object sender, CancelEventArgs e)
         {
-            // An empty box cancels validation and keeps focus.
-            if (txtbxHarmonicsAcceptance.Text != null && txtbxHarmonicsAcceptance.Text != "")
+            // An empty box, or one that holds no number (a lone dot), cancels validation and keeps focus.
+            float tempvalue;
+            if (float.TryParse(txtbxHarmonicsAcceptance.Text.Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, en_Culture, out tempvalue))
             {
-                float tempvalue = Convert.ToSingle(txtbxHarmonicsAcceptance.Text.Replace(",", "."), en_Culture);
                 // Harmonic acceptance must lie between 0.1 and 100 percent, the same range as the
                 // table acceptance.
                 if (tempvalue < 0.1)
@@ -2638,11 +2638,18 @@ namespace IxraRen.Frames.Config
                     e.Cancel = true;
                     txtbxHarmonicsAcceptance.Focus();
                 }
+                // A refused value is not stored.
+                if (e.Cancel)
+                {
+                    return;
+                }
                 _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FCustmAceptncHarmonicLimit = Convert.ToSingle(tempvalue);
                 // Index 8 of the custom list mirrors this value, and SetUpValues reads it back
-                // from there. The line throws when the custom list is null or shorter than 9
-                // entries.
-                _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsCustom[8].Acceptance = Convert.ToSingle(_panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FCustmAceptncHarmonicLimit);
+                // from there, when the custom list holds 9 entries or more.
+                if (_panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsCustom != null && _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsCustom.Count > 8)
+                {
+                    _panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FObjListSupplyCharateristicsCustom[8].Acceptance = Convert.ToSingle(_panelMeter.FObjController.FObjConfigurationData.FObjEN50160.FCustmAceptncHarmonicLimit);
+                }
             }
             else
             {
