@@ -1421,6 +1421,11 @@ namespace ConfigViewPT
 
             InitializeProgressBar();
             ClearStatusLabelText();
+
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, this.resources.GetString("XMLFileError"));
+            }
         }
         #endregion methods
         #endregion backgroundworker

@@ -73,6 +73,24 @@ namespace ConfigViewPT.Tests
         }
 
         [Fact]
+        public void ConfigurationFileWithoutItsCheckStringIsReported()
+        {
+            MainFrame mainFrame = NewMainFrame();
+            string file = Save(mainFrame, new TransducerFrame(1, mainFrame));
+            File.WriteAllText(file, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(file), " CheckString=\"[^\"]*\"", ""));
+
+            BackgroundWorker worker = Field<BackgroundWorker>(mainFrame, "openConfigurationBgw");
+            List<string> captions = CloseDialogs(() =>
+            {
+                worker.RunWorkerAsync(new List<object> { file, new TransducerFrame(1, mainFrame), CultureInfo.CurrentCulture, CultureInfo.CurrentUICulture });
+                while (worker.IsBusy || Application.OpenForms.Cast<Form>().Any(f => f.Modal))
+                    Application.DoEvents();
+            });
+
+            Assert.Equal(new[] { "Configuration file error" }, captions);
+        }
+
+        [Fact]
         public void OutputRangesAreScaledAndGetTheirBreakPoints()
         {
             NewMainFrame();
