@@ -317,6 +317,26 @@ namespace LibertyMeters.Tests
         }
 
         [Fact]
+        public void WrongTokenCountInALoadedFileLeavesTheSwitchCount()
+        {
+            var host = new Host();
+            PanelMeterFrame meter = NewConfiguration(host, "CFG15014");
+            string file = Path.Combine(TempFolder("WrongToken"), "CFG15014.J2D");
+            Save(host, meter, file);
+            // The saved file given a wrong-token count of 5 after its switch count (3, the parameter file's default),
+            // and its CRC taken again over the text without the CRC line, as the save takes it.
+            string xml = Path.ChangeExtension(file, ".xml");
+            string text = File.ReadAllText(xml);
+            Match crc = Regex.Match(text, "  <CRC>\\d+</CRC>" + Environment.NewLine);
+            text = Regex.Replace(text.Remove(crc.Index, crc.Length), "(<Config TagName=\"aciSwtchState\".*)", "$1" + Environment.NewLine + "  <Config TagName=\"aciWrngTknCnt\" Address=\"001312\" Data=\"0005\" />");
+            object sum = Plugin.GetType("LibertyMeters.Common.CommonLibrary").GetMethod("GetByteCrc").Invoke(null, new object[] { text, (ushort)0 });
+            File.WriteAllText(xml, text.Insert(text.LastIndexOf("</Configuration>"), "  <CRC>" + sum + "</CRC>" + Environment.NewLine), System.Text.Encoding.Unicode);
+
+            meter = Load(new Host(), file);
+            Assert.Equal(3, Find<NumericUpDown>(meter._CreditFrame._SwitchOperationFrame, "numUpDnCount").Value);
+        }
+
+        [Fact]
         public void AbcParameterWithOnlyRemainingDebtKeepsTheAlwaysIncludedReadings()
         {
             var host = new Host();

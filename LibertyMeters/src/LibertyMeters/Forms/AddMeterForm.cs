@@ -2104,9 +2104,11 @@ namespace LibertyMeters.Forms
                                 }
                                 break;
                             }
-                        // Both keys share this body. SwitchCount ends up holding the value of
-                        // whichever of the two is enumerated last.
+                        // The wrong-token count has no place in this configuration (nothing
+                        // holds or saves it), so it is passed over and SwitchCount comes from
+                        // aciSwtchOp alone.
                         case "aciWrngTknCnt":
+                            break;
                         case "aciSwtchOp":
                             {
                                 bytestring = kvp.Value;
