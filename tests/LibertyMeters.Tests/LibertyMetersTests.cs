@@ -674,6 +674,26 @@ namespace LibertyMeters.Tests
         }
 
         [Fact]
+        public void DisplayUnpacksWhatPackWrote()
+        {
+            var keys = new LibertyMeters.ConfigurationData.DisplayOnEachKey
+            {
+                AutokeyDispCount = 2, AutoKeyDisplays = new[] { "0001", "003C" }, K3DispCount = 1, K3Displays = new[] { "0A00" },
+            };
+            var display = new LibertyMeters.ConfigurationData.Display
+            {
+                displaytimeouts = new LibertyMeters.ConfigurationData.DisplayTimeOuts { AutoTimeOut = 10 }, TamperSticky = 1, displayOneachKey = keys,
+            };
+            // Packed as the save packs it: into its scratch buffer, the bytes written then copied out.
+            byte[] scratch = new byte[5120];
+            byte[] packed = scratch.Take(LibertyMeters.ConfigurationData.Display.Pack(scratch, 0, display, 0)).ToArray();
+            Assert.Equal(packed.Length, LibertyMeters.ConfigurationData.Display.Unpack(packed, 0, out var unpacked, 0));
+            Assert.Equal(new ushort[] { 10, 1 }, new[] { unpacked.displaytimeouts.AutoTimeOut, unpacked.TamperSticky });
+            Assert.Equal(new[] { "0001", "003C" }, unpacked.displayOneachKey.AutoKeyDisplays);
+            Assert.Equal(new[] { "0A00" }, unpacked.displayOneachKey.K3Displays);
+        }
+
+        [Fact]
         public void EnergyChannelOverTheMaximumIsRefusedAtItsClick()
         {
             var host = new Host();

@@ -52,6 +52,13 @@ namespace LibertyMeters.ConfigurationData
             int IsLittleEndean)
         {
             int tmpStartIdx = startindex;
+            // Each key's list goes out as its count, then each display code (four hex digits) as a
+            // 16-bit value, auto list first and key 9 last, as Unpack reads them.
+            DisplayOnEachKey keys = config.displayOneachKey;
+            ushort[] counts = { keys.AutokeyDispCount, keys.K0DispCount, keys.K1DispCount, keys.K2DispCount, keys.K3DispCount,
+                keys.K4DispCount, keys.K5DispCount, keys.K6DispCount, keys.K7DispCount, keys.K8DispCount, keys.K9DispCount };
+            string[][] displays = { keys.AutoKeyDisplays, keys.K0Displays, keys.K1Displays, keys.K2Displays, keys.K3Displays,
+                keys.K4Displays, keys.K5Displays, keys.K6Displays, keys.K7Displays, keys.K8Displays, keys.K9Displays };
             if (IsLittleEndean == 0)
             {
                 BufferUtils.WriteUInt16_BE(buff, ref tmpStartIdx, config.displaytimeouts.AutoTimeOut);
@@ -63,6 +70,14 @@ namespace LibertyMeters.ConfigurationData
                 BufferUtils.WriteUInt16_BE(buff, ref tmpStartIdx, config.FreedomDisplay);
                 BufferUtils.WriteUInt16_BE(buff, ref tmpStartIdx, config.Tamper);
                 BufferUtils.WriteUInt16_BE(buff, ref tmpStartIdx, config.TamperSticky);
+                for (int list = 0; list < counts.Length; list++)
+                {
+                    BufferUtils.WriteUInt16_BE(buff, ref tmpStartIdx, counts[list]);
+                    for (int i = 0; i < counts[list]; i++)
+                    {
+                        BufferUtils.WriteUInt16_BE(buff, ref tmpStartIdx, System.Convert.ToUInt16(displays[list][i], 16));
+                    }
+                }
             }
             else
             {
@@ -75,6 +90,14 @@ namespace LibertyMeters.ConfigurationData
                 BufferUtils.WriteUInt16_LE(buff, ref tmpStartIdx, config.FreedomDisplay);
                 BufferUtils.WriteUInt16_LE(buff, ref tmpStartIdx, config.Tamper);
                 BufferUtils.WriteUInt16_LE(buff, ref tmpStartIdx, config.TamperSticky);
+                for (int list = 0; list < counts.Length; list++)
+                {
+                    BufferUtils.WriteUInt16_LE(buff, ref tmpStartIdx, counts[list]);
+                    for (int i = 0; i < counts[list]; i++)
+                    {
+                        BufferUtils.WriteUInt16_LE(buff, ref tmpStartIdx, System.Convert.ToUInt16(displays[list][i], 16));
+                    }
+                }
             }
             return tmpStartIdx - startindex;
         }
@@ -113,77 +136,77 @@ namespace LibertyMeters.ConfigurationData
                 config.displayOneachKey.AutoKeyDisplays = new string[config.displayOneachKey.AutokeyDispCount];
                 for (int i = 0; i < config.displayOneachKey.AutokeyDispCount; i++)
                 {
-                    config.displayOneachKey.AutoKeyDisplays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                    config.displayOneachKey.AutoKeyDisplays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K0DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
                 config.displayOneachKey.K0Displays = new string[config.displayOneachKey.K0DispCount];
                 for (int i = 0; i < config.displayOneachKey.K0DispCount; i++)
                 {
-                    config.displayOneachKey.K0Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K0Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K1DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
                 config.displayOneachKey.K1Displays = new string[config.displayOneachKey.K1DispCount];
                 for (int i = 0; i < config.displayOneachKey.K1DispCount; i++)
                 {
-                    config.displayOneachKey.K1Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K1Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K2DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
                 config.displayOneachKey.K2Displays = new string[config.displayOneachKey.K2DispCount];
                 for (int i = 0; i < config.displayOneachKey.K2DispCount; i++)
                 {
-                    config.displayOneachKey.K2Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K2Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K3DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
                 config.displayOneachKey.K3Displays = new string[config.displayOneachKey.K3DispCount];
                 for (int i = 0; i < config.displayOneachKey.K3DispCount; i++)
                 {
-                    config.displayOneachKey.K3Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K3Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K4DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
                 config.displayOneachKey.K4Displays = new string[config.displayOneachKey.K4DispCount];
                 for (int i = 0; i < config.displayOneachKey.K4DispCount; i++)
                 {
-                    config.displayOneachKey.K4Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K4Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K5DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
                 config.displayOneachKey.K5Displays = new string[config.displayOneachKey.K5DispCount];
                 for (int i = 0; i < config.displayOneachKey.K5DispCount; i++)
                 {
-                    config.displayOneachKey.K5Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K5Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K6DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
                 config.displayOneachKey.K6Displays = new string[config.displayOneachKey.K6DispCount];
                 for (int i = 0; i < config.displayOneachKey.K6DispCount; i++)
                 {
-                    config.displayOneachKey.K6Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K6Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K7DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
                 config.displayOneachKey.K7Displays = new string[config.displayOneachKey.K7DispCount];
                 for (int i = 0; i < config.displayOneachKey.K7DispCount; i++)
                 {
-                    config.displayOneachKey.K7Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K7Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K8DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
                 config.displayOneachKey.K8Displays = new string[config.displayOneachKey.K8DispCount];
                 for (int i = 0; i < config.displayOneachKey.K8DispCount; i++)
                 {
-                    config.displayOneachKey.K8Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K8Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K9DispCount = (byte)BufferUtils.ReadUInt16_BE(buff, ref startindex);
                 config.displayOneachKey.K9Displays = new string[config.displayOneachKey.K9DispCount];
                 for (int i = 0; i < config.displayOneachKey.K9DispCount; i++)
                 {
-                    config.displayOneachKey.K9Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K9Displays[i] = BufferUtils.ReadUInt16_BE(buff, ref startindex).ToString("X4");
                 }
             }
             else
@@ -202,77 +225,77 @@ namespace LibertyMeters.ConfigurationData
                 config.displayOneachKey.AutoKeyDisplays = new string[config.displayOneachKey.AutokeyDispCount];
                 for (int i = 0; i < config.displayOneachKey.AutokeyDispCount; i++)
                 {
-                    config.displayOneachKey.AutoKeyDisplays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                    config.displayOneachKey.AutoKeyDisplays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K0DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
                 config.displayOneachKey.K0Displays = new string[config.displayOneachKey.K0DispCount];
                 for (int i = 0; i < config.displayOneachKey.K0DispCount; i++)
                 {
-                    config.displayOneachKey.K0Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K0Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K1DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
                 config.displayOneachKey.K1Displays = new string[config.displayOneachKey.K1DispCount];
                 for (int i = 0; i < config.displayOneachKey.K1DispCount; i++)
                 {
-                    config.displayOneachKey.K1Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K1Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K2DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
                 config.displayOneachKey.K2Displays = new string[config.displayOneachKey.K2DispCount];
                 for (int i = 0; i < config.displayOneachKey.K2DispCount; i++)
                 {
-                    config.displayOneachKey.K2Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K2Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K3DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
                 config.displayOneachKey.K3Displays = new string[config.displayOneachKey.K3DispCount];
                 for (int i = 0; i < config.displayOneachKey.K3DispCount; i++)
                 {
-                    config.displayOneachKey.K3Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K3Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K4DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
                 config.displayOneachKey.K4Displays = new string[config.displayOneachKey.K4DispCount];
                 for (int i = 0; i < config.displayOneachKey.K4DispCount; i++)
                 {
-                    config.displayOneachKey.K4Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K4Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K5DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
                 config.displayOneachKey.K5Displays = new string[config.displayOneachKey.K5DispCount];
                 for (int i = 0; i < config.displayOneachKey.K5DispCount; i++)
                 {
-                    config.displayOneachKey.K5Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K5Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K6DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
                 config.displayOneachKey.K6Displays = new string[config.displayOneachKey.K6DispCount];
                 for (int i = 0; i < config.displayOneachKey.K6DispCount; i++)
                 {
-                    config.displayOneachKey.K6Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K6Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K7DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
                 config.displayOneachKey.K7Displays = new string[config.displayOneachKey.K7DispCount];
                 for (int i = 0; i < config.displayOneachKey.K7DispCount; i++)
                 {
-                    config.displayOneachKey.K7Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K7Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K8DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
                 config.displayOneachKey.K8Displays = new string[config.displayOneachKey.K8DispCount];
                 for (int i = 0; i < config.displayOneachKey.K8DispCount; i++)
                 {
-                    config.displayOneachKey.K8Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K8Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString("X4");
                 }
 
                 config.displayOneachKey.K9DispCount = (byte)BufferUtils.ReadUInt16_LE(buff, ref startindex);
                 config.displayOneachKey.K9Displays = new string[config.displayOneachKey.K9DispCount];
                 for (int i = 0; i < config.displayOneachKey.K9DispCount; i++)
                 {
-                    config.displayOneachKey.K9Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString();
+                    config.displayOneachKey.K9Displays[i] = BufferUtils.ReadUInt16_LE(buff, ref startindex).ToString("X4");
                 }
             }
             return startindex - tmpStartIdx;
