@@ -528,16 +528,17 @@ namespace ObteVan
         /// <param name="temp"></param>
         /// <param name="APOS"></param>
         /// <param name="dicSecAndSubSec"></param>
-        public static void GetSubsectionDataWithSize(byte[] temp, int APOS, Dictionary<int, Dictionary<int, int>> dicSecAndSubSec)
+        /// <returns>The entries of each subsection, as hex strings, keyed by subsection number.</returns>
+        public static Dictionary<int, Collection<string>> GetSubsectionDataWithSize(byte[] temp, int APOS, Dictionary<int, Dictionary<int, int>> dicSecAndSubSec)
         {
+            Dictionary<int, Collection<string>> ASubSectionColObj = new Dictionary<int, Collection<string>>();
             try
             {           
                 int TotalBytesToDecode, m_SectionId, SubSectionCount, NoOfElements, SubSectionByteSize;
                 int StartingByte = APOS;
-                Dictionary<int, Collection<string>> ASubSectionColObj = new Dictionary<int, Collection<string>>();
                 Collection<string> ARowColObj = new Collection<string>();
                 string ALineStr = "";
-                TotalBytesToDecode = LibraryListOperations.ReadWordDataType(temp, APOS);
+                TotalBytesToDecode = LibraryListOperations.ReadWordDataType(temp, APOS) + 2; // The size word does not count its own two bytes.
                 APOS += 2;      // Increment the progress Indicator by 2.
                 m_SectionId = temp[APOS];
                 APOS++;     // Increment the progress Indicator by 1.
@@ -570,7 +571,7 @@ namespace ObteVan
                 Logger.Log("CommonLibrary", "GetSubsectionDataWithSize :" + er.Message);
             }
 
-          
+            return ASubSectionColObj;
         }
         #endregion
         #region String array to string

@@ -155,5 +155,18 @@ namespace ObteVan.Tests
             LibraryListOperations.AddTwoByteData(bytes, -2.7);
             Assert.Equal(new byte[] { 0xFF, 0xFE }, bytes);
         }
+
+        [Fact]
+        public void SubsectionDataIsDecodedWithItsLastSubsection()
+        {
+            // Size 12 (not counting its own two bytes), section 6: two 4-byte entries, then one 1-byte entry.
+            byte[] section = { 0, 12, 6, 2, 0x02, 0x30, 0, 2, 1, 0x20, 0, 9, 1, 1 };
+            var sizes = new Dictionary<int, Dictionary<int, int>> { { 6, new Dictionary<int, int> { { 1, 4 }, { 2, 1 } } } };
+
+            Dictionary<int, Collection<string>> decoded = CommonLibrary.GetSubsectionDataWithSize(section, 0, sizes);
+
+            Assert.Equal(new[] { "02300002", "01200009" }, decoded[1]);
+            Assert.Equal(new[] { "01" }, decoded[2]);
+        }
     }
 }
