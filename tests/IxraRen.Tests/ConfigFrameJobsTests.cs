@@ -219,17 +219,19 @@ namespace IxraRen.Tests
             return frame;
         }
 
-        /// <summary>Raises the control's SelectionChangeCommitted (combo boxes) or Validating (text boxes), as a user's choice or leaving the box does.</summary>
-        private static void Commit(Control aControl)
+        /// <summary>Raises the control's SelectionChangeCommitted (combo boxes) or Validating (text boxes), as a user's choice or leaving the box does; gives whether leaving was refused.</summary>
+        private static bool Commit(Control aControl)
         {
+            System.ComponentModel.CancelEventArgs leaving = new System.ComponentModel.CancelEventArgs();
             if (aControl is ComboBox)
             {
                 typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(aControl, new object[] { System.EventArgs.Empty });
             }
             else
             {
-                typeof(Control).GetMethod("OnValidating", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(aControl, new object[] { new System.ComponentModel.CancelEventArgs() });
+                typeof(Control).GetMethod("OnValidating", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(aControl, new object[] { leaving });
             }
+            return leaving.Cancel;
         }
 
         /// <summary>Custom limits stored for orders 2 to 10 at 3 %: kept as the page loads, and the orders added when the limit is raised come from the profile chosen last.</summary>
@@ -323,10 +325,9 @@ namespace IxraRen.Tests
             }
         }
 
-        /// <summary>Leaves the box as Commit does, closing each message shown; gives whether leaving was refused.</summary>
+        /// <summary>Leaves the box through Commit, closing each message shown; gives whether leaving was refused.</summary>
         private static bool Leave(TextBox aBox)
         {
-            System.ComponentModel.CancelEventArgs leaving = new System.ComponentModel.CancelEventArgs();
             Timer closer = new Timer { Interval = 50 };
             closer.Tick += delegate
             {
@@ -339,13 +340,12 @@ namespace IxraRen.Tests
             closer.Start();
             try
             {
-                typeof(Control).GetMethod("OnValidating", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(aBox, new object[] { leaving });
+                return Commit(aBox);
             }
             finally
             {
                 closer.Stop();
             }
-            return leaving.Cancel;
         }
 
         /// <summary>LV chosen: row 8's max value left empty, then set above its maximum, is shown as 100 and kept as 100.</summary>
